@@ -1,0 +1,39 @@
+using System.Globalization;
+
+namespace GrassHopperToAxisVM
+{
+    /// <summary>
+    /// Timber view of the library's ey field, labelled as the mean modulus perpendicular to grain.
+    /// </summary>
+    public class AxMatParameter_e_90mean : AxMatParameter
+    {
+
+        public AxMatParameter_e_90mean() : base()
+        {
+            _type = typeof(double);
+            _defaultName = MatParam.e_90mean;
+            Name = "E_90,mean";
+            Nickname = "E_90,mean";
+            Description = "Young's modulus of elasticity in local y direction for timber materials [kN/m^2].";
+        }
+
+        protected override AxMatParameter CreateNewInstance()
+        {
+            return new AxMatParameter_e_90mean();
+
+        }
+
+        public override double GetValueFromDatabase(AxisVM.AxisVMMaterial axMat)
+        {
+            DoubleValue = axMat.MaterialType == AxisVM.EMaterialType.EMT_Timber ? axMat.ey : 0;
+            return DoubleValue;
+        }
+
+        public override string ToString()
+        {
+            string doubleStr = DoubleValue > 100000.0 ? DoubleValue.ToString("E3", CultureInfo.InvariantCulture) : DoubleValue.ToString();
+            string parVal = Name + ": " + doubleStr + " kN/m^2 \n";
+            return parVal;
+        }
+    }
+}

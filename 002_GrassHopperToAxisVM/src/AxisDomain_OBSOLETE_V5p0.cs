@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Rhino.Geometry;
+using Grasshopper.Kernel.Types;
+using Grasshopper.Kernel;
+using Structs;
+
+namespace GrassHopperToAxisVM
+{
+    /// <summary>
+    /// Grasshopper wrapper for a slab domain; every constructor forwards to the matching struct
+    /// constructor for one surface kind.
+    /// </summary>
+    public class AxisDomain_OBSOLETE_V5p0 : GH_Goo<Structs.AxisDomain_OBSOLETE_V5p0>
+    {
+        #region(ctors)
+        /// <summary>
+        /// Constructor for general surface/domain type
+        /// </summary>
+        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, ENUM_SurfaceType surfaceType, double thickness, Structs.Material_OBSOLETE_V5p0 material, double domConstEcc, List<Polyline> holes, Point3d p1_origin_ref, ENUM_AutoExcentricityType aetypeX, ENUM_AutoExcentricityType aetypeY, double xh, double xw, double xd, double xEccRib, double yh, double yw, double yd, double yEccRib, bool isActual, uint materialColor, uint contourColor)
+        {
+            Value = new Structs.AxisDomain_OBSOLETE_V5p0(polyline, surfaceType, thickness, material, domConstEcc, holes, p1_origin_ref, aetypeX, aetypeY, xh, xw, xd, xEccRib, yh, yw, yd, yEccRib, isActual, materialColor, contourColor);
+        }
+
+        /// <summary>
+        /// Constructor for general surface/domain type
+        /// </summary>
+        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, ENUM_SurfaceType surfaceType, Structs.Material_OBSOLETE_V5p0 material, AxDomainThickness thickness, AxDomainEccentricity eccentricity, List<Polyline> hole, uint materialColor, uint contuorColor)
+        {
+            // The -1 passed last is the id argument of the struct constructor.
+            Value = new Structs.AxisDomain_OBSOLETE_V5p0(polyline, surfaceType, material, thickness, eccentricity, hole, materialColor, contuorColor, -1);
+
+        }
+        /// <summary>
+        /// Constructor for CompositePlate type
+        /// </summary>
+        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, ENUM_SurfaceType surfaceType, double thickness, Structs.Material_OBSOLETE_V5p0 material, double domConstEcc, List<Polyline> holes, Matrix A, Matrix B, Matrix D, Matrix S, uint materialColor, uint contourColor)
+        {
+            Value = new Structs.AxisDomain_OBSOLETE_V5p0(polyline, surfaceType, thickness, material, domConstEcc, holes, A, B, D, S, materialColor, contourColor);
+        }
+        /// <summary>
+        /// Constructor for composite domain with REBAR
+        /// </summary>
+        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, ENUM_SurfaceType surfaceType, double thickness, Structs.Material_OBSOLETE_V5p0 material, double domConstEcc, List<Polyline> holes, Point3d p1_origin_ref, ENUM_XYDirection dir, double d_DIST, Structs.Material_OBSOLETE_V5p0 ribMaterial, Structs.CrossSection_OBSOLETE_V5p0 ribCRS, ENUM_DomainCompRibEccType ribEccType, bool hasCustomShear, double customShear, bool actualRibs, double ribConstECC, uint materialColor, uint contourColor)
+        {
+            Value = new Structs.AxisDomain_OBSOLETE_V5p0(polyline, surfaceType, thickness, material, domConstEcc, holes, p1_origin_ref, dir, d_DIST, ribMaterial, ribCRS, ribEccType, hasCustomShear, customShear, actualRibs, ribConstECC, materialColor, contourColor);
+        }
+        /// <summary>
+        /// Constructor for composite domain with HOLLOW
+        /// </summary>
+        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, ENUM_SurfaceType surfaceType, double thickness, Structs.Material_OBSOLETE_V5p0 material, double domConstEcc, List<Polyline> holes, Point3d p1_origin_ref, ENUM_XYDirection dir, double d_DIST, ENUM_HollowHoleType holeType, double Fi_diameter, double b_width, double h_height, uint materialColor, uint contourColor)
+        {
+            Value = new Structs.AxisDomain_OBSOLETE_V5p0(polyline, surfaceType, thickness, material, domConstEcc, holes, p1_origin_ref, dir, d_DIST, holeType, Fi_diameter, b_width, h_height, materialColor, contourColor);
+        }
+        /// <summary>
+        /// Constructor for composite domain with TRAPEZOIDAL
+        /// </summary>
+        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, ENUM_SurfaceType surfaceType, Structs.Material_OBSOLETE_V5p0 infillMaterial, Structs.Material_OBSOLETE_V5p0 plateMaterial, double domConstEcc, List<Polyline> holes, Point3d p1_origin_ref, ENUM_XYDirection dir, double trap_h, double trap_t, double trap_v, double trap_d, double trap_b, double trap_w, double trap_p, double trap_eta, uint materialColor, uint contourColor)
+        {
+            Value = new Structs.AxisDomain_OBSOLETE_V5p0(polyline, surfaceType, infillMaterial, plateMaterial, domConstEcc, holes, p1_origin_ref, dir, trap_h, trap_t, trap_v, trap_d, trap_b, trap_w, trap_p, trap_eta, materialColor, contourColor);
+        }
+
+        /// <summary>
+        /// Constructor for composite domain with XLAM
+        /// </summary>
+        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, ENUM_SurfaceType surfaceType, Structs.Material_OBSOLETE_V5p0 material, double domConstEcc, List<Polyline> holes, int index_xlam, ENUM_XLAMTopLayerDirection topLayDir, ENUM_XLAMServiceClass serviceClass, double k_def, bool k_sys, bool k_fin, uint materialColor, uint contourColor)
+        {
+            Value = new Structs.AxisDomain_OBSOLETE_V5p0(polyline, surfaceType, material, domConstEcc, holes, index_xlam, topLayDir, serviceClass, k_def, k_sys, k_fin, materialColor, contourColor);
+        }
+
+        /// <summary>
+        /// Copy constructor that passes every struct field back into the full struct constructor; a
+        /// field added to the struct must also be added here or copies will drop it.
+        /// </summary>
+        public AxisDomain_OBSOLETE_V5p0(AxisDomain_OBSOLETE_V5p0 cop)
+        {
+            // The argument order must match the struct constructor exactly, since many
+            // neighbouring parameters share the type double and a swap would still compile.
+            Value = new Structs.AxisDomain_OBSOLETE_V5p0(cop.Value.polyline, cop.Value.surfaceType, cop.Value.material, cop.Value.thickness, cop.Value.holes, cop.Value.ribConstEcc, cop.Value.eccentricity, cop.Value.p1_origin_ref, cop.Value.dvttype, cop.Value.aetypeX, cop.Value.aetypeY, cop.Value.xh, cop.Value.xw, cop.Value.xd, cop.Value.xConstEcc, cop.Value.yh, cop.Value.yw, cop.Value.yd, cop.Value.yConstEcc, cop.Value.isActual, cop.Value.dir, cop.Value.d_DIST, cop.Value.holeType, cop.Value.Fi_diameter, cop.Value.b_width, cop.Value.h_height, cop.Value.index_xlam, cop.Value.topLayDir, cop.Value.serviceClass, cop.Value.k_def, cop.Value.k_sys, cop.Value.k_fin, cop.Value.ribMaterial, cop.Value.ribCRS, cop.Value.ribEccType, cop.Value.hasCustomShear, cop.Value.customShear, cop.Value.actualRibs, cop.Value.A, cop.Value.B, cop.Value.D, cop.Value.S, cop.Value.plateMaterial, cop.Value.infillMaterial, cop.Value.trap_h, cop.Value.trap_t, cop.Value.trap_v, cop.Value.trap_d, cop.Value.trap_b, cop.Value.trap_w, cop.Value.trap_p, cop.Value.trap_eta, cop.Value.materialColor, cop.Value.contourColor);
+        }
+
+        /// <summary>
+        /// Full constructor taking every domain field; p2 and p3 are accepted but never forwarded
+        /// to the struct.
+        /// </summary>
+        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, ENUM_SurfaceType surfaceType, Structs.Material_OBSOLETE_V5p0 material, AxDomainThickness thickness, List<Polyline> holes, AxDomainEccentricity excentricity, Point3d p1_origin_ref, Point3d p2, Point3d p3, ENUM_DomainVariableThicknessType dvttype, ENUM_AutoExcentricityType aetype1, ENUM_AutoExcentricityType aetype2, double xh, double xw, double xd, double xexc, double yh, double yw, double yd, double yexc, bool isActual, double constEXC, ENUM_XYDirection dir, double d_DIST, ENUM_HollowHoleType holeType, double Fi_diameter, double b_width, double h_height, int index_xlam, ENUM_XLAMTopLayerDirection topLayDir, ENUM_XLAMServiceClass serviceClass, double k_def, bool k_sys, bool k_fin, Structs.Material_OBSOLETE_V5p0 ribmaterial, Structs.CrossSection_OBSOLETE_V5p0 ribcrs, ENUM_DomainCompRibEccType ribecctype, bool hasCustomShear, double customShear, bool actualRibs, Rhino.Geometry.Matrix A, Rhino.Geometry.Matrix B, Rhino.Geometry.Matrix D, Rhino.Geometry.Matrix S, Structs.Material_OBSOLETE_V5p0 plateMaterial, Structs.Material_OBSOLETE_V5p0 infillMaterial, double trap_h, double trap_t, double trap_v, double trap_d, double trap_b, double trap_w, double trap_p, double trap_eta, uint materialColor, uint contourColor)
+        {
+            Value = new Structs.AxisDomain_OBSOLETE_V5p0(polyline, surfaceType, material, thickness, holes, constEXC, excentricity, p1_origin_ref, dvttype, aetype1, aetype2, xh, xw, xd, xexc, yh, yw, yd, yexc, isActual, dir, d_DIST, holeType, Fi_diameter, b_width, h_height, index_xlam, topLayDir, serviceClass, k_def, k_sys, k_fin, ribmaterial, ribcrs, ribecctype, hasCustomShear, customShear, actualRibs, A, B, D, S, plateMaterial, infillMaterial, trap_h, trap_t, trap_v, trap_d, trap_b, trap_w, trap_p, trap_eta, materialColor, contourColor);
+        }
+
+        #endregion(ctors)
+        public AxisDomain_OBSOLETE_V5p0() => Value = Structs.AxisDomain_OBSOLETE_V5p0.Default;
+        public override IGH_Goo Duplicate() => new AxisDomain_OBSOLETE_V5p0(this);
+        public override bool IsValid => true;
+        public override string TypeName => "AxDomain_V5p0";
+        public override string TypeDescription => "AXISVM Domain";
+        public override string ToString() => Value.ToString();
+        public override bool Equals(object obj)
+        {
+            if (obj == null || GetType() != obj.GetType())
+            {
+                return false;
+            }
+            else
+            {
+                var other = (AxisDomain_OBSOLETE_V5p0)obj;
+                return Value.Equals(other.Value);
+            }
+        }
+        /// <summary>
+        /// A constant hash puts every domain in one bucket; it stays consistent with Equals but
+        /// makes hashed collections slow.
+        /// </summary>
+        public override int GetHashCode() => 1;
+        #region IO
+
+        //---------------------------------------------------------------------casting ------------------------------
+        public override bool CastTo<T>(ref T target)
+        {
+            // The only cast offered is to a mesh, and only for a closed triangle or quad outline.
+            if (target is AxisMesh_OBSOLETE_V5p0)
+            {
+                if (Value.polyline == null || !Value.polyline.IsClosed)
+                    return false;
+
+                // A closed polyline repeats its first point at the end, so the last point is
+                // dropped. For example, a square has 5 points, which leaves 4 vertices and gives
+                // one quad face.
+                var vertices = Value.polyline.ToList();
+                vertices.RemoveAt(vertices.Count - 1);
+                var mesh = new Mesh();
+
+                foreach (var vtx in vertices) mesh.Vertices.Add(vtx);
+
+                // Only 3 or 4 distinct corners map to a single mesh face; any other count fails
+                // the cast.
+                if (vertices.Count == 3)
+                {
+                    mesh.Faces.AddFace(0, 1, 2);
+                }
+                else if (vertices.Count == 4)
+                {
+                    mesh.Faces.AddFace(0, 1, 2, 3);
+                }
+                else
+                {
+                    return false;
+                }
+
+                var target2 = target as AxisMesh_OBSOLETE_V5p0;
+                // The mesh takes the first thickness value (thicknesses.x) and carries the
+                // domain's ids over, so the link to existing model items is kept.
+                target2.Value = new Structs.AxisMesh_OBSOLETE_V5p0(mesh, Value.thickness.thicknesses.x, Value.material) { axisid_point = Value.axisid_point, axisid_line = Value.axisid_line, axisid_meshSurface = Value.axisid_meshSurface, axisid_domain = Value.axisid_domain };
+
+                return true;
+            }
+            return false;
+        }
+        /// <summary>
+        /// Accepts curves that are exactly polylines, rectangles, or raw Polyline objects; the
+        /// resulting domain has no material.
+        /// </summary>
+        public override bool CastFrom(object source)
+        {
+            if (source == null) return false;
+
+            GH_Curve crv = new GH_Curve();
+            // Curve conversion is tried first, so a rectangle that converts to a curve takes this
+            // branch.
+            if (GH_Convert.ToGHCurve(source, GH_Conversion.Both, ref crv))
+            { //if source is a curve type
+                // Curves that are not exact polylines, such as arcs or splines, are rejected
+                // instead of being approximated.
+                if (!crv.Value.TryGetPolyline(out Polyline polyline)) return false;
+                // The null is cast to pick the polyline-plus-material constructor overload.
+                Value = new Structs.AxisDomain_OBSOLETE_V5p0(polyline, (Structs.Material_OBSOLETE_V5p0)null);
+                return true;
+            }
+            else
+            {
+                var rec = new GH_Rectangle();
+                if (GH_Convert.ToGHRectangle(source, GH_Conversion.Both, ref rec))
+                {
+
+                    Value = new Structs.AxisDomain_OBSOLETE_V5p0(rec.Value.ToPolyline(), (Structs.Material_OBSOLETE_V5p0)null);
+                    return true;
+                }
+                else if (source is Polyline) //look for polyline
+                {
+                    var poly = source as Polyline;
+                    Value = new Structs.AxisDomain_OBSOLETE_V5p0(poly, (Structs.Material_OBSOLETE_V5p0)null);
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,140 @@
+using Grasshopper.Kernel;
+using Grasshopper.Kernel.Types;
+using System;
+using System.Collections.Generic;
+
+namespace GrassHopperToAxisVM
+{
+/// <summary>
+/// Grasshopper wrapper for the result type shown in AxisVM; accepts an integer code or an option
+/// name as text.
+/// </summary>
+public class ENUM_ResultTypeDisplay : GH_Goo<Structs.ENUM_ResultTypeDisplay>
+{
+public ENUM_ResultTypeDisplay()
+                        {
+                                Value = Structs.ENUM_ResultTypeDisplay.Default;
+                                // The static lookup table is filled once, by the first instance
+                                // built, from the GHAxResultTypesDisplay members; later instances
+                                // reuse it.
+                                if (DictionaryForCasting.Count==0) DictionaryForCasting = DictionariesFromEnums.FillDictionaryForCasting(typeof(GHAxResultTypesDisplay));
+                        }
+/// <summary>
+/// Copy constructor; the wrapped value is cloned so the duplicate does not share it with the
+/// source.
+/// </summary>
+public ENUM_ResultTypeDisplay(ENUM_ResultTypeDisplay z) :
+this()
+                        { Value = z.Value.Clone(); }
+
+public ENUM_ResultTypeDisplay(GHAxResultTypesDisplay t) : this()
+{
+Value = new Structs.ENUM_ResultTypeDisplay(t);
+}
+
+public ENUM_ResultTypeDisplay(int t) :
+this()
+{
+Value = new Structs.ENUM_ResultTypeDisplay(t);
+}
+
+/// <summary>
+/// Shared by every instance of this class; keys are upper-case option names.
+/// </summary>
+private static Dictionary<string, System.Enum> _dictionaryForCasting = new Dictionary<string, System.Enum>();
+        public static Dictionary< string, System.Enum> DictionaryForCasting
+                        {
+                                get => _dictionaryForCasting;
+                                private set => _dictionaryForCasting = value;
+                        }        public override IGH_Goo Duplicate() => new ENUM_ResultTypeDisplay(this);
+
+public override bool IsValid { get => true; }
+
+public override string TypeName { get => "AxResultTypeDisplay"; }
+
+public override string TypeDescription { get => "Result type to be displayed in AXISVM."; }
+
+/// <summary>
+/// Equal only to another object of exactly this runtime type whose wrapped values compare equal.
+/// </summary>
+public override bool Equals(object obj)
+{
+if (obj == null || GetType().Equals(obj.GetType()) == false)
+{
+return false;
+}
+else
+{
+var v = (ENUM_ResultTypeDisplay) obj;
+return Value.Equals(v.Value);
+}
+}
+public override int GetHashCode()
+{
+return Value.GetHashCode();
+}
+
+/// <summary>
+/// Integers are tried before text, so input that converts to a number is never looked up by name.
+/// </summary>
+public override bool CastFrom(object source)
+{
+if (source == null)
+return false;
+else
+{
+int a;
+string v;
+if (GH_Convert.ToInt32(source, out a, GH_Conversion.Secondary))
+{
+Value = new Structs.ENUM_ResultTypeDisplay(a);
+return true;
+}
+else if (GH_Convert.ToString(source, out v, GH_Conversion.Secondary))
+{
+// Text is upper-cased before lookup, making names case-insensitive; unknown names fall through and
+// return false.
+if (DictionaryForCasting.ContainsKey(v.ToUpper()))
+{
+Value = new Structs.ENUM_ResultTypeDisplay((GHAxResultTypesDisplay)DictionaryForCasting[v.ToUpper()]);
+return true;
+}
+}
+}
+return false;
+}
+
+public override string ToString() => Value.ToString();
+}
+public class ENUM_ResultTypeDisplay_Parameter : GH_PersistentParam<ENUM_ResultTypeDisplay>
+{
+#region Nodes
+/// <summary>
+/// Every new parameter starts with one default-valued item as persistent data.
+/// </summary>
+public ENUM_ResultTypeDisplay_Parameter() : base("AXISVM Result Type - Display", "AxRTD",
+"Result type to be displayed in AXISVM.", "AXISVM", "Params")
+{ SetPersistentData(new ENUM_ResultTypeDisplay()); }
+public override GH_Exposure Exposure { get => GH_Exposure.hidden; }
+protected override System.Drawing.Bitmap Icon { get => Properties.Resource1.ii_ResultKind; }
+
+public override System.Guid ComponentGuid { get => new System.Guid("02fda2b4-5d5d-4ee0-9540-5dd8ff35cc28"); }
+
+/// <summary>
+/// No interactive picking; the prompt just returns a default value and reports success.
+/// </summary>
+protected override GH_GetterResult Prompt_Singular(ref ENUM_ResultTypeDisplay value)
+{
+value = new ENUM_ResultTypeDisplay();
+return GH_GetterResult.success;
+}
+
+protected override GH_GetterResult Prompt_Plural(ref List<ENUM_ResultTypeDisplay> values)
+{
+values = new List<ENUM_ResultTypeDisplay>();
+return GH_GetterResult.success;
+}
+
+#endregion
+}
+}

@@ -1,0 +1,95 @@
+using System;
+
+using Grasshopper.Kernel;
+using Rhino.Geometry;
+using GH_IO.Serialization;
+using Grasshopper.Kernel.Attributes;
+using Grasshopper.Kernel.Special;
+using GrassHopperToAxisVM.Structs;
+
+namespace GrassHopperToAxisVM
+{
+    /// <summary>
+    /// Component variant with no inputs whose only output is the combination type picked from its
+    /// right-click menu.
+    /// </summary>
+    public class GH_ENUM_GroupCombinationType : GH_Component
+    {
+        #region fields
+        /// <summary>
+        /// Starts at enum value 0 until the user picks an entry or a saved value is read.
+        /// </summary>
+        public ENUM_GroupCombinationType chosen = new ENUM_GroupCombinationType(0);
+        System.EventHandler handler;
+        #endregion
+        public GH_ENUM_GroupCombinationType() : base("GroupCombinationType", "LGCT",
+            "GroupCombinationType",
+            "AXISVM", " Inputs")
+        {
+            handler = new System.EventHandler(OnHandler);
+        }
+        /// <summary>
+        /// The menu item text is the enum member name, so Enum.Parse maps it back to the member.
+        /// </summary>
+        public void OnHandler(object sender, System.EventArgs e)
+        {
+            chosen = new ENUM_GroupCombinationType((AxisVM.EGroupCombinationType)Enum.Parse(typeof(AxisVM.EGroupCombinationType), ((System.Windows.Forms.ToolStripMenuItem)sender).Text));
+            // Expiring the solution sends the new choice downstream right away.
+            ExpireSolution(true);
+        }
+        protected override void RegisterInputParams(GH_InputParamManager pManager)
+        {
+        }
+        public override void AppendAdditionalMenuItems(System.Windows.Forms.ToolStripDropDown menu)
+        {
+            // Menu entries come from the enum each time the menu opens, so new members appear
+            // without other changes.
+            foreach (var opt in Enum.GetValues(typeof(AxisVM.EGroupCombinationType)))
+            {
+                menu.Items.Add(opt.ToString(), null, handler);
+            }
+        }
+        protected override void RegisterOutputParams(GH_OutputParamManager pManager)
+        {
+            pManager.AddParameter(new ENUM_GroupCombinationTypeParameter(), "GroupCombinationType", "LGCT", "GroupCombinationType", GH_ParamAccess.item);
+        }
+
+        protected override void SolveInstance(IGH_DataAccess DA)
+        {
+            // Each solve outputs a fresh wrapper holding the current choice.
+            DA.SetData(0, new ENUM_GroupCombinationType(chosen.t));
+        }
+        public override GH_Exposure Exposure => GH_Exposure.hidden;
+        protected override System.Drawing.Bitmap Icon
+        {
+            get
+            {
+                return Properties.Resource1.ic_AxParam;
+            }
+        }
+        /// <summary>
+        /// Saved design files refer to this component by this Guid.
+        /// </summary>
+        public override Guid ComponentGuid { get { return new Guid("4571c039-f74f-6dca-7e29-fcd2f49fa538"); } }
+        #region Save and Load stuff
+        /// <summary>
+        /// Restores the choice as the underlying integer, so reordering enum values changes what
+        /// old files load.
+        /// </summary>
+        public override bool Read(GH_IReader reader)
+        {
+            base.Read(reader);
+            chosen = new ENUM_GroupCombinationType(reader.GetInt32("chosen"));
+            return true;
+        }
+        public override bool Write(GH_IWriter writer)
+        {
+            base.Write(writer);
+            // Stores the underlying integer rather than the member name.
+            writer.SetInt32("chosen", (int)chosen.t);
+            return true;
+        }
+        #endregion
+    }
+
+}

@@ -1,0 +1,48 @@
+using AxisVM;
+using System;
+using System.Drawing;
+using Grasshopper.Kernel;
+using Grasshopper.Kernel.Special;
+
+namespace GrassHopperToAxisVM
+{
+    /// <summary>
+    /// Drop-down listing ELoadPanelEdgeType members; no default selection is set here.
+    /// </summary>
+    public class GH_ENUM_LoadPanelEdgeType_ValueList : GH_ValueList
+    {
+        public GH_ENUM_LoadPanelEdgeType_ValueList() : base()
+        {
+            Name = "AXISVM Load Panel Edge Type";
+            NickName = "AxLPET";
+            Description = "Edge type of the load panel.";
+
+            // OPTIONAL
+            // Change where this object will appear in the ribbon.
+            // Existing tabs are "Params", "Maths", "Sets" and "Vector".
+            // If you want to add a new tab simply provide a new name.
+            Category = "AXISVM";
+            SubCategory = " Inputs";
+
+            // Items come straight from the enum, so adding or removing members of
+            // ELoadPanelEdgeType changes this list directly.
+            Converter.FillValueListWithEnumMembersNoPrefix(typeof(ELoadPanelEdgeType), this);
+        }
+
+        #region Properties
+        // =========================================================================
+        // Every GH_Component must have a unique identifier.
+        // Return an existing identifier or create a new one using System.Guid.NewGuid()
+        // =========================================================================
+        public override Guid ComponentGuid => new Guid("32b0a92c-57f6-40e7-8065-410877d229f6");
+
+        /// <summary>
+        /// Hidden exposure keeps this list off the ribbon; it is still created in code.
+        /// </summary>
+        public override GH_Exposure Exposure => GH_Exposure.hidden;
+
+        protected override Bitmap Icon => GrassHopperToAxisVM.Properties.Resource1.ii_LoadPanelEdgeType;
+        #endregion
+    }
+
+}

@@ -1,0 +1,16 @@
+using System;
+using Grasshopper.Kernel;
+using Structs;
+
+namespace GrassHopperToAxisVM
+{
+    public partial class GrassHopperToAxisVMComponent_OBSOLETE_V5p1 : GH_Component
+    {
+        // Excluding meshEdge that are not perimeter edges.
+        bool ExcludeNotPerimEdge(AxisMesh_OBSOLETE_V5p0 meshEdge)
+        {
+            // An edge is kept only if its value equals some entry of perimeter.
+            return perimeter.Exists(x => x.Equals(meshEdge.Value));
+        }
+    }
+}

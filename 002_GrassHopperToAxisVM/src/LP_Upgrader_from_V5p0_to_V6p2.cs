@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using Grasshopper;
+using Grasshopper.Kernel;
+using static GrassHopperToAxisVM.BuildingComponent;
+using static GrassHopperToAxisVM.Surface;
+
+namespace GrassHopperToAxisVM
+{
+  /// <summary>
+  /// Upgrades GH_LP_OBSOLETE_V5p0 to GH_LP_OBSOLETE_V7p1 with unchanged input positions.
+  /// </summary>
+  public class LP_Upgrader_from_V5p0_to_V6p2 : IGH_UpgradeObject
+{
+private static Grasshopper.GUI.Canvas.GH_Canvas activeCanvas;            
+private static GH_Document currentDocument;                              
+
+public DateTime Version => new DateTime(2023, 9, 17, 8, 0, 0);
+
+public Guid UpgradeFrom => new GH_LP_OBSOLETE_V5p0().ComponentGuid;      
+
+
+public Guid UpgradeTo => new GH_LP_OBSOLETE_V7p1().ComponentGuid;
+
+public IGH_DocumentObject Upgrade(IGH_DocumentObject target, GH_Document document)
+{
+
+IGH_Component sourceComponent = target as IGH_Component;                
+// Collected before the swap, because the old parameters holding these settings are replaced.
+var sourceMappings = new List<GH_DataMapping>();
+
+
+foreach (var input in sourceComponent.Params.Input)
+    sourceMappings.Add(input.DataMapping);
+
+var outputMapping = sourceComponent.Params.Output[0].DataMapping;
+
+var targetExample = new GH_LP_OBSOLETE_V7p1();
+
+// Wires move by equal index, so the target must keep every old input at the same slot.
+MigrateSources(sourceComponent, targetExample);
+
+GH_UpgradeUtil.MigrateRecipients(sourceComponent.Params.Output[0], targetExample.Params.Output[0]);
+
+GH_UpgradeUtil.ReplaceInputParameters(targetExample, sourceComponent);
+
+GH_UpgradeUtil.ReplaceOutputParameters(targetExample, sourceComponent);
+
+// Returns null when Grasshopper cannot swap the component.
+IGH_DocumentObject swappedComponent = SwapComponent(sourceComponent);
+
+var converterComponent = swappedComponent as GH_LP_OBSOLETE_V7p1;
+
+for (var i = 0; i < sourceMappings.Count; i++)
+{
+    converterComponent.Params.Input[i].DataMapping = sourceMappings[i];
+}
+
+converterComponent.Params.Output[0].DataMapping = outputMapping;
+
+// Brings all names in the document into line with the canvas full-name setting.
+activeCanvas = Grasshopper.Instances.ActiveCanvas;
+currentDocument = activeCanvas.Document;
+if (Grasshopper.CentralSettings.CanvasFullNames)
+    currentDocument.ConvertNickNamesToFullNames();
+else
+    currentDocument.ConvertFullNamesToNickNames();
+
+// False only flags the block for recompute, without solving now.
+swappedComponent.ExpireSolution(false);
+return swappedComponent;
+}
+
+private static void MigrateSources(IGH_Component source, IGH_Component target)
+{
+
+for (var i = 0; i < source.Params.Input.Count; i++)
+{
+    GH_UpgradeUtil.MigrateSources(source.Params.Input[i], target.Params.Input[i]);
+}
+}
+
+private IGH_DocumentObject SwapComponent(IGH_Component oldComponent)
+{
+
+var newComponent = GH_UpgradeUtil.SwapComponents(oldComponent, UpgradeTo);
+
+if (newComponent is null)
+    return null;
+
+return newComponent;
+}
+}
+}

@@ -1,0 +1,70 @@
+using System;
+using System.Drawing;
+using System.Collections.Generic;
+
+using GrassHopperToAxisVM.Read.Code.Goo;
+using Grasshopper;
+using Grasshopper.Kernel;
+using Grasshopper.Kernel.Types;
+using Rhino.Geometry;
+
+using Attributes = Grasshopper.Kernel;
+
+namespace GrassHopperToAxisVM.Read.Code.Param
+{
+    /// <summary>
+    /// Parameter that holds Mcr method values and can store a value set inside the document.
+    /// </summary>
+    public class ENUM_SteelMcrMethodParameter : GH_PersistentParam<ENUM_SteelMcrMethod>
+    {
+        public ENUM_SteelMcrMethodParameter()
+          : base("AXISVM Mcr Method", "AxMcr",
+              "Mcr method, how to determine Mcr (SD).",
+              "AXISVM", "Params")
+        {
+            // Starts with one default value, so an unconnected parameter still supplies a usable
+            // choice.
+            SetPersistentData(new ENUM_SteelMcrMethod());
+        }
+
+        /// <summary>
+        /// Hidden keeps it off the toolbar. It is still available where analysis models are built.
+        /// </summary>
+        public override GH_Exposure Exposure
+        {
+            get { return GH_Exposure.hidden; }
+        }
+
+        protected override Bitmap Icon
+        {
+            get { return Properties.Resource1.ii_SteelMcr; }
+        }
+
+        /// <summary>
+        /// Saved documents refer to this parameter by this GUID, so changing it breaks files that
+        /// already use it.
+        /// </summary>
+        public override Guid ComponentGuid
+        {
+            get { return new Guid("116c4cae-507d-4519-b50c-35d25d962764"); }
+        }
+
+        /// <summary>
+        /// Returns the default without asking the user, and always reports success.
+        /// </summary>
+        protected override GH_GetterResult Prompt_Singular(ref ENUM_SteelMcrMethod value)
+        {
+            value = new ENUM_SteelMcrMethod();
+            return GH_GetterResult.success;
+        }
+
+        /// <summary>
+        /// Returns an empty list and success, so setting many values adds nothing.
+        /// </summary>
+        protected override GH_GetterResult Prompt_Plural(ref List<ENUM_SteelMcrMethod> values)
+        {
+            values = new List<ENUM_SteelMcrMethod>();
+            return GH_GetterResult.success;
+        }
+    }
+}
