@@ -14,7 +14,7 @@ namespace AxisVM
     [ClassInterface((short)0)]
     [ComSourceInterfaces("AxisVM.IAxisVMNodalSupportsEvents\0\0")]
     [ComImport]
-    public class AxisVMNodalSupportsClass : IAxisVMNodalSupports, AxisVMNodalSupports, IAxisVMNodalSupportsEvents_Event
+    public partial class AxisVMNodalSupportsClass : IAxisVMNodalSupports, AxisVMNodalSupports, IAxisVMNodalSupportsEvents_Event
     {
         /// <summary>
         /// The getter and setter share dispatch id 203 because COM exposes them as one indexed

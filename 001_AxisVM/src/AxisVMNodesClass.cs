@@ -13,7 +13,7 @@ namespace AxisVM
     [ComSourceInterfaces("AxisVM.IAxisVMNodesEvents\0\0")]
     [ComImport]
     [Guid("AEC790CD-C7FF-430D-89CC-BF900D93B3DB")]
-    public class AxisVMNodesClass : IAxisVMNodes, AxisVMNodes, IAxisVMNodesEvents_Event
+    public partial class AxisVMNodesClass : IAxisVMNodes, AxisVMNodes, IAxisVMNodesEvents_Event
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(205)]
@@ -42,7 +42,7 @@ namespace AxisVM
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(210)]
-        public virtual extern int GetConnectedLines([In] int Index, out Array LineIdxList);
+        public virtual extern int GetConnectedLines([In] int Index, [In, Out] ref Array LineIdxList);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(211)]
@@ -137,7 +137,7 @@ namespace AxisVM
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(230)]
-        public virtual extern int BulkAdd([In][MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_RECORD, SafeArrayUserDefinedSubType = typeof(RPoint3d))] Array Coords, out Array ItemData);
+        public virtual extern int BulkAdd([In][MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_RECORD, SafeArrayUserDefinedSubType = typeof(RPoint3d))] Array Coords, [In, Out] ref Array ItemData);
 
         /// <summary>
         /// Indexes is passed as an untyped Array. Coords comes back as a SAFEARRAY of RPoint3d
@@ -145,11 +145,11 @@ namespace AxisVM
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(231)]
-        public virtual extern int BulkGetCoord([In] Array Indexes, [MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_RECORD, SafeArrayUserDefinedSubType = typeof(RPoint3d))] out Array Coords);
+        public virtual extern int BulkGetCoord([In] Array Indexes, [In, Out, MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_RECORD, SafeArrayUserDefinedSubType = typeof(RPoint3d))] ref Array Coords);
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(232)]
-        public virtual extern int BulkGetDOF([In] Array Indexes, out Array DOFs);
+        public virtual extern int BulkGetDOF([In] Array Indexes, [In, Out] ref Array DOFs);
 
         /// <summary>
         /// Indexes and DOFs are two separate arrays passed together in one call.
@@ -179,13 +179,13 @@ namespace AxisVM
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(238)]
-        public virtual extern int BulkGetUIDs([In] Array Indexes, out Array UIDs);
+        public virtual extern int BulkGetUIDs([In] Array Indexes, [In, Out] ref Array UIDs);
 
         /// <summary>
         /// UIDsBefore and UIDsAfter are returned together as two output arrays from the same check.
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(239)]
-        public virtual extern int CheckWithReplacedLineUIDs([In] double Eps, [In] ELongBoolean Repaint, out Array UIDsBefore, out Array UIDsAfter);
+        public virtual extern int CheckWithReplacedLineUIDs([In] double Eps, [In] ELongBoolean Repaint, [In, Out] ref Array UIDsBefore, [In, Out] ref Array UIDsAfter);
     }
 }

@@ -11,7 +11,7 @@ namespace AxisVM
     [global::System.Runtime.InteropServices.TypeLibType((short)2)]
     [global::System.Runtime.InteropServices.ComSourceInterfaces("AxisVM.IAxisVMWindLoad\0\0")]
     [global::System.Runtime.InteropServices.ClassInterface(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
-    public class AxisVMWindLoadClass : IAxisVMWindLoad, AxisVMWindLoad, IAxisVMWindLoad_Event
+    public partial class AxisVMWindLoadClass : IAxisVMWindLoad, AxisVMWindLoad, IAxisVMWindLoad_Event
     {
         /// <summary>
         /// Params is passed by value as a record; LoadPanels is an untyped array whose element type

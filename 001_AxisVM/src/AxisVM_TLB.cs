@@ -12,7 +12,7 @@ namespace AxisVM
     [ComSourceInterfaces(typeof(AxisVM.IAxisVMLinesEvents))]
     [TypeLibType(((short)(2)))]
     [ComImport()]
-    public class AxisVMLinesClass : IAxisVMLines, AxisVMLines, IAxisVMLinesEvents_Event
+    public partial class AxisVMLinesClass : IAxisVMLines, AxisVMLines, IAxisVMLinesEvents_Event
     {
         [DispId(203)]
         public extern virtual int Delete([In()] int Index);
@@ -254,7 +254,7 @@ namespace AxisVM
         [DispId(251)]
         public extern virtual int BulkAdd(
                         [In(), MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_RECORD, SafeArrayUserDefinedSubType = typeof(AxisVM.RLineData))] System.Array LineData,
-                        out System.Array LineIds);
+                        [In, Out] ref System.Array LineIds);
 
         [DispId(252)]
         public extern virtual int BulkGetAttr(
@@ -298,7 +298,7 @@ namespace AxisVM
         [DispId(257)]
         public extern virtual int BulkGetAttr_V161(
                         [In()] System.Array LineIds,
-                        [MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_RECORD, SafeArrayUserDefinedSubType = typeof(AxisVM.RLineAttr_V161))] out System.Array LineAttr);
+                        [In, Out, MarshalAs(UnmanagedType.SafeArray, SafeArraySubType = VarEnum.VT_RECORD, SafeArrayUserDefinedSubType = typeof(AxisVM.RLineAttr_V161))] ref System.Array LineAttr);
 
         [DispId(258)]
         public extern virtual int BulkSetAttr_V161(
@@ -318,7 +318,7 @@ namespace AxisVM
         [DispId(260)]
         public extern virtual int BulkGetUIDs(
                         [In()] System.Array LineIds,
-                        out System.Array UIDs);
+                        [In, Out] ref System.Array UIDs);
     }
 
     /// <summary>
@@ -330,7 +330,7 @@ namespace AxisVM
     [ComSourceInterfaces(typeof(AxisVM.IAxisVMLinkElementsEvents))]
     [TypeLibType(((short)(2)))]
     [ComImport()]
-    public class AxisVMLinkElementsClass : IAxisVMLinkElements, AxisVMLinkElements, IAxisVMLinkElementsEvents_Event
+    public partial class AxisVMLinkElementsClass : IAxisVMLinkElements, AxisVMLinkElements, IAxisVMLinkElementsEvents_Event
     {
         /// <summary>
         /// The record is passed by ref, so the application can write back into the caller's struct

@@ -6,17 +6,17 @@ using System.Text;
 
 namespace GrassHopperToAxisVM
 {
-    using Structs;
+    using static GrassHopperToAxisVM.Structs;
     /// <summary>
     /// Buckling analysis settings run once per selected load case and once per selected load
     /// combination.
     /// </summary>
-    public class AxBucklingSettings : AxAnalysisSettings
+    public class AxBucklingSettings : Structs.AxAnalysisSettings
     {
-        public List<AxLoadCase> loadCaseList = new List<AxLoadCase>();
-        public List<AxLoadCombination> loadCombList = new List<AxLoadCombination>();
+        public List<Structs.AxLoadCase> loadCaseList = new List<Structs.AxLoadCase>();
+        public List<Structs.AxLoadCombination> loadCombList = new List<Structs.AxLoadCombination>();
         public int modeShapes;
-        public AxConvergenceCriteria convCriteria = AxConvergenceCriteria.Default.Clone();
+        public Structs.AxConvergenceCriteria convCriteria = Structs.AxConvergenceCriteria.Default.Clone();
         public bool onlyPositive = false;
 
         // CONSTRUCTOR
@@ -27,16 +27,16 @@ namespace GrassHopperToAxisVM
         }
 
         // METHODS
-        public override AxAnalysisSettings New()
+        public override Structs.AxAnalysisSettings New()
         {
             return new AxBucklingSettings();
         }
-        public override AxAnalysisSettings Clone()
+        public override Structs.AxAnalysisSettings Clone()
         {
             // Load cases and combinations are cloned item by item so the copy can be edited
             // without touching this instance.
-            List<AxLoadCase> newLoadCaseList = loadCaseList.Select(t => t.Clone()).ToList();
-            List<AxLoadCombination> newLoadCombList = loadCombList.Select(t => t.Clone()).ToList();
+            List<Structs.AxLoadCase> newLoadCaseList = loadCaseList.Select(t => t.Clone()).ToList();
+            List<Structs.AxLoadCombination> newLoadCombList = loadCombList.Select(t => t.Clone()).ToList();
             
             return new AxBucklingSettings()
             {
@@ -110,10 +110,10 @@ namespace GrassHopperToAxisVM
             return modeShapes;
         }
 
-        public override ENUM_AnalysisType GetAnalysisType(bool seismicLinST = false)
+        public override Structs.ENUM_AnalysisType GetAnalysisType(bool seismicLinST = false)
         {
             _isLinearAnalysis = true;
-            return new ENUM_AnalysisType(EAnalysisType.EAT_BUCKLING_ANALYSIS);
+            return new Structs.ENUM_AnalysisType(EAnalysisType.EAT_BUCKLING_ANALYSIS);
         }
 
         // DEPRECATED
@@ -141,7 +141,7 @@ namespace GrassHopperToAxisVM
             match = match && record.EigenVectorConvergence.Equals(convCriteria.eigenvectorConvergenceValue);
             // Parsed as (record == TRUE) == onlyPositive, so it holds when the stored flag agrees
             // with onlyPositive.
-            match = match && record.OnlyPositiveEigenvalues == ELongBoolean.TRUE == onlyPositive;
+            match = match && record.OnlyPositiveEigenvalues == ELongBoolean.lbTrue == onlyPositive;
 
             return match;
         }
@@ -159,8 +159,8 @@ namespace GrassHopperToAxisVM
             {
                 //tab: buckling
                 this.modeShapes = record.ModeShapes;
-                this.convCriteria = new AxConvergenceCriteria(record.Iterations, record.EigenValueConvergence, record.EigenVectorConvergence);
-                this.onlyPositive = record.OnlyPositiveEigenvalues == ELongBoolean.TRUE;
+                this.convCriteria = new Structs.AxConvergenceCriteria(record.Iterations, record.EigenValueConvergence, record.EigenVectorConvergence);
+                this.onlyPositive = record.OnlyPositiveEigenvalues == ELongBoolean.lbTrue;
             }
 
             return success;
@@ -196,7 +196,7 @@ namespace GrassHopperToAxisVM
                 Iterations = this.convCriteria.iterations,
                 EigenValueConvergence = this.convCriteria.eigenvalueConvergenceValue,
                 EigenVectorConvergence = this.convCriteria.eigenvectorConvergenceValue,
-                OnlyPositiveEigenvalues = onlyPositive ? ELongBoolean.TRUE : ELongBoolean.FALSE,
+                OnlyPositiveEigenvalues = onlyPositive ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
             };
 
             //Define loadcases
@@ -212,37 +212,37 @@ namespace GrassHopperToAxisVM
                 AddError(null, "Save model", "File path is null or empty therefore the model can not be saved. Define a filepath on the AXISVM Settings component or save the model by hand.", "");
             }
             //Load Cases
-            foreach (AxLoadCase lc in loadCaseList)
+            foreach (Structs.AxLoadCase lc in loadCaseList)
             {
                 //Save Model
-                retb = axModel.SaveToFile(filePath, ELongBoolean.TRUE);
+                retb = axModel.SaveToFile(filePath, ELongBoolean.lbTrue);
                 // The model is saved before every buckling run, and a failed save is reported
                 // without stopping the run.
-                if (retb != ELongBoolean.TRUE) AddError(null, "Save model", String.Format("Saving model before buckling analysis of load case '{0}' has not been successful to the given path: {1}.", lc.lcName,filePath), "");
+                if (retb != ELongBoolean.lbTrue) AddError(null, "Save model", String.Format("Saving model before buckling analysis of load case '{0}' has not been successful to the given path: {1}.", lc.lcName,filePath), "");
 
                 //Buckling analysis
                 ebuckling.LoadCase = axLCs.get_IndexOfUID(lc.axisUID);
                 // An index of zero or below is reported, but the analysis is still called with it.
                 if (ebuckling.LoadCase <= 0) AddError(Converter.GetErrorEnumMember<ELoadCasesError>(ebuckling.LoadCase), "Buckling Analysis", String.Format("Invalid load case ID for buckling analysis. LC name: {0}\n", lc.lcName), "");
                 retb = axCalc.Buckling2_V162(ref ebuckling, UserInteraction, ShowErrors, ref errorList);
-                if (retb != ELongBoolean.TRUE) AddError(null, "", String.Format("Buckling analysis has not been completed for load case called '{0}'.\n", lc.lcName), "");
+                if (retb != ELongBoolean.lbTrue) AddError(null, "", String.Format("Buckling analysis has not been completed for load case called '{0}'.\n", lc.lcName), "");
                 // errorList is never reset between runs, so text from an earlier case can be
                 // reported again here.
                 if (errorList != null && errorList != "") AddError(null, "", String.Format("Buckling analysis: error(s) occurred regarding load case called '{0}'. \nError list from AXISVM: \n", lc.lcName), errorList);
             }
 
             //Combinations
-            foreach (AxLoadCombination comb in loadCombList)
+            foreach (Structs.AxLoadCombination comb in loadCombList)
             {
                 //Save Model
-                retb = axModel.SaveToFile(filePath, ELongBoolean.TRUE);
-                if (retb != ELongBoolean.TRUE) AddError(null, "Save model", String.Format("Saving model before buckling analysis of load combination '{0}' has not been successful to the given path: {1}.", comb.nameID, filePath), "");
+                retb = axModel.SaveToFile(filePath, ELongBoolean.lbTrue);
+                if (retb != ELongBoolean.lbTrue) AddError(null, "Save model", String.Format("Saving model before buckling analysis of load combination '{0}' has not been successful to the given path: {1}.", comb.nameID, filePath), "");
 
                 //Buckling analysis
                 ebuckling.LoadCase = comb.axisid + axLCs.Count;
                 if (ebuckling.LoadCase <= 0) AddError(Converter.GetErrorEnumMember<ELoadCasesError>(ebuckling.LoadCase), "Buckling Analysis", String.Format("Invalid load combination ID for buckling analysis. LC name: {0}\n", comb.nameID), "");
                 retb = axCalc.Buckling2_V162(ref ebuckling, UserInteraction, ShowErrors, ref errorList);
-                if (retb != ELongBoolean.TRUE) AddError(null, "", String.Format("Buckling analysis has not been completed for load combination called '{0}'.\n", comb.nameID), "");
+                if (retb != ELongBoolean.lbTrue) AddError(null, "", String.Format("Buckling analysis has not been completed for load combination called '{0}'.\n", comb.nameID), "");
                 if (errorList != null && errorList != "") AddError(null, "", String.Format("Buckling analysis: error(s) occurred regarding load combination called {0}. \nError list from AXISVM: \n", comb.nameID), errorList);
             }
         }

@@ -50,15 +50,15 @@ namespace GrassHopperToAxisVM
                 AxisVMApplicationClass object1 = new AxisVMApplicationClass();
                 // AxisVM is kept running and hidden when the last COM reference is released, and
                 // the user is asked before it closes.
-                object1.CloseOnLastReleased = ELongBoolean.B_FALSE;
-                object1.AskCloseOnLastReleased = ELongBoolean.B_TRUE;
-                object1.Visible = ELongBoolean.B_FALSE;
+                object1.CloseOnLastReleased = ELongBoolean.lbFalse;
+                object1.AskCloseOnLastReleased = ELongBoolean.lbTrue;
+                object1.Visible = ELongBoolean.lbFalse;
                 axApp = object1;
             }
 
             // Blocks, with no timeout, until AxisVM reports that it has loaded. If it never loads,
             // this call never returns.
-            while (axApp is null || !(axApp.Loaded == ELongBoolean.B_TRUE))
+            while (axApp is null || !(axApp.Loaded == ELongBoolean.lbTrue))
             {
                 Thread.Sleep(100);
             }

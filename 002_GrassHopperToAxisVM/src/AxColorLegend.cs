@@ -142,7 +142,7 @@ namespace GrassHopperToAxisVM
                     AddError(null, "Color legend", "Set color legend gradient to " + orientation + " has failed.");
                 }
 
-                int posnegSucces = isoLegend.SetForcedPozNeg(posNegOnly ? AxisVM.ELongBoolean.ELB_TRUE : AxisVM.ELongBoolean.ELB_FALSE);
+                int posnegSucces = isoLegend.SetForcedPozNeg(posNegOnly ? AxisVM.ELongBoolean.lbTrue : AxisVM.ELongBoolean.lbFalse);
                 if (posnegSucces < 0) AddError(null, "Color legend", "Separation of positive/negative ranges has failed.");
 
                 // Short pauses between interop calls give the analysis program time between legend

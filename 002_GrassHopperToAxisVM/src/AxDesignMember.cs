@@ -1,6 +1,6 @@
 using Rhino.Geometry;
 
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 using System;
 
@@ -86,7 +86,7 @@ namespace GrassHopperToAxisVM
 
                 BoundingBox bb = BoundingBox.Empty;
                 // The box is the union of the axis-line boxes. With no lines it stays empty.
-                foreach (AxisLine axLine in Value.axLines)
+                foreach (Structs.AxisLine axLine in Value.axLines)
                 {
                     bb.Union(axLine.ClippingBox);
                 }
@@ -103,7 +103,7 @@ namespace GrassHopperToAxisVM
             }
 
             // draw..
-            foreach (AxisLine axLine in Value.axLines)
+            foreach (Structs.AxisLine axLine in Value.axLines)
             {
                 axLine.DrawViewportWires(args);
             }

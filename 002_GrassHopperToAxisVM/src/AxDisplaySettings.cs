@@ -1,5 +1,5 @@
 using System;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
 using System.Collections.Generic;
@@ -22,7 +22,7 @@ namespace GrassHopperToAxisVM
             Value = source.Value.Clone();
         }
 
-        public AxDisplaySettings(Structs.AxResultCase axResultCase, ENUM_View view, ENUM_Display display, ENUM_DisplayResultComponent resultComponent, double scale, ENUM_DisplayMode displayMode, bool deformedShape, Structs.WriteValuesTo writeValuesTo, bool autoScale, bool sectPlaneContour, ENUM_DisplayedEnvelopes displayedEnvelopes, Structs.AxColorLegend colorLegend)
+        public AxDisplaySettings(Structs.AxResultCase axResultCase, Structs.ENUM_View view, Structs.ENUM_Display display, Structs.ENUM_DisplayResultComponent resultComponent, double scale, Structs.ENUM_DisplayMode displayMode, bool deformedShape, Structs.WriteValuesTo writeValuesTo, bool autoScale, bool sectPlaneContour, Structs.ENUM_DisplayedEnvelopes displayedEnvelopes, Structs.AxColorLegend colorLegend)
         {
             Value = new Structs.AxDisplaySettings(axResultCase, view, display, resultComponent, scale, displayMode, deformedShape, writeValuesTo, autoScale, sectPlaneContour, displayedEnvelopes, colorLegend);
         }
@@ -128,7 +128,7 @@ namespace GrassHopperToAxisVM
             Value = source.Value.Clone();
         }
 
-        public AxColorLegend(bool reverseColorGrad, bool posNegOnly, ENUM_ColorLegendType legendType, int levelCount, List<double> levels)
+        public AxColorLegend(bool reverseColorGrad, bool posNegOnly, Structs.ENUM_ColorLegendType legendType, int levelCount, List<double> levels)
         {
             Value = new Structs.AxColorLegend(reverseColorGrad, posNegOnly, legendType, levelCount, levels);
         }
@@ -230,7 +230,7 @@ namespace GrassHopperToAxisVM
             Value = new Structs.AxResultCase(axAnalysisSettings);
         }
 
-        public AxResultCase(Structs.AxAnalysisSettings axAnalysisSettings, int resultCaseID, string loadCaseName, string loadCombName, string envelopeName, int lcOrEnvID, int lcOrEnvUID, int levelShapeOrTimeCount, int levelShapeOrTime, bool isCritical, bool isSteelDesign, bool isTimberDesign, ENUM_MinMaxType minMaxType, ENUM_CombinationType combType)
+        public AxResultCase(Structs.AxAnalysisSettings axAnalysisSettings, int resultCaseID, string loadCaseName, string loadCombName, string envelopeName, int lcOrEnvID, int lcOrEnvUID, int levelShapeOrTimeCount, int levelShapeOrTime, bool isCritical, bool isSteelDesign, bool isTimberDesign, Structs.ENUM_MinMaxType minMaxType, Structs.ENUM_CombinationType combType)
         {
             Value = new Structs.AxResultCase(axAnalysisSettings, resultCaseID, loadCaseName, loadCombName, envelopeName, lcOrEnvID, lcOrEnvUID, levelShapeOrTimeCount, levelShapeOrTime, isCritical, isSteelDesign, isTimberDesign, minMaxType, combType);
         }

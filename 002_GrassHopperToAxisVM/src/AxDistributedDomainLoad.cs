@@ -2,7 +2,7 @@ using Grasshopper.Kernel;
 using Grasshopper.Kernel.Parameters;
 using Grasshopper.Kernel.Types;
 using Rhino.Geometry;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using System;
 using System.Collections.Generic;
 

@@ -4,7 +4,7 @@ using Grasshopper.Kernel.Types;
 using Rhino.Geometry;
 using System;
 using System.Collections.Generic;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -22,8 +22,8 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public AxDistributedLineLoad(Structs.AxisLine lines,
                          Structs.AxisMesh edges,
-                         ENUM_System typ,
-                         ENUM_Axis dir,
+                         Structs.ENUM_System typ,
+                         Structs.ENUM_Axis dir,
                          Double start,
                          Double end,
                          Double int1,

@@ -3,7 +3,7 @@ using System;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
 using Rhino.Geometry;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -33,13 +33,13 @@ namespace GrassHopperToAxisVM
             Value.int1 = axLineSource.Value.int1;
             Value.int2 = axLineSource.Value.int2;
         }
-        public AxDistributedLineLoad_OBSOLETE_V5p0(Structs.AxisLine_OBSOLETE_V5p0 lines, Structs.AxisMesh_OBSOLETE_V5p0 edges, ENUM_System typ, ENUM_Axis dir, double start, double end, double int1, double int2, bool byRatio)
+        public AxDistributedLineLoad_OBSOLETE_V5p0(Structs.AxisLine_OBSOLETE_V5p0 lines, Structs.AxisMesh_OBSOLETE_V5p0 edges, Structs.ENUM_System typ, Structs.ENUM_Axis dir, double start, double end, double int1, double int2, bool byRatio)
         {
             // The trailing -1 is passed as the id argument of the struct constructor; GetHashCode
             // returns that id.
             Value = new Structs.AxDistributedLineLoad_OBSOLETE_V5p0(lines, edges, typ, dir, start, end, int1, int2, byRatio, -1);
         }
-        public AxDistributedLineLoad_OBSOLETE_V5p0(Structs.AxisLine_OBSOLETE_V5p0 lines, Structs.AxisMesh_OBSOLETE_V5p0 edges, ENUM_System system, ENUM_BeamRibDistributionType dtype, double start, double end, XYZXXYYZZ forcemoment1, XYZXXYYZZ forcemoment2, bool byRatio, bool trapezoid)
+        public AxDistributedLineLoad_OBSOLETE_V5p0(Structs.AxisLine_OBSOLETE_V5p0 lines, Structs.AxisMesh_OBSOLETE_V5p0 edges, Structs.ENUM_System system, Structs.ENUM_BeamRibDistributionType dtype, double start, double end, Structs.XYZXXYYZZ forcemoment1, Structs.XYZXXYYZZ forcemoment2, bool byRatio, bool trapezoid)
         {
             // Same -1 id as the other constructor, here for the force and moment form with a
             // distribution type and trapezoid flag.

@@ -2,7 +2,7 @@ using System;
 
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -16,7 +16,7 @@ namespace GrassHopperToAxisVM
             // Clones the struct so the copy does not share state with the source.
             Value = (Structs.AxDistributedSurfaceLoad_OBSOLETE_V5p0)axLineSource.Value.Clone();
         }
-        public AxDistributedSurfaceLoad_OBSOLETE_V5p0(Structs.AxisMesh_OBSOLETE_V5p0 mesh, ENUM_System typ, ENUM_Axis dir, double intensity)
+        public AxDistributedSurfaceLoad_OBSOLETE_V5p0(Structs.AxisMesh_OBSOLETE_V5p0 mesh, Structs.ENUM_System typ, Structs.ENUM_Axis dir, double intensity)
         {
             // The -1 passed last is the id argument of the struct constructor.
             Value = new Structs.AxDistributedSurfaceLoad_OBSOLETE_V5p0(mesh, typ, dir, intensity, -1);

@@ -16,7 +16,7 @@ namespace GrassHopperToAxisVM
     /// </summary>
     public class AxDomainMeshSettings : Structs.AxMeshSettings
     {
-        public ENUM_DomainMeshGeometryType meshType;
+        public Structs.ENUM_DomainMeshGeometryType meshType;
         public double elementSize;
         public bool fitToPointLoads;
         public double minPointLoad;
@@ -24,7 +24,7 @@ namespace GrassHopperToAxisVM
         public double minLineLoad;
         public bool fitToSurfaceLoads;
         public double minSurfaceLoad;
-        public ENUM_DomainMeshType contourDivision;
+        public Structs.ENUM_DomainMeshType contourDivision;
         public int smoothing;
         public bool adjustToColumnHeads;
         public bool meshOnlyUnmeshed;
@@ -45,7 +45,7 @@ namespace GrassHopperToAxisVM
         {
             _type = ItemType.domain;
         }
-        public override AxMeshSettings Clone()
+        public override Structs.AxMeshSettings Clone()
         {
             // Members are cloned item by item so the clone never shares AxisMember objects with
             // this instance.
@@ -86,13 +86,13 @@ namespace GrassHopperToAxisVM
         /// </summary>
         protected override int FillIDList(IAxisVMModel axModel)
         {
-            errorList.Clear();
-            idList.Clear();
+            ErrorList.Clear();
+            IdList.Clear();
 
-            if (axMemberList.Count == 0) return 0;
+            if (AxMemberList.Count == 0) return 0;
 
             IAxisVMDomains axDomains = axModel.Domains;
-            foreach (AxisDomain axDomain in axMemberList)
+            foreach (Structs.AxisDomain axDomain in AxMemberList)
             {
                 if (axDomain == null)
                 {
@@ -109,11 +109,11 @@ namespace GrassHopperToAxisVM
                     {
                         continue;
                     }
-                    idList.Add(idx);
+                    IdList.Add(idx);
                 }
             } //Domains are added into an ID list in their loaded order - e.g.: 1,8,6,2,4,5...
 
-            return idList.Count;
+            return IdList.Count;
         }
 
         public override void DeleteMesh(IAxisVMModel axModel)
@@ -121,7 +121,7 @@ namespace GrassHopperToAxisVM
             if (FillIDList(axModel) == 0) return;
 
             IAxisVMDomains axDomains = axModel.Domains;
-            foreach (int idx in idList)
+            foreach (int idx in IdList)
             {
                 // Indices above Count are skipped rather than passed to the indexer.
                 if (idx > axDomains.Count) continue;
@@ -129,10 +129,10 @@ namespace GrassHopperToAxisVM
                 AxisVMDomain axDomain = axDomains[idx];
                 // Only domains that already have a mesh are asked to delete it, so unmeshed
                 // domains raise no error.
-                if (axDomain.MeshExists != ELongBoolean.B_TRUE) continue;
+                if (axDomain.MeshExists != ELongBoolean.lbTrue) continue;
 
                 int ret = axDomain.DeleteMesh();
-                if (ret <= 0) AddError(((EDomainsError)ret).GetErrorEnumMember(), "Domain Mesh", "Mesh deletion failed on domain #" + idx, "");
+                if (ret <= 0) AddError(Converter.GetErrorEnumMember<EDomainsError>(ret), "Domain Mesh", "Mesh deletion failed on domain #" + idx, "");
             }
         }
 
@@ -151,29 +151,29 @@ namespace GrassHopperToAxisVM
             {
                 MeshGeometryType = this.meshType.t,
                 MeshSize = this.elementSize,
-                IsFitToPointLoad = (this.fitToPointLoads ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE),
+                IsFitToPointLoad = (this.fitToPointLoads ? ELongBoolean.lbTrue : ELongBoolean.lbFalse),
                 FitToPointLoadValue = this.minPointLoad,
-                IsFitToLineLoad = (this.fitToLineLoads ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE),
+                IsFitToLineLoad = (this.fitToLineLoads ? ELongBoolean.lbTrue : ELongBoolean.lbFalse),
                 FitToLineLoadValue = this.minLineLoad,
-                IsFitToSurfaceLoad = (this.fitToSurfaceLoads ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE),
+                IsFitToSurfaceLoad = (this.fitToSurfaceLoads ? ELongBoolean.lbTrue : ELongBoolean.lbFalse),
                 FitToSurfaceLoadValue = this.minSurfaceLoad,
                 MeshType = this.contourDivision.t,
                 QuadMeshQuality = smoothing,
-                FitToColumnhead = (this.adjustToColumnHeads ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE),
-                MeshOnlyUnmeshed = (this.meshOnlyUnmeshed ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE),
-                GenDomainIntersection = (this.domainIntersect ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE),
-                KeepGuideLinesAfterFailure = (this.keepSettingsUponFail ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE),
+                FitToColumnhead = (this.adjustToColumnHeads ? ELongBoolean.lbTrue : ELongBoolean.lbFalse),
+                MeshOnlyUnmeshed = (this.meshOnlyUnmeshed ? ELongBoolean.lbTrue : ELongBoolean.lbFalse),
+                GenDomainIntersection = (this.domainIntersect ? ELongBoolean.lbTrue : ELongBoolean.lbFalse),
+                KeepGuideLinesAfterFailure = (this.keepSettingsUponFail ? ELongBoolean.lbTrue : ELongBoolean.lbFalse),
             };
 
             IAxisVMDomains axDomains = axModel.Domains;
             IAxisVMLines axLines = axModel.Lines;
             IAxisVMNodes axNodes = axModel.Nodes;
-            foreach (int idx in idList)
+            foreach (int idx in IdList)
             {
                 if (idx > axDomains.Count) continue;
                 // Generation works on the current selection, so each target domain is selected
                 // first and the model refreshed before meshing.
-                axDomains.set_Selected(idx, ELongBoolean.B_TRUE);
+                axDomains.set_Selected(idx, ELongBoolean.lbTrue);
             }
             axModel.Refresh();
 
@@ -187,14 +187,14 @@ namespace GrassHopperToAxisVM
                 if (ret < 0)
                 {
                     if (ret == -101)
-                        AddError(((EGeneralError)ret).GetErrorEnumMember(), "Domain Mesh", "Mesh generation failed on domain(s)", "");
+                        AddError(Converter.GetErrorEnumMember<EGeneralError>(ret), "Domain Mesh", "Mesh generation failed on domain(s)", "");
                     else
                     {
                         // Domain meshing error
                         if (errDomIndexList != null)
                         {
                             foreach (int err in errDomIndexList)
-                                AddError(((EDomainsError)err).GetErrorEnumMember(), "Domain Mesh", "Mesh generation failed on domain(s); error code: " + err, "");
+                                AddError(Converter.GetErrorEnumMember<EDomainsError>(err), "Domain Mesh", "Mesh generation failed on domain(s); error code: " + err, "");
                         }
                         // Node meshing error
                         if (errPointIndexList != null)

@@ -5,7 +5,7 @@ using Rhino.Geometry;
 using Rhino;
 using System;
 using System.Collections.Generic;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {

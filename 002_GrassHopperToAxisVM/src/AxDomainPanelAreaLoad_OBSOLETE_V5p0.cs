@@ -3,7 +3,7 @@ using System;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
 using Rhino.Geometry;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -17,7 +17,7 @@ namespace GrassHopperToAxisVM
             // Clones the struct so the duplicate does not share mutable state with the source.
             Value = (Structs.AxDomainPanelAreaLoad_OBSOLETE_V5p0)cop.Value.Clone();
         }
-        public AxDomainPanelAreaLoad_OBSOLETE_V5p0(Structs.AxisMesh_OBSOLETE_V5p0 mesh, Structs.AxisDomain_OBSOLETE_V5p0 doma, Structs.AxLoadPanel_OBSOLETE_V5p0 loadPanel, Point3d p1, Point3d p2, Point3d p3, double int1, double int2, double int3, ENUM_DistributionType typ, ENUM_LoadDistributionType ltyp, ENUM_Axis dir, Polyline polygon, bool windowLoad)
+        public AxDomainPanelAreaLoad_OBSOLETE_V5p0(Structs.AxisMesh_OBSOLETE_V5p0 mesh, Structs.AxisDomain_OBSOLETE_V5p0 doma, Structs.AxLoadPanel_OBSOLETE_V5p0 loadPanel, Point3d p1, Point3d p2, Point3d p3, double int1, double int2, double int3, Structs.ENUM_DistributionType typ, Structs.ENUM_LoadDistributionType ltyp, Structs.ENUM_Axis dir, Polyline polygon, bool windowLoad)
         {
             // The -1 passed last is the id argument; GetHashCode uses that id.
             Value = new Structs.AxDomainPanelAreaLoad_OBSOLETE_V5p0(mesh, doma, loadPanel, p1, p2, p3, int1, int2, int3, typ, ltyp, dir, polygon, windowLoad, -1);

@@ -3,7 +3,7 @@ using System;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
 using Rhino.Geometry;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -17,7 +17,7 @@ namespace GrassHopperToAxisVM
             // Clone keeps the duplicate independent of the source load's state.
             Value = cop.Value.Clone();
         }
-        public AxDomainPanelPolyLineLoad_OBSOLETE_V5p0(Structs.AxisMesh_OBSOLETE_V5p0 mesh, Structs.AxisDomain_OBSOLETE_V5p0 domain, Structs.AxLoadPanel_OBSOLETE_V5p0 loadPanel, XYZ startIntensity, XYZ endIntensity, double startMoment, double endMoment, ENUM_DistributionType distrType, Vector3d normalVector, Polyline polyline)
+        public AxDomainPanelPolyLineLoad_OBSOLETE_V5p0(Structs.AxisMesh_OBSOLETE_V5p0 mesh, Structs.AxisDomain_OBSOLETE_V5p0 domain, Structs.AxLoadPanel_OBSOLETE_V5p0 loadPanel, Structs.XYZ startIntensity, Structs.XYZ endIntensity, double startMoment, double endMoment, Structs.ENUM_DistributionType distrType, Vector3d normalVector, Polyline polyline)
         {
             // Unlike the other loads, no -1 id is passed here.
             Value = new Structs.AxDomainPanelPolyLineLoad_OBSOLETE_V5p0(mesh, domain, loadPanel, startIntensity, endIntensity, startMoment, endMoment, distrType, normalVector, polyline);

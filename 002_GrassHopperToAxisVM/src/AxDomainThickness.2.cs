@@ -2,7 +2,7 @@ using System;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
 using Rhino.Geometry;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -22,7 +22,7 @@ namespace GrassHopperToAxisVM
         }
 
 
-        public AxDomainThickness(XYZ thicknesses ,Point3d P1, Point3d P2, Point3d P3, Structs.ENUM_DomainVariableThicknessType type)
+        public AxDomainThickness(Structs.XYZ thicknesses ,Point3d P1, Point3d P2, Point3d P3, Structs.ENUM_DomainVariableThicknessType type)
         {
             this.Value = new Structs.AxDomainThickness(thicknesses, P1, P2, P3, type);
         }
@@ -69,7 +69,7 @@ namespace GrassHopperToAxisVM
             double t;
             if (GH_Convert.ToDouble(source, out t, GH_Conversion.Secondary))
             {
-                this.Value = new Structs.AxDomainThickness(new XYZ(t, 0, 0), Point3d.Unset, Point3d.Unset, Point3d.Unset, new Structs.ENUM_DomainVariableThicknessType(AxisVM.EDomainVariableThicknessType.edvttConstant));
+                this.Value = new Structs.AxDomainThickness(new XYZ(t, 0, 0), Point3d.Unset, Point3d.Unset, Point3d.Unset, new Structs.ENUM_DomainVariableThicknessType(AxisVM.EDomainVariableThicknessType.DVTT_Constant));
                 return true;
             }
 

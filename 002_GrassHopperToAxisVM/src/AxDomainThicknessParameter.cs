@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Grasshopper.Kernel;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using Rhino.Geometry;
 
 namespace GrassHopperToAxisVM

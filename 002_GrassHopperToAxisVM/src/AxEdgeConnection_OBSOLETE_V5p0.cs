@@ -16,7 +16,7 @@ namespace GrassHopperToAxisVM
             Value = new Structs.AxEdgeConnection_OBSOLETE_V5p0(cop.Value.line, cop.Value.domain, cop.Value.stiffnesses, cop.Value.resistances);
         }
 
-        public AxEdgeConnection_OBSOLETE_V5p0(Structs.AxisLine_OBSOLETE_V5p0 line, Structs.AxisDomain_OBSOLETE_V5p0 domain, XYZXXYYZZ stiffnesses, XYZXXYYZZ resistances)
+        public AxEdgeConnection_OBSOLETE_V5p0(Structs.AxisLine_OBSOLETE_V5p0 line, Structs.AxisDomain_OBSOLETE_V5p0 domain, Structs.XYZXXYYZZ stiffnesses, Structs.XYZXXYYZZ resistances)
         {
 
             Value = new Structs.AxEdgeConnection_OBSOLETE_V5p0(line, domain, stiffnesses, resistances);

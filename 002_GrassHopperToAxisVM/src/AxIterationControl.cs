@@ -1,5 +1,5 @@
 using Grasshopper.Kernel.Types;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using System;
 
 namespace GrassHopperToAxisVM

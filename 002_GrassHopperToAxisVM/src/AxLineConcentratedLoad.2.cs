@@ -1,4 +1,4 @@
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 using System;
 

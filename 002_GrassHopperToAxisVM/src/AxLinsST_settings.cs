@@ -1,6 +1,6 @@
 using AxisVM;
 using Grasshopper.Kernel;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Rhino.Geometry;
 using System;
 
@@ -14,13 +14,13 @@ namespace GrassHopperToAxisVM
         public AxLinsST_Settings() : base()
         {
             _type = GHAxAnalysisType.linearStatic;
-            _mainFormTab = EMainFormTab.EMainFormTab_Linear;
+            _mainFormTab = EMainFormTab.SA_MST_FORM_TAB;
         }
-        public override AxAnalysisSettings New() => new AxLinsST_Settings();
+        public override Structs.AxAnalysisSettings New() => new AxLinsST_Settings();
         /// <summary>
         /// There is no state to copy, so a fresh instance equals the original.
         /// </summary>
-        public override AxAnalysisSettings Clone() => new AxLinsST_Settings();
+        public override Structs.AxAnalysisSettings Clone() => new AxLinsST_Settings();
         public override bool Equals(object obj)
         {
             if (obj == null || !GetType().Equals(obj.GetType()))
@@ -35,10 +35,10 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// This always reports a static analysis and marks it linear; the argument is ignored.
         /// </summary>
-        public override ENUM_AnalysisType GetAnalysisType(bool seismicLinST = false)
+        public override Structs.ENUM_AnalysisType GetAnalysisType(bool seismicLinST = false)
         {
             _isLinearAnalysis = true;
-            return new ENUM_AnalysisType(EAnalysisType.EAnalysisType_Static); ;
+            return new Structs.ENUM_AnalysisType(EAnalysisType.EAT_LinearStatic); ;
         }
 
         public override void SetUpLoads(IAxisVMModel axModel)
@@ -71,12 +71,12 @@ namespace GrassHopperToAxisVM
             }
             // Saving is attempted even when the path check above failed. Errors are collected
             // rather than stopping the run.
-            ELongBoolean success = axModel.SaveToFile(filePath, ELongBoolean.ELongBoolean_True);
-            if (success != ELongBoolean.ELongBoolean_True) AddError(null, "Save model", String.Format("Saving model before linear static analysis has not been successful to the given path: {0}.", filePath), "");
+            ELongBoolean success = axModel.SaveToFile(filePath, ELongBoolean.lbTrue);
+            if (success != ELongBoolean.lbTrue) AddError(null, "Save model", String.Format("Saving model before linear static analysis has not been successful to the given path: {0}.", filePath), "");
 
             // The analysis runs even if saving failed.
             success = axCalcul.LinearAnalysis(UserInteraction);
-            if (success != ELongBoolean.ELongBoolean_True) AddError(null, "", "Linear static FEA has not been completed.\n", "");
+            if (success != ELongBoolean.lbTrue) AddError(null, "", "Linear static FEA has not been completed.\n", "");
         }
     }
 }

@@ -25,7 +25,7 @@ namespace GrassHopperToAxisVM
             Value.loadcases = e.Value.loadcases.ToList();
         }
 
-        public AxLoadCombination_OBSOLETE_V5p0(string name, ENUM_CombinationType lct, List<double> factors, List<Structs.AxLoadCase_OBSOLETE_V5p0> loadcases, int id = -1)
+        public AxLoadCombination_OBSOLETE_V5p0(string name, Structs.ENUM_CombinationType lct, List<double> factors, List<Structs.AxLoadCase_OBSOLETE_V5p0> loadcases, int id = -1)
         {
             // The id argument is ignored; the struct always gets -1. The lists are copied, so the
             // caller can reuse its own lists afterwards.

@@ -4,7 +4,6 @@ using Grasshopper.Kernel;
 using Parameters = Grasshopper.Kernel.Parameters;
 using Grasshopper.Kernel.Types;
 using AxisVM;
-using GrassHopperToAxisVM.Components;
 using System.Linq.Expressions;
 
 using Structs = GrassHopperToAxisVM.Structs;
@@ -256,7 +255,7 @@ namespace GrassHopperToAxisVM
         {
             // Non-concrete materials give 0.0, so a 0 can mean either "not applicable" or a real
             // zero.
-            DoubleValue = (axMat.MaterialType == EMaterialType.EMT_Concrete) ? axMat.Alfacc : 0.0;
+            DoubleValue = (axMat.MaterialType == EMaterialType.mtConcrete) ? axMat.Alfacc : 0.0;
             return this.DoubleValue;
         }
 
@@ -286,7 +285,7 @@ namespace GrassHopperToAxisVM
         public override double GetValueFromDatabase(AxisVMMaterial axMat)
         {
             // Steel or timber materials give 0.0 for this concrete-only property.
-            DoubleValue = (axMat.MaterialType == EMaterialType.EMT_Concrete) ? axMat.Fck : 0.0;
+            DoubleValue = (axMat.MaterialType == EMaterialType.mtConcrete) ? axMat.Fck : 0.0;
             return this.DoubleValue;
         }
 
@@ -314,7 +313,7 @@ namespace GrassHopperToAxisVM
 
         public override double GetValueFromDatabase(AxisVMMaterial axMat)
         {
-            DoubleValue = (axMat.MaterialType == EMaterialType.EMT_Concrete) ? axMat.Fit : 0.0;
+            DoubleValue = (axMat.MaterialType == EMaterialType.mtConcrete) ? axMat.Fit : 0.0;
             return this.DoubleValue;
         }
 
@@ -343,7 +342,7 @@ namespace GrassHopperToAxisVM
         public override double GetValueFromDatabase(AxisVMMaterial axMat)
         {
             // k_cr is read only for timber; other materials get 0.0.
-            DoubleValue = (axMat.MaterialType == EMaterialType.EMT_Timber) ? axMat.kcr : 0.0;
+            DoubleValue = (axMat.MaterialType == EMaterialType.mtTimber) ? axMat.kcr : 0.0;
             return this.DoubleValue;
         }
 
@@ -371,7 +370,7 @@ namespace GrassHopperToAxisVM
 
         public override double GetValueFromDatabase(AxisVMMaterial axMat)
         {
-            DoubleValue = (axMat.MaterialType == EMaterialType.EMT_Timber) ? axMat.frk : 0.0;
+            DoubleValue = (axMat.MaterialType == EMaterialType.mtTimber) ? axMat.frk : 0.0;
             return this.DoubleValue;
         }
 
@@ -400,7 +399,7 @@ namespace GrassHopperToAxisVM
         public override double GetValueFromDatabase(AxisVMMaterial axMat)
         {
             // Only steel materials supply this value; every other type gives 0.0.
-            DoubleValue = (axMat.MaterialType == EMaterialType.EMT_Steel) ? axMat.Fy40 : 0.0;
+            DoubleValue = (axMat.MaterialType == EMaterialType.mtSteel) ? axMat.Fy40 : 0.0;
             return this.DoubleValue;
         }
 
@@ -428,7 +427,7 @@ namespace GrassHopperToAxisVM
 
         public override double GetValueFromDatabase(AxisVMMaterial axMat)
         {
-            DoubleValue = (axMat.MaterialType == EMaterialType.EMT_Steel) ? axMat.Fy : 0.0;
+            DoubleValue = (axMat.MaterialType == EMaterialType.mtSteel) ? axMat.Fy : 0.0;
             return this.DoubleValue;
         }
 
@@ -456,7 +455,7 @@ namespace GrassHopperToAxisVM
 
         public override double GetValueFromDatabase(AxisVMMaterial axMat)
         {
-            DoubleValue = (axMat.MaterialType == EMaterialType.EMT_Steel) ? axMat.Fu40 : 0.0;
+            DoubleValue = (axMat.MaterialType == EMaterialType.mtSteel) ? axMat.Fu40 : 0.0;
             return this.DoubleValue;
         }
 
@@ -483,7 +482,7 @@ namespace GrassHopperToAxisVM
 
         public override double GetValueFromDatabase(AxisVMMaterial axMat)
         {
-            DoubleValue = (axMat.MaterialType == EMaterialType.EMT_Steel) ? axMat.Fu : 0.0;
+            DoubleValue = (axMat.MaterialType == EMaterialType.mtSteel) ? axMat.Fu : 0.0;
             return this.DoubleValue;
         }
 
@@ -511,7 +510,7 @@ namespace GrassHopperToAxisVM
 
         public override double GetValueFromDatabase(AxisVMMaterial axMat)
         {
-            DoubleValue = (axMat.MaterialType == EMaterialType.EMT_Concrete) ? axMat.GammaC : 0.0;
+            DoubleValue = (axMat.MaterialType == EMaterialType.mtConcrete) ? axMat.GammaC : 0.0;
             return this.DoubleValue;
         }
 
@@ -539,7 +538,7 @@ namespace GrassHopperToAxisVM
 
         public override double GetValueFromDatabase(AxisVMMaterial axMat)
         {
-            DoubleValue = (axMat.MaterialType == EMaterialType.EMT_Timber) ? axMat.GrmeanGmeanRatio : 0.0;
+            DoubleValue = (axMat.MaterialType == EMaterialType.mtTimber) ? axMat.GrmeanGmeanRatio : 0.0;
             return this.DoubleValue;
         }
 
@@ -600,7 +599,7 @@ namespace GrassHopperToAxisVM
 
         public override double GetValueFromDatabase(AxisVMMaterial axMat)
         {
-            DoubleValue = (axMat.MaterialType == EMaterialType.EMT_Timber) ? axMat.fvkz : 0.0;
+            DoubleValue = (axMat.MaterialType == EMaterialType.mtTimber) ? axMat.fvkz : 0.0;
             return this.DoubleValue;
         }
 
@@ -627,7 +626,7 @@ namespace GrassHopperToAxisVM
 
         public override double GetValueFromDatabase(AxisVMMaterial axMat)
         {
-            DoubleValue = (axMat.MaterialType == EMaterialType.EMT_Timber) ? axMat.fvky : 0.0;
+            DoubleValue = (axMat.MaterialType == EMaterialType.mtTimber) ? axMat.fvky : 0.0;
             return this.DoubleValue;
         }
 
@@ -655,7 +654,7 @@ namespace GrassHopperToAxisVM
         public override double GetValueFromDatabase(AxisVMMaterial axMat)
         {
             // This reads the fvky field from the database.
-            DoubleValue = (axMat.MaterialType == EMaterialType.EMT_Timber) ? axMat.fvky : 0.0;
+            DoubleValue = (axMat.MaterialType == EMaterialType.mtTimber) ? axMat.fvky : 0.0;
             return this.DoubleValue;
         }
 
@@ -682,7 +681,7 @@ namespace GrassHopperToAxisVM
 
         public override double GetValueFromDatabase(AxisVMMaterial axMat)
         {
-            DoubleValue = (axMat.MaterialType == EMaterialType.EMT_Timber) ? axMat.fc90kz : 0.0;
+            DoubleValue = (axMat.MaterialType == EMaterialType.mtTimber) ? axMat.fc90kz : 0.0;
             return this.DoubleValue;
         }
 
@@ -709,7 +708,7 @@ namespace GrassHopperToAxisVM
 
         public override double GetValueFromDatabase(AxisVMMaterial axMat)
         {
-            DoubleValue = (axMat.MaterialType == EMaterialType.EMT_Timber) ? axMat.fc90ky : 0.0;
+            DoubleValue = (axMat.MaterialType == EMaterialType.mtTimber) ? axMat.fc90ky : 0.0;
             return this.DoubleValue;
         }
 
@@ -738,7 +737,7 @@ namespace GrassHopperToAxisVM
         public override double GetValueFromDatabase(AxisVMMaterial axMat)
         {
             // This reads the fc90ky field from the database.
-            DoubleValue = (axMat.MaterialType == EMaterialType.EMT_Timber) ? axMat.fc90ky : 0.0;
+            DoubleValue = (axMat.MaterialType == EMaterialType.mtTimber) ? axMat.fc90ky : 0.0;
             return this.DoubleValue;
         }
 
@@ -765,7 +764,7 @@ namespace GrassHopperToAxisVM
 
         public override double GetValueFromDatabase(AxisVMMaterial axMat)
         {
-            DoubleValue = (axMat.MaterialType == EMaterialType.EMT_Timber) ? axMat.fc0k : 0.0;
+            DoubleValue = (axMat.MaterialType == EMaterialType.mtTimber) ? axMat.fc0k : 0.0;
             return this.DoubleValue;
         }
 
@@ -793,7 +792,7 @@ namespace GrassHopperToAxisVM
 
         public override double GetValueFromDatabase(AxisVMMaterial axMat)
         {
-            DoubleValue = (axMat.MaterialType == EMaterialType.EMT_Timber) ? axMat.ft90k : 0.0;
+            DoubleValue = (axMat.MaterialType == EMaterialType.mtTimber) ? axMat.ft90k : 0.0;
             return this.DoubleValue;
         }
 

@@ -25,7 +25,7 @@ namespace GrassHopperToAxisVM
 
         public override double GetValueFromDatabase(AxisVM.AxisVMMaterial axMat)
         {
-            DoubleValue = axMat.MaterialType == EMaterialType.EMT_Timber ? axMat.S : 0;
+            DoubleValue = axMat.MaterialType == EMaterialType.mtTimber ? axMat.S : 0;
             return DoubleValue;
         }
 

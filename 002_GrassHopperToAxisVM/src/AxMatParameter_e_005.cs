@@ -24,7 +24,7 @@ namespace GrassHopperToAxisVM
 
         public override double GetValueFromDatabase(AxisVM.AxisVMMaterial axMat)
         {
-            DoubleValue = axMat.MaterialType == AxisVM.EMaterialType.EMT_Timber ? axMat.E005 : 0;
+            DoubleValue = axMat.MaterialType == AxisVM.EMaterialType.mtTimber ? axMat.E005 : 0;
             return DoubleValue;
         }
 

@@ -25,7 +25,7 @@ namespace GrassHopperToAxisVM
 
         public override double GetValueFromDatabase(AxisVM.AxisVMMaterial axMat)
         {
-            DoubleValue = axMat.MaterialType == AxisVM.EMaterialType.EMT_Timber ? axMat.ey : 0;
+            DoubleValue = axMat.MaterialType == AxisVM.EMaterialType.mtTimber ? axMat.ey : 0;
             return DoubleValue;
         }
 

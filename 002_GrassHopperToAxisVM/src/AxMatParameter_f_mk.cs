@@ -25,7 +25,7 @@ namespace GrassHopperToAxisVM
 
         public override double GetValueFromDatabase(AxisVMMaterial axMat)
         {
-            DoubleValue = axMat.MaterialType == EMaterialType.EMT_Timber ? axMat.fmk : 0;
+            DoubleValue = axMat.MaterialType == EMaterialType.mtTimber ? axMat.fmk : 0;
             return DoubleValue;
         }
 

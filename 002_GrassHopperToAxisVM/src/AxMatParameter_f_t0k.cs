@@ -27,7 +27,7 @@ namespace GrassHopperToAxisVM
 
         public override double GetValueFromDatabase(AxisVMMaterial axMat)
         {
-            DoubleValue = axMat.MaterialType == EMaterialType.EMT_Timber ? axMat.ft0k : 0;
+            DoubleValue = axMat.MaterialType == EMaterialType.mtTimber ? axMat.ft0k : 0;
             return DoubleValue;
         }
 

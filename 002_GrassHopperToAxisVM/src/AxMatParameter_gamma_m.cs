@@ -23,7 +23,7 @@ namespace GrassHopperToAxisVM
 
         public override double GetValueFromDatabase(AxisVM.AxisVMMaterial axMat)
         {
-            DoubleValue = axMat.MaterialType == AxisVM.EMaterialType.EMT_Timber ? axMat.GammaM : 0;
+            DoubleValue = axMat.MaterialType == AxisVM.EMaterialType.mtTimber ? axMat.GammaM : 0;
             return DoubleValue;
         }
 

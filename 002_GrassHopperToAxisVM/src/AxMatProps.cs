@@ -53,7 +53,7 @@ namespace GrassHopperToAxisVM
         protected AxMatProps()
         {
             _matParameterList = new List<AxMatParameter>();
-            _matType = EMaterialType.EMT_Timber;
+            _matType = EMaterialType.mtTimber;
         }
 
         protected AxMatProps(EMaterialType matType)

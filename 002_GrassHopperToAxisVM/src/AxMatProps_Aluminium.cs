@@ -9,7 +9,7 @@ namespace GrassHopperToAxisVM
     /// </summary>
     public class AxMatProps_Aluminium : AxMatProps
     {
-        public AxMatProps_Aluminium() : base(AxisVM.EMaterialType.EMT_Aluminium)
+        public AxMatProps_Aluminium() : base(AxisVM.EMaterialType.mtAluminium)
         {
             //mat parameters
             RegisterMatParameter(new AxMatParameter_e_x()); // Elasticity module 1 

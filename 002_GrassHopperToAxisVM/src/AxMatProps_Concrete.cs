@@ -11,7 +11,7 @@ namespace GrassHopperToAxisVM
     /// </summary>
     public class AxMatProps_Concrete : AxMatProps
     {
-        public AxMatProps_Concrete() : base(AxisVM.EMaterialType.EMT_Concrete)
+        public AxMatProps_Concrete() : base(AxisVM.EMaterialType.mtConcrete)
         {
             //mat parameters
             RegisterMatParameter(new AxMatParameter_e_x()); // Elasticity module 1 

@@ -11,7 +11,7 @@ namespace GrassHopperToAxisVM
     /// </summary>
     public class AxMatProps_Steel : AxMatProps
     {
-        public AxMatProps_Steel() : base(AxisVM.EMaterialType.EMT_Steel)
+        public AxMatProps_Steel() : base(AxisVM.EMaterialType.mtSteel)
         {
             //mat parameters
             RegisterMatParameter(new AxMatParameter_e_x()); // Elasticity module 1 

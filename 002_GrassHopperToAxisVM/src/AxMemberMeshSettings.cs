@@ -13,14 +13,14 @@ namespace GrassHopperToAxisVM
     /// </summary>
     public class AxMemberMeshSettings : Structs.AxMeshSettings
     {
-        public ENUM_MemberMeshType meshType;
+        public Structs.ENUM_MemberMeshType meshType;
         public double meshParam;
 
         public AxMemberMeshSettings() : base()
         {
             _type = ItemType.member;
         }
-        public override AxMeshSettings Clone()
+        public override Structs.AxMeshSettings Clone()
         {
             // Members are cloned item by item so the clone shares no AxisMember objects with this
             // instance.
@@ -46,13 +46,13 @@ namespace GrassHopperToAxisVM
         /// </summary>
         protected override int FillIDList(IAxisVMModel axModel)
         {
-            errorList.Clear();
-            idList.Clear();
+            ErrorList.Clear();
+            IdList.Clear();
 
-            if (axMemberList.Count == 0) return 0;
+            if (AxMemberList.Count == 0) return 0;
 
             IAxisVMMembers axMembers = axModel.Members;
-            foreach (AxisLine axLine in axMemberList)
+            foreach (Structs.AxisLine axLine in AxMemberList)
             {
                 if (axLine == null)
                 {
@@ -66,11 +66,11 @@ namespace GrassHopperToAxisVM
                     {
                         continue;
                     }
-                    idList.Add(idx);
+                    IdList.Add(idx);
                 }
             } //Lines are added into an ID list in their loaded order - e.g.: 1,8,6,2,4,5...
 
-            return idList.Count;
+            return IdList.Count;
         }
 
         public override void DeleteMesh(IAxisVMModel axModel)
@@ -78,15 +78,15 @@ namespace GrassHopperToAxisVM
             if (FillIDList(axModel) == 0) return;
 
             IAxisVMMembers axMembers = axModel.Members;
-            foreach (int idx in idList)
+            foreach (int idx in IdList)
             {
                 // Unlike the domain version, indices here are not checked against Count before
                 // indexing.
                 AxisVMMember axMember = axMembers[idx];
-                if (axMember.MeshExists != ELongBoolean.B_TRUE) continue;
+                if (axMember.MeshExists != ELongBoolean.lbTrue) continue;
 
                 int ret = axMember.DeleteMesh();
-                if (ret <= 0) AddError(((EMembersError)ret).GetErrorEnumMember(), "Member Mesh", "Mesh deletion failed on member #" + idx, "");
+                if (ret <= 0) AddError(Converter.GetErrorEnumMember<EMembersError>(ret), "Member Mesh", "Mesh deletion failed on member #" + idx, "");
             }
         }
 
@@ -102,20 +102,20 @@ namespace GrassHopperToAxisVM
 
             IAxisVMMembers axMembers = axModel.Members;
             List<int> chosenMemberList = new List<int>();
-            foreach (int idx in idList)
+            foreach (int idx in IdList)
             {
                 // Indices above Count are left out of the selection.
                 if (idx > axMembers.Count) continue;
                 chosenMemberList.Add(idx);
             }
             // Selecting relevant axMembers - this could have been in FillIDList() too
-            int ret = axMembers.SelectArray(chosenMemberList.ToArray(), ELongBoolean.B_TRUE, ELongBoolean.B_TRUE);
+            int ret = axMembers.SelectArray(chosenMemberList.ToArray(), ELongBoolean.lbTrue, ELongBoolean.lbTrue);
             // A failed selection is recorded but generation is still attempted.
-            if (ret <= 0) AddError(((EGeneralError)ret).GetErrorEnumMember(), "Member Mesh", "Error during selecting members for meshing.", "");
+            if (ret <= 0) AddError(Converter.GetErrorEnumMember<EGeneralError>(ret), "Member Mesh", "Error during selecting members for meshing.", "");
             axModel.Refresh();
 
             ret = axMembers.GenerateMeshWithParamsOnSelectedItems(ref pars);
-            if (ret <= 0) AddError(((EMembersError)ret).GetErrorEnumMember(), "Member Mesh", "Mesh generation failed on member(s).", "");
+            if (ret <= 0) AddError(Converter.GetErrorEnumMember<EMembersError>(ret), "Member Mesh", "Mesh generation failed on member(s).", "");
         }
 
         public override bool Equals(object obj)

@@ -1,6 +1,6 @@
 using Rhino.Geometry;
 
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 using System;
 using System.Collections.Generic;

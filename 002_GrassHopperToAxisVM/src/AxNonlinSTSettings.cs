@@ -4,26 +4,26 @@ using System.Linq;
 using System.Text;
 using AxisVM;
 using Grasshopper.Kernel;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 #pragma warning disable CS0612 // Type or member is obsolete
 
 namespace GrassHopperToAxisVM
 {
-    public class AxNonlinSTSettings : AxAnalysisSettings
+    public class AxNonlinSTSettings : Structs.AxAnalysisSettings
     {
-        public List<AxLoadCase> loadCaseList = new List<AxLoadCase>();
-        public List<AxLoadCombination> loadCombList = new List<AxLoadCombination>();
+        public List<Structs.AxLoadCase> loadCaseList = new List<Structs.AxLoadCase>();
+        public List<Structs.AxLoadCombination> loadCombList = new List<Structs.AxLoadCombination>();
 
-        public ENUM_SolutionControl solutionControl = ENUM_SolutionControl.Default.Clone();
+        public Structs.ENUM_SolutionControl solutionControl = Structs.ENUM_SolutionControl.Default.Clone();
         public int followNode;
-        public ENUM_Axis direction = ENUM_Axis.Default.Clone();
+        public Structs.ENUM_Axis direction = Structs.ENUM_Axis.Default.Clone();
         public double maxDisplacement;
         public int increments;
         public int incrementFunctionID;
         public bool useSecantStiffness;
-        public AxConvergenceCriteria convCriteria = AxConvergenceCriteria.Default.Clone();
-        public AxIterationControl iterationControl = AxIterationControl.Default.Clone();
+        public Structs.AxConvergenceCriteria convCriteria = Structs.AxConvergenceCriteria.Default.Clone();
+        public Structs.AxIterationControl iterationControl = Structs.AxIterationControl.Default.Clone();
         public bool considerReinforcement = false;
         public bool actualReinforcement = true;
         public bool considerCreep = false;
@@ -43,7 +43,7 @@ namespace GrassHopperToAxisVM
         }
 
         #region temporal constructor for GUI inherit
-        public override AxAnalysisSettings New()
+        public override Structs.AxAnalysisSettings New()
         {
             return new AxNonlinSTSettings();
         }
@@ -54,7 +54,7 @@ namespace GrassHopperToAxisVM
         /// This is a deep copy. Load cases, combinations and nested option objects are cloned so
         /// edits to the copy do not reach this instance.
         /// </summary>
-        public override AxAnalysisSettings Clone()
+        public override Structs.AxAnalysisSettings Clone()
         {
             var loadCaseList = this.loadCaseList.Select(t => t.Clone()).ToList();
             var loadCombList = this.loadCombList.Select(t => t.Clone()).ToList();
@@ -197,12 +197,12 @@ namespace GrassHopperToAxisVM
         /// Get the Analysis type as ENUM_AnalysisType struct object.
         /// </summary>
         /// <returns></returns>
-        public override ENUM_AnalysisType GetAnalysisType(bool seismicLinST = false)
+        public override Structs.ENUM_AnalysisType GetAnalysisType(bool seismicLinST = false)
         {
             // This call also marks the settings as nonlinear through a shared base field, so its
             // result depends on having been called.
             _isLinearAnalysis = false;
-            return new ENUM_AnalysisType(EAnalysisType.ANT_NONLINEAR);
+            return new Structs.ENUM_AnalysisType(EAnalysisType.EAT_NonLinear);
         }
 
         public override void SetUpLoads(IAxisVMModel axModel)
@@ -253,7 +253,7 @@ namespace GrassHopperToAxisVM
             // RunAnalysis writes them only in that case.
             if(considerReinforcement)
             {
-                b = b && (actualReinforcement ? EReinforcementCalculation.ERC_ACTUAL : EReinforcementCalculation.ERC_REQUIRED).Equals(param.ReinforcementCalculationType);
+                b = b && (actualReinforcement ? EReinforcementCalculation.rcActual : EReinforcementCalculation.rcRequired).Equals(param.ReinforcementCalculationType);
                 b = b && (param.ConsiderCreep == ELongBoolean.lbTrue).Equals(considerCreep);
                 b = b && (param.ConsiderShrinkage == ELongBoolean.lbTrue).Equals(considerShrinkage);
             }
@@ -294,9 +294,9 @@ namespace GrassHopperToAxisVM
             bool ret = tempint > 0;
             if (ret)
             {
-                solutionControl = new ENUM_SolutionControl(param.SolutionControl);
+                solutionControl = new Structs.ENUM_SolutionControl(param.SolutionControl);
                 followNode = param.NodeId;
-                direction = new ENUM_Axis(param.Direction);
+                direction = new Structs.ENUM_Axis(param.Direction);
                 maxDisplacement = param.MaxDisplacement;
                 materialNonlinearity = param.MaterialNonLinearity == ELongBoolean.lbTrue;
                 geometricNonlinearity = param.GeometricNonLinearity == ELongBoolean.lbTrue;
@@ -307,19 +307,19 @@ namespace GrassHopperToAxisVM
                 useSecantStiffness = param.SecantStiffness == ELongBoolean.lbTrue;
                 // These are read unconditionally, even when reinforcement is off, so the stored
                 // defaults are copied into the flags.
-                actualReinforcement = param.ReinforcementCalculationType == EReinforcementCalculation.ERC_ACTUAL;
+                actualReinforcement = param.ReinforcementCalculationType == EReinforcementCalculation.rcActual;
                 considerCreep = param.ConsiderCreep == ELongBoolean.lbTrue;
                 considerShrinkage = param.ConsiderShrinkage == ELongBoolean.lbTrue;
                 // The constructor receives placeholder true flags, which the initializer then
                 // overwrites with the stored enable states.
-                convCriteria = new AxConvergenceCriteria(param.Iterations, true, true, true,
+                convCriteria = new Structs.AxConvergenceCriteria(param.Iterations, true, true, true,
                     param.DisplacementConvergenceValue, param.ForceConvergenceValue, param.WorkConvergenceValue)
                 {
                     enableDisplacementConvergence = param.EnableDisplacementConvergence == ELongBoolean.lbTrue,
                     enableForceConvergence = param.EnableForceConvergence == ELongBoolean.lbTrue,
                     enableWorkConvergence = param.EnableWorkConvergence == ELongBoolean.lbTrue
                 };
-                iterationControl = new AxIterationControl(true, true, param.DIC_Displacement, param.DIC_Rotation)
+                iterationControl = new Structs.AxIterationControl(true, true, param.DIC_Displacement, param.DIC_Rotation)
                 {
                     strainIncAutoConstraint = param.StrainIncAutoConstraint == ELongBoolean.lbTrue,
                     displIncConstraint = param.DisplacemetIncConstraint == ELongBoolean.lbTrue
@@ -378,7 +378,7 @@ namespace GrassHopperToAxisVM
             if (considerReinforcement)
             {
                 param.ReinforcementCalculationType = actualReinforcement
-                    ? EReinforcementCalculation.ERC_ACTUAL : EReinforcementCalculation.ERC_REQUIRED;
+                    ? EReinforcementCalculation.rcActual : EReinforcementCalculation.rcRequired;
                 param.ConsiderCreep = considerCreep ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                 param.ConsiderShrinkage = considerShrinkage ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
             }

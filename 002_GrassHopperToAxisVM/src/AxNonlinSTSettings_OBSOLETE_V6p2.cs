@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using AxisVM;
 using System;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -10,22 +10,22 @@ namespace GrassHopperToAxisVM
     /// Settings for a nonlinear static analysis run once per listed load case and then once per
     /// listed load combination.
     /// </summary>
-    public class AxNonlinSTSettings_OBSOLETE_V6p2 : AxAnalysisSettings_OBSOLETE_V6p2
+    public class AxNonlinSTSettings_OBSOLETE_V6p2 : Structs.AxAnalysisSettings_OBSOLETE_V6p2
     {
 
-        public List<AxLoadCase> loadCaseList = new List<AxLoadCase>();
+        public List<Structs.AxLoadCase> loadCaseList = new List<Structs.AxLoadCase>();
 
-        public List<AxLoadCombination> loadCombList = new List<AxLoadCombination>();
+        public List<Structs.AxLoadCombination> loadCombList = new List<Structs.AxLoadCombination>();
 
-        public ENUM_SolutionControl solutionControl = ENUM_SolutionControl.Default;
+        public Structs.ENUM_SolutionControl solutionControl = Structs.ENUM_SolutionControl.Default;
         public int followNode;
-        public ENUM_Axis direction = ENUM_Axis.Default;
+        public Structs.ENUM_Axis direction = Structs.ENUM_Axis.Default;
         public double maxDisplacement;
         public int increments;
         public int incrementFunctionID;
-        public AxConvergenceCriteria convCriteria = AxConvergenceCriteria.Default;
+        public Structs.AxConvergenceCriteria convCriteria = Structs.AxConvergenceCriteria.Default;
         public bool useSecantStiffness;
-        public AxIterationControl iterationControl = AxIterationControl.Default;
+        public Structs.AxIterationControl iterationControl = Structs.AxIterationControl.Default;
         public bool considerReinforcement = false;
         public bool actualReinforcement = true;
         public bool considerCreep = false;
@@ -37,10 +37,10 @@ namespace GrassHopperToAxisVM
         public AxNonlinSTSettings_OBSOLETE_V6p2()
         {
             this._type = GHAxAnalysisType.nonlinearStatic;
-            this._mainFormTab = EMainFormTab.emftStaticModel;
+            this._mainFormTab = EMainFormTab.SA_MST_FORM_TAB;
         }
 
-        public override AxAnalysisSettings_OBSOLETE_V6p2 New()
+        public override Structs.AxAnalysisSettings_OBSOLETE_V6p2 New()
         {
             return new AxNonlinSTSettings_OBSOLETE_V6p2();
         }
@@ -49,10 +49,10 @@ namespace GrassHopperToAxisVM
         /// Deep copy: lists and nested option objects are cloned so edits to the copy do not touch
         /// this instance.
         /// </summary>
-        public override AxAnalysisSettings_OBSOLETE_V6p2 Clone()
+        public override Structs.AxAnalysisSettings_OBSOLETE_V6p2 Clone()
         {
-            List<AxLoadCase> loadCaseList = this.loadCaseList.Select(t => t.Clone()).ToList();
-            List<AxLoadCombination> loadCombList = this.loadCombList.Select(t => t.Clone()).ToList();
+            List<Structs.AxLoadCase> loadCaseList = this.loadCaseList.Select(t => t.Clone()).ToList();
+            List<Structs.AxLoadCombination> loadCombList = this.loadCombList.Select(t => t.Clone()).ToList();
             return new AxNonlinSTSettings_OBSOLETE_V6p2
             {
                 loadCaseList = loadCaseList,
@@ -81,7 +81,7 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public override int GetResultCaseCount(IAxisVMModel axModel)
         {
-            return this.GetResultCaseCount(axModel, EAnalysisType.atStaticNonlinear);
+            return this.GetResultCaseCount(axModel, EAnalysisType.EAT_NonLinear);
         }
 
         public override void SetUpLoads(IAxisVMModel axModel)
@@ -109,13 +109,13 @@ namespace GrassHopperToAxisVM
                 NodeId = followNode,
                 MaxDisplacement = maxDisplacement,
                 Direction = direction.t,
-                MaterialNonLinearity = (materialNonlinearity == true ? ELongBoolean.BTrue : ELongBoolean.BFalse),
-                GeometricNonLinearity = (geometricNonlinearity == true ? ELongBoolean.BTrue : ELongBoolean.BFalse),
+                MaterialNonLinearity = (materialNonlinearity == true ? ELongBoolean.lbTrue : ELongBoolean.lbFalse),
+                GeometricNonLinearity = (geometricNonlinearity == true ? ELongBoolean.lbTrue : ELongBoolean.lbFalse),
                 Increments = increments,
                 IncrementFunctionId = incrementFunctionID,
-                ReinforcementCalculation = (considerReinforcement == true ? ELongBoolean.BTrue : ELongBoolean.BFalse),
-                StoreLastIncrementOnly = (storeLastIncrementOnly == true ? ELongBoolean.BTrue : ELongBoolean.BFalse),
-                SecantStiffness = (useSecantStiffness == true ? ELongBoolean.BTrue : ELongBoolean.BFalse)
+                ReinforcementCalculation = (considerReinforcement == true ? ELongBoolean.lbTrue : ELongBoolean.lbFalse),
+                StoreLastIncrementOnly = (storeLastIncrementOnly == true ? ELongBoolean.lbTrue : ELongBoolean.lbFalse),
+                SecantStiffness = (useSecantStiffness == true ? ELongBoolean.lbTrue : ELongBoolean.lbFalse)
             };
             // Reinforcement type, creep and shrinkage are only passed when reinforcement is
             // considered; otherwise they keep the record's defaults and the three flags are
@@ -123,8 +123,8 @@ namespace GrassHopperToAxisVM
             if (considerReinforcement)
             {
                 p.ReinforcementCalculationType = (actualReinforcement == true ? EReinforcementCalculation.rcActual : EReinforcementCalculation.rcRequired);
-                p.ConsiderCreep = (considerCreep == true ? ELongBoolean.BTrue : ELongBoolean.BFalse);
-                p.ConsiderShrinkage = (considerShrinkage == true ? ELongBoolean.BTrue : ELongBoolean.BFalse);
+                p.ConsiderCreep = (considerCreep == true ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
+                p.ConsiderShrinkage = (considerShrinkage == true ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
             }
             // A null convergence criteria or iteration control leaves those record fields at their
             // defaults instead of failing.
@@ -134,14 +134,14 @@ namespace GrassHopperToAxisVM
                 p.DisplacementConvergenceValue = convCriteria.displacementConvergenceValue;
                 p.ForceConvergenceValue = convCriteria.forceConvergenceValue;
                 p.WorkConvergenceValue = convCriteria.workConvergenceValue;
-                p.EnableDisplacementConvergence = (convCriteria.enableDisplacementConvergence == true ? ELongBoolean.BTrue : ELongBoolean.BFalse);
-                p.EnableForceConvergence = (convCriteria.enableForceConvergence == true ? ELongBoolean.BTrue : ELongBoolean.BFalse);
-                p.EnableWorkConvergence = (convCriteria.enableWorkConvergence == true ? ELongBoolean.BTrue : ELongBoolean.BFalse);
+                p.EnableDisplacementConvergence = (convCriteria.enableDisplacementConvergence == true ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
+                p.EnableForceConvergence = (convCriteria.enableForceConvergence == true ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
+                p.EnableWorkConvergence = (convCriteria.enableWorkConvergence == true ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
             }
             if (iterationControl != null)
             {
-                p.StrainIncAutoConstraint = (iterationControl.strainIncAutoConstraint == true ? ELongBoolean.BTrue : ELongBoolean.BFalse);
-                p.DisplacemetIncConstraint = (iterationControl.displIncConstraint == true ? ELongBoolean.BTrue : ELongBoolean.BFalse);
+                p.StrainIncAutoConstraint = (iterationControl.strainIncAutoConstraint == true ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
+                p.DisplacemetIncConstraint = (iterationControl.displIncConstraint == true ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
                 // Displacement and rotation limits are only sent when the displacement increment
                 // constraint is on.
                 if (iterationControl.displIncConstraint)
@@ -156,12 +156,12 @@ namespace GrassHopperToAxisVM
             {
                 AddError(null, "Save model", "File path is null or empty therefore the model can not be saved. Define a filepath on the AXISVM Settings component or save the model by hand.");
             }
-            foreach (AxLoadCase axLc in loadCaseList)
+            foreach (Structs.AxLoadCase axLc in loadCaseList)
             {
                 // The model is saved before every analysis run, so each case starts from a file on
                 // disk; with an empty path the save is still attempted and its failure reported
                 // per case.
-                bool saved = (axModel.SaveToFile(filePath, ELongBoolean.BTrue) == ELongBoolean.BTrue);
+                bool saved = (axModel.SaveToFile(filePath, ELongBoolean.lbTrue) == ELongBoolean.lbTrue);
                 if (!saved) AddError(null, "Save model", $"Saving model before nonlinear static analysis of load case '{axLc.lcName}' has not been successful to the given path: {filePath}.");
                 p.LoadCase = lcs.get_IndexOfUID(axLc.axisUID);
                 // An unknown UID gives a non-positive index; the error is recorded but the
@@ -169,28 +169,28 @@ namespace GrassHopperToAxisVM
                 if (p.LoadCase <= 0) AddError(Converter.GetErrorEnumMember<ELoadCasesError>(p.LoadCase), "NonlinST Analysis", $"Invalid load case ID for nonlinear static analysis. LC name: {axLc.lcName}\n");
                 // Warnings are passed by reference and not reset inside the loop, so text from one
                 // case may be reported again for later cases.
-                bool success = (axCalc.NonLinearAnalysis2_V162(ref p, UserInteraction, ShowErrors, ref warnings) == ELongBoolean.BTrue);
+                bool success = (axCalc.NonLinearAnalysis2_V162(ref p, UserInteraction, ShowErrors, ref warnings) == ELongBoolean.lbTrue);
                 if (!success) AddError(null, "", $"Nonlinear static analysis has not been completed for load case called: '{axLc.lcName}'. \n");
                 if (warnings != null && warnings != "") AddError(null, "", $"Nonlinear static analysis: error(s) occurred regarding load case called '{axLc.lcName}'. \nError list from AXISVM: \n", warnings);
             }
             // Warnings are cleared before the combinations so case warnings are not repeated under
             // a combination name.
             warnings = null;
-            foreach (AxLoadCombination axCombi in loadCombList)
+            foreach (Structs.AxLoadCombination axCombi in loadCombList)
             {
-                bool saved = (axModel.SaveToFile(filePath, ELongBoolean.BTrue) == ELongBoolean.BTrue);
+                bool saved = (axModel.SaveToFile(filePath, ELongBoolean.lbTrue) == ELongBoolean.lbTrue);
                 if (!saved) AddError(null, "Save model", $"Saving model before nonlinear static analysis of load combination '{axCombi.nameID}' has not been successful to the given path: {filePath}.");
                 // Load combinations are addressed after all load cases: combination ID 3 with 10
                 // load cases gives analysis ID 13. The count is read live, so it must reflect the
                 // model at this point.
                 p.LoadCase = axCombi.axisid + lcs.Count;
                 if (p.LoadCase <= 0) AddError(Converter.GetErrorEnumMember<ELoadCasesError>(p.LoadCase), "NonlinST Analysis", $"Invalid load combination ID for nonlinear static analysis. LC name: {axCombi.nameID}\n");
-                bool success = (axCalc.NonLinearAnalysis2_V162(ref p, UserInteraction, ShowErrors, ref warnings) == ELongBoolean.BTrue);
+                bool success = (axCalc.NonLinearAnalysis2_V162(ref p, UserInteraction, ShowErrors, ref warnings) == ELongBoolean.lbTrue);
                 if (!success) AddError(null, "", $"Nonlinear static analysis has not been completed for load combination called: '{axCombi.nameID}'.\n");
                 if (warnings != null && warnings != "") AddError(null, "", $"Nonlinear static analysis: error(s) occurred regarding load combination called '{axCombi.nameID}'. \nError list from AXISVM: \n", warnings);
             }
             // A final save keeps the results of the last analysis in the file.
-            bool end_saved = (axModel.SaveToFile(filePath, ELongBoolean.BTrue) == ELongBoolean.BTrue);
+            bool end_saved = (axModel.SaveToFile(filePath, ELongBoolean.lbTrue) == ELongBoolean.lbTrue);
             if (!end_saved) AddError(null, "Save model", $"Saving model after the nonlinear static analysis has not been successful to the given path: {filePath}.");
         }
     }
@@ -199,11 +199,11 @@ namespace GrassHopperToAxisVM
     /// Runs vibration, rebuilds seismic storeys, seismic load cases, spectra and loads, then runs
     /// linear static, gathering every step's errors into one list.
     /// </summary>
-    public class AxSeismicAssy_OBSOLETE_V6p2 : AxAnalysisSettings_OBSOLETE_V6p2
+    public class AxSeismicAssy_OBSOLETE_V6p2 : Structs.AxAnalysisSettings_OBSOLETE_V6p2
     {
         public AxVibrationSettings_OBSOLETE_V6p2 vibrationSettings;
 
-        public List<AxSeismicStorey> seismicStoreys = new List<AxSeismicStorey>();
+        public List<Structs.AxSeismicStorey> seismicStoreys = new List<Structs.AxSeismicStorey>();
 
         public AxSeismicSettings_OBSOLETE_V6p2 seismicSettings;
 
@@ -212,17 +212,17 @@ namespace GrassHopperToAxisVM
         public AxSeismicAssy_OBSOLETE_V6p2()
         {
             this._type = GHAxAnalysisType.seismicAssy;
-            this._mainFormTab = EMainFormTab.emftStaticModel;
+            this._mainFormTab = EMainFormTab.SA_MST_FORM_TAB;
         }
 
-        public override AxAnalysisSettings_OBSOLETE_V6p2 New()
+        public override Structs.AxAnalysisSettings_OBSOLETE_V6p2 New()
         {
             return new AxSeismicAssy_OBSOLETE_V6p2();
         }
 
-        public override AxAnalysisSettings_OBSOLETE_V6p2 Clone()
+        public override Structs.AxAnalysisSettings_OBSOLETE_V6p2 Clone()
         {
-            List<AxSeismicStorey> seismicStoreys = this.seismicStoreys.Select(t => t.Clone()).ToList();
+            List<Structs.AxSeismicStorey> seismicStoreys = this.seismicStoreys.Select(t => t.Clone()).ToList();
             return new AxSeismicAssy_OBSOLETE_V6p2
             {
                 vibrationSettings = this.vibrationSettings == null ? null : (AxVibrationSettings_OBSOLETE_V6p2)this.vibrationSettings.Clone(),
@@ -236,7 +236,7 @@ namespace GrassHopperToAxisVM
         {
             // The assembly counts linear static results, since its last step is the linear static
             // run.
-            return this.GetResultCaseCount(axModel, EAnalysisType.atLinearStatic);
+            return this.GetResultCaseCount(axModel, EAnalysisType.EAT_LinearStatic);
         }
 
         public override void SetUpLoads(IAxisVMModel axModel)
@@ -274,7 +274,7 @@ namespace GrassHopperToAxisVM
             int deleted = stores.Clear();
             if (deleted < 0) AddError(Converter.GetErrorEnumMember<EGeneralError>(deleted), "Seismic Storey", "Deletion of seismic storeys has failed.");
             // create seismic storeys
-            foreach (AxSeismicStorey ss in seismicStoreys)
+            foreach (Structs.AxSeismicStorey ss in seismicStoreys)
             {
                 int ssID = ss.Create(stores);
                 if (ssID <= 0)
@@ -285,7 +285,7 @@ namespace GrassHopperToAxisVM
                 {
                     // A newly created storey may hold no elements; empty storeys are removed right
                     // away and reported as a note.
-                    if (stores.HasEmptyStorey == ELongBoolean.BTrue)
+                    if (stores.HasEmptyStorey == ELongBoolean.lbTrue)
                     {
                         int deletedEmpty = stores.DeleteEmptyStoreys();
                         if (deletedEmpty > 0) AddError(null, "Seismic Storey", $"Note: seismic storey called '{ss.name}' was empty and it has been deleted from the model.");
@@ -317,15 +317,15 @@ namespace GrassHopperToAxisVM
     /// Holds seismic response-spectrum parameters; it runs no analysis itself and is driven by the
     /// seismic assembly.
     /// </summary>
-    public class AxSeismicSettings_OBSOLETE_V6p2 : AxAnalysisSettings_OBSOLETE_V6p2
+    public class AxSeismicSettings_OBSOLETE_V6p2 : Structs.AxAnalysisSettings_OBSOLETE_V6p2
     {
         public int SeismicGroupID { get; private set; }
 
         public string prefix = "EQ";
 
-        public AxLoadCase loadCase = null;
+        public Structs.AxLoadCase loadCase = null;
 
-        public AxLoadCombination loadCombination = null;
+        public Structs.AxLoadCombination loadCombination = null;
 
         public double ksiV = 0;
 
@@ -333,23 +333,23 @@ namespace GrassHopperToAxisVM
 
         public double qdy = 0;
 
-        public AxSeismicSpectrum horizontalSpectrum = null;
+        public Structs.AxSeismicSpectrum horizontalSpectrum = null;
 
         public bool enableVerticalSpectrum = false;
 
-        public AxSeismicSpectrum verticalSpectrum = null;
+        public Structs.AxSeismicSpectrum verticalSpectrum = null;
 
         public bool considerTorsion = false;
 
         public double eccCoeff = 0;
 
-        public ENUM_ModalCombType modalCombType = new ENUM_ModalCombType(0);
+        public Structs.ENUM_ModalCombType modalCombType = new Structs.ENUM_ModalCombType(0);
 
-        public ENUM_SeismicCombType seismicCombType = new ENUM_SeismicCombType(2);
+        public Structs.ENUM_SeismicCombType seismicCombType = new Structs.ENUM_SeismicCombType(2);
 
         public double eta = 1;
 
-        public ENUM_SeismicLimitState seismicLimitState = new ENUM_SeismicLimitState(0);
+        public Structs.ENUM_SeismicLimitState seismicLimitState = new Structs.ENUM_SeismicLimitState(0);
 
         public AxSeismicSettings_OBSOLETE_V6p2()
         {
@@ -360,12 +360,12 @@ namespace GrassHopperToAxisVM
             SeismicGroupID = -100;
         }
 
-        public override AxAnalysisSettings_OBSOLETE_V6p2 New()
+        public override Structs.AxAnalysisSettings_OBSOLETE_V6p2 New()
         {
             return new AxSeismicSettings_OBSOLETE_V6p2();
         }
 
-        public override AxAnalysisSettings_OBSOLETE_V6p2 Clone()
+        public override Structs.AxAnalysisSettings_OBSOLETE_V6p2 Clone()
         {
             return new AxSeismicSettings_OBSOLETE_V6p2
             {
@@ -406,7 +406,7 @@ namespace GrassHopperToAxisVM
                 {
                     // The two true flags are passed so that deleting a seismic case also takes its
                     // related data.
-                    int del = axLCs.Delete_V153(i, ELongBoolean.BTrue, ELongBoolean.BTrue);
+                    int del = axLCs.Delete_V153(i, ELongBoolean.lbTrue, ELongBoolean.lbTrue);
                     if (del < 0) AddError(Converter.GetErrorEnumMember<ELoadCasesError>(del), "Seismic Load Cases and Load Groups", $"Deletion of seismic load cases and load groups has failed. Name: {axLCs.get_Name(i)}");
                     else if (del > 0)
                     {
@@ -469,7 +469,7 @@ namespace GrassHopperToAxisVM
                 qd = qd,
                 ksiV = ksiV,
                 ModalCombType = modalCombType.t,
-                Torsion = (considerTorsion == true ? ELongBoolean.BTrue : ELongBoolean.BFalse),
+                Torsion = (considerTorsion == true ? ELongBoolean.lbTrue : ELongBoolean.lbFalse),
                 Eta = eta,
                 qdy = qdy,
                 SeismicLimitState = seismicLimitState.t

@@ -6,7 +6,7 @@ using Rhino.Geometry;
 using Rhino.UI.Gumball;
 using GrassHopperToAxisVM;
 using GrassHopperToAxisVM.Properties;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using static GrassHopperToAxisVM.Properties.Resources;
 using Grasshopper.Kernel;
 using Rhino.Display;

@@ -77,10 +77,10 @@ namespace GrassHopperToAxisVM
             /// </summary>
             public ENUM_ResultType GetResultCaseType()
             {
-                if (loadCaseName != null && !loadCaseName.Equals("") && lcOrEnvID >= 0) return new ENUM_ResultType(AxisVM.EResultType.ERT_LoadCase);
-                if (loadCombName != null && !loadCombName.Equals("") && lcOrEnvID > 0) return new ENUM_ResultType(AxisVM.EResultType.ERT_LoadCombination);
-                if (envelopeName != null && !envelopeName.Equals("") && lcOrEnvID > 0) return new ENUM_ResultType(AxisVM.EResultType.ERT_Envelope);
-                if (isCritical) return new ENUM_ResultType(AxisVM.EResultType.ERT_CriticalCombination);
+                if (loadCaseName != null && !loadCaseName.Equals("") && lcOrEnvID >= 0) return new ENUM_ResultType(AxisVM.EResultType.rtLoadCase);
+                if (loadCombName != null && !loadCombName.Equals("") && lcOrEnvID > 0) return new ENUM_ResultType(AxisVM.EResultType.rtLoadCombination);
+                if (envelopeName != null && !envelopeName.Equals("") && lcOrEnvID > 0) return new ENUM_ResultType(AxisVM.EResultType.rtEnvelope);
+                if (isCritical) return new ENUM_ResultType(AxisVM.EResultType.rtCritical);
                 return null;
             }
 
@@ -95,19 +95,19 @@ namespace GrassHopperToAxisVM
                 // naming it.
                 switch (GetResultCaseType().t)
                 {
-                    case AxisVM.EResultType.ERT_LoadCase:
+                    case AxisVM.EResultType.rtLoadCase:
                         resultInfo = "LC: '" + loadCaseName + "'";
                         break;
 
-                    case AxisVM.EResultType.ERT_LoadCombination:
+                    case AxisVM.EResultType.rtLoadCombination:
                         resultInfo = "LComb: '" + loadCombName + "'";
                         break;
 
-                    case AxisVM.EResultType.ERT_Envelope:
+                    case AxisVM.EResultType.rtEnvelope:
                         resultInfo = "Envelope (" + envelopeName + "), " + CamelCaseStringTools.GetWordWithoutPrefix(minMaxType);
                         break;
 
-                    case AxisVM.EResultType.ERT_CriticalCombination:
+                    case AxisVM.EResultType.rtCritical:
                         resultInfo = "Critical combination, " + CamelCaseStringTools.GetWordWithoutPrefix(combType) + ", " + CamelCaseStringTools.GetWordWithoutPrefix(minMaxType);
                         break;
                 }

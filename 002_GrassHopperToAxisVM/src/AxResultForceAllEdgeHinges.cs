@@ -7,8 +7,6 @@ using Grasshopper.Kernel.Data;
 
 // AxisVM
 using AxisVM;
-using AxisUtilities;
-using static GrassHopperToAxisVM.Components.GHAxIOHandler;
 
 namespace GrassHopperToAxisVM
 {
@@ -80,7 +78,7 @@ namespace GrassHopperToAxisVM
                         if (resultBasicAll <= 0) AddError(Converter.GetErrorEnumMember<EForcesError>(resultBasicAll), "Edge Hinge Force",
                             $"Get all edge hinge forces by load case ID has failed.", "");
                         break;
-                    case EResultType.rtCombination:
+                    case EResultType.rtLoadCombination:
                         int resultCombAll = axForces.GetAllEdgeConnectionForcesByLoadCombinationId(lcOrEnvID, levelShapeOrTime, anaType, ref axArray);
                         if (resultCombAll <= 0) AddError(Converter.GetErrorEnumMember<EForcesError>(resultCombAll), "Edge Hinge Force",
                             $"Get all edge hinge forces by load combination ID has failed.", "");

@@ -117,21 +117,21 @@ namespace GrassHopperToAxisVM
                 switch (axResultCaseType.t)
                 {
                     //LoadCase
-                    case EResultType.rtLOADCASE:
+                    case EResultType.rtLoadCase:
 
                         int lcResult = axForces.GetAllSurfaceForcesByLoadCaseId(lcOrEnvID, shapeOrStageOrTime, analysisType, ref axSFArray);
                         if (lcResult <= 0) AddError(Converter.GetErrorEnumMember<EForcesError>(lcResult), "Surface Force", $"Get all surface forces by load case ID has failed.");
                         break;
 
                     //LoadCombination
-                    case EResultType.rtLOADCOMBINATION:
+                    case EResultType.rtLoadCombination:
 
                         int lcombResult = axForces.GetAllSurfaceForcesByLoadCombinationId(lcOrEnvID, shapeOrStageOrTime, analysisType, ref axSFArray);
                         if (lcombResult <= 0) AddError(Converter.GetErrorEnumMember<EForcesError>(lcombResult), "Surface Force", $"Get all surface forces by load combination ID has failed.");
                         break;
 
                     //Envelope
-                    case EResultType.rtENVELOPE:
+                    case EResultType.rtEnvelope:
                         // Envelope and critical queries need a component; without one the method
                         // returns and no surfaces are stored.
                         if (axResultComponent is null) return;
@@ -145,7 +145,7 @@ namespace GrassHopperToAxisVM
                         break;
 
                     //Critical combintion
-                    case EResultType.rtCRITICAL:
+                    case EResultType.rtCritical:
                         if (axResultComponent is null) return;
                         srfForce = (ESurfaceForce)axResultComponent;
 
@@ -172,7 +172,7 @@ namespace GrassHopperToAxisVM
                 // The component is passed down only for envelope and critical cases; otherwise -1
                 // tells CreateNewInstance to leave it unset.
                 EResultType resultCaseType = axResultCase.GetResultCaseType().t;
-                int forceType = ((resultCaseType == EResultType.rtENVELOPE || resultCaseType == EResultType.rtCRITICAL) && axResultComponent != null) ?
+                int forceType = ((resultCaseType == EResultType.rtEnvelope || resultCaseType == EResultType.rtCritical) && axResultComponent != null) ?
                     (int)((ESurfaceForce)axResultComponent) : -1;
 
                 //enumerate the RSurfaceForces packets and fill then the AxResultForceSurfaces objects for each surface and feed in to the axResultList 

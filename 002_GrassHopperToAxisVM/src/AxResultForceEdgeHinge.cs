@@ -63,7 +63,7 @@ namespace GrassHopperToAxisVM
                                     extraOrErrorText: $"Edge Hinge #{itemID}: get forces by load case ID has failed.",
                                     extraErrorText: "");
                             break;
-                        case EResultType.rtLoadComb:
+                        case EResultType.rtLoadCombination:
                             var resLoadComb = axForces.GetEdgeConnectionForcesByLoadCombinationId(itemID, lcOrEnvID, levelShapeOrTime, analysisType, ref axEConForces, ref combination);
                             if (resLoadComb <= 0)
                                 AddError(itemID: Converter.GetErrorEnumMember<EForcesError>(resLoadComb),
@@ -156,7 +156,7 @@ namespace GrassHopperToAxisVM
                                 }
                                 // Only minimum and maximum are ranked here; for any other min/max
                                 // type index stays -1 and the indexing below throws.
-                                if (axResultCase.minMaxType.t == EMinMaxType.mmtMinimum)
+                                if (axResultCase.minMaxType.t == EMinMaxType.MMT_MIN)
                                 {
                                     // IndexOf returns the first match, so on a tie the lowest
                                     // section number wins. Example: values 5, -3, -3 with minimum
@@ -164,7 +164,7 @@ namespace GrassHopperToAxisVM
                                     var minValue = valueList.Min();
                                     index = valueList.IndexOf(minValue);
                                 }
-                                else if (axResultCase.minMaxType.t == EMinMaxType.mmtMaximum)
+                                else if (axResultCase.minMaxType.t == EMinMaxType.MMT_Maximum)
                                 {
                                     var maxValue = valueList.Max();
                                     index = valueList.IndexOf(maxValue);
@@ -248,12 +248,12 @@ namespace GrassHopperToAxisVM
                                 }
                                 // Any min/max type other than minimum or maximum leaves index at
                                 // -1 and the indexing below throws.
-                                if (axResultCase.minMaxType.t == EMinMaxType.mmtMinimum)
+                                if (axResultCase.minMaxType.t == EMinMaxType.MMT_MIN)
                                 {
                                     var minValue = valueList.Min();
                                     index = valueList.IndexOf(minValue);
                                 }
-                                else if (axResultCase.minMaxType.t == EMinMaxType.mmtMaximum)
+                                else if (axResultCase.minMaxType.t == EMinMaxType.MMT_Maximum)
                                 {
                                     var maxValue = valueList.Max();
                                     index = valueList.IndexOf(maxValue);
@@ -371,7 +371,7 @@ namespace GrassHopperToAxisVM
                     values.Add(value);
                 }
                 // Any type that is not minimum is ranked as a maximum here.
-                bool minExtremeValue = axResultCase.minMaxType.t == EMinMaxType.mmtMinimum ? true : false;
+                bool minExtremeValue = axResultCase.minMaxType.t == EMinMaxType.MMT_MIN ? true : false;
                 int extremeIndex = -1;
                 if (minExtremeValue)
                 {
@@ -470,7 +470,7 @@ namespace GrassHopperToAxisVM
                             // combination name; no query is made.
                             firstResNode.extremeCombination = string.Copy(axResultCase.loadCaseName);
                             break;
-                        case EResultType.rtLoadComb:
+                        case EResultType.rtLoadCombination:
                             firstResNode.extremeCombination = string.Copy(axResultCase.loadCombName);
                             break;
                         case EResultType.rtEnvelope:

@@ -11,8 +11,6 @@ using Grasshopper.Kernel.Data;
 
 // AxisVM
 using AxisVM;
-using AxisUtilities;
-using static GrassHopperToAxisVM.Components.GHAxIOHandler;
 
 namespace GrassHopperToAxisVM
 {
@@ -100,7 +98,7 @@ namespace GrassHopperToAxisVM
                         if (resultBasic <= 0) AddError(Converter.GetErrorEnumMember<EForcesError>(resultBasic), "Gap Force",
                             $"Gap #{itemID}: get forces by load case ID has failed.", "");
                         break;
-                    case EResultType.rtCombination:
+                    case EResultType.rtLoadCombination:
                         int resultComb = axForces.GetGapForceByLoadCombinationId(itemID, lcOrEnvID, levelShapeOrTime, anaType, ref gapForce, ref combination);
                         if (resultComb <= 0) AddError(Converter.GetErrorEnumMember<EForcesError>(resultComb), "Gap Force",
                             $"Gap #{itemID}: get forces by load combination ID has failed.", "");
@@ -216,7 +214,7 @@ namespace GrassHopperToAxisVM
                             // A basic case is its own combination, so the name is copied directly.
                             axResultData.extremeCombination = String.Copy(axResultCase.loadCaseName);
                             break;
-                        case EResultType.rtCombination:
+                        case EResultType.rtLoadCombination:
                             axResultData.extremeCombination = String.Copy(axResultCase.loadCombName);
                             break;
                         case EResultType.rtEnvelope:

@@ -113,7 +113,7 @@ namespace GrassHopperToAxisVM
                                     extraOrErrorText: $"Link #{itemID}: get forces by load case ID has failed.",
                                     extraErrorText: "");
                             break;
-                        case EResultType.rtLoadComb:
+                        case EResultType.rtLoadCombination:
                             var resLoadComb = axForces.GetLinkElementForcesByLoadCombinationId(itemID, lcOrEnvID, levelShapeOrTime, analysisType, ref axLinkForceRec, ref combination);
                             if (resLoadComb <= 0)
                                 AddError(itemID: Converter.GetErrorEnumMember<EForcesError>(resLoadComb),
@@ -151,7 +151,7 @@ namespace GrassHopperToAxisVM
                     if (combination == null) return;
                     // The forces record reports the link type; records of other link kinds are
                     // refused so that only node-to-node links give results.
-                    if (axLinkForceRec.lefLinkElementType != ELinkElementType.lefw_NN)
+                    if (axLinkForceRec.lefLinkElementType != ELinkElementType.leNN)
                     {
                         AddError(itemID: null,
                             message: "Link Element Force",
@@ -213,7 +213,7 @@ namespace GrassHopperToAxisVM
                     values.Add(value);
                 }
                 // Any type that is not minimum is ranked as a maximum.
-                bool minExtremeValue = axResultCase.minMaxType.t == EMinMaxType.mmtMinimum ? true : false;
+                bool minExtremeValue = axResultCase.minMaxType.t == EMinMaxType.MMT_MIN ? true : false;
                 int extremeIndex = -1;
                 if (minExtremeValue)
                 {

@@ -75,7 +75,7 @@ namespace GrassHopperToAxisVM
                 switch (axResultCaseType.t)
                 {
                     //LoadCase
-                    case EResultType.rtLOADCASE:
+                    case EResultType.rtLoadCase:
                         // A return value of zero or less is treated as failure and mapped to an
                         // EForcesError member for the message; execution still continues and
                         // stores whatever the record holds.
@@ -84,13 +84,13 @@ namespace GrassHopperToAxisVM
                         break;
 
                     //LoadCombination
-                    case EResultType.rtLOADCOMBINATION:
+                    case EResultType.rtLoadCombination:
                         int lcombResult = axForces.GetSpringForceByLoadCombinationId(itemID, lcOrEnvID, shapeOrStageOrTime, analysisType, ref axRSFValues, ref combination);
                         if (lcombResult <= 0) AddError(Converter.GetErrorEnumMember<EForcesError>(lcombResult), "Spring Force", $"Spring #{itemID}: get forces by load combination ID has failed.");
                         break;
 
                     //Envelope
-                    case EResultType.rtENVELOPE:
+                    case EResultType.rtEnvelope:
                         // An envelope or critical query needs a component to rank by; with no
                         // component the method returns before storing anything, so axResultList
                         // stays empty.
@@ -105,7 +105,7 @@ namespace GrassHopperToAxisVM
                         break;
 
                     //Critical combintion
-                    case EResultType.rtCRITICAL:
+                    case EResultType.rtCritical:
                         if (axResultComponent is null) return;
                         spForce = (ESpringForce)axResultComponent; // type casting
 
@@ -258,19 +258,19 @@ namespace GrassHopperToAxisVM
                     switch (axResultCaseType.t)
                     {
                         //LoadCase
-                        case EResultType.rtLOADCASE:
+                        case EResultType.rtLoadCase:
                             // For a plain load case or combination the case's own name stands in
                             // for the extreme combination, since there is nothing to choose
                             // between.
                             axValue.extremeCombination = String.Copy(axResultCase.loadCaseName);
                             break;
                         //LoadCombination
-                        case EResultType.rtLOADCOMBINATION:
+                        case EResultType.rtLoadCombination:
                             axValue.extremeCombination = String.Copy(axResultCase.loadCombName);
                             break;
 
                         //Envelope
-                        case EResultType.rtENVELOPE:
+                        case EResultType.rtEnvelope:
                             if (axResultComponent is null) return;
                             spForce = (ESpringForce)axResultComponent; // type casting
                             axForces.EnvelopeUID = axResultCase.lcOrEnvUID;
@@ -280,7 +280,7 @@ namespace GrassHopperToAxisVM
                             break;
 
                         //Critical combintion
-                        case EResultType.rtCRITICAL:
+                        case EResultType.rtCritical:
                             if (axResultComponent is null) return;
                             spForce = (ESpringForce)axResultComponent; // type casting
 

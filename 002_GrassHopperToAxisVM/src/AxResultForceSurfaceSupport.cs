@@ -137,19 +137,19 @@ namespace GrassHopperToAxisVM
                 switch (axResultCaseType.t)
                 {
                     //LoadCase
-                    case EResultType.rtLOADCASE:
+                    case EResultType.rtLoadCase:
                         int lcResult = axForces.GetSurfaceSupportForcesByLoadCaseId(itemID, lcOrEnvID, shapeOrStageOrTime, analysisType, ref axRSSFValues);
                         if (lcResult <= 0) AddError(Converter.GetErrorEnumMember<EForcesError>(lcResult), "Surface Support Force", $"Surface support #{itemID}: get forces by load case ID has failed.");
                         break;
 
                     //LoadCombination
-                    case EResultType.rtLOADCOMBINATION:
+                    case EResultType.rtLoadCombination:
                         int lcombResult = axForces.GetSurfaceSupportForcesByLoadCombinationId(itemID, lcOrEnvID, shapeOrStageOrTime, analysisType, ref axRSSFValues);
                         if (lcombResult <= 0) AddError(Converter.GetErrorEnumMember<EForcesError>(lcombResult), "Surface Support Force", $"Surface support #{itemID}: get forces by load combination ID has failed.");
                         break;
 
                     //Envelope
-                    case EResultType.rtENVELOPE:
+                    case EResultType.rtEnvelope:
                         if (axResultComponent is null) return;
                         ssForce = (ESurfaceSupportForce)axResultComponent;
                         // The envelope is selected through EnvelopeUID, which must be set before
@@ -161,7 +161,7 @@ namespace GrassHopperToAxisVM
                         break;
 
                     //Critical combintion
-                    case EResultType.rtCRITICAL:
+                    case EResultType.rtCritical:
                         if (axResultComponent is null) return;
                         ssForce = (ESurfaceSupportForce)axResultComponent;
 
@@ -218,10 +218,10 @@ namespace GrassHopperToAxisVM
                 vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
                 vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
                 vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
 
                 // The centre point has no node, so 0 fills its ID slot to keep the lists aligned.
                 idList.Add(0);
@@ -259,7 +259,7 @@ namespace GrassHopperToAxisVM
 
                 //result component for envelope and critical combination
                 EResultType resultCaseType = axResultCase.GetResultCaseType().t;
-                int forceType = ((resultCaseType == EResultType.rtENVELOPE || resultCaseType == EResultType.rtCRITICAL) && axResultComponent != null) ?
+                int forceType = ((resultCaseType == EResultType.rtEnvelope || resultCaseType == EResultType.rtCritical) && axResultComponent != null) ?
                     (int)((ESurfaceSupportForce)axResultComponent) : -1;
 
                 // fill the result list of values
@@ -320,7 +320,7 @@ namespace GrassHopperToAxisVM
                 }
 
                 // Any min/max type other than mmtMin is treated as max.
-                bool isMin = axResultCase.minMaxType.t == EMinMaxType.mmtMin;
+                bool isMin = axResultCase.minMaxType.t == EMinMaxType.MMT_MIN;
                 int minMaxPath = -1; // Wrong path to show if something went wrong ...
                 if (isMin)
                 {
@@ -427,21 +427,21 @@ namespace GrassHopperToAxisVM
                 int vertexID = axResultLocal.itemID;
                 // Midpoint entries store a node ID, but the API query wants the line, so it is
                 // mapped back; other vertex types pass the node ID as is.
-                int lineID = (axResultLocal.vertexType.t == ESurfaceVertexType.svContourLineMidPoint) ? axLines.get_LineByMidPoint(vertexID) : vertexID;
+                int lineID = (axResultLocal.vertexType.t == ESurfaceVertexType.svtEdgeCenter) ? axLines.get_LineByMidPoint(vertexID) : vertexID;
 
                 ESurfaceSupportForce ssForce;
                 switch (axResultCaseType.t)
                 {
                     //LoadCase
-                    case EResultType.rtLOADCASE:
+                    case EResultType.rtLoadCase:
                         tmpComb = String.Copy(axResultCase.loadCaseName);
                         break;
                     //LoadCombination
-                    case EResultType.rtLOADCOMBINATION:
+                    case EResultType.rtLoadCombination:
                         tmpComb = String.Copy(axResultCase.loadCombName);
                         break;
                     //Envelope
-                    case EResultType.rtENVELOPE:
+                    case EResultType.rtEnvelope:
                         if (axResultComponent is null) return;
                         ssForce = (ESurfaceSupportForce)axResultComponent;
                         axForces.EnvelopeUID = axResultCase.lcOrEnvUID;
@@ -452,7 +452,7 @@ namespace GrassHopperToAxisVM
                         if (envResult <= 0) AddError(Converter.GetErrorEnumMember<EForcesError>(envResult), "Surface Support Force", $"Surface support #{itemID}: get envelope forces has failed.");
                         break;
                     //Critical combintion
-                    case EResultType.rtCRITICAL:
+                    case EResultType.rtCritical:
                         if (axResultComponent is null) return;
                         ssForce = (ESurfaceSupportForce)axResultComponent;
 

@@ -16,7 +16,6 @@ using AxisVM;
 // External Libraries
 using Rhino;
 using Rhino.Geometry;
-using static GrassHopperToAxisVM.Core;
 using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
@@ -65,7 +64,7 @@ namespace GrassHopperToAxisVM
                 // Get the data input needed to call get-function of the result object. 
                 // Neglect unsupported result case types.  
 
-                EAnalysisType axAnalysisType = axResultCase.GetAnalysisType().enumType;
+                EAnalysisType axAnalysisType = axResultCase.GetAnalysisType().t;
                 int resultID = axResultCase.lcOrEnvID;
                 // A shape or time index of zero or below is replaced by 1.
                 int shapeOrTime = (axResultCase.levelShapeOrTime > 0) ? axResultCase.levelShapeOrTime : 1;
@@ -74,9 +73,9 @@ namespace GrassHopperToAxisVM
                 // StoreCombinationString may later query again with DsurfBot.
                 ECrackWidth axDirType = ECrackWidth.Deff;
 
-                switch (resultCaseType.enumType)
+                switch (resultCaseType.t)
                 {
-                    case EResultType.rctLoadCase:
+                    case EResultType.rtLoadCase:
                         int resultCode1 = axCrackWidth.GetCrackWidthsByLoadCaseId(itemID, resultID, shapeOrTime,
                                                                            axAnalysisType, ref results, ref combination);
 
@@ -89,7 +88,7 @@ namespace GrassHopperToAxisVM
                                      "");
                         break;
 
-                    case EResultType.rctLoadCombination:
+                    case EResultType.rtLoadCombination:
                         int resultCode2 = axCrackWidth.GetCrackWidthsByLoadCombinationId(itemID, resultID, shapeOrTime,
                                                                            axAnalysisType, ref results, ref combination);
                         if (resultCode2 <= 0)
@@ -99,7 +98,7 @@ namespace GrassHopperToAxisVM
                                 "");
                         break;
 
-                    case EResultType.rctEnvelope:
+                    case EResultType.rtEnvelope:
                         // The envelope must be selected on the crack width object before
                         // GetEnvelopeCrackWidths is called; the envelope is not passed as an
                         // argument.
@@ -116,10 +115,10 @@ namespace GrassHopperToAxisVM
 
                     // Critical combinations are chosen by the combination type of the result case,
                     // not by an ID.
-                    case EResultType.rctCriticalValueCombination:
+                    case EResultType.rtCritical:
 
                         int resultCode4 = axCrackWidth.GetCriticalCrackWidths(
-                                                itemID, axResultCase.combType.enumType, axAnalysisType, axDirType, ref results, ref combination);
+                                                itemID, axResultCase.combType.t, axAnalysisType, axDirType, ref results, ref combination);
                         if (resultCode4 <= 0)
                             AddError(Converter.GetErrorEnumMember<ECrackWidthsError>(resultCode4),
                                      "Cracking (Calc. Reinf.)",
@@ -224,9 +223,9 @@ namespace GrassHopperToAxisVM
                 }
 
                 // This component number is recomputed in FillSurfacePointList and not used here.
-                EResultType axResultType = axResultCase.GetResultCaseType().enumType;
+                EResultType axResultType = axResultCase.GetResultCaseType().t;
                 int axComponentNumber =
-                    (axResultType == EResultType.rctEnvelope || axResultType == EResultType.rctCriticalValueCombination)
+                    (axResultType == EResultType.rtEnvelope || axResultType == EResultType.rtCritical)
                     && axResultComponent != null
                 ? (int)(GHAxCrackWidth)axResultComponent : -1;
 
@@ -251,12 +250,12 @@ namespace GrassHopperToAxisVM
 
             private void FillSurfacePointList()
             {
-                EResultType axResultType = axResultCase.GetResultCaseType().enumType;
+                EResultType axResultType = axResultCase.GetResultCaseType().t;
                 // Only envelopes and critical combinations carry a chosen component into the point
                 // results. Other case types pass -1, which CreateNewInstance turns into a null
                 // component.
                 int axComponentNumber =
-                    (axResultType == EResultType.rctEnvelope || axResultType == EResultType.rctCriticalValueCombination)
+                    (axResultType == EResultType.rtEnvelope || axResultType == EResultType.rtCritical)
                     && axResultComponent != null
                 ? (int)(GHAxCrackWidth)axResultComponent : -1;
                 // Runs once per remaining ID, so seven or nine children are appended in the same
@@ -381,7 +380,7 @@ namespace GrassHopperToAxisVM
                 // Get the data input needed to call get-function of the result object. 
                 // Neglect unsupported result case types.  
 
-                EAnalysisType axAnalysisType = axResultCase.GetAnalysisType().enumType;
+                EAnalysisType axAnalysisType = axResultCase.GetAnalysisType().t;
                 int resultID = axResultCase.lcOrEnvID;
                 int shapeOrTime = (axResultCase.levelShapeOrTime > 0) ? axResultCase.levelShapeOrTime : 1;
                 RCrackWidths results = new RCrackWidths();
@@ -394,22 +393,22 @@ namespace GrassHopperToAxisVM
                 // Deff is used when the stress position is sspDown, otherwise DsurfBot is used.
                 // Only the Deff string from StoreResults can be reused, so DsurfBot always
                 // triggers a fresh query.
-                ECrackWidth axDirType = (axResultLocal.surfStressPos.enumType ==
+                ECrackWidth axDirType = (axResultLocal.surfStressPos.t ==
                     ESurfaceStressPosition.sspDown) ? ECrackWidth.Deff : ECrackWidth.DsurfBot;
 
-                switch (resultCaseType.enumType)
+                switch (resultCaseType.t)
                 {
-                    case EResultType.rctLoadCase:
+                    case EResultType.rtLoadCase:
                         // A plain load case or combination governs itself, so its own name is
                         // stored directly.
                         axResultLocal.extremeCombination = String.Copy(axResultCase.loadCaseName);
                         break;
 
-                    case EResultType.rctLoadCombination:
+                    case EResultType.rtLoadCombination:
                         axResultLocal.extremeCombination = String.Copy(axResultCase.loadCombName);
                         break;
 
-                    case EResultType.rctEnvelope:
+                    case EResultType.rtEnvelope:
                         if (combination == null || axDirType == ECrackWidth.DsurfBot)
                         {
                             // The envelope must be selected again before this query, because the
@@ -430,11 +429,11 @@ namespace GrassHopperToAxisVM
                         }
                         break;
 
-                    case EResultType.rctCriticalValueCombination:
+                    case EResultType.rtCritical:
                         if (combination == null || axDirType == ECrackWidth.DsurfBot)
                         {
                             int resultCode4 = axCrackWidth.GetCriticalCrackWidths(
-                                                    itemID, axResultCase.combType.enumType, axAnalysisType, axDirType, ref results, ref tempCombination);
+                                                    itemID, axResultCase.combType.t, axAnalysisType, axDirType, ref results, ref tempCombination);
 
                             if (resultCode4 <= 0)
                                 AddError(Converter.GetErrorEnumMember<ECrackWidthsError>(resultCode4),

@@ -8,7 +8,6 @@ using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Types;
 using static GrassHopperToAxisVM.Structs;
 using static GrassHopperToAxisVM.Converter;
-using static GrassHopperToAxisVM.CamelCaseStringTools;
 
 
 namespace GrassHopperToAxisVM
@@ -115,7 +114,7 @@ namespace GrassHopperToAxisVM
 
                 switch (enumResultType.t)
                 {
-                    case EResultType.rtLoadCaseResults:
+                    case EResultType.rtLoadCase:
                         int errorCode0 = axCalculatedReinforcement.GetCalculatedReinforcementsByLoadCaseId(itemID,
                                                             lcOrEnvID, loadLevel, analysisType, out reinforcements,
                                                             out combination);
@@ -125,7 +124,7 @@ namespace GrassHopperToAxisVM
                             "Calculated Reinforcement",
                             $"Surface #{itemID}: get calculated reinforcement by load case ID has failed.", "");
                         break;
-                    case EResultType.rtLoadCombResults: // 'lcOrEnvID' is LoadCombinationID
+                    case EResultType.rtLoadCombination: // 'lcOrEnvID' is LoadCombinationID
                         int errorCode1 = axCalculatedReinforcement.GetCalculatedReinforcementsByLoadCombinationId(itemID,
                                                             lcOrEnvID, loadLevel, analysisType, out reinforcements,
                                                             out combination);
@@ -133,7 +132,7 @@ namespace GrassHopperToAxisVM
                             "Calculated Reinforcement",
                             $"Surface #{itemID}: get calculated reinforcement by load combination ID has failed.", "");
                         break;
-                    case EResultType.rtEnvelopeResults:
+                    case EResultType.rtEnvelope:
                         // Envelope results are requested per component, so without a component
                         // nothing can be fetched.
                         if (axResultComponent == null) return;
@@ -148,7 +147,7 @@ namespace GrassHopperToAxisVM
                             "Calculated Reinforcement",
                             $"Surface #{itemID}: get envelope calculated reinforcement has failed.", "");
                         break;
-                    case EResultType.rtCriticaLoadCombResults:
+                    case EResultType.rtCritical:
                         if (axResultComponent == null) return;
                         axEnumReinforcement = (EReinforcement)axResultComponent;
                         // LoadLevel and AnalysisType are set as properties on the API object,
@@ -196,15 +195,15 @@ namespace GrassHopperToAxisVM
                 surfPtReinfValues.Add(reinf.rvContourLineMidPoint3);
                 surfPtReinfValues.Add(reinf.rvContourLineMidPoint4);
 
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.rsvtCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.rsvtCorner));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.rsvtCorner));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.rsvtCorner));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.rsvtCorner));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.rsvtMiddle));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.rsvtMiddle));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.rsvtMiddle));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.rsvtMiddle));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCorner));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCorner));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCorner));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCorner));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
 
                 // The center point has no node, so it gets ID 0, which ToString shows as "Center
                 // point".
@@ -239,8 +238,8 @@ namespace GrassHopperToAxisVM
                 EResultType resType = axResultCase.GetResultCaseType().t;
                 // Load case and combination results carry all components, so -1 marks them as
                 // unspecified; envelope and critical results keep their requested component.
-                int enumMemberResultComp = axResultComponent == null || resType == EResultType.rtLoadCaseResults
-                || resType == EResultType.rtLoadCombResults ? -1 : (int)(EReinforcement)axResultComponent;
+                int enumMemberResultComp = axResultComponent == null || resType == EResultType.rtLoadCase
+                || resType == EResultType.rtLoadCombination ? -1 : (int)(EReinforcement)axResultComponent;
 
                 for (int i = 0; i < pointCount; i++)
                 {
@@ -287,7 +286,7 @@ namespace GrassHopperToAxisVM
                 }
 
                 // Any min/max type other than minimum is treated as maximum.
-                bool isMin = axResultCase.minMaxType.t == EMinMaxType.rmmMinimum ? true : false;
+                bool isMin = axResultCase.minMaxType.t == EMinMaxType.MMT_MIN ? true : false;
                 int minMaxIndex = -1;
                 if (isMin)
                 {
@@ -369,15 +368,15 @@ namespace GrassHopperToAxisVM
 
                 switch (enumResultType.t)
                 {
-                    case EResultType.rtLoadCaseResults:
+                    case EResultType.rtLoadCase:
                         // For load cases and combinations the combination text is simply the case
                         // name.
                         result0.extremeCombination = string.Copy(axResultCase.loadCaseName);
                         break;
-                    case EResultType.rtLoadCombResults:
+                    case EResultType.rtLoadCombination:
                         result0.extremeCombination = string.Copy(axResultCase.loadCombName);
                         break;
-                    case EResultType.rtEnvelopeResults:
+                    case EResultType.rtEnvelope:
                         if (axResultComponent == null) return;
                         if (combination != null) break;
                         axEnumReinforcement = (EReinforcement)axResultComponent;
@@ -403,7 +402,7 @@ namespace GrassHopperToAxisVM
                         if (errorCode0 <= 0) AddError(GetErrorEnumMember<ECalculatedReinforcementError>(errorCode0), "Calculated Reinforcement",
                             $"Surface #{itemID}: get envelope calculated reinforcement has failed.", "");
                         break;
-                    case EResultType.rtCriticaLoadCombResults:
+                    case EResultType.rtCritical:
                         if (axResultComponent == null) return;
                         if (combination != null) break;
                         axEnumReinforcement = (EReinforcement)axResultComponent;

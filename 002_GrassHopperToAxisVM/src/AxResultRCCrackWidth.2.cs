@@ -10,8 +10,6 @@ using Grasshopper.Kernel.Data;
 
 // AxisVM
 using AxisVM;
-using AxisUtilities;
-using static GrassHopperToAxisVM.Components.GHAxIOHandler;
 
 namespace GrassHopperToAxisVM
 {
@@ -88,7 +86,7 @@ namespace GrassHopperToAxisVM
                         // query is needed.
                         axResultLocal.extremeCombination = String.Copy(axResultCase.loadCaseName);
                         break;
-                    case EResultType.rtCombination:
+                    case EResultType.rtLoadCombination:
                         axResultLocal.extremeCombination = String.Copy(axResultCase.loadCombName);
                         break;
                     case EResultType.rtEnvelope:

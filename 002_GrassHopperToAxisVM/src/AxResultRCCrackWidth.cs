@@ -15,7 +15,6 @@ using AxisVM;
 // External Libraries
 using Rhino;
 using Rhino.Geometry;
-using static GrassHopperToAxisVM.Core;
 using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
@@ -55,8 +54,8 @@ namespace GrassHopperToAxisVM
             /// </summary>
             public AxResultRCCrackWidth()
             {
-                resultInterface.enumType = GHAxResultInterface.rtCrackWidth;
-                itemType.enumType = GHAxItemType.itSurface;
+                resultInterface.t = GHAxResultInterface.rtCrackWidth;
+                itemType.t = GHAxItemType.itSurface;
                 axAPIResultEnumType = typeof(GHAxCrackWidth);
             }
 
@@ -111,16 +110,16 @@ namespace GrassHopperToAxisVM
                 // Get the data input needed to call get-function of the result object. 
                 // Neglect unsupported result case types.  
 
-                EAnalysisType axAnalysisType = axResultCase.GetAnalysisType().enumType;
+                EAnalysisType axAnalysisType = axResultCase.GetAnalysisType().t;
                 int resultID = axResultCase.lcOrEnvID;
                 int shapeOrTime = (axResultCase.levelShapeOrTime > 0) ? axResultCase.levelShapeOrTime : 1;
                 RCrackWidths results = new RCrackWidths();
                 // Only Deff is requested here.
                 ECrackWidth axDirType = ECrackWidth.Deff;
 
-                switch (resultCaseType.enumType)
+                switch (resultCaseType.t)
                 {
-                    case EResultType.rctLoadCase:
+                    case EResultType.rtLoadCase:
                         int resultCode1 = axCrackWidth.GetCrackWidthsByLoadCaseId(
                              itemID, resultID, shapeOrTime, axAnalysisType, ref results, ref combination);
 
@@ -132,7 +131,7 @@ namespace GrassHopperToAxisVM
                                      $"Surface #{itemID}: get crack widths by load case ID has failed.", "");
                         break;
 
-                    case EResultType.rctLoadCombination:
+                    case EResultType.rtLoadCombination:
                         int resultCode2 = axCrackWidth.GetCrackWidthsByLoadCombinationId(
                             itemID, resultID, shapeOrTime, axAnalysisType, ref results, ref combination);
                         if (resultCode2 <= 0)
@@ -141,7 +140,7 @@ namespace GrassHopperToAxisVM
                                 $"Surface #{itemID}: get crack widths by load combination ID has failed.", "");
                         break;
 
-                    case EResultType.rctEnvelope:
+                    case EResultType.rtEnvelope:
                         // The envelope is chosen by setting EnvelopeUID before the query, not by
                         // an argument.
                         axCrackWidth.EnvelopeUID = axResultCase.lcOrEnvUID;
@@ -154,10 +153,10 @@ namespace GrassHopperToAxisVM
                                      $"Surface #{itemID}: get envelope crack widths has failed.", "");
                         break;
 
-                    case EResultType.rctCriticalValueCombination:
+                    case EResultType.rtCritical:
 
                         int resultCode4 = axCrackWidth.GetCriticalCrackWidths(
-                            itemID, axResultCase.combType.enumType, axAnalysisType, axDirType, ref results, ref combination);
+                            itemID, axResultCase.combType.t, axAnalysisType, axDirType, ref results, ref combination);
                         if (resultCode4 <= 0)
                             AddError(Converter.GetErrorEnumMember<ECrackWidthsError>(resultCode4),
                                      "Cracking (Act. Reinf.)",
@@ -256,9 +255,9 @@ namespace GrassHopperToAxisVM
                 }
 
                 // This value is recomputed inside FillSurfacePointList and not used here.
-                EResultType axResultType = axResultCase.GetResultCaseType().enumType;
+                EResultType axResultType = axResultCase.GetResultCaseType().t;
                 int axComponentNumber =
-                    (axResultType == EResultType.rctEnvelope || axResultType == EResultType.rctCriticalValueCombination)
+                    (axResultType == EResultType.rtEnvelope || axResultType == EResultType.rtCritical)
                     && axResultComponent != null
                 ? (int)(GHAxCrackWidth)axResultComponent : -1;
 
@@ -281,9 +280,9 @@ namespace GrassHopperToAxisVM
 
             private void FillSurfacePointList()
             {
-                EResultType axResultType = axResultCase.GetResultCaseType().enumType;
+                EResultType axResultType = axResultCase.GetResultCaseType().t;
                 int axComponentNumber =
-                    (axResultType == EResultType.rctEnvelope || axResultType == EResultType.rctCriticalValueCombination)
+                    (axResultType == EResultType.rtEnvelope || axResultType == EResultType.rtCritical)
                     && axResultComponent != null
                 ? (int)(GHAxCrackWidth)axResultComponent : -1;
                 // Appends one child per ID in idList order, which keeps the child index matched to

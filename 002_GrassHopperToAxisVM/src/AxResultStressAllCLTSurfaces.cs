@@ -11,8 +11,6 @@ using Grasshopper.Kernel.Data;
 
 // AxisVM
 using AxisVM;
-using AxisUtilities;
-using static GrassHopperToAxisVM.Components.GHAxIOHandler;
 
 namespace GrassHopperToAxisVM
 {
@@ -100,7 +98,7 @@ namespace GrassHopperToAxisVM
                         if (resultBasicAll <= 0) AddError(Converter.GetErrorEnumMember<EStressesError>(resultBasicAll), "CLT Surface Stress",
                             $"Get all CLT surface stresses by load case ID has failed.", "");
                         break;
-                    case EResultType.rtCombination:
+                    case EResultType.rtLoadCombination:
                         int resultCombAll = axStresses.GetAllXLAMSurfaceStressesByLoadCombinationId(lcOrEnvID, levelShapeOrTime, anaType, ref axArray);
                         if (resultCombAll <= 0) AddError(Converter.GetErrorEnumMember<EStressesError>(resultCombAll), "CLT Surface Stress",
                             $"Get all CLT surface stresses by load combination ID has failed.", "");

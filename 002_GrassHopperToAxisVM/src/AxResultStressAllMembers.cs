@@ -92,7 +92,7 @@ namespace GrassHopperToAxisVM
 
                 switch ((EResultType)axResultType.t)
                 {
-                    case EResultType.lctLC:
+                    case EResultType.rtLoadCase:
 
                         resultError = axStresses.GetAllMemberStressesByLoadCaseId(
                             lcOrEnvID, LevelShapeOrTime, (EAnalysisType)analysisType, 
@@ -103,7 +103,7 @@ namespace GrassHopperToAxisVM
                                 "Member Stress", "Get all member stresses by load case ID has failed.");
                         break;
 
-                    case EResultType.lctCO:
+                    case EResultType.rtLoadCombination:
 
                         resultError = axStresses.GetAllMemberStressesByLoadCombinationId(
                             lcOrEnvID, LevelShapeOrTime, (EAnalysisType)analysisType, 
@@ -115,7 +115,7 @@ namespace GrassHopperToAxisVM
 
                         break;
 
-                    case EResultType.lctENV:
+                    case EResultType.rtEnvelope:
 
                         if (axResultComponent == null) return;
                         ELineStress lineStressComp = (ELineStress)axResultComponent;
@@ -134,7 +134,7 @@ namespace GrassHopperToAxisVM
                         break;
 
 
-                    case EResultType.lctCMB:
+                    case EResultType.rtCritical:
 
                         if (axResultComponent == null) return;
                         lineStressComp = (ELineStress)axResultComponent;
@@ -332,7 +332,7 @@ namespace GrassHopperToAxisVM
             {
                 EResultType resType = axResultCase.GetResultCaseType().t;
                 // Only envelope and critical cases pass their component on; other cases pass -1.
-                int resCompID = (resType == EResultType.lctENV || resType == EResultType.lctCMB) && axResultComponent != null ?
+                int resCompID = (resType == EResultType.rtEnvelope || resType == EResultType.rtCritical) && axResultComponent != null ?
                     (int)(ELineStress)this.axResultComponent : -1;
 
                 for (int i = 0; i < validMemberIDList.Count; i++)

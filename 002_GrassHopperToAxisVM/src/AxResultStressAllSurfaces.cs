@@ -83,7 +83,7 @@ namespace GrassHopperToAxisVM
 
                 switch ((EResultType)axResultType.t)
                 {
-                    case EResultType.lctLC:
+                    case EResultType.rtLoadCase:
 
                         resultError = axStresses.GetAllSurfaceStressesByLoadCaseId(
                             lcOrEnvID, LevelShapeOrTime, (EAnalysisType)analysisType, ref recordArray);
@@ -95,7 +95,7 @@ namespace GrassHopperToAxisVM
                                 "Surface Stress", "Get all surface stresses by load case ID has failed.");
                         break;
 
-                    case EResultType.lctCO:
+                    case EResultType.rtLoadCombination:
 
                         resultError = axStresses.GetAllSurfaceStressesByLoadCombinationId(
                             lcOrEnvID, LevelShapeOrTime, (EAnalysisType)analysisType, ref recordArray);
@@ -106,7 +106,7 @@ namespace GrassHopperToAxisVM
 
                         break;
 
-                    case EResultType.lctENV:
+                    case EResultType.rtEnvelope:
 
                         // Envelope and critical queries return results for one component only, so
                         // without a component nothing is queried and no error is logged.
@@ -129,7 +129,7 @@ namespace GrassHopperToAxisVM
                         break;
 
 
-                    case EResultType.lctCMB:
+                    case EResultType.rtCritical:
 
                         if (axResultComponent == null) return;
                         surfaceStressComp = (ESurfaceStress)axResultComponent;
@@ -162,7 +162,7 @@ namespace GrassHopperToAxisVM
                 // cases pass -1, which means no component.
                 EResultType axResultType = axResultCase.GetResultCaseType().t;
                 int resCompID =
-                    (axResultType == EResultType.lctENV || axResultType == EResultType.lctCMB) && axResultComponent != null ?
+                    (axResultType == EResultType.rtEnvelope || axResultType == EResultType.rtCritical) && axResultComponent != null ?
                     (int)(ESurfaceStress)this.axResultComponent : -1;
 
                 int i = 0;

@@ -44,10 +44,10 @@ namespace GrassHopperToAxisVM
                 vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCornerNode));
                 vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCornerNode));
                 vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCornerNode));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtBoundaryLineMidNode));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtBoundaryLineMidNode));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtBoundaryLineMidNode));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtBoundaryLineMidNode));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
 
                 // The centre has no node ID of its own, so 0 stands for it; ToString relies on 0
                 // to print "Center point".
@@ -139,7 +139,7 @@ namespace GrassHopperToAxisVM
                     values.Add(val);
                 }
 
-                bool isMinimum = axResultCase.minMaxType.t == EMinMaxType.mmMinimum;
+                bool isMinimum = axResultCase.minMaxType.t == EMinMaxType.MMT_MIN;
                 int extremeId = -1;
 
                 if (isMinimum)
@@ -219,7 +219,7 @@ namespace GrassHopperToAxisVM
                 int newID = temp.itemID;
                 // Midpoint nodes are passed to the API as their contour line ID, while other nodes
                 // are passed by their own ID.
-                int midLineId = temp.vertexType.t == ESurfaceVertexType.svtBoundaryLineMidNode ? axLines.get_LineByMidPoint(newID) : newID;
+                int midLineId = temp.vertexType.t == ESurfaceVertexType.svtEdgeCenter ? axLines.get_LineByMidPoint(newID) : newID;
 
                 switch (resultType.t)
                 {
@@ -227,7 +227,7 @@ namespace GrassHopperToAxisVM
                         combinationText = string.Copy(axResultCase.loadCaseName);
                         break;
 
-                    case EResultType.rtCombination:
+                    case EResultType.rtLoadCombination:
                         combinationText = string.Copy(axResultCase.loadCombName);
                         break;
 

@@ -106,7 +106,7 @@ namespace GrassHopperToAxisVM
 
                 switch (enumResultType.t)
                 {
-                    case EResultType.rtLoadCaseResults:
+                    case EResultType.rtLoadCase:
                         int errorCode0 = axStresses.GetXLAMSurfaceStressesByLoadCaseId(itemID,
                                                     lcOrEnvID, loadLevel, eAnalysisType, out stresses);
                         // Codes of zero or below are failures; they are recorded, and the
@@ -115,14 +115,14 @@ namespace GrassHopperToAxisVM
                             "CLT Surface Stress",
                             $"Surface #{itemID}: get stresses by load case ID has failed.", "");
                         break;
-                    case EResultType.rtLoadCombResults: // 'LcOrEnvID' is LoadCombinationID
+                    case EResultType.rtLoadCombination: // 'LcOrEnvID' is LoadCombinationID
                         int errorCode1 = axStresses.GetXLAMSurfaceStressesByLoadCombinationId(itemID,
                                                     lcOrEnvID, loadLevel, eAnalysisType, out stresses);
                         if (errorCode1 <= 0) AddError(Converter.GetErrorEnumMember<EStressesError>(errorCode1),
                             "CLT Surface Stress",
                             $"Surface #{itemID}: get stresses by load combination ID has failed.", "");
                         break;
-                    case EResultType.rtEnvelopeResults:
+                    case EResultType.rtEnvelope:
                         // Envelope and critical stresses are requested per component and per
                         // min/max type, so a component is required.
                         if (axResultComponent == null) return;
@@ -134,7 +134,7 @@ namespace GrassHopperToAxisVM
                             "CLT Surface Stress",
                             $"Surface #{itemID}: get envelope stresses has failed.", "");
                         break;
-                    case EResultType.rtCriticaLoadCombResults:
+                    case EResultType.rtCritical:
                         if (axResultComponent == null) return;
                         axEnumStress = (EXLAMSurfaceStress)axResultComponent;
                         int errorCode3 = axStresses.GetCriticalXLAMSurfaceStresses(itemID, axResultCase.minMaxType.t,

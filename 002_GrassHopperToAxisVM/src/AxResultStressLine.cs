@@ -17,7 +17,7 @@ namespace GrassHopperToAxisVM
             /// results.
             /// </summary>
             public override string Key { get => "LineStress"; }
-            public ELongBoolean independentStressPt = ELongBoolean.B_FALSE;
+            public ELongBoolean independentStressPt = ELongBoolean.lbFalse;
             public ENUM_LineType lineType = null;
             int trussID = 0;
             public IAxisVMLines axLines = null;
@@ -66,7 +66,7 @@ namespace GrassHopperToAxisVM
 
                 // Stresses exist only for beams, trusses and ribs. Other types stop here with an
                 // error and store nothing.
-                if (!(lType == ELineType.ltBeam || lType == ELineType.ltTruss || lType == ELineType.ltRib))
+                if (!(lType == ELineType.LT_BEAM || lType == ELineType.LT_TRUSS || lType == ELineType.LT_RIB))
                 {
                     AddError(null, "Line Stress", string.Format("Invalid line type '{0}' at Line #{1}. (Valid types: truss, beam, rib.)", CamelCaseStringTools.GetWordWithoutPrefix(lType), itemID));
                     return;
@@ -146,7 +146,7 @@ namespace GrassHopperToAxisVM
                         }
                         break;
 
-                    case EResultType.rtCriticalCombination:
+                    case EResultType.rtCritical:
                         // critical combination results
                         if (axResultComponent == null) return;
 
@@ -189,7 +189,7 @@ namespace GrassHopperToAxisVM
                         // A type already set in StoreResults is kept. Only the all-lines path,
                         // where it is still null, takes it from the record.
                         if (lineType == null) lineType = new ENUM_LineType(val.lsvLineType);
-                        isAdditionalSCP = val.lsvLineType == ELineType.ltTruss;
+                        isAdditionalSCP = val.lsvLineType == ELineType.LT_TRUSS;
                         if (axLines != null && isAdditionalSCP)
                         {
                             string trussIDString = axLine == null ? axLines[itemID].Name : axLine.Name;
@@ -387,7 +387,7 @@ namespace GrassHopperToAxisVM
                 }
 
                 // mmMin picks the smallest value. Any other min/max type picks the largest.
-                Is_MIN = (axResultCase.minMaxType.t == EMinMaxType.mmMin);
+                Is_MIN = (axResultCase.minMaxType.t == EMinMaxType.MMT_MIN);
                 ext_index = -1;
                 if (Is_MIN)
                 {

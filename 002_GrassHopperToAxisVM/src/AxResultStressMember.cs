@@ -31,7 +31,7 @@ namespace GrassHopperToAxisVM
                 }
                 // For trusses the number shown is the truss ID rather than the API line ID,
                 // matching what ToString prints.
-                if (lineType.t == ELineType.ltTruss)
+                if (lineType.t == ELineType.LT_TRUSS)
                 {
                     ghs.Append(new GH_Number(trussID), path);
                 }
@@ -54,7 +54,7 @@ namespace GrassHopperToAxisVM
             {
                 // The flag is stored in the API's long-boolean form because it is assigned
                 // straight to IndependentStressPoints before an envelope or critical query.
-                independentStressPt = (isIndependentStressPt ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE);
+                independentStressPt = (isIndependentStressPt ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
                 return isIndependentStressPt;
             }
 
@@ -95,7 +95,7 @@ namespace GrassHopperToAxisVM
                 StringBuilder sb = new StringBuilder();
                 // The truss form is only used when the member reference and the line type are both
                 // present, and the type is truss.
-                if (axMembers != null && this.lineType != null && this.lineType.t == ELineType.ltTruss)
+                if (axMembers != null && this.lineType != null && this.lineType.t == ELineType.LT_TRUSS)
                     sb.Append(string.Format("{0} #{1} (API: #{2}), {3}, {4} \n\n", itemType, trussID, itemID, lineType, resultInterface));
                 else
                     sb.Append(string.Format("{0} #{1}, {2}, {3} \n\n", itemType, itemID, lineType, resultInterface));

@@ -112,7 +112,7 @@ namespace GrassHopperToAxisVM
                     values.Add(val);
                 }
 
-                bool isMinimum = axResultCase.minMaxType.t == EMinMaxType.mmMinimum;
+                bool isMinimum = axResultCase.minMaxType.t == EMinMaxType.MMT_MIN;
                 int extremeId = -1;
 
                 if (isMinimum)

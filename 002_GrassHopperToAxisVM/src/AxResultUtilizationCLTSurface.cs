@@ -41,7 +41,7 @@ namespace GrassHopperToAxisVM
 				    {AxisVM.EXLAMSurfaceEfficiency.xes_crossMR, "M-N efficiency perpendicular to grain direction[-]"},
 				    {AxisVM.EXLAMSurfaceEfficiency.xes_SR, "Shear and torsion efficiency[-]"},
 				    {AxisVM.EXLAMSurfaceEfficiency.xes_RSR, "Rolling shear and normal force efficiency[-]"},
-				    {AxisVM.EXLAMSurfaceEfficiency.xes_MAX, "Maximum efficiency [-]"},
+				    {AxisVM.EXLAMSurfaceEfficiency.xsev_Max, "Maximum efficiency [-]"},
                 };
             }
 
@@ -94,7 +94,7 @@ namespace GrassHopperToAxisVM
 
                 switch ((EResultType)axResultType.t)
                 {
-                    case EResultType.lctLC:
+                    case EResultType.rtLoadCase:
 
                         resultError = axStresses.GetXLAMSurfaceEfficienciesByLoadCaseId(
                             this.itemID, lcOrEnvID, LevelShapeOrTime, 
@@ -106,7 +106,7 @@ namespace GrassHopperToAxisVM
                                 string.Format("Surface #{0}: get utilizations by load case ID has failed.", this.itemID));
                         break;
 
-                    case EResultType.lctCO:
+                    case EResultType.rtLoadCombination:
 
                         resultError = axStresses.GetXLAMSurfaceEfficienciesByLoadCombinationId(
                             this.itemID, lcOrEnvID, LevelShapeOrTime, 
@@ -119,7 +119,7 @@ namespace GrassHopperToAxisVM
                         
                         break;
 
-                    case EResultType.lctENV:
+                    case EResultType.rtEnvelope:
 
                         // Envelope and critical queries return one component only, so without a
                         // component nothing is queried.
@@ -142,7 +142,7 @@ namespace GrassHopperToAxisVM
                         break;
 
 
-                    case EResultType.lctCMB:
+                    case EResultType.rtCritical:
 
                         if (axResultComponent == null) return;
                         xlamSurfEfficiencyComp = (EXLAMSurfaceEfficiency)axResultComponent;

@@ -50,11 +50,11 @@ namespace GrassHopperToAxisVM
             /// <summary>
             /// ENUM indicating if results will be fetched from nodes, lines or surfaces.
             /// </summary>
-            public ENUM_ResultInterface resultInterface = new ENUM_ResultInterface(ItemTypeI.ItemIDI.EResultInterface.ERI_Node);
+            public ENUM_ResultInterface resultInterface = new ENUM_ResultInterface(GHAxResultInterface.rtDisplacement);
             /// <summary>
             /// ENUM indicating the type of item the results are from.
             /// </summary>
-            public ENUM_ItemType itemType = new ENUM_ItemType(ItemTypeI.EItemType.IT_Node);
+            public ENUM_ItemType itemType = new ENUM_ItemType(GHAxItemType.itNode);
             /// <summary>
             /// Item ID of the item the result is from. -1 if wasn't set by the Add...ToResultCase method.
             /// </summary>
@@ -303,9 +303,9 @@ namespace GrassHopperToAxisVM
                 return str.ToString();
             }
 
-            protected void AddError(Enum error, string parameter, string mainMessage, string extMessage = "")
+            protected void AddError(Enum itemID, string message, string extraOrErrorText, string extraErrorText = "")
             {
-                _errorList.Add(new AXISVMError(error, parameter, mainMessage, extMessage));
+                _errorList.Add(new AXISVMError(itemID, message, extraOrErrorText, extraErrorText));
             }
 
             /// <summary>

@@ -1,7 +1,7 @@
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
 using GrassHopperToAxisVM.Properties;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Rhino.Display;
 using Rhino.FileIO;
 using Rhino.Geometry;

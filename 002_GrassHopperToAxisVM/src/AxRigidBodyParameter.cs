@@ -1,5 +1,4 @@
 using Grasshopper.Kernel;
-using GrassHopperToAxisVM.Component;
 using GrassHopperToAxisVM.Properties;
 using Rhino.Geometry;
 using System;

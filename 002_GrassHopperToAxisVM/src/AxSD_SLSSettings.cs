@@ -1,4 +1,4 @@
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 using System;
 
@@ -22,10 +22,10 @@ namespace GrassHopperToAxisVM
                 source.Value.horizDisplGlobal, source.Value.heightMethod != null ?  source.Value.heightMethod.Clone() : null, source.Value.h, source.Value.inclinedMemberAngle);
         }
 
-        public AxSD_SLSSettings(bool yDeflectionAllowed, double yDeflection, bool zDeflectionAllowed, double zDeflection, ENUM_SteelSLSEMethod deflMethod,
+        public AxSD_SLSSettings(bool yDeflectionAllowed, double yDeflection, bool zDeflectionAllowed, double zDeflection, Structs.ENUM_SteelSLSEMethod deflMethod,
                 bool yPreCamberAllowed, double yPreCamber, bool zPreCamberAllowed, double zPreCamber, double xMax, bool quadPreCamberCurve,
-                ENUM_SteelSLSLMethod lengthMethod, double yLength, double zLength, bool xHorizDisplActive, double xHorizDispl, bool yHorizDisplActive, double yHorizDispl,
-                bool horizDisplGlobal, ENUM_SteelSLSHMethod heightMethod, double h, double inclinedMemberAngle)
+                Structs.ENUM_SteelSLSLMethod lengthMethod, double yLength, double zLength, bool xHorizDisplActive, double xHorizDispl, bool yHorizDisplActive, double yHorizDispl,
+                bool horizDisplGlobal, Structs.ENUM_SteelSLSHMethod heightMethod, double h, double inclinedMemberAngle)
         {
             Value = new Structs.AxSD_SLSSettings(yDeflectionAllowed, yDeflection, zDeflectionAllowed, zDeflection, deflMethod,
                 yPreCamberAllowed, yPreCamber, zPreCamberAllowed, zPreCamber, xMax, quadPreCamberCurve,

@@ -1,4 +1,4 @@
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 using System;
 
@@ -15,10 +15,10 @@ namespace GrassHopperToAxisVM
             Value = source.Value.Clone();
         }
 
-        public AxSD_ULSSettings(ENUM_SteelDesignApproach designApproach, int crsClass,
+        public AxSD_ULSSettings(Structs.ENUM_SteelDesignApproach designApproach, int crsClass,
             bool braceXY, bool braceXZ, bool assembleMembers, double seismicCoefficient,
-            AxSDFlexuralBuckling flexuralBuckling, AxSDLateralTorsionalBuckling lateralBuckling,
-            AxSDWebShearBuckling webShearBuckling)
+            Structs.AxSDFlexuralBuckling flexuralBuckling, Structs.AxSDLateralTorsionalBuckling lateralBuckling,
+            Structs.AxSDWebShearBuckling webShearBuckling)
         {
             Value = new Structs.AxSD_ULSSettings(designApproach, crsClass, braceXY, braceXZ, assembleMembers, seismicCoefficient, flexuralBuckling, lateralBuckling, webShearBuckling);
         }

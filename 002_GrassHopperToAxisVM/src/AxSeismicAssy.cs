@@ -6,17 +6,17 @@ using System.Linq;
 
 namespace GrassHopperToAxisVM
 {
-    using Structs;
+    using static GrassHopperToAxisVM.Structs;
 
     /// <summary>
     /// Seismic sequence: vibration, then seismic storeys and seismic loads, then linear static
     /// analysis. The seismic steps run only when vibration yields results.
     /// </summary>
-    public class AxSeismicAssy : AxAnalysisSettings
+    public class AxSeismicAssy : Structs.AxAnalysisSettings
     {
         public AxVibrationSettings vibrationSettings;
         public AxLinsST_Settings linST_Settings;
-        public List<AxSeismicStorey> seismicStoreys = new List<AxSeismicStorey>();
+        public List<Structs.AxSeismicStorey> seismicStoreys = new List<Structs.AxSeismicStorey>();
         public List<AxSeismicSettings> seismicSettings = new List<AxSeismicSettings>();
 
         /// <summary>
@@ -32,17 +32,17 @@ namespace GrassHopperToAxisVM
             _type = GHAxAnalysisType.seismicAssy;
 
             // declare active AXISVM tab
-            _mainFormTab = EMainFormTab.EMFTSTATIC;
+            _mainFormTab = EMainFormTab.SA_MST_FORM_TAB;
         }
 
         // METHODS
-        public override AxAnalysisSettings New()
+        public override Structs.AxAnalysisSettings New()
         {
             return new AxSeismicAssy();
         }
-        public override AxAnalysisSettings Clone()
+        public override Structs.AxAnalysisSettings Clone()
         {
-            List<AxSeismicStorey> newSeismicStoreyList = seismicStoreys.Select(t => t.Clone()).ToList();
+            List<Structs.AxSeismicStorey> newSeismicStoreyList = seismicStoreys.Select(t => t.Clone()).ToList();
             List<AxSeismicSettings> newSeismicSettingList = seismicSettings.Select(t => (AxSeismicSettings)t.Clone()).ToList();
 
             return new AxSeismicAssy()
@@ -76,17 +76,17 @@ namespace GrassHopperToAxisVM
         /// Without seismicLinST the type follows the vibration settings (second order means
         /// geometrically nonlinear); with it, the linear static step is used.
         /// </summary>
-        public override ENUM_AnalysisType GetAnalysisType(bool seismicLinST = true)
+        public override Structs.ENUM_AnalysisType GetAnalysisType(bool seismicLinST = true)
         {
             if (!seismicLinST)
             {
                 _isLinearAnalysis = !this.vibrationSettings.secondOrder;
-                return new ENUM_AnalysisType(_isLinearAnalysis ? EAnalysisType.EAT_LINEAR : EAnalysisType.EAT_ST_GEOM_NONLINEAR);
+                return new Structs.ENUM_AnalysisType(_isLinearAnalysis ? EAnalysisType.EAT_LinearStatic : EAnalysisType.EAT_NonLinear);
             }
             else
             {
                 _isLinearAnalysis = true;
-                return new ENUM_AnalysisType(EAnalysisType.EAT_LINEAR_STAT);
+                return new Structs.ENUM_AnalysisType(EAnalysisType.EAT_LinearStatic);
             }
         }
 
@@ -155,7 +155,7 @@ namespace GrassHopperToAxisVM
             else
             {
                 //switch to Seismic
-                axApp.MainFormTab = EMainFormTab.EMFTLOADS;
+                axApp.MainFormTab = EMainFormTab.MFT_LOAD;
 
                 //AxSeismicStoreys            
                 AxisVMSeismicStoreys axSeismicStoreys = axModel.SeismicStoreys;
@@ -163,14 +163,14 @@ namespace GrassHopperToAxisVM
                 int result = axSeismicStoreys.Clear();
                 if (result < 0) AddError(Converter.GetErrorEnumMember<EGeneralError>(result), "Seismic Storey", "Deletion of seismic storeys has failed.", "");
                 
-                foreach (AxSeismicStorey ss in this.seismicStoreys)
+                foreach (Structs.AxSeismicStorey ss in this.seismicStoreys)
                 {
                     int success = ss.Create(axSeismicStoreys);
                     if (success <= 0)
                     {
                         AddError(Converter.GetErrorEnumMember<ESeismicStoreysError>(success), "Seismic Storey", "Seismic storey has not been created.", "");
                     }
-                    else if (axSeismicStoreys.HasEmptyStorey == ELongBoolean.TRUE) 
+                    else if (axSeismicStoreys.HasEmptyStorey == ELongBoolean.lbTrue) 
                     {
                         int delendSucc = axSeismicStoreys.DeleteEmptyStoreys();
                         if(delendSucc > 0) 

@@ -1,22 +1,21 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using AxisVM;
 using System.Text;
-using GrassHopper_to_AxisVM;
 using Rhino;
 namespace GrassHopperToAxisVM
 {
-    public class AxSeismicSettings : AxAnalysisSettings
+    public class AxSeismicSettings : Structs.AxAnalysisSettings
     {
         public int SeismicGroupID { get; private set; }
 
         public string prefix = "EQ";
 
-        public AxLoadCase loadCase = null;
+        public Structs.AxLoadCase loadCase = null;
 
-        public AxLoadCombination loadCombination = null;
+        public Structs.AxLoadCombination loadCombination = null;
 
         public double ksiV = 0.0;
 
@@ -24,39 +23,39 @@ namespace GrassHopperToAxisVM
 
         public double qdy = 0.0;
 
-        public AxSeismicSpectrum horizontalSpectrum = null;
+        public Structs.AxSeismicSpectrum horizontalSpectrum = null;
 
         public bool enableVerticalSpectrum = false;
 
-        public AxSeismicSpectrum verticalSpectrum = null;
+        public Structs.AxSeismicSpectrum verticalSpectrum = null;
 
         public bool considerTorsion = false;
 
         public double eccCoeff = 0.0;
 
-        public ENUM_ModalCombType modalCombType = new ENUM_ModalCombType(0);
+        public Structs.ENUM_ModalCombType modalCombType = new Structs.ENUM_ModalCombType(0);
         
-        public ENUM_SeismicCombType seismicCombType = new ENUM_SeismicCombType(2);
+        public Structs.ENUM_SeismicCombType seismicCombType = new Structs.ENUM_SeismicCombType(2);
 
         public double eta = 1.0;
 
-        public ENUM_SeismicLimitState seismicLimitState = new ENUM_SeismicLimitState(0);
+        public Structs.ENUM_SeismicLimitState seismicLimitState = new Structs.ENUM_SeismicLimitState(0);
 
         public AxSeismicSettings()
         {
             _type = GHAxAnalysisType.seismic;
-            _mainFormTab = EMainFormTab.eMFTLoad;
+            _mainFormTab = EMainFormTab.MFT_LOAD;
             // -100 marks settings whose seismic group has not yet been created or matched. It is
             // replaced by SetUpLoadCasesAndLoads or RCSettingsMatch.
             SeismicGroupID = -100;
         }
 
-        public override AxAnalysisSettings New()
+        public override Structs.AxAnalysisSettings New()
         {
             return new AxSeismicSettings();
         }
 
-        public override AxAnalysisSettings Clone()
+        public override Structs.AxAnalysisSettings Clone()
         {
             return new AxSeismicSettings
             {
@@ -199,7 +198,7 @@ namespace GrassHopperToAxisVM
                     {
                         // Negative results are error codes and are logged. Positive results count
                         // as a deleted group.
-                        int success = axLoadCases.Delete_V153(j, ELongBoolean.TRUE, ELongBoolean.TRUE);
+                        int success = axLoadCases.Delete_V153(j, ELongBoolean.lbTrue, ELongBoolean.lbTrue);
                         if (success < 0)
                             AddError(Converter.GetErrorEnumMember<AxisVM.ELoadCasesError>(success), "Seismic Load Cases and Load Groups", string.Format("Deletion of seismic load cases and load groups has failed. Name: {0}", axLoadCases.get_Name(j)), "");
                         else if (success > 0) { i = axLoadCases.Count; seismicGroups++; }
@@ -212,11 +211,11 @@ namespace GrassHopperToAxisVM
             }
         }
 
-        public override ENUM_AnalysisType GetAnalysisType(bool seismicLinST = false)
+        public override Structs.ENUM_AnalysisType GetAnalysisType(bool seismicLinST = false)
         {
             // Seismic analysis is always treated as linear, and seismicLinST is ignored.
             _isLinearAnalysis = true;
-            return new ENUM_AnalysisType(AxisVM.EAnalysisType.eATSeismic);
+            return new Structs.ENUM_AnalysisType(AxisVM.EAnalysisType.eATSeismic);
         }
         public override void SetUpLoads(IAxisVMModel axModel)
         {
@@ -241,10 +240,10 @@ namespace GrassHopperToAxisVM
             // Refreshes the model and saves it when it has unsaved changes. This happens before
             // the seismic parameters, spectra and loads are applied.
             axModel.Refresh();
-            if(axModel.NeedsSaving == ELongBoolean.TRUE)
+            if(axModel.NeedsSaving == ELongBoolean.lbTrue)
             {
-                ELongBoolean success = axModel.SaveToFile(filePath, ELongBoolean.TRUE);
-                if (success != ELongBoolean.TRUE)
+                ELongBoolean success = axModel.SaveToFile(filePath, ELongBoolean.lbTrue);
+                if (success != ELongBoolean.lbTrue)
                     AddError(null, "Save model", string.Format("Saving model before setting up seismic load cases has not been successful to the given path: {0}.", filePath), "");
             }
 
@@ -277,7 +276,7 @@ namespace GrassHopperToAxisVM
             sParams.qd = qd;
             sParams.ksiV = ksiV;
             sParams.ModalCombType = modalCombType.t;
-            sParams.Torsion = considerTorsion ? ELongBoolean.TRUE : ELongBoolean.FALSE;
+            sParams.Torsion = considerTorsion ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
             sParams.Eta = eta;
             sParams.qdy = qdy;
             sParams.SeismicLimitState = seismicLimitState.t;
@@ -385,7 +384,7 @@ namespace GrassHopperToAxisVM
             result = result && sParams.qd.Equals(qd);
             result = result && sParams.ksiV.Equals(ksiV); 
             result = result && sParams.ModalCombType.Equals(modalCombType.t);
-            result = result && (sParams.Torsion == ELongBoolean.TRUE).Equals(considerTorsion);
+            result = result && (sParams.Torsion == ELongBoolean.lbTrue).Equals(considerTorsion);
 
             result = result && sParams.Eta.Equals(eta);
             result = result && sParams.qdy.Equals(qdy);

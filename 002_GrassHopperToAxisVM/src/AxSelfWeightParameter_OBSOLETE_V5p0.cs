@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using GrassHopperToAxisVM.Properties;
 using Grasshopper.Kernel.Types;
 using System.Drawing;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {

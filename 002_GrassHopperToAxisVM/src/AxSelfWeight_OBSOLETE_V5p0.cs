@@ -1,5 +1,5 @@
 using Grasshopper.Kernel.Types;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {

@@ -1,11 +1,10 @@
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Rhino.Geometry;
-using GrassHopperToAxisVM.Component;
 using Rhino.DocObjects;
 using GrassHopperToAxisVM.Properties;
 using AxisVM;

@@ -24,11 +24,11 @@ namespace GrassHopperToAxisVM
 
         public AxTD_ULSSettings_OBSOLETE_V6p2(
             double layerThickness,
-            ENUM_TimberGrain grainDirection,
+            Structs.ENUM_TimberGrain grainDirection,
             double ky,
             double kz,
             double klt,
-            ENUM_TimberLoadPositionType loadPosition,
+            Structs.ENUM_TimberLoadPositionType loadPosition,
             bool assembleMembers)
         {
             this.Value = new Structs.AxTD_ULSSettings_OBSOLETE_V6p2(

@@ -1,5 +1,5 @@
 using Grasshopper.Kernel.Types;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -14,7 +14,7 @@ namespace GrassHopperToAxisVM
             Value = (Structs.AxThermalLoad_OBSOLETE_V5p0)(cop.Value.Clone());
         }
 
-        public AxThermalLoad_OBSOLETE_V5p0(AxisLine_OBSOLETE_V5p0 line, AxisMesh_OBSOLETE_V5p0 mesh, AxisDomain_OBSOLETE_V5p0 doma, double Tref, double T0, double Ttop, double Tbot, ENUM_Axis dir)
+        public AxThermalLoad_OBSOLETE_V5p0(Structs.AxisLine_OBSOLETE_V5p0 line, Structs.AxisMesh_OBSOLETE_V5p0 mesh, Structs.AxisDomain_OBSOLETE_V5p0 doma, double Tref, double T0, double Ttop, double Tbot, Structs.ENUM_Axis dir)
         {
             // New loads start with id -1; all temperatures and the axis direction are passed
             // through unchanged.

@@ -1,5 +1,5 @@
 using AxisVM;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Rhino.Geometry;
 
 using System.Collections.Generic;
@@ -21,8 +21,8 @@ namespace GrassHopperToAxisVM
     /// </summary>
     public class AxVibrationSettings : Structs.AxAnalysisSettings
     {
-        public List<AxLoadCase> loadCaseList = new List<AxLoadCase>();
-        public List<AxLoadCombination> loadCombList = new List<AxLoadCombination>();
+        public List<Structs.AxLoadCase> loadCaseList = new List<Structs.AxLoadCase>();
+        public List<Structs.AxLoadCombination> loadCombList = new List<Structs.AxLoadCombination>();
         public bool secondOrder = false;
         public int modeShapes = 0;
         public bool loadsToMasses = true;
@@ -34,29 +34,29 @@ namespace GrassHopperToAxisVM
         /// Each instance gets its own copy of the default, so changing one instance's criteria
         /// never alters the shared default.
         /// </summary>
-        public AxConvergenceCriteria convCriteria = AxConvergenceCriteria.Default.Clone();
+        public Structs.AxConvergenceCriteria convCriteria = Structs.AxConvergenceCriteria.Default.Clone();
         public bool increaseSupportStiffness = false;
         public bool convertSlabsToDiaphragm = false;
         public bool mX = true;
         public bool mY = true;
         public bool mZ = true;
         public bool consistentMassMatrix = false;
-        public ENUM_MassesTakenIntoAccount massesTakenIntoAccount = new ENUM_MassesTakenIntoAccount(0);
+        public Structs.ENUM_MassesTakenIntoAccount massesTakenIntoAccount = new Structs.ENUM_MassesTakenIntoAccount(0);
 
         public double heightZ = 0;
-        public AxStorey storey = null;
+        public Structs.AxStorey storey = null;
 
         public AxVibrationSettings() : base()
         {
             _type = GHAxAnalysisType.vibration;
-            _mainFormTab = EMainFormTab.EMainFormTab_Vibration;
+            _mainFormTab = EMainFormTab.MFT_DETERMINATIONVIBRATION;
         }
-        public override AxAnalysisSettings New() => new AxVibrationSettings();
+        public override Structs.AxAnalysisSettings New() => new AxVibrationSettings();
 
-        public override AxAnalysisSettings Clone()
+        public override Structs.AxAnalysisSettings Clone()
         {
-            List<AxLoadCase> axLoadCases = loadCaseList.Select(t => t.Clone()).ToList();
-            List<AxLoadCombination> axCombinations = loadCombList.Select(t => t.Clone()).ToList();
+            List<Structs.AxLoadCase> axLoadCases = loadCaseList.Select(t => t.Clone()).ToList();
+            List<Structs.AxLoadCombination> axCombinations = loadCombList.Select(t => t.Clone()).ToList();
             return new AxVibrationSettings
             {
                 loadCaseList = axLoadCases,
@@ -120,7 +120,7 @@ namespace GrassHopperToAxisVM
             if (loadCaseList.Count > 0)
             {
                 sb.Append("Load cases: ");
-                foreach (AxLoadCase t in loadCaseList)
+                foreach (Structs.AxLoadCase t in loadCaseList)
                     sb.Append(t.lcName + " ,");
                 // Drops the trailing " ," left by the loop, e.g. "Load cases: LC1 ," becomes "Load
                 // cases: LC1". The Count > 0 guard ensures at least those two characters were
@@ -131,7 +131,7 @@ namespace GrassHopperToAxisVM
             if (loadCombList.Count > 0)
             {
                 sb.Append("Load combinations: ");
-                foreach (AxLoadCombination t in loadCombList)
+                foreach (Structs.AxLoadCombination t in loadCombList)
                     sb.Append(t.nameID + " ,");
                 int remLen = sb.Length;
                 sb.Remove(remLen - 2, 2).AppendLine();
@@ -171,7 +171,7 @@ namespace GrassHopperToAxisVM
             // is added for the storey option when no storey is set.
             switch (massesTakenIntoAccount.t)
             {
-                case EMassesTakenIntoAccount.EMassesTakenIntoAccount_All:
+                case EMassesTakenIntoAccount.GMTIA_All:
                     sb.Append("All masses considered \n");
                     break;
                 case EMassesTakenIntoAccount.EMassesTakenIntoAccount_AboveHeight:
@@ -188,17 +188,17 @@ namespace GrassHopperToAxisVM
         /// This also sets _isLinearAnalysis as a side effect, so callers may invoke it just to
         /// refresh that flag. The seismicLinST argument is not used.
         /// </summary>
-        public override ENUM_AnalysisType GetAnalysisType(bool seismicLinST = true)
+        public override Structs.ENUM_AnalysisType GetAnalysisType(bool seismicLinST = true)
         {
             if (!secondOrder)
             {
                 _isLinearAnalysis = true;
-                return new ENUM_AnalysisType(EAnalysisType.EAnalysisType_Vibration);
+                return new Structs.ENUM_AnalysisType(EAnalysisType.EAT_Vibration);
             }
             else
             {
                 _isLinearAnalysis = false;
-                return new ENUM_AnalysisType(EAnalysisType.EAnalysisType_NonLinearVibration);
+                return new Structs.ENUM_AnalysisType(EAnalysisType.VIBRATION_2ND_ORDER);
             }
         }
 
@@ -229,16 +229,16 @@ namespace GrassHopperToAxisVM
             // of result being checked.
             if (secondOrder) axResults.GetNonLinearVibrationParameters_V162(rcID, ref R_Vibration);
             else axResults.GetVibrationParameters_V162(rcID, ref R_Vibration);
-            rcMatches = rcMatches && (loadsToMasses ? EMassControl.EMassControl_FromLoads : EMassControl.EMassControl_Masses).Equals(R_Vibration.MassControl);
+            rcMatches = rcMatches && (loadsToMasses ? EMassControl.MC_FROM_LOADS : EMassControl.EMassControl_Masses).Equals(R_Vibration.MassControl);
             // Concentrated masses are compared only when the stored result built masses from
             // loads. RunAnalysis always writes false for them in the other mode.
-            if (R_Vibration.MassControl == EMassControl.EMassControl_FromLoads) rcMatches = rcMatches && (R_Vibration.ConcentratedMasses == ELongBoolean.ELongBoolean_True).Equals(concentratedMasses);
-            rcMatches = rcMatches && (R_Vibration.ElementMasses == ELongBoolean.ELongBoolean_True).Equals(elementMasses);
-            rcMatches = rcMatches && (R_Vibration.MassComponentX == ELongBoolean.ELongBoolean_True).Equals(mX);
-            rcMatches = rcMatches && (R_Vibration.MassComponentY == ELongBoolean.ELongBoolean_True).Equals(mY);
-            rcMatches = rcMatches && (R_Vibration.MassComponentZ == ELongBoolean.ELongBoolean_True).Equals(mZ);
-            rcMatches = rcMatches && (R_Vibration.ConvertSlabsToDiaphragms == ELongBoolean.ELongBoolean_True).Equals(convertSlabsToDiaphragm);
-            rcMatches = rcMatches && (R_Vibration.IncreasedSupportStiffness == ELongBoolean.ELongBoolean_True).Equals(increaseSupportStiffness);
+            if (R_Vibration.MassControl == EMassControl.MC_FROM_LOADS) rcMatches = rcMatches && (R_Vibration.ConcentratedMasses == ELongBoolean.lbTrue).Equals(concentratedMasses);
+            rcMatches = rcMatches && (R_Vibration.ElementMasses == ELongBoolean.lbTrue).Equals(elementMasses);
+            rcMatches = rcMatches && (R_Vibration.MassComponentX == ELongBoolean.lbTrue).Equals(mX);
+            rcMatches = rcMatches && (R_Vibration.MassComponentY == ELongBoolean.lbTrue).Equals(mY);
+            rcMatches = rcMatches && (R_Vibration.MassComponentZ == ELongBoolean.lbTrue).Equals(mZ);
+            rcMatches = rcMatches && (R_Vibration.ConvertSlabsToDiaphragms == ELongBoolean.lbTrue).Equals(convertSlabsToDiaphragm);
+            rcMatches = rcMatches && (R_Vibration.IncreasedSupportStiffness == ELongBoolean.lbTrue).Equals(increaseSupportStiffness);
             rcMatches = rcMatches && R_Vibration.MassesTakenIntoAccount.Equals(massesTakenIntoAccount.t);
             if (massesTakenIntoAccount.t == EMassesTakenIntoAccount.EMassesTakenIntoAccount_AboveHeight)
                 rcMatches = rcMatches && R_Vibration.HeightZ.Equals(heightZ);
@@ -253,8 +253,8 @@ namespace GrassHopperToAxisVM
             }
             // RunAnalysis always writes false for reduced seismic stiffness, so a stored result
             // with it set never matches.
-            rcMatches = rcMatches && R_Vibration.SeismReducedStiffness == ELongBoolean.ELongBoolean_False;
-            rcMatches = rcMatches && (consistentMassMatrix ? EMassMatrixType.EMassMatrixType_Consistent : EMassMatrixType.EMassMatrixType_Diagonal).Equals(R_Vibration.MassMatrixType);
+            rcMatches = rcMatches && R_Vibration.SeismReducedStiffness == ELongBoolean.lbFalse;
+            rcMatches = rcMatches && (consistentMassMatrix ? EMassMatrixType.CMT_CONSISTENT : EMassMatrixType.CMT_LUMPED).Equals(R_Vibration.MassMatrixType);
             rcMatches = rcMatches && R_Vibration.ModeShapes.Equals(modeShapes);
             // convCriteria must not be null; its fields are read without a check.
             rcMatches = rcMatches && R_Vibration.Iterations.Equals(convCriteria.iterations);
@@ -266,7 +266,7 @@ namespace GrassHopperToAxisVM
                 // come from loads, and massesToLoads otherwise. It is checked only for second
                 // order, the only case where RunAnalysis sets it.
                 bool convertNLDOFMassesToLoads = (loadsToMasses && concMassesToLoads) || (!loadsToMasses && massesToLoads);
-                rcMatches = rcMatches && (R_Vibration.ConvertConcentratedMassesToLoads == ELongBoolean.ELongBoolean_True).Equals(convertNLDOFMassesToLoads);
+                rcMatches = rcMatches && (R_Vibration.ConvertConcentratedMassesToLoads == ELongBoolean.lbTrue).Equals(convertNLDOFMassesToLoads);
             }
             return rcMatches;
         }
@@ -294,42 +294,42 @@ namespace GrassHopperToAxisVM
                 success = axResults.GetVibrationParameters_V162(rcID, ref R_Vibration) > 0;
             if (success)
             {
-                loadsToMasses = R_Vibration.MassControl == EMassControl.EMassControl_FromLoads;
+                loadsToMasses = R_Vibration.MassControl == EMassControl.MC_FROM_LOADS;
                 // In masses-only mode concentratedMasses keeps its previous value, since the
                 // record's value does not apply there.
                 if (loadsToMasses)
                 {
-                    concentratedMasses = R_Vibration.ConcentratedMasses == ELongBoolean.ELongBoolean_True;
+                    concentratedMasses = R_Vibration.ConcentratedMasses == ELongBoolean.lbTrue;
                 }
-                elementMasses = R_Vibration.ElementMasses == ELongBoolean.ELongBoolean_True;
-                mX = R_Vibration.MassComponentX == ELongBoolean.ELongBoolean_True;
-                mY = R_Vibration.MassComponentY == ELongBoolean.ELongBoolean_True;
-                mZ = R_Vibration.MassComponentZ == ELongBoolean.ELongBoolean_True;
-                convertSlabsToDiaphragm = R_Vibration.ConvertSlabsToDiaphragms == ELongBoolean.ELongBoolean_True;
-                increaseSupportStiffness = R_Vibration.IncreasedSupportStiffness == ELongBoolean.ELongBoolean_True;
-                massesTakenIntoAccount = new ENUM_MassesTakenIntoAccount(R_Vibration.MassesTakenIntoAccount);
+                elementMasses = R_Vibration.ElementMasses == ELongBoolean.lbTrue;
+                mX = R_Vibration.MassComponentX == ELongBoolean.lbTrue;
+                mY = R_Vibration.MassComponentY == ELongBoolean.lbTrue;
+                mZ = R_Vibration.MassComponentZ == ELongBoolean.lbTrue;
+                convertSlabsToDiaphragm = R_Vibration.ConvertSlabsToDiaphragms == ELongBoolean.lbTrue;
+                increaseSupportStiffness = R_Vibration.IncreasedSupportStiffness == ELongBoolean.lbTrue;
+                massesTakenIntoAccount = new Structs.ENUM_MassesTakenIntoAccount(R_Vibration.MassesTakenIntoAccount);
                 if (massesTakenIntoAccount.t == EMassesTakenIntoAccount.EMassesTakenIntoAccount_AboveHeight)
                     heightZ = R_Vibration.HeightZ;
                 else if (massesTakenIntoAccount.t == EMassesTakenIntoAccount.EMassesTakenIntoAccount_AboveStoreyLevel)
                 {
                     // The storey is rebuilt from the stored id alone. A non-positive id clears it.
-                    if (R_Vibration.StoryID > 0) storey = new AxStorey(R_Vibration.StoryID);
+                    if (R_Vibration.StoryID > 0) storey = new Structs.AxStorey(R_Vibration.StoryID);
                     else storey = null;
                 }
-                consistentMassMatrix = R_Vibration.MassMatrixType == EMassMatrixType.EMassMatrixType_Consistent;
+                consistentMassMatrix = R_Vibration.MassMatrixType == EMassMatrixType.CMT_CONSISTENT;
                 modeShapes = R_Vibration.ModeShapes;
-                convCriteria = new AxConvergenceCriteria(R_Vibration.Iterations, R_Vibration.EigenValueConvergence, R_Vibration.EigenVectorConvergence);
+                convCriteria = new Structs.AxConvergenceCriteria(R_Vibration.Iterations, R_Vibration.EigenValueConvergence, R_Vibration.EigenVectorConvergence);
                 // The shared conversion flag is read into whichever field matches the mass mode,
                 // mirroring how RunAnalysis writes it.
                 if (secondOrder)
                 {
                     if (loadsToMasses)
                     {
-                        concMassesToLoads = R_Vibration.ConvertConcentratedMassesToLoads == ELongBoolean.ELongBoolean_True;
+                        concMassesToLoads = R_Vibration.ConvertConcentratedMassesToLoads == ELongBoolean.lbTrue;
                     }
                     else
                     {
-                        massesToLoads = R_Vibration.ConvertConcentratedMassesToLoads == ELongBoolean.ELongBoolean_True;
+                        massesToLoads = R_Vibration.ConvertConcentratedMassesToLoads == ELongBoolean.lbTrue;
                     }
                 }
             }
@@ -365,17 +365,17 @@ namespace GrassHopperToAxisVM
                 ModeShapes = modeShapes,
                 EigenValueConvergence = convCriteria.eigenvalueConvergenceValue,
                 EigenVectorConvergence = convCriteria.eigenvectorConvergenceValue,
-                MassControl = loadsToMasses ? EMassControl.EMassControl_FromLoads : EMassControl.EMassControl_Masses,
-                ConcentratedMasses = (concentratedMasses && loadsToMasses) ? ELongBoolean.ELongBoolean_True : ELongBoolean.ELongBoolean_False,
-                ElementMasses = (elementMasses && !loadsToMasses) ? ELongBoolean.ELongBoolean_True : ELongBoolean.ELongBoolean_False,
-                MassComponentX = mX ? ELongBoolean.ELongBoolean_True : ELongBoolean.ELongBoolean_False,
-                MassComponentY = mY ? ELongBoolean.ELongBoolean_True : ELongBoolean.ELongBoolean_False,
-                MassComponentZ = mZ ? ELongBoolean.ELongBoolean_True : ELongBoolean.ELongBoolean_False,
-                ConvertSlabsToDiaphragms = convertSlabsToDiaphragm ? ELongBoolean.ELongBoolean_True : ELongBoolean.ELongBoolean_False,
-                MassMatrixType = consistentMassMatrix ? EMassMatrixType.EMassMatrixType_Consistent : EMassMatrixType.EMassMatrixType_Diagonal,
-                IncreasedSupportStiffness = increaseSupportStiffness ? ELongBoolean.ELongBoolean_True : ELongBoolean.ELongBoolean_False,
+                MassControl = loadsToMasses ? EMassControl.MC_FROM_LOADS : EMassControl.EMassControl_Masses,
+                ConcentratedMasses = (concentratedMasses && loadsToMasses) ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                ElementMasses = (elementMasses && !loadsToMasses) ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                MassComponentX = mX ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                MassComponentY = mY ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                MassComponentZ = mZ ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                ConvertSlabsToDiaphragms = convertSlabsToDiaphragm ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                MassMatrixType = consistentMassMatrix ? EMassMatrixType.CMT_CONSISTENT : EMassMatrixType.CMT_LUMPED,
+                IncreasedSupportStiffness = increaseSupportStiffness ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                 MassesTakenIntoAccount = massesTakenIntoAccount.t,
-                SeismReducedStiffness = ELongBoolean.ELongBoolean_False,
+                SeismReducedStiffness = ELongBoolean.lbFalse,
             };
             // HeightZ is written only in the above-height mode; otherwise it keeps the struct
             // default.
@@ -415,7 +415,7 @@ namespace GrassHopperToAxisVM
             if (secondOrder)
             {
                 bool convertNLDOFMassesToLoads = (loadsToMasses && concMassesToLoads) || (!loadsToMasses && massesToLoads);
-                R_Vibration.ConvertConcentratedMassesToLoads = convertNLDOFMassesToLoads ? ELongBoolean.ELongBoolean_True : ELongBoolean.ELongBoolean_False;
+                R_Vibration.ConvertConcentratedMassesToLoads = convertNLDOFMassesToLoads ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
             }
 
             // A missing path is only logged. The save below is still attempted, so the errors
@@ -428,30 +428,30 @@ namespace GrassHopperToAxisVM
             // Masses-only mode makes one run with no load case assigned.
             if (!loadsToMasses)
             {
-                success = axModel.SaveToFile(filePath, ELongBoolean.ELongBoolean_True);
-                if (success != ELongBoolean.ELongBoolean_True) AddError(null, "Save model", String.Format("Saving model before vibration analysis (considering only masses) has not been successful to the given path: {0}.", filePath), "");
+                success = axModel.SaveToFile(filePath, ELongBoolean.lbTrue);
+                if (success != ELongBoolean.lbTrue) AddError(null, "Save model", String.Format("Saving model before vibration analysis (considering only masses) has not been successful to the given path: {0}.", filePath), "");
                 if (secondOrder)
                 {
                     string list = null;
                     success = axCalcul.NonLinearVibration2_V162(ref R_Vibration, UserInteraction, ShowErrors, ref list);
-                    if (success != ELongBoolean.ELongBoolean_True) AddError(null, "", "Nonlinear vibration analysis has not been completed (considering only masses).\n", "");
+                    if (success != ELongBoolean.lbTrue) AddError(null, "", "Nonlinear vibration analysis has not been completed (considering only masses).\n", "");
                     if (list != null && list != "") AddError(null, "", "Nonlinear vibration analysis: error(s) occurred. \nError list from AXISVM: \n", list);
                 }
                 else
                 {
                     string list = null;
                     success = axCalcul.Vibration2_V162(ref R_Vibration, UserInteraction, ShowErrors, ref list);
-                    if (success != ELongBoolean.ELongBoolean_True) AddError(null, "", "Vibration analysis has not been completed (considering only masses). \n", "");
+                    if (success != ELongBoolean.lbTrue) AddError(null, "", "Vibration analysis has not been completed (considering only masses). \n", "");
                     if (list != null && list != "") AddError(null, "", "Vibration analysis: error(s) occurred. \nError list from AXISVM: \n", list);
                 }
             }
             else
             {
-                foreach (AxLoadCase axLoadCase in loadCaseList)
+                foreach (Structs.AxLoadCase axLoadCase in loadCaseList)
                 {
                     // The model is saved before every single run, one run per load case.
-                    success = axModel.SaveToFile(filePath, ELongBoolean.ELongBoolean_True);
-                    if (success != ELongBoolean.ELongBoolean_True) AddError(null, "Save model", String.Format("Saving model before vibration analysis of load case '{0}' has not been successful to the given path: {1}.", axLoadCase.lcName, filePath), "");
+                    success = axModel.SaveToFile(filePath, ELongBoolean.lbTrue);
+                    if (success != ELongBoolean.lbTrue) AddError(null, "Save model", String.Format("Saving model before vibration analysis of load case '{0}' has not been successful to the given path: {1}.", axLoadCase.lcName, filePath), "");
                     R_Vibration.LoadCase = axLCs.IndexOfUID[axLoadCase.axisUID];
                     // An invalid load case is logged, but the analysis is still attempted with
                     // that value.
@@ -460,21 +460,21 @@ namespace GrassHopperToAxisVM
                     {
                         string list = null;
                         success = axCalcul.NonLinearVibration2_V162(ref R_Vibration, UserInteraction, ShowErrors, ref list);
-                        if (success != ELongBoolean.ELongBoolean_True) AddError(null, "", String.Format("Nonlinear vibration analysis has not been completed for load case called '{0}'.\n", axLoadCase.lcName), "");
+                        if (success != ELongBoolean.lbTrue) AddError(null, "", String.Format("Nonlinear vibration analysis has not been completed for load case called '{0}'.\n", axLoadCase.lcName), "");
                         if (list != null && list != "") AddError(null, "", String.Format("Nonlinear vibration analysis: error(s) occurred regarding load case called '{0}'. \nError list from AXISVM: \n", axLoadCase.lcName), list);
                     }
                     else
                     {
                         string list = null;
                         success = axCalcul.Vibration2_V162(ref R_Vibration, UserInteraction, ShowErrors, ref list);
-                        if (success != ELongBoolean.ELongBoolean_True) AddError(null, "", String.Format("Vibration analysis has not been completed for load case called '{0}'. \n", axLoadCase.lcName), "");
+                        if (success != ELongBoolean.lbTrue) AddError(null, "", String.Format("Vibration analysis has not been completed for load case called '{0}'. \n", axLoadCase.lcName), "");
                         if (list != null && list != "") AddError(null, "", String.Format("Vibration analysis: error(s) occurred regarding load case called '{0}'. \nError list from AXISVM: \n", axLoadCase.lcName), list);
                     }
                 }
-                foreach (AxLoadCombination axComb in loadCombList)
+                foreach (Structs.AxLoadCombination axComb in loadCombList)
                 {
-                    success = axModel.SaveToFile(filePath, ELongBoolean.ELongBoolean_True);
-                    if (success != ELongBoolean.ELongBoolean_True) AddError(null, "Save model", String.Format("Saving model before vibration analysis of load combination '{0}' has not been successful to the given path: {1}.", axComb.nameID, filePath), "");
+                    success = axModel.SaveToFile(filePath, ELongBoolean.lbTrue);
+                    if (success != ELongBoolean.lbTrue) AddError(null, "Save model", String.Format("Saving model before vibration analysis of load combination '{0}' has not been successful to the given path: {1}.", axComb.nameID, filePath), "");
                     // Combinations are numbered after all load cases, e.g. axisid 3 with 10 load
                     // cases gives 13.
                     R_Vibration.LoadCase = axComb.axisid + axLCs.Count;
@@ -483,14 +483,14 @@ namespace GrassHopperToAxisVM
                     {
                         string list = null;
                         success = axCalcul.NonLinearVibration2_V162(ref R_Vibration, UserInteraction, ShowErrors, ref list);
-                        if (success != ELongBoolean.ELongBoolean_True) AddError(null, "", String.Format("Nonlinear vibration analysis has not been completed for load combination called '{0}'.", axComb.nameID), "");
+                        if (success != ELongBoolean.lbTrue) AddError(null, "", String.Format("Nonlinear vibration analysis has not been completed for load combination called '{0}'.", axComb.nameID), "");
                         if (list != null && list != "") AddError(null, "", String.Format("Nonlinear vibration analysis: error(s) occurred regarding load combination called '{0}'. \nError list from AXISVM: \n", axComb.nameID), list);
                     }
                     else
                     {
                         string list = null;
                         success = axCalcul.Vibration2_V162(ref R_Vibration, UserInteraction, ShowErrors, ref list);
-                        if (success != ELongBoolean.ELongBoolean_True) AddError(null, "", String.Format("Vibration analysis has not been completed for load combination called '{0}'.\n", axComb.nameID), "");
+                        if (success != ELongBoolean.lbTrue) AddError(null, "", String.Format("Vibration analysis has not been completed for load combination called '{0}'.\n", axComb.nameID), "");
                         if (list != null && list != "") AddError(null, "", String.Format("Vibration analysis: error(s) occurred regarding load combination called '{0}'. \nError list from AXISVM: \n", axComb.nameID), list);
                     }
                 }

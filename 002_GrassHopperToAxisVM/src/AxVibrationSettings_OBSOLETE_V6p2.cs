@@ -39,7 +39,7 @@ namespace GrassHopperToAxisVM
         /// The mode selected here decides which of heightZ and storey is read. With ABOVE_HEIGHT
         /// only heightZ is used, and with ABOVE_STORY only storey is used.
         /// </summary>
-        public Structs.ENUM_MassesTakenIntoAccount massesTakenIntoAccount = new Structs.ENUM_MassesTakenIntoAccount(EMassesTakenIntoAccount.CONSIDER_ALL); // has to be set for EMassesTakenIntoAccount.ABOVE_HEIGHT
+        public Structs.ENUM_MassesTakenIntoAccount massesTakenIntoAccount = new Structs.ENUM_MassesTakenIntoAccount(EMassesTakenIntoAccount.GMTIA_All); // has to be set for EMassesTakenIntoAccount.ABOVE_HEIGHT
         public double heightZ = 0;
         public Structs.AxStorey storey = null; // has to be set for EMassesTakenIntoAccount.ABOVE_STORY
 
@@ -92,8 +92,8 @@ namespace GrassHopperToAxisVM
         public override int GetResultCaseCount(IAxisVMModel axModel)
         {
             if (!secondOrder)
-                return GetResultCaseCount(axModel, EAnalysisType.AT_VIBRATION);
-            return GetResultCaseCount(axModel, EAnalysisType.AT_SECOND_ORDER_VIBRATION);
+                return GetResultCaseCount(axModel, EAnalysisType.EAT_Vibration);
+            return GetResultCaseCount(axModel, EAnalysisType.VIBRATION_2ND_ORDER);
         }
 
         /// <summary>
@@ -131,16 +131,16 @@ namespace GrassHopperToAxisVM
                 EigenValueConvergence = convCriteria.eigenvalueConvergenceValue,
                 EigenVectorConvergence = convCriteria.eigenvectorConvergenceValue,
                 MassControl = loadsToMasses ? EMassControl.MC_FROM_LOADS : EMassControl.MC_CONCENTRATED,
-                ConcentratedMasses = concentratedMasses ? ELongBoolean.axTRUE : ELongBoolean.axFALSE,
-                ElementMasses = elementMasses ? ELongBoolean.axTRUE : ELongBoolean.axFALSE,
-                MassComponentX = mX ? ELongBoolean.axTRUE : ELongBoolean.axFALSE,
-                MassComponentY = mY ? ELongBoolean.axTRUE : ELongBoolean.axFALSE,
-                MassComponentZ = mZ ? ELongBoolean.axTRUE : ELongBoolean.axFALSE,
-                ConvertSlabsToDiaphragms = convertSlabsToDiaphragm ? ELongBoolean.axTRUE : ELongBoolean.axFALSE,
+                ConcentratedMasses = concentratedMasses ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                ElementMasses = elementMasses ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                MassComponentX = mX ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                MassComponentY = mY ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                MassComponentZ = mZ ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                ConvertSlabsToDiaphragms = convertSlabsToDiaphragm ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                 MassMatrixType = consistentMassMatrix ? EMassMatrixType.CMT_CONSISTENT : EMassMatrixType.CMT_LUMPED,
-                IncreasedSupportStiffness = increaseSupportStiffness ? ELongBoolean.axTRUE : ELongBoolean.axFALSE,
+                IncreasedSupportStiffness = increaseSupportStiffness ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                 MassesTakenIntoAccount = massesTakenIntoAccount.t,
-                SeismReducedStiffness = ELongBoolean.axFALSE
+                SeismReducedStiffness = ELongBoolean.lbFalse
             };
             if (massesTakenIntoAccount.t == EMassesTakenIntoAccount.ABOVE_HEIGHT)
                 vibration.HeightZ = heightZ;
@@ -169,7 +169,7 @@ namespace GrassHopperToAxisVM
                 // In mass-only mode (loadsToMasses false), massesToLoads is the flag that applies.
                 // Otherwise concMassesToLoads applies.
                 bool conMassesToLoads = loadsToMasses ? concMassesToLoads : massesToLoads;
-                vibration.ConvertConcentratedMassesToLoads = conMassesToLoads ? ELongBoolean.axTRUE : ELongBoolean.axFALSE;
+                vibration.ConvertConcentratedMassesToLoads = conMassesToLoads ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
             }
 
             IAxisVMLoadCases axLoadCases = axModel.LoadCases;
@@ -185,8 +185,8 @@ namespace GrassHopperToAxisVM
             // lists.
             if (!loadsToMasses)
             {
-                ELongBoolean save = axModel.SaveToFile(filePath, ELongBoolean.axTRUE);
-                if (save != ELongBoolean.axTRUE)
+                ELongBoolean save = axModel.SaveToFile(filePath, ELongBoolean.lbTrue);
+                if (save != ELongBoolean.lbTrue)
                     AddError(null, $"Save model", $"Saving model before vibration analysis (considering only masses) has not been successful to the given path: {filePath}.");
 
                 if (secondOrder)
@@ -194,7 +194,7 @@ namespace GrassHopperToAxisVM
                     string calcError = null;
                     ELongBoolean ok = axCalculation.NonLinearVibration2_V162(ref vibration, UserInteraction, ShowErrors, ref calcError);
 
-                    if (ok != ELongBoolean.axTRUE)
+                    if (ok != ELongBoolean.lbTrue)
                         AddError(null, "", $"Nonlinear vibration analysis has not been completed (considering only masses).\n");
 
                     if (calcError != null && calcError != "")
@@ -205,7 +205,7 @@ namespace GrassHopperToAxisVM
                     string calcError = null;
                     ELongBoolean ok = axCalculation.Vibration2_V162(ref vibration, UserInteraction, ShowErrors, ref calcError);
 
-                    if (ok != ELongBoolean.axTRUE)
+                    if (ok != ELongBoolean.lbTrue)
                         AddError(null, "", $"Vibration analysis has not been completed (considering only masses). \n");
 
                     if (calcError != null && calcError != "")
@@ -218,8 +218,8 @@ namespace GrassHopperToAxisVM
                 // LoadCase field changes between runs.
                 foreach (Structs.AxLoadCase lc in loadCaseList)
                 {
-                    ELongBoolean save = axModel.SaveToFile(filePath, ELongBoolean.axTRUE);
-                    if (save != ELongBoolean.axTRUE)
+                    ELongBoolean save = axModel.SaveToFile(filePath, ELongBoolean.lbTrue);
+                    if (save != ELongBoolean.lbTrue)
                         AddError(null, $"Save model", $"Saving model before vibration analysis of load case '{lc.lcName}' has not been successful to the given path: {filePath}.");
 
                     // The model index is looked up by UID. A value of 0 or below is an error code,
@@ -233,7 +233,7 @@ namespace GrassHopperToAxisVM
                         string calcError = null;
                         ELongBoolean ok = axCalculation.NonLinearVibration2_V162(ref vibration, UserInteraction, ShowErrors, ref calcError);
 
-                        if (ok != ELongBoolean.axTRUE)
+                        if (ok != ELongBoolean.lbTrue)
                             AddError(null, "", $"Nonlinear vibration analysis has not been completed for load case called '{lc.lcName}'.\n");
 
                         if (calcError != null && calcError != "")
@@ -244,7 +244,7 @@ namespace GrassHopperToAxisVM
                         string calcError = null;
                         ELongBoolean ok = axCalculation.Vibration2_V162(ref vibration, UserInteraction, ShowErrors, ref calcError);
 
-                        if (ok != ELongBoolean.axTRUE)
+                        if (ok != ELongBoolean.lbTrue)
                             AddError(null, "", $"Vibration analysis has not been completed for load case called '{lc.lcName}'. \n");
 
                         if (calcError != null && calcError != "")
@@ -254,8 +254,8 @@ namespace GrassHopperToAxisVM
 
                 foreach (Structs.AxLoadCombination loadComb in loadCombList)
                 {
-                    ELongBoolean save = axModel.SaveToFile(filePath, ELongBoolean.axTRUE);
-                    if (save != ELongBoolean.axTRUE)
+                    ELongBoolean save = axModel.SaveToFile(filePath, ELongBoolean.lbTrue);
+                    if (save != ELongBoolean.lbTrue)
                         AddError(null, $"Save model", $"Saving model before vibration analysis of load combination '{loadComb.nameID}' has not been successful to the given path: {filePath}.");
 
                     // Combinations are numbered after all load cases. For example, with 5 load
@@ -269,7 +269,7 @@ namespace GrassHopperToAxisVM
                         string calcError = null;
                         ELongBoolean ok = axCalculation.NonLinearVibration2_V162(ref vibration, UserInteraction, ShowErrors, ref calcError);
 
-                        if (ok != ELongBoolean.axTRUE)
+                        if (ok != ELongBoolean.lbTrue)
                             AddError(null, "", $"Nonlinear vibration analysis has not been completed for load combination called '{loadComb.nameID}'.");
 
                         if (calcError != null && calcError != "")
@@ -281,7 +281,7 @@ namespace GrassHopperToAxisVM
                         string calcError = null;
                         ELongBoolean ok = axCalculation.Vibration2_V162(ref vibration, UserInteraction, ShowErrors, ref calcError);
 
-                        if (ok != ELongBoolean.axTRUE)
+                        if (ok != ELongBoolean.lbTrue)
                             AddError(null, "", $"Vibration analysis has not been completed for load combination called '{loadComb.nameID}'.\n");
 
                         if (calcError != null && calcError != "")
@@ -290,8 +290,8 @@ namespace GrassHopperToAxisVM
                 }
             }
             // This final save stores the results and runs even if every analysis failed.
-            ELongBoolean saveAnalysis = axModel.SaveToFile(filePath, ELongBoolean.axTRUE);
-            if (saveAnalysis != ELongBoolean.axTRUE)
+            ELongBoolean saveAnalysis = axModel.SaveToFile(filePath, ELongBoolean.lbTrue);
+            if (saveAnalysis != ELongBoolean.lbTrue)
             {
                 AddError(null, $"Save model", $"Saving model after the vibration analysis has not been successful to the given path: {filePath}.");
             }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Rhino.Geometry;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
-using GrassHopperToAxisVM.Components;
 
 namespace GrassHopperToAxisVM
 {

@@ -1,6 +1,5 @@
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
-using GrassHopperToAxisVM.Component;
 using Rhino.DocObjects;
 using Rhino.Geometry;
 using System;

@@ -8,7 +8,6 @@ using Rhino.Geometry;
 using Rhino.Geometry.Intersect;
 
 using AxisVM;
-using AxisVM.MeshGeomReconstruction;
 
 using Grasshopper;
 using Grasshopper.Kernel;

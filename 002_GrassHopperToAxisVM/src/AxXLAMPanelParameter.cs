@@ -13,7 +13,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows;
 using System.Windows.Forms;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using static GrassHopperToAxisVM.Properties.Resources;
 
 namespace GrassHopperToAxisVM

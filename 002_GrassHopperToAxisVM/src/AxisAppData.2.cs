@@ -104,7 +104,7 @@ namespace GrassHopperToAxisVM
                             // Surface and mesh-surface requests both return the mesh surface
                             // identifiers of the matched domains.
                             case GHAxItemType.itSurface:
-                            case GHAxItemType.itMeshSurface: result.AddRange(doms.SelectMany(x => x.axisid_meshSurface)); break;
+                            result.AddRange(doms.SelectMany(x => x.axisid_meshSurface)); break;
                         }
                     }
                     else if ((axObjects[0] is AxisNodalSupport || axObjects[0] is GH_Goo<AxisNodalSupport>) && nodalSupports_sent.Count > 0)
@@ -252,7 +252,7 @@ namespace GrassHopperToAxisVM
                         {
                             case GHAxItemType.itNode: result.AddRange(edgeconns.SelectMany(x => x.line.axisid_point)); break;
                             case GHAxItemType.itLine: 
-                            case GHAxItemType.itLLConnection: result.AddRange(edgeconns.SelectMany(x => x.line.axisid_line)); break;
+                            result.AddRange(edgeconns.SelectMany(x => x.line.axisid_line)); break;
                             // Edge hinges report the connection's own identifier, one per match,
                             // rather than the identifiers of its line.
                             case GHAxItemType.itEdgeHinge: result.AddRange(edgeconns.Select(x=>x.axis_id)); break;

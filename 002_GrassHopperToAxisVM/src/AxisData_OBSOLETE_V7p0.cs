@@ -1,7 +1,7 @@
 using System;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -14,7 +14,7 @@ namespace GrassHopperToAxisVM
             this.Value = axisData.Value.Clone();
         }
 
-        public AxisData_OBSOLETE_V7p0 ( bool isNew , string filePath , bool justPoints , bool sendOnlyChanges , bool checkDouble , bool intersectLines , ENUM_NationalDesignCode ndc )
+        public AxisData_OBSOLETE_V7p0 ( bool isNew , string filePath , bool justPoints , bool sendOnlyChanges , bool checkDouble , bool intersectLines , Structs.ENUM_NationalDesignCode ndc )
         {
             this.Value = new Structs.AxisData_OBSOLETE_V7p0(isNew, filePath, justPoints, sendOnlyChanges, checkDouble, intersectLines, ndc);
         }

@@ -9,8 +9,7 @@ using Grasshopper.Kernel.Types;
 using Rhino.Geometry;
 
 
-using AXISVM;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Rhino.Runtime.InteropWrappers;
 
 namespace GrassHopperToAxisVM

@@ -6,7 +6,6 @@ using Rhino;
 using Rhino.Display;
 using Rhino.Geometry;
 using static GrassHopperToAxisVM.Structs;
-using InterfacesDotNet;
 using AxisVM;
 using Grasshopper;
 using static GrassHopperToAxisVM.Structs.AxisMember;
@@ -513,8 +512,8 @@ namespace GrassHopperToAxisVM
 
                     // References of type none or global have no local geometry to include in the
                     // box.
-                    if (this.refX != null && this.refX.refType.t != EReferenceType.rtNONE && this.refX.refType.t != EReferenceType.rtGLOBAL) retval.Union(this.refX.ClippingBox);
-                    if (this.refZ != null && this.refZ.refType.t != EReferenceType.rtNONE && this.refZ.refType.t != EReferenceType.rtGLOBAL) retval.Union(this.refZ.ClippingBox);
+                    if (this.refX != null && this.refX.refType.t != EReferenceType.RT_NONE && this.refX.refType.t != EReferenceType.COORDINATESYSTEM_GLOBAL) retval.Union(this.refX.ClippingBox);
+                    if (this.refZ != null && this.refZ.refType.t != EReferenceType.RT_NONE && this.refZ.refType.t != EReferenceType.COORDINATESYSTEM_GLOBAL) retval.Union(this.refZ.ClippingBox);
 
                     return retval;
                 }
@@ -547,8 +546,8 @@ namespace GrassHopperToAxisVM
                     args.Pipeline.DrawPoint(p1_origin_ref, PointStyle.ActivePoint, args.Color, args.Color, 3, -1, 1.5f, 0, true, true);
                 }
 
-                if (this.refX != null && this.refX.refType.t != EReferenceType.rtNONE && this.refX.refType.t != EReferenceType.rtGLOBAL) this.refX.DrawViewportWires(args);
-                if (this.refZ != null && this.refZ.refType.t != EReferenceType.rtNONE && this.refZ.refType.t != EReferenceType.rtGLOBAL) this.refZ.DrawViewportWires(args);
+                if (this.refX != null && this.refX.refType.t != EReferenceType.RT_NONE && this.refX.refType.t != EReferenceType.COORDINATESYSTEM_GLOBAL) this.refX.DrawViewportWires(args);
+                if (this.refZ != null && this.refZ.refType.t != EReferenceType.RT_NONE && this.refZ.refType.t != EReferenceType.COORDINATESYSTEM_GLOBAL) this.refZ.DrawViewportWires(args);
 
                 // Thickness and eccentricity are drawn only when they differ from their defaults,
                 // which avoids drawing markers for a plain domain.

@@ -4,7 +4,7 @@ using System.Linq;
 using Rhino.Geometry;
 using Grasshopper.Kernel.Types;
 using Grasshopper.Kernel;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -18,7 +18,7 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// Constructor for general surface/domain type
         /// </summary>
-        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, ENUM_SurfaceType surfaceType, double thickness, Structs.Material_OBSOLETE_V5p0 material, double domConstEcc, List<Polyline> holes, Point3d p1_origin_ref, ENUM_AutoExcentricityType aetypeX, ENUM_AutoExcentricityType aetypeY, double xh, double xw, double xd, double xEccRib, double yh, double yw, double yd, double yEccRib, bool isActual, uint materialColor, uint contourColor)
+        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, Structs.ENUM_SurfaceType surfaceType, double thickness, Structs.Material_OBSOLETE_V5p0 material, double domConstEcc, List<Polyline> holes, Point3d p1_origin_ref, Structs.ENUM_AutoExcentricityType aetypeX, Structs.ENUM_AutoExcentricityType aetypeY, double xh, double xw, double xd, double xEccRib, double yh, double yw, double yd, double yEccRib, bool isActual, uint materialColor, uint contourColor)
         {
             Value = new Structs.AxisDomain_OBSOLETE_V5p0(polyline, surfaceType, thickness, material, domConstEcc, holes, p1_origin_ref, aetypeX, aetypeY, xh, xw, xd, xEccRib, yh, yw, yd, yEccRib, isActual, materialColor, contourColor);
         }
@@ -26,7 +26,7 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// Constructor for general surface/domain type
         /// </summary>
-        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, ENUM_SurfaceType surfaceType, Structs.Material_OBSOLETE_V5p0 material, AxDomainThickness thickness, AxDomainEccentricity eccentricity, List<Polyline> hole, uint materialColor, uint contuorColor)
+        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, Structs.ENUM_SurfaceType surfaceType, Structs.Material_OBSOLETE_V5p0 material, Structs.AxDomainThickness thickness, Structs.AxDomainEccentricity eccentricity, List<Polyline> hole, uint materialColor, uint contuorColor)
         {
             // The -1 passed last is the id argument of the struct constructor.
             Value = new Structs.AxisDomain_OBSOLETE_V5p0(polyline, surfaceType, material, thickness, eccentricity, hole, materialColor, contuorColor, -1);
@@ -35,28 +35,28 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// Constructor for CompositePlate type
         /// </summary>
-        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, ENUM_SurfaceType surfaceType, double thickness, Structs.Material_OBSOLETE_V5p0 material, double domConstEcc, List<Polyline> holes, Matrix A, Matrix B, Matrix D, Matrix S, uint materialColor, uint contourColor)
+        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, Structs.ENUM_SurfaceType surfaceType, double thickness, Structs.Material_OBSOLETE_V5p0 material, double domConstEcc, List<Polyline> holes, Matrix A, Matrix B, Matrix D, Matrix S, uint materialColor, uint contourColor)
         {
             Value = new Structs.AxisDomain_OBSOLETE_V5p0(polyline, surfaceType, thickness, material, domConstEcc, holes, A, B, D, S, materialColor, contourColor);
         }
         /// <summary>
         /// Constructor for composite domain with REBAR
         /// </summary>
-        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, ENUM_SurfaceType surfaceType, double thickness, Structs.Material_OBSOLETE_V5p0 material, double domConstEcc, List<Polyline> holes, Point3d p1_origin_ref, ENUM_XYDirection dir, double d_DIST, Structs.Material_OBSOLETE_V5p0 ribMaterial, Structs.CrossSection_OBSOLETE_V5p0 ribCRS, ENUM_DomainCompRibEccType ribEccType, bool hasCustomShear, double customShear, bool actualRibs, double ribConstECC, uint materialColor, uint contourColor)
+        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, Structs.ENUM_SurfaceType surfaceType, double thickness, Structs.Material_OBSOLETE_V5p0 material, double domConstEcc, List<Polyline> holes, Point3d p1_origin_ref, Structs.ENUM_XYDirection dir, double d_DIST, Structs.Material_OBSOLETE_V5p0 ribMaterial, Structs.CrossSection_OBSOLETE_V5p0 ribCRS, ENUM_DomainCompRibEccType ribEccType, bool hasCustomShear, double customShear, bool actualRibs, double ribConstECC, uint materialColor, uint contourColor)
         {
             Value = new Structs.AxisDomain_OBSOLETE_V5p0(polyline, surfaceType, thickness, material, domConstEcc, holes, p1_origin_ref, dir, d_DIST, ribMaterial, ribCRS, ribEccType, hasCustomShear, customShear, actualRibs, ribConstECC, materialColor, contourColor);
         }
         /// <summary>
         /// Constructor for composite domain with HOLLOW
         /// </summary>
-        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, ENUM_SurfaceType surfaceType, double thickness, Structs.Material_OBSOLETE_V5p0 material, double domConstEcc, List<Polyline> holes, Point3d p1_origin_ref, ENUM_XYDirection dir, double d_DIST, ENUM_HollowHoleType holeType, double Fi_diameter, double b_width, double h_height, uint materialColor, uint contourColor)
+        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, Structs.ENUM_SurfaceType surfaceType, double thickness, Structs.Material_OBSOLETE_V5p0 material, double domConstEcc, List<Polyline> holes, Point3d p1_origin_ref, Structs.ENUM_XYDirection dir, double d_DIST, Structs.ENUM_HollowHoleType holeType, double Fi_diameter, double b_width, double h_height, uint materialColor, uint contourColor)
         {
             Value = new Structs.AxisDomain_OBSOLETE_V5p0(polyline, surfaceType, thickness, material, domConstEcc, holes, p1_origin_ref, dir, d_DIST, holeType, Fi_diameter, b_width, h_height, materialColor, contourColor);
         }
         /// <summary>
         /// Constructor for composite domain with TRAPEZOIDAL
         /// </summary>
-        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, ENUM_SurfaceType surfaceType, Structs.Material_OBSOLETE_V5p0 infillMaterial, Structs.Material_OBSOLETE_V5p0 plateMaterial, double domConstEcc, List<Polyline> holes, Point3d p1_origin_ref, ENUM_XYDirection dir, double trap_h, double trap_t, double trap_v, double trap_d, double trap_b, double trap_w, double trap_p, double trap_eta, uint materialColor, uint contourColor)
+        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, Structs.ENUM_SurfaceType surfaceType, Structs.Material_OBSOLETE_V5p0 infillMaterial, Structs.Material_OBSOLETE_V5p0 plateMaterial, double domConstEcc, List<Polyline> holes, Point3d p1_origin_ref, Structs.ENUM_XYDirection dir, double trap_h, double trap_t, double trap_v, double trap_d, double trap_b, double trap_w, double trap_p, double trap_eta, uint materialColor, uint contourColor)
         {
             Value = new Structs.AxisDomain_OBSOLETE_V5p0(polyline, surfaceType, infillMaterial, plateMaterial, domConstEcc, holes, p1_origin_ref, dir, trap_h, trap_t, trap_v, trap_d, trap_b, trap_w, trap_p, trap_eta, materialColor, contourColor);
         }
@@ -64,7 +64,7 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// Constructor for composite domain with XLAM
         /// </summary>
-        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, ENUM_SurfaceType surfaceType, Structs.Material_OBSOLETE_V5p0 material, double domConstEcc, List<Polyline> holes, int index_xlam, ENUM_XLAMTopLayerDirection topLayDir, ENUM_XLAMServiceClass serviceClass, double k_def, bool k_sys, bool k_fin, uint materialColor, uint contourColor)
+        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, Structs.ENUM_SurfaceType surfaceType, Structs.Material_OBSOLETE_V5p0 material, double domConstEcc, List<Polyline> holes, int index_xlam, Structs.ENUM_XLAMTopLayerDirection topLayDir, Structs.ENUM_XLAMServiceClass serviceClass, double k_def, bool k_sys, bool k_fin, uint materialColor, uint contourColor)
         {
             Value = new Structs.AxisDomain_OBSOLETE_V5p0(polyline, surfaceType, material, domConstEcc, holes, index_xlam, topLayDir, serviceClass, k_def, k_sys, k_fin, materialColor, contourColor);
         }
@@ -84,7 +84,7 @@ namespace GrassHopperToAxisVM
         /// Full constructor taking every domain field; p2 and p3 are accepted but never forwarded
         /// to the struct.
         /// </summary>
-        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, ENUM_SurfaceType surfaceType, Structs.Material_OBSOLETE_V5p0 material, AxDomainThickness thickness, List<Polyline> holes, AxDomainEccentricity excentricity, Point3d p1_origin_ref, Point3d p2, Point3d p3, ENUM_DomainVariableThicknessType dvttype, ENUM_AutoExcentricityType aetype1, ENUM_AutoExcentricityType aetype2, double xh, double xw, double xd, double xexc, double yh, double yw, double yd, double yexc, bool isActual, double constEXC, ENUM_XYDirection dir, double d_DIST, ENUM_HollowHoleType holeType, double Fi_diameter, double b_width, double h_height, int index_xlam, ENUM_XLAMTopLayerDirection topLayDir, ENUM_XLAMServiceClass serviceClass, double k_def, bool k_sys, bool k_fin, Structs.Material_OBSOLETE_V5p0 ribmaterial, Structs.CrossSection_OBSOLETE_V5p0 ribcrs, ENUM_DomainCompRibEccType ribecctype, bool hasCustomShear, double customShear, bool actualRibs, Rhino.Geometry.Matrix A, Rhino.Geometry.Matrix B, Rhino.Geometry.Matrix D, Rhino.Geometry.Matrix S, Structs.Material_OBSOLETE_V5p0 plateMaterial, Structs.Material_OBSOLETE_V5p0 infillMaterial, double trap_h, double trap_t, double trap_v, double trap_d, double trap_b, double trap_w, double trap_p, double trap_eta, uint materialColor, uint contourColor)
+        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, Structs.ENUM_SurfaceType surfaceType, Structs.Material_OBSOLETE_V5p0 material, Structs.AxDomainThickness thickness, List<Polyline> holes, Structs.AxDomainEccentricity excentricity, Point3d p1_origin_ref, Point3d p2, Point3d p3, Structs.ENUM_DomainVariableThicknessType dvttype, Structs.ENUM_AutoExcentricityType aetype1, Structs.ENUM_AutoExcentricityType aetype2, double xh, double xw, double xd, double xexc, double yh, double yw, double yd, double yexc, bool isActual, double constEXC, Structs.ENUM_XYDirection dir, double d_DIST, Structs.ENUM_HollowHoleType holeType, double Fi_diameter, double b_width, double h_height, int index_xlam, Structs.ENUM_XLAMTopLayerDirection topLayDir, Structs.ENUM_XLAMServiceClass serviceClass, double k_def, bool k_sys, bool k_fin, Structs.Material_OBSOLETE_V5p0 ribmaterial, Structs.CrossSection_OBSOLETE_V5p0 ribcrs, Structs.ENUM_DomainCompRibEccType ribecctype, bool hasCustomShear, double customShear, bool actualRibs, Rhino.Geometry.Matrix A, Rhino.Geometry.Matrix B, Rhino.Geometry.Matrix D, Rhino.Geometry.Matrix S, Structs.Material_OBSOLETE_V5p0 plateMaterial, Structs.Material_OBSOLETE_V5p0 infillMaterial, double trap_h, double trap_t, double trap_v, double trap_d, double trap_b, double trap_w, double trap_p, double trap_eta, uint materialColor, uint contourColor)
         {
             Value = new Structs.AxisDomain_OBSOLETE_V5p0(polyline, surfaceType, material, thickness, holes, constEXC, excentricity, p1_origin_ref, dvttype, aetype1, aetype2, xh, xw, xd, xexc, yh, yw, yd, yexc, isActual, dir, d_DIST, holeType, Fi_diameter, b_width, h_height, index_xlam, topLayDir, serviceClass, k_def, k_sys, k_fin, ribmaterial, ribcrs, ribecctype, hasCustomShear, customShear, actualRibs, A, B, D, S, plateMaterial, infillMaterial, trap_h, trap_t, trap_v, trap_d, trap_b, trap_w, trap_p, trap_eta, materialColor, contourColor);
         }

@@ -11,7 +11,7 @@ using Rhino.Geometry;
 using System.Drawing;
 
 using AxisVM;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using GH_IO.Serialization;
 
 namespace GrassHopperToAxisVM
@@ -76,7 +76,7 @@ namespace GrassHopperToAxisVM
 
             // Seismic isolators use five slots: curves, direction, stiffness, characteristics and
             // D2.
-            if (Value.lineType.t == ELineType.LINETYPE_SPRING_SEISMIC_ISOLATOR) {
+            if (Value.lineType.t == ELineType.LT_SPRING) {
                 if (index == 0) {
                     // The whole curve list goes into one slot, so this slot may hold several
                     // items.
@@ -98,7 +98,7 @@ namespace GrassHopperToAxisVM
                     gooList.Add(new GH_Number(Value.isolatorD2));
                 }
             }
-            else if (Value.lineType.t == ELineType.LINETYPE_GAP) {
+            else if (Value.lineType.t == ELineType.LT_GAP) {
                 if (index == 0) {
                     gooList.AddRange(Value.line.ConvertAll(x => new GH_Curve(x)));
                 }

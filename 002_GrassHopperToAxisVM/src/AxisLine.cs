@@ -189,13 +189,13 @@ namespace GrassHopperToAxisVM
                             // index still advances so that it keeps pointing at the matching entry
                             // in memberCurves, axLinePointsID, pointIDs and the other per-member
                             // lists.
-                            if (lineType == ELineType.ELINE_RIB && memberAttr.StartEccentricityType == ELEEccType.MIDDLE && axModel.Domains.get_IsCompositeRib(memberAttr.Domain1) == ELongBoolean.TRUE)
+                            if (lineType == ELineType.LT_RIB && memberAttr.StartEccentricityType == ELEEccType.MIDDLE && axModel.Domains.get_IsCompositeRib(memberAttr.Domain1) == ELongBoolean.lbTrue)
                             {
                                 index++;
                                 continue;
                             }
 
-                            if (lineType != ELineType.ELINE_GAP && lineType != ELineType.ELINE_SPRING)
+                            if (lineType != ELineType.LT_GAP && lineType != ELineType.LT_SPRING)
                             {
                                 int matID = memberAttr.MaterialIndex;
                                 mTerial = appData.mat_sent.Find(x => x.axisID == matID);
@@ -293,10 +293,10 @@ namespace GrassHopperToAxisVM
                                     rib_ends_start,
                                     rib_ends_end);
 
-                                bool isBeam7DOF = memberAttr.Beam7DOF == ELongBoolean.TRUE;
+                                bool isBeam7DOF = memberAttr.Beam7DOF == ELongBoolean.lbTrue;
 
                                 axisLineSent = new AxisLine(
-                                       geomAx_axLinePtsIdMatchings: memberCurves[index],
+                                       line: memberCurves[index],
                                        lineType: new ENUM_LineType(lineType),
                                        material: mTerial,
                                        cs_start: csStart,
@@ -344,7 +344,7 @@ namespace GrassHopperToAxisVM
                             // test. Node-node and line-line links are never kept. A real opening
                             // is dropped only when every one of its lines is a domain boundary or
                             // hole line.
-                            if (lineType != ELineType.ELINE_NNLINK && lineType != ELineType.ELINE_LLLINK && (lineType != ELineType.ELINE_OPENING || !axisid_line[index].TrueForAll(x => bulkDomainLineIDs.Contains(x))))
+                            if (lineType != ELineType.LT_NN_LINK && lineType != ELineType.LT_LL_LINK && (lineType != ELineType.ELINE_OPENING || !axisid_line[index].TrueForAll(x => bulkDomainLineIDs.Contains(x))))
                             {
                                 createdAxLines.Add(axisLineSent);
                             }
@@ -426,17 +426,17 @@ namespace GrassHopperToAxisVM
                         {
                             ELineType lineType = lineAttr.LineType;
                             AxisLine lineSent = null;
-                            if (lineType == ELineType.ELINE_GAP)
+                            if (lineType == ELineType.LT_GAP)
                             {
                                 lineSent = new AxisLine(
-                                    geomAx_axLinePtsIdMatchings: geomAx_rLinData_matches[lineAttrTabsIndex],
+                                    line: geomAx_rLinData_matches[lineAttrTabsIndex],
                                     lineLocXOrientation: new ENUM_MemberLocXOrientation(lineAttr.LocalXOrientation),
                                     gapType: new ENUM_GapType(lineAttr.GapType),
                                     activeStiffness: lineAttr.ActiveStiffness,
                                     inactiveStiffness: lineAttr.InactiveStiffness,
                                     initialOpening: lineAttr.InitialOpening);
                             }
-                            else if (lineType == ELineType.ELINE_SPRING)
+                            else if (lineType == ELineType.LT_SPRING)
                             {
                                 RSpringCharacteristics sprCharRec = lineAttr.SpringCharacteristics;
                                 // An index of zero or less means no characteristic was assigned. A
@@ -460,7 +460,7 @@ namespace GrassHopperToAxisVM
                                 AxSpringCharacteristics isolator = (lineAttr.SeismicIsolatorIndex > 0) ? appData.springChars_sent.Find(x => x.axisid == lineAttr.SeismicIsolatorIndex) : null;
 
                                 lineSent = new AxisLine(
-                                    geomAx_axLinePtsIdMatchings: geomAx_rLinData_matches[lineAttrTabsIndex],
+                                    line: geomAx_rLinData_matches[lineAttrTabsIndex],
                                     spr_Directions: new ENUM_SpringDirection(lineAttr.SpringType),
                                     spiralSpringChrs: chars,
                                     springCharDefault: isolator,
@@ -475,7 +475,7 @@ namespace GrassHopperToAxisVM
                                 if (lineType == ELineType.ELINE_OPENING && !bulkDomainLineIDs.Contains(idListLinesMatchingWithDomain[lineAttrTabsIndex]))
                                 {
                                     lineSent = new AxisLine(
-                                        geomAx_axLinePtsIdMatchings: geomAx_rLinData_matches[lineAttrTabsIndex],
+                                        line: geomAx_rLinData_matches[lineAttrTabsIndex],
                                         material: null,
                                         cs_start: null,
                                         cs_end: null,

@@ -18,7 +18,7 @@ namespace GrassHopperToAxisVM
             Value = new Structs.AxisLineSupport_OBSOLETE_V5p0(e.Value.line, e.Value.type, e.Value.stiffness, e.Value.isNonlinear, e.Value.nonlinearity, e.Value.resistances, e.Value.domain1, e.Value.domain2, e.Value.referenceId, e.Value.shearStiffness);
         }
 
-        public AxisLineSupport_OBSOLETE_V5p0(Structs.AxisLine_OBSOLETE_V5p0 line, ENUM_LineSupportType type, XYZXXYYZZ stiffness, bool isNonlinear, XYZXXYYZZ nonlinearity, XYZXXYYZZ resistances, Structs.AxisDomain_OBSOLETE_V5p0 domain1, Structs.AxisDomain_OBSOLETE_V5p0 domain2, int referenceId, double shearStiffness)
+        public AxisLineSupport_OBSOLETE_V5p0(Structs.AxisLine_OBSOLETE_V5p0 line, Structs.ENUM_LineSupportType type, Structs.XYZXXYYZZ stiffness, bool isNonlinear, Structs.XYZXXYYZZ nonlinearity, Structs.XYZXXYYZZ resistances, Structs.AxisDomain_OBSOLETE_V5p0 domain1, Structs.AxisDomain_OBSOLETE_V5p0 domain2, int referenceId, double shearStiffness)
         {
             Value = new Structs.AxisLineSupport_OBSOLETE_V5p0(line, type, stiffness, isNonlinear, nonlinearity, resistances, domain1, domain2, referenceId, shearStiffness);
         }

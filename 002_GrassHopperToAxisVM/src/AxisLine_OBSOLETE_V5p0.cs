@@ -23,7 +23,7 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// Full constructor, covering beam, gap and spring/isolator data.
         /// </summary>
-        public AxisLine_OBSOLETE_V5p0(List<Line> line, ENUM_LineType lineType, Structs.Material_OBSOLETE_V5p0 material, Structs.CrossSection_OBSOLETE_V5p0 crs_start, Structs.CrossSection_OBSOLETE_V5p0 crs_end, ENUM_MemberLocXOrientation localXOrientation, Structs.AxReleases_OBSOLETE_V5p0 start_release, Structs.AxReleases_OBSOLETE_V5p0 end_release, int reference, Structs.AxLineEccentricity_OBSOLETE_V5p0 excentricity, ENUM_LineNonLinearity trussType, double resistance, int serviceClass, double kdef, double kx, Structs.AxisDomain_OBSOLETE_V5p0 domain1, Structs.AxisDomain_OBSOLETE_V5p0 domain2, bool beam7DOF, int materialcolor, int contourcolor, ENUM_GapType gapType, double activeStiffness, double inactiveStiffness, double initialOpening, double minPenetration, double maxPenetration, double adjusmtentRatio, ENUM_SpringDirection springDir, XYZXXYYZZ stiffness, int seismicIsolatorIndex, double isolatorD2)
+        public AxisLine_OBSOLETE_V5p0(List<Line> line, Structs.ENUM_LineType lineType, Structs.Material_OBSOLETE_V5p0 material, Structs.CrossSection_OBSOLETE_V5p0 crs_start, Structs.CrossSection_OBSOLETE_V5p0 crs_end, Structs.ENUM_MemberLocXOrientation localXOrientation, Structs.AxReleases_OBSOLETE_V5p0 start_release, Structs.AxReleases_OBSOLETE_V5p0 end_release, int reference, Structs.AxLineEccentricity_OBSOLETE_V5p0 excentricity, Structs.ENUM_LineNonLinearity trussType, double resistance, int serviceClass, double kdef, double kx, Structs.AxisDomain_OBSOLETE_V5p0 domain1, Structs.AxisDomain_OBSOLETE_V5p0 domain2, bool beam7DOF, int materialcolor, int contourcolor, Structs.ENUM_GapType gapType, double activeStiffness, double inactiveStiffness, double initialOpening, double minPenetration, double maxPenetration, double adjusmtentRatio, Structs.ENUM_SpringDirection springDir, Structs.XYZXXYYZZ stiffness, int seismicIsolatorIndex, double isolatorD2)
         {
             Value = new Structs.AxisLine_OBSOLETE_V5p0(line, lineType, material, crs_start, crs_end, localXOrientation, start_release, end_release, reference, excentricity, trussType, resistance, serviceClass, kdef, kx, domain1, domain2, beam7DOF, materialcolor, contourcolor, gapType, activeStiffness, inactiveStiffness, initialOpening, minPenetration, maxPenetration, adjusmtentRatio, springDir, stiffness, seismicIsolatorIndex, isolatorD2);
         }
@@ -33,7 +33,7 @@ namespace GrassHopperToAxisVM
         /// Short form: only geometry, material, one cross-section and type, with the reference set
         /// to -1.
         /// </summary>
-        public AxisLine_OBSOLETE_V5p0(List<Line> line, Structs.Material_OBSOLETE_V5p0 material, Structs.CrossSection_OBSOLETE_V5p0 crosssection, ENUM_LineType num)
+        public AxisLine_OBSOLETE_V5p0(List<Line> line, Structs.Material_OBSOLETE_V5p0 material, Structs.CrossSection_OBSOLETE_V5p0 crosssection, Structs.ENUM_LineType num)
         {
             Value = new Structs.AxisLine_OBSOLETE_V5p0(line, material, crosssection, num, -1);
         }
@@ -41,7 +41,7 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// Beam/truss form without gap or spring data; the struct supplies the rest.
         /// </summary>
-        public AxisLine_OBSOLETE_V5p0(List<Line> line, ENUM_LineType lineType, Structs.Material_OBSOLETE_V5p0 material, Structs.CrossSection_OBSOLETE_V5p0 crs_start, Structs.CrossSection_OBSOLETE_V5p0 crs_end, ENUM_MemberLocXOrientation localXOrientation, Structs.AxReleases_OBSOLETE_V5p0 start_release, Structs.AxReleases_OBSOLETE_V5p0 end_release, int reference, Structs.AxLineEccentricity_OBSOLETE_V5p0 excentricity, ENUM_LineNonLinearity trussType, double resistance, int serviceClass, double kdef, double kx, Structs.AxisDomain_OBSOLETE_V5p0 domain1, Structs.AxisDomain_OBSOLETE_V5p0 domain2, bool beam7DOF, int materialcolor, int contourcolor)
+        public AxisLine_OBSOLETE_V5p0(List<Line> line, Structs.ENUM_LineType lineType, Structs.Material_OBSOLETE_V5p0 material, Structs.CrossSection_OBSOLETE_V5p0 crs_start, Structs.CrossSection_OBSOLETE_V5p0 crs_end, Structs.ENUM_MemberLocXOrientation localXOrientation, Structs.AxReleases_OBSOLETE_V5p0 start_release, Structs.AxReleases_OBSOLETE_V5p0 end_release, int reference, Structs.AxLineEccentricity_OBSOLETE_V5p0 excentricity, Structs.ENUM_LineNonLinearity trussType, double resistance, int serviceClass, double kdef, double kx, Structs.AxisDomain_OBSOLETE_V5p0 domain1, Structs.AxisDomain_OBSOLETE_V5p0 domain2, bool beam7DOF, int materialcolor, int contourcolor)
         {
             Value = new Structs.AxisLine_OBSOLETE_V5p0(line, lineType, material, crs_start, crs_end, localXOrientation, start_release, end_release, reference, excentricity, trussType, resistance, serviceClass, kdef, kx, domain1, domain2, beam7DOF, materialcolor, contourcolor);
         }
@@ -50,7 +50,7 @@ namespace GrassHopperToAxisVM
         /// Gap-element form. It needs only geometry, orientation and the gap stiffness and opening
         /// values.
         /// </summary>
-        public AxisLine_OBSOLETE_V5p0(List<Line> line, ENUM_MemberLocXOrientation localXOrientation, ENUM_GapType gapType, double activeStiffness, double inactiveStiffness, double initialOpening)
+        public AxisLine_OBSOLETE_V5p0(List<Line> line, Structs.ENUM_MemberLocXOrientation localXOrientation, Structs.ENUM_GapType gapType, double activeStiffness, double inactiveStiffness, double initialOpening)
         {
             Value = new Structs.AxisLine_OBSOLETE_V5p0(line, localXOrientation, gapType, activeStiffness, inactiveStiffness, initialOpening);
         }

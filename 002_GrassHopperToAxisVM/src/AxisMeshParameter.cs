@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using GrassHopperToAxisVM.Component;
 using Grasshopper.Kernel;
 using GrassHopperToAxisVM.Properties;
 using Rhino.Geometry;

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Rhino.Display;
 using Rhino.Geometry;
 using Rhino.Render;

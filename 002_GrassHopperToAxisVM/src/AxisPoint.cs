@@ -1,6 +1,4 @@
-using GrasshopperAsynchronous;
 using AxisVM;
-using AxisVM.Components;
 using Grasshopper.Kernel;
 using Rhino.Display;
 using Rhino.DocObjects;

@@ -1,4 +1,3 @@
-using GrasshopperAsynchronous;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -141,7 +140,7 @@ namespace GrassHopperToAxisVM
             /// <summary>
             /// The default type is built from a transType of 0.
             /// </summary>
-            public ENUM_LineSupportType type = new ENUM_LineSupportType(transType: 0);
+            public ENUM_LineSupportType type = new ENUM_LineSupportType(t: 0);
 
             public XYZXXYYZZ stiffness = new XYZXXYYZZ();
 

@@ -1,5 +1,5 @@
 using Grasshopper.Kernel.Types;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -18,7 +18,7 @@ namespace GrassHopperToAxisVM
             Value = new Structs.AxisSurfaceSupport_OBSOLETE_V5p0(e.Value.mesh, e.Value.domain, e.Value.stiffness, e.Value.isNonlinear, e.Value.nonlinearity, e.Value.resistance, e.Value.shearStiffness);
         }
 
-        public AxisSurfaceSupport_OBSOLETE_V5p0(Structs.AxisMesh_OBSOLETE_V5p0 mesh, Structs.AxisDomain_OBSOLETE_V5p0 domain, XYZ stiffness, bool isNonlinear, XYZ nonlinearity, XYZ resistances, double shearStiffness)
+        public AxisSurfaceSupport_OBSOLETE_V5p0(Structs.AxisMesh_OBSOLETE_V5p0 mesh, Structs.AxisDomain_OBSOLETE_V5p0 domain, Structs.XYZ stiffness, bool isNonlinear, Structs.XYZ nonlinearity, Structs.XYZ resistances, double shearStiffness)
 
         {
             Value = new Structs.AxisSurfaceSupport_OBSOLETE_V5p0(mesh, domain, stiffness, isNonlinear, nonlinearity, resistances, shearStiffness);

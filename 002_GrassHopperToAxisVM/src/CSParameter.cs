@@ -5,10 +5,9 @@ using Grasshopper.Kernel;
 using Grasshopper.Kernel.Parameters;
 using Grasshopper.Kernel.Types;
 using AxisVM;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using Rhino.UI;
 using static Grasshopper.Kernel.GH_InstanceDescription;
-using static GrassHopperToAxisVM.GetV2;
 
 
 namespace GrassHopperToAxisVM

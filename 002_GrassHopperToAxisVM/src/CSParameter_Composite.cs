@@ -162,7 +162,7 @@ namespace GrassHopperToAxisVM
             var n = axCS.CrossSectionShapeEx;
             switch (n)
             {
-                case ECrossSectionShapeEx.cxsDoubleLClosed:
+                case ECrossSectionShapeEx.ICST_DLC:
                     DoubleValue = axCS.DoubleLClosed.a;
                     break;
                 default:
@@ -194,13 +194,13 @@ namespace GrassHopperToAxisVM
             var n = axCS.CrossSectionShapeEx;
             switch (n)
             {
-                case ECrossSectionShapeEx.cxsWedgedI:
+                case ECrossSectionShapeEx.ICST_WD:
                     DoubleValue = axCS.DoubleWedgedI.b1;
                     break;
-                case ECrossSectionShapeEx.cxsHaunchedIWved:
+                case ECrossSectionShapeEx.ICST_RSH:
                     DoubleValue = axCS.CrossSectionHSQ.b1;
                     break;
-                case ECrossSectionShapeEx.cxsHaunchedIWvedAsymmetric:
+                case ECrossSectionShapeEx.ICST_CHSH:
                     DoubleValue = axCS.CrossSectionHSQA.b1;
                     break;
                 default:
@@ -232,13 +232,13 @@ namespace GrassHopperToAxisVM
             var n = axCS.CrossSectionShapeEx;
             switch (n)
             {
-                case ECrossSectionShapeEx.cxsWedgedI:
+                case ECrossSectionShapeEx.ICST_WD:
                     DoubleValue = axCS.DoubleWedgedI.b2;
                     break;
-                case ECrossSectionShapeEx.cxsIi:
+                case ECrossSectionShapeEx.ECSS_IFB_Asym:
                     DoubleValue = axCS.CrossSectionIFB.b2;
                     break;
-                case ECrossSectionShapeEx.cxsIs:
+                case ECrossSectionShapeEx.ECSS_SFB:
                     DoubleValue = axCS.CrossSectionSFB.b2;
                     break;
                 default:
@@ -426,7 +426,7 @@ namespace GrassHopperToAxisVM
             var n = axCS.CrossSectionShapeEx;
             switch (n)
             {
-                case ECrossSectionShapeEx.cxsWedgedI:
+                case ECrossSectionShapeEx.ICST_WD:
                     DoubleValue = axCS.DoubleWedgedI.h1;
                     break;
                 default:

@@ -17,25 +17,25 @@ namespace GrassHopperToAxisVM
         {
             switch (axCS.CrossSectionShapeEx)
             {
-                case ECrossSectionShapeEx.eCSExWedgedIBeam:
+                case ECrossSectionShapeEx.ICST_WD:
                     DoubleValue = axCS.DoubleWedgedI.R;
                     break;
                 // For both hollow square shapes, HSq and HSqA, nothing is read and DoubleValue
                 // keeps whatever value it held before.
-                case ECrossSectionShapeEx.eCSExHSq:
+                case ECrossSectionShapeEx.ICST_RSH:
                     break;
-                case ECrossSectionShapeEx.eCSExHSqA:
+                case ECrossSectionShapeEx.ICST_CHSH:
                     break;
-                case ECrossSectionShapeEx.eCSExCrossSection2XIBeam:
+                case ECrossSectionShapeEx.ICST_2I:
                     DoubleValue = axCS.CrossSection2IX.R;
                     break;
-                case ECrossSectionShapeEx.eCSExIFB:
+                case ECrossSectionShapeEx.ECSS_IFB_Asym:
                     DoubleValue = axCS.CrossSectionIFB.R;
                     break;
-                case ECrossSectionShapeEx.eCSExSFB:
+                case ECrossSectionShapeEx.ECSS_SFB:
                     DoubleValue = axCS.CrossSectionSFB.R;
                     break;
-                case ECrossSectionShapeEx.eCSExDoubleLClosed:
+                case ECrossSectionShapeEx.ICST_DLC:
                     DoubleValue = axCS.DoubleLClosed.R;
                     break;
                 default:

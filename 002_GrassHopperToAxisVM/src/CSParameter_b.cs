@@ -44,10 +44,10 @@ namespace GrassHopperToAxisVM
                 case ECrossSectionShapeEx.ICST_2I:
                     DoubleValue = axCS.CrossSection2IX.b;
                     break;
-                case ECrossSectionShapeEx.ICST_IFB:
+                case ECrossSectionShapeEx.ECSS_IFB_Asym:
                     DoubleValue = axCS.CrossSectionIFB.b;
                     break;
-                case ECrossSectionShapeEx.ICST_SFB:
+                case ECrossSectionShapeEx.ECSS_SFB:
                     DoubleValue = axCS.CrossSectionSFB.b;
                     break;
                 case ECrossSectionShapeEx.ICST_DLC:

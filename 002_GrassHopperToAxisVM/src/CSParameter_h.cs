@@ -46,10 +46,10 @@ namespace GrassHopperToAxisVM
                 case ECrossSectionShapeEx.ICST_2I:
                     DoubleValue = axCS.CrossSection2IX.h;
                     break;
-                case ECrossSectionShapeEx.ICST_IFB:
+                case ECrossSectionShapeEx.ECSS_IFB_Asym:
                     DoubleValue = axCS.CrossSectionIFB.h;
                     break;
-                case ECrossSectionShapeEx.ICST_SFB:
+                case ECrossSectionShapeEx.ECSS_SFB:
                     DoubleValue = axCS.CrossSectionSFB.h;
                     break;
                 case ECrossSectionShapeEx.ICST_DLC:

@@ -18,7 +18,7 @@ namespace GrassHopperToAxisVM
         {
             switch (axCS.CrossSectionShapeEx)
             {
-                case ECrossSectionShapeEx.eCSExWedgedIBeam:
+                case ECrossSectionShapeEx.ICST_WD:
                     {
                         DoubleValue = axCS.DoubleWedgedI.h2;
                         break;

@@ -15,7 +15,7 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public override double GetValueFromDatabase(AxisVM.AxisVMCrossSection axCS)
         {
-            if( axCS.CrossSectionShapeEx == ECrossSectionShapeEx.eCSExCrossSection2XIBeam)
+            if( axCS.CrossSectionShapeEx == ECrossSectionShapeEx.ICST_2I)
                 DoubleValue = axCS.tw;
             else
                 DoubleValue = axCS.tf;

@@ -44,10 +44,10 @@ namespace GrassHopperToAxisVM
                 case ECrossSectionShapeEx.ICST_2I:
                     CSProcessValue = axCS.CrossSection2IX.Process;
                     break;
-                case ECrossSectionShapeEx.ICST_IFB:
+                case ECrossSectionShapeEx.ECSS_IFB_Asym:
                     CSProcessValue = axCS.CrossSectionIFB.Process;
                     break;
-                case ECrossSectionShapeEx.ICST_SFB:
+                case ECrossSectionShapeEx.ECSS_SFB:
                     CSProcessValue = axCS.CrossSectionSFB.Process;
                     break;
                 case ECrossSectionShapeEx.ICST_DLC:

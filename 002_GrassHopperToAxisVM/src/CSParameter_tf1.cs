@@ -17,17 +17,17 @@ namespace GrassHopperToAxisVM
         {
             switch (axCS.CrossSectionShapeEx)
             {
-                case ECrossSectionShapeEx.eCSExWedgedIBeam:
+                case ECrossSectionShapeEx.ICST_WD:
                     {
                         DoubleValue = axCS.DoubleWedgedI.tf1;
                         break;
                     }
-                case ECrossSectionShapeEx.eCSExHSq:
+                case ECrossSectionShapeEx.ICST_RSH:
                     {
                         DoubleValue = axCS.CrossSectionHSQ.tf1;
                         break;
                     }
-                case ECrossSectionShapeEx.eCSExHSqA:
+                case ECrossSectionShapeEx.ICST_CHSH:
                     {
                         DoubleValue = axCS.CrossSectionHSQA.tf1;
                         break;

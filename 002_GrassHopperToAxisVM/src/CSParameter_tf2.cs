@@ -13,7 +13,7 @@ namespace GrassHopperToAxisVM
         {
             switch (axCS.CrossSectionShapeEx)
             {
-                case ECrossSectionShapeEx.eCSExWedgedIBeam:
+                case ECrossSectionShapeEx.ICST_WD:
                     {
                         DoubleValue = axCS.DoubleWedgedI.tf2;
                         break;

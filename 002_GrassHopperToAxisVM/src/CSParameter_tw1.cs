@@ -14,7 +14,7 @@ namespace GrassHopperToAxisVM
         {
             switch (axCS.CrossSectionShapeEx)
             {
-                case ECrossSectionShapeEx.eCSExWedgedIBeam:
+                case ECrossSectionShapeEx.ICST_WD:
                     {
                         DoubleValue = axCS.DoubleWedgedI.tw1;
                         break;

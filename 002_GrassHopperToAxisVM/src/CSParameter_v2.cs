@@ -17,12 +17,12 @@ namespace GrassHopperToAxisVM
         {
             switch (axCS.CrossSectionShapeEx)
             {
-                case ECrossSectionShapeEx.eCSExIFB:
+                case ECrossSectionShapeEx.ECSS_IFB_Asym:
                     {
                         DoubleValue = axCS.CrossSectionIFB.v2;
                         break;
                     }
-                case ECrossSectionShapeEx.eCSExSFB:
+                case ECrossSectionShapeEx.ECSS_SFB:
                     {
                         DoubleValue = axCS.CrossSectionSFB.v2;
                         break;

@@ -7,7 +7,7 @@ using AxisVM;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Special;
 using Rhino.Geometry;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using Point3d = Rhino.Geometry.Point3d;
 using Surface = Rhino.Geometry.Surface;
 
@@ -548,7 +548,7 @@ namespace GrassHopperToAxisVM
             return GHAxItemType.itNone;
         }
 
-        public static Curve ConvertRLineDataToRhinoGeom(List<AxisPoint> points_sent, IAxisVMNodes axNodes,
+        public static Curve ConvertRLineDataToRhinoGeom(List<Structs.AxisPoint> points_sent, IAxisVMNodes axNodes,
              RLineData data)
         {
             Point3d startPoint = Point3d.Unset;
@@ -585,7 +585,7 @@ namespace GrassHopperToAxisVM
 
 
             Curve result = null;
-            if (data.GeomType == ELineGeomType.lgtLine)
+            if (data.GeomType == ELineGeomType.lgtStraightLine)
             {
                 var rLine = new Line(startPoint, endPoint);
                 result = rLine.ToNurbsCurve();

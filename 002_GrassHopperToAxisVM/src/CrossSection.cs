@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Rhino.Geometry;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Mesh = Rhino.Geometry.Mesh;
 using Brep = Rhino.Geometry.Brep;
 using Curve = Rhino.Geometry.Curve;
 using System.Reflection.Emit;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
-using GrassHopperToAxisVM.Component;
 using Grasshopper.Kernel.Parameters;
 using Grasshopper.GUI.Canvas;
 using AxisVM;

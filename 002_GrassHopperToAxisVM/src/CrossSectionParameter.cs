@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GrassHopperToAxisVM.Component;
 using Grasshopper.Kernel;
 using System.Drawing;
 using System.Windows.Forms;

@@ -5,7 +5,6 @@ using Grasshopper;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Parameters;
 using Grasshopper.Documentation;
-using GrassHopperToAxisVM.ParametricComponents;
 
 namespace GrassHopperToAxisVM
 {

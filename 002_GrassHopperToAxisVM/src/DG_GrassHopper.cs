@@ -16,10 +16,10 @@ using System.Windows.Forms;
 using System.Drawing;
 using GrassHopperToAxisVM.Properties;
 
-using Structs;
-using CustomVisualizations;
+using static GrassHopperToAxisVM.Structs;
 using AxisVM;
 using System.Security.Policy;
+using GrassHopperToAxisVM.Read.Code.Param;
 
 namespace GrassHopperToAxisVM
 {
@@ -372,7 +372,7 @@ namespace GrassHopperToAxisVM
         protected override void SolveInstance(IGH_DataAccess DA)
         {
             double _pos_ = 0;
-            ENUM_SteelMcrMethod _McrMethod_ = new ENUM_SteelMcrMethod();
+            Read.Code.Goo.ENUM_SteelMcrMethod _McrMethod_ = new Read.Code.Goo.ENUM_SteelMcrMethod();
             double _C1_ = 0;
             double _C2_ = 0;
             double _C3_ = 0;

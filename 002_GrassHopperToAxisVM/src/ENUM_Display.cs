@@ -3,7 +3,7 @@ using Grasshopper.Kernel.Types;
 using System;
 using System.Collections.Generic;
 using AxisVM;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {

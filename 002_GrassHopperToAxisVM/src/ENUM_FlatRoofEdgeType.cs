@@ -1,7 +1,7 @@
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Attributes;
 using Grasshopper.Kernel.Types;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using System;
 using System.Collections.Generic;
 

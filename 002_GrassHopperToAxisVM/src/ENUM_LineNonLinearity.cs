@@ -12,14 +12,14 @@ namespace GrassHopperToAxisVM
             /// Any integer is accepted by the cast, including values that have no name in the
             /// option list.
             /// </summary>
-            public ENUM_LineNonLinearity(int t = (int)ELineNonLinearity.LN_NONE) 
+            public ENUM_LineNonLinearity(int t = (int)ELineNonLinearity.lnlTensionAndCompression) 
             { this.t = (ELineNonLinearity)t; }
             public ENUM_LineNonLinearity(ELineNonLinearity t) { this.t = t; }
 
             /// <summary>
             /// Default is one shared instance, so callers that change it must Clone it first.
             /// </summary>
-            public static ENUM_LineNonLinearity Default { get; } = new ENUM_LineNonLinearity(ELineNonLinearity.LN_NONE);
+            public static ENUM_LineNonLinearity Default { get; } = new ENUM_LineNonLinearity(ELineNonLinearity.lnlTensionAndCompression);
 
             /// <summary>
             /// Equality compares only the stored option, after an exact runtime type match.

@@ -12,7 +12,7 @@ namespace GrassHopperToAxisVM
             /// With no argument this stores LT_NORMAL, while Default below holds LT_CONTINUOUS, so
             /// new ENUM_LineType() and Default differ.
             /// </summary>
-            public ENUM_LineType(int t = (int)ELineType.LT_NORMAL)
+            public ENUM_LineType(int t = (int)ELineType.LT_TRUSS)
             { this.t = (ELineType)t; }
             public ENUM_LineType(ELineType t) { this.t = t; }
 

@@ -1,5 +1,5 @@
 using Grasshopper.Kernel;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using System;
 using System.Collections.Generic;
 

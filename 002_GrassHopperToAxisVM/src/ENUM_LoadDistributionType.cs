@@ -12,14 +12,14 @@ namespace GrassHopperToAxisVM
             /// The integer is cast without validation, so an undefined value passes through to the
             /// analysis program.
             /// </summary>
-            public ENUM_LoadDistributionType(int t = (int)ELoadDistributionType.LDT_UNIFORM) 
+            public ENUM_LoadDistributionType(int t = (int)ELoadDistributionType.LDT_CONSTANT) 
             { this.t = (ELoadDistributionType)t; }
             public ENUM_LoadDistributionType(ELoadDistributionType t) { this.t = t; }
 
             /// <summary>
             /// Default is created once and shared; Clone gives an independent copy.
             /// </summary>
-            public static ENUM_LoadDistributionType Default { get; } = new ENUM_LoadDistributionType(ELoadDistributionType.LDT_UNIFORM);
+            public static ENUM_LoadDistributionType Default { get; } = new ENUM_LoadDistributionType(ELoadDistributionType.LDT_CONSTANT);
 
             /// <summary>
             /// Equal means the same exact wrapper type holding the same distribution option.

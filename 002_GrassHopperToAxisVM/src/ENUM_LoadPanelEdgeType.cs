@@ -1,6 +1,6 @@
 using Grasshopper.Kernel.Types;
 using Grasshopper.Kernel;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using System.Collections.Generic;
 using System;
 

@@ -9,7 +9,7 @@ using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
 
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {

@@ -4,7 +4,7 @@ using Grasshopper.Kernel.Types;
 using System;
 using System.Collections.Generic;
 using AxisVM;
-using Structs = AxisVM.AxLib.Library;
+using Structs = GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using AxisVM;
-using Structs = AxisVM.AxLib.Library;
 
 namespace GrassHopperToAxisVM
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Grasshopper.Kernel;
-
+using GrassHopperToAxisVM.Read.Code.Goo;
 
 namespace GrassHopperToAxisVM
 {

@@ -11,7 +11,7 @@ namespace GrassHopperToAxisVM
             /// <summary>
             /// The integer overload casts without validation, so out-of-range numbers pass through.
             /// </summary>
-            public ENUM_SurfaceDomainDistributionType(int t = (int)ESurfaceDomainDistributionType.SDD_UNIFORM) 
+            public ENUM_SurfaceDomainDistributionType(int t = (int)ESurfaceDomainDistributionType.SDDT_UNIFORM) 
             { this.t = (ESurfaceDomainDistributionType)t; }
             public ENUM_SurfaceDomainDistributionType(ESurfaceDomainDistributionType t) { this.t = t; }
 
@@ -19,7 +19,7 @@ namespace GrassHopperToAxisVM
             /// Default is one static instance for all callers, so Clone should be used before
             /// changing it.
             /// </summary>
-            public static ENUM_SurfaceDomainDistributionType Default { get; } = new ENUM_SurfaceDomainDistributionType(ESurfaceDomainDistributionType.SDD_UNIFORM);
+            public static ENUM_SurfaceDomainDistributionType Default { get; } = new ENUM_SurfaceDomainDistributionType(ESurfaceDomainDistributionType.SDDT_UNIFORM);
 
             /// <summary>
             /// Equality requires an exact type match, so subclasses never equal the base type.

@@ -6,7 +6,7 @@ using Grasshopper;
 using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Types;
 using AxisVM;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using Grasshopper.Kernel.Special;
 using _Component = Grasshopper.Kernel.GH_Component;
 using Grasshopper.Kernel.Graphs;

@@ -12,13 +12,13 @@ namespace GrassHopperToAxisVM
             /// <summary>
             /// The integer is cast without validation; with no argument the global system is used.
             /// </summary>
-            public ENUM_System(int t = (int)ESystem.ES_GLOBAL) { this.t = (ESystem)t; }
+            public ENUM_System(int t = (int)ESystem.S_GLOBAL) { this.t = (ESystem)t; }
             public ENUM_System(ESystem t) { this.t = t; }
 
             /// <summary>
             /// Default is a shared instance, so callers must Clone it before changing it.
             /// </summary>
-            public static ENUM_System Default { get; } = new ENUM_System(ESystem.ES_GLOBAL);
+            public static ENUM_System Default { get; } = new ENUM_System(ESystem.S_GLOBAL);
 
             /// <summary>
             /// Only the exact type and the stored system take part in equality.

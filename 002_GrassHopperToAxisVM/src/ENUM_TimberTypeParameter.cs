@@ -1,6 +1,6 @@
 using AxisVM;
 using Grasshopper.Kernel;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using System;
 using System.Collections.Generic;
 

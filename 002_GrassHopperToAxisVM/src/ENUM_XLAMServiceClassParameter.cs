@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using AxisVM;
 using Grasshopper.Kernel;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {

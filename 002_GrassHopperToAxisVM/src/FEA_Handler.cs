@@ -1,5 +1,5 @@
 using AxisVM;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Rhino.UI.Controls;
 using System.Collections.Generic;
 
@@ -11,11 +11,11 @@ namespace GrassHopperToAxisVM
     /// </summary>
     public static class FEA_Handler
     {
-        private static readonly List<AxAnalysisSettings> _analyses;
-        public static List<AxAnalysisSettings> Analyses => _analyses;
+        private static readonly List<Structs.AxAnalysisSettings> _analyses;
+        public static List<Structs.AxAnalysisSettings> Analyses => _analyses;
         static FEA_Handler()
         {
-            _analyses = new List<AxAnalysisSettings>
+            _analyses = new List<Structs.AxAnalysisSettings>
             {
                 new AxLinsST_Settings(),
                 new AxNonlinSTSettings(),
@@ -25,15 +25,15 @@ namespace GrassHopperToAxisVM
                 new AxSeismicAssy()
             };
         }
-        public static AxAnalysisSettings GetByType(EAnalysisType analysisType)
+        public static Structs.AxAnalysisSettings GetByType(EAnalysisType analysisType)
         {
             // Nonlinear vibration has no prototype of its own. It is found through the vibration
             // prototype, which reports Vibration while secondOrder is false.
-            EAnalysisType feaTypeSearchFor = (analysisType == EAnalysisType.EAnalysisType_NonLinearVibration) ? EAnalysisType.EAnalysisType_Vibration : analysisType;
+            EAnalysisType feaTypeSearchFor = (analysisType == EAnalysisType.VIBRATION_2ND_ORDER) ? EAnalysisType.EAT_Vibration : analysisType;
             // New gives a fresh default instance. The result is null when no prototype reports the
             // type.
-            AxAnalysisSettings axAS = _analyses.Find(x => x.GetAnalysisType(false).t == feaTypeSearchFor)?.New();
-            if (analysisType == EAnalysisType.EAnalysisType_NonLinearVibration)
+            Structs.AxAnalysisSettings axAS = _analyses.Find(x => x.GetAnalysisType(false).t == feaTypeSearchFor)?.New();
+            if (analysisType == EAnalysisType.VIBRATION_2ND_ORDER)
             {
                 ((AxVibrationSettings)axAS).secondOrder = true;
                 // Called again so _isLinearAnalysis reflects secondOrder being set.
@@ -41,6 +41,6 @@ namespace GrassHopperToAxisVM
             }
             return axAS;
         }
-        public static AxAnalysisSettings GetByType(ENUM_AnalysisType analysisType) => GetByType(analysisType.t);
+        public static Structs.AxAnalysisSettings GetByType(Structs.ENUM_AnalysisType analysisType) => GetByType(analysisType.t);
     }
 }

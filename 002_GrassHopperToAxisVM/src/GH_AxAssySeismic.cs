@@ -8,7 +8,7 @@ using Grasshopper.GUI;
 using Grasshopper.GUI.Base;
 using Grasshopper.Kernel.Parameters;
 using GrassHopperToAxisVM.Properties;
-using Structs = AxisVM.Structures;
+using Structs = GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -103,7 +103,7 @@ namespace GrassHopperToAxisVM
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Linear static FEA setting input is null.");
                 raiseError = true;
             }
-            else if(linSTsettings.Value.Type != GHAxAnalysisType.linearSt)
+            else if(linSTsettings.Value.Type != GHAxAnalysisType.linearStatic)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Input is not linear static FE analysis setting.");
                 raiseError = true;

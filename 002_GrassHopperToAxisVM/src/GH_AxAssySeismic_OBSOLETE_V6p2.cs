@@ -117,7 +117,7 @@ namespace GrassHopperToAxisVM
             {
                 // The cast to the linear static settings class further down relies on this type
                 // check having passed.
-                if (linSTSettings.Value.Type != GHAxAnalysisType.linST)
+                if (linSTSettings.Value.Type != GHAxAnalysisType.linearStatic)
                 {
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Input is not linear static FE analysis setting.");
                     invalidInputs = true;

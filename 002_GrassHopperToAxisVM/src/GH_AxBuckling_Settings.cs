@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using Grasshopper.Kernel;
 using GrassHopperToAxisVM.Properties;
-using Structs_CLT;
+using static GrassHopperToAxisVM.Structs;
 using System.Collections.Generic;
 
 namespace GrassHopperToAxisVM
@@ -77,7 +77,7 @@ namespace GrassHopperToAxisVM
             foreach (var gh_comb in load_Combs) axLoadCombinations.Add(gh_comb.Value);
 
             // The buckling settings are wrapped in the generic AxAnalysisSettings output type.
-            var axBucklingSettings = new Structs.AxBucklingSettings
+            var axBucklingSettings = new AxBucklingSettings
             {
                 loadCaseList = axLoadCases,
                 loadCombList = axLoadCombinations,

@@ -79,8 +79,8 @@ namespace GrassHopperToAxisVM
             axResultCaseOut = (AxResultCase)axResultCase.Duplicate();
             axResultCaseOut.Value.minMaxAndCombToString = true;
             Structs.ENUM_AnalysisType analysisType = axResultCaseOut.Value.GetAnalysisType();
-            bool isAllLoadsLinST = analysisType.t == AxisVM.EAnalysisType.LinearStatic;
-            bool isAllLoadsNonlST = analysisType.t == AxisVM.EAnalysisType.NonlinearStatic;
+            bool isAllLoadsLinST = analysisType.t == AxisVM.EAnalysisType.EAT_LinearStatic;
+            bool isAllLoadsNonlST = analysisType.t == AxisVM.EAnalysisType.EAT_NonLinear;
             // An envelope or critical case needs both a non-empty envelope name and an lcOrEnvID
             // above zero.
             bool isEnvOrCritical = axResultCaseOut.Value.envelopeName != null &&

@@ -5,7 +5,6 @@ using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Parameters;
 using AxisVM;
-using GrassHopperToAxisVM.Utils;
 using System.Linq;
 
 namespace GrassHopperToAxisVM

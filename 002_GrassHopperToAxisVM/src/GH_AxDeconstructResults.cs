@@ -11,7 +11,7 @@ using Grasshopper.Kernel.Types;
 using Grasshopper;
 using AxisVM;
 using GrassHopperToAxisVM.Properties;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using System.Drawing;
 
 namespace GrassHopperToAxisVM
@@ -197,9 +197,9 @@ namespace GrassHopperToAxisVM
 
             // The first item of the first branch sets the item type and result interface; every
             // other item must match both, otherwise the columns would not line up.
-            AxResultValue refAxResult = axResTree.get_DataList(0)[0].Value;
-            ENUM_ItemType itemType = refAxResult.itemType;
-            ENUM_ResultInterface resultInterface = refAxResult.resultInterface;
+            Structs.AxResultValue refAxResult = axResTree.get_DataList(0)[0].Value;
+            Structs.ENUM_ItemType itemType = refAxResult.itemType;
+            Structs.ENUM_ResultInterface resultInterface = refAxResult.resultInterface;
 
             if (axResTree.Any(x => x.Value.itemType.t != itemType.t) || axResTree.Any(x => x.Value.resultInterface.t != resultInterface.t))
             {

@@ -7,7 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using AxisVM;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Rhino.Geometry;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;
@@ -30,10 +30,10 @@ namespace GrassHopperToAxisVM
         readonly List<Structs.ENUM_AnalysisType> allAnalysisTypes =
                        new List<Structs.ENUM_AnalysisType>
                        {
-                           new Structs.ENUM_AnalysisType(EAnalysisType.LINEAR_STATIC),
-                           new Structs.ENUM_AnalysisType(EAnalysisType.NONLINEAR_STATIC),
-                           new Structs.ENUM_AnalysisType(EAnalysisType.BUCKLING),
-                           new Structs.ENUM_AnalysisType(EAnalysisType.VIBRATION),
+                           new Structs.ENUM_AnalysisType(EAnalysisType.EAT_LinearStatic),
+                           new Structs.ENUM_AnalysisType(EAnalysisType.EAT_NonLinear),
+                           new Structs.ENUM_AnalysisType(EAnalysisType.EAT_BUCKLING_ANALYSIS),
+                           new Structs.ENUM_AnalysisType(EAnalysisType.EAT_Vibration),
                            new Structs.ENUM_AnalysisType(EAnalysisType.VIBRATION_2ND_ORDER)
                        };
         /// <summary>
@@ -449,13 +449,13 @@ namespace GrassHopperToAxisVM
                 int outcome = axResults.GetResultsValid(analType.t, rcID, ref valid);
                 if (outcome < 0) AddError(Converter.GetErrorEnumMember<EResultsError>(outcome), "Results",
                     $"Get info about result validity failed for {analType}, RC #{resCase.Value.resultCaseID}");
-                areResultsValid = areResultsValid && valid == ELongBoolean.TRUE;
+                areResultsValid = areResultsValid && valid == ELongBoolean.lbTrue;
 
                 #region steel design
                 // Cases collected for a different design member no longer match the current input,
                 // so they count as invalid and will be collected again.
-                if (analType.t == EAnalysisType.LINEAR_STATIC ||
-                    analType.t == EAnalysisType.NONLINEAR_STATIC)
+                if (analType.t == EAnalysisType.EAT_LinearStatic ||
+                    analType.t == EAnalysisType.EAT_NonLinear)
                 {
                     if (resCase.Value.isSteelDesign && !steelWords.Contains(designMember.ToLower()) ||
                         resCase.Value.isTimberDesign && !timberWords.Contains(designMember.ToLower()) ||
@@ -480,12 +480,12 @@ namespace GrassHopperToAxisVM
                 #region GET COMB TYPE LCS 
 
                 List<AxResultCase> retResultCaseList = new List<AxResultCase>();
-                AxAnalysisSettings axAnalysisSettings;
+                Structs.AxAnalysisSettings axAnalysisSettings;
                 for (int i = 0; i < resultCaseCount; i++)
                 {
 
                     //Getting analysis settings for given type;
-                    AxAnalysisSettings analSettings = FEA_Handler.GetByType(analysisType);
+                    Structs.AxAnalysisSettings analSettings = FEA_Handler.GetByType(analysisType);
                     analSettings.SetUpFromRecord(axModel, i);
 
                     GHAxAnalysisType type = analSettings.Type;
@@ -552,9 +552,9 @@ namespace GrassHopperToAxisVM
 
 
                 //envelope pairs
-                if (analysisType.t != EAnalysisType.VIBRATION &&
+                if (analysisType.t != EAnalysisType.EAT_Vibration &&
                     analysisType.t != EAnalysisType.VIBRATION_2ND_ORDER &&
-                    analysisType.t != EAnalysisType.BUCKLING)
+                    analysisType.t != EAnalysisType.EAT_BUCKLING_ANALYSIS)
                 {
                     var envelopes = axModel.Envelopes;
 
@@ -568,8 +568,8 @@ namespace GrassHopperToAxisVM
                             retValue.Value.lcOrEnvID = i;
                             retValue.Value.lcOrEnvUID = envelopes.get_EnvelopeUID(i);
                             retValue.Value.envelopeName = envelopes.get_Name(i);
-                            if (analysisType.t == EAnalysisType.LINEAR_STATIC ||
-                                analysisType.t == EAnalysisType.NONLINEAR_STATIC)
+                            if (analysisType.t == EAnalysisType.EAT_LinearStatic ||
+                                analysisType.t == EAnalysisType.EAT_NonLinear)
                                 SetDesignMemberTab(retValue);
 
                             retResultCaseList.Add(retValue);
@@ -592,8 +592,8 @@ namespace GrassHopperToAxisVM
 
                             AxResultCase dupluKritERTEK = new AxResultCase(axAnalysisSettings);
                             dupluKritERTEK.Value.isCritical = true;
-                            if (analysisType.t == EAnalysisType.LINEAR_STATIC ||
-                                analysisType.t == EAnalysisType.NONLINEAR_STATIC)
+                            if (analysisType.t == EAnalysisType.EAT_LinearStatic ||
+                                analysisType.t == EAnalysisType.EAT_NonLinear)
                                 SetDesignMemberTab(dupluKritERTEK);
 
                             retResultCaseList.Add(dupluKritERTEK);

@@ -89,7 +89,7 @@ namespace GrassHopperToAxisVM
             // Surface type defaults to plate. Because input 1 is required, this default is used
             // only if reading the input fails, and unlike the ribbed component no surface type is
             // rejected here.
-            ENUM_SurfaceType surfaceType = new ENUM_SurfaceType(AxisVM.ESurfaceType.ST_P_PLATE);
+            ENUM_SurfaceType surfaceType = new ENUM_SurfaceType(AxisVM.ESurfaceType.ST_PLATE);
             Material material = null;
 
             AxDomainThickness thickness = new AxDomainThickness();

@@ -6,7 +6,7 @@ using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
 using Rhino.Geometry;
 using AxisVM;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using GrassHopperToAxisVM.Properties;
 
 namespace GrassHopperToAxisVM
@@ -36,7 +36,7 @@ namespace GrassHopperToAxisVM
             pManager.AddParameter(new ENUM_SurfaceTypeParameter(), "SurfaceType", "ST", "Element type of the surface: plate or shell.", GH_ParamAccess.item);
             pManager[1].Optional = false;
 
-            pManager.AddNumberParameter("ConstThickness", "T", "Constant thickness [m] of the domain", GH_ParamAccess.item, AxDomainThickness.Default.thicknesses.x);
+            pManager.AddNumberParameter("ConstThickness", "T", "Constant thickness [m] of the domain", GH_ParamAccess.item, Structs.AxDomainThickness.Default.thicknesses.x);
             pManager[2].Optional = false;
 
             pManager.AddParameter(new MaterialParameter(), "Material", "Mat", "Material of the domain", GH_ParamAccess.item);

@@ -6,8 +6,7 @@ using Rhino.Geometry;
 using Grasshopper.Kernel.Types;
 using System.Windows.Forms;
 
-using GrassHopperToAxisVM.Structs;
-using GrassHopperToAxisVM.Collections;
+using static GrassHopperToAxisVM.Structs;
 
 
 
@@ -32,7 +31,7 @@ namespace GrassHopperToAxisVM
             pManager[1].Optional = false;
             // The default thickness comes from the domain thickness defaults, so a newly placed
             // component has a valid value without any wiring.
-            pManager.AddNumberParameter("ConstThickness", "T", "Constant thickness [m] of the domain", GH_ParamAccess.item, AxDomainThickness.Default.thicknesses.x);
+            pManager.AddNumberParameter("ConstThickness", "T", "Constant thickness [m] of the domain", GH_ParamAccess.item, Structs.AxDomainThickness.Default.thicknesses.x);
             pManager[2].Optional = false;
             pManager.AddParameter(new MaterialParameter(), "Material", "Mat", "Material of the domain. Concrete material is required.", GH_ParamAccess.item);
             pManager[3].Optional = false;

@@ -111,7 +111,7 @@ namespace GrassHopperToAxisVM
 
             // Only Shell or Membrane pass this check; Plate, Unknown or any other type is
             // rejected. When the input fails to read, the check is skipped.
-            if (DA.GetData(1, ref st) && (!(st.Value.t != AxisVM.ESurfaceType.Shell && st.Value.t != AxisVM.ESurfaceType.Membrane) || st.Value.t == AxisVM.ESurfaceType.Unknown)) {
+            if (DA.GetData(1, ref st) && (!(st.Value.t != AxisVM.ESurfaceType.ST_SHELL && st.Value.t != AxisVM.ESurfaceType.ST_MEMBRANE) || st.Value.t == AxisVM.ESurfaceType.ST_Unknown)) {
 
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Surface element type is invalid for this domain type.");
                 return; 

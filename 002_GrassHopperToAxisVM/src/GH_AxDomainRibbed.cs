@@ -180,7 +180,7 @@ namespace GrassHopperToAxisVM
             {
                 // Membrane, plate and continuous-support surface types are rejected before any
                 // other input is read, so the component returns with no output for them.
-                if (surfaceType.Value.t == AxisVM.ESurfaceType.ST_M_MEMBRANE || surfaceType.Value.t == AxisVM.ESurfaceType.ST_P_PLATE
+                if (surfaceType.Value.t == AxisVM.ESurfaceType.ST_MEMBRANE || surfaceType.Value.t == AxisVM.ESurfaceType.ST_PLATE
                     || surfaceType.Value.t == AxisVM.ESurfaceType.ST_R_CONTINOUS_SUPP)
                 {
                     this.AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Surface element type is invalid for this domain type.");

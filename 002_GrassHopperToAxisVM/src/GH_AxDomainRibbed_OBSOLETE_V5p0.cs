@@ -134,8 +134,8 @@ namespace GrassHopperToAxisVM
             // a connected type other than plate, shell or slab is rejected.
             if (!DA.GetData(1, ref surfaceType))//domain surface type
             { }
-            else if (surfaceType.Value.t != ESurfaceType.ESurfaceType_Plate &&
-                     surfaceType.Value.t != ESurfaceType.ESurfaceType_Shell &&
+            else if (surfaceType.Value.t != ESurfaceType.ST_PLATE &&
+                     surfaceType.Value.t != ESurfaceType.ST_SHELL &&
                      surfaceType.Value.t != ESurfaceType.ESurfaceType_Slab  )
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning,"Surface element type is invalid for this domain type.");

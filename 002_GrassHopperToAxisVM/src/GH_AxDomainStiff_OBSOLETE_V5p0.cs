@@ -134,7 +134,7 @@ namespace GrassHopperToAxisVM
 
                 // A is required for membrane, wall and stiff types; B only for stiff; D and S for
                 // plate and stiff.
-                if (!DA.GetData(6, ref A) && (surfaceType.Value.t == AxisVM.ESurfaceType.ST_Membrane || surfaceType.Value.t == AxisVM.ESurfaceType.ST_Wall || surfaceType.Value.t == AxisVM.ESurfaceType.ST_Stiff))
+                if (!DA.GetData(6, ref A) && (surfaceType.Value.t == AxisVM.ESurfaceType.ST_MEMBRANE || surfaceType.Value.t == AxisVM.ESurfaceType.ST_Wall || surfaceType.Value.t == AxisVM.ESurfaceType.ST_Stiff))
                 {
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Matrix A input is required for this surface element type.");
                     hasErrorInMatrixInput = true;
@@ -148,13 +148,13 @@ namespace GrassHopperToAxisVM
                     hasErrorInMatrixInput = true;
                 }
 
-                if (!DA.GetData(8, ref D) && (surfaceType.Value.t == AxisVM.ESurfaceType.ST_Plate || surfaceType.Value.t == AxisVM.ESurfaceType.ST_Stiff))
+                if (!DA.GetData(8, ref D) && (surfaceType.Value.t == AxisVM.ESurfaceType.ST_PLATE || surfaceType.Value.t == AxisVM.ESurfaceType.ST_Stiff))
                 {
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Matrix D input is required for this surface element type.");
                     hasErrorInMatrixInput = true;
                 }
 
-                if (!DA.GetData(9, ref S) && (surfaceType.Value.t == AxisVM.ESurfaceType.ST_Plate || surfaceType.Value.t == AxisVM.ESurfaceType.ST_Stiff))
+                if (!DA.GetData(9, ref S) && (surfaceType.Value.t == AxisVM.ESurfaceType.ST_PLATE || surfaceType.Value.t == AxisVM.ESurfaceType.ST_Stiff))
                 {
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Matrix S input is required for this surface element type.");
                     hasErrorInMatrixInput = true;

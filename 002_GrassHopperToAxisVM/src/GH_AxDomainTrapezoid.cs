@@ -152,12 +152,12 @@ namespace GrassHopperToAxisVM
               ? -1
               : System.Drawing.ColorTranslator.ToWin32(contourColor);
 
-            if (plateMaterial?.Value?.matProps != null && plateMaterial.Value.matProps.MatType != AxisVM.EMaterialType.MT_Concrete)
+            if (plateMaterial?.Value?.matProps != null && plateMaterial.Value.matProps.MatType != AxisVM.EMaterialType.mtConcrete)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Infill material must be concrete.");
             }
 
-            if (infillMaterial?.Value?.matProps != null && infillMaterial.Value.matProps.MatType != AxisVM.EMaterialType.MT_Steel)
+            if (infillMaterial?.Value?.matProps != null && infillMaterial.Value.matProps.MatType != AxisVM.EMaterialType.mtSteel)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Trapezoid plate material must be steel.");
             }

@@ -4,8 +4,6 @@ using System.Linq;
 using Grasshopper.Kernel;
 using Rhino.Geometry;
 using AxisVM;
-using AxisVM.GH.Casters;
-using AxisVM.GH.GH_Utils;
 
 namespace GrassHopperToAxisVM
 {

@@ -86,49 +86,49 @@ namespace GrassHopperToAxisVM
             // only warns and is still passed into the output.
             if(!(DA.GetData(0, ref typeX)))
             {
-                typeX.Value.t = AxisVM.EReleaseType.RELT_Rigid;
+                typeX.Value.t = AxisVM.EReleaseType.ERT_RIGID;
             }
-            else if (typeX.Value.t != AxisVM.EReleaseType.RELT_Rigid && typeX.Value.t != AxisVM.EReleaseType.RELT_Hinged)
+            else if (typeX.Value.t != AxisVM.EReleaseType.ERT_RIGID && typeX.Value.t != AxisVM.EReleaseType.ERT_HINGED)
                  AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Invalid x release type. Select Rigid or Hinged.");
 
             if (!(DA.GetData(1, ref typeY)))
             {
-                typeY.Value.t = AxisVM.EReleaseType.RELT_Rigid;
+                typeY.Value.t = AxisVM.EReleaseType.ERT_RIGID;
             }
-            else if (typeY.Value.t != AxisVM.EReleaseType.RELT_Rigid && typeY.Value.t != AxisVM.EReleaseType.RELT_Hinged)
+            else if (typeY.Value.t != AxisVM.EReleaseType.ERT_RIGID && typeY.Value.t != AxisVM.EReleaseType.ERT_HINGED)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Invalid y release type. Select Rigid or Hinged.");
 
             if (!(DA.GetData(2, ref typeZ)))
             {
-                typeZ.Value.t = AxisVM.EReleaseType.RELT_Rigid;
+                typeZ.Value.t = AxisVM.EReleaseType.ERT_RIGID;
             }
-            else if (typeZ.Value.t != AxisVM.EReleaseType.RELT_Rigid && typeZ.Value.t != AxisVM.EReleaseType.RELT_Hinged)
+            else if (typeZ.Value.t != AxisVM.EReleaseType.ERT_RIGID && typeZ.Value.t != AxisVM.EReleaseType.ERT_HINGED)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Invalid z release type. Select Rigid or Hinged.");
 
             if (!(DA.GetData(3, ref typeXX)))
             {
-                typeXX.Value.t = AxisVM.EReleaseType.RELT_Rigid;
+                typeXX.Value.t = AxisVM.EReleaseType.ERT_RIGID;
             }
-            else if (typeXX.Value.t != AxisVM.EReleaseType.RELT_Rigid && typeXX.Value.t != AxisVM.EReleaseType.RELT_Hinged)
+            else if (typeXX.Value.t != AxisVM.EReleaseType.ERT_RIGID && typeXX.Value.t != AxisVM.EReleaseType.ERT_HINGED)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Invalid xx release type. Select Rigid or Hinged.");
 
             if (!(DA.GetData(4, ref typeYY)))
             {
-                typeYY.Value.t = AxisVM.EReleaseType.RELT_Rigid;
+                typeYY.Value.t = AxisVM.EReleaseType.ERT_RIGID;
             }
-            else if (typeYY.Value.t != AxisVM.EReleaseType.RELT_Rigid && typeYY.Value.t != AxisVM.EReleaseType.RELT_Hinged)
+            else if (typeYY.Value.t != AxisVM.EReleaseType.ERT_RIGID && typeYY.Value.t != AxisVM.EReleaseType.ERT_HINGED)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Invalid yy release type. Select Rigid or Hinged.");
 
             if (!(DA.GetData(5, ref typeZZ)))
             {
-                typeZZ.Value.t = AxisVM.EReleaseType.RELT_Rigid;
+                typeZZ.Value.t = AxisVM.EReleaseType.ERT_RIGID;
             }
-            else if (typeZZ.Value.t != AxisVM.EReleaseType.RELT_Rigid && typeZZ.Value.t != AxisVM.EReleaseType.RELT_Hinged)
+            else if (typeZZ.Value.t != AxisVM.EReleaseType.ERT_RIGID && typeZZ.Value.t != AxisVM.EReleaseType.ERT_HINGED)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Invalid zz release type. Select Rigid or Hinged.");
 
             // If all six DOFs are rigid there is nothing to release, so no output is set. This
             // also covers the case where no inputs are connected at all.
-            if (typeX.Value.t == AxisVM.EReleaseType.RELT_Rigid && typeY.Value.t == AxisVM.EReleaseType.RELT_Rigid && typeZ.Value.t == AxisVM.EReleaseType.RELT_Rigid && typeXX.Value.t == AxisVM.EReleaseType.RELT_Rigid && typeYY.Value.t == AxisVM.EReleaseType.RELT_Rigid && typeZZ.Value.t == AxisVM.EReleaseType.RELT_Rigid)
+            if (typeX.Value.t == AxisVM.EReleaseType.ERT_RIGID && typeY.Value.t == AxisVM.EReleaseType.ERT_RIGID && typeZ.Value.t == AxisVM.EReleaseType.ERT_RIGID && typeXX.Value.t == AxisVM.EReleaseType.ERT_RIGID && typeYY.Value.t == AxisVM.EReleaseType.ERT_RIGID && typeZZ.Value.t == AxisVM.EReleaseType.ERT_RIGID)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Every DOF has rigid release type.");
                 return;

@@ -414,14 +414,14 @@ namespace GrassHopperToAxisVM
                     // k = 1, each built with ENUM_MinMaxType(k). Every other case keeps a single k
                     // = 0. For example, 2 input cases with 3 result components and MinMax give
                     // paths (0..1, 0..2, 0..1).
-                    var axKIndexNumExt = (isEnvelope | isCritical) && axInputResCase.Value.minMaxType.t == AxisVM.EMinMaxType.ewMinMaxType_MinMax ? 2 : 1;
+                    var axKIndexNumExt = (isEnvelope | isCritical) && axInputResCase.Value.minMaxType.t == AxisVM.EMinMaxType.mtMinMax ? 2 : 1;
                     for (int k = 0; k < axKIndexNumExt; k++)
                     {
                         var newRes = new AxResultCase(axInputResCase);
                         if (axKIndexNumExt == 2) newRes.Value.minMaxType = new Structs.ENUM_MinMaxType(k);
 
                         //Cracking w/ min.env. => skip, only max crack width
-                        if (this.gotAxResult.axAPIResultEnumType == typeof(GHAxCrackWidth) && (newRes.Value.minMaxType.t == AxisVM.EMinMaxType.ewMinMaxType_Min))
+                        if (this.gotAxResult.axAPIResultEnumType == typeof(GHAxCrackWidth) && (newRes.Value.minMaxType.t == AxisVM.EMinMaxType.MMT_MIN))
                         {
                             this.AddError(null, "", "Note: for cracking the min. envelope case is skipped, since only the maximum crack width is relevant.");
                             continue;
@@ -504,7 +504,7 @@ namespace GrassHopperToAxisVM
                     // Every value in one branch shares the same k, and so the same Min or Max
                     // split. The first value therefore decides the direction, and anything other
                     // than Min, including MinMax, is treated as a maximum.
-                    isMax = axResultList[0].axResultCase.minMaxType.t == AxisVM.EMinMaxType.ewMinMaxType_Min ? false : true;
+                    isMax = axResultList[0].axResultCase.minMaxType.t == AxisVM.EMinMaxType.MMT_MIN ? false : true;
                     indexOfGlobalExtreme = -1;
 
                     if (isMax)

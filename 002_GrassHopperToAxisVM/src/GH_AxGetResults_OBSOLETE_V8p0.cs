@@ -12,7 +12,7 @@ using Grasshopper.Kernel.Special;
 using Grasshopper.Kernel.Types;
 using Grasshopper.Kernel.Data;
 using Rhino.Geometry;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 
 namespace GrassHopperToAxisVM
@@ -21,7 +21,7 @@ namespace GrassHopperToAxisVM
     {
         private string message;
         private BackgroundWorker bwGetResults = new BackgroundWorker();
-        private List<AXISVMError> errorList = new List<AXISVMError>();
+        private List<Structs.AXISVMError> errorList = new List<Structs.AXISVMError>();
         private GH_Structure<AxResultValue> axResultValueTree = new GH_Structure<AxResultValue>();
         private List<AxResultCase> axResultCasesIn = new List<AxResultCase>();
         private GH_Structure<AxResultCase> axResultCasesOut = new GH_Structure<AxResultCase>();
@@ -461,7 +461,7 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public override void AddError(Enum error, string parameter, string mainMessage, string extMessage = "")
         {
-            errorList.Add(new AXISVMError(error, parameter, mainMessage, extMessage));
+            errorList.Add(new Structs.AXISVMError(error, parameter, mainMessage, extMessage));
         }
 
 

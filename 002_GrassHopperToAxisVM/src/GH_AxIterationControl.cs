@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Grasshopper.Kernel;
 
 namespace GrassHopperToAxisVM

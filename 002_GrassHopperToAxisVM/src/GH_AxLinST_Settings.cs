@@ -6,7 +6,6 @@ using Grasshopper.GUI;
 using Grasshopper.GUI.Base;
 using Grasshopper.Kernel.Parameters;
 using GrassHopperToAxisVM.Properties;
-using Structs = AxisVM.Structures;
 
 namespace GrassHopperToAxisVM
 {

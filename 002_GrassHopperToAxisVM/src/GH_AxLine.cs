@@ -3,13 +3,12 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Grasshopper.Kernel;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Grasshopper.GUI;
 using Grasshopper.GUI.Canvas;
 using Rhino.Geometry;
 using GrassHopperToAxisVM.Properties;
 
-using AxisVM = GrassHopperToAxisVM.AXISVM_API.AxisVM;
 
 
 namespace GrassHopperToAxisVM

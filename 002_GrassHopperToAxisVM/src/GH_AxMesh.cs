@@ -1,13 +1,12 @@
 using System;
 
 using Grasshopper.Kernel;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Rhino.Geometry;
 
 using GrassHopperToAxisVM.Properties;
 using System.Windows.Forms;
 
-using AxisVM = GrassHopperToAxisVM.AXISVM_API.AxisVM;
 
 
 namespace GrassHopperToAxisVM
@@ -29,7 +28,7 @@ namespace GrassHopperToAxisVM
             pManager.AddParameter(new ENUM_SurfaceTypeParameter(), "SurfaceType", "ST", "Element type of surface elements: membrane, plate or shell. Considered for mesh surfaces and mesh domains.", GH_ParamAccess.item);
             // Unwired thickness falls back to the default domain thickness in x, not to the 0.0
             // set in SolveInstance.
-            pManager.AddNumberParameter("Thickness", "T", "Thickness [m] for mesh surfaces / mesh domains", GH_ParamAccess.item, AxDomainThickness.Default.thicknesses.x);
+            pManager.AddNumberParameter("Thickness", "T", "Thickness [m] for mesh surfaces / mesh domains", GH_ParamAccess.item, Structs.AxDomainThickness.Default.thicknesses.x);
             pManager.AddParameter(new MaterialParameter(new Material()), "Material", "Mat", "Material for mesh edges / mesh surfaces / mesh domains", GH_ParamAccess.item);
             pManager.AddParameter(new AxReferenceParameter(), "ReferenceX", "RefX", "Reference for the local X direction. Automatic, if no input or zero value is provided.", GH_ParamAccess.item);
             pManager.AddParameter(new AxReferenceParameter(), "ReferenceZ", "RefZ", "Reference for the local Z direction. Automatic, if no input or zero value is provided.", GH_ParamAccess.item);

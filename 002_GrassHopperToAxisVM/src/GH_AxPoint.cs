@@ -2,12 +2,11 @@ using System;
 using System.Collections.Generic;
 
 using Grasshopper.Kernel;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Rhino.Geometry;
 using GrassHopperToAxisVM.Properties;
 using System.Windows.Forms;
 
-using AxisVM = GrassHopperToAxisVM.AXISVM_API.AxisVM;
 
 namespace GrassHopperToAxisVM
 {

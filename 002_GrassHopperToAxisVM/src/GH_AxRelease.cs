@@ -59,7 +59,7 @@ namespace GrassHopperToAxisVM
             {
             }
             // Any type other than rigid, hinged or semi-rigid returns with no output set.
-            if (rel.Value.t == AxisVM.EReleaseType.enumRLS_RIGID || rel.Value.t == AxisVM.EReleaseType.enumRLS_HINGED || rel.Value.t == AxisVM.EReleaseType.enumRLS_SEMIRIGID) { }
+            if (rel.Value.t == AxisVM.EReleaseType.ERT_RIGID || rel.Value.t == AxisVM.EReleaseType.ERT_HINGED || rel.Value.t == AxisVM.EReleaseType.ERT_SEMIRIGID) { }
             else
             {
                 this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Invalid release type. Select Rigid, Hinged or Semi-Rigid.");
@@ -70,7 +70,7 @@ namespace GrassHopperToAxisVM
             // func is used.
             if (!DA.GetData(1, ref func))
             {
-                if (rel.Value.t == AxisVM.EReleaseType.enumRLS_SEMIRIGID)
+                if (rel.Value.t == AxisVM.EReleaseType.ERT_SEMIRIGID)
                 {
                     this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Define the spring characteristic or its function index for the selected release type.");
                     return;
@@ -80,7 +80,7 @@ namespace GrassHopperToAxisVM
             {
                 // A function given for a non-semi-rigid type raises an error but does not return,
                 // so the output still carries that function.
-                if (rel.Value.t != AxisVM.EReleaseType.enumRLS_SEMIRIGID)
+                if (rel.Value.t != AxisVM.EReleaseType.ERT_SEMIRIGID)
                     this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Function input is not required for the current release type (only for semi-rigid).");
             }
             AxRelease res = new AxRelease(rel.Value, func.Value);

@@ -85,9 +85,9 @@ namespace GrassHopperToAxisVM
             if (!DA.GetData(6, ref r_ww)) { }
             else
             {
-                if (r_ww.Value.release.t == AxisVM.EReleaseType.enumRLS_RIGID ||
-                    r_ww.Value.release.t == AxisVM.EReleaseType.enumRLS_HINGED ||
-                    r_ww.Value.release.t == AxisVM.EReleaseType.enumRLS_SEMIRIGID)
+                if (r_ww.Value.release.t == AxisVM.EReleaseType.ERT_RIGID ||
+                    r_ww.Value.release.t == AxisVM.EReleaseType.ERT_HINGED ||
+                    r_ww.Value.release.t == AxisVM.EReleaseType.ERT_SEMIRIGID)
                 { flag = true; }
                 else { this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Select a valid release type (rigid, hinged or semi-rigid) for the warping release."); }
             }
@@ -101,13 +101,13 @@ namespace GrassHopperToAxisVM
 
 
             // This is an informational Blank message, so the output is still produced.
-            if (r_x.Value.release.t == AxisVM.EReleaseType.enumRLS_RIGID &&
-                r_y.Value.release.t == AxisVM.EReleaseType.enumRLS_RIGID &&
-                r_z.Value.release.t == AxisVM.EReleaseType.enumRLS_RIGID &&
-                r_xx.Value.release.t == AxisVM.EReleaseType.enumRLS_RIGID &&
-                r_yy.Value.release.t == AxisVM.EReleaseType.enumRLS_RIGID &&
-                r_zz.Value.release.t == AxisVM.EReleaseType.enumRLS_RIGID &&
-                r_ww.Value.release.t == AxisVM.EReleaseType.enumRLS_RIGID)
+            if (r_x.Value.release.t == AxisVM.EReleaseType.ERT_RIGID &&
+                r_y.Value.release.t == AxisVM.EReleaseType.ERT_RIGID &&
+                r_z.Value.release.t == AxisVM.EReleaseType.ERT_RIGID &&
+                r_xx.Value.release.t == AxisVM.EReleaseType.ERT_RIGID &&
+                r_yy.Value.release.t == AxisVM.EReleaseType.ERT_RIGID &&
+                r_zz.Value.release.t == AxisVM.EReleaseType.ERT_RIGID &&
+                r_ww.Value.release.t == AxisVM.EReleaseType.ERT_RIGID)
             {
                 this.AddRuntimeMessage(GH_RuntimeMessageLevel.Blank, "Every DOF has rigid release type. This is the default setting. Component may be deleted, if it is not part of a complex, parametric beam end release pattern.");
             }

@@ -3,7 +3,7 @@ using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Parameters;
 using Grasshopper.Kernel.Types;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -22,7 +22,7 @@ namespace GrassHopperToAxisVM
         /// Kept on the component and cleared at the start of each solve, so errors and Done from an
         /// earlier run do not carry over.
         /// </summary>
-        private List<AXISVMError> errors = new List<AXISVMError>();
+        private List<Structs.AXISVMError> errors = new List<Structs.AXISVMError>();
         private bool done = false;
 
         /// <summary>
@@ -297,7 +297,7 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public override void AddError(Enum error, string parameter, string mainMessage, string extMessage = "")
         {
-            errors.Add(new AXISVMError(error, parameter, mainMessage, extMessage));
+            errors.Add(new Structs.AXISVMError(error, parameter, mainMessage, extMessage));
         }
 
         public override GH_Exposure Exposure => GH_Exposure.secondary;

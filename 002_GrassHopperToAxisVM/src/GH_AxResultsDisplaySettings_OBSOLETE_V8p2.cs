@@ -9,8 +9,7 @@ using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Parameters;
 using Grasshopper.Kernel.Types;
 
-using GrassHopperToAxisVM.ENUM;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -26,7 +25,7 @@ namespace GrassHopperToAxisVM
         /// Errors and the Done flag live on the instance because AddError appends to this list from
         /// outside SolveInstance. Both are reset at the start of every solve.
         /// </summary>
-        List<AXISVMError> errors = new List<AXISVMError>();
+        List<Structs.AXISVMError> errors = new List<Structs.AXISVMError>();
         bool done = false;
         public GH_AxResultsDisplaySettings_OBSOLETE_V8p2() : base("AXISVM Result Display Settings-V8p2", "AxRDS", "Component to define the display settings of AXISVM results", "AXISVM", "6. Results")
         {
@@ -73,7 +72,7 @@ namespace GrassHopperToAxisVM
             // The base necessity list is filled first, then index 0 (AxApp) is marked mandatory
             // even though the Grasshopper parameter itself is optional.
             this.InitialFillNecessityList();
-            this.inputNecessityList[0] = AxGH_Component.InputNecessity.mandatory;
+            this.inputNecessityList[0] = InputNecessity.mandatory;
         }
         public override void AppendAdditionalMenuItems(ToolStripDropDown menu)
         {
@@ -311,7 +310,7 @@ namespace GrassHopperToAxisVM
         #endregion 
         public override void AddError(Enum error, string parameter, string mainMessage, string extMessage = "")
         {
-            errors.Add(new AXISVMError(error, parameter, mainMessage, extMessage));
+            errors.Add(new Structs.AXISVMError(error, parameter, mainMessage, extMessage));
         }
         public override GH_Exposure Exposure => GH_Exposure.hidden;
         protected override System.Drawing.Bitmap Icon => Properties.Resource1.ir_ResultDisplay;

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using Grasshopper.Kernel;
 using GrassHopperToAxisVM.Properties;
-using Structs_CLT;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {

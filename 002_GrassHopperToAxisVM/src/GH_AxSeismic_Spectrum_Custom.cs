@@ -2,8 +2,7 @@ using System;
 using System.Drawing;
 using Grasshopper.Kernel;
 using GrassHopperToAxisVM.Properties;
-using Structs_CLT;
-using GrassHopperToAxisVM.Types.ValueSet;
+using static GrassHopperToAxisVM.Structs;
 using System.Collections.Generic;
 
 namespace GrassHopperToAxisVM

@@ -5,10 +5,8 @@ using Grasshopper.Kernel.Types;
 using GrassHopperToAxisVM.Properties;
 using Rhino.Geometry;
 using System.Windows.Forms;
-using Structs_CLT;
+using static GrassHopperToAxisVM.Structs;
 using System.Collections.Generic;
-using GrassHopperToAxisVM.Types.ValueSet;
-using GrassHopperToAxisVM.Types.ParamImplementations;
 
 namespace GrassHopperToAxisVM
 {
@@ -84,7 +82,7 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public override void AppendAdditionalMenuItems(ToolStripDropDown menu)
         {
-            Converter.AddItem(1, list: new GH_ENUM_SeismicSubsoilClass_ValueList(), menu: menu, name: "Subsoil classes", description: "subsoil classes");
+            Converter.AddItem(1, valueList: new GH_ENUM_SeismicSubsoilClass_ValueList(), menu: menu, menuText: "Subsoil classes", menuToolTipText: "subsoil classes");
             Converter.AddItem(12, new GH_ENUM_SeismicTopographicCategory_ValueList(), menu, "Topographic categories", "topographic categories (for nat. design code Italian)");
             base.AppendAdditionalMenuItems(menu);
         }

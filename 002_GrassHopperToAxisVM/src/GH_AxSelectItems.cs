@@ -8,13 +8,12 @@ using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Types;
 
 using AxisVM;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using System.Windows.Forms;
 using Grasshopper.GUI;
 using System.Drawing;
 using Grasshopper;
 using Grasshopper.GUI.Gradient;
-using Parameters;
 using Rhino.Geometry;
 
 namespace GrassHopperToAxisVM
@@ -31,15 +30,15 @@ namespace GrassHopperToAxisVM
         ENUM_SelectItemType itemType = new ENUM_SelectItemType();
         readonly List<ELineType> handleAsMember = new List<ELineType>
         {
-            ELineType.LT_Arc,
-            ELineType.LT_Beam,
-            ELineType.LT_ElasticBeam,
+            ELineType.LT_ARC,
+            ELineType.LT_BEAM,
+            ELineType.LT_BEAM,
         };
         readonly List<ELineType> handleAsLine = new List<ELineType>
         {
-            ELineType.LT_Spring,
-            ELineType.LT_Rigid,
-            ELineType.LT_GapLine,
+            ELineType.LT_SPRING,
+            ELineType.LT_RIGIDLINK,
+            ELineType.LT_GAP,
         };
         List<Structs.ENUM_SelectItemType> itemTypeList = new List<Structs.ENUM_SelectItemType>();
         List<List<int>> idListList = new List<List<int>>();
@@ -732,11 +731,11 @@ namespace GrassHopperToAxisVM
                             foreach (RLineAttr_V161 element in AxLinArr)
                             {
                                 // for the spring
-                                if (it == GHAxSelectItemType.sitSpring && element.LineType == ELineType.LT_Spring)
+                                if (it == GHAxSelectItemType.sitSpring && element.LineType == ELineType.LT_SPRING)
                                 {
                                     AxLines.Selected[id] = selectItems ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 }// for the gap line
-                                else if (it == GHAxSelectItemType.sitGap && element.LineType == ELineType.LT_GapLine)
+                                else if (it == GHAxSelectItemType.sitGap && element.LineType == ELineType.LT_GAP)
                                 {
                                     AxLines.Selected[id] = selectItems ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 }

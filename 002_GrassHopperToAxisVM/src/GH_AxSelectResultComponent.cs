@@ -7,7 +7,7 @@ using Grasshopper.Kernel.Special;
 using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Types;
 using GrassHopperToAxisVM.Properties;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using AxisVM;
 
 

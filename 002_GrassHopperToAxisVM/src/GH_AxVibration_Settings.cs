@@ -4,8 +4,7 @@ using Grasshopper.Kernel;
 using Rhino.Geometry;
 using System.Drawing;
 using System.Windows.Forms;
-using GrassHopperToAxisVM.Structs;
-using GrassHopperToAxisVM.Geometry;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {

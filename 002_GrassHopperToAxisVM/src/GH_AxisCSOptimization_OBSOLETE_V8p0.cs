@@ -304,7 +304,7 @@ namespace GrassHopperToAxisVM
             bwCSOpt.ReportProgress(Convert.ToInt32((Progress) * 100));
 
             if (bwCSOpt.CancellationPending)
-                Abort = ELongBoolean.B_TRUE;
+                Abort = ELongBoolean.lbTrue;
         }
 
         public void BW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs a)

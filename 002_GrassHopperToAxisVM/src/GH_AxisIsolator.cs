@@ -5,7 +5,7 @@ using GH_IO.Serialization;
 using System.Windows.Forms;
 using GrassHopperToAxisVM.Properties;
 using AxisVM;
-using Structs = AxisVMStructs;
+using Structs = GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {

@@ -7,12 +7,10 @@ using Grasshopper.Kernel;
 using GrassHopperToAxisVM;
 using GrassHopperToAxisVM.Properties;
 
-using Structs = FrameworkAxisVM.Structs;
+using Structs = GrassHopperToAxisVM.Structs;
 
 using Rhino.Geometry;
 using Rhino.UI.Controls;
-using AxisVM.Units;
-using FrameworkAxisVM;
 
 using AxisVM;
 using System.Drawing;
@@ -229,8 +227,8 @@ namespace GrassHopperToAxisVM
 
             // h and b are passed from the adjusted copies, while the other limits are passed as
             // read and may be null when unconnected.
-            FrameworkAxisVM.Structs.AxOptSettingsParametric axOptSettingsParametric =
-                new FrameworkAxisVM.Structs.AxOptSettingsParametric(
+            Structs.AxOptSettingsParametric axOptSettingsParametric =
+                new Structs.AxOptSettingsParametric(
                     optGroupName,
                     unwrappedDesignMemberList,
                     axGeneralOptSettings.Value,

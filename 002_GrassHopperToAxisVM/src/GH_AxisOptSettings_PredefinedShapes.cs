@@ -7,12 +7,10 @@ using Grasshopper.Kernel;
 using GrassHopperToAxisVM;
 using GrassHopperToAxisVM.Properties;
 
-using Structs = FrameworkAxisVM.Structs;
+using Structs = GrassHopperToAxisVM.Structs;
 
 using Rhino.Geometry;
 using Rhino.UI.Controls;
-using AxisVM.Units;
-using FrameworkAxisVM;
 
 using AxisVM;
 using System.Drawing;
@@ -146,8 +144,8 @@ namespace GrassHopperToAxisVM
 
             // The h and b bounds are passed unchecked; no ordering between min and max, and no
             // sign, is enforced here.
-            FrameworkAxisVM.Structs.AxOptSettingsPredefinedShapes axOptSettingsParametric =
-                new FrameworkAxisVM.Structs.AxOptSettingsPredefinedShapes(
+            Structs.AxOptSettingsPredefinedShapes axOptSettingsParametric =
+                new Structs.AxOptSettingsPredefinedShapes(
                     optGroupName,
                     unwrappedDesignMemberList,
                     axGeneralOptSettings.Value,

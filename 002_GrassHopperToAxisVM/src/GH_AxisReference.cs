@@ -66,26 +66,26 @@ namespace GrassHopperToAxisVM
                 Enum_RefType = new ENUM_ReferenceType();
             }
 
-            if (!DA.GetData(1, ref Point1) && (Enum_RefType.Value.t != EReferenceType.REF_ANGLE || Enum_RefType.Value.t != EReferenceType.REF_PT))
+            if (!DA.GetData(1, ref Point1) && (Enum_RefType.Value.t != EReferenceType.RT_ANGLE || Enum_RefType.Value.t != EReferenceType.REF_PT))
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Point 1 input is required for this reference type.");
                 flag = true;
             }
             // Vector, axis and plane need a second point; plane also needs the third point checked
             // below.
-            if (!DA.GetData(2, ref Point2) && (Enum_RefType.Value.t == EReferenceType.REF_AXIS || Enum_RefType.Value.t == EReferenceType.REF_VEC || Enum_RefType.Value.t == EReferenceType.REF_PLANE))
+            if (!DA.GetData(2, ref Point2) && (Enum_RefType.Value.t == EReferenceType.RT_AXIS || Enum_RefType.Value.t == EReferenceType.REF_VEC || Enum_RefType.Value.t == EReferenceType.RT_PLANE))
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Point 2 input is required for this reference type.");
                 flag = true;
             }
-            if (!DA.GetData(3, ref Point3) && Enum_RefType.Value.t == EReferenceType.REF_PLANE)
+            if (!DA.GetData(3, ref Point3) && Enum_RefType.Value.t == EReferenceType.RT_PLANE)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Point 3 input is required for this reference type.");
                 flag = true;
             }
             // Point3d.Equals is exact component equality, so points that are nearly the same still
             // pass this check.
-            if (((Enum_RefType.Value.t == EReferenceType.REF_VEC || Enum_RefType.Value.t == EReferenceType.REF_AXIS) && Point1.Equals(Point2)) || (Enum_RefType.Value.t == EReferenceType.REF_PLANE && (Point1.Equals(Point2) || Point2.Equals(Point3) || Point1.Equals(Point3))))
+            if (((Enum_RefType.Value.t == EReferenceType.REF_VEC || Enum_RefType.Value.t == EReferenceType.RT_AXIS) && Point1.Equals(Point2)) || (Enum_RefType.Value.t == EReferenceType.RT_PLANE && (Point1.Equals(Point2) || Point2.Equals(Point3) || Point1.Equals(Point3))))
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Coincident points are not acceptable as input.");
             }

@@ -6,7 +6,7 @@ using Grasshopper;
 using Grasshopper.Kernel;
 
 using GrassHopperToAxisVM.Properties;
-using GrassHopperToAxisVM.CustomObjects;
+using CustomObjects;
 
 using System.IO;
 using System.Windows.Forms;

@@ -5,11 +5,8 @@ using System.Linq;
 using Grasshopper.Kernel;
 using Rhino.Geometry;
 
-using AxisVM = AxisVM_V22;
-using Structs = DataStructures_V22;
 using GrassHopperToAxisVM.Properties;
 using Rhino.UI;
-using AxisVM_V22;
 using System.IO;
 
 namespace GrassHopperToAxisVM

@@ -4,6 +4,8 @@ using Grasshopper.Kernel;
 using Grasshopper.Kernel.Attributes;
 using Rhino.Geometry;
 using AxisVM;
+using GrassHopperToAxisVM.Read.Code.Goo;
+using GrassHopperToAxisVM.Read.Code.Param;
 
 namespace GrassHopperToAxisVM
 {

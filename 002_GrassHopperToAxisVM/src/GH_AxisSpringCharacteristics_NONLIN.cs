@@ -6,7 +6,9 @@ using GH_IO.Serialization;
 using System.Windows.Forms;
 using GrassHopperToAxisVM.Properties;
 using AxisVM;
-using Structs = AxisVMStructs;
+using Structs = GrassHopperToAxisVM.Structs;
+using GrassHopperToAxisVM.Read.Code.Goo;
+using GrassHopperToAxisVM.Read.Code.Param;
 
 namespace GrassHopperToAxisVM
 {
@@ -181,7 +183,7 @@ namespace GrassHopperToAxisVM
                 springParNNTypeEnumMember = (int)defaultModel;
                 // This injects into the input's volatile data only, so eSpringParNNType keeps its
                 // default for this solution.
-                Params.Input[4].AddVolatileData(new Grasshopper.Kernel.Data.GH_Path(0), 0, new AxisVMStructs.ENUM_SpringParNNType(springParNNTypeEnumMember));
+                Params.Input[4].AddVolatileData(new Grasshopper.Kernel.Data.GH_Path(0), 0, new Structs.ENUM_SpringParNNType(springParNNTypeEnumMember));
             }
             else if (DA.GetData(4, ref eSpringParNNType))
             {

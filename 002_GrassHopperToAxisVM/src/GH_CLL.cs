@@ -5,8 +5,7 @@ using System.Windows.Forms;
 using Grasshopper.Kernel;
 using Rhino.Geometry;
 using Grasshopper.Kernel.Types;
-using GrassHopperToAxisVM.Structs;
-using GrassHopperToAxisVM.Utils;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -85,7 +84,7 @@ namespace GrassHopperToAxisVM
             // A reference system only produces a warning here and does not set stop, so the load
             // is still emitted.
             if (!DA.GetData(2, ref csys)) { }
-            else if (csys.Value.t == AxisVM.ESystem.ESYSTEM_REFERENCE) AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, $"This CSys is not valid for this component. Select Global or Local.");
+            else if (csys.Value.t == AxisVM.ESystem.S_REFERENCE) AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, $"This CSys is not valid for this component. Select Global or Local.");
             if (!DA.GetData(3, ref pos)) { pos = 0; }
             if (!DA.GetData(4, ref f)) { f = new XYZ(0, 0, 0); }
             if (!DA.GetData(5, ref m)) { m = new XYZ(0, 0, 0); }

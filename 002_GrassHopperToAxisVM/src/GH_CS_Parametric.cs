@@ -9,7 +9,7 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Grasshopper.GUI;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using System.Windows.Forms;
 using GH_IO.Serialization;
 

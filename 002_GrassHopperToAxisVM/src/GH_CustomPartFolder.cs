@@ -7,8 +7,7 @@ using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
 
 using System.Drawing;
-using Structs = Bridge.Public.Structs;
-using Parameters = Bridge.Public.Parameters;
+using Structs = GrassHopperToAxisVM.Structs;
 
 
 namespace GrassHopperToAxisVM

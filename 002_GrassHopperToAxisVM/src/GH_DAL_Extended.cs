@@ -126,12 +126,12 @@ namespace GrassHopperToAxisVM
             }
             if (!DA.GetDataList(2, Polyline)) { }
             // These fallbacks give global, constant and Z when an input yields no data.
-            if (!DA.GetData(3, ref Type)) { Type = new ENUM_DistributionType(EDistributionType.DIT_GLOBAL); } //Default value
+            if (!DA.GetData(3, ref Type)) { Type = new ENUM_DistributionType(EDistributionType.DY_GLOBAL); } //Default value
             if (!DA.GetData(4, ref Distribution)) { Distribution = new ENUM_LoadDistributionType(ELoadDistributionType.LDT_CONSTANT); } //Default value
-            if (!DA.GetData(5, ref Direction)) { Direction = new ENUM_Axis(EAxis.AXIS_Z); } //Default value
+            if (!DA.GetData(5, ref Direction)) { Direction = new ENUM_Axis(EAxis.A_Z); } //Default value
             // The direction is checked whatever the distribution type. An invalid axis only warns
             // and the load is still built with it.
-            if (Direction.Value.aValue != EAxis.AXIS_X && Direction.Value.aValue != EAxis.AXIS_Y && Direction.Value.aValue != EAxis.AXIS_Z)
+            if (Direction.Value.t != EAxis.A_X && Direction.Value.t != EAxis.A_Y && Direction.Value.t != EAxis.A_Z)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Invalid direction. Choose from amongst: X, Y and Z.");
             if (!DA.GetData(6, ref P1)) { }
             if (!DA.GetData(7, ref P2)) { }
@@ -139,7 +139,7 @@ namespace GrassHopperToAxisVM
             // Unset points keep their default of the origin, so the origin is read as missing. A
             // point really placed at the origin counts as missing too. The warning needs at least
             // two of the three points to be at the origin, and it never stops the solution.
-            if (Distribution.Value.aValue == ELoadDistributionType.LDT_LINEAR &&
+            if (Distribution.Value.t == ELoadDistributionType.LDT_LINEAR &&
                 ((P1 == Point3d.Origin && P2 == Point3d.Origin) || (P2 == Point3d.Origin && P3 == Point3d.Origin) || (P1 == Point3d.Origin && P3 == Point3d.Origin)))
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Linear load distribution requires three different reference points.");
             // An unset intensity is zero, so the check below can tell when no intensity was given

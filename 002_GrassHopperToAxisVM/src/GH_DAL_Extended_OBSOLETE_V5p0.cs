@@ -4,7 +4,7 @@ using Grasshopper.Kernel;
 using Rhino.Geometry;
 
 using AxisVM;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -129,14 +129,14 @@ namespace GrassHopperToAxisVM
             { distributionType = new ENUM_DistributionType(AxisVM.EDistributionType.eDISTRIBUTION_TYPE_Global); }
 
             if (!DA.GetData(4, ref loadDistrType))
-            { loadDistrType = new ENUM_LoadDistributionType(AxisVM.ELoadDistributionType.eLOAD_DISTRIBUTION_TYPE_Const); }
+            { loadDistrType = new ENUM_LoadDistributionType(AxisVM.ELoadDistributionType.LDT_CONSTANT); }
 
             if (!DA.GetData(5, ref axis))
-            { axis = new ENUM_Axis(AxisVM.EAxis.eAxisZ); }
+            { axis = new ENUM_Axis(AxisVM.EAxis.A_Z); }
 
             // Only an error message is raised here; the solution is not aborted, so the load is
             // still created with this axis.
-            if (axis.Value.t != AxisVM.EAxis.eAxisX && axis.Value.t != AxisVM.EAxis.eAxisY && axis.Value.t != AxisVM.EAxis.eAxisZ)
+            if (axis.Value.t != AxisVM.EAxis.A_X && axis.Value.t != AxisVM.EAxis.A_Y && axis.Value.t != AxisVM.EAxis.A_Z)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Invalid direction. Choose from amongst: X, Y and Z.");
 
             if (!DA.GetData(6, ref point1)) { }
@@ -146,7 +146,7 @@ namespace GrassHopperToAxisVM
             // The origin stands for an unset point, so a real reference point at the origin reads
             // as missing. Two of the three points at the origin raise the error; one alone passes,
             // and nothing checks that the points are distinct or not collinear.
-            if (loadDistrType.Value.t == AxisVM.ELoadDistributionType.eLOAD_DISTRIBUTION_TYPE_Linear &&
+            if (loadDistrType.Value.t == AxisVM.ELoadDistributionType.LDT_LINEAR &&
                ((point1 == Point3d.Origin && point2 == Point3d.Origin) || (point2 == Point3d.Origin && point3 == Point3d.Origin) || (point1 == Point3d.Origin && point3 == Point3d.Origin))) 
                 { AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Linear load distribution requires three different reference points."); } 
 

@@ -4,8 +4,7 @@ using System.Windows.Forms;
 using Grasshopper.Kernel;
 using Rhino.Geometry;
 using Grasshopper.Kernel.Types;
-using GrassHopperToAxisVM.Structs;
-using GrassHopperToAxisVM.Utils;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -90,7 +89,7 @@ namespace GrassHopperToAxisVM
             if (!DA.GetData(6, ref reference)) { }
             // The warning needs both a wire and a non-null value, so an empty Reference input
             // stays silent.
-            if (csys.Value.t != AxisVM.ESystem.ESYSTEM_REFERENCE && Params.Input[6].SourceCount > 0 && reference.Value != null)
+            if (csys.Value.t != AxisVM.ESystem.S_REFERENCE && Params.Input[6].SourceCount > 0 && reference.Value != null)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, $"Set the CSys to Reference in order to consider the Reference input.");
 
             AxDomainConcentratedLoad outt = new AxDomainConcentratedLoad(mesh.Value, domain.Value, f.Value, m.Value, pos, reference.Value, csys.Value);

@@ -4,8 +4,6 @@ using System.Drawing;
 using Rhino.Geometry;
 using GrassHopperToAxisVM.Properties;
 
-using AxisVM = AxisVM_V22;
-using Structs = DataStructures_V22;
 
 namespace GrassHopperToAxisVM
 {
@@ -99,7 +97,7 @@ namespace GrassHopperToAxisVM
             if (!DA.GetData(6, ref reference)) { /*It's okay to not define a reference */ }
             // A reference is only used in the Reference system; otherwise a wired reference is
             // flagged as an error, but the load is still built.
-            if ((cSys.Value.t != AxisVM.ESystem.sysREFERENCE) && (Params.Input[6].SourceCount > 0) && (reference.Value != null))
+            if ((cSys.Value.t != AxisVM.ESystem.S_REFERENCE) && (Params.Input[6].SourceCount > 0) && (reference.Value != null))
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Set the CSys to Reference in order to consider the Reference input.");
             
 

@@ -4,7 +4,7 @@ using Grasshopper.Kernel;
 using Rhino.Geometry;
 
 using AxisVM;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -89,7 +89,7 @@ namespace GrassHopperToAxisVM
             // is still built with it.
             if (!DA.GetData(2, ref cSys)) { 
             }
-            else if (cSys.Value.t == AxisVM.ESystem.eSystemReference)
+            else if (cSys.Value.t == AxisVM.ESystem.S_REFERENCE)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "This CSys is not valid for this component. Select Global or Local.");
 
             if (!DA.GetData(3, ref distributionType)) { }

@@ -5,8 +5,7 @@ using System.Windows.Forms;
 using Grasshopper.Kernel;
 using Rhino.Geometry;
 using Grasshopper.Kernel.Types;
-using GrassHopperToAxisVM.Structs;
-using GrassHopperToAxisVM.Utils;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -96,7 +95,7 @@ namespace GrassHopperToAxisVM
             // Unlike the concentrated line load component, a reference system here sets stop and
             // suppresses the output.
             if (!DA.GetData(2, ref csys)) { }
-            else if (csys.Value.t == AxisVM.ESystem.ESYSTEM_REFERENCE) { AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, $"This CSys is not valid for this component. Select Global or Local."); stop = true; }
+            else if (csys.Value.t == AxisVM.ESystem.S_REFERENCE) { AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, $"This CSys is not valid for this component. Select Global or Local."); stop = true; }
             if (!DA.GetData(3, ref distrType)) { }
             if (!DA.GetData(4, ref pos1)) { pos1 = 0; }
             if (!DA.GetData(5, ref pos2)) { pos2 = 1; }            

@@ -1,6 +1,6 @@
 using System;
 using Grasshopper.Kernel;
-using AxisVM4_DotNet_Addin.CompatibleOBSOLETE_V5p0.Structs;
+using static GrassHopperToAxisVM.Structs;
 using GH_IO.Serialization;
 using System.Drawing;
 

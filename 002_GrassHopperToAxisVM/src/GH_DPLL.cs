@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;
-using GrassHopperToAxisVM.Parameters;
-using AxisVM.AxisVM;
 using Grasshopper;
 using System.Security.Principal;
-using GrassHopperToAxisVM.Support;
 using System.Drawing;
-using Structs = AxisVM.AxisVM.Structs;
+using Structs = GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {

@@ -1,4 +1,4 @@
-using AxisVM4_DotNet_Addin.CompatibleOBSOLETE_V5p0.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Grasshopper.Kernel;
 using GH_IO.Serialization;
 using Rhino.Geometry;

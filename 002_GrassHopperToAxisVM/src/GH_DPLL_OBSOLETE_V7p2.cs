@@ -5,8 +5,7 @@ using System.Collections.Generic;
 using Rhino.Geometry;
 using GrassHopperToAxisVM.Properties;
 
-using AxisVM = AxisVM_V22;
-using Structs = DataStructures_V22;
+using Structs = GrassHopperToAxisVM.Structs;
 
 
 namespace GrassHopperToAxisVM

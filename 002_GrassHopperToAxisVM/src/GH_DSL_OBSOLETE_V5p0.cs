@@ -1,7 +1,7 @@
 using System;
 using Grasshopper.Kernel;
 using System.Drawing;
-using AxisVM4_DotNet_Addin.CompatibleOBSOLETE_V5p0.Structs;
+using static GrassHopperToAxisVM.Structs;
 using GH_IO.Serialization;
 
 namespace GrassHopperToAxisVM

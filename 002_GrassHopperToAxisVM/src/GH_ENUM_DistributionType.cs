@@ -5,7 +5,7 @@ using Rhino.Geometry;
 using GH_IO.Serialization;
 using Grasshopper.Kernel.Attributes;
 using Grasshopper.Kernel.Special;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -19,7 +19,7 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// Starts at enum value 0 until the user picks an entry or a saved value is read.
         /// </summary>
-        public ENUM_DistributionType chosen = new ENUM_DistributionType(0);
+        public Structs.ENUM_DistributionType chosen = new Structs.ENUM_DistributionType(0);
         System.EventHandler handler;
         #endregion
         public GH_ENUM_DistributionType() : base("DistributionType", "DistT",
@@ -34,7 +34,7 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public void OnHandler(object sender, System.EventArgs e)
         {
-            chosen = new ENUM_DistributionType((AxisVM.EDistributionType)Enum.Parse(typeof(AxisVM.EDistributionType), ((System.Windows.Forms.ToolStripMenuItem)sender).Text));
+            chosen = new Structs.ENUM_DistributionType((AxisVM.EDistributionType)Enum.Parse(typeof(AxisVM.EDistributionType), ((System.Windows.Forms.ToolStripMenuItem)sender).Text));
             // Expiring the solution makes the new choice flow downstream right away.
             ExpireSolution(true);
         }
@@ -83,7 +83,7 @@ namespace GrassHopperToAxisVM
         public override bool Read(GH_IReader reader)
         {
             base.Read(reader);
-            chosen = new ENUM_DistributionType(reader.GetInt32("chosen"));
+            chosen = new Structs.ENUM_DistributionType(reader.GetInt32("chosen"));
             return true;
         }
         public override bool Write(GH_IWriter writer)

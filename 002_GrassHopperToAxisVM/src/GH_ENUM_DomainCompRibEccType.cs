@@ -5,7 +5,7 @@ using Rhino.Geometry;
 using GH_IO.Serialization;
 using Grasshopper.Kernel.Attributes;
 using Grasshopper.Kernel.Special;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -19,7 +19,7 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// Starts at enum value 1 until the user picks an entry or a saved value is read.
         /// </summary>
-        public ENUM_DomainCompRibEccType chosen = new ENUM_DomainCompRibEccType(1);
+        public Structs.ENUM_DomainCompRibEccType chosen = new Structs.ENUM_DomainCompRibEccType(1);
         System.EventHandler handler;
         #endregion
         public GH_ENUM_DomainCompRibEccType() : base("DomainCompRibEccType", "DCReccT",
@@ -33,7 +33,7 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public void OnHandler(object sender, System.EventArgs e)
         {
-            chosen = new ENUM_DomainCompRibEccType((AxisVM.EDomainCompRibEccType)Enum.Parse(typeof(AxisVM.EDomainCompRibEccType), ((System.Windows.Forms.ToolStripMenuItem)sender).Text));
+            chosen = new Structs.ENUM_DomainCompRibEccType((AxisVM.EDomainCompRibEccType)Enum.Parse(typeof(AxisVM.EDomainCompRibEccType), ((System.Windows.Forms.ToolStripMenuItem)sender).Text));
             // Expiring the solution sends the new choice downstream right away.
             ExpireSolution(true);
         }
@@ -78,7 +78,7 @@ namespace GrassHopperToAxisVM
         public override bool Read(GH_IReader reader)
         {
             base.Read(reader);
-            chosen = new ENUM_DomainCompRibEccType(reader.GetInt32("chosen"));
+            chosen = new Structs.ENUM_DomainCompRibEccType(reader.GetInt32("chosen"));
             return true;
         }
         public override bool Write(GH_IWriter writer)

@@ -5,7 +5,7 @@ using Rhino.Geometry;
 using GH_IO.Serialization;
 using Grasshopper.Kernel.Attributes;
 using Grasshopper.Kernel.Special;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -19,7 +19,7 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// Starts at enum value 0 until the user picks an entry or a saved value is read.
         /// </summary>
-        public ENUM_DomainExcentricityType chosen = new ENUM_DomainExcentricityType(0);
+        public Structs.ENUM_DomainExcentricityType chosen = new Structs.ENUM_DomainExcentricityType(0);
         System.EventHandler handler;
         #endregion
         public GH_ENUM_DomainExcentricityType() : base("DomainEccentricityType", "DomEccT",
@@ -33,7 +33,7 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public void OnHandler(object sender, System.EventArgs e)
         {
-            chosen = new ENUM_DomainExcentricityType((AxisVM.EDomainExcentricityType)Enum.Parse(typeof(AxisVM.EDomainExcentricityType), ((System.Windows.Forms.ToolStripMenuItem)sender).Text));
+            chosen = new Structs.ENUM_DomainExcentricityType((AxisVM.EDomainExcentricityType)Enum.Parse(typeof(AxisVM.EDomainExcentricityType), ((System.Windows.Forms.ToolStripMenuItem)sender).Text));
             // Expiring the solution sends the new choice downstream right away.
             ExpireSolution(true);
         }
@@ -79,7 +79,7 @@ namespace GrassHopperToAxisVM
         public override bool Read(GH_IReader reader)
         {
             base.Read(reader);
-            chosen = new ENUM_DomainExcentricityType(reader.GetInt32("chosen"));
+            chosen = new Structs.ENUM_DomainExcentricityType(reader.GetInt32("chosen"));
             return true;
         }
         public override bool Write(GH_IWriter writer)

@@ -5,7 +5,7 @@ using Rhino.Geometry;
 using GH_IO.Serialization;
 using Grasshopper.Kernel.Attributes;
 using Grasshopper.Kernel.Special;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -19,7 +19,7 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// Starts at enum value 0 until the user picks an entry or a saved value is read.
         /// </summary>
-        public ENUM_DomainVariableThicknessType chosen = new ENUM_DomainVariableThicknessType(0);
+        public Structs.ENUM_DomainVariableThicknessType chosen = new Structs.ENUM_DomainVariableThicknessType(0);
         System.EventHandler handler;
         #endregion
         public GH_ENUM_DomainVariableThicknessType() : base("DomainVariableThicknessType", "DomVarThcT",
@@ -34,7 +34,7 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public void OnHandler(object sender, System.EventArgs e)
         {
-            chosen = new ENUM_DomainVariableThicknessType((AxisVM.EDomainVariableThicknessType)Enum.Parse(typeof(AxisVM.EDomainVariableThicknessType), ((System.Windows.Forms.ToolStripMenuItem)sender).Text));
+            chosen = new Structs.ENUM_DomainVariableThicknessType((AxisVM.EDomainVariableThicknessType)Enum.Parse(typeof(AxisVM.EDomainVariableThicknessType), ((System.Windows.Forms.ToolStripMenuItem)sender).Text));
             // Expiring the solution sends the new choice downstream right away.
             ExpireSolution(true);
         }
@@ -80,7 +80,7 @@ namespace GrassHopperToAxisVM
         public override bool Read(GH_IReader reader)
         {
             base.Read(reader);
-            chosen = new ENUM_DomainVariableThicknessType(reader.GetInt32("chosen"));
+            chosen = new Structs.ENUM_DomainVariableThicknessType(reader.GetInt32("chosen"));
             return true;
         }
         public override bool Write(GH_IWriter writer)

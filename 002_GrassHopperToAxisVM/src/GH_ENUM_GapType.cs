@@ -5,7 +5,7 @@ using Rhino.Geometry;
 using GH_IO.Serialization;
 using Grasshopper.Kernel.Attributes;
 using Grasshopper.Kernel.Special;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -19,7 +19,7 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// Starts at enum value 0 until the user picks an entry or a saved value is read.
         /// </summary>
-        public ENUM_GapType chosen = new ENUM_GapType(0);
+        public Structs.ENUM_GapType chosen = new Structs.ENUM_GapType(0);
         System.EventHandler handler;
         #endregion
         public GH_ENUM_GapType() : base("GapType", "GapTyp",
@@ -33,7 +33,7 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public void OnHandler(object sender, System.EventArgs e)
         {
-            chosen = new ENUM_GapType((AxisVM.EGapType)Enum.Parse(typeof(AxisVM.EGapType), ((System.Windows.Forms.ToolStripMenuItem)sender).Text));
+            chosen = new Structs.ENUM_GapType((AxisVM.EGapType)Enum.Parse(typeof(AxisVM.EGapType), ((System.Windows.Forms.ToolStripMenuItem)sender).Text));
             // Expiring the solution sends the new choice downstream right away.
             ExpireSolution(true);
         }
@@ -78,7 +78,7 @@ namespace GrassHopperToAxisVM
         public override bool Read(GH_IReader reader)
         {
             base.Read(reader);
-            chosen = new ENUM_GapType(reader.GetInt32("chosen"));
+            chosen = new Structs.ENUM_GapType(reader.GetInt32("chosen"));
             return true;
         }
         public override bool Write(GH_IWriter writer)

@@ -5,7 +5,7 @@ using Rhino.Geometry;
 using GH_IO.Serialization;
 using Grasshopper.Kernel.Attributes;
 using Grasshopper.Kernel.Special;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -19,7 +19,7 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// Starts at enum value 0 until the user picks an entry or a saved value is read.
         /// </summary>
-        public ENUM_GroupCombinationType chosen = new ENUM_GroupCombinationType(0);
+        public Structs.ENUM_GroupCombinationType chosen = new Structs.ENUM_GroupCombinationType(0);
         System.EventHandler handler;
         #endregion
         public GH_ENUM_GroupCombinationType() : base("GroupCombinationType", "LGCT",
@@ -33,7 +33,7 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public void OnHandler(object sender, System.EventArgs e)
         {
-            chosen = new ENUM_GroupCombinationType((AxisVM.EGroupCombinationType)Enum.Parse(typeof(AxisVM.EGroupCombinationType), ((System.Windows.Forms.ToolStripMenuItem)sender).Text));
+            chosen = new Structs.ENUM_GroupCombinationType((AxisVM.EGroupCombinationType)Enum.Parse(typeof(AxisVM.EGroupCombinationType), ((System.Windows.Forms.ToolStripMenuItem)sender).Text));
             // Expiring the solution sends the new choice downstream right away.
             ExpireSolution(true);
         }
@@ -79,7 +79,7 @@ namespace GrassHopperToAxisVM
         public override bool Read(GH_IReader reader)
         {
             base.Read(reader);
-            chosen = new ENUM_GroupCombinationType(reader.GetInt32("chosen"));
+            chosen = new Structs.ENUM_GroupCombinationType(reader.GetInt32("chosen"));
             return true;
         }
         public override bool Write(GH_IWriter writer)

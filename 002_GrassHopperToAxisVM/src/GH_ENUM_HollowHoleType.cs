@@ -5,7 +5,7 @@ using Rhino.Geometry;
 using GH_IO.Serialization;
 using Grasshopper.Kernel.Attributes;
 using Grasshopper.Kernel.Special;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -19,7 +19,7 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// Starts at enum value 1 until the user picks an entry or a saved value is read.
         /// </summary>
-        public ENUM_HollowHoleType chosen = new ENUM_HollowHoleType(1);
+        public Structs.ENUM_HollowHoleType chosen = new Structs.ENUM_HollowHoleType(1);
         System.EventHandler handler;
         #endregion
         public GH_ENUM_HollowHoleType() : base("HollowHoleType", "HHT",
@@ -33,7 +33,7 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public void OnHandler(object sender, System.EventArgs e)
         {
-            chosen = new ENUM_HollowHoleType((AxisVM.EHollowHoleType)Enum.Parse(typeof(AxisVM.EHollowHoleType), ((System.Windows.Forms.ToolStripMenuItem)sender).Text));
+            chosen = new Structs.ENUM_HollowHoleType((AxisVM.EHollowHoleType)Enum.Parse(typeof(AxisVM.EHollowHoleType), ((System.Windows.Forms.ToolStripMenuItem)sender).Text));
             // Expiring the solution sends the new choice downstream right away.
             ExpireSolution(true);
         }
@@ -79,7 +79,7 @@ namespace GrassHopperToAxisVM
         public override bool Read(GH_IReader reader)
         {
             base.Read(reader);
-            chosen = new ENUM_HollowHoleType(reader.GetInt32("chosen"));
+            chosen = new Structs.ENUM_HollowHoleType(reader.GetInt32("chosen"));
             return true;
         }
         public override bool Write(GH_IWriter writer)

@@ -6,7 +6,7 @@ using Grasshopper.Kernel.Special;
 using Grasshopper.Kernel;
 using Rhino.Commands;
 using GH_IO.Serialization;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {

@@ -68,7 +68,7 @@ namespace GrassHopperToAxisVM
 
             // Rejects any line type other than truss or beam. A null or empty line skips the check
             // and reaches the constructor unchanged.
-            if (axLine?.Value != null && axLine.Value.line.Count > 0 && axLine.Value.lineType.t != AxisVM.ELineType.Truss && axLine.Value.lineType.t != AxisVM.ELineType.Beam)
+            if (axLine?.Value != null && axLine.Value.line.Count > 0 && axLine.Value.lineType.t != AxisVM.ELineType.LT_TRUSS && axLine.Value.lineType.t != AxisVM.ELineType.LT_BEAM)
             {
                 this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "AxLine input: only trusses or beams are accepted.");
 
@@ -118,14 +118,14 @@ namespace GrassHopperToAxisVM
                 }
             }
 
-            bool isTruss = (axLine?.Value != null && axLine.Value.line.Count > 0 && axLine.Value.lineType.t == AxisVM.ELineType.Truss);
+            bool isTruss = (axLine?.Value != null && axLine.Value.line.Count > 0 && axLine.Value.lineType.t == AxisVM.ELineType.LT_TRUSS);
             double dPositionToUse = dPosition;
 
             // A truss is only loaded along its axis at its start. A non-X direction is fatal, and
             // any other position is replaced by 0.
             if (isTruss)
             {
-                if (axDirection.Value.t != AxisVM.EAxis.X)
+                if (axDirection.Value.t != AxisVM.EAxis.A_X)
                 {
                     this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "For trusses only direction X is valid input.");
                     fatalError = true;

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Grasshopper.Kernel;
 using Rhino.Geometry;
-using AxisVM4PluginTypesAndServices;
 
-using AxisVM.V10_0_124;
 using GrassHopperToAxisVM;
-using AxisVM4PluginTypesAndServices.DataTypes.Types;
-using AxisVM4PluginTypesAndServices.DataTypes.Structs;
+using static GrassHopperToAxisVM.Structs;
 using GrassHopperToAxisVM.Properties;
 
 namespace GrassHopperToAxisVM

@@ -3,16 +3,12 @@ using System.Collections.Generic;
 using Grasshopper.Kernel;
 using Rhino.Geometry;
 using System.Drawing;
-using AxisVM.Interop.Axis3D;
 using Grasshopper.Kernel.Parameters;   
 using Grasshopper.Kernel.Types;     
 
 
-using GrassHopperToAxisVM.AxCrossSections;
 using Grasshopper.Kernel.Types.Transforms;
-using AxisVM.Interop.Axis3DLT;
-using GrassHopperToAxisVM.GH_Structs;
-using GrassHopperToAxisVM.CustomTypes;
+using static GrassHopperToAxisVM.Structs;
 namespace GrassHopperToAxisVM
 {
     public class GH_LC_OBSOLETE_V5p0 : GH_Component

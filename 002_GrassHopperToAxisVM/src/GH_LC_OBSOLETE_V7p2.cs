@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using Grasshopper.Kernel;
 using System.Linq;
-using AxisVM = Interop.AxisVM;
 
 using System.Windows.Forms;
 using COMTypes = System.Runtime.InteropServices.ComTypes;
 
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {

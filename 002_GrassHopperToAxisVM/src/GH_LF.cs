@@ -41,7 +41,7 @@ namespace GrassHopperToAxisVM
 
             // As with tension-compression, a null line skips the type check and reaches the
             // constructor as null.
-            if (axLine?.Value != null && (axLine.Value.lineType.t != AxisVM.ELineType.Truss && axLine.Value.lineType.t != AxisVM.ELineType.Beam))
+            if (axLine?.Value != null && (axLine.Value.lineType.t != AxisVM.ELineType.LT_TRUSS && axLine.Value.lineType.t != AxisVM.ELineType.LT_BEAM))
             {
                 this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Invalid line type. This load can be applied on trusses or beams only.");
                 return;

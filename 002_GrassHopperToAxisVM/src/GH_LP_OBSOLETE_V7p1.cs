@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Rhino.Geometry;
 using GrassHopperToAxisVM.Properties;
-using Converter = GrassHopperToAxisVM.Helpers.Converter;
 
 namespace GrassHopperToAxisVM
 {

@@ -5,8 +5,7 @@ using System.Windows.Forms;
 using AxisVM;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Parameters;
-using GrassHopperToAxisVM.ENUM;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Rhino.Geometry;
 
 

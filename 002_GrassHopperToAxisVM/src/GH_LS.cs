@@ -1,7 +1,6 @@
 using Grasshopper.Kernel;
 using System;
 using System.Windows.Forms;
-using AxisVM = GrassHopperToAxisVM.Structs.AxisVM;
 using Color = System.Drawing.Color;
 using ToolStripMenuItem = System.Windows.Forms.ToolStripMenuItem;
 
@@ -85,15 +84,15 @@ namespace GrassHopperToAxisVM
             // line type leaves the freshly constructed enum value unchanged.
             if (!DA.GetData(3, ref lsuppEnum) || Params.Input[3].SourceCount == 0)
             {
-                if(line.Value.lineType.t == AxisVM.ELineType.BEAM)
+                if(line.Value.lineType.t == AxisVM.ELineType.LT_BEAM)
                 {
                     lsuppEnum.Value.t = AxisVM.ELineSupportType.LST_PASTERNAK_BEAM;
                 }
-                if (line.Value.lineType.t == AxisVM.ELineType.RIB)
+                if (line.Value.lineType.t == AxisVM.ELineType.LT_RIB)
                 {
                     lsuppEnum.Value.t = AxisVM.ELineSupportType.LST_PASTERNAK_RIB;
                 }
-                if (line.Value.lineType.t == AxisVM.ELineType.LINE)
+                if (line.Value.lineType.t == AxisVM.ELineType.LT_SIMPLELINE)
                 {
                     lsuppEnum.Value.t = AxisVM.ELineSupportType.LST_EDGE_GLOB;
                 }
@@ -140,10 +139,10 @@ namespace GrassHopperToAxisVM
             // Pasternak types are tied to their element type, so a wrong pairing reports an error
             // even if the type was chosen explicitly.
             if(lsuppEnum.Value.t == AxisVM.ELineSupportType.LST_PASTERNAK_BEAM)
-                if (!(line.Value.lineType.t == AxisVM.ELineType.BEAM))
+                if (!(line.Value.lineType.t == AxisVM.ELineType.LT_BEAM))
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Line type must be beam for the selected line support type.");
             if (lsuppEnum.Value.t == AxisVM.ELineSupportType.LST_PASTERNAK_RIB)
-                if (!(line.Value.lineType.t == AxisVM.ELineType.RIB))
+                if (!(line.Value.lineType.t == AxisVM.ELineType.LT_RIB))
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Line type must be rib for the selected line support type.");
 
             bool isRef= lsuppEnum.Value.t == AxisVM.ELineSupportType.LST_REFERENCE;

@@ -88,11 +88,11 @@ namespace GrassHopperToAxisVM
             // default type.
             if (!DA.GetData(3, ref type) || Params.Input[3].SourceCount == 0)
             {
-                if (line.Value.lineType.t == ELineType.BEAM)
+                if (line.Value.lineType.t == ELineType.LT_BEAM)
                     type.Value.t = ELineSupportType.ELASTIC_FOUNDATION_BEAM;
-                if (line.Value.lineType.t == ELineType.RIB)
+                if (line.Value.lineType.t == ELineType.LT_RIB)
                     type.Value.t = ELineSupportType.ELASTIC_FOUNDATION_RIB;
-                if (line.Value.lineType.t == ELineType.SIMPLE_LINE)
+                if (line.Value.lineType.t == ELineType.LT_SIMPLELINE)
                     type.Value.t = ELineSupportType.ELASTIC_FOUNDATION_GLOBAL_EDGE;
             }
             // Only beam and rib foundations can exist without a domain. Every edge type needs
@@ -121,9 +121,9 @@ namespace GrassHopperToAxisVM
             }
             // These checks run after the type has been inferred, so an inferred type always
             // matches its line. They only catch an explicit type that conflicts with the line.
-            if (type.Value.t == ELineSupportType.ELASTIC_FOUNDATION_BEAM && line.Value.lineType.t != ELineType.BEAM)
+            if (type.Value.t == ELineSupportType.ELASTIC_FOUNDATION_BEAM && line.Value.lineType.t != ELineType.LT_BEAM)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Line type must be beam for the selected line support type.");
-            if (type.Value.t == ELineSupportType.ELASTIC_FOUNDATION_RIB && line.Value.lineType.t != ELineType.RIB)
+            if (type.Value.t == ELineSupportType.ELASTIC_FOUNDATION_RIB && line.Value.lineType.t != ELineType.LT_RIB)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Line type must be rib for the selected line support type.");
 
             // Errors above do not block construction. The support is always built and output,

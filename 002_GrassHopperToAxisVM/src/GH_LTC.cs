@@ -41,7 +41,7 @@ namespace GrassHopperToAxisVM
 
             // A null line skips the type check and passes into the constructor through
             // axLine?.Value. Only a present line of another type is rejected.
-            if (axLine?.Value != null && (axLine.Value.lineType.t != AxisVM.ELineType.Truss && axLine.Value.lineType.t != AxisVM.ELineType.Beam))
+            if (axLine?.Value != null && (axLine.Value.lineType.t != AxisVM.ELineType.LT_TRUSS && axLine.Value.lineType.t != AxisVM.ELineType.LT_BEAM))
             {
                 this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Invalid line type. This load can be applied on trusses or beams only.");
                 return;

@@ -172,10 +172,10 @@ namespace GrassHopperToAxisVM
             // it. An unsupported type only gives a warning and is still passed on.
             if (DA.GetData(6, ref lineType))
             {
-                if (lineType.Value.t != ELineType.ELT_TRUSS &&
-                    lineType.Value.t != ELineType.ELT_RIB &&
-                    lineType.Value.t != ELineType.ELT_BEAM &&
-                    lineType.Value.t != ELineType.ELT_LINE)
+                if (lineType.Value.t != ELineType.LT_TRUSS &&
+                    lineType.Value.t != ELineType.LT_RIB &&
+                    lineType.Value.t != ELineType.LT_BEAM &&
+                    lineType.Value.t != ELineType.LT_SIMPLELINE)
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Selected line type is not valid for this component. Choose truss, rib, beam or simple line.");
             }
 
@@ -201,7 +201,7 @@ namespace GrassHopperToAxisVM
             // componentExit, but reading continues so every warning can still be raised.
             if (!DA.GetData(4, ref csStart))
             {
-                if (lineType.Value.t != ELineType.ELT_LINE)
+                if (lineType.Value.t != ELineType.LT_SIMPLELINE)
                 {
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Cross-Section input is required for the selected line type.");
                     componentExit = true;
@@ -227,7 +227,7 @@ namespace GrassHopperToAxisVM
 
             if (!DA.GetData(1, ref material) )
             {
-                if (lineType.Value.t != ELineType.ELT_LINE)
+                if (lineType.Value.t != ELineType.LT_SIMPLELINE)
                 {
                     // A missing material is accepted only when both ends are composite. If either
                     // end is not composite, or only one is, the line cannot be built without a
@@ -242,7 +242,7 @@ namespace GrassHopperToAxisVM
             
             // When no material is connected, the default Material may carry no properties; the
             // null-conditional chain skips the timber check in that case.
-            if (material?.Value?.matProps != null && material.Value.matProps.MatType == EMaterialType.MAT_TIMBER && (serviceClass == 0 || kdef==0.0))
+            if (material?.Value?.matProps != null && material.Value.matProps.MatType == EMaterialType.mtTimber && (serviceClass == 0 || kdef==0.0))
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning,"AxLine with timber material needs valid ServiceClass and kdef input.");
             }
@@ -271,7 +271,7 @@ namespace GrassHopperToAxisVM
             //Getting the rest of the parameters - Line Eccentricity
             // Warning for wrong eccentricity type
             if (DA.GetData(13, ref lineEccentricity) &&
-                lineEccentricity.Value.startEccentricityType.t == ELEEccType.ELET_RIB_DOMAIN && lineType.Value.t != ELineType.ELT_RIB)
+                lineEccentricity.Value.startEccentricityType.t == ELEEccType.ELET_RIB_DOMAIN && lineType.Value.t != ELineType.LT_RIB)
             {
                 //Give a warning message in the command line if wrong eccentricity type
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning,

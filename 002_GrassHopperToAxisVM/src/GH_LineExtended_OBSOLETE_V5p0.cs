@@ -146,11 +146,11 @@ namespace GrassHopperToAxisVM
             // Reporting an unsupported line type does not stop the solution. Output is still built
             // with that type.
             if (!DA.GetData(6, ref LineType)) { }
-            else if (LineType.Value.t != ELineType.SIMPLE_LINE && LineType.Value.t != ELineType.RIB && LineType.Value.t != ELineType.BEAM && LineType.Value.t != ELineType.TRUSS)
+            else if (LineType.Value.t != ELineType.LT_SIMPLELINE && LineType.Value.t != ELineType.LT_RIB && LineType.Value.t != ELineType.LT_BEAM && LineType.Value.t != ELineType.LT_TRUSS)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Selected line type is not valid for this component. Choose truss, rib, beam or simple line.");
             // The material is only mandatory for non-simple lines. A simple line with no material
             // keeps the default-constructed Material_OBSOLETE_V5p0.
-            if (!DA.GetData(1, ref Material) && LineType.Value.t != ELineType.SIMPLE_LINE)
+            if (!DA.GetData(1, ref Material) && LineType.Value.t != ELineType.LT_SIMPLELINE)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Material input is required for the selected line type.");
             }
@@ -167,7 +167,7 @@ namespace GrassHopperToAxisVM
             }
             // When the start cross-section is missing for a non-simple line, only the error is
             // raised. The else branch never runs, so no output is set.
-            if (!DA.GetData(4, ref CsStart) && LineType.Value.t != ELineType.SIMPLE_LINE)
+            if (!DA.GetData(4, ref CsStart) && LineType.Value.t != ELineType.LT_SIMPLELINE)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Cross-Section input is required for the selected line type.");
             }
@@ -184,7 +184,7 @@ namespace GrassHopperToAxisVM
                 if (!DA.GetData(10, ref TrussNonLinType))
                 {
                     // default value
-                    TrussNonLinType = new ENUM_LineNonLinearity(ELineNonLinearity.TENSION_AND_COMPRESSION);
+                    TrussNonLinType = new ENUM_LineNonLinearity(ELineNonLinearity.lnlTensionAndCompression);
                 }
 
                 if (!DA.GetData(11, ref Resistance)) { }
@@ -193,7 +193,7 @@ namespace GrassHopperToAxisVM
                 // that to a null value. Only the start eccentricity type is checked against the
                 // rib-domain rule.
                 if (!DA.GetData(12, ref Eccentricity)) { }
-                else if (Eccentricity.Value.startEccentricityType.t == ELEEccType.ECC_RIB_DOMAIN && LineType.Value.t != ELineType.RIB)
+                else if (Eccentricity.Value.startEccentricityType.t == ELEEccType.ELET_RIB_DOMAIN && LineType.Value.t != ELineType.LT_RIB)
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Eccentricity type RibDomain is valid only for Rib line type.");
                 if (!DA.GetData(13, ref dom1)) { }
                 if (!DA.GetData(14, ref dom2)) { }

@@ -9,7 +9,7 @@ using Rhino.Geometry;
 
 using AxisVM;
 using GrassHopperToAxisVM.Properties;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 namespace GrassHopperToAxisVM
 {
     /// <summary>
@@ -153,7 +153,7 @@ namespace GrassHopperToAxisVM
                 {
                     // Lines of any type other than beam or rib are excluded from the path and
                     // flagged, instead of being dropped silently.
-                    if (axl.Value.lineType.t != AxisVM.ELineType.L_BEAM && axl.Value.lineType.t != AxisVM.ELineType.L_RIB) { containsGeometry = true; }
+                    if (axl.Value.lineType.t != AxisVM.ELineType.LT_BEAM && axl.Value.lineType.t != AxisVM.ELineType.LT_RIB) { containsGeometry = true; }
                     else { axisLineIn.Add(axl.Value); }
                 }
                 else { containsNull = true; }

@@ -78,7 +78,7 @@ namespace GrassHopperToAxisVM
             }
             // Reference is a valid system value elsewhere, but this load type only accepts Global
             // or Local.
-            if (system.Value.t == AxisVM.ESystem.Reference)
+            if (system.Value.t == AxisVM.ESystem.S_REFERENCE)
             {
                 this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, $"'Reference' is invalid for this load type. Choose 'Global' or 'Local' coordinate system.");
                 fatalError = true;

@@ -87,14 +87,14 @@ namespace GrassHopperToAxisVM
             }
             // Projected distribution only goes with the global system. Of the four system and type
             // pairs, Local with Projected is the one that is rejected.
-            if (system.Value.t == AxisVM.ESystem.Local && distributionType.Value.t == AxisVM.EBeamRibDistributionType.Projected)
+            if (system.Value.t == AxisVM.ESystem.S_LOCAL && distributionType.Value.t == AxisVM.EBeamRibDistributionType.Projected)
             {
                 this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, $"'Local' and 'Projected' is an invalid combination. Accepted settings: 'Global Length', 'Global Projected', 'Local Length'.");
                 fatalError = true;
             };
             // This check is independent of the one above. Reference combined with Projected raises
             // only this error.
-            if (system.Value.t == AxisVM.ESystem.Reference)
+            if (system.Value.t == AxisVM.ESystem.S_REFERENCE)
             {
                 this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, $"'Reference' is invalid for this load type. Choose 'Global' or 'Local' coordinate system.");
                 fatalError = true;

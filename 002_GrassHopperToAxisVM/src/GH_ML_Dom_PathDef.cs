@@ -13,7 +13,6 @@ using Rhino.Display;
 using Rhino.Geometry;
 using Rhino.Geometry.Collections;
 
-using Structs = AxisVMAPI_API_Wrapper.Structs;
 
 namespace GrassHopperToAxisVM
 {

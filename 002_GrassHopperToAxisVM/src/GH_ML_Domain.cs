@@ -10,7 +10,7 @@ using Rhino.Geometry;
 
 using AxisVM;
 using GrassHopperToAxisVM.Properties;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {

@@ -7,7 +7,7 @@ using Grasshopper.Kernel.Types;
 
 using Rhino.Geometry;
 
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {

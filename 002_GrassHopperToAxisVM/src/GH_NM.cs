@@ -6,7 +6,7 @@ using Grasshopper.Kernel;
 
 using AxisVM;
 using GrassHopperToAxisVM.Properties;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Grasshopper.Kernel.Types;
 using Rhino.Geometry;
 

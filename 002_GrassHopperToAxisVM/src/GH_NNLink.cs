@@ -84,10 +84,10 @@ namespace GrassHopperToAxisVM
             // Reference coordinate system is rejected; only global or local is valid for this
             // link.
             if (!DA.GetData(2, ref Enum_ReferenceSystem)) { }
-            else { if (Enum_ReferenceSystem.Value.t == ESystem.COORD_SYSTEM_REFERENCE) AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Invalid CSys input is selected. Choose Global or Local."); }
+            else { if (Enum_ReferenceSystem.Value.t == ESystem.S_REFERENCE) AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Invalid CSys input is selected. Choose Global or Local."); }
             // A reference is required only for local systems. The check uses the enum value read
             // above, or its default if CSys was not read.
-            if (!DA.GetData(3, ref AxRef) && Enum_ReferenceSystem.Value.t == ESystem.COORD_SYSTEM_LOCAL) { AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Reference input is required, since local coordinate system is chosen."); }
+            if (!DA.GetData(3, ref AxRef) && Enum_ReferenceSystem.Value.t == ESystem.S_LOCAL) { AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Reference input is required, since local coordinate system is chosen."); }
             if (!DA.GetData(4, ref Enum_PosType)) { }
             if (!DA.GetData(5, ref d)) { }
             if (!DA.GetData(6, ref Stiffness)) { }

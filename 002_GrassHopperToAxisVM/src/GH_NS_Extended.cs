@@ -4,11 +4,10 @@ using System.Windows.Forms;
 
 using Grasshopper.GUI.Gradient;
 using Grasshopper.Kernel;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Rhino.Geometry;
 using GrassHopperToAxisVM.Properties;
 
-using AxisVM = GrassHopperToAxisVM.AXISVM_API.AxisVM;
 
 
 namespace GrassHopperToAxisVM

@@ -100,7 +100,7 @@ namespace GrassHopperToAxisVM
             if (!DA.GetData(4, ref direction)) { }
             // Direction is checked whatever the distribution type, so a constant load also needs
             // X, Y or Z here.
-            if (!(direction.Value.t == AxisVM.EAxis.X || direction.Value.t == AxisVM.EAxis.Y || direction.Value.t == AxisVM.EAxis.Z)) this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Invalid direction. Choose from amongst: X, Y and Z.");
+            if (!(direction.Value.t == AxisVM.EAxis.A_X || direction.Value.t == AxisVM.EAxis.A_Y || direction.Value.t == AxisVM.EAxis.A_Z)) this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Invalid direction. Choose from amongst: X, Y and Z.");
 
             Point3d p1 = new Point3d();
             if (!DA.GetData(5, ref p1)) { }
@@ -111,7 +111,7 @@ namespace GrassHopperToAxisVM
             // Unset points keep Point3d.Origin, so a point at the origin counts as missing. A
             // linear load is rejected when at least two of the three sit there, e.g. P1=(0,0,0),
             // P2=(0,0,0), P3=(1,0,0).
-            if (loadDistrType.Value.t == AxisVM.ELoadDistributionType.LINEAR &&
+            if (loadDistrType.Value.t == AxisVM.ELoadDistributionType.LDT_LINEAR &&
                 ((p1 == Point3d.Origin && p2 == Point3d.Origin) || (p2 == Point3d.Origin && p3 == Point3d.Origin) || (p1 == Point3d.Origin && p3 == Point3d.Origin))) this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Linear load distribution requires three different reference points.");
 
             double intens1 = 0;

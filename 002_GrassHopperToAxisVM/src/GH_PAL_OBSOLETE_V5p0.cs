@@ -10,7 +10,7 @@ using System.Windows.Forms;
 
 using Rhino.Geometry;
 
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -121,7 +121,7 @@ namespace GrassHopperToAxisVM
             }
             // Only the X, Y and Z axes are accepted as load directions; any other axis value is
             // flagged.
-            if (axis.Value.t != AxisVM.EAxis.X && axis.Value.t != AxisVM.EAxis.Y && axis.Value.t != AxisVM.EAxis.Z)
+            if (axis.Value.t != AxisVM.EAxis.A_X && axis.Value.t != AxisVM.EAxis.A_Y && axis.Value.t != AxisVM.EAxis.A_Z)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Invalid direction. Choose from amongst: X, Y and Z.");
             }
@@ -137,7 +137,7 @@ namespace GrassHopperToAxisVM
             // Reference points that are not given stay at Point3d.Origin. For a linear
             // distribution, any two points still at the origin mean there are fewer than three
             // distinct points, and this error is raised.
-            if (loadDistributionType.Value.t == AxisVM.ELoadDistributionType.LD_LINEAR &&
+            if (loadDistributionType.Value.t == AxisVM.ELoadDistributionType.LDT_LINEAR &&
                 (point1 == Point3d.Origin && point2 == Point3d.Origin || point2 == Point3d.Origin && point3 == Point3d.Origin || point1 == Point3d.Origin && point3 == Point3d.Origin))
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Linear load distribution requires three different reference points.");

@@ -4,7 +4,7 @@ using Rhino.Geometry;
 using RVector3d = Rhino.Geometry.Vector3d;
 using System;
 using System.Collections.Generic;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {

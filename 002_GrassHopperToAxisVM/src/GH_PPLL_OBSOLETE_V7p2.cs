@@ -5,12 +5,11 @@ using Grasshopper.Kernel;
 using Rhino.Geometry;
 using System.Drawing;
 
-using AxisVM = Interop.AxisVM;
 
 using System.Windows.Forms;
 using COMTypes = System.Runtime.InteropServices.ComTypes;
 
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {

@@ -81,7 +81,7 @@ namespace GrassHopperToAxisVM
             // Reference is read after the check. The warning below needs both a wire and a
             // non-null value, and the reference is handed on whatever the CSys.
             if (DA.GetData(5, ref axRef)) { };
-            if (enumSystem.Value.t != AxisVM.ESystem.E_SYSTEM_REFERENCE && base.Params.Input[5].SourceCount > 0 && axRef.Value != null)
+            if (enumSystem.Value.t != AxisVM.ESystem.S_REFERENCE && base.Params.Input[5].SourceCount > 0 && axRef.Value != null)
                 base.AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Set the CSys to Reference in order to consider the Reference input.");
 
             

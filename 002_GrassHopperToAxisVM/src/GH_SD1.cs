@@ -269,7 +269,7 @@ namespace GrassHopperToAxisVM
 
                             foreach (int sdMemId in member.Value.axisIDList)
                             {
-                                axSDMembers.set_Selected(sdMemId, ELongBoolean.B_TRUE);
+                                axSDMembers.set_Selected(sdMemId, ELongBoolean.lbTrue);
                                 deleteSDMembers = true;
                             }
                             sdMemberCounter = sdMemberCounter + member.Value.axisIDList.Count;
@@ -283,7 +283,7 @@ namespace GrassHopperToAxisVM
                             {
                             }
                         }
-                        axModel.Lines.SelectAll(ELongBoolean.B_FALSE);
+                        axModel.Lines.SelectAll(ELongBoolean.lbFalse);
                         axModel.EndUpdate();
                     }
                     sdMembers.Clear();
@@ -401,13 +401,13 @@ namespace GrassHopperToAxisVM
             RSteelDesignParameters_EC_SIA_ITA_V172 ec_sia_ita = new RSteelDesignParameters_EC_SIA_ITA_V172
             {
                 slsAngle = inSLS.inclinedMemberAngle,
-                slsEyLimitDef = inSLS.yDeflectionAllowed ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
-                slsEzLimitDef = inSLS.zDeflectionAllowed ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
-                slsHxLimitDef = inSLS.xHorizDisplActive ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
-                slsHyLimitDef = inSLS.yHorizDisplActive ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
-                slsUyDef = inSLS.yPreCamberAllowed ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
-                slsUzDef = inSLS.zPreCamberAllowed ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
-                slsHGlob = inSLS.horizDisplGlobal ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                slsEyLimitDef = inSLS.yDeflectionAllowed ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                slsEzLimitDef = inSLS.zDeflectionAllowed ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                slsHxLimitDef = inSLS.xHorizDisplActive ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                slsHyLimitDef = inSLS.yHorizDisplActive ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                slsUyDef = inSLS.yPreCamberAllowed ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                slsUzDef = inSLS.zPreCamberAllowed ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                slsHGlob = inSLS.horizDisplGlobal ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                 slsHMode = inSLS.heightMethod.t,
                 slsEMode = inSLS.deflectionMethod.t,
                 slsLMode = inSLS.lengthMethod.t,
@@ -426,25 +426,25 @@ namespace GrassHopperToAxisVM
                 slsCustomH = inSLS.h,
                 slsRatio = inSLS.xMax,
 
-                FireResistDef = fireSettings == null ? ELongBoolean.B_FALSE : ELongBoolean.B_TRUE,
+                FireResistDef = fireSettings == null ? ELongBoolean.lbFalse : ELongBoolean.lbTrue,
 
                 DesignApproach = inUS.steelDesignApproach.t,
 
                 SDP_Class = inUS.crsClass,
 
-                YBraced = inUS.braceXY ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
-                ZBraced = inUS.braceXZ ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                YBraced = inUS.braceXY ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                ZBraced = inUS.braceXZ ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
 
-                BreakAtElements = inUS.assembleMembers ? ELongBoolean.B_FALSE : ELongBoolean.B_TRUE,
+                BreakAtElements = inUS.assembleMembers ? ELongBoolean.lbFalse : ELongBoolean.lbTrue,
 
                 fse = inUS.seismicCoefficient,
 
-                FlexuralBuckling = inUS.flexuralBuckling == null ? ELongBoolean.B_FALSE : ELongBoolean.B_TRUE,
-                LateralTorsionalBuckling = inUS.lateralBuckling == null ? ELongBoolean.B_FALSE : ELongBoolean.B_TRUE,
-                WebShearBuckling = inUS.webShearBuckling == null ? ELongBoolean.B_FALSE : ELongBoolean.B_TRUE
+                FlexuralBuckling = inUS.flexuralBuckling == null ? ELongBoolean.lbFalse : ELongBoolean.lbTrue,
+                LateralTorsionalBuckling = inUS.lateralBuckling == null ? ELongBoolean.lbFalse : ELongBoolean.lbTrue,
+                WebShearBuckling = inUS.webShearBuckling == null ? ELongBoolean.lbFalse : ELongBoolean.lbTrue
             };
 
-            if (ec_sia_ita.FlexuralBuckling == ELongBoolean.B_TRUE)
+            if (ec_sia_ita.FlexuralBuckling == ELongBoolean.lbTrue)
             {
                 Structs.AxSDFlexuralBuckling inFB = inUS.flexuralBuckling;
 
@@ -458,16 +458,16 @@ namespace GrassHopperToAxisVM
                 ec_sia_ita.Ly = inFB.yBucklingLengthMode.t == ESteelBucklingLengthMode.SB_CUSTOM ? inFB.yBuckling : 0.0;
                 ec_sia_ita.Lz = inFB.zBucklingLengthMode.t == ESteelBucklingLengthMode.SB_CUSTOM ? inFB.zBuckling : 0.0;
 
-                ec_sia_ita.ConsiderN = inFB.considerN ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
+                ec_sia_ita.ConsiderN = inFB.considerN ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
 
                 ec_sia_ita.BucklingCurvesY = inFB.yCurve.t;
                 ec_sia_ita.BucklingCurvesZ = inFB.zCurve.t;
 
-                ec_sia_ita.BucklLocXZGeom = inFB.yGeomNL ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
-                ec_sia_ita.BucklLocXYGeom = inFB.zGeomNL ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
+                ec_sia_ita.BucklLocXZGeom = inFB.yGeomNL ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
+                ec_sia_ita.BucklLocXYGeom = inFB.zGeomNL ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
             }
 
-            if (ec_sia_ita.LateralTorsionalBuckling == ELongBoolean.B_TRUE)
+            if (ec_sia_ita.LateralTorsionalBuckling == ELongBoolean.lbTrue)
             {
                 Structs.AxSDLateralTorsionalBuckling inLTB = inUS.lateralBuckling;
 
@@ -483,15 +483,15 @@ namespace GrassHopperToAxisVM
                 ec_sia_ita.Mcr = inLTB.mcr;
 
                 ec_sia_ita.LateralSupports = inLTB.lateralSupportType.t;
-                ec_sia_ita.Cantilever = inLTB.cantilever ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
+                ec_sia_ita.Cantilever = inLTB.cantilever ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                 ec_sia_ita.CantileverFixedEnd = inLTB.cantileverFixedEnd.t;
                 
                 ec_sia_ita.LTBucklingCurves = inLTB.curve.t;
 
-                ec_sia_ita.LTBWarp = inLTB.considerWarpingStiffness ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
+                ec_sia_ita.LTBWarp = inLTB.considerWarpingStiffness ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
             }
 
-            if (ec_sia_ita.WebShearBuckling == ELongBoolean.B_TRUE)
+            if (ec_sia_ita.WebShearBuckling == ELongBoolean.lbTrue)
             {
                 Structs.AxSDWebShearBuckling inWSB = inUS.webShearBuckling;
 
@@ -500,11 +500,11 @@ namespace GrassHopperToAxisVM
                 ec_sia_ita.Eta = inWSB.eta;
             }
 
-            if (ec_sia_ita.FireResistDef == ELongBoolean.B_TRUE)
+            if (ec_sia_ita.FireResistDef == ELongBoolean.lbTrue)
             {
                 Structs.AxSDFireSettings inFire = fireSettings.Value;
                 
-                ec_sia_ita.fpOnlyPrescribed = inFire.onlyPrescribed ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
+                ec_sia_ita.fpOnlyPrescribed = inFire.onlyPrescribed ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
 
                 ec_sia_ita.fpKw = inFire.kw;
                 ec_sia_ita.fpC1 = inFire.c1;
@@ -738,8 +738,8 @@ namespace GrassHopperToAxisVM
                     // as true, and a failed save is reported as an error instead of being thrown.
                     if (modelToSavePath != null && modelToSavePath != "")
                     {
-                        ELongBoolean saveModelResult = axModel.SaveToFile(modelToSavePath, ELongBoolean.B_TRUE);
-                        if (!(saveModelResult == ELongBoolean.B_TRUE))
+                        ELongBoolean saveModelResult = axModel.SaveToFile(modelToSavePath, ELongBoolean.lbTrue);
+                        if (!(saveModelResult == ELongBoolean.lbTrue))
                         {
                             AddError(null, "Save model", "Saving model after the SD member creation has not been successful to the given path: " + modelToSavePath + ".");
                         }

@@ -4,19 +4,13 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Text;
-using AxisGHLib;
-using AxisGHLib.AxisVM6SteelDesignModuleResultFetching;
-using AxisGHLib.Args;
-using AxisGHLib.Params;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
 using GrassHopperToAxisVM.Properties;
 using Rhino.Commands;
 using Rhino.Geometry;
-using Structs = AxisGHLib.AxisVMStructCollection;
-using Converter = AxisGHLib.AxisConverter;
+using Structs = GrassHopperToAxisVM.Structs;
 
-using BeamOptimizatorPlugin = AxisGHLib.AxisVM6SteelDesignModuleResultFetching.DesignInfo.OptimizationParameters;
 using AxisVM;
 using Rhino;
 
@@ -56,7 +50,7 @@ namespace GrassHopperToAxisVM
 
         private bool createSDM = false;
         private List<AxisLine> axLines = new List<AxisLine>();
-        private List<AxisVMStructCollection.AxisLine> structLines = new List<AxisVMStructCollection.AxisLine>();
+        private List<Structs.AxisLine> structLines = new List<Structs.AxisLine>();
 
         private CrossSection crs = null;
         private AxSD_ULSSettings_OBSOLETE_V6p2 ulsSettings = new AxSD_ULSSettings_OBSOLETE_V6p2();
@@ -301,7 +295,7 @@ namespace GrassHopperToAxisVM
 
             try
             {
-                axApp.MainFormTab = EMainFormTab.MFT_SteelDesign;
+                axApp.MainFormTab = EMainFormTab.MFT_STEELDESIGN;
                 axModel.Refresh();
             }
             catch (Exception e)
@@ -325,13 +319,13 @@ namespace GrassHopperToAxisVM
             {
                 // SLS
                 slsAngle = sls.inclinedMemberAngle,
-                slsEyLimitDef = sls.yDeflectionAllowed ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
-                slsEzLimitDef = sls.zDeflectionAllowed ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
-                slsHxLimitDef = sls.xHorizDisplActive ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
-                slsHyLimitDef = sls.yHorizDisplActive ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
-                slsUyDef = sls.yPreCamberAllowed ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
-                slsUzDef = sls.zPreCamberAllowed ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
-                slsHGlob = sls.horizDisplGlobal ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                slsEyLimitDef = sls.yDeflectionAllowed ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                slsEzLimitDef = sls.zDeflectionAllowed ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                slsHxLimitDef = sls.xHorizDisplActive ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                slsHyLimitDef = sls.yHorizDisplActive ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                slsUyDef = sls.yPreCamberAllowed ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                slsUzDef = sls.zPreCamberAllowed ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                slsHGlob = sls.horizDisplGlobal ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                 slsHMode = sls.heightMethod.t,
                 slsEMode = sls.deflectionMethod.t,
                 slsLMode = sls.lengthMethod.t,
@@ -348,19 +342,19 @@ namespace GrassHopperToAxisVM
                 slsRatio = sls.xMax,
 
                 // ULS
-                FireResistDef = fireSettings == null ? ELongBoolean.B_FALSE : ELongBoolean.B_TRUE,
+                FireResistDef = fireSettings == null ? ELongBoolean.lbFalse : ELongBoolean.lbTrue,
                 DesignApproach = uls.steelDesignApproach.t,
                 SDP_Class = uls.crsClass,
-                YBraced = uls.braceXY ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
-                ZBraced = uls.braceXZ ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
-                BreakAtElements = uls.assembleMembers ? ELongBoolean.B_FALSE : ELongBoolean.B_TRUE,
+                YBraced = uls.braceXY ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                ZBraced = uls.braceXZ ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                BreakAtElements = uls.assembleMembers ? ELongBoolean.lbFalse : ELongBoolean.lbTrue,
                 fse = uls.seismicCoefficient,
-                FlexuralBuckling = uls.flexuralBuckling == null ? ELongBoolean.B_FALSE : ELongBoolean.B_TRUE,
-                LateralTorsionalBuckling = uls.lateralBuckling == null ? ELongBoolean.B_FALSE : ELongBoolean.B_TRUE,
-                WebShearBuckling = uls.webShearBuckling == null ? ELongBoolean.B_FALSE : ELongBoolean.B_TRUE,
+                FlexuralBuckling = uls.flexuralBuckling == null ? ELongBoolean.lbFalse : ELongBoolean.lbTrue,
+                LateralTorsionalBuckling = uls.lateralBuckling == null ? ELongBoolean.lbFalse : ELongBoolean.lbTrue,
+                WebShearBuckling = uls.webShearBuckling == null ? ELongBoolean.lbFalse : ELongBoolean.lbTrue,
             };
 
-            if (ecParam.FlexuralBuckling == ELongBoolean.B_TRUE)
+            if (ecParam.FlexuralBuckling == ELongBoolean.lbTrue)
             {
                 var fb = uls.flexuralBuckling;
                 // Ky and Ly are mutually exclusive: each is filled only for its length mode and
@@ -371,10 +365,10 @@ namespace GrassHopperToAxisVM
                 ecParam.BucklingLengthModeZ = fb.zBucklingLengthMode.t;
                 ecParam.Ly = fb.yBucklingLengthMode.t == ESteelBucklingLengthMode.SBLM_ABSOLUTELENGTH ? fb.yBuckling : 0;
                 ecParam.Lz = fb.zBucklingLengthMode.t == ESteelBucklingLengthMode.SBLM_ABSOLUTELENGTH ? fb.zBuckling : 0;
-                ecParam.ConsiderN = fb.considerN ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
+                ecParam.ConsiderN = fb.considerN ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
             }
 
-            if (ecParam.LateralTorsionalBuckling == ELongBoolean.B_TRUE)
+            if (ecParam.LateralTorsionalBuckling == ELongBoolean.lbTrue)
             {
                 var ltb = uls.lateralBuckling;
                 ecParam.Za = ltb.loadPosition;
@@ -385,11 +379,11 @@ namespace GrassHopperToAxisVM
                 ecParam.Kw = ltb.kw;
                 ecParam.Mcr = ltb.mcr;
                 ecParam.LateralSupports = ltb.lateralSupportType.t;
-                ecParam.Cantilever = ltb.cantilever ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
+                ecParam.Cantilever = ltb.cantilever ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                 ecParam.CantileverFixedEnd = ltb.cantileverFixedEnd.t;
             }
 
-            if (ecParam.WebShearBuckling == ELongBoolean.B_TRUE)
+            if (ecParam.WebShearBuckling == ELongBoolean.lbTrue)
             {
                 var wsb = uls.webShearBuckling;
                 ecParam.Stiffeners = wsb.transversalStiffeners ? EStiffeners.STF_TRANSV : EStiffeners.STF_NONE;
@@ -397,10 +391,10 @@ namespace GrassHopperToAxisVM
                 ecParam.Eta = wsb.eta;
             }
 
-            if (ecParam.FireResistDef == ELongBoolean.B_TRUE)
+            if (ecParam.FireResistDef == ELongBoolean.lbTrue)
             {
                 var fs = fireSettings.Value;
-                ecParam.fpOnlyPrescribed = fs.onlyPrescribed ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
+                ecParam.fpOnlyPrescribed = fs.onlyPrescribed ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                 ecParam.fpKw = fs.kw;
                 ecParam.fpC1 = fs.c1;
                 ecParam.fpC2 = fs.c2;

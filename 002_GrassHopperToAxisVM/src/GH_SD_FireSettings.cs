@@ -1,6 +1,5 @@
 using System;
 using Grasshopper.Kernel;
-using AxisVM_API;
 using GrassHopperToAxisVM;
 
 // In order to load the result of this wizard, you will also need to

@@ -1,6 +1,5 @@
 using System;
 using Grasshopper.Kernel;
-using AxisVM_API;
 
 // In order to load the result of this wizard, you will also need to
 // add the output bin/ folder of this project to the list of loaded

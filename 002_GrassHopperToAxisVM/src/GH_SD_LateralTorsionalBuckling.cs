@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Grasshopper.Kernel;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
+using GrassHopperToAxisVM.Read.Code.Param;
 
 
 namespace GrassHopperToAxisVM
@@ -113,7 +114,7 @@ namespace GrassHopperToAxisVM
             // input is empty.
             ENUM_SteelLoadPosition loadPosition = new ENUM_SteelLoadPosition();
             double customLoadPos = 0;
-            ENUM_SteelMcrMethod mcrMethod = new ENUM_SteelMcrMethod();
+            Read.Code.Goo.ENUM_SteelMcrMethod mcrMethod = new Read.Code.Goo.ENUM_SteelMcrMethod();
             double C1 = 0;
             double C2 = 0;
             double C3 = 0;

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Grasshopper.Kernel;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 
 namespace GrassHopperToAxisVM

@@ -3,17 +3,12 @@ using System.Dynamic;
 using Grasshopper.Kernel;
 using Rhino.Geometry;
 
-using Structs = AxisGHLib.AxisVMStructCollection;
-using SDUNF = AxisGHLib.AxisVM6SteelDesignModuleResultFetching;
 using System.Windows.Forms;
 using Grasshopper.GUI;
 using Grasshopper.GUI.Base;
 using Grasshopper.Kernel.Attributes;
 using System.Drawing;
-using Params = AxisGHLib.Params.AxisClassesParams;
-using Utils = AxisGHLib.CoreUtilities;
-using Converter = AxisGHLib.AxisConverter;
-using BeamOptimizatorPlugin = AxisGHLib.AxisVM6SteelDesignModuleResultFetching.DesignInfo.OptimizationParameters;
+using Params = GrassHopperToAxisVM;
 using GrassHopperToAxisVM.Properties;
 
 namespace GrassHopperToAxisVM

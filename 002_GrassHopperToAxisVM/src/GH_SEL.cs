@@ -2,19 +2,13 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using AxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
-using AxisVMAPI_API_Wrapper;
-using AxisVMAPI_API_Wrapper.Structs;
 
-using GrassHopperToAxisVM.Enums;
-using GrassHopperToAxisVM.V0;
-using GrassHopperToAxisVM.V1;
 
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Special;
 
-using AxisVM = AxisVMAPI_API_Wrapper;
 
 namespace GrassHopperToAxisVM
 {
@@ -84,7 +78,7 @@ namespace GrassHopperToAxisVM
             if (!DA.GetData(0, ref iAxMesh)) { }
             // The 'Reference' check only runs when CSys actually yielded a value.
             if (!DA.GetData(1, ref iCSys)) { }
-            else if (iCSys.Value.t == ESystem.SYSTEM_REFERENCE)
+            else if (iCSys.Value.t == ESystem.S_REFERENCE)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, $"'Reference' is not valid for this load type. Select Global or Local.");
                 // In this method, completed marks an input error, and any error stops output
@@ -96,7 +90,7 @@ namespace GrassHopperToAxisVM
 
             // The only combination refused here is Local with Projected. Global Surface, Global
             // Projected and Local Surface pass.
-            if (iCSys.Value.t == ESystem.SYSTEM_LOCAL && iDist.Value.t == ESurfaceDomainDistributionType.SDDT_PROJECTED)
+            if (iCSys.Value.t == ESystem.S_LOCAL && iDist.Value.t == ESurfaceDomainDistributionType.SDDT_PROJECTED)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, $"'Local' and 'Projected' is an invalid combination. Accepted settings: 'Global Surface', 'Global Projected', 'Local Surface'.");
                 completed = true;

@@ -70,23 +70,23 @@ namespace GrassHopperToAxisVM
 
             }
 
-            if (!((springDirection.Value.t == ESpringDirection.Global) || (springDirection.Value.t == ESpringDirection.SeismicIsolator)))
+            if (!((springDirection.Value.t == ESpringDirection.ESD_GLOBAL) || (springDirection.Value.t == ESpringDirection.ESD_SEISMIC_ISOLATOR)))
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Remark, "The selected spring type can not be set with the component. Choose type Global or Seismic Isolator.");
             }
 
             // Stiffness is required only for non-isolator types. For isolators, the default
             // XYZXXYYZZ is passed on.
-            if (!DA.GetData(2, ref nStiffness) && springDirection.Value.t != ESpringDirection.SeismicIsolator)
+            if (!DA.GetData(2, ref nStiffness) && springDirection.Value.t != ESpringDirection.ESD_SEISMIC_ISOLATOR)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Remark, "Stiffness input is required for the selected Spring Direction.");
             }
 
             // Index 0 and D2 0 stay in the output when these inputs are missing.
-            if (!DA.GetData(3, ref isolatorIndex) && springDirection.Value.t == ESpringDirection.SeismicIsolator)
+            if (!DA.GetData(3, ref isolatorIndex) && springDirection.Value.t == ESpringDirection.ESD_SEISMIC_ISOLATOR)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Remark, "Seismic Isolator Index input is required for the selected Spring Direction (seismic isolator).");
 
-            if (!DA.GetData(4, ref isolatorD2) && springDirection.Value.t == ESpringDirection.SeismicIsolator)
+            if (!DA.GetData(4, ref isolatorD2) && springDirection.Value.t == ESpringDirection.ESD_SEISMIC_ISOLATOR)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Remark, "Isolator D2 input is required for the selected Spring Direction (seismic isolator).");
             }

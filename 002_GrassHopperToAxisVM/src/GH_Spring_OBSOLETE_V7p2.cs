@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Runtime.InteropServices;
-using GrassHopperToAxisVM.Customs;
 using GrassHopperToAxisVM.Properties;
 using Grasshopper.Kernel;
 using Rhino.Geometry;
@@ -13,7 +12,6 @@ using Rhino.Geometry.Intersect;
 using Grasshopper.GUI;
 using System.Windows.Forms;
 using AxisVM;
-using ENUM_OBEJCT_TYPE = GrassHopperToAxisVM.Customs.ENUM_OBEJCT_TYPE;
 
 namespace GrassHopperToAxisVM
 {
@@ -67,25 +65,25 @@ namespace GrassHopperToAxisVM
 
             // Only a warning: solving continues and the unsupported type is still passed to
             // AxisLine.
-            if (springType.Value.t != ESpringDirection.ESDT_GLOBAL && 
-                springType.Value.t != ESpringDirection.ESDT_SEISMIC_ISOLATOR)
+            if (springType.Value.t != ESpringDirection.ESD_GLOBAL && 
+                springType.Value.t != ESpringDirection.ESD_SEISMIC_ISOLATOR)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning,
                                   $"The selected spring type can not be set with the component. Choose type Global or Seismic Isolator.");
 
             // The short-circuit matters: GetData(2) runs for every spring type, so a wired value
             // is read even for isolators, but the warning fires only when nothing was read and the
             // type is not Seismic Isolator.
-            if (!DA.GetData(2, ref springCharacteristics) && springType.Value.t != ESpringDirection.ESDT_SEISMIC_ISOLATOR)
+            if (!DA.GetData(2, ref springCharacteristics) && springType.Value.t != ESpringDirection.ESD_SEISMIC_ISOLATOR)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning,
                     "Stiffness input is required for the selected Spring Direction.");
 
             // Both isolator inputs are read for every type; for Global springs a missing index or
             // D2 raises no warning and the default 0 is passed on.
-            if (!DA.GetData(3, ref seismicIsolatorIndex) && springType.Value.t == ESpringDirection.ESDT_SEISMIC_ISOLATOR)
+            if (!DA.GetData(3, ref seismicIsolatorIndex) && springType.Value.t == ESpringDirection.ESD_SEISMIC_ISOLATOR)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning,
                     "Seismic Isolator Index input is required for the selected Spring Direction (seismic isolator).");
 
-            if (!DA.GetData(4, ref isolatorD2) && springType.Value.t == ESpringDirection.ESDT_SEISMIC_ISOLATOR)
+            if (!DA.GetData(4, ref isolatorD2) && springType.Value.t == ESpringDirection.ESD_SEISMIC_ISOLATOR)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning,
                     "Isolator D2 input is required for the selected Spring Direction (seismic isolator).");
 

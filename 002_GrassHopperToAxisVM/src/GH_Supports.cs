@@ -2,7 +2,6 @@ using Grasshopper.Kernel;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using AxisVM = GrassHopperToAxisVM.Structs.AxisVM;
 using Color = System.Drawing.Color;
 using ToolStripMenuItem = System.Windows.Forms.ToolStripMenuItem;
 

@@ -1,6 +1,5 @@
 using Grasshopper.Kernel;
 using System;
-using AxisVM = GrassHopperToAxisVM.Structs.AxisVM;
 using Color = System.Drawing.Color;
 using ToolStripMenuItem = System.Windows.Forms.ToolStripMenuItem;
 

@@ -1,7 +1,7 @@
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Types;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -199,7 +199,7 @@ namespace GrassHopperToAxisVM
 
                             foreach (int lineID in td1Member.Value.axisIDList)
                             {
-                                axTDMembers.Selected[lineID] = AxisVM.ELongBoolean.TRUE;
+                                axTDMembers.Selected[lineID] = AxisVM.ELongBoolean.lbTrue;
                                 isTDMemberSelected = true;
                             }
                         }
@@ -210,7 +210,7 @@ namespace GrassHopperToAxisVM
 
                         // The selection set up for deletion is cleared so that no lines stay
                         // selected in the model afterwards.
-                        axModel.Lines.SelectAll(AxisVM.ELongBoolean.FALSE);
+                        axModel.Lines.SelectAll(AxisVM.ELongBoolean.lbFalse);
 
                         axModel.EndUpdate();
                     }

@@ -125,10 +125,10 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public override void AppendAdditionalMenuItems(System.Windows.Forms.ToolStripDropDown menu)
         {
-            base.Converter.AddItem(9, new GH_ENUM_SLSEMethod_ValueList(), menu, "Deflection interpretations", "deflection modes");
-            base.Converter.AddItem(16, new GH_ENUM_SLSLMethod_ValueList(), menu, "Length interpretations", "member length modes");
-            base.Converter.AddItem(19, new GH_ENUM_TDSIAFuncCheckMode_ValueList(), menu, "Func. limit st. check modes (SIA)", "funcionality limit state check modes (SIA)");
-            base.Converter.AddItem(21, new GH_ENUM_TimberSLSCreepMode_ValueList(), menu, "Creep modes (SIA)", "creep modes (SIA)");
+            Converter.AddItem(9, new GH_ENUM_SLSEMethod_ValueList(), menu, "Deflection interpretations", "deflection modes");
+            Converter.AddItem(16, new GH_ENUM_SLSLMethod_ValueList(), menu, "Length interpretations", "member length modes");
+            Converter.AddItem(19, new GH_ENUM_TDSIAFuncCheckMode_ValueList(), menu, "Func. limit st. check modes (SIA)", "funcionality limit state check modes (SIA)");
+            Converter.AddItem(21, new GH_ENUM_TimberSLSCreepMode_ValueList(), menu, "Creep modes (SIA)", "creep modes (SIA)");
 
             base.AppendAdditionalMenuItems(menu);
         }

@@ -79,8 +79,8 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public override void AppendAdditionalMenuItems(System.Windows.Forms.ToolStripDropDown menu)
         {
-            base.Converter.AddItem(1, new GH_ENUM_TimberGrain_ValueList(), menu, "Grain directions", "grain directions (parallel to top or bottom edge)");
-            base.Converter.AddItem(7, new GH_ENUM_TimberLoadPositionType_ValueList(), menu, "Load position types", "load position types (upper /COG / lower)");
+            Converter.AddItem(1, new GH_ENUM_TimberGrain_ValueList(), menu, "Grain directions", "grain directions (parallel to top or bottom edge)");
+            Converter.AddItem(7, new GH_ENUM_TimberLoadPositionType_ValueList(), menu, "Load position types", "load position types (upper /COG / lower)");
 
             base.AppendAdditionalMenuItems(menu);
         }

@@ -87,20 +87,20 @@ namespace GrassHopperToAxisVM
             double tTruss = 0;
             // T0 is required only when the line is a truss. If it is missing on a truss, the solve
             // ends with an error and no output.
-            if (!DA.GetData(4, ref tTruss) && line.Value.lineType.t == AxisVM.ELineType.TRUSS) this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "T0 input is required for truss elements.");
+            if (!DA.GetData(4, ref tTruss) && line.Value.lineType.t == AxisVM.ELineType.LT_TRUSS) this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "T0 input is required for truss elements.");
             else {
                 double tTop = 0;
                 // For trusses, missing top and bottom temperatures raise no error and stay 0.
-                if (!DA.GetData(5, ref tTop) && !(line.Value.lineType.t == AxisVM.ELineType.TRUSS)) this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "T_top input is required.");
+                if (!DA.GetData(5, ref tTop) && !(line.Value.lineType.t == AxisVM.ELineType.LT_TRUSS)) this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "T_top input is required.");
                 double tBot = 0;
                 // A missing bottom temperature on a non-truss line ends the solve without output.
-                if (!DA.GetData(6, ref tBot) && !(line.Value.lineType.t == AxisVM.ELineType.TRUSS)) this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "T_bottom input is required.");
+                if (!DA.GetData(6, ref tBot) && !(line.Value.lineType.t == AxisVM.ELineType.LT_TRUSS)) this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "T_bottom input is required.");
                 else {
                     ENUM_Axis tDir = new ENUM_Axis();
                     // With no direction given, local Z is used, which passes the Y/Z check below.
-                    if (!DA.GetData(7, ref tDir)) tDir = new ENUM_Axis(AxisVM.EAxis.Z);
+                    if (!DA.GetData(7, ref tDir)) tDir = new ENUM_Axis(AxisVM.EAxis.A_Z);
                     // Only local Y or Z is accepted, so X ends the solve without output.
-                    if (!(line == null) && !(tDir.Value.t == AxisVM.EAxis.Y || tDir.Value.t == AxisVM.EAxis.Z)) this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Only local Y or Z direction are valid inputs (and only for lines).");
+                    if (!(line == null) && !(tDir.Value.t == AxisVM.EAxis.A_Y || tDir.Value.t == AxisVM.EAxis.A_Z)) this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Only local Y or Z direction are valid inputs (and only for lines).");
                     else {
                         // All three targets are passed even when unwired. Unwired ones hold the
                         // values of the wrappers created above.

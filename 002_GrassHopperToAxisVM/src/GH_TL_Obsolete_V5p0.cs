@@ -127,7 +127,7 @@ namespace GrassHopperToAxisVM
                     {
                         // When no direction is given, local Z is used, which also passes the Y/Z
                         // check below.
-                        direction = new ENUM_Axis(AxisVM.EAxis.Z);
+                        direction = new ENUM_Axis(AxisVM.EAxis.A_Z);
                     }
                     // AxLine is always a constructed wrapper here, so the direction check runs
                     // even when only a mesh or domain was supplied.
@@ -135,7 +135,7 @@ namespace GrassHopperToAxisVM
                     {
                         // The non-short-circuit & evaluates both comparisons; the result is the
                         // same as &&, rejecting any axis other than Y or Z.
-                        if (direction.Value.t != AxisVM.EAxis.Y & direction.Value.t != AxisVM.EAxis.Z)
+                        if (direction.Value.t != AxisVM.EAxis.A_Y & direction.Value.t != AxisVM.EAxis.A_Z)
                         {
                             AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Only local Y or Z direction are valid inputs (and only for lines).");
                             return;

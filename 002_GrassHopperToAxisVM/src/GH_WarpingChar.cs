@@ -6,7 +6,6 @@ using Grasshopper.Kernel;
 using Rhino.Geometry;
 
 using AxisVM;
-using AxisVM.MaterialDatabase.Data;
 
 using GrassHopperToAxisVM.Properties;
 
@@ -75,7 +74,7 @@ namespace GrassHopperToAxisVM
 
             // The type is fixed to SPRING_WARPING, so name and factor are the only parts that vary
             // per solve.
-            AxSpringCharacteristics t = new AxSpringCharacteristics(name, new Structs.ENUM_SpringParType(ESpringParType.SPRING_WARPING), warping);
+            AxSpringCharacteristics t = new AxSpringCharacteristics(name, new Structs.ENUM_SpringParType(ESpringParType.SPT_WARPING), warping);
             DA.SetData(0, t);
         }
 

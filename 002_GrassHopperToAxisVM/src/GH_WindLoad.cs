@@ -9,7 +9,7 @@ using Grasshopper.Kernel;
 
 
 using GrassHopperToAxisVM.Properties;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {

@@ -9,7 +9,7 @@ using Grasshopper.GUI;
 using Grasshopper.Kernel;
 
 using GrassHopperToAxisVM.Properties;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -174,8 +174,8 @@ namespace GrassHopperToAxisVM
 
             // Each flag reads the wrapped enum's Value.t, so the checks and relevance rules below
             // depend on these inputs even when they are unconnected and still hold their default.
-            var isFlatRoof = roofType.Value.t == AxisVM.EWindStructureRoofType.WST_FLAT;
-            var isSlopedRoof = roofType.Value.t == AxisVM.EWindStructureRoofType.WST_MONOPITCH || roofType.Value.t == AxisVM.EWindStructureRoofType.WST_DUOPITCH;
+            var isFlatRoof = roofType.Value.t == AxisVM.EWindStructureRoofType.wsrtFlat;
+            var isSlopedRoof = roofType.Value.t == AxisVM.EWindStructureRoofType.CANOPY_MONOPITCH || roofType.Value.t == AxisVM.EWindStructureRoofType.CANOPY_DUOPITCH;
             var canopyOrSignBoard = roofType.Value.t == AxisVM.EWindStructureRoofType.WST_CANOPY;
             var freeStandingWall = roofType.Value.t == AxisVM.EWindStructureRoofType.WST_FREESTANDINGWALL;
             var internalCoefficients = roofInternalPressure.Value.t == AxisVM.ERoofInternalPressure.RIP_INTERNALCOEFFICIENTS;

@@ -105,12 +105,13 @@ namespace GrassHopperToAxisVM
             if (!DA.GetData(1, ref this.matName))
                 return;
 
+            List<ENationalDesignCode> code;
             if (AxCatalogTools.matNameDict.Count == 0)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Catalog not loaded.");
                 return;
             }
-            else if (!AxCatalogTools.matNameDict.TryGetValue(matName, out List<ENationalDesignCode> code))
+            else if (!AxCatalogTools.matNameDict.TryGetValue(matName, out code))
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Material is not found in the catalog.");
                 return;

@@ -2,16 +2,14 @@ using System;
 using System.Collections.Generic;
 using AxisVM;
 using Rhino.Geometry;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using Grasshopper.Kernel;
 using System.Windows.Forms;
-using Parameters;
 using System.Linq;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using GH_IO.Serialization;
 using static AxisVM.ELineNonLinearity;
-using AxisVM.SMX;
 using System.ComponentModel.Design;
 using static AxisVM.EResultCoordinateSystem;
 
@@ -26,7 +24,7 @@ namespace GrassHopperToAxisVM
         private bool isDAnull = true;
         private bool loaded = true;
         private bool ownedAxApp = true;
-        private AxisData axisDataRef = null;
+        private Structs.AxisData axisDataRef = null;
         private BackgroundWorker bw1 = new BackgroundWorker();
         private IGH_DataAccess arg = null;
         #region Internal Fields
@@ -104,21 +102,21 @@ namespace GrassHopperToAxisVM
         private List<AxisMember> meshSurfaces_sent = new List<AxisMember>();
         private List<AxisMember> meshDomains_sent = new List<AxisMember>();
         private List<AxisMember> meshEdges_sent = new List<AxisMember>();
-        private List<AxLoadCase> lc_sent = new List<AxLoadCase>();
-        private List<AxLoadGroup> lg_sent = new List<AxLoadGroup>();
-        private List<AxLoadCombination> lco_sent = new List<AxLoadCombination>();
-        private List<AxLoadPanel> lp_sent = new List<AxLoadPanel>();
+        private List<Structs.AxLoadCase> lc_sent = new List<Structs.AxLoadCase>();
+        private List<Structs.AxLoadGroup> lg_sent = new List<Structs.AxLoadGroup>();
+        private List<Structs.AxLoadCombination> lco_sent = new List<Structs.AxLoadCombination>();
+        private List<Structs.AxLoadPanel> lp_sent = new List<Structs.AxLoadPanel>();
         private List<AxisMember> domains_sent = new List<AxisMember>();
         private List<Structs.AxisSupports> supports_sent = new List<Structs.AxisSupports>();
-        private List<AxRigidBody> rigidbodies_sent = new List<AxRigidBody>();
-        private List<AxEdgeConnection> edgeconnections_sent = new List<AxEdgeConnection>();
-        private List<AxDiaphragm> diaphragms_sent = new List<AxDiaphragm>();
-        private List<AxReference> references_sent = new List<AxReference>();
-        private List<AxLink> links_sent = new List<AxLink>();
-        private List<AxSpringCharacteristics> springChars_sent = new List<AxSpringCharacteristics>();
-        private List<AxMeshSettings> meshSettings_sent = new List<AxMeshSettings>();
-        private List<AxStorey> storeys_sent = new List<AxStorey>();
-        private List<AxisPartFolder> partFolders_sent = new List<AxisPartFolder>();
+        private List<Structs.AxRigidBody> rigidbodies_sent = new List<Structs.AxRigidBody>();
+        private List<Structs.AxEdgeConnection> edgeconnections_sent = new List<Structs.AxEdgeConnection>();
+        private List<Structs.AxDiaphragm> diaphragms_sent = new List<Structs.AxDiaphragm>();
+        private List<Structs.AxReference> references_sent = new List<Structs.AxReference>();
+        private List<Structs.AxLink> links_sent = new List<Structs.AxLink>();
+        private List<Structs.AxSpringCharacteristics> springChars_sent = new List<Structs.AxSpringCharacteristics>();
+        private List<Structs.AxMeshSettings> meshSettings_sent = new List<Structs.AxMeshSettings>();
+        private List<Structs.AxStorey> storeys_sent = new List<Structs.AxStorey>();
+        private List<Structs.AxisPartFolder> partFolders_sent = new List<Structs.AxisPartFolder>();
         #endregion
 
         #region Region Name
@@ -133,7 +131,7 @@ namespace GrassHopperToAxisVM
             List<Structs.AxisSupports> removeSupports = new List<Structs.AxisSupports>();
             for (int i = 0; i < sup.Count; i++)
             {
-                List<AxisNodalSupport> nodalSupports = new List<AxisNodalSupport>();
+                List<Structs.AxisNodalSupport> nodalSupports = new List<Structs.AxisNodalSupport>();
                 for (int j = 0; j < sup[i].Value.nodalSupports.Count; j++)
                 {
                     var currNS = sup[i].Value.nodalSupports[j];
@@ -261,7 +259,7 @@ namespace GrassHopperToAxisVM
                 }
 
                 //line supports
-                List<AxisLineSupport> lineSupports = new List<AxisLineSupport>();
+                List<Structs.AxisLineSupport> lineSupports = new List<Structs.AxisLineSupport>();
                 // Every member of every line support in this bundle goes into one list and one
                 // bulk call. The ids are mapped back afterwards by position.
                 List<RBulkMemberWSSupport> lineSupports2 = new List<RBulkMemberWSSupport>();
@@ -368,8 +366,8 @@ namespace GrassHopperToAxisVM
                     int keepTrackSS = 0;
                     for (int j = 0; j < sup[i].Value.lineSupports.Count; j++)
                     {
-                        AxisLineSupport ls = sup[i].Value.lineSupports[j];
-                        AxisLine l = ls.line;
+                        Structs.AxisLineSupport ls = sup[i].Value.lineSupports[j];
+                        Structs.AxisLine l = ls.line;
                         for (int k = 0, end = l.axisid_member.Count; k < end; k++)
                         {
                             // This needs at least as many returned ids as queued members. The two
@@ -383,7 +381,7 @@ namespace GrassHopperToAxisVM
                 }
 
                 //surface th supports
-                List<AxisSurfaceSupport> surfaceSupports = new List<AxisSurfaceSupport>();
+                List<Structs.AxisSurfaceSupport> surfaceSupports = new List<Structs.AxisSurfaceSupport>();
                 for (int j = 0; j < sup[i].Value.surfaceSupports.Count; j++)
                 {
                     var currSS = sup[i].Value.surfaceSupports[j];

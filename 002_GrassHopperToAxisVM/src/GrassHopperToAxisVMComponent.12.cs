@@ -12,14 +12,10 @@ using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Rhino;
-using Structs;
-using static AxisVM.Enums;
+using static GrassHopperToAxisVM.Structs;
 using Grasshopper;
-using AxInterface;
-using GrassHopperToAxisVM.Template;
 using Grasshopper.Kernel.Geometry.Delaunay;
 using Microsoft.Win32;
-using XLAM_NET;
 using Grasshopper.Kernel.Geometry;
 using System.Runtime.Remoting.Contexts;
 

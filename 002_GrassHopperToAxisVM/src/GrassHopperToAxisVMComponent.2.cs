@@ -6,9 +6,8 @@ using Grasshopper.Kernel;
 using Rhino.Geometry;
 
 using AxisVM;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using System.Timers;
-using Structs;
 using System.Windows.Forms;
 
 
@@ -37,28 +36,28 @@ namespace GrassHopperToAxisVM
                 // rewritten, using the IDs recorded when it was first sent.
                 if (sendOnlyChanges && meshDomains_sent.FindAll(xx => xx.GeometryEquals(m.Value)).Count > 0)
                 {
-                    AxisMesh old = (AxisMesh)meshDomains_sent.Find(xx => xx.GeometryEquals(m.Value));
+                    Structs.AxisMesh old = (Structs.AxisMesh)meshDomains_sent.Find(xx => xx.GeometryEquals(m.Value));
 
                     RSurfaceAttr r = new RSurfaceAttr();
                     if (m.Value.material != null)
                         r.MaterialId = m.Value.material.GenMat(this);
                     else
-                        r.MaterialId = Material.Default.GenMat(this);
+                        r.MaterialId = Structs.Material.Default.GenMat(this);
                     // A thickness of zero is treated as unset and replaced by the default
                     // thickness.
                     if (m.Value.thickness != 0)
                         r.Thickness = m.Value.thickness;
                     else
-                        r.Thickness = AxisMesh.Default.thickness;
+                        r.Thickness = Structs.AxisMesh.Default.thickness;
                     r.SurfaceType = m.Value.surfaceType.t;
-                    AxReference refX = m.Value.refX;
+                    Structs.AxReference refX = m.Value.refX;
                     // A reference is applied only when it is set, differs from the default and
                     // already has an ID in the analysis model. Otherwise the axis field keeps the
                     // value a new RSurfaceAttr starts with.
-                    if (refX != null && !refX.Equals(AxReference.Default) && refX.axisid != 0)
+                    if (refX != null && !refX.Equals(Structs.AxReference.Default) && refX.axisid != 0)
                         r.RefXId = refX.axisid;
-                    AxReference refZ = m.Value.refZ;
-                    if (refZ != null && !refZ.Equals(AxReference.Default) && refZ.axisid != 0)
+                    Structs.AxReference refZ = m.Value.refZ;
+                    if (refZ != null && !refZ.Equals(Structs.AxReference.Default) && refZ.axisid != 0)
                         r.RefZId = refZ.axisid;
 
                     // Every domain of the mesh gets the same attribute record, so the array length
@@ -78,19 +77,19 @@ namespace GrassHopperToAxisVM
                     if (m.Value.material != null)
                         r.MaterialId = m.Value.material.GenMat(this);
                     else
-                        r.MaterialId = Material.Default.GenMat(this);
+                        r.MaterialId = Structs.Material.Default.GenMat(this);
                    
                     if (m.Value.thickness != 0)
                         r.Thickness = m.Value.thickness;
                     else
-                        r.Thickness = AxisMesh.Default.thickness;
+                        r.Thickness = Structs.AxisMesh.Default.thickness;
                     
                     r.SurfaceType = m.Value.surfaceType.t;
-                    AxReference refX = m.Value.refX;
-                    if (refX != null && !refX.Equals(AxReference.Default) && refX.axisid != 0)
+                    Structs.AxReference refX = m.Value.refX;
+                    if (refX != null && !refX.Equals(Structs.AxReference.Default) && refX.axisid != 0)
                         r.RefXId = refX.axisid;
-                    AxReference refZ = m.Value.refZ;
-                    if (refZ != null && !refZ.Equals(AxReference.Default) && refZ.axisid != 0)
+                    Structs.AxReference refZ = m.Value.refZ;
+                    if (refZ != null && !refZ.Equals(Structs.AxReference.Default) && refZ.axisid != 0)
                         r.RefZId = refZ.axisid;
 
                     // Topology vertices are used, not raw mesh vertices, so that coincident
@@ -150,7 +149,7 @@ namespace GrassHopperToAxisVM
                     for (int i = 0; i < edges.Count; i++)
                     {                      
                         RLineData curve = new RLineData();
-                        curve.GeomType = ELineGeomType.enLine;
+                        curve.GeomType = ELineGeomType.lgtStraightLine;
 
                         var e_faces = edges.GetConnectedFaces(i);
                         foreach (var ef in e_faces)
@@ -264,7 +263,7 @@ namespace GrassHopperToAxisVM
                 // stored lines rewritten, and it is not added to the result.
                 if (sendOnlyChanges && meshEdges_sent.FindAll(xx => xx.GeometryEquals(m.Value)).Count > 0)
                 {
-                    AxisMesh old = (AxisMesh)meshEdges_sent.Find(xx => xx.GeometryEquals(m.Value));
+                    Structs.AxisMesh old = (Structs.AxisMesh)meshEdges_sent.Find(xx => xx.GeometryEquals(m.Value));
 
                     RLineAttr_V161[] attrs = new RLineAttr_V161[old.axisid_line.Count];
                     // Without both a cross-section and a material, every line gets enLTNone, so
@@ -275,8 +274,8 @@ namespace GrassHopperToAxisVM
                         int mid = m.Value.crs.GenCrs(this);
 
                         for (int i = 0; i < old.axisid_line.Count; i++)
-                            if (m.Value.lineType.t == ELineType.enLTBeam || m.Value.lineType.t == ELineType.enLTRib ||
-                                m.Value.lineType.t == ELineType.enLTTruss)
+                            if (m.Value.lineType.t == ELineType.LT_BEAM || m.Value.lineType.t == ELineType.LT_RIB ||
+                                m.Value.lineType.t == ELineType.LT_TRUSS)
                             {
                                 attrs[i].LineType = m.Value.lineType.t;
                                 attrs[i].MaterialIndex = matid;
@@ -286,16 +285,16 @@ namespace GrassHopperToAxisVM
                                 attrs[i].StartCrossSectionIndex = mid;
 
                                 // Only the Z reference is applied to lines. refX is ignored here.
-                                AxReference refZ = m.Value.refZ;
-                                if (refZ != null && !refZ.Equals(AxReference.Default) && refZ.axisid != 0)
+                                Structs.AxReference refZ = m.Value.refZ;
+                                if (refZ != null && !refZ.Equals(Structs.AxReference.Default) && refZ.axisid != 0)
                                     attrs[i].Reference = refZ.axisid;
                             }
-                            else attrs[i].LineType = ELineType.enLTNone;
+                            else attrs[i].LineType = ELineType.LT_SIMPLELINE;
                     }
                     else
                     {
                         for (int i = 0; i < old.axisid_line.Count(); i++)
-                            attrs[i].LineType = ELineType.enLTNone;
+                            attrs[i].LineType = ELineType.LT_SIMPLELINE;
                     }
 
                     int hiba = axLines.BulkSetAttr_V161(old.axisid_line.ToArray(), attrs);
@@ -353,7 +352,7 @@ namespace GrassHopperToAxisVM
                     for (int i = 0; i < edges.Count; i++)
                     {
                         RLineData curve = new RLineData();
-                        curve.GeomType = ELineGeomType.enLine;
+                        curve.GeomType = ELineGeomType.lgtStraightLine;
 
                         var e_faces = edges.GetConnectedFaces(i);
                         foreach (var ef in e_faces)
@@ -389,24 +388,24 @@ namespace GrassHopperToAxisVM
                         int mid = m.Value.crs.GenCrs(this);
 
                         for (int i = 0; i < edges.Count; i++)
-                            if (m.Value.lineType.t == ELineType.enLTBeam || m.Value.lineType.t == ELineType.enLTRib ||
-                                m.Value.lineType.t == ELineType.enLTTruss)
+                            if (m.Value.lineType.t == ELineType.LT_BEAM || m.Value.lineType.t == ELineType.LT_RIB ||
+                                m.Value.lineType.t == ELineType.LT_TRUSS)
                             {
                                 attrs[i].LineType = m.Value.lineType.t;
                                 attrs[i].MaterialIndex = matid;
                                 attrs[i].EndCrossSectionIndex = mid;
                                 attrs[i].StartCrossSectionIndex = mid;
 
-                                AxReference refZ = m.Value.refZ;
-                                if (refZ != null && !refZ.Equals(AxReference.Default) && refZ.axisid != 0)
+                                Structs.AxReference refZ = m.Value.refZ;
+                                if (refZ != null && !refZ.Equals(Structs.AxReference.Default) && refZ.axisid != 0)
                                     attrs[i].Reference = refZ.axisid;
                             }
-                            else attrs[i].LineType = ELineType.enLTNone;
+                            else attrs[i].LineType = ELineType.LT_SIMPLELINE;
                     }
                     else
                     {
                         for (int i = 0; i < edges.Count; i++)
-                            attrs[i].LineType = ELineType.enLTNone;
+                            attrs[i].LineType = ELineType.LT_SIMPLELINE;
                     }
 
                     // Attributes are set only after the lines exist, because they are addressed by

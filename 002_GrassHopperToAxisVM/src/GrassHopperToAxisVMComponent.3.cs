@@ -10,7 +10,7 @@ using Grasshopper.Kernel;
 
 namespace GrassHopperToAxisVM
 {
-    using Structs;
+    using static GrassHopperToAxisVM.Structs;
 
     public partial class GrassHopperToAxisVMComponent : AxGH_Component
     {
@@ -47,7 +47,7 @@ namespace GrassHopperToAxisVM
                     if (axdom.Value.material != null && axdom.Value.material.designCode != "")
                         sa.MaterialId = axdom.Value.material.GenMat(this);
                     else
-                        sa.MaterialId = Material.Default.GenMat(this);
+                        sa.MaterialId = Structs.Material.Default.GenMat(this);
 
                     // A thickness of zero means unset and is replaced by the default first
                     // thickness. With a variable thickness this first value is also t1 further
@@ -55,19 +55,19 @@ namespace GrassHopperToAxisVM
                     if (axdom.Value.thickness.thicknesses.x != 0)
                         sa.Thickness = axdom.Value.thickness.thicknesses.x;
                     else
-                        sa.Thickness = AxDomainThickness.Default.thicknesses.x;
+                        sa.Thickness = Structs.AxDomainThickness.Default.thicknesses.x;
 
                     sa.SurfaceType = axdom.Value.surfaceType.t;
 
-                    AxReference axRefX = axdom.Value.refX;
+                    Structs.AxReference axRefX = axdom.Value.refX;
                     // A reference only overrides the surface axes if it is not the default
                     // reference and has a nonzero AxisVM ID. Otherwise AxisVM keeps its own local
                     // axes.
-                    if (axRefX != null && !axRefX.Equals(AxReference.Default) && axRefX.axisid != 0)
+                    if (axRefX != null && !axRefX.Equals(Structs.AxReference.Default) && axRefX.axisid != 0)
                         sa.RefXId = axRefX.axisid; //reference system of surface in x direction
 
-                    AxReference axRefZ = axdom.Value.refZ;
-                    if (axRefZ != null && !axRefZ.Equals(AxReference.Default) && axRefZ.axisid != 0)
+                    Structs.AxReference axRefZ = axdom.Value.refZ;
+                    if (axRefZ != null && !axRefZ.Equals(Structs.AxReference.Default) && axRefZ.axisid != 0)
                         sa.RefZId = axRefZ.axisid; //reference system of surface in z direction
                 }
 
@@ -280,7 +280,7 @@ namespace GrassHopperToAxisVM
                     // VARIABLE THICKNESS
                     if (axdom.Value.thickness != null && axdom.Value.thickness.type.t != EDomainVariableThicknessType._UNKNOWN)
                     {
-                        AxDomainThickness th = axdom.Value.thickness;
+                        Structs.AxDomainThickness th = axdom.Value.thickness;
                         RDomainVariableThickness v_thick = new RDomainVariableThickness
                         {
                             VariableThicknessType = th.type.t,
@@ -393,7 +393,7 @@ namespace GrassHopperToAxisVM
                         RDomainTrapezoidal r = new RDomainTrapezoidal { b = axdom.Value.trap_b, d = axdom.Value.trap_d, Direction = axdom.Value.dir.t, Eta = axdom.Value.trap_eta, h = axdom.Value.trap_h, P = axdom.Value.trap_p, t = axdom.Value.trap_t, V = axdom.Value.trap_v, w = axdom.Value.trap_w, Origin = new RPoint3d { x = axdom.Value.p1_origin_ref.X, y = axdom.Value.p1_origin_ref.Y, z = axdom.Value.p1_origin_ref.Z } };
                         // An infill material equal to the default one is not sent, so AxisVM keeps
                         // its own infill setting.
-                        if (axdom.Value.infillMaterial != null && axdom.Value.infillMaterial.designCode != "" && !axdom.Value.infillMaterial.Equals(Material.Default))
+                        if (axdom.Value.infillMaterial != null && axdom.Value.infillMaterial.designCode != "" && !axdom.Value.infillMaterial.Equals(Structs.Material.Default))
                             r.InfillMaterial = axdom.Value.infillMaterial.GenMat(this);
                         if (axdom.Value.plateMaterial != null && axdom.Value.plateMaterial.designCode != "")
                             r.PlateMaterial = axdom.Value.plateMaterial.GenMat(this);

@@ -1,12 +1,7 @@
 using Grasshopper.Kernel;
-using GrassHopperToAxisVM.unOS1_AxisVM;
-using GrassHopperToAxisVM.unOS2_AxisVM;
-using GrassHopperToAxisVM.unOS3_AxisVM;
-using GrassHopperToAxisVM.unOS4_AxisVM;
 using System;
 using System.Collections.Generic;
 using static GrassHopperToAxisVM.Structs;
-using static GrassHopperToAxisVM.Define;
 using System.Threading;
 using System.Linq;
 using AxisVM;
@@ -61,7 +56,7 @@ namespace GrassHopperToAxisVM
             /// </summary>
             /// <param name="lista_x"></param>
             /// <param name="attr"></param>
-            private void SetLineExtended(AxisLine lista_x, ref AxisVM.RLineAttr_V161 attr)
+            private void SetLineExtended(Structs.AxisLine lista_x, ref AxisVM.RLineAttr_V161 attr)
             {
                 int matIndex = -1;
                 int startIndex = -1;    int endIndex = -1;
@@ -101,7 +96,7 @@ namespace GrassHopperToAxisVM
 
                     // [GH v1.2]: 7DOF test settings for beams
                     if (attr.LineType == ELineType.LT_BEAM)
-                        attr.Beam7DOF = lista_x.beam7DOF ? ELongBoolean.BOOL_TRUE : ELongBoolean.BOOL_FALSE;
+                        attr.Beam7DOF = lista_x.beam7DOF ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
 
                     // Eccentricities
                     SetLineEccentricity(lista_x.eccentricity, ref attr);
@@ -148,7 +143,7 @@ namespace GrassHopperToAxisVM
             }
 
 
-            private void SetLineReleases(AxisLine lista_x, ref AxisVM.RLineAttr_V161 attr)
+            private void SetLineReleases(Structs.AxisLine lista_x, ref AxisVM.RLineAttr_V161 attr)
             {
                 // Both releases are reset so that fields FillRelease does not write, such as ew
                 // when dof7 is false, do not carry over values from a previous line.
@@ -160,7 +155,7 @@ namespace GrassHopperToAxisVM
                 FillRelease(lista_x.end_release, ref attr.EndRelease, lista_x.beam7DOF);
             }
 
-            private void FillRelease(AxReleases releases, ref AxisVM.RReleases_V161 release, bool dof7)
+            private void FillRelease(Structs.AxReleases releases, ref AxisVM.RReleases_V161 release, bool dof7)
             {
                 int x = releases.x.func.axisid;
                 int y = releases.y.func.axisid;
@@ -226,7 +221,7 @@ ESpringParDOFType.SPRPRM_TRANSLATIONAL) AddError(null, "Beam End Release",
                 }
             }
 
-            private void SetLineEccentricity(AxLineEccentricity ecc, ref AxisVM.RLineAttr_V161 attr)
+            private void SetLineEccentricity(Structs.AxLineEccentricity ecc, ref AxisVM.RLineAttr_V161 attr)
             {
                 if (ecc == null) return;
 
@@ -278,9 +273,9 @@ ESpringParDOFType.SPRPRM_TRANSLATIONAL) AddError(null, "Beam End Release",
                 eccRelease.yy = ecc.yy.t;
                 eccRelease.zz = ecc.zz.t;
                 eccRelease.PosType = ecc.posType.t;
-                // Pos is written only for position types other than RELEP_ZERO, so it keeps
+                // Pos is written only for position types other than RPT_Auto, so it keeps
                 // whatever value it had before this call.
-                if (eccRelease.PosType != ERelEccPosType.RELEP_ZERO) eccRelease.Pos = ecc.pos;
+                if (eccRelease.PosType != EReleasePosType.RPT_Auto) eccRelease.Pos = ecc.pos;
             }
 
             /// <summary>
@@ -288,7 +283,7 @@ ESpringParDOFType.SPRPRM_TRANSLATIONAL) AddError(null, "Beam End Release",
             /// </summary>
             /// <param name="settings"></param>
             /// <param name="attr"></param>
-            private void SetLineGap(AxisLine settings, ref AxisVM.RLineAttr_V161 attr)
+            private void SetLineGap(Structs.AxisLine settings, ref AxisVM.RLineAttr_V161 attr)
             {
                 attr.LineType = settings.lineType.t;
                 // Unlike SetLineExtended, this reads localXOrientation without a null check.
@@ -304,15 +299,15 @@ ESpringParDOFType.SPRPRM_TRANSLATIONAL) AddError(null, "Beam End Release",
             /// </summary>
             /// <param name="settings"></param>
             /// <param name="attr"></param>
-            private void SetLineSpring(AxisLine settings, ref AxisVM.RLineAttr_V161 attr)
+            private void SetLineSpring(Structs.AxisLine settings, ref AxisVM.RLineAttr_V161 attr)
             {
                 attr.LineType = settings.lineType.t;
                 attr.SpringType = settings.springType.t;
 
-                AxSpringCharacteristics SpringChars = new AxSpringCharacteristics();
-                List<AxSpringCharacteristics> axSpringChars = SpringChars.GetAxItemList(appData);
+                Structs.AxSpringCharacteristics SpringChars = new Structs.AxSpringCharacteristics();
+                List<Structs.AxSpringCharacteristics> axSpringChars = SpringChars.GetAxItemList(appData);
 
-                if (attr.SpringType == AxisVM.ESpringDirection.DIR_SEISMIC)
+                if (attr.SpringType == AxisVM.ESpringDirection.ESD_SEISMIC_ISOLATOR)
                 {
                     // The isolator is looked up by equality in the characteristics list held in
                     // appData; Find returns null when there is no match, and .axisid is read from
@@ -324,13 +319,13 @@ ESpringParDOFType.SPRPRM_TRANSLATIONAL) AddError(null, "Beam End Release",
                 {
                     attr.SpringCharacteristics = new AxisVM.RSpringCharacteristics();
 
-                    XYZXXYYZZ_SC sChars = settings.springCharacteristics;
-                    AxSpringCharacteristics axSpringChar_x = axSpringChars.Find(x => x.Equals(sChars.scX));
-                    AxSpringCharacteristics axSpringChar_y = axSpringChars.Find(x => x.Equals(sChars.scY));
-                    AxSpringCharacteristics axSpringChar_z = axSpringChars.Find(x => x.Equals(sChars.scZ));
-                    AxSpringCharacteristics axSpringChar_xx = axSpringChars.Find(x => x.Equals(sChars.scXX));
-                    AxSpringCharacteristics axSpringChar_yy = axSpringChars.Find(x => x.Equals(sChars.scYY));
-                    AxSpringCharacteristics axSpringChar_zz = axSpringChars.Find(x => x.Equals(sChars.scZZ));
+                    Structs.XYZXXYYZZ_SC sChars = settings.springCharacteristics;
+                    Structs.AxSpringCharacteristics axSpringChar_x = axSpringChars.Find(x => x.Equals(sChars.scX));
+                    Structs.AxSpringCharacteristics axSpringChar_y = axSpringChars.Find(x => x.Equals(sChars.scY));
+                    Structs.AxSpringCharacteristics axSpringChar_z = axSpringChars.Find(x => x.Equals(sChars.scZ));
+                    Structs.AxSpringCharacteristics axSpringChar_xx = axSpringChars.Find(x => x.Equals(sChars.scXX));
+                    Structs.AxSpringCharacteristics axSpringChar_yy = axSpringChars.Find(x => x.Equals(sChars.scYY));
+                    Structs.AxSpringCharacteristics axSpringChar_zz = axSpringChars.Find(x => x.Equals(sChars.scZZ));
 
                     // A characteristic that is missing from the list, or that has no id above
                     // zero, is sent as 0, which leaves that direction without a characteristic.
@@ -578,7 +573,7 @@ ESpringParDOFType.SPRPRM_TRANSLATIONAL) AddError(null, "Beam End Release",
             /// Returns false, and leaves the model untouched, when the type library does not match,
             /// when the user cancels, or when a save or load fails.
             /// </summary>
-            public bool Initialize(AxisData settings, AxisAppData appDataInput)
+            public bool Initialize(Structs.AxisData settings, Structs.AxisAppData appDataInput)
             {
                 // Closing the app at API version mismatch
                 if (CheckAPIVersion.ToCloseAtAPIMismatch())
@@ -615,7 +610,7 @@ ESpringParDOFType.SPRPRM_TRANSLATIONAL) AddError(null, "Beam End Release",
                 return loaded;
             } // end of Initialize()
 
-            private void InitializeAxisVMApplication(AxisAppData appDataInput)
+            private void InitializeAxisVMApplication(Structs.AxisAppData appDataInput)
             {
                 // With no application passed in, a new one is created and owned here.
                 // CloseOnLastReleased is false so that AXISVM stays open after the COM reference
@@ -623,11 +618,11 @@ ESpringParDOFType.SPRPRM_TRANSLATIONAL) AddError(null, "Beam End Release",
                 if (appDataInput == null || appDataInput.axApp == null)
                 {
                     // COM object creation
-                    appData = new AxisAppData();
+                    appData = new Structs.AxisAppData();
                     appData.axApp = new AxisVMApplicationClass()
                     {
-                        CloseOnLastReleased = ELongBoolean.BOOL_FALSE,
-                        AskCloseOnLastReleased = ELongBoolean.BOOL_TRUE
+                        CloseOnLastReleased = ELongBoolean.lbFalse,
+                        AskCloseOnLastReleased = ELongBoolean.lbTrue
                     };
                     ownedAxApp = true;
                     axAppStarted = true;
@@ -647,7 +642,7 @@ ESpringParDOFType.SPRPRM_TRANSLATIONAL) AddError(null, "Beam End Release",
             private void CheckLoadingOfAxisVMApplication()
             {
                 // Checking the loading of AxisVMApplication
-                while (axApp.Loaded != ELongBoolean.BOOL_TRUE)
+                while (axApp.Loaded != ELongBoolean.lbTrue)
                 {
                     Thread.Sleep(100);
                 }
@@ -662,7 +657,7 @@ ESpringParDOFType.SPRPRM_TRANSLATIONAL) AddError(null, "Beam End Release",
                 }
             }
 
-            private void LoadModel(AxisData settings)
+            private void LoadModel(Structs.AxisData settings)
             {
                 string path = settings.filePath;
                 axModels = axApp.Models;
@@ -675,7 +670,7 @@ ESpringParDOFType.SPRPRM_TRANSLATIONAL) AddError(null, "Beam End Release",
                     // confirms.
                     if (settings.appData == null)
                     {
-                        if (axModel.NeedsSaving == ELongBoolean.BOOL_TRUE)
+                        if (axModel.NeedsSaving == ELongBoolean.lbTrue)
                         {
                             // The stored path is used if there is one; if it is empty, the model's
                             // own file name is used.
@@ -687,29 +682,29 @@ ESpringParDOFType.SPRPRM_TRANSLATIONAL) AddError(null, "Beam End Release",
                                   "\nThe model file contains unsaved modifications." +
                                   "\nDo you want to save it before loading the other file?",
                                   EMessageDialogType.MD_CONFIRMATION,
-                                  (uint)EMessageDialogButton.MDB_YES +
-                                  (uint)EMessageDialogButton.MDB_NO +
-                                  (uint)EMessageDialogButton.MDB_CANCEL);
-                            if (SaveUnsaved == EMessageDialogButton.MDB_YES)
+                                  (uint)EMessageDialogButton.mdlButtonYes +
+                                  (uint)EMessageDialogButton.mdlButtonNo +
+                                  (uint)EMessageDialogButton.mdlButtonCancel);
+                            if (SaveUnsaved == EMessageDialogButton.mdlButtonYes)
                             {
-                                ELongBoolean resultSave = axModel.SaveToFile(currentModel, ELongBoolean.BOOL_TRUE);
+                                ELongBoolean resultSave = axModel.SaveToFile(currentModel, ELongBoolean.lbTrue);
                                 // If the save fails, the other file is not loaded, so unsaved work
                                 // in the open window is not discarded.
-                                if (resultSave == ELongBoolean.BOOL_FALSE)
+                                if (resultSave == ELongBoolean.lbFalse)
                                 {
                                     AddError(null, "Save model", "Model could not be saved to " + currentModel + ".\n The file may already be open in another window and therefore read-only.", "");
                                     loaded = false;
                                     return;
                                 }
                             }
-                            else if (SaveUnsaved == EMessageDialogButton.MDB_CANCEL)
+                            else if (SaveUnsaved == EMessageDialogButton.mdlButtonCancel)
                             {
                                 loaded = false;
                                 return;
                             }
                         }
                         ELongBoolean result = axModel.LoadFromFile(path);
-                        if (result == ELongBoolean.BOOL_FALSE)
+                        if (result == ELongBoolean.lbFalse)
                         {
                             AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "AXISVM model could not be loaded. Double-check the file path, please.");
                             loaded = false;
@@ -724,12 +719,12 @@ ESpringParDOFType.SPRPRM_TRANSLATIONAL) AddError(null, "Beam End Release",
                                   axApp.MessageDlg("Overwrite file", ShortFilePathForDlgs(path) +
                                     "\nThe given file already exists. Do you want to overwrite it with the contents of the current model window?",
                                     EMessageDialogType.MD_CONFIRMATION,
-                                    (uint)EMessageDialogButton.MDB_YES +
-                                    (uint)EMessageDialogButton.MDB_CANCEL);
-                        if (Overwrite == EMessageDialogButton.MDB_YES)
+                                    (uint)EMessageDialogButton.mdlButtonYes +
+                                    (uint)EMessageDialogButton.mdlButtonCancel);
+                        if (Overwrite == EMessageDialogButton.mdlButtonYes)
                         {
-                            ELongBoolean result = axModel.SaveToFile(path, ELongBoolean.BOOL_TRUE);
-                            if (result == ELongBoolean.BOOL_FALSE)
+                            ELongBoolean result = axModel.SaveToFile(path, ELongBoolean.lbTrue);
+                            if (result == ELongBoolean.lbFalse)
                             {
                                 AddError(null, "Save model", "Model could not be saved to " + path + ".\n The file may already be open in another window and therefore read-only.", "");
                                 loaded = false;
@@ -739,7 +734,7 @@ ESpringParDOFType.SPRPRM_TRANSLATIONAL) AddError(null, "Beam End Release",
                             appData.ModelFilePath = path;
 
                         }
-                        else if (Overwrite == EMessageDialogButton.MDB_CANCEL)
+                        else if (Overwrite == EMessageDialogButton.mdlButtonCancel)
                         {
                             loaded = false;
                             return;
@@ -767,8 +762,8 @@ ESpringParDOFType.SPRPRM_TRANSLATIONAL) AddError(null, "Beam End Release",
                     axModel = axModels[1];
                     if (path != null && path != "")
                     {
-                        ELongBoolean resultSave = axModel.SaveToFile(path, ELongBoolean.BOOL_TRUE);
-                        if (resultSave == ELongBoolean.BOOL_FALSE)
+                        ELongBoolean resultSave = axModel.SaveToFile(path, ELongBoolean.lbTrue);
+                        if (resultSave == ELongBoolean.lbFalse)
                         {
                             AddError(null, "Save model", "Model could not be saved to " + path + ".\n The file may already be open in another window and therefore read-only.", "");
                         }

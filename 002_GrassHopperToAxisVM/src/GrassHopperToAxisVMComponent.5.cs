@@ -1,11 +1,9 @@
-using AxGH;
 using AxisVM;
 using Grasshopper.Kernel;
 using Rhino;
 using Rhino.DocObjects;
 using Rhino.Geometry;
-using Star_XL;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -51,7 +49,7 @@ namespace GrassHopperToAxisVM
             axSettings = axModel.Settings;
             // Nodes placed on members are set not to split unmeshed members; this is set before
             // any geometry is added.
-            axSettings.NodeBreaksUnmeshedMember = ELongBoolean.AXIS_FALSE;
+            axSettings.NodeBreaksUnmeshedMember = ELongBoolean.lbFalse;
 
             axObjectCreator = appData.axApp.ObjectCreator;
 
@@ -119,9 +117,9 @@ namespace GrassHopperToAxisVM
         }
 
 
-        public List<AxLoadGroup> LoadGroupFill(List<G.Goo<AxLoadGroup>> lgs)
+        public List<Structs.AxLoadGroup> LoadGroupFill(List<AxLoadGroup> lgs)
         {
-            List<AxLoadGroup> currLGS = new List<AxLoadGroup>();
+            List<Structs.AxLoadGroup> currLGS = new List<Structs.AxLoadGroup>();
             for (int i = 0; i < lgs.Count; i++)
             {
                 // Null entries are skipped and produce no output entry.
@@ -132,7 +130,7 @@ namespace GrassHopperToAxisVM
                 lgs[i].Value.axisid = axLoadGroups.Add(
                     lgs[i].Value.nameID,
                     (ELoadGroupType)Enum.Parse(typeof(ELoadGroupType), lgs[i].Value.lgt.t.ToString()),
-                    lgs[i].Value.simultan == true ? ELongBoolean.AXIS_TRUE : ELongBoolean.AXIS_FALSE,
+                    lgs[i].Value.simultan == true ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                     (EGroupCombinationType)Enum.Parse(typeof(EGroupCombinationType), lgs[i].Value.lgct.t.ToString())
                     );
                 // A negative result means the group was not added, for example because the name is
@@ -156,9 +154,9 @@ namespace GrassHopperToAxisVM
             return currLGS;
         }
 
-        public List<AxLoadCombination> LoadCombinationFill(List<G.Goo<AxLoadCombination>> lcos)
+        public List<Structs.AxLoadCombination> LoadCombinationFill(List<AxLoadCombination> lcos)
         {
-            List<AxLoadCombination> currLCOS = new List<AxLoadCombination>();
+            List<Structs.AxLoadCombination> currLCOS = new List<Structs.AxLoadCombination>();
             for (int i = 0; i < lcos.Count; i++)
             {
                 if (lcos[i] == null)

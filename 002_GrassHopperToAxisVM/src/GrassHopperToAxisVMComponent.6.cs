@@ -12,8 +12,6 @@ using Microsoft.Win32;
 using System.Windows.Forms;
 
 using AxisVM;
-using AxisVM.Statistics;
-using GrasshopperAsyncComponent;
 using Grasshopper.Kernel.Data;
 using System.Runtime.Remoting.Messaging;
 using static System.Runtime.CompilerServices.RuntimeHelpers;
@@ -22,7 +20,7 @@ using Grasshopper.Kernel.Parameters;
 using System.Xml.Linq;
 using System.Numerics;
 
-using Architecture.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 
 namespace GrassHopperToAxisVM
@@ -208,16 +206,16 @@ namespace GrassHopperToAxisVM
                                 RLoadDomainConstant_V154 str4 = new RLoadDomainConstant_V154();
                                 str4.DomainId = c;
                                 str4.LoadCaseId = identifier;
-                                str4.DistributionType = (EDomainDistributionType)DDL.distrType.t;
-                                str4.SystemGLR = (ESystemGLR)DDL.sys.t;
-                                str4.WindowLoad = DDL.windowLoad ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                                str4.DistributionType = (ESurfaceDomainDistributionType)DDL.distrType.t;
+                                str4.SystemGLR = (ESystem)DDL.sys.t;
+                                str4.WindowLoad = DDL.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
 
                                 // Only the component matching the direction gets the intensity;
                                 // the others are set to zero. A direction outside X, Y and Z
                                 // leaves all three at zero.
-                                if (DDL.direction.t == EAxis.X) str4.qx = DDL.intensity; else str4.qx = 0;
-                                if (DDL.direction.t == EAxis.Y) str4.qy = DDL.intensity; else str4.qy = 0;
-                                if (DDL.direction.t == EAxis.Z) str4.qz = DDL.intensity; else str4.qz = 0;
+                                if (DDL.direction.t == EAxis.A_X) str4.qx = DDL.intensity; else str4.qx = 0;
+                                if (DDL.direction.t == EAxis.A_Y) str4.qy = DDL.intensity; else str4.qy = 0;
+                                if (DDL.direction.t == EAxis.A_Z) str4.qz = DDL.intensity; else str4.qz = 0;
 
                                 int id = axLoads.AddDomainConstant_V154(ref str4);
                                 if (id <= 0) AddError(Converter.GetErrorEnumMember<ELoadsError>(id), "Loadcase", "Distributed Domain Load(s) have not been created.");
@@ -252,7 +250,7 @@ namespace GrassHopperToAxisVM
                         foreach (var line in CLL.edges.axisid_line)
                         {
                             // Edges of a line type other than beam or rib are silently ignored.
-                            if (CLL.edges.lineType.t == ELineType.LTYPE_BEAM)
+                            if (CLL.edges.lineType.t == ELineType.LT_BEAM)
                             {
                                 RLoadBeamConcentrated str5 = new RLoadBeamConcentrated();
                                 str5.Position = CLL.byRatio ? -1 * CLL.position : CLL.position;
@@ -268,7 +266,7 @@ namespace GrassHopperToAxisVM
                                 int id = axLoads.AddBeamConcentrated(ref str5);
                                 if (id <= 0) AddError(Converter.GetErrorEnumMember<ELoadsError>(id), "Loadcase", string.Format("Beam Concentrated Load(s) have not been created on edge. Line ID: {0}", line));
                             }
-                            else if (CLL.edges.lineType.t == ELineType.LTYPE_RIB)
+                            else if (CLL.edges.lineType.t == ELineType.LT_RIB)
                             {
                                 RLoadRibConcentrated str5 = new RLoadRibConcentrated();
                                 str5.Position = CLL.byRatio ? -1 * CLL.position : CLL.position;
@@ -295,7 +293,7 @@ namespace GrassHopperToAxisVM
                         {
                             // Only truss and beam lines are handled here. Other line types send
                             // nothing and raise no error.
-                            if (LFTC.axLine.lineType.t == ELineType.LTYPE_TRUSS)
+                            if (LFTC.axLine.lineType.t == ELineType.LT_TRUSS)
                             {
                                 foreach (var line in LFTC.axLine.axisid_line)
                                 {
@@ -307,7 +305,7 @@ namespace GrassHopperToAxisVM
                                     if (id <= 0) AddError(Converter.GetErrorEnumMember<ELoadsError>(id), "Loadcase", string.Format("Truss Fault In Length load has not been created. Line ID: {0}", line));
                                 }
                             }
-                            else if (LFTC.axLine.lineType.t == ELineType.LTYPE_BEAM)
+                            else if (LFTC.axLine.lineType.t == ELineType.LT_BEAM)
                             {
                                 foreach (var line in LFTC.axLine.axisid_line)
                                 {
@@ -322,7 +320,7 @@ namespace GrassHopperToAxisVM
                         }
                         else
                         {
-                            if (LFTC.axLine.lineType.t == ELineType.LTYPE_TRUSS)
+                            if (LFTC.axLine.lineType.t == ELineType.LT_TRUSS)
                             {
                                 foreach (var line in LFTC.axLine.axisid_line)
                                 {
@@ -334,7 +332,7 @@ namespace GrassHopperToAxisVM
                                     if (id <= 0) AddError(Converter.GetErrorEnumMember<ELoadsError>(id), "Loadcase", string.Format("Truss Stress (tension/compression) load has not been created. Line ID: {0}", line));
                                 }
                             }
-                            else if (LFTC.axLine.lineType.t == ELineType.LTYPE_BEAM)
+                            else if (LFTC.axLine.lineType.t == ELineType.LT_BEAM)
                             {
                                 foreach (var line in LFTC.axLine.axisid_line)
                                 {
@@ -369,30 +367,30 @@ namespace GrassHopperToAxisVM
                                 str6.Position2 = DLL.byRatio ? -1 * DLL.end : DLL.end;
                                 str6.MemberID = member;
                                 str6.LoadCaseId = identifier;
-                                str6.Trapezoid = ELongBoolean.LB_FALSE;
+                                str6.Trapezoid = ELongBoolean.lbFalse;
                                 str6.LoadCaseId = identifier;
                                 //Distrubuted load directions are set here.
-                                if (DLL.dir.t == EAxis.X)
+                                if (DLL.dir.t == EAxis.A_X)
                                 {
                                     str6.qx1 = DLL.int1;
                                     str6.qx2 = DLL.int2;
                                 }
-                                else if (DLL.dir.t == EAxis.Y)
+                                else if (DLL.dir.t == EAxis.A_Y)
                                 {
                                     str6.qy1 = DLL.int1;
                                     str6.qy2 = DLL.int2;
                                 }
-                                else if (DLL.dir.t == EAxis.Z)
+                                else if (DLL.dir.t == EAxis.A_Z)
                                 {
                                     str6.qz1 = DLL.int1;
                                     str6.qz2 = DLL.int2;
                                 }
-                                else if (DLL.dir.t == EAxis.TX)
+                                else if (DLL.dir.t == EAxis.A_XX)
                                 {
                                     str6.mx1 = DLL.int1;
                                     str6.mx2 = DLL.int2;
                                 }
-                                else if (DLL.dir.t == EAxis.TY)
+                                else if (DLL.dir.t == EAxis.A_YY)
                                 {
                                     str6.my1 = DLL.int1;
                                     str6.my2 = DLL.int2;
@@ -409,7 +407,7 @@ namespace GrassHopperToAxisVM
                             }
                             foreach (var line in DLL.edges.axisid_line)
                             {
-                                if (DLL.edges.lineType.t == ELineType.LTYPE_BEAM)
+                                if (DLL.edges.lineType.t == ELineType.LT_BEAM)
                                 {
                                     RLoadBeamDistributed str6 = new RLoadBeamDistributed();
                                     str6.DistributionType = (EBeamRibDistributionType)0;
@@ -417,30 +415,30 @@ namespace GrassHopperToAxisVM
                                     str6.Position2 = DLL.byRatio ? -1 * DLL.end : DLL.end;
                                     str6.LineId = line;
                                     str6.LoadCaseId = identifier;
-                                    str6.Trapezoid = ELongBoolean.LB_FALSE;
+                                    str6.Trapezoid = ELongBoolean.lbFalse;
                                     str6.LoadCaseId = identifier;
                                     //Distrubuted load directions are set here.
-                                    if (DLL.dir.t == EAxis.X)
+                                    if (DLL.dir.t == EAxis.A_X)
                                     {
                                         str6.qx1 = DLL.int1;
                                         str6.qx2 = DLL.int2;
                                     }
-                                    else if (DLL.dir.t == EAxis.Y)
+                                    else if (DLL.dir.t == EAxis.A_Y)
                                     {
                                         str6.qy1 = DLL.int1;
                                         str6.qy2 = DLL.int2;
                                     }
-                                    else if (DLL.dir.t == EAxis.Z)
+                                    else if (DLL.dir.t == EAxis.A_Z)
                                     {
                                         str6.qz1 = DLL.int1;
                                         str6.qz2 = DLL.int2;
                                     }
-                                    else if (DLL.dir.t == EAxis.TX)
+                                    else if (DLL.dir.t == EAxis.A_XX)
                                     {
                                         str6.mx1 = DLL.int1;
                                         str6.mx2 = DLL.int2;
                                     }
-                                    else if (DLL.dir.t == EAxis.TY)
+                                    else if (DLL.dir.t == EAxis.A_YY)
                                     {
                                         str6.my1 = DLL.int1;
                                         str6.my2 = DLL.int2;
@@ -455,7 +453,7 @@ namespace GrassHopperToAxisVM
                                     int id = axLoads.AddBeamDistributed(ref str6);
                                     if (id <= 0) AddError(Converter.GetErrorEnumMember<ELoadsError>(id), "Loadcase", string.Format("Beam Distributed Line Load(s) have not been created on edge. Line ID: {0}", line));
                                 }
-                                else if (DLL.edges.lineType.t == ELineType.LTYPE_RIB)
+                                else if (DLL.edges.lineType.t == ELineType.LT_RIB)
                                 {
                                     RLoadRibDistributed str6 = new RLoadRibDistributed();
                                     str6.DistributionType = (EBeamRibDistributionType)0;
@@ -463,30 +461,30 @@ namespace GrassHopperToAxisVM
                                     str6.Position2 = DLL.byRatio ? -1 * DLL.end : DLL.end;
                                     str6.LineId = line;
                                     str6.LoadCaseId = identifier;
-                                    str6.Trapezoid = ELongBoolean.LB_FALSE;
+                                    str6.Trapezoid = ELongBoolean.lbFalse;
                                     str6.LoadCaseId = identifier;
                                     //Distrubuted load directions are set here.
-                                    if (DLL.dir.t == EAxis.X)
+                                    if (DLL.dir.t == EAxis.A_X)
                                     {
                                         str6.qx1 = DLL.int1;
                                         str6.qx2 = DLL.int2;
                                     }
-                                    else if (DLL.dir.t == EAxis.Y)
+                                    else if (DLL.dir.t == EAxis.A_Y)
                                     {
                                         str6.qy1 = DLL.int1;
                                         str6.qy2 = DLL.int2;
                                     }
-                                    else if (DLL.dir.t == EAxis.Z)
+                                    else if (DLL.dir.t == EAxis.A_Z)
                                     {
                                         str6.qz1 = DLL.int1;
                                         str6.qz2 = DLL.int2;
                                     }
-                                    else if (DLL.dir.t == EAxis.TX)
+                                    else if (DLL.dir.t == EAxis.A_XX)
                                     {
                                         str6.mx1 = DLL.int1;
                                         str6.mx2 = DLL.int2;
                                     }
-                                    else if (DLL.dir.t == EAxis.TY)
+                                    else if (DLL.dir.t == EAxis.A_YY)
                                     {
                                         str6.my1 = DLL.int1;
                                         str6.my2 = DLL.int2;
@@ -516,7 +514,7 @@ namespace GrassHopperToAxisVM
                                 str6.Position2 = DLL.byRatio ? -1 * DLL.end : DLL.end;
                                 str6.MemberID = member;
                                 str6.LoadCaseId = identifier;
-                                str6.Trapezoid = DLL.trapezoid ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                                str6.Trapezoid = DLL.trapezoid ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 // The xx/yy/zz parts become moments and x/y/z become forces, at
                                 // both the start and end positions.
                                 str6.mx1 = DLL.forcemoment1.xx;
@@ -537,7 +535,7 @@ namespace GrassHopperToAxisVM
                             }
                             foreach (var line in DLL.edges.axisid_line)
                             {
-                                if (DLL.edges.lineType.t == ELineType.LTYPE_BEAM)
+                                if (DLL.edges.lineType.t == ELineType.LT_BEAM)
                                 {
                                     RLoadBeamDistributed str6 = new RLoadBeamDistributed();
                                     str6.DistributionType = (EBeamRibDistributionType)DLL.dtype.t;
@@ -545,7 +543,7 @@ namespace GrassHopperToAxisVM
                                     str6.Position2 = DLL.byRatio ? -1 * DLL.end : DLL.end;
                                     str6.LineId = line;
                                     str6.LoadCaseId = identifier;
-                                    str6.Trapezoid = DLL.trapezoid ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                                    str6.Trapezoid = DLL.trapezoid ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                     str6.LoadCaseId = identifier;
                                     str6.mx1 = DLL.forcemoment1.xx;
                                     str6.my1 = DLL.forcemoment1.yy;
@@ -563,7 +561,7 @@ namespace GrassHopperToAxisVM
                                     int id = axLoads.AddBeamDistributed(ref str6);
                                     if (id <= 0) AddError(Converter.GetErrorEnumMember<ELoadsError>(id), "Loadcase", string.Format("Beam Distributed Line Load(s) have not been created on edge. Line ID: {0}", line));
                                 }
-                                else if (DLL.edges.lineType.t == ELineType.LTYPE_RIB)
+                                else if (DLL.edges.lineType.t == ELineType.LT_RIB)
                                 {
                                     RLoadRibDistributed str6 = new RLoadRibDistributed();
                                     str6.DistributionType = (EBeamRibDistributionType)DLL.dtype.t;
@@ -571,7 +569,7 @@ namespace GrassHopperToAxisVM
                                     str6.Position2 = DLL.byRatio ? -1 * DLL.end : DLL.end;
                                     str6.LineId = line;
                                     str6.LoadCaseId = identifier;
-                                    str6.Trapezoid = DLL.trapezoid ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                                    str6.Trapezoid = DLL.trapezoid ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                     str6.LoadCaseId = identifier;
                                     str6.mx1 = DLL.forcemoment1.xx;
                                     str6.my1 = DLL.forcemoment1.yy;
@@ -607,12 +605,12 @@ namespace GrassHopperToAxisVM
                         // zero.
                         switch (IL.dir.t)
                         {
-                            case EAxis.X: x.ex = IL.value; break;
-                            case EAxis.Y: x.ey = IL.value; break;
-                            case EAxis.Z: x.ez = IL.value; break;
-                            case EAxis.TX: x.Fx = IL.value; break;
-                            case EAxis.TY: x.Fy = IL.value; break;
-                            case EAxis.TZ: x.Fz = IL.value; break;
+                            case EAxis.A_X: x.ex = IL.value; break;
+                            case EAxis.A_Y: x.ey = IL.value; break;
+                            case EAxis.A_Z: x.ez = IL.value; break;
+                            case EAxis.A_XX: x.Fx = IL.value; break;
+                            case EAxis.A_YY: x.Fy = IL.value; break;
+                            case EAxis.A_ZZ: x.Fz = IL.value; break;
                             default: break;
                         }
                         // The null-conditional operator means that null lines skip the block.
@@ -666,11 +664,11 @@ namespace GrassHopperToAxisVM
                                 str.SurfaceId = id;
                                 str.LoadCaseId = identifier;
                                 str.SystemGLR = DSL.typ.t;
-                                if (DSL.dir.t == EAxis.X)
+                                if (DSL.dir.t == EAxis.A_X)
                                 {
                                     str.qx = DSL.intensity;
                                 }
-                                else if (DSL.dir.t == EAxis.Y)
+                                else if (DSL.dir.t == EAxis.A_Y)
                                 {
                                     str.qy = DSL.intensity;
                                 }
@@ -699,18 +697,18 @@ namespace GrassHopperToAxisVM
 
                             RLoadDomainPolyArea x = new RLoadDomainPolyArea();
                             x.LoadCaseId = identifier;
-                            x.DistributionType = (EDomainDistributionType)DAL.distrType.t;
-                            x.WindowLoad = DAL.windowLoad ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                            x.DistributionType = (EDistributionType)DAL.distrType.t;
+                            x.WindowLoad = DAL.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                             x.LoadDistributionType = (ELoadDistributionType)DAL.loadDistrType.t;
 
                             // A uniform poly-area load is created in two steps. First it is added
                             // with a placeholder intensity of 1 in X. Then the full structure,
                             // holding the real P1 to P3, is written over it through SetLoad as a
                             // byte array.
-                            if (x.LoadDistributionType == ELoadDistributionType.LDT_UNIFORM)
+                            if (x.LoadDistributionType == ELoadDistributionType.LDT_CONSTANT)
                             {
                                 //Defines constant distribution
-                                x.Component = EAxis.X;
+                                x.Component = EAxis.A_X;
                                 x.P1 = 1;
                                 // tempID is the handle that SetLoad needs. If it is zero or
                                 // negative, SetLoad is still called with that value and a second
@@ -755,8 +753,8 @@ namespace GrassHopperToAxisVM
                             {
                                 RLoadDomainLinear LDomain = new RLoadDomainLinear();
                                 LDomain.LoadCaseId = identifier;
-                                LDomain.DistributionType = (EDomainDistributionType)DAL.distrType.t;
-                                LDomain.WindowLoad = DAL.windowLoad ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                                LDomain.DistributionType = (EDistributionType)DAL.distrType.t;
+                                LDomain.WindowLoad = DAL.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 LDomain.LoadDistributionType = (ELoadDistributionType)DAL.loadDistrType.t;
                                 LDomain.Component = DAL.dir.t;
                                 LDomain.P1 = DAL.int1;
@@ -831,8 +829,8 @@ namespace GrassHopperToAxisVM
                             {
                                 // Any line type that is neither rib nor truss is treated as a
                                 // beam.
-                                if (SW.lines.lineType.t == ELineType.LTYPE_RIB) axLoads.AddRibSelfWeight(id, identifier);
-                                else if (SW.lines.lineType.t == ELineType.LTYPE_TRUSS) axLoads.AddTrussSelfWeight(id, identifier);
+                                if (SW.lines.lineType.t == ELineType.LT_RIB) axLoads.AddRibSelfWeight(id, identifier);
+                                else if (SW.lines.lineType.t == ELineType.LT_TRUSS) axLoads.AddTrussSelfWeight(id, identifier);
                                 else axLoads.AddBeamSelfWeight(id, identifier);
                             }
                         }
@@ -841,8 +839,8 @@ namespace GrassHopperToAxisVM
                         {
                             foreach (var id in SW.mesh.axisid_line)
                             {
-                                if (SW.mesh.lineType.t == ELineType.LTYPE_RIB) axLoads.AddRibSelfWeight(id, identifier);
-                                else if (SW.mesh.lineType.t == ELineType.LTYPE_TRUSS) axLoads.AddTrussSelfWeight(id, identifier);
+                                if (SW.mesh.lineType.t == ELineType.LT_RIB) axLoads.AddRibSelfWeight(id, identifier);
+                                else if (SW.mesh.lineType.t == ELineType.LT_TRUSS) axLoads.AddTrussSelfWeight(id, identifier);
                                 else axLoads.AddBeamSelfWeight(id, identifier);
                             }
                             foreach (var id in SW.mesh.axisid_meshSurface) axLoads.AddSurfaceSelfWeight(id, identifier);
@@ -946,7 +944,7 @@ namespace GrassHopperToAxisVM
                                     // The three line-type checks are separate ifs rather than
                                     // else-ifs. Each line matches at most one, and other types
                                     // send nothing.
-                                    if (TL.line.lineType.t == ELineType.LTYPE_BEAM)
+                                    if (TL.line.lineType.t == ELineType.LT_BEAM)
                                     {
                                         RLoadBeamThermal x = new RLoadBeamThermal();
                                         x.Axis = TL.dir.t;
@@ -958,7 +956,7 @@ namespace GrassHopperToAxisVM
                                         int id = axLoads.AddBeamThermal(ref x);
                                         if (id <= 0) AddError(Converter.GetErrorEnumMember<ELoadsError>(id), "Loadcase", "Thermal (Beam) Load(s) have not been created.");
                                     }
-                                    if (TL.line.lineType.t == ELineType.LTYPE_RIB)
+                                    if (TL.line.lineType.t == ELineType.LT_RIB)
                                     {
                                         RLoadRibThermal x = new RLoadRibThermal();
                                         x.Axis = TL.dir.t;
@@ -970,7 +968,7 @@ namespace GrassHopperToAxisVM
                                         int id = axLoads.AddRibThermal(ref x);
                                         if (id <= 0) AddError(Converter.GetErrorEnumMember<ELoadsError>(id), "Loadcase", "Thermal (Rib) Load(s) have not been created.");
                                     }
-                                    if (TL.line.lineType.t == ELineType.LTYPE_TRUSS)
+                                    if (TL.line.lineType.t == ELineType.LT_TRUSS)
                                     {
                                         // Truss thermal loads use T0 and Tref only. Top and bottom
                                         // temperatures apply to beams, ribs, surfaces and domains.
@@ -988,7 +986,7 @@ namespace GrassHopperToAxisVM
                             {
                                 foreach (var line in TL.mesh.axisid_line)
                                 {
-                                    if (TL.mesh.lineType.t == ELineType.LTYPE_BEAM)
+                                    if (TL.mesh.lineType.t == ELineType.LT_BEAM)
                                     {
                                         RLoadBeamThermal x = new RLoadBeamThermal();
                                         x.Axis = TL.dir.t;
@@ -1000,7 +998,7 @@ namespace GrassHopperToAxisVM
                                         int id = axLoads.AddBeamThermal(ref x);
                                         if (id <= 0) AddError(Converter.GetErrorEnumMember<ELoadsError>(id), "Loadcase", "Thermal (Beam) Load(s) have not been created.");
                                     }
-                                    if (TL.mesh.lineType.t == ELineType.LTYPE_RIB)
+                                    if (TL.mesh.lineType.t == ELineType.LT_RIB)
                                     {
                                         RLoadRibThermal x = new RLoadRibThermal();
                                         x.Axis = TL.dir.t;
@@ -1012,7 +1010,7 @@ namespace GrassHopperToAxisVM
                                         int id = axLoads.AddRibThermal(ref x);
                                         if (id <= 0) AddError(Converter.GetErrorEnumMember<ELoadsError>(id), "Loadcase", "Thermal (Rib) Load(s) have not been created.");
                                     }
-                                    if (TL.mesh.lineType.t == ELineType.LTYPE_TRUSS)
+                                    if (TL.mesh.lineType.t == ELineType.LT_TRUSS)
                                     {
                                         RLoadTrussThermal x = new RLoadTrussThermal();
                                         x.LineId = line;
@@ -1397,7 +1395,7 @@ namespace GrassHopperToAxisVM
 
                                     // Automatic target detection is turned off once any of the
                                     // three sets returns a positive value.
-                                    if (VoidSt > 0 || VoidSt1 > 0 || VoidSt2 > 0) FogC.Auto = ELongBoolean.LB_FALSE;
+                                    if (VoidSt > 0 || VoidSt1 > 0 || VoidSt2 > 0) FogC.Auto = ELongBoolean.lbFalse;
                                 }
                             }
                         }
@@ -1451,15 +1449,15 @@ namespace GrassHopperToAxisVM
                             RLoadPanelPolyArea addme = new RLoadPanelPolyArea();
                             addme.DistributionType = PAL.distrType.t;
                             addme.LoadCaseId = identifier;
-                            addme.WindowLoad = PAL.windowLoad ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                            addme.WindowLoad = PAL.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                             addme.LoadDistributionType = (ELoadDistributionType)PAL.loadDistrType.t;
 
                             // This uses the same two-step uniform scheme as the domain poly-area:
                             // a placeholder of 1 in X, then SetLoad with the real values.
-                            if (addme.LoadDistributionType == ELoadDistributionType.LDT_UNIFORM)
+                            if (addme.LoadDistributionType == ELoadDistributionType.LDT_CONSTANT)
                             {
                                 //Defines constant distribution
-                                addme.Component = EAxis.X;
+                                addme.Component = EAxis.A_X;
                                 addme.P1 = 1;
                                 int ebedba = axLoads.AddLoadPanelPolyArea(LineC, ref addme);
                                 if (ebedba <= 0) AddError(Converter.GetErrorEnumMember<ELoadsError>(ebedba), "Loadcase", "Pre-sending Load Panel Constant PolyArea Load(s) failed.");
@@ -1499,11 +1497,11 @@ namespace GrassHopperToAxisVM
                                 RLoadPanelLinear_V162 konte = new RLoadPanelLinear_V162();
                                 konte.DistributionType = PAL.distrType.t;
                                 konte.LoadCaseId = identifier;
-                                konte.WindowLoad = PAL.windowLoad ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                                konte.WindowLoad = PAL.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 konte.LoadPanelId = PAL.loadPanel.axisid[sh];
                                 konte.LoadDistributionType = (ELoadDistributionType)PAL.loadDistrType.t;
 
-                                if (konte.LoadDistributionType == ELoadDistributionType.LDT_UNIFORM)
+                                if (konte.LoadDistributionType == ELoadDistributionType.LDT_CONSTANT)
                                 {
                                     konte.P1 = PAL.int1;
                                     konte.P2 = PAL.int2;
@@ -1576,7 +1574,7 @@ namespace GrassHopperToAxisVM
                             normv.y = PPLLP.normalVector.Y;
                             normv.z = PPLLP.normalVector.Z;
                             x.NormalVector = normv;
-                            foreach (AxisLine mAxL in PPLLP.axLines)
+                            foreach (Structs.AxisLine mAxL in PPLLP.axLines)
                             {
                                 // The structure is reused across members, with only MemberID
                                 // changing per call.
@@ -1686,7 +1684,7 @@ namespace GrassHopperToAxisVM
                             x.px2 = PPLLD.endIntensity.x;
                             x.py2 = PPLLD.endIntensity.y;
                             x.pz2 = PPLLD.endIntensity.z;
-                            foreach (AxisLine mAxL in PPLLD.axLines)
+                            foreach (Structs.AxisLine mAxL in PPLLD.axLines)
                             {
                                 foreach (int mID in mAxL.axisid_member)
                                 {
@@ -1748,7 +1746,7 @@ namespace GrassHopperToAxisVM
 
                             if (axModel.Settings.NationalDesignCode == ENationalDesignCode.NDC_SIA_261_2003)
                             {
-                                rslpv171.LargeRoofSIA = snowl.extraParams.largeRoof_SIA ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                                rslpv171.LargeRoofSIA = snowl.extraParams.largeRoof_SIA ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 rslpv171.LargeRoofModeSIA = snowl.extraParams.customMaxSize_SIA ? ELargeRoofModeSIA.LR_Custom : ELargeRoofModeSIA.LR_Model;
                                 rslpv171.MaxSizeSIA = snowl.extraParams.maxSize_SIA;
                             }
@@ -1784,7 +1782,7 @@ namespace GrassHopperToAxisVM
                     {
                         // Codes without wind support skip the entry with a note and do not stop
                         // the loop.
-                        if (axWindLoad.CodeAllowed == ELongBoolean.LB_FALSE)
+                        if (axWindLoad.CodeAllowed == ELongBoolean.lbFalse)
                         {
                             AddError(null, "", "Wind load can not be defined for the current national design code " + axSettings.NationalDesignCode);
                             continue;
@@ -1795,15 +1793,15 @@ namespace GrassHopperToAxisVM
                         rwlv171.a = wndl.a;
                         rwlv171.v_b0 = wndl.v_b0;
                         rwlv171.c_season = wndl.c_season;
-                        rwlv171.TerrainCategoryDifferent = wndl.terrainCategoryDifferent ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                        rwlv171.TerrainCategoryDifferent = wndl.terrainCategoryDifferent ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                         rwlv171.TerrainCat_Xp = (ETerrainCategory)wndl.terrainCategory_plusX;
-                        rwlv171.CustomDirectionalFactors = wndl.customDirectionalFactors ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                        rwlv171.CustomDirectionalFactors = wndl.customDirectionalFactors ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                         rwlv171.c_o = wndl.c_o;
                         rwlv171.Iw = wndl.iw;
                         rwlv171.Zone = wndl.zone;
                         rwlv171.AltitudeFactor = wndl.altitudeFactor;
                         rwlv171.TurbulenceFactor = wndl.turbulenceFactor;
-                        rwlv171.LoadCasePerSubStruct = wndl.separateLCsForSubstructs ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                        rwlv171.LoadCasePerSubStruct = wndl.separateLCsForSubstructs ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
 
                         //set directional factors
                         if (wndl.customDirectionalFactors)
@@ -1846,10 +1844,10 @@ namespace GrassHopperToAxisVM
                             RWindSubStructParams rws = new RWindSubStructParams();
                             rws.Name = substr.name;
                             rws.RoofType = substr.roofType.t;
-                            rws.IsRelativeElevation = substr.isRelativeElevation ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                            rws.IsRelativeElevation = substr.isRelativeElevation ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                             //set blockage, cpi or mucpi
                             if (substr.roofType.t == EWindStructureRoofType.WSRT_ReversePitchRoof ||
-                                substr.roofType.t == EWindStructureRoofType.WSRT_MonoPitchRoof ||
+                                substr.roofType.t == EWindStructureRoofType.wsrtMonoPitchRoof ||
                                 substr.roofType.t == EWindStructureRoofType.WSRT_DuopitchRoof ||
                                 substr.roofType.t == EWindStructureRoofType.WSRT_TripitchRoof ||
                                 substr.roofType.t == EWindStructureRoofType.WSRT_FlatRoofSharpEdge)
@@ -1860,9 +1858,9 @@ namespace GrassHopperToAxisVM
                             //sets torsional effect and friction effects
                             if (substr.roofType.t != EWindStructureRoofType.WSRT_Other && substr.roofType.t != EWindStructureRoofType.WSRT_UnClosedSpecialRoofs)
                             {
-                                rws.TorsionalEffect = substr.torsionalEffect ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                                rws.TorsionalEffect = substr.torsionalEffect ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 rws.FricionEffect = substr.frictionEffect.t;
-                                if (substr.frictionEffect.t == ERoofFrictionEffect.RFE_Custom) rws.CustomFriction = substr.customFriction;
+                                if (substr.frictionEffect.t == ERoofFrictionEffect.RFE_CUSTOM) rws.CustomFriction = substr.customFriction;
                             }
 
                             //sets is relative elevation case
@@ -1871,7 +1869,7 @@ namespace GrassHopperToAxisVM
                             //sets product-type-specific params
                             if (substr.roofType.t == EWindStructureRoofType.WSRT_MultiSpanRoof || substr.roofType.t == EWindStructureRoofType.WSRT_SawtoothRoof)
                             {
-                                rws.IsMultiSpan = substr.isMultiSpan ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                                rws.IsMultiSpan = substr.isMultiSpan ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 if (substr.isMultiSpan)
                                 {
                                     rws.MultiSpanPos = substr.multiSpanPos.t;
@@ -1960,7 +1958,7 @@ namespace GrassHopperToAxisVM
                                 };
                                 RMovingLoadOnBeamItem_V181 item181 = new RMovingLoadOnBeamItem_V181
                                 {
-                                    ItemType = ELoadType.LT_CONCENTRATED,
+                                    ItemType = ELoadType.ML_CONCENTRATED,
                                     Concentrated = conc,
                                 };
                                 int tee = loadWave.AddItem_V181(ref item181);
@@ -1985,7 +1983,7 @@ namespace GrassHopperToAxisVM
                                 };
                                 RMovingLoadOnBeamItem_V181 item181 = new RMovingLoadOnBeamItem_V181
                                 {
-                                    ItemType = ELoadType.LT_DISTRIBUTED,
+                                    ItemType = ELoadType.ML_DISTRIBUTED,
                                     Distributed = conc,
                                 };
                                 int tee = loadWave.AddItem_V181(ref item181);
@@ -2069,9 +2067,9 @@ namespace GrassHopperToAxisVM
                                 // Y and Z leaves the item with no force.
                                 switch (movingl.direction.t)
                                 {
-                                    case EAxis.X: domainItem.Fx = mlic.force; break;
-                                    case EAxis.Y: domainItem.Fy = mlic.force; break;
-                                    case EAxis.Z: domainItem.Fz = mlic.force; break;
+                                    case EAxis.A_X: domainItem.Fx = mlic.force; break;
+                                    case EAxis.A_Y: domainItem.Fy = mlic.force; break;
+                                    case EAxis.A_Z: domainItem.Fz = mlic.force; break;
                                     default: break;
                                 }
                                 //add item
@@ -2108,7 +2106,7 @@ namespace GrassHopperToAxisVM
                             if (setpath <= 0) AddError(Converter.GetErrorEnumMember<EMovingLoadError>(setpath), "Moving load", "Path of moving load on domain have not been set.");
 
                             //set other params
-                            domain.ConcentratedLoad = movingl.areDomainLoadsConcentrated ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                            domain.ConcentratedLoad = movingl.areDomainLoadsConcentrated ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                             domain.LoadCaseId = identifier;
                             domain.RunningMode = movingl.runningMode.t;
                             domain.StructureMode = movingl.structureMode.t;
@@ -2155,9 +2153,9 @@ namespace GrassHopperToAxisVM
                                 x.SurfaceId = er;
                                 x.LoadCaseId = identifier;
                                 x.DistributionType1 = (ESurfaceDomainDistributionType)sloas.distrType.t;
-                                x.System1 = (ESurfaceEdgeLoadSystem)sloas.sys.t;
+                                x.System1 = (ESystem)sloas.sys.t;
                                 // Only the first edge slot is filled and marked as loaded.
-                                x.EdgeLoaded1 = ELongBoolean.LB_TRUE;
+                                x.EdgeLoaded1 = ELongBoolean.lbTrue;
                                 x.qx1 = sloas.intensities.x;
                                 x.qy1 = sloas.intensities.y;
                                 x.qz1 = sloas.intensities.z;

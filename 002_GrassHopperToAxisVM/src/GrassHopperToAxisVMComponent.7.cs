@@ -8,7 +8,7 @@ using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Types;
 using Rhino.Display;
 using AxisVM;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using Rhino.Geometry;
 using Rhino;
 using GH_IO.Types;
@@ -31,7 +31,7 @@ namespace GrassHopperToAxisVM
                 RPoint3d p2 = new RPoint3d { x = rLine.ToX, y = rLine.ToY, z = rLine.ToZ };
                 RLine3d line = new RLine3d
                 {
-                    LineType = ELine3dType.ELI3T_LINE,
+                    LineType = ELine3dType.l3dLINE,
                     P1 = p1,
                     P2 = p2
                 };
@@ -58,7 +58,7 @@ namespace GrassHopperToAxisVM
                 };
                 if (c.IsLinear())
                 {
-                    line.LineType = ELine3dType.ELI3T_LINE;
+                    line.LineType = ELine3dType.l3dLINE;
                 }
                 else if (c.IsArc() || c.IsCircle())
                 {
@@ -99,7 +99,7 @@ namespace GrassHopperToAxisVM
         {
             Point3d p1 = new Point3d(line.P1.x, line.P1.y, line.P1.z);
             Point3d p2 = new Point3d(line.P2.x, line.P2.y, line.P2.z);
-            if (line.LineType == ELine3dType.ELI3T_LINE)
+            if (line.LineType == ELine3dType.l3dLINE)
             {
                 return new Line(p1, p2).ToNurbsCurve();
             }
@@ -143,7 +143,7 @@ namespace GrassHopperToAxisVM
             Point3d p1_ = new Point3d(p1.x, p1.y, p1.z);
             Point3d p2_ = new Point3d(p2.x, p2.y, p2.z);
 
-            if (lineData.GeomType == ELineGeomType.LT_CIRCLE_ARC)
+            if (lineData.GeomType == ELineGeomType.lgtCircleArc)
             {
                 RCircleArcGeomData c = lineData.CircleArc;
                 Point3d center_ = new Point3d(c.Center.x, c.Center.y, c.Center.z);
@@ -162,7 +162,7 @@ namespace GrassHopperToAxisVM
                 }
                 return new Arc(p1_, normalvector, p2_).ToNurbsCurve();
             }
-            else if (lineData.GeomType == ELineGeomType.LT_STRAIGHT)
+            else if (lineData.GeomType == ELineGeomType.lgtStraightLine)
             {
                 return new Line(p1_, p2_).ToNurbsCurve();
             }
@@ -239,7 +239,7 @@ namespace GrassHopperToAxisVM
                 foreach (int errorpointUID in errorPointsUID)
                 {
                     int id = axNodes.get_IndexOfUID(errorpointUID);
-                    axNodes.Selected[id] = ELongBoolean.B_TRUE;
+                    axNodes.Selected[id] = ELongBoolean.lbTrue;
                     // The view is refreshed after every single selection, so the cost grows with
                     // the number of error UIDs.
                     axModel.Refresh();
@@ -248,7 +248,7 @@ namespace GrassHopperToAxisVM
                 foreach (int errorlineUID in errorLinesUID)
                 {
                     int id = axLines.get_IndexOfUID(errorlineUID);
-                    axLines.Selected[id] = ELongBoolean.B_TRUE;
+                    axLines.Selected[id] = ELongBoolean.lbTrue;
                     axModel.Refresh();
                 }
             }
@@ -256,11 +256,11 @@ namespace GrassHopperToAxisVM
             {
                 // When selection is off, every node, line and domain is deselected, not just the
                 // error items.
-                axNodes.SelectAll(ELongBoolean.B_FALSE);
-                axLines.SelectAll(ELongBoolean.B_FALSE);
-                axDomains.SelectAllOthers(ELongBoolean.B_FALSE);
-                axDomains.SelectAllSlabs(ELongBoolean.B_FALSE);
-                axDomains.SelectAllWalls(ELongBoolean.B_FALSE);
+                axNodes.SelectAll(ELongBoolean.lbFalse);
+                axLines.SelectAll(ELongBoolean.lbFalse);
+                axDomains.SelectAllOthers(ELongBoolean.lbFalse);
+                axDomains.SelectAllSlabs(ELongBoolean.lbFalse);
+                axDomains.SelectAllWalls(ELongBoolean.lbFalse);
                 axModel.Refresh();
             }
 
@@ -325,14 +325,14 @@ namespace GrassHopperToAxisVM
                     p.KVib = sch.kVib;
                     p.DampingType = sch.springDampingType.t;
 
-                    if (p.NNType == ESpringParNNType.ESPNN_LINEAR)
+                    if (p.NNType == ESpringParNNType.SPNN_LINEAR)
                     {
                         p.K = sch.k;
                         p.C = sch.c;
                     }
                     else if (p.NNType == ESpringParNNType.ESPNN_NONLINEAR_ELASTIC)
                     {
-                        p.NLESimplified = sch.nleSimplified ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
+                        p.NLESimplified = sch.nleSimplified ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                         p.NonLinearity = sch.springNonlinearity.t;
                         p.NLDefType = sch.springNLDefType.t;
                         p.MatrixType = sch.springStiffnessType.t;
@@ -344,8 +344,8 @@ namespace GrassHopperToAxisVM
                         {
                             p.K_T = sch.k_T;
                             p.K_C = sch.k_C;
-                            p.ResistanceDef_T = sch.resistanceDef_T ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
-                            p.ResistanceDef_C = sch.resistanceDef_C ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
+                            p.ResistanceDef_T = sch.resistanceDef_T ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
+                            p.ResistanceDef_C = sch.resistanceDef_C ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                             p.TangentStiffness_T = sch.tangentStiffness_T;
                             p.TangentStiffness_C = sch.tangentStiffness_C;
                             p.Resistance_T = sch.resistance_T;
@@ -356,7 +356,7 @@ namespace GrassHopperToAxisVM
                     }
                     else if (p.NNType == ESpringParNNType.ESPNN_BILINEAR_HYSTERETIC)
                     {
-                        p.NLESimplified = ELongBoolean.B_FALSE;
+                        p.NLESimplified = ELongBoolean.lbFalse;
                         p.NonLinearity = sch.springNonlinearity.t;
                         p.NLDefType = sch.springNLDefType.t;
                         p.MatrixType = sch.springStiffnessType.t;
@@ -368,8 +368,8 @@ namespace GrassHopperToAxisVM
                             // Compression stiffness is taken from the tension value k_T, and both
                             // resistance definitions are always on for the hysteretic type.
                             p.K_C = sch.k_T;
-                            p.ResistanceDef_T = ELongBoolean.B_TRUE;
-                            p.ResistanceDef_C = ELongBoolean.B_TRUE;
+                            p.ResistanceDef_T = ELongBoolean.lbTrue;
+                            p.ResistanceDef_C = ELongBoolean.lbTrue;
                             p.TangentStiffness_T = sch.tangentStiffness_T;
                             p.TangentStiffness_C = sch.tangentStiffness_C;
                             p.Resistance_T = sch.resistance_T;
@@ -379,7 +379,7 @@ namespace GrassHopperToAxisVM
                         }
                     }
                 }
-                else if (p.SpringType == ESpringParType.ESPT_ISOLATOR)
+                else if (p.SpringType == ESpringParType.SPT_ISOLATOR)
                 {
                     p.IsolatorType = sch.isolatorType.t;
                     p.VerticalStiffness = sch.verticalStiffness;
@@ -707,7 +707,7 @@ namespace GrassHopperToAxisVM
                 }
             }
 
-            bool emptyStoreys = axStoreys.HasEmptyStorey == ELongBoolean.B_TRUE;
+            bool emptyStoreys = axStoreys.HasEmptyStorey == ELongBoolean.lbTrue;
             if (emptyStoreys)
             {
                 int emptyNum = axStoreys.DeleteEmptyStoreys();

@@ -8,7 +8,7 @@ using Grasshopper.Kernel;
 using GrassHopperToAxisVM;
 using AxisVM;
 
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using Rhino.Geometry;
 
 namespace GrassHopperToAxisVM
@@ -59,7 +59,7 @@ namespace GrassHopperToAxisVM
 
                 // Link types other than node-to-node and line-to-line create nothing and add
                 // nothing to the result.
-                if (link.Value.linkType.t == ELineType.LT_NN)
+                if (link.Value.linkType.t == ELineType.LT_NN_LINK)
                 {
                     RNNLinkElementRec nnlink = new RNNLinkElementRec()
                     {
@@ -92,7 +92,7 @@ namespace GrassHopperToAxisVM
                         link_elements.Add(link.Value.Clone());
                 }
 
-                if (link.Value.linkType.t == ELineType.LT_LL)
+                if (link.Value.linkType.t == ELineType.LT_LL_LINK)
                 {
                     // Each of the four lines must already hold at least one ID, because only index
                     // 0 is read.
@@ -311,7 +311,7 @@ namespace GrassHopperToAxisVM
                         }
                         else if (part is Structs.AxLink link)
                         {
-                            if (link.linkType.t == ELineType.LT_NN)
+                            if (link.linkType.t == ELineType.LT_NN_LINK)
                             {
                                 // A node-to-node link adds both its line and the points of that
                                 // line.
@@ -336,7 +336,7 @@ namespace GrassHopperToAxisVM
                                     axParts.Add(axPoint);
                                 }
                             }
-                            else if (link.linkType.t == ELineType.LT_LL)
+                            else if (link.linkType.t == ELineType.LT_LL_LINK)
                             {
                                 // A line-to-line link adds the master, slave, start and end link
                                 // lines, all as line items.

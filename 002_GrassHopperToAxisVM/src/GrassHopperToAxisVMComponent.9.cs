@@ -5,7 +5,7 @@ using Grasshopper.Kernel;
 using Rhino.Geometry;
 using System.Linq;
 using System.ComponentModel;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -119,7 +119,7 @@ namespace GrassHopperToAxisVM
                         axApp = null;
                     }
 
-                    AxisAppData appSetting = null;
+                    Structs.AxisAppData appSetting = null;
                     // With no app data on the input, a still-running application and no new
                     // document requested, the current app settings are reused.
                     if (data.Value.appData == null && axApp != null && !openNewDoc)
@@ -717,7 +717,7 @@ namespace GrassHopperToAxisVM
                         // The elements and loads tabs are switched to before the load objects are
                         // deleted.
                         axApp.MainFormTab = AxisVM.EMainFormTab.mftElements;
-                        axApp.MainFormTab = AxisVM.EMainFormTab.mftLoads;
+                        axApp.MainFormTab = AxisVM.EMainFormTab.MFT_LOAD;
 
                         // Stored load combination indices are deleted from the highest down.
                         List<int> loadCombinations = new List<int>();
@@ -848,7 +848,7 @@ namespace GrassHopperToAxisVM
                         links_sent.Clear();
                         storeys_sent.Clear();
 
-                        axApp.MainFormTab = AxisVM.EMainFormTab.mftMesh;
+                        axApp.MainFormTab = AxisVM.EMainFormTab.MFT_MESHING;
 
                         // Handle mesh objects
                         var retVal3 = axDomains.DeleteAllMeshes();          //DOMAIN deletion 
@@ -1194,7 +1194,7 @@ namespace GrassHopperToAxisVM
                         {
                             supports_sent.AddRange(DrawSupports(supportsSend));
                         }
-                        axApp.MainFormTab = AxisVM.EMainFormTab.mftLoads;
+                        axApp.MainFormTab = AxisVM.EMainFormTab.MFT_LOAD;
 
                         // Draw all load groups
                         if (DA.GetDataList(8, loadgroupsSend))
@@ -1240,7 +1240,7 @@ namespace GrassHopperToAxisVM
                         // Review load case list
                         if (loadcasesSend.Count > 0)
                         {
-                            axApp.MainFormTab = AxisVM.EMainFormTab.mftLoads;
+                            axApp.MainFormTab = AxisVM.EMainFormTab.MFT_LOAD;
                             ReviewLoadCaseList();
                         }
                         axApp.MainFormTab = AxisVM.EMainFormTab.mftElements;
@@ -1259,7 +1259,7 @@ namespace GrassHopperToAxisVM
                             CollectAllLineIDs();
                             try
                             {
-                                axApp.MainFormTab = AxisVM.EMainFormTab.mftGeometry;                            
+                                axApp.MainFormTab = AxisVM.EMainFormTab.MFT_GEOMETRY;                            
                                 var retVal10 = axLines.CrossLines(lineIDsAll.ToArray());
 
                                 if(retVal10 < 0)
@@ -1336,7 +1336,7 @@ namespace GrassHopperToAxisVM
                         // Double check
                         if (data.Value.checkDouble)
                         {
-                            axApp.MainFormTab = AxisVM.EMainFormTab.mftGeometry;
+                            axApp.MainFormTab = AxisVM.EMainFormTab.MFT_GEOMETRY;
 
                             try
                             {
@@ -1433,7 +1433,7 @@ namespace GrassHopperToAxisVM
                         // Optionally draw mesh on members and domains
                         if (DA.GetDataList(16, meshSettingsSend))
                         {
-                            axApp.MainFormTab = AxisVM.EMainFormTab.mftMesh;
+                            axApp.MainFormTab = AxisVM.EMainFormTab.MFT_MESHING;
 
                             meshSettings_sent.AddRange(DrawMeshOnMembersDomains(meshSettingsSend));
 
@@ -1507,7 +1507,7 @@ namespace GrassHopperToAxisVM
                                      lc.ML.Count +
                                      lc.SEL.Count > 0))
                                 {
-                                    axApp.MainFormTab = AxisVM.EMainFormTab.mftLoads;
+                                    axApp.MainFormTab = AxisVM.EMainFormTab.MFT_LOAD;
                                     break;
                                 }
                             }

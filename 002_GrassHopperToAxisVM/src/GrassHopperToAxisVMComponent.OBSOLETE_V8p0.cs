@@ -11,8 +11,7 @@ using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Parameters;
 using Grasshopper.Kernel.Special;
 using Grasshopper.GUI.Canvas;
-using GrassHopperToAxisVM.Structs;
-using Converter = GrassHopperToAxisVM.Structs.ConverterHelper;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -133,11 +132,11 @@ namespace GrassHopperToAxisVM
             Point3d start = new Point3d(point1.x, point1.y, point1.z);
             Point3d end = new Point3d(point2.x, point2.y, point2.z);
 
-            if (lineData.GeomType == ELineGeomType.LINE_FROM_NODE_TO_NODE)
+            if (lineData.GeomType == ELineGeomType.lgtStraightLine)
             {
                 return new Line(start, end).ToNurbsCurve();
             }
-            else if(lineData.GeomType == ELineGeomType.LINE_CIRCLE_ARC)
+            else if(lineData.GeomType == ELineGeomType.lgtCircleArc)
             {
                 RCircleArcGeomData circleArcData = lineData.CircleArc;
                 Point3d center = new Point3d(circleArcData.Center.x, circleArcData.Center.y, circleArcData.Center.z);
@@ -225,14 +224,14 @@ namespace GrassHopperToAxisVM
                 foreach (var point_index in errorPoints)
                 {
                     var nodeIndex = axNodes.get_IndexOfUID(point_index);
-                    axNodes.set_Selected(nodeIndex, ELongBoolean.B_TRUE);
+                    axNodes.set_Selected(nodeIndex, ELongBoolean.lbTrue);
                     axModel.Refresh();
                 }
 
                 foreach (var line_index in errorLines)
                 {
                     var nodeIndex = axLines.get_IndexOfUID(line_index);
-                    axLines.set_Selected(nodeIndex, ELongBoolean.B_TRUE);
+                    axLines.set_Selected(nodeIndex, ELongBoolean.lbTrue);
                     axModel.Refresh();
                 }
             }
@@ -240,11 +239,11 @@ namespace GrassHopperToAxisVM
             {
                 // With highlighting off, every selection is cleared so stale selections do not
                 // look like mesh errors.
-                axNodes.SelectAll(ELongBoolean.B_FALSE);
-                axLines.SelectAll(ELongBoolean.B_FALSE);
-                axDomains.SelectAllOthers(ELongBoolean.B_FALSE);
-                axDomains.SelectAllSlabs(ELongBoolean.B_FALSE);
-                axDomains.SelectAllWalls(ELongBoolean.B_FALSE);
+                axNodes.SelectAll(ELongBoolean.lbFalse);
+                axLines.SelectAll(ELongBoolean.lbFalse);
+                axDomains.SelectAllOthers(ELongBoolean.lbFalse);
+                axDomains.SelectAllSlabs(ELongBoolean.lbFalse);
+                axDomains.SelectAllWalls(ELongBoolean.lbFalse);
                 axModel.Refresh();
             }
 
@@ -395,18 +394,18 @@ namespace GrassHopperToAxisVM
                     reference.Value.refType.t = refdata.ReferenceType;
                     switch (refdata.ReferenceType)
                     {
-                        case EReferenceType.RFT_POINT:
+                        case EReferenceType.RT_POINT:
                             reference.Value.P1 = RPoint3dToPoint3d(refTypeData.Point.P);
                             break;
-                        case EReferenceType.RFT_VECTOR:
+                        case EReferenceType.RT_VECTOR:
                             reference.Value.P1 = RPoint3dToPoint3d(refTypeData.Vector.P1);
                             reference.Value.P2 = RPoint3dToPoint3d(refTypeData.Vector.P2);
                             break;
-                        case EReferenceType.RFT_AXIS:
+                        case EReferenceType.RT_AXIS:
                             reference.Value.P1 = RPoint3dToPoint3d(refTypeData.Axis.P1);
                             reference.Value.P2 = RPoint3dToPoint3d(refTypeData.Axis.P2);
                             break;
-                        case EReferenceType.RFT_PLANE:
+                        case EReferenceType.RT_PLANE:
                             reference.Value.P1 = RPoint3dToPoint3d(refTypeData.Plane.P1);
                             reference.Value.P2 = RPoint3dToPoint3d(refTypeData.Plane.P2);
                             reference.Value.P3 = RPoint3dToPoint3d(refTypeData.Plane.P3);
@@ -434,7 +433,7 @@ namespace GrassHopperToAxisVM
                         refTypeData.Beta = refbeta;
                     }
 
-                    if (refdata.ReferenceType == EReferenceType.RFT_POINT)
+                    if (refdata.ReferenceType == EReferenceType.RT_POINT)
                     {
                         //Set reference to a RRefData struct
                         RRefPoint refpoint = new RRefPoint();
@@ -442,7 +441,7 @@ namespace GrassHopperToAxisVM
                         refTypeData.Point = refpoint;
                     }
 
-                    if (refdata.ReferenceType == EReferenceType.RFT_VECTOR)
+                    if (refdata.ReferenceType == EReferenceType.RT_VECTOR)
                     {
                         RRefVector refvector = new RRefVector();
                         refvector.P1 = Point3dToRPoint3d(reference.Value.P1);
@@ -450,7 +449,7 @@ namespace GrassHopperToAxisVM
                         refTypeData.Vector = refvector;
                     }
 
-                    if (refdata.ReferenceType == EReferenceType.RFT_AXIS)
+                    if (refdata.ReferenceType == EReferenceType.RT_AXIS)
                     {
                         RRefAxis refaxis = new RRefAxis();
                         refaxis.P1 = Point3dToRPoint3d(reference.Value.P1);
@@ -458,7 +457,7 @@ namespace GrassHopperToAxisVM
                         refTypeData.Axis = refaxis;
                     }
 
-                    if (refdata.ReferenceType == EReferenceType.RFT_PLANE)
+                    if (refdata.ReferenceType == EReferenceType.RT_PLANE)
                     {
                         RRefPlane refplane = new RRefPlane();
                         refplane.P1 = Point3dToRPoint3d(reference.Value.P1);
@@ -504,7 +503,7 @@ namespace GrassHopperToAxisVM
 
             // The empty-storey cleanup runs after every storey has been created and can remove
             // storeys that were just added, whose ids are already in the returned list.
-            bool hasEmptyStorey = axStoreys.HasEmptyStorey == ELongBoolean.B_TRUE;
+            bool hasEmptyStorey = axStoreys.HasEmptyStorey == ELongBoolean.lbTrue;
             if (hasEmptyStorey)
             {
                 int cnt = axStoreys.DeleteEmptyStoreys();

@@ -5,12 +5,10 @@ using Grasshopper.Kernel;
 using Rhino.Geometry;
 using Rhino.Geometry.Collections;
 using Rhino.Geometry.Intersect;
-using GrassHopperToAxisVM.Types;
 using Grasshopper;
 using Grasshopper.Kernel.Data;
 
-using Structs = GrassHopperToAxisVM.Types.Structures;
-using Parameters = GrassHopperToAxisVM.Types.Parameters;
+using Structs = GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -55,7 +53,7 @@ namespace GrassHopperToAxisVM
 
                 // Supports are set only for points whose degree of freedom setting is not the
                 // not-connected value.
-                if (item.Value.dof.t != AxisVM.EDofData.dofD_not_connected)
+                if (item.Value.dof.t != AxisVM.EDegreeOfFreedom.DOF_NOT_RELEVANT)
                 {
                     List<int> bulkSetList = new List<int>();
                     for (int i = 0; i < item.Value.point.Count; i++)
@@ -101,10 +99,10 @@ namespace GrassHopperToAxisVM
                     // The negated conjunction reads as: the type is RIGID_LINK, SCISSORS or
                     // NORMAL, or it is CABLE. These four types get extended line attributes and
                     // structural members.
-                    if (!(lineToSend.Value.lineType.t != AxisVM.ELineType.RIGID_LINK
+                    if (!(lineToSend.Value.lineType.t != AxisVM.ELineType.LT_RIGIDLINK
                         && lineToSend.Value.lineType.t != AxisVM.ELineType.SCISSORS
-                        && lineToSend.Value.lineType.t != AxisVM.ELineType.NORMAL)
-                        || lineToSend.Value.lineType.t == AxisVM.ELineType.CABLE)
+                        && lineToSend.Value.lineType.t != AxisVM.ELineType.LT_TRUSS)
+                        || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_CABLE)
                     {
                         SetLineExtended(lineToSend.Value, ref lineAttr);
 
@@ -117,7 +115,7 @@ namespace GrassHopperToAxisVM
                         List<int> linesMemberAttributesList = new List<int>();
                         List<int> otherLinesAssociatedMembers = new List<int>();
 
-                        if (lineToSend.Value.createMember && lineToSend.Value.lineType.t != AxisVM.ELineType.NORMAL)
+                        if (lineToSend.Value.createMember && lineToSend.Value.lineType.t != AxisVM.ELineType.LT_TRUSS)
                         {
                             bulkMemberIDArray = lineToSend.Value.axisid_line.ToArray();
                             int bulkGetMemberIDsError = axLines.BulkGetMemberIds(bulkMemberIDArray, out bulkLineIDArrayLinking);
@@ -134,7 +132,7 @@ namespace GrassHopperToAxisVM
 
                             // A line that was NORMAL on the last send has no members either, so
                             // members are created even though no zero id came back.
-                            if (resultContainsZero || currentLine.lineType.t == AxisVM.ELineType.NORMAL)
+                            if (resultContainsZero || currentLine.lineType.t == AxisVM.ELineType.LT_TRUSS)
                             {
                                 lineToSend.Value.ClearMemberIDs();
                                 lineToSend.Value.ClearMemberUIDs();
@@ -181,15 +179,15 @@ namespace GrassHopperToAxisVM
                         }
 
                     }
-                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.SPRING_NORMAL) SetLineSpring(lineToSend.Value, ref lineAttr);
-                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.GAP) SetLineGap(lineToSend.Value, ref lineAttr);
+                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SPRING) SetLineSpring(lineToSend.Value, ref lineAttr);
+                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_GAP) SetLineGap(lineToSend.Value, ref lineAttr);
                     else AddError(null, "Line", "the selected Line Type is invalid for this operation.");
 
                     // Spring, gap and cable lines also carry line attributes on the AxisVM lines
                     // themselves, so these are written again for every existing line id.
-                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.SPRING_NORMAL
-                        || lineToSend.Value.lineType.t == AxisVM.ELineType.GAP
-                        || lineToSend.Value.lineType.t == AxisVM.ELineType.CABLE)
+                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SPRING
+                        || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_GAP
+                        || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_CABLE)
                     {
 
                         List<AxisVM.RLineAttr_V161> bulkSpringAttrList = new List<AxisVM.RLineAttr_V161>();
@@ -283,11 +281,11 @@ namespace GrassHopperToAxisVM
 
                         if (crv.IsLinear())
                         {
-                            newLine.GeomType = AxisVM.ELineGeomType.ELG_LINE;
+                            newLine.GeomType = AxisVM.ELineGeomType.lgtStraightLine;
                         }
                         else
                         {
-                            newLine.GeomType = AxisVM.ELineGeomType.ELG_CIRCLE_ARC;
+                            newLine.GeomType = AxisVM.ELineGeomType.lgtCircleArc;
                             AxisVM.RCircleArcGeomData circleArc = default(AxisVM.RCircleArcGeomData);
                             // If no arc can be read, the line is still sent as a circle arc with
                             // an all-default geometry record.
@@ -318,7 +316,7 @@ namespace GrassHopperToAxisVM
                     lineToSend.Value.ClearMemberUIDs();
                     AxisVM.RLineAttr_V161 lineAttr = default(AxisVM.RLineAttr_V161);
                     AxisVM.ELineType lineType = lineToSend.Value.lineType.t;
-                    if (lineType == AxisVM.ELineType.RIGID_LINK || lineType == AxisVM.ELineType.SCISSORS || lineType == AxisVM.ELineType.NORMAL || lineType == AxisVM.ELineType.CABLE)
+                    if (lineType == AxisVM.ELineType.LT_RIGIDLINK || lineType == AxisVM.ELineType.SCISSORS || lineType == AxisVM.ELineType.LT_TRUSS || lineType == AxisVM.ELineType.LT_CABLE)
                     {
                         SetLineExtended(lineToSend.Value, ref lineAttr);
 
@@ -327,7 +325,7 @@ namespace GrassHopperToAxisVM
 
                         // With createMember set, one member is built over all lines of this item;
                         // otherwise, and always for NORMAL lines, each line gets its own member.
-                        if (lineToSend.Value.createMember && lineType != AxisVM.ELineType.NORMAL)
+                        if (lineToSend.Value.createMember && lineType != AxisVM.ELineType.LT_TRUSS)
                         {
                             membersToSendArray = lineToSend.Value.axisid_line.ToArray();
                             membersToSend = SetUpStructuralMembers(membersToSendArray, lineAttr);
@@ -347,16 +345,16 @@ namespace GrassHopperToAxisVM
                             lineToSend.Value.AddMemberUIDs(axMembers.get_UID(mem));
                         }
                     }
-                    else if (lineType == AxisVM.ELineType.SPRING_NORMAL) SetLineSpring(lineToSend.Value, ref lineAttr);
-                    else if (lineType == AxisVM.ELineType.GAP) SetLineGap(lineToSend.Value, ref lineAttr);
-                    else if (lineType == AxisVM.ELineType.RIGID_ARM || lineType == AxisVM.ELineType.RIGID_BODY)
+                    else if (lineType == AxisVM.ELineType.LT_SPRING) SetLineSpring(lineToSend.Value, ref lineAttr);
+                    else if (lineType == AxisVM.ELineType.LT_GAP) SetLineGap(lineToSend.Value, ref lineAttr);
+                    else if (lineType == AxisVM.ELineType.LT_RIGIDLINK || lineType == AxisVM.ELineType.LT_RIGIDLINK)
                     {
                     }
                     else AddError(null, "Line", "The selected Line Type is invalid for this operation.");
 
                     // Cable is left out here, unlike in the update branch, so only spring and gap
                     // lines get line attributes written on first send.
-                    if (lineType == AxisVM.ELineType.SPRING_NORMAL || lineType == AxisVM.ELineType.GAP)
+                    if (lineType == AxisVM.ELineType.LT_SPRING || lineType == AxisVM.ELineType.LT_GAP)
                     {
 
                         List<AxisVM.RLineAttr_V161> min_V161list = new List<AxisVM.RLineAttr_V161>();
@@ -607,7 +605,7 @@ namespace GrassHopperToAxisVM
                     for (int i = 0; i < meshEdges.Count; i++)
                     {
                         AxisVM.RLineData newLine = new AxisVM.RLineData();
-                        newLine.GeomType = AxisVM.ELineGeomType.ELG_LINE;
+                        newLine.GeomType = AxisVM.ELineGeomType.lgtStraightLine;
                         int[] connectedFaces = meshEdges.GetConnectedFaces(i);
                         //the next step is to check which faces are connected via this edgeId, it returns a list of indexes!
                         foreach (var face in connectedFaces)

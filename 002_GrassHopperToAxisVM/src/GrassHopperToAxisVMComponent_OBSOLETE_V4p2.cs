@@ -42,7 +42,7 @@ namespace GrassHopperToAxisVM
         AxisVM.AxisVMLines AxLines = null;
         AxisVM.AxisVMVirtualBeams axBeams = null;
         AxisVM.AxisVMLine AxLine = null;
-        AxisVM.ELineGeomType geomType = AxisVM.ELineGeomType.LineGeom_Line;
+        AxisVM.ELineGeomType geomType = AxisVM.ELineGeomType.lgtStraightLine;
         AxisVM.RLineGeomData geomData;
         AxisVM.AxisVMCrossSections crsec = null;
         AxisVM.AxisVMMaterials mats = null;
@@ -160,12 +160,12 @@ namespace GrassHopperToAxisVM
                     RNonLinearity NLTypes;
                     RResistances ress;
 
-                    NLTypes.x = ELineNonLinearity.LINE_NO_NONLINEAR_FORCE;
-                    NLTypes.y = ELineNonLinearity.LINE_NO_NONLINEAR_FORCE;
-                    NLTypes.z = ELineNonLinearity.LINE_NO_NONLINEAR_FORCE;
-                    NLTypes.xx = ELineNonLinearity.LINE_NO_NONLINEAR_FORCE;
-                    NLTypes.yy = ELineNonLinearity.LINE_NO_NONLINEAR_FORCE;
-                    NLTypes.zz = ELineNonLinearity.LINE_NO_NONLINEAR_FORCE;
+                    NLTypes.x = ELineNonLinearity.lnlTensionAndCompression;
+                    NLTypes.y = ELineNonLinearity.lnlTensionAndCompression;
+                    NLTypes.z = ELineNonLinearity.lnlTensionAndCompression;
+                    NLTypes.xx = ELineNonLinearity.lnlTensionAndCompression;
+                    NLTypes.yy = ELineNonLinearity.lnlTensionAndCompression;
+                    NLTypes.zz = ELineNonLinearity.lnlTensionAndCompression;
 
                     ress.x = 0;
                     ress.y = 0;
@@ -231,7 +231,7 @@ namespace GrassHopperToAxisVM
                             // num selects the line type: 0 beam, 1 rib, any other value truss.
                             if (lista_c.Value.num == 0)
                             { //beam
-                                lineAttrs[i].LineType = ELineType.LT_SIMPLE_BEAM;
+                                lineAttrs[i].LineType = ELineType.LT_BEAM;
                             }
                             else if (lista_c.Value.num == 1)
                             { //rib
@@ -239,7 +239,7 @@ namespace GrassHopperToAxisVM
                             }
                             else
                             { // truss
-                                lineAttrs[i].LineType = ELineType.LT_TRUSS_BAR;
+                                lineAttrs[i].LineType = ELineType.LT_TRUSS;
                             }
 
                             lineAttrs[i].MaterialIndex = selMater;
@@ -320,7 +320,7 @@ namespace GrassHopperToAxisVM
                     for (int j = 0; j < lista.Count; j++)
                     {
                         RLineData tempLineData = new RLineData();
-                        tempLineData.GeomType = ELineGeomType.LineGeom_Line;
+                        tempLineData.GeomType = ELineGeomType.lgtStraightLine;
                         tempLineData.NodeId1 = nod1id[j];
                         tempLineData.NodeId2 = nod2id[j];
 
@@ -351,7 +351,7 @@ namespace GrassHopperToAxisVM
                         {
                             if (lista_c.Value.num == 0)
                             { //beam
-                                lineAttrs[i].LineType = ELineType.LT_SIMPLE_BEAM;
+                                lineAttrs[i].LineType = ELineType.LT_BEAM;
                             }
                             else if (lista_c.Value.num == 1)
                             { //rib
@@ -359,7 +359,7 @@ namespace GrassHopperToAxisVM
                             }
                             else
                             { // truss
-                                lineAttrs[i].LineType = ELineType.LT_TRUSS_BAR;
+                                lineAttrs[i].LineType = ELineType.LT_TRUSS;
                             }
 
                             lineAttrs[i].MaterialIndex = selMater;
@@ -520,7 +520,7 @@ namespace GrassHopperToAxisVM
                     for (int i = 0; i < meshEdges.Count; i++)
                     {
                         RLineData tempLineData = new RLineData();
-                        tempLineData.GeomType = ELineGeomType.LineGeom_Line;
+                        tempLineData.GeomType = ELineGeomType.lgtStraightLine;
 
                         // Each topology edge index is appended to every face it touches, so each
                         // face list ends up with 3 or 4 edge indices in edge order.
@@ -749,7 +749,7 @@ namespace GrassHopperToAxisVM
                     for (int i = 0; i < meshEdges.Count; i++)
                     {
                         RLineData tempLineData = new RLineData();
-                        tempLineData.GeomType = ELineGeomType.LineGeom_Line;
+                        tempLineData.GeomType = ELineGeomType.lgtStraightLine;
 
                         int[] connectedFaces = meshEdges.GetConnectedFaces(i);
                         foreach (int j in connectedFaces)
@@ -868,7 +868,7 @@ namespace GrassHopperToAxisVM
                         {
                             if (x.Value.num == 0)
                             { //beam
-                                tempRloneattrs[i].LineType = ELineType.LT_SIMPLE_BEAM;
+                                tempRloneattrs[i].LineType = ELineType.LT_BEAM;
                             }
                             else if (x.Value.num == 1)
                             { //rib
@@ -876,7 +876,7 @@ namespace GrassHopperToAxisVM
                             }
                             else
                             { // truss
-                                tempRloneattrs[i].LineType = ELineType.LT_TRUSS_BAR;
+                                tempRloneattrs[i].LineType = ELineType.LT_TRUSS;
                             }
                             tempRloneattrs[i].MaterialIndex = selMater;
                             tempRloneattrs[i].EndCrossSectionIndex = selCross;
@@ -954,7 +954,7 @@ namespace GrassHopperToAxisVM
                     for (int i = 0; i < meshEdges.Count; i++)
                     {
                         RLineData tempLineData = new RLineData();
-                        tempLineData.GeomType = ELineGeomType.LineGeom_Line;
+                        tempLineData.GeomType = ELineGeomType.lgtStraightLine;
 
                         int[] connectedFaces = meshEdges.GetConnectedFaces(i);
                         foreach (int j in connectedFaces)
@@ -992,7 +992,7 @@ namespace GrassHopperToAxisVM
                         {
                             if (x.Value.num == 0)
                             { //beam
-                                tempRloneattrs[i].LineType = ELineType.LT_SIMPLE_BEAM;
+                                tempRloneattrs[i].LineType = ELineType.LT_BEAM;
                             }
                             else if (x.Value.num == 1)
                             { //rib
@@ -1000,7 +1000,7 @@ namespace GrassHopperToAxisVM
                             }
                             else
                             { // truss
-                                tempRloneattrs[i].LineType = ELineType.LT_TRUSS_BAR;
+                                tempRloneattrs[i].LineType = ELineType.LT_TRUSS;
                             }
                             tempRloneattrs[i].MaterialIndex = selMater;
                             tempRloneattrs[i].EndCrossSectionIndex = selCross;
@@ -1314,7 +1314,7 @@ namespace GrassHopperToAxisVM
                 for (int i = 0; i < nodesIDS.Length; i++)
                 {
                     RLineData tempLineData = new RLineData();
-                    tempLineData.GeomType = ELineGeomType.LineGeom_Line;
+                    tempLineData.GeomType = ELineGeomType.lgtStraightLine;
                     if (i != 0)
                     {
                         tempLineData.NodeId1 = nodesIDS[i - 1];
@@ -1382,7 +1382,7 @@ namespace GrassHopperToAxisVM
                     for (int i = 0; i < nodesIDSH.Length; i++)
                     {
                         RLineData tempLineData = new RLineData();
-                        tempLineData.GeomType = ELineGeomType.LineGeom_Line;
+                        tempLineData.GeomType = ELineGeomType.lgtStraightLine;
                         if (i != 0)
                         {
                             tempLineData.NodeId1 = nodesIDSH[i - 1];
@@ -1439,14 +1439,14 @@ namespace GrassHopperToAxisVM
 
             axiscalc.LinearAnalysis(AxisVM.ECalculationUserInteraction.CU_NO_USER_INTERACTION);
 
-            writeValuesTo.Lines = AxisVM.ELongBoolean.B_FALSE;
-            writeValuesTo.MinMaxOnly = AxisVM.ELongBoolean.B_FALSE;
-            writeValuesTo.Nodes = AxisVM.ELongBoolean.B_FALSE;
-            writeValuesTo.Surfaces = AxisVM.ELongBoolean.B_FALSE;
+            writeValuesTo.Lines = AxisVM.ELongBoolean.lbFalse;
+            writeValuesTo.MinMaxOnly = AxisVM.ELongBoolean.lbFalse;
+            writeValuesTo.Nodes = AxisVM.ELongBoolean.lbFalse;
+            writeValuesTo.Surfaces = AxisVM.ELongBoolean.lbFalse;
 
             dispParams.DisplayMode = AxisVM.EDisplayMode.DM_DEFORMATION;
             dispParams.WriteValuesTo = writeValuesTo;
-            dispParams.DisplayShape = AxisVM.EDisplayShape.DS_UNDEFORMED;
+            dispParams.DisplayShape = AxisVM.EDisplayShape.dsUndeformed;
             dispParams.ResultComponent = (AxisVM.EResultComponent)2602;
 
             dispParams.Scale = 1;
@@ -1459,7 +1459,7 @@ namespace GrassHopperToAxisVM
             extDispParma.BasicDispParams = dispParams;
             extDispParma.MinMaxType = AxisVM.EMinMaxType.MMT_COORDINATE_SYSTEM;
             extDispParma.ResultsType = AxisVM.EResultType.CALC_EXTREMES;
-            extDispParma.SectPlaneContour = AxisVM.ELongBoolean.B_TRUE;
+            extDispParma.SectPlaneContour = AxisVM.ELongBoolean.lbTrue;
             #endregion
             // The load case array is sized to 50000 entries and passed by reference to the display
             // call.
@@ -1513,13 +1513,13 @@ namespace GrassHopperToAxisVM
         public void initialize()
         {
             AxApp = new AxisVM.AxisVMApplicationClass();
-            AxApp.CloseOnLastReleased = AxisVM.ELongBoolean.B_FALSE;
-            AxApp.AskCloseOnLastReleased = AxisVM.ELongBoolean.B_TRUE;
-            AxApp.Visible = AxisVM.ELongBoolean.B_FALSE;
+            AxApp.CloseOnLastReleased = AxisVM.ELongBoolean.lbFalse;
+            AxApp.AskCloseOnLastReleased = AxisVM.ELongBoolean.lbTrue;
+            AxApp.Visible = AxisVM.ELongBoolean.lbFalse;
 
             // Busy-waits until the application reports it has loaded; there is no timeout, so a
             // start that never completes blocks the worker thread.
-            while (AxApp.Loaded != AxisVM.ELongBoolean.B_TRUE)
+            while (AxApp.Loaded != AxisVM.ELongBoolean.lbTrue)
             {
             }
 
@@ -1558,11 +1558,11 @@ namespace GrassHopperToAxisVM
             AxModel = AxModels[1];
             AxisVM.ELongBoolean x = AxModel.LoadFromFile(filename);
 
-            AxApp.CloseOnLastReleased = AxisVM.ELongBoolean.B_FALSE;
-            AxApp.AskCloseOnLastReleased = AxisVM.ELongBoolean.B_TRUE;
-            AxApp.Visible = AxisVM.ELongBoolean.B_FALSE;
+            AxApp.CloseOnLastReleased = AxisVM.ELongBoolean.lbFalse;
+            AxApp.AskCloseOnLastReleased = AxisVM.ELongBoolean.lbTrue;
+            AxApp.Visible = AxisVM.ELongBoolean.lbFalse;
 
-            while (AxApp.Loaded != AxisVM.ELongBoolean.B_TRUE)
+            while (AxApp.Loaded != AxisVM.ELongBoolean.lbTrue)
             {
             }
 
@@ -1668,12 +1668,12 @@ namespace GrassHopperToAxisVM
 
                                 domainconstant.DomainId = domainId;
                                 domainconstant.LoadCaseId = currentloadCase;
-                                domainconstant.DistributionType = AxisVM.ESurfaceDomainDistributionType.DD_TYPE_CONSTANT;
+                                domainconstant.DistributionType = AxisVM.ESurfaceDomainDistributionType.SDDT_UNIFORM;
 
                                 if (ddl.typ == Structs_OBSOLETE_V4p1.AxDistributedDomainLoad_OBSOLETE_V4p1.type.global)
-                                    domainconstant.SystemGLR = AxisVM.ESystem.SYSTEM_GLOBAL;
+                                    domainconstant.SystemGLR = AxisVM.ESystem.S_GLOBAL;
                                 else
-                                    domainconstant.SystemGLR = AxisVM.ESystem.SYSTEM_REFERENCE;
+                                    domainconstant.SystemGLR = AxisVM.ESystem.S_REFERENCE;
                                 if (ddl.dir == Structs_OBSOLETE_V4p1.AxDistributedDomainLoad_OBSOLETE_V4p1.direction.X)
                                 {
                                     domainconstant.qx = ddl.intensity;
@@ -1702,12 +1702,12 @@ namespace GrassHopperToAxisVM
 
                                 domainconstant.DomainId = domainId;
                                 domainconstant.LoadCaseId = currentloadCase;
-                                domainconstant.DistributionType = AxisVM.ESurfaceDomainDistributionType.DD_TYPE_CONSTANT;
+                                domainconstant.DistributionType = AxisVM.ESurfaceDomainDistributionType.SDDT_UNIFORM;
 
                                 if (ddl.typ == Structs_OBSOLETE_V4p1.AxDistributedDomainLoad_OBSOLETE_V4p1.type.global)
-                                    domainconstant.SystemGLR = AxisVM.ESystem.SYSTEM_GLOBAL;
+                                    domainconstant.SystemGLR = AxisVM.ESystem.S_GLOBAL;
                                 else
-                                    domainconstant.SystemGLR = AxisVM.ESystem.SYSTEM_REFERENCE;
+                                    domainconstant.SystemGLR = AxisVM.ESystem.S_REFERENCE;
                                 if (ddl.dir == Structs_OBSOLETE_V4p1.AxDistributedDomainLoad_OBSOLETE_V4p1.direction.X)
                                 {
                                     domainconstant.qx = ddl.intensity;
@@ -1749,7 +1749,7 @@ namespace GrassHopperToAxisVM
 
                                 _dll.LineId = j;
                                 _dll.LoadCaseId = currentloadCase;
-                                _dll.Trapezoid = AxisVM.ELongBoolean.B_FALSE;
+                                _dll.Trapezoid = AxisVM.ELongBoolean.lbFalse;
 
                                 _dll.LoadCaseId = currentloadCase;
 
@@ -1771,11 +1771,11 @@ namespace GrassHopperToAxisVM
 
                                 if (dll.typ == Structs_OBSOLETE_V4p1.AxDistributedLineLoad_OBSOLETE_V4p1.type.global)
                                 {
-                                    _dll.SystemGLR = AxisVM.ESystem.SYSTEM_GLOBAL;
+                                    _dll.SystemGLR = AxisVM.ESystem.S_GLOBAL;
                                 }
                                 else
                                 {
-                                    _dll.SystemGLR = AxisVM.ESystem.SYSTEM_REFERENCE;
+                                    _dll.SystemGLR = AxisVM.ESystem.S_REFERENCE;
                                 }
 
                                 int f = axloads.AddBeamDistributed(ref _dll);
@@ -1791,7 +1791,7 @@ namespace GrassHopperToAxisVM
 
                                 _dll.LineId = j;
                                 _dll.LoadCaseId = currentloadCase;
-                                _dll.Trapezoid = AxisVM.ELongBoolean.B_FALSE;
+                                _dll.Trapezoid = AxisVM.ELongBoolean.lbFalse;
 
                                 _dll.LoadCaseId = currentloadCase;
 
@@ -1813,11 +1813,11 @@ namespace GrassHopperToAxisVM
 
                                 if (dll.typ == Structs_OBSOLETE_V4p1.AxDistributedLineLoad_OBSOLETE_V4p1.type.global)
                                 {
-                                    _dll.SystemGLR = AxisVM.ESystem.SYSTEM_GLOBAL;
+                                    _dll.SystemGLR = AxisVM.ESystem.S_GLOBAL;
                                 }
                                 else
                                 {
-                                    _dll.SystemGLR = AxisVM.ESystem.SYSTEM_REFERENCE;
+                                    _dll.SystemGLR = AxisVM.ESystem.S_REFERENCE;
                                 }
 
 
@@ -1839,16 +1839,16 @@ namespace GrassHopperToAxisVM
 
 
                             AxisVM.RLoadSurfaceDistributed tempcent = new AxisVM.RLoadSurfaceDistributed();
-                            tempcent.DistributionType = AxisVM.ESurfaceDomainDistributionType.DD_TYPE_CONSTANT;
+                            tempcent.DistributionType = AxisVM.ESurfaceDomainDistributionType.SDDT_UNIFORM;
                             tempcent.SurfaceId = j;
                             tempcent.LoadCaseId = currentloadCase;
                             if (adsl.typ == Structs_OBSOLETE_V4p1.AxDistributedSurfaceLoad_OBSOLETE_V4p1.type.global)
                             {
-                                tempcent.SystemGLR = AxisVM.ESystem.SYSTEM_GLOBAL;
+                                tempcent.SystemGLR = AxisVM.ESystem.S_GLOBAL;
                             }
                             else
                             {
-                                tempcent.SystemGLR = AxisVM.ESystem.SYSTEM_REFERENCE;
+                                tempcent.SystemGLR = AxisVM.ESystem.S_REFERENCE;
                             }
 
                             if (adsl.dir == Structs_OBSOLETE_V4p1.AxDistributedSurfaceLoad_OBSOLETE_V4p1.direction.X)
@@ -1889,11 +1889,11 @@ namespace GrassHopperToAxisVM
                                     polyArea.DistributionType = AxisVM.EDistributionType.DT_LOCAL;
                                 polyArea.LoadCaseId = currentloadCase;
                                 if (dal.dir == Structs_OBSOLETE_V4p1.AxDomainAreaLoad_OBSOLETE_V4p1.direction.X)
-                                    polyArea.Component = AxisVM.EAxis.ESCY_AXIS_X;
+                                    polyArea.Component = AxisVM.EAxis.A_X;
                                 else if (dal.dir == Structs_OBSOLETE_V4p1.AxDomainAreaLoad_OBSOLETE_V4p1.direction.Y)
-                                    polyArea.Component = AxisVM.EAxis.ESCY_AXIS_Y;
+                                    polyArea.Component = AxisVM.EAxis.A_Y;
                                 else
-                                    polyArea.Component = AxisVM.EAxis.ESCY_AXIS_Z;
+                                    polyArea.Component = AxisVM.EAxis.A_Z;
                                 polyArea.P1 = dal.intensity;
                                 polyArea.LoadDistributionType = AxisVM.ELoadDistributionType.POLY_AREA_LOAD;
 
@@ -1938,11 +1938,11 @@ namespace GrassHopperToAxisVM
                                     polyArea.DistributionType = AxisVM.EDistributionType.DT_LOCAL;
                                 polyArea.LoadCaseId = currentloadCase;
                                 if (dal.dir == Structs_OBSOLETE_V4p1.AxDomainAreaLoad_OBSOLETE_V4p1.direction.X)
-                                    polyArea.Component = AxisVM.EAxis.ESCY_AXIS_X;
+                                    polyArea.Component = AxisVM.EAxis.A_X;
                                 else if (dal.dir == Structs_OBSOLETE_V4p1.AxDomainAreaLoad_OBSOLETE_V4p1.direction.Y)
-                                    polyArea.Component = AxisVM.EAxis.ESCY_AXIS_Y;
+                                    polyArea.Component = AxisVM.EAxis.A_Y;
                                 else
-                                    polyArea.Component = AxisVM.EAxis.ESCY_AXIS_Z;
+                                    polyArea.Component = AxisVM.EAxis.A_Z;
                                 polyArea.P1 = dal.intensity;
                                 polyArea.LoadDistributionType = AxisVM.ELoadDistributionType.POLY_AREA_LOAD;
 
@@ -2131,7 +2131,7 @@ namespace GrassHopperToAxisVM
                 }
 
                 AxModel.EndUpdate();
-                AxApp.Visible = AxisVM.ELongBoolean.B_TRUE;
+                AxApp.Visible = AxisVM.ELongBoolean.lbTrue;
             }
             else
             {
@@ -2385,11 +2385,11 @@ namespace GrassHopperToAxisVM
                     {
                         // Merges coincident nodes within 1e-6 when asked, joining elements that
                         // were sent as separate groups.
-                        AxNodes.Check(1e-6, AxisVM.ELongBoolean.B_TRUE, AxisVM.ELongBoolean.B_TRUE);
+                        AxNodes.Check(1e-6, AxisVM.ELongBoolean.lbTrue, AxisVM.ELongBoolean.lbTrue);
                     }
 
                     AxModel.EndUpdate();
-                    AxApp.Visible = AxisVM.ELongBoolean.B_TRUE;
+                    AxApp.Visible = AxisVM.ELongBoolean.lbTrue;
                 }
                 else
                 {
@@ -2496,11 +2496,11 @@ namespace GrassHopperToAxisVM
 
                     if (datar.Value.checkDouble)
                     {
-                        AxNodes.Check(1e-6, AxisVM.ELongBoolean.B_TRUE, AxisVM.ELongBoolean.B_TRUE);
+                        AxNodes.Check(1e-6, AxisVM.ELongBoolean.lbTrue, AxisVM.ELongBoolean.lbTrue);
                     }
 
                     AxModel.EndUpdate();
-                    AxApp.Visible = AxisVM.ELongBoolean.B_TRUE;
+                    AxApp.Visible = AxisVM.ELongBoolean.lbTrue;
                     #endregion
                 }
             }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Grasshopper.Kernel;
 using Rhino.Geometry;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using AxisVM;
 
 namespace GrassHopperToAxisVM
@@ -43,7 +43,7 @@ namespace GrassHopperToAxisVM
                             // Only beam, rib and truss lines carry a material and cross-section.
                             // Any other requested type, or a missing material or section, is sent
                             // as an edge beam.
-                            if (aMesh.Value.lineType.t == ELineType.ELineType_Beam || aMesh.Value.lineType.t == ELineType.ELineType_Rib || aMesh.Value.lineType.t == ELineType.ELineType_Truss)
+                            if (aMesh.Value.lineType.t == ELineType.LT_BEAM || aMesh.Value.lineType.t == ELineType.LT_RIB || aMesh.Value.lineType.t == ELineType.LT_TRUSS)
                             {
                                 lineattrs[k].LineType = aMesh.Value.lineType.t;
                                 lineattrs[k].MaterialIndex = ikmat;
@@ -134,7 +134,7 @@ namespace GrassHopperToAxisVM
                     for (int i = 0; i < facelines.Count; i++) // iterar em todas as linhas
                     {
                         RLineData line = new RLineData();
-                        line.GeomType = ELineGeomType.ELineGeomType_Line;  // required to give line geometry property
+                        line.GeomType = ELineGeomType.lgtStraightLine;  // required to give line geometry property
                         var facess = facelines.GetConnectedFaces(i); //esta devolve-me as faces a que pertence esta linha
                         foreach (var face in facess) // para cada face 
                         {
@@ -176,7 +176,7 @@ namespace GrassHopperToAxisVM
                         int ikcs = GenCrs(aMesh.Value.crs);
                         for (int k = 0; k < facelines.Count; k++) // number of lines são lines de 2 nodes  
                         {
-                            if (aMesh.Value.lineType.t == ELineType.ELineType_Beam || aMesh.Value.lineType.t == ELineType.ELineType_Rib || aMesh.Value.lineType.t == ELineType.ELineType_Truss)
+                            if (aMesh.Value.lineType.t == ELineType.LT_BEAM || aMesh.Value.lineType.t == ELineType.LT_RIB || aMesh.Value.lineType.t == ELineType.LT_TRUSS)
                             {
                                 lineattrs[k].LineType = aMesh.Value.lineType.t;
                                 lineattrs[k].MaterialIndex = ikmat;

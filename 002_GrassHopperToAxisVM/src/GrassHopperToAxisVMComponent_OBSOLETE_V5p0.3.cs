@@ -4,7 +4,7 @@ using System.Linq;
 using Grasshopper.Kernel;
 using Rhino.Geometry;
 using AxisVM;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -232,9 +232,9 @@ namespace GrassHopperToAxisVM
 
                 // Variable thickness is applied on top of the uniform thickness set above. P1/P2
                 // and t1/t2 define a linear variation.
-                if (struc.Value.thickness != null && struc.Value.thickness.type.t != EDomainVariableThicknessType.EDVT_NONE)
+                if (struc.Value.thickness != null && struc.Value.thickness.type.t != EDomainVariableThicknessType.DVTT_NONE)
                 {
-                    AxDomainThickness axThik = struc.Value.thickness;
+                    Structs.AxDomainThickness axThik = struc.Value.thickness;
 
                     RDomainVariableThickness rDomainVariableThickness = new RDomainVariableThickness
                     {
@@ -248,7 +248,7 @@ namespace GrassHopperToAxisVM
 
                     // Only the triangular type uses a third point and thickness, which come from
                     // thicknesses.z and P3.
-                    if (rDomainVariableThickness.VariableThicknessType == EDomainVariableThicknessType.EDVT_TRIANGULAR)
+                    if (rDomainVariableThickness.VariableThicknessType == EDomainVariableThicknessType.DVTT_Triangular)
                     {
                         rDomainVariableThickness.t3 = axThik.thicknesses.z;
                         rDomainVariableThickness.P3.x = axThik.P3.X; rDomainVariableThickness.P3.y = axThik.P3.Y; rDomainVariableThickness.P3.z = axThik.P3.Z;
@@ -414,7 +414,7 @@ namespace GrassHopperToAxisVM
 
                     // An infill material equal to the default is treated as no infill, so only a
                     // distinct infill material is created and sent.
-                    if (struc.Value.infillMaterial != null && struc.Value.infillMaterial.designCode != "" && !struc.Value.infillMaterial.Equals(Material_OBSOLETE_V5p0.Default))
+                    if (struc.Value.infillMaterial != null && struc.Value.infillMaterial.designCode != "" && !struc.Value.infillMaterial.Equals(Structs.Material_OBSOLETE_V5p0.Default))
                         rRDT.InfillMaterial = GenMat(struc.Value.infillMaterial);
 
                     if (struc.Value.plateMaterial != null && struc.Value.plateMaterial.designCode != "")
@@ -429,7 +429,7 @@ namespace GrassHopperToAxisVM
 
                 #region Eccentricity
 
-                if (struc.Value.eccentricity != null && struc.Value.eccentricity.type.t != EDomainExcentricityType.EDET_NONE)
+                if (struc.Value.eccentricity != null && struc.Value.eccentricity.type.t != EDomainExcentricityType.DEXT_NONE)
                 {
                     AxisVM.RDomainExcentricity rde = new AxisVM.RDomainExcentricity()
                     {
@@ -464,7 +464,7 @@ namespace GrassHopperToAxisVM
         /// was. Material and cross-sections are generated only when the line already has an
         /// analysis ID.
         /// </summary>
-        private void SetLineExtended(AxisLine_OBSOLETE_V5p0 lista_x, ref RLineAttr_V161 attr)
+        private void SetLineExtended(Structs.AxisLine_OBSOLETE_V5p0 lista_x, ref RLineAttr_V161 attr)
         {
             int material = -1;
             int crs_start = -1;
@@ -499,11 +499,11 @@ namespace GrassHopperToAxisVM
 
                 // The 7-DOF flag applies only to beams, and the truss type only to trusses. For
                 // other line types these fields are left unchanged.
-                if (attr.LineType == ELineType.ELT_BEAM) attr.Beam7DOF = lista_x.beam7DOF ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
+                if (attr.LineType == ELineType.LT_BEAM) attr.Beam7DOF = lista_x.beam7DOF ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
 
                 SetLineEccentricity(lista_x.eccentricity, ref attr);
 
-                if (attr.LineType == ELineType.ELT_TRUSS) attr.TrussType = lista_x.trussType.t;
+                if (attr.LineType == ELineType.LT_TRUSS) attr.TrussType = lista_x.trussType.t;
 
                 attr.ContourColor = lista_x.contourcolor;
                 attr.MaterialColor = lista_x.materialcolor;
@@ -529,7 +529,7 @@ namespace GrassHopperToAxisVM
         /// Fresh release structures are made for both ends before filling, so no values from an
         /// earlier line stay in them.
         /// </summary>
-        private void SetLineReleases(AxisLine_OBSOLETE_V5p0 lista_x, ref RLineAttr_V161 attr)
+        private void SetLineReleases(Structs.AxisLine_OBSOLETE_V5p0 lista_x, ref RLineAttr_V161 attr)
         {
             attr.StartRelease = new RReleases_V161();
             attr.EndRelease = new RReleases_V161();
@@ -542,7 +542,7 @@ namespace GrassHopperToAxisVM
         /// Copies all seven release components, the six degrees of freedom plus ew, each with its
         /// function ID and release type. releases and every component must not be null.
         /// </summary>
-        private static void FillRelease(AxReleases_OBSOLETE_V5p0 releases, ref RReleases_V161 release)
+        private static void FillRelease(Structs.AxReleases_OBSOLETE_V5p0 releases, ref RReleases_V161 release)
         {
             release.x = new RRelease_V161()
             {
@@ -591,7 +591,7 @@ namespace GrassHopperToAxisVM
         /// A null eccentricity leaves attr unchanged. Axial eccentricity x is always zero, and only
         /// the y and z offsets are sent.
         /// </summary>
-        private void SetLineEccentricity(AxLineEccentricity_OBSOLETE_V5p0 ecc, ref RLineAttr_V161 attr)
+        private void SetLineEccentricity(Structs.AxLineEccentricity_OBSOLETE_V5p0 ecc, ref RLineAttr_V161 attr)
         {
             if (ecc == null) return;
 
@@ -640,14 +640,14 @@ namespace GrassHopperToAxisVM
             eccRelease.PosType = ecc.posType.t;
             // The position is sent only when a position type is given, and otherwise Pos is left
             // as it was.
-            if (eccRelease.PosType != EEccReleasePosType.EERP_NONE) eccRelease.Pos = ecc.pos;
+            if (eccRelease.PosType != EReleasePosType.RPT_Auto) eccRelease.Pos = ecc.pos;
         }
 
         /// <summary>
         /// Fills the line type and gap settings. localXOrientation must not be null here, unlike in
         /// SetLineExtended.
         /// </summary>
-        private void SetLineGap(AxisLine_OBSOLETE_V5p0 settings, ref RLineAttr_V161 attr)
+        private void SetLineGap(Structs.AxisLine_OBSOLETE_V5p0 settings, ref RLineAttr_V161 attr)
         {
             attr.LineType = settings.lineType.t;
 
@@ -659,14 +659,14 @@ namespace GrassHopperToAxisVM
             attr.InitialOpening = settings.initialOpening;
         }
 
-        private void SetLineSpring(AxisLine_OBSOLETE_V5p0 settings, ref RLineAttr_V161 attr)
+        private void SetLineSpring(Structs.AxisLine_OBSOLETE_V5p0 settings, ref RLineAttr_V161 attr)
         {
             attr.LineType = settings.lineType.t;
             attr.SpringType = settings.springType.t;
 
             // A seismic spring takes the isolator index and D2. Every other spring type takes six
             // characteristic values cast to int, which drops any fraction.
-            if (attr.SpringType == ESpringDirection.ESD_SEISMIC)
+            if (attr.SpringType == ESpringDirection.ESD_SEISMIC_ISOLATOR)
             {
                 attr.SeismicIsolatorIndex = settings.seismicIsolatorIndex;
                 attr.IsolatorD2 = settings.isolatorD2;

@@ -12,40 +12,6 @@ namespace GrassHopperToAxisVM
     {
         #region Temps
 
-        //AxisVM Instances
-        private AxisVMApplication axApp;
-        private AxisVMModels axModels;
-        private AxisVMModel axModel;
-        private AxisVMNodes axNodes;
-        private AxisVMLines axLines;
-        private AxisVMCrossSections axCrossSections;
-        private AxisVMMaterials axMaterials;
-        private AxisVMMembers axMembers;
-        private AxisVMLoads axLoads;
-        private AxisVMLoadCases axLoadcases;
-        private AxisVMNodalSupports axNodalSupports;
-        private AxisVMSurfaces axSurfaces;
-        private AxisVMDomains axDomains;
-        private AxisVMCalculation axCalculation;
-        private AxisVMWindows axWindows;
-        private AxisVMLoadGroups axLoadGroups;
-        private AxisVMLoadCombinations axLoadCombinations;
-        private IAxisVMLineSupports axLineSupports;
-        private IAxisVMSurfaceSupports axSurfaceSupports;
-        private IAxisVMDomainSupports axDomainSupports;
-        private IAxisVMLoadPanels axLoadPanels;
-        private IAxisVMRigidBodies axRigidBodies;
-        private IAxisVMReferences axReferences;
-        private AxisVMEdgeConnections axEdgeConnections;
-        private AxisVMDiaphragm axDiaphragms;
-
-        //Catalog
-        private List<MaterialData> matlsInModel = new List<MaterialData>();
-        private List<CrossSectionData> crsInModel = new List<CrossSectionData>();
-
-        //Errors
-        private List<AXISVMError> errorList = new List<AXISVMError>();
-
         // -- //
 
         public List<int> GetPointUIDs(Array input)
@@ -118,10 +84,10 @@ namespace GrassHopperToAxisVM
 
             RWriteValuesTo writeOptions = new RWriteValuesTo()
             {
-                Lines = ELongBoolean.LB_FALSE,
-                MinMaxOnly = ELongBoolean.LB_FALSE,
-                Nodes = ELongBoolean.LB_FALSE,
-                Surfaces = ELongBoolean.LB_FALSE
+                Lines = ELongBoolean.lbFalse,
+                MinMaxOnly = ELongBoolean.lbFalse,
+                Nodes = ELongBoolean.lbFalse,
+                Surfaces = ELongBoolean.lbFalse
             };
 
             RBasicDisplayParameters resultsParams = new RBasicDisplayParameters()
@@ -140,7 +106,7 @@ namespace GrassHopperToAxisVM
                 BasicDispParams = resultsParams,
                 MinMaxType = EMinMaxType.MIN_MAX_TYPE_THEORY_I_ORD,
                 ResultsType = EResultType.RESULTS_TYPE_SURFACE,
-                SectPlaneContour = ELongBoolean.LB_TRUE
+                SectPlaneContour = ELongBoolean.lbTrue
             };
 
             Array winPar = new int[50000];
@@ -299,9 +265,9 @@ namespace GrassHopperToAxisVM
             // so the model stays open for the user after the component finishes.
             axApp = new AxisVMApplication()
             {
-                CloseOnLastReleased = ELongBoolean.LB_FALSE,
-                AskCloseOnLastReleased = ELongBoolean.LB_TRUE,
-                Visible = ELongBoolean.LB_FALSE
+                CloseOnLastReleased = ELongBoolean.lbFalse,
+                AskCloseOnLastReleased = ELongBoolean.lbTrue,
+                Visible = ELongBoolean.lbFalse
             };
         }
 
@@ -309,7 +275,7 @@ namespace GrassHopperToAxisVM
         {
             // Blocks the solver thread until the application reports it is loaded, with no
             // timeout; if it never loads, this waits forever.
-            while (axApp.Loaded != ELongBoolean.LB_TRUE)
+            while (axApp.Loaded != ELongBoolean.lbTrue)
             {
                 System.Threading.Thread.Sleep(100);
             }
@@ -329,7 +295,7 @@ namespace GrassHopperToAxisVM
             axModel = axModels[1];
             ELongBoolean modelLoaded = axModel.LoadFromFile(filename);
 
-            if (modelLoaded == ELongBoolean.LB_FALSE)
+            if (modelLoaded == ELongBoolean.lbFalse)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "AXISVM model could not be loaded. Double-check the file path, please.");
         }
 
@@ -386,7 +352,7 @@ namespace GrassHopperToAxisVM
                 if (lgs[i] == null) continue;
                 // Enum values are converted by name, so the wrapper's type names must match the
                 // AxisVM enum member names exactly, or Enum.Parse throws.
-                lgs[i].Value.axisid = axLoadGroups.Add(lgs[i].Value.nameID, (ELoadGroupType)Enum.Parse(typeof(ELoadGroupType), lgs[i].Value.lgt.t.ToString()), (lgs[i].Value.simultan ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE), (EGroupCombinationType)Enum.Parse(typeof(EGroupCombinationType), lgs[i].Value.lgct.t.ToString()));
+                lgs[i].Value.axisid = axLoadGroups.Add(lgs[i].Value.nameID, (ELoadGroupType)Enum.Parse(typeof(ELoadGroupType), lgs[i].Value.lgt.t.ToString()), (lgs[i].Value.simultan ? ELongBoolean.lbTrue : ELongBoolean.lbFalse), (EGroupCombinationType)Enum.Parse(typeof(EGroupCombinationType), lgs[i].Value.lgct.t.ToString()));
                 // A negative return means the group was not added, for example because the name
                 // already exists; the index is then taken from the existing group with the same
                 // name, and if several match, the last one wins.

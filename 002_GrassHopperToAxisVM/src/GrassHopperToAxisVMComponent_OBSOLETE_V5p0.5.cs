@@ -143,23 +143,23 @@ namespace GrassHopperToAxisVM
                                     LoadCaseId = axlc_.Value.axisid,
                                     DistributionType = axddl_.distrType.t,
                                     SystemGLR = axddl_.sys.t,
-                                    WindowLoad = axddl_.windowLoad ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE
+                                    WindowLoad = axddl_.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse
                                 };
 
                                 // Only the component that matches the direction gets the
                                 // intensity. Any direction other than X, Y or Z sends all three as
                                 // zero.
-                                if (axddl_.direction.t == EAxis.X_AXIS)
+                                if (axddl_.direction.t == EAxis.A_X)
                                     data.qx = axddl_.intensity;
                                 else
                                     data.qx = 0;
 
-                                if (axddl_.direction.t == EAxis.Y_AXIS)
+                                if (axddl_.direction.t == EAxis.A_Y)
                                     data.qy = axddl_.intensity;
                                 else
                                     data.qy = 0;
 
-                                if (axddl_.direction.t == EAxis.Z_AXIS)
+                                if (axddl_.direction.t == EAxis.A_Z)
                                     data.qz = axddl_.intensity;
                                 else
                                     data.qz = 0;
@@ -186,7 +186,7 @@ namespace GrassHopperToAxisVM
                             foreach (int idl in axddl_.lines.axisid_line)
                             {
                                 // BEAM distr. load
-                                if (axddl_.lines.lineType.t == ELineType.L_BEAM)
+                                if (axddl_.lines.lineType.t == ELineType.LT_BEAM)
                                 {
                                     // With byRatio set, start and end are sent negated. For
                                     // example, start 0.25 and end 0.75 go out as -0.25 and -0.75.
@@ -200,33 +200,33 @@ namespace GrassHopperToAxisVM
 
                                         LineId = idl,
                                         LoadCaseId = axlc_.Value.axisid,
-                                        Trapezoid = ELongBoolean.B_FALSE
+                                        Trapezoid = ELongBoolean.lbFalse
                                     };
 
                                     // The direction fills exactly one pair of components. X, Y and
                                     // Z go to q, GX and GY go to mx and my, and every other axis
                                     // lands in mz.
-                                    if (axddl_.dir.t == EAxis.X_AXIS)
+                                    if (axddl_.dir.t == EAxis.A_X)
                                     {
                                         data.qx1 = axddl_.int1;
                                         data.qx2 = axddl_.int2;
                                     }
-                                    else if (axddl_.dir.t == EAxis.Y_AXIS)
+                                    else if (axddl_.dir.t == EAxis.A_Y)
                                     {
                                         data.qy1 = axddl_.int1;
                                         data.qy2 = axddl_.int2;
                                     }
-                                    else if (axddl_.dir.t == EAxis.Z_AXIS)
+                                    else if (axddl_.dir.t == EAxis.A_Z)
                                     {
                                         data.qz1 = axddl_.int1;
                                         data.qz2 = axddl_.int2;
                                     }
-                                    else if (axddl_.dir.t == EAxis.GX_AXIS)
+                                    else if (axddl_.dir.t == EAxis.A_X)
                                     {
                                         data.mx1 = axddl_.int1;
                                         data.mx2 = axddl_.int2;
                                     }
-                                    else if (axddl_.dir.t == EAxis.GY_AXIS)
+                                    else if (axddl_.dir.t == EAxis.A_Y)
                                     {
                                         data.my1 = axddl_.int1;
                                         data.my2 = axddl_.int2;
@@ -244,7 +244,7 @@ namespace GrassHopperToAxisVM
                                         AddError(GetErrorEnumMember<ELoadsError>(result), "Loadcase", "Beam Distributed Line Load(s) have not been created.", "");
                                 }
                                 // RIB distr. load
-                                else if (axddl_.lines.lineType.t == ELineType.L_RIB)
+                                else if (axddl_.lines.lineType.t == ELineType.LT_RIB)
                                 {
                                     // Lines that are neither beam nor rib get no load and raise no
                                     // error. The same holds for the edge loops below.
@@ -257,30 +257,30 @@ namespace GrassHopperToAxisVM
 
                                         LineId = idl,
                                         LoadCaseId = axlc_.Value.axisid,
-                                        Trapezoid = ELongBoolean.B_FALSE
+                                        Trapezoid = ELongBoolean.lbFalse
                                     };
 
-                                    if (axddl_.dir.t == EAxis.X_AXIS)
+                                    if (axddl_.dir.t == EAxis.A_X)
                                     {
                                         data.qx1 = axddl_.int1;
                                         data.qx2 = axddl_.int2;
                                     }
-                                    else if (axddl_.dir.t == EAxis.Y_AXIS)
+                                    else if (axddl_.dir.t == EAxis.A_Y)
                                     {
                                         data.qy1 = axddl_.int1;
                                         data.qy2 = axddl_.int2;
                                     }
-                                    else if (axddl_.dir.t == EAxis.Z_AXIS)
+                                    else if (axddl_.dir.t == EAxis.A_Z)
                                     {
                                         data.qz1 = axddl_.int1;
                                         data.qz2 = axddl_.int2;
                                     }
-                                    else if (axddl_.dir.t == EAxis.GX_AXIS)
+                                    else if (axddl_.dir.t == EAxis.A_X)
                                     {
                                         data.mx1 = axddl_.int1;
                                         data.mx2 = axddl_.int2;
                                     }
-                                    else if (axddl_.dir.t == EAxis.GY_AXIS)
+                                    else if (axddl_.dir.t == EAxis.A_Y)
                                     {
                                         data.my1 = axddl_.int1;
                                         data.my2 = axddl_.int2;
@@ -303,7 +303,7 @@ namespace GrassHopperToAxisVM
                             foreach (int edl in axddl_.edges.axisid_line)
                             {
                                 // BEAM distr. load
-                                if (axddl_.edges.lineType.t == ELineType.L_BEAM)
+                                if (axddl_.edges.lineType.t == ELineType.LT_BEAM)
                                 {
                                     RLoadBeamDistributed data = new RLoadBeamDistributed()
                                     {
@@ -314,30 +314,30 @@ namespace GrassHopperToAxisVM
 
                                         LineId = edl,
                                         LoadCaseId = axlc_.Value.axisid,
-                                        Trapezoid = ELongBoolean.B_FALSE
+                                        Trapezoid = ELongBoolean.lbFalse
                                     };
 
-                                    if (axddl_.dir.t == EAxis.X_AXIS)
+                                    if (axddl_.dir.t == EAxis.A_X)
                                     {
                                         data.qx1 = axddl_.int1;
                                         data.qx2 = axddl_.int2;
                                     }
-                                    else if (axddl_.dir.t == EAxis.Y_AXIS)
+                                    else if (axddl_.dir.t == EAxis.A_Y)
                                     {
                                         data.qy1 = axddl_.int1;
                                         data.qy2 = axddl_.int2;
                                     }
-                                    else if (axddl_.dir.t == EAxis.Z_AXIS)
+                                    else if (axddl_.dir.t == EAxis.A_Z)
                                     {
                                         data.qz1 = axddl_.int1;
                                         data.qz2 = axddl_.int2;
                                     }
-                                    else if (axddl_.dir.t == EAxis.GX_AXIS)
+                                    else if (axddl_.dir.t == EAxis.A_X)
                                     {
                                         data.mx1 = axddl_.int1;
                                         data.mx2 = axddl_.int2;
                                     }
-                                    else if (axddl_.dir.t == EAxis.GY_AXIS)
+                                    else if (axddl_.dir.t == EAxis.A_Y)
                                     {
                                         data.my1 = axddl_.int1;
                                         data.my2 = axddl_.int2;
@@ -355,7 +355,7 @@ namespace GrassHopperToAxisVM
                                         AddError(GetErrorEnumMember<ELoadsError>(result), "Loadcase", "Beam Distributed Line Load(s) have not been created.", "");
                                 }
                                 // RIB distr. load
-                                else if (axddl_.edges.lineType.t == ELineType.L_RIB)
+                                else if (axddl_.edges.lineType.t == ELineType.LT_RIB)
                                 {
                                     RLoadRibDistributed data = new RLoadRibDistributed()
                                     {
@@ -366,30 +366,30 @@ namespace GrassHopperToAxisVM
 
                                         LineId = edl,
                                         LoadCaseId = axlc_.Value.axisid,
-                                        Trapezoid = ELongBoolean.B_FALSE
+                                        Trapezoid = ELongBoolean.lbFalse
                                     };
 
-                                    if (axddl_.dir.t == EAxis.X_AXIS)
+                                    if (axddl_.dir.t == EAxis.A_X)
                                     {
                                         data.qx1 = axddl_.int1;
                                         data.qx2 = axddl_.int2;
                                     }
-                                    else if (axddl_.dir.t == EAxis.Y_AXIS)
+                                    else if (axddl_.dir.t == EAxis.A_Y)
                                     {
                                         data.qy1 = axddl_.int1;
                                         data.qy2 = axddl_.int2;
                                     }
-                                    else if (axddl_.dir.t == EAxis.Z_AXIS)
+                                    else if (axddl_.dir.t == EAxis.A_Z)
                                     {
                                         data.qz1 = axddl_.int1;
                                         data.qz2 = axddl_.int2;
                                     }
-                                    else if (axddl_.dir.t == EAxis.GX_AXIS)
+                                    else if (axddl_.dir.t == EAxis.A_X)
                                     {
                                         data.mx1 = axddl_.int1;
                                         data.mx2 = axddl_.int2;
                                     }
-                                    else if (axddl_.dir.t == EAxis.GY_AXIS)
+                                    else if (axddl_.dir.t == EAxis.A_Y)
                                     {
                                         data.my1 = axddl_.int1;
                                         data.my2 = axddl_.int2;
@@ -416,7 +416,7 @@ namespace GrassHopperToAxisVM
                             foreach (int ldl in axddl_.lines.axisid_line)
                             {
                                 // BEAM distr. load
-                                if (axddl_.lines.lineType.t == ELineType.L_BEAM)
+                                if (axddl_.lines.lineType.t == ELineType.LT_BEAM)
                                 {
                                     // On the extended path all six components and both end values
                                     // are sent together. The distribution type and the trapezoid
@@ -430,7 +430,7 @@ namespace GrassHopperToAxisVM
 
                                         LineId = ldl,
                                         LoadCaseId = axlc_.Value.axisid,
-                                        Trapezoid = axddl_.trapezoid ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                        Trapezoid = axddl_.trapezoid ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
 
                                         mx1 = axddl_.forcemoment1.xx,
                                         my1 = axddl_.forcemoment1.yy,
@@ -454,7 +454,7 @@ namespace GrassHopperToAxisVM
                                         AddError(GetErrorEnumMember<ELoadsError>(result), "Loadcase", "Extended Beam Distributed Line Load(s) have not been created.", "");
                                 }
                                 // RIB distr. load
-                                else if (axddl_.lines.lineType.t == ELineType.L_RIB)
+                                else if (axddl_.lines.lineType.t == ELineType.LT_RIB)
                                 {
                                     RLoadRibDistributed data = new RLoadRibDistributed()
                                     {
@@ -465,7 +465,7 @@ namespace GrassHopperToAxisVM
 
                                         LineId = ldl,
                                         LoadCaseId = axlc_.Value.axisid,
-                                        Trapezoid = axddl_.trapezoid ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                        Trapezoid = axddl_.trapezoid ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
 
                                         mx1 = axddl_.forcemoment1.xx,
                                         my1 = axddl_.forcemoment1.yy,
@@ -495,7 +495,7 @@ namespace GrassHopperToAxisVM
                             foreach (int ldl in axddl_.edges.axisid_line)
                             {
                                 // BEAM distr. load
-                                if (axddl_.edges.lineType.t == ELineType.L_BEAM)
+                                if (axddl_.edges.lineType.t == ELineType.LT_BEAM)
                                 {
                                     RLoadBeamDistributed data = new RLoadBeamDistributed()
                                     {
@@ -506,7 +506,7 @@ namespace GrassHopperToAxisVM
 
                                         LineId = ldl,
                                         LoadCaseId = axlc_.Value.axisid,
-                                        Trapezoid = axddl_.trapezoid ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                        Trapezoid = axddl_.trapezoid ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
 
                                         mx1 = axddl_.forcemoment1.xx,
                                         my1 = axddl_.forcemoment1.yy,
@@ -530,7 +530,7 @@ namespace GrassHopperToAxisVM
                                         AddError(GetErrorEnumMember<ELoadsError>(result), "Loadcase", "Beam Distributed Line Load(s) have not been created.", "");
                                 }
                                 // RIB distr. load
-                                else if (axddl_.edges.lineType.t == ELineType.L_RIB)
+                                else if (axddl_.edges.lineType.t == ELineType.LT_RIB)
                                 {
                                     RLoadRibDistributed data = new RLoadRibDistributed()
                                     {
@@ -541,7 +541,7 @@ namespace GrassHopperToAxisVM
 
                                         LineId = ldl,
                                         LoadCaseId = axlc_.Value.axisid,
-                                        Trapezoid = axddl_.trapezoid ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                        Trapezoid = axddl_.trapezoid ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
 
                                         mx1 = axddl_.forcemoment1.xx,
                                         my1 = axddl_.forcemoment1.yy,
@@ -591,11 +591,11 @@ namespace GrassHopperToAxisVM
 
                                 // X and Y go to their own component, and any other direction goes
                                 // to qz.
-                                if (axdsl.dir.t == EAxis.X_AXIS)
+                                if (axdsl.dir.t == EAxis.A_X)
                                 {
                                     rSurfDistrLd.qx = axdsl.intensity;
                                 }
-                                else if (axdsl.dir.t == EAxis.Y_AXIS)
+                                else if (axdsl.dir.t == EAxis.A_Y)
                                 {
                                     rSurfDistrLd.qy = axdsl.intensity;
                                 }
@@ -643,7 +643,7 @@ namespace GrassHopperToAxisVM
                             {
                                 LoadCaseId = axlc_.Value.axisid,
                                 DistributionType = axdal.distrType.t,
-                                WindowLoad = axdal.windowLoad ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                WindowLoad = axdal.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                                 LoadDistributionType = axdal.loadDistrType.t,
                             };
 
@@ -652,7 +652,7 @@ namespace GrassHopperToAxisVM
                             // are written onto the returned load id through SetLoad.
                             if (data.LoadDistributionType == ELoadDistributionType.LDT_CONSTANT)
                             {
-                                data.Component = EAxis.X_AXIS;
+                                data.Component = EAxis.A_X;
                                 data.P1 = 1;
                                 int polyArealoadresult = axLoads.AddDomainPolyArea(axlines3d, ref data);
 
@@ -710,7 +710,7 @@ namespace GrassHopperToAxisVM
                                 {
                                     LoadCaseId = axlc_.Value.axisid,
                                     DistributionType = axdal.distrType.t,
-                                    WindowLoad = axdal.windowLoad ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                    WindowLoad = axdal.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                                     LoadDistributionType = axdal.loadDistrType.t,
                                     Component = axdal.dir.t,
                                     P1 = axdal.int1,
@@ -746,9 +746,9 @@ namespace GrassHopperToAxisVM
                         {
                             foreach (int id in axsw.lines.axisid_line)
                             {
-                                if (axsw.lines.lineType.t == ELineType.L_RIB)
+                                if (axsw.lines.lineType.t == ELineType.LT_RIB)
                                     axLoads.AddRibSelfWeight(id, axlc_.Value.axisid);
-                                else if (axsw.lines.lineType.t == ELineType.L_TRUSS)
+                                else if (axsw.lines.lineType.t == ELineType.LT_TRUSS)
                                     axLoads.AddTrussSelfWeight(id, axlc_.Value.axisid);
                                 else
                                     axLoads.AddBeamSelfWeight(id, axlc_.Value.axisid);
@@ -761,9 +761,9 @@ namespace GrassHopperToAxisVM
                         {
                             foreach (int id in axsw.mesh.axisid_line)
                             {
-                                if (axsw.mesh.lineType.t == ELineType.L_RIB)
+                                if (axsw.mesh.lineType.t == ELineType.LT_RIB)
                                     axLoads.AddRibSelfWeight(id, axlc_.Value.axisid);
-                                else if (axsw.mesh.lineType.t == ELineType.L_TRUSS)
+                                else if (axsw.mesh.lineType.t == ELineType.LT_TRUSS)
                                     axLoads.AddTrussSelfWeight(id, axlc_.Value.axisid);
                                 else
                                     axLoads.AddBeamSelfWeight(id, axlc_.Value.axisid);
@@ -836,7 +836,7 @@ namespace GrassHopperToAxisVM
                                 {
                                     // The three type checks are independent. A line type other
                                     // than beam, rib or truss gets no thermal load.
-                                    if (axtl.line.lineType.t == ELineType.L_BEAM)
+                                    if (axtl.line.lineType.t == ELineType.LT_BEAM)
                                     {
                                         RLoadBeamThermal data = new RLoadBeamThermal();
                                         {
@@ -852,7 +852,7 @@ namespace GrassHopperToAxisVM
                                         if (result <= 0)
                                             AddError(GetErrorEnumMember<ELoadsError>(result), "Loadcase", "Thermal (Beam) Load(s) have not been created.", "");
                                     }
-                                    if (axtl.line.lineType.t == ELineType.L_RIB)
+                                    if (axtl.line.lineType.t == ELineType.LT_RIB)
                                     {
                                         RLoadRibThermal data = new RLoadRibThermal();
                                         {
@@ -868,7 +868,7 @@ namespace GrassHopperToAxisVM
                                         if (result <= 0)
                                             AddError(GetErrorEnumMember<ELoadsError>(result), "Loadcase", "Thermal (Rib) Load(s) have not been created.", "");
                                     }
-                                    if (axtl.line.lineType.t == ELineType.L_TRUSS)
+                                    if (axtl.line.lineType.t == ELineType.LT_TRUSS)
                                     {
                                         // Truss thermal loads use T0 and Tref only. Tbot, Ttop and
                                         // dir are not sent.
@@ -890,7 +890,7 @@ namespace GrassHopperToAxisVM
                             {
                                 foreach (int id in axtl.mesh.axisid_line)
                                 {
-                                    if (axtl.mesh.lineType.t == ELineType.L_BEAM)
+                                    if (axtl.mesh.lineType.t == ELineType.LT_BEAM)
                                     {
                                         RLoadBeamThermal data = new RLoadBeamThermal();
                                         {
@@ -906,7 +906,7 @@ namespace GrassHopperToAxisVM
                                         if (result <= 0)
                                             AddError(GetErrorEnumMember<ELoadsError>(result), "Loadcase", "Thermal (Beam) Load(s) have not been created.", "");
                                     }
-                                    if (axtl.mesh.lineType.t == ELineType.L_RIB)
+                                    if (axtl.mesh.lineType.t == ELineType.LT_RIB)
                                     {
                                         RLoadRibThermal data = new RLoadRibThermal();
                                         {
@@ -922,7 +922,7 @@ namespace GrassHopperToAxisVM
                                         if (result <= 0)
                                             AddError(GetErrorEnumMember<ELoadsError>(result), "Loadcase", "Thermal (Rib) Load(s) have not been created.", "");
                                     }
-                                    if (axtl.mesh.lineType.t == ELineType.L_TRUSS)
+                                    if (axtl.mesh.lineType.t == ELineType.LT_TRUSS)
                                     {
                                         RLoadTrussThermal data = new RLoadTrussThermal();
                                         {
@@ -1183,7 +1183,7 @@ namespace GrassHopperToAxisVM
                                 P2 = axpal.int2,
                                 P3 = axpal.int3,
                                 LoadDistributionType = axpal.loadDistrType.t,
-                                WindowLoad = axpal.windowLoad ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                WindowLoad = axpal.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                                 x1 = axpal.p1.X,
                                 y1 = axpal.p1.Y,
                                 z1 = axpal.p1.Z,

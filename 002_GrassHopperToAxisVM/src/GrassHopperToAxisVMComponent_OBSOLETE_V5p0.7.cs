@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Grasshopper.Kernel;
 using GrassHopperToAxisVM.Properties;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Rhino.Geometry;
 using AxisVM;
 

@@ -17,7 +17,7 @@ using CheckBox = System.Windows.Forms.CheckBox;
 using Keys = System.Windows.Forms.Keys;
 using System.ComponentModel;
 
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -196,19 +196,19 @@ namespace GrassHopperToAxisVM
         /// Sends each support group and returns a parallel list of groups. Each returned group
         /// holds only the members that were actually sent, along with their new ids.
         /// </summary>
-        public List<AxisSupports_OBSOLETE_V5p0> DrawSupports(List<AxisSupports_OBSOLETE_V5p0> sup)
+        public List<Structs.AxisSupports_OBSOLETE_V5p0> DrawSupports(List<AxisSupports_OBSOLETE_V5p0> sup)
         {
             Array line_axisid_out = default;
             Array sur_axisid_out = default;
-            List<AxisSupports_OBSOLETE_V5p0> GLsupports = new List<AxisSupports_OBSOLETE_V5p0>();
+            List<Structs.AxisSupports_OBSOLETE_V5p0> GLsupports = new List<Structs.AxisSupports_OBSOLETE_V5p0>();
 
             for (int j = 0; j < sup.Count; j++)
             {
-                List<AxisNodalSupport_OBSOLETE_V5p0> newNodalSupportsLocal = new List<AxisNodalSupport_OBSOLETE_V5p0>();
+                List<Structs.AxisNodalSupport_OBSOLETE_V5p0> newNodalSupportsLocal = new List<Structs.AxisNodalSupport_OBSOLETE_V5p0>();
 
                 for (int i = 0; i < sup[j].Value.nodalSupports.Count; i++)
                 {
-                    AxisNodalSupport_OBSOLETE_V5p0 nodSup_tmp = sup[j].Value.nodalSupports[i];
+                    Structs.AxisNodalSupport_OBSOLETE_V5p0 nodSup_tmp = sup[j].Value.nodalSupports[i];
                     // A nodal support with all six stiffnesses at zero is skipped. It is neither
                     // sent nor added to the result.
                     if (nodSup_tmp.stiffness.x != 0 || nodSup_tmp.stiffness.y != 0 || nodSup_tmp.stiffness.z != 0
@@ -262,14 +262,14 @@ namespace GrassHopperToAxisVM
                 }
 
 
-                List<AxisLineSupport_OBSOLETE_V5p0> newLineSupportLocal = new List<AxisLineSupport_OBSOLETE_V5p0>();
+                List<Structs.AxisLineSupport_OBSOLETE_V5p0> newLineSupportLocal = new List<Structs.AxisLineSupport_OBSOLETE_V5p0>();
                 List<RBulkLineSupport> bulkNonPasternakLine = new List<RBulkLineSupport>();
                 List<RBulkWSLineSupport> bulkPasternakLine = new List<RBulkWSLineSupport>();
-                List<AxisLineSupport_OBSOLETE_V5p0> sentNonPasternakLine = new List<AxisLineSupport_OBSOLETE_V5p0>();
-                List<AxisLineSupport_OBSOLETE_V5p0> sentPasternakLine = new List<AxisLineSupport_OBSOLETE_V5p0>();
+                List<Structs.AxisLineSupport_OBSOLETE_V5p0> sentNonPasternakLine = new List<Structs.AxisLineSupport_OBSOLETE_V5p0>();
+                List<Structs.AxisLineSupport_OBSOLETE_V5p0> sentPasternakLine = new List<Structs.AxisLineSupport_OBSOLETE_V5p0>();
                 for (int i = 0; i < sup[j].Value.lineSupports.Count; i++)
                 {
-                    AxisLineSupport_OBSOLETE_V5p0 linSup_tmp = sup[j].Value.lineSupports[i];
+                    Structs.AxisLineSupport_OBSOLETE_V5p0 linSup_tmp = sup[j].Value.lineSupports[i];
                     //Line supports are sent in bulk, not 1 by 1.
                     if (linSup_tmp.shearStiffness == 0)
                     {
@@ -421,10 +421,10 @@ namespace GrassHopperToAxisVM
                 }
 
 
-                List<AxisSurfaceSupport_OBSOLETE_V5p0> newSurfaceSupportsLocal = new List<AxisSurfaceSupport_OBSOLETE_V5p0>();
+                List<Structs.AxisSurfaceSupport_OBSOLETE_V5p0> newSurfaceSupportsLocal = new List<Structs.AxisSurfaceSupport_OBSOLETE_V5p0>();
                 for (int i = 0; i < sup[j].Value.surfaceSupports.Count; i++)
                 {
-                    AxisSurfaceSupport_OBSOLETE_V5p0 surSup_tmp = sup[j].Value.surfaceSupports[i];
+                    Structs.AxisSurfaceSupport_OBSOLETE_V5p0 surSup_tmp = sup[j].Value.surfaceSupports[i];
 
                     //Initialize members for API functions
                     RStiffnessesXYZ stiffnessXYZ = new RStiffnessesXYZ();
@@ -541,7 +541,7 @@ namespace GrassHopperToAxisVM
                 }
                 // One output group is made per input group, including groups where nothing was
                 // sent.
-                GLsupports.Add(new AxisSupports_OBSOLETE_V5p0(newNodalSupportsLocal, newLineSupportLocal, newSurfaceSupportsLocal));
+                GLsupports.Add(new Structs.AxisSupports_OBSOLETE_V5p0(newNodalSupportsLocal, newLineSupportLocal, newSurfaceSupportsLocal));
 
             }
             return GLsupports;

@@ -13,7 +13,7 @@ using Rhino.Geometry;
 using Rhino.Geometry.Collections;
 using Rhino.Collections;
 
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 using AxisVM;
 using Converter = GrassHopperToAxisVM.Converter;
@@ -117,9 +117,9 @@ namespace GrassHopperToAxisVM
                     #region set Member Line attribute
                     RLineAttr_V161 rAttr = new RLineAttr_V161();
 
-                    if (lineToSend.Value.lineType.t == ELineType.LTYPE_BAR ||
-                        lineToSend.Value.lineType.t == ELineType.LTYPE_BEAM ||
-                        lineToSend.Value.lineType.t == ELineType.LTYPE_UNDEF)
+                    if (lineToSend.Value.lineType.t == ELineType.LT_TRUSS ||
+                        lineToSend.Value.lineType.t == ELineType.LT_BEAM ||
+                        lineToSend.Value.lineType.t == ELineType.LT_SIMPLELINE)
                     {
                         SetLineExtended(lineToSend.Value, ref rAttr);
 
@@ -158,19 +158,19 @@ namespace GrassHopperToAxisVM
                             if (errorID <= 0) AddError(Converter.GetErrorEnumMember<EMembersError>(errorID), "Line", "Member attributes have not been set.");
                         }
                     }
-                    else if (lineToSend.Value.lineType.t == ELineType.LTYPE_SPRING)
+                    else if (lineToSend.Value.lineType.t == ELineType.LT_SPRING)
                     {
                         SetLineSpring(lineToSend.Value, ref rAttr);
                     }
-                    else if (lineToSend.Value.lineType.t == ELineType.LTYPE_GAP)
+                    else if (lineToSend.Value.lineType.t == ELineType.LT_GAP)
                     {
                         SetLineGap(lineToSend.Value, ref rAttr);
                     }
-                    else if (lineToSend.Value.lineType.t == ELineType.LTYPE_CABLE)
+                    else if (lineToSend.Value.lineType.t == ELineType.LT_CABLE)
                     {
                         // A cable only needs its line type set. No member is created, and the
                         // attribute is written to the line in the shared block below.
-                        rAttr.LineType = ELineType.LTYPE_CABLE;
+                        rAttr.LineType = ELineType.LT_CABLE;
                     }
                     else
                     {
@@ -179,9 +179,9 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region set Line attribute
-                    if (lineToSend.Value.lineType.t == ELineType.LTYPE_SPRING ||
-                        lineToSend.Value.lineType.t == ELineType.LTYPE_GAP ||
-                        lineToSend.Value.lineType.t == ELineType.LTYPE_CABLE)
+                    if (lineToSend.Value.lineType.t == ELineType.LT_SPRING ||
+                        lineToSend.Value.lineType.t == ELineType.LT_GAP ||
+                        lineToSend.Value.lineType.t == ELineType.LT_CABLE)
                     {
                         var lineAttrList = new List<RLineAttr_V161>();
                         for (int lineLenght = 0; lineLenght < lineToSend.Value.axisid_line.Count(); lineLenght++)
@@ -264,7 +264,7 @@ namespace GrassHopperToAxisVM
                     {
                         RLineData lineData1 = new RLineData
                         {
-                            GeomType = ELineGeomType.GEOM_LINE,
+                            GeomType = ELineGeomType.lgtStraightLine,
                             NodeId1 = pointIDs1_int[i],
                             NodeId2 = pointIDs2_int[i]
                         };
@@ -287,9 +287,9 @@ namespace GrassHopperToAxisVM
 
                     #region set Line attribute
                     var geoAttr = new RLineAttr_V161();
-                    if (lineToSend.Value.lineType.t == ELineType.LTYPE_BAR ||
-                        lineToSend.Value.lineType.t == ELineType.LTYPE_BEAM ||
-                        lineToSend.Value.lineType.t == ELineType.LTYPE_UNDEF)
+                    if (lineToSend.Value.lineType.t == ELineType.LT_TRUSS ||
+                        lineToSend.Value.lineType.t == ELineType.LT_BEAM ||
+                        lineToSend.Value.lineType.t == ELineType.LT_SIMPLELINE)
                     {
                         SetLineExtended(lineToSend.Value, ref geoAttr);
 
@@ -313,15 +313,15 @@ namespace GrassHopperToAxisVM
                             }
                         }
                     }
-                    else if (lineToSend.Value.lineType.t == ELineType.LTYPE_SPRING)
+                    else if (lineToSend.Value.lineType.t == ELineType.LT_SPRING)
                     {
                         SetLineSpring(lineToSend.Value, ref geoAttr);
                     }
-                    else if (lineToSend.Value.lineType.t == ELineType.LTYPE_GAP)
+                    else if (lineToSend.Value.lineType.t == ELineType.LT_GAP)
                     {
                         SetLineGap(lineToSend.Value, ref geoAttr);
                     }
-                    else if (lineToSend.Value.lineType.t == ELineType.LTYPE_CABLE)
+                    else if (lineToSend.Value.lineType.t == ELineType.LT_CABLE)
                     {
                         //do nothing
                     }
@@ -333,8 +333,8 @@ namespace GrassHopperToAxisVM
                     // Bar, beam and undefined types get their attributes through members above.
                     // Only spring and gap types have their attributes written to the lines
                     // directly.
-                    if (lineToSend.Value.lineType.t == ELineType.LTYPE_SPRING ||
-                        lineToSend.Value.lineType.t == ELineType.LTYPE_GAP)
+                    if (lineToSend.Value.lineType.t == ELineType.LT_SPRING ||
+                        lineToSend.Value.lineType.t == ELineType.LT_GAP)
                     {
                         var lineAttrList = new List<RLineAttr_V161>();
                         for (int lineLenght = 0; lineLenght < lineToSend.Value.axisid_line.Count(); lineLenght++)
@@ -503,7 +503,7 @@ namespace GrassHopperToAxisVM
                     {
                         RLineData lineToSend = new RLineData
                         {
-                            GeomType = ELineGeomType.GEOM_LINE
+                            GeomType = ELineGeomType.lgtStraightLine
                         };
 
                         var connectedFaces = lineCollection.GetConnectedFaces(meshLinesIndex);
@@ -790,7 +790,7 @@ namespace GrassHopperToAxisVM
                     {
                         RLineData lineToSend = new RLineData
                         {
-                            GeomType = ELineGeomType.GEOM_LINE
+                            GeomType = ELineGeomType.lgtStraightLine
                         };
 
                         var connectedFaces = lineCollection.GetConnectedFaces(meshLinesIndex);

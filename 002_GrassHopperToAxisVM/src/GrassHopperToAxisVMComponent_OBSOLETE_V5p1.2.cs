@@ -7,10 +7,9 @@ using System.Linq;
 using Rhino.Geometry;
 using Grasshopper.Kernel.Data;
 using Rhino.Geometry.Intersect;
-using Face = AxisVM.Face;
 using Rhino.Geometry.Collections;
 using Rhino.Display;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -26,7 +25,7 @@ namespace GrassHopperToAxisVM
                 {
                     // Find returns the first match, so with several equal meshes sent, the first
                     // one's line ids are used.
-                    AxisMesh boog = (AxisMesh)meshEdges_sent.Find(xx => xx.GeometryEquals(item.Value));
+                    Structs.AxisMesh boog = (Structs.AxisMesh)meshEdges_sent.Find(xx => xx.GeometryEquals(item.Value));
 
                     // Array entries start zeroed, and each one is filled per line below. Index k
                     // pairs with the k-th stored line id in BulkSetAttr_V161.
@@ -44,7 +43,7 @@ namespace GrassHopperToAxisVM
                             // Material and cross-section are only set for beam, rib and truss
                             // lines. Any other type, and a missing material or cross-section,
                             // leaves the line with type lnt_None.
-                            if (item.Value.lineType.t == ELineType.lnt_Beam || item.Value.lineType.t == ELineType.lnt_Rib || item.Value.lineType.t == ELineType.lnt_Truss)
+                            if (item.Value.lineType.t == ELineType.LT_BEAM || item.Value.lineType.t == ELineType.LT_RIB || item.Value.lineType.t == ELineType.LT_TRUSS)
                             {
                                 lineAttrI_V161[k].LineType = item.Value.lineType.t;
                                 lineAttrI_V161[k].MaterialIndex = nn;
@@ -53,7 +52,7 @@ namespace GrassHopperToAxisVM
                             }
                             else
                             {
-                                lineAttrI_V161[k].LineType = ELineType.lnt_None;
+                                lineAttrI_V161[k].LineType = ELineType.LT_SIMPLELINE;
                             }
 
                         }
@@ -63,7 +62,7 @@ namespace GrassHopperToAxisVM
                     {
                         for (int j = 0; j < boog.axisid_line.Count(); j++)
                         {
-                            lineAttrI_V161[j].LineType = ELineType.lnt_None;
+                            lineAttrI_V161[j].LineType = ELineType.LT_SIMPLELINE;
                         }
                     }
 
@@ -208,7 +207,7 @@ namespace GrassHopperToAxisVM
                         for (int i = 0; i < edData.Count; i++)
                         {
 
-                            if (item.Value.lineType.t == ELineType.lnt_Beam || item.Value.lineType.t == ELineType.lnt_Rib || item.Value.lineType.t == ELineType.lnt_Truss)
+                            if (item.Value.lineType.t == ELineType.LT_BEAM || item.Value.lineType.t == ELineType.LT_RIB || item.Value.lineType.t == ELineType.LT_TRUSS)
                             {
                                 lineAttrI_V161[i].LineType = item.Value.lineType.t;
                                 lineAttrI_V161[i].MaterialIndex = nn;
@@ -217,7 +216,7 @@ namespace GrassHopperToAxisVM
                             }
                             else
                             {
-                                lineAttrI_V161[i].LineType = ELineType.lnt_None;
+                                lineAttrI_V161[i].LineType = ELineType.LT_SIMPLELINE;
                             }
 
                         }
@@ -225,7 +224,7 @@ namespace GrassHopperToAxisVM
                     }
                     else
                     {
-                        for (int i = 0; i < edData.Count; i++) lineAttrI_V161[i].LineType = ELineType.lnt_None;
+                        for (int i = 0; i < edData.Count; i++) lineAttrI_V161[i].LineType = ELineType.LT_SIMPLELINE;
                     }
 
                     int ax_line_id2 = axLines.BulkSetAttr_V161(line_ids, lineAttrI_V161);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AxisVM;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Grasshopper.Kernel;
 using Rhino.Geometry;
 using Grasshopper.Kernel.Special;
@@ -32,11 +32,11 @@ namespace GrassHopperToAxisVM
                 // material so the domain can always be created.
                 if (_lista.Value.material != null && _lista.Value.material.designCode != "")
                     attr.MaterialId = GenMat(_lista.Value.material);
-                else attr.MaterialId = GenMat(Material_OBSOLETE_V5p0.Default);
+                else attr.MaterialId = GenMat(Structs.Material_OBSOLETE_V5p0.Default);
                 // A thickness of zero counts as "not set" and falls back to the default first
                 // thickness.
                 if (_lista.Value.thickness.thicknesses.x != 0) attr.Thickness = _lista.Value.thickness.thicknesses.x;
-                else attr.Thickness = AxDomainThickness.Default.thicknesses.x;
+                else attr.Thickness = Structs.AxDomainThickness.Default.thicknesses.x;
                 attr.SurfaceType = _lista.Value.surfaceType.t;
 
                 // Null or open outlines are skipped after the attributes are prepared but before
@@ -236,7 +236,7 @@ namespace GrassHopperToAxisVM
                 // point and thickness.
                 if (_lista.Value.thickness != null && _lista.Value.thickness.type.t != EDomainVariableThicknessType.DVTT_Constant)
                 {
-                    AxDomainThickness thick = _lista.Value.thickness;
+                    Structs.AxDomainThickness thick = _lista.Value.thickness;
                     RDomainVariableThickness ax_thick = new RDomainVariableThickness()
                     {
                         VariableThicknessType = thick.type.t,
@@ -296,11 +296,11 @@ namespace GrassHopperToAxisVM
                     int result = axDomains.SetRibbedDomainParameters(num__, ref origin, ref xParams, ref yParams);
                     int rr = -1;
                     // The actual-ribs flag is set only after the rib parameters were accepted.
-                    if (result <= 0 || axDomains.IsRibbed[num__] == ELongBoolean.LB_FALSE) {
+                    if (result <= 0 || axDomains.IsRibbed[num__] == ELongBoolean.lbFalse) {
                         AddError(Converter.GetErrorEnumMember<EDomainsError>(result), "Domain",
                             "Ribbed Domain parameters have not been set.", "");
                     } else {
-                        rr = axDomains.SetRibbedDomainActual(result, _lista.Value.isActual ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE);
+                        rr = axDomains.SetRibbedDomainActual(result, _lista.Value.isActual ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
                         if (rr <= 0)
                             AddError(Converter.GetErrorEnumMember<EDomainsError>(result), "Domain",
                                 "Ribbed Domain actual ribs have not been set.", "");
@@ -312,8 +312,8 @@ namespace GrassHopperToAxisVM
                         Direction = _lista.Value.dir.t,
                         EccType = _lista.Value.ribEccType.t,
                         Eccentricity = _lista.Value.ribConstEcc,
-                        ActualRibs = _lista.Value.actualRibs ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE,
-                        HasCustomShear = _lista.Value.hasCustomShear ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE,
+                        ActualRibs = _lista.Value.actualRibs ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                        HasCustomShear = _lista.Value.hasCustomShear ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                         CustomShear = _lista.Value.customShear,
                         Origin = new RPoint3d() {
                             x = _lista.Value.p1_origin_ref.X,
@@ -334,7 +334,7 @@ namespace GrassHopperToAxisVM
                     }
 
                     int crs = axDomains.SetCompositeRibParameters(_lista.Value.axisid_domain[0], ref attr_cop);
-                    if (crs <= 0 || axDomains.IsCompositeRib[num__] == ELongBoolean.LB_FALSE)
+                    if (crs <= 0 || axDomains.IsCompositeRib[num__] == ELongBoolean.lbFalse)
                     {
                         AddError(Converter.GetErrorEnumMember<EDomainsError>(crs), "Domain",
                         "Composite Rib Domain parameters have not been set.", "");
@@ -357,7 +357,7 @@ namespace GrassHopperToAxisVM
                     };
 
                     int crs = axDomains.SetHollowCoreParameters(_lista.Value.axisid_domain[0], ref attr_hollow);
-                    if (crs <= 0 || axDomains.IsHollowCore[num__] == ELongBoolean.LB_FALSE)
+                    if (crs <= 0 || axDomains.IsHollowCore[num__] == ELongBoolean.lbFalse)
                     {
                         AddError(Converter.GetErrorEnumMember<EDomainsError>(crs), "Domain",
                         "Hollow Core Domain parameters have not been set.", "");
@@ -366,15 +366,15 @@ namespace GrassHopperToAxisVM
                 if (_lista.Value.TYPE == DomainType.XLAM) {
                     RXLAMParams att = new RXLAMParams {
                         k_def = _lista.Value.k_def,
-                        k_fin = _lista.Value.k_fin ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE,
-                        k_sys = _lista.Value.k_sys ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE,
+                        k_fin = _lista.Value.k_fin ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                        k_sys = _lista.Value.k_sys ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                         ServiceClass = _lista.Value.serviceClass.t,
                         TopLayerDirection = _lista.Value.topLayDir.t,
                         XLAMindex = _lista.Value.index_xlam
                     };
 
                     int crs = axDomains.SetXLAMParameters_V161(_lista.Value.axisid_domain[0], ref att);
-                    if (crs <= 0 || axDomains.IsXLAM[num__] == ELongBoolean.LB_FALSE)
+                    if (crs <= 0 || axDomains.IsXLAM[num__] == ELongBoolean.lbFalse)
                     {
                         AddError(Converter.GetErrorEnumMember<EDomainsError>(crs), "Domain",
                         "XLAM Domain parameters have not been set.", "");
@@ -449,13 +449,13 @@ namespace GrassHopperToAxisVM
                     };
                     // The default material counts as "no infill", so an infill material is
                     // generated only for a non-default one.
-                    if (_lista.Value.infillMaterial != null && _lista.Value.infillMaterial.designCode != "" && !_lista.Value.infillMaterial.Equals(Material_OBSOLETE_V5p0.Default))
+                    if (_lista.Value.infillMaterial != null && _lista.Value.infillMaterial.designCode != "" && !_lista.Value.infillMaterial.Equals(Structs.Material_OBSOLETE_V5p0.Default))
                         att.InfillMaterial = GenMat(_lista.Value.infillMaterial);
                     if (_lista.Value.plateMaterial != null && _lista.Value.plateMaterial.designCode != "")
                         att.PlateMaterial = GenMat(_lista.Value.plateMaterial);
                     
                     int crs = axDomains.SetTrapezoidalParameters(num__, ref att);
-                    if (crs <= 0 || axDomains.IsTrapezoidal[num__] == ELongBoolean.LB_FALSE)
+                    if (crs <= 0 || axDomains.IsTrapezoidal[num__] == ELongBoolean.lbFalse)
                     {
                         AddError(Converter.GetErrorEnumMember<EDomainsError>(crs), "Domains",
                         "Trapezoidal Domain parameters have not been set.", "");
@@ -463,7 +463,7 @@ namespace GrassHopperToAxisVM
                 }
                 // Eccentricity is sent only when it is present and its type is not "no
                 // eccentricity".
-                if (_lista.Value.eccentricity != null && _lista.Value.eccentricity.type.t != EExcentricityType.ET_NO) {
+                if (_lista.Value.eccentricity != null && _lista.Value.eccentricity.type.t != EDomainExcentricityType.DEXT_NONE) {
                     RDomainExcentricity att = new RDomainExcentricity() {
                         exc1 = _lista.Value.eccentricity.eccentricities.x,
                         exc2 = _lista.Value.eccentricity.eccentricities.y,
@@ -492,7 +492,7 @@ namespace GrassHopperToAxisVM
                     if (idd <= 0) AddError(Converter.GetErrorEnumMember<EDomainsError>(idd), "Domain", "Domain Eccentricity Group(s) have not been created.", "");
 
                     int crs = axDomains.SetExcentricity(num__, ref att);
-                    if (crs <= 0 || axDomains.IsExcentic[num__] == ELongBoolean.LB_FALSE)
+                    if (crs <= 0 || axDomains.IsExcentic[num__] == ELongBoolean.lbFalse)
                     {
                         AddError(Converter.GetErrorEnumMember<EDomainsError>(crs), "Domain",
                         "Domain Eccentricities have not been set.", "");
@@ -507,7 +507,7 @@ namespace GrassHopperToAxisVM
         /// when both a material and a usable cross-section exist; otherwise a single error is
         /// reported and attr is left unchanged.
         /// </summary>
-        private void SetLineExtended(AxisLine_OBSOLETE_V5p0 lista_x, ref RLineAttr_V161 attr)
+        private void SetLineExtended(Structs.AxisLine_OBSOLETE_V5p0 lista_x, ref RLineAttr_V161 attr)
         {
             int material = -1;
             int crosS_TART = -1;
@@ -536,12 +536,12 @@ namespace GrassHopperToAxisVM
                 attr.MaterialIndex = material;
                 attr.EndCrossSectionIndex = crosS_END;
                 attr.StartCrossSectionIndex = crosS_TART;
-                attr.LocalXOrientation = lista_x.localXOrientation == null ? EMemberLocXOrientation.L0X_Automatic : lista_x.localXOrientation.t;
+                attr.LocalXOrientation = lista_x.localXOrientation == null ? EMemberLocXOrientation.MLXO_LINE : lista_x.localXOrientation.t;
 
                 SetLineReleases(lista_x, ref attr);
                 // The 7-DOF setting applies only to beams, and the truss type only to trusses.
                 if (attr.LineType == ELineType.LT_BEAM)
-                    attr.Beam7DOF = lista_x.beam7DOF ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                    attr.Beam7DOF = lista_x.beam7DOF ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                 SetLineEccentricity(lista_x.eccentricity, ref attr);
                 if (attr.LineType == ELineType.LT_TRUSS)
                     attr.TrussType = lista_x.trussType.t;
@@ -567,7 +567,7 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// Both release records are newly created, so no values from an earlier attr survive.
         /// </summary>
-        private void SetLineReleases(AxisLine_OBSOLETE_V5p0 lista_x, ref RLineAttr_V161 attr)
+        private void SetLineReleases(Structs.AxisLine_OBSOLETE_V5p0 lista_x, ref RLineAttr_V161 attr)
         {
             attr.StartRelease = new RReleases_V161();
             attr.EndRelease = new RReleases_V161();
@@ -580,7 +580,7 @@ namespace GrassHopperToAxisVM
         /// Copies all seven release components, the three translations, three rotations and ew,
         /// each with its function ID and release type.
         /// </summary>
-        private static void FillRelease(AxReleases_OBSOLETE_V5p0 releases, ref RReleases_V161 release) {
+        private static void FillRelease(Structs.AxReleases_OBSOLETE_V5p0 releases, ref RReleases_V161 release) {
             release.x = new RRelease_V161()
             {
                 FunctionId = releases.x.func,
@@ -621,7 +621,7 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// With no eccentricity data the attr keeps its existing eccentricity fields.
         /// </summary>
-        private void SetLineEccentricity(AxLineEccentricity_OBSOLETE_V5p0 ecc, ref RLineAttr_V161 attr)
+        private void SetLineEccentricity(Structs.AxLineEccentricity_OBSOLETE_V5p0 ecc, ref RLineAttr_V161 attr)
         {
             if (ecc == null) return;
             attr.StartEccentricityType = ecc.startEccentricityType.t;
@@ -664,11 +664,11 @@ namespace GrassHopperToAxisVM
             eccRelease.PosType = ecc.posType.t;
             // An absolute position type leaves Pos unset, so the stored position is sent only for
             // the other position types.
-            if (eccRelease.PosType != EMemLoadPosType.MLPT_PLA_ABSOLUTE)
+            if (eccRelease.PosType != EReleasePosType.RPT_Auto)
                 eccRelease.Pos = ecc.pos;
         }
 
-        private void SetLineGap(AxisLine_OBSOLETE_V5p0 settings, ref RLineAttr_V161 attr)
+        private void SetLineGap(Structs.AxisLine_OBSOLETE_V5p0 settings, ref RLineAttr_V161 attr)
         {
             attr.LineType = settings.lineType.t;
             attr.LocalXOrientation = settings.localXOrientation.t;
@@ -678,13 +678,13 @@ namespace GrassHopperToAxisVM
             attr.InitialOpening = settings.initialOpening;
         }
 
-        private void SetLineSpring(AxisLine_OBSOLETE_V5p0 settings, ref RLineAttr_V161 attr)
+        private void SetLineSpring(Structs.AxisLine_OBSOLETE_V5p0 settings, ref RLineAttr_V161 attr)
         {
             attr.LineType = settings.lineType.t;
             attr.SpringType = settings.springType.t;
             // A seismic isolator uses its isolator index and D2 value instead of the six spring
             // characteristics. The two sets are mutually exclusive here.
-            if (attr.SpringType == ESpringDirection.SP_SEISMIC_ISOLATOR) 
+            if (attr.SpringType == ESpringDirection.ESD_SEISMIC_ISOLATOR) 
             {
                 attr.SeismicIsolatorIndex = settings.seismicIsolatorIndex;
                 attr.IsolatorD2 = settings.isolatorD2;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using Grasshopper.Kernel;
 using Rhino.Geometry;
 using AxisVM;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -50,10 +50,10 @@ namespace GrassHopperToAxisVM
         }
 
         // draw the rigid elements
-        public List<AxRigidBody_OBSOLETE_V5p0> DrawRigidBodies(List<AxRigidBody_OBSOLETE_V5p0> rbs)
+        public List<Structs.AxRigidBody_OBSOLETE_V5p0> DrawRigidBodies(List<AxRigidBody_OBSOLETE_V5p0> rbs)
         {
             // create list of axrigidbody
-            List<AxRigidBody_OBSOLETE_V5p0> axrigidbody = new List<AxRigidBody_OBSOLETE_V5p0>();
+            List<Structs.AxRigidBody_OBSOLETE_V5p0> axrigidbody = new List<Structs.AxRigidBody_OBSOLETE_V5p0>();
 
             // for every rigidbody
             foreach (AxRigidBody_OBSOLETE_V5p0 rB in rbs)
@@ -89,9 +89,9 @@ namespace GrassHopperToAxisVM
 
 
         // draw the diaphragm
-        public List<AxDiaphragm_OBSOLETE_V5p0> DrawDiaphragms(List<AxDiaphragm_OBSOLETE_V5p0> diaphragms)
+        public List<Structs.AxDiaphragm_OBSOLETE_V5p0> DrawDiaphragms(List<AxDiaphragm_OBSOLETE_V5p0> diaphragms)
         {
-            List<AxDiaphragm_OBSOLETE_V5p0> AxDiaphragms = new List<AxDiaphragm_OBSOLETE_V5p0>();
+            List<Structs.AxDiaphragm_OBSOLETE_V5p0> AxDiaphragms = new List<Structs.AxDiaphragm_OBSOLETE_V5p0>();
 
             // for every diaphragm
             foreach (AxDiaphragm_OBSOLETE_V5p0 Diaphragm in diaphragms)
@@ -121,9 +121,9 @@ namespace GrassHopperToAxisVM
 
         #region Edge Connections
         // draw edge connection
-        public List<AxEdgeConnection_OBSOLETE_V5p0> DrawEdgeConnections(List<AxEdgeConnection_OBSOLETE_V5p0> edgeconnections)
+        public List<Structs.AxEdgeConnection_OBSOLETE_V5p0> DrawEdgeConnections(List<AxEdgeConnection_OBSOLETE_V5p0> edgeconnections)
         {
-            List<AxEdgeConnection_OBSOLETE_V5p0> axedgeconnnection = new List<AxEdgeConnection_OBSOLETE_V5p0>();
+            List<Structs.AxEdgeConnection_OBSOLETE_V5p0> axedgeconnnection = new List<Structs.AxEdgeConnection_OBSOLETE_V5p0>();
 
             // One record and one stiffness and resistance pair are reused for every edge
             // connection; each pass overwrites every field before the record is passed by ref, so

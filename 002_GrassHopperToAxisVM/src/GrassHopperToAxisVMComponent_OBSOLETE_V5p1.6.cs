@@ -5,12 +5,11 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using Schema;
 using Grasshopper;
 using Grasshopper.Kernel;
 using Rhino.Geometry;
 using AxisVM;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using Grasshopper.GUI;
 using Grasshopper.GUI.Canvas;
 using Grasshopper.Kernel.Data;
@@ -102,7 +101,7 @@ namespace GrassHopperToAxisVM
 
                 // The AxisVM window is shown only once the model exists. Both the file path and
                 // the new-model path reach this line.
-                axApp.Visible = ELongBoolean.BOOL_TRUE;
+                axApp.Visible = ELongBoolean.lbTrue;
 
             }
 
@@ -522,7 +521,7 @@ namespace GrassHopperToAxisVM
                     {
                         // The duplicate-node check runs here with a tolerance of 1e-3, while the
                         // full resend below uses 1e-6.
-                        axNodes.Check(1e-3, ELongBoolean.BOOL_TRUE, ELongBoolean.BOOL_TRUE);
+                        axNodes.Check(1e-3, ELongBoolean.lbTrue, ELongBoolean.lbTrue);
                     }
                     axModel.EndUpdate();
 
@@ -783,7 +782,7 @@ namespace GrassHopperToAxisVM
 
                     if (axisData.Value.checkDouble)
                     {
-                        axNodes.Check(1e-6, ELongBoolean.BOOL_TRUE, ELongBoolean.BOOL_TRUE);
+                        axNodes.Check(1e-6, ELongBoolean.lbTrue, ELongBoolean.lbTrue);
                     }
 
                     axModel.EndUpdate();

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using AxisVM;
 using GrassHopperToAxisVM.Properties;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -98,15 +98,15 @@ namespace GrassHopperToAxisVM
         List<AxisMember> meshSurfaces_sent = new List<AxisMember>();
         List<AxisMember> meshDomains_sent = new List<AxisMember>();
         List<AxisMember> meshEdges_sent = new List<AxisMember>();
-        List<AxLoadCase_OBSOLETE_V5p0> lc_sent = new List<AxLoadCase_OBSOLETE_V5p0>();
-        List<AxLoadGroup> lg_sent = new List<AxLoadGroup>();
-        List<AxLoadCombination_OBSOLETE_V5p0> lco_sent = new List<AxLoadCombination_OBSOLETE_V5p0>();
-        List<AxLoadPanel_OBSOLETE_V5p0> lp_sent = new List<AxLoadPanel_OBSOLETE_V5p0>();
+        List<Structs.AxLoadCase_OBSOLETE_V5p0> lc_sent = new List<Structs.AxLoadCase_OBSOLETE_V5p0>();
+        List<Structs.AxLoadGroup> lg_sent = new List<Structs.AxLoadGroup>();
+        List<Structs.AxLoadCombination_OBSOLETE_V5p0> lco_sent = new List<Structs.AxLoadCombination_OBSOLETE_V5p0>();
+        List<Structs.AxLoadPanel_OBSOLETE_V5p0> lp_sent = new List<Structs.AxLoadPanel_OBSOLETE_V5p0>();
         List<AxisMember> domains_sent = new List<AxisMember>();
-        List<AxisSupports_OBSOLETE_V5p0> supports_sent = new List<AxisSupports_OBSOLETE_V5p0>();
-        List<AxRigidBody_OBSOLETE_V5p0> rigidbodies_sent = new List<AxRigidBody_OBSOLETE_V5p0>();
-        List<AxEdgeConnection_OBSOLETE_V5p0> edgeconnections_sent = new List<AxEdgeConnection_OBSOLETE_V5p0>();
-        List<AxDiaphragm_OBSOLETE_V5p0> diaphragms_sent = new List<AxDiaphragm_OBSOLETE_V5p0>();
+        List<Structs.AxisSupports_OBSOLETE_V5p0> supports_sent = new List<Structs.AxisSupports_OBSOLETE_V5p0>();
+        List<Structs.AxRigidBody_OBSOLETE_V5p0> rigidbodies_sent = new List<Structs.AxRigidBody_OBSOLETE_V5p0>();
+        List<Structs.AxEdgeConnection_OBSOLETE_V5p0> edgeconnections_sent = new List<Structs.AxEdgeConnection_OBSOLETE_V5p0>();
+        List<Structs.AxDiaphragm_OBSOLETE_V5p0> diaphragms_sent = new List<Structs.AxDiaphragm_OBSOLETE_V5p0>();
 
         public GrassHopperToAxisVMComponent_OBSOLETE_V5p1()
           : base("GrasshopperToAXISVM_V5p1", "AXISVM", "Component for exporting elements to AXISVM", "AXISVM", "Send")

@@ -1,6 +1,6 @@
 using System;
 using Grasshopper.Kernel;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {

@@ -82,9 +82,9 @@ namespace GrassHopperToAxisVM
 
                     // SetAttr
                     AxisVM.RLineAttr_V161 LineAttr = new AxisVM.RLineAttr_V161();
-                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.elt_Standard
+                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SIMPLELINE
                         || lineToSend.Value.lineType.t == ELineType.elt_MultiPointLoad
-                        || lineToSend.Value.lineType.t == ELineType.elt_None)
+                        || lineToSend.Value.lineType.t == ELineType.LT_SIMPLELINE)
                     {
                         SetLineExtended(lineToSend.Value, ref LineAttr);
 
@@ -137,11 +137,11 @@ namespace GrassHopperToAxisVM
                             }
                         }
                     }
-                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.elt_Spring)
+                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SPRING)
                     {
                         SetLineSpring(lineToSend.Value, ref LineAttr);
                     }
-                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.elt_Gap)
+                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_GAP)
                     {
                         SetLineGap(lineToSend.Value, ref LineAttr);
                     }
@@ -158,8 +158,8 @@ namespace GrassHopperToAxisVM
                     }
 
                     // spring, gap, coupling
-                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.elt_Spring
-                    || lineToSend.Value.lineType.t == AxisVM.ELineType.elt_Gap
+                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SPRING
+                    || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_GAP
                     || lineToSend.Value.lineType.t == ELineType.elt_Coupling)
                     {
                         // SetAttr
@@ -250,7 +250,7 @@ namespace GrassHopperToAxisVM
                     {
                         AxisVM.RLineData rld = new AxisVM.RLineData
                         {
-                            GeomType = ELineGeomType.elgt_Line,
+                            GeomType = ELineGeomType.lgtStraightLine,
                             NodeId1 = nodeNumber1[i],
                             NodeId2 = nodeNumber2[i]
                         };
@@ -278,9 +278,9 @@ namespace GrassHopperToAxisVM
 
                     // SetAttr
                     AxisVM.RLineAttr_V161 LineAttr = new AxisVM.RLineAttr_V161();
-                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.elt_Standard
+                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SIMPLELINE
                         || lineToSend.Value.lineType.t == ELineType.elt_MultiPointLoad
-                        || lineToSend.Value.lineType.t == ELineType.elt_None)
+                        || lineToSend.Value.lineType.t == ELineType.LT_SIMPLELINE)
                     {
                         SetLineExtended(lineToSend.Value, ref LineAttr);
 
@@ -322,11 +322,11 @@ namespace GrassHopperToAxisVM
                             }
                         }
                     }
-                    else if (lineToSend.Value.lineType.t == ELineType.elt_Spring)
+                    else if (lineToSend.Value.lineType.t == ELineType.LT_SPRING)
                     {
                         SetLineSpring(lineToSend.Value, ref LineAttr);
                     }
-                    else if (lineToSend.Value.lineType.t == ELineType.elt_Gap)
+                    else if (lineToSend.Value.lineType.t == ELineType.LT_GAP)
                     {
                         SetLineGap(lineToSend.Value, ref LineAttr);
                     }
@@ -340,8 +340,8 @@ namespace GrassHopperToAxisVM
                     }
 
                     // spring, gap
-                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.elt_Spring
-                    || lineToSend.Value.lineType.t == AxisVM.ELineType.elt_Gap)
+                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SPRING
+                    || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_GAP)
                     {
                         // SetAttr
                         List<AxisVM.RLineAttr_V161> lla1_2 = new List<AxisVM.RLineAttr_V161>();
@@ -408,7 +408,7 @@ namespace GrassHopperToAxisVM
                     }
 
                     // Type.
-                    SurfAttr.SurfaceType = ESurfaceType.est_Plate;
+                    SurfAttr.SurfaceType = ESurfaceType.ST_PLATE;
 
                     AxisVM.RSurface[] DataList = axisMesh.rSurfaceDataList;
 
@@ -451,7 +451,7 @@ namespace GrassHopperToAxisVM
                     }
 
                     // Type.
-                    SurfAttr.SurfaceType = ESurfaceType.est_Plate;
+                    SurfAttr.SurfaceType = ESurfaceType.ST_PLATE;
 
                     // Drawing Points.
                     MeshTopologyVertexList mtvl = x_1.Value.mesh.TopologyVertices;
@@ -520,7 +520,7 @@ namespace GrassHopperToAxisVM
                     {
                         AxisVM.RLineData rld = new AxisVM.RLineData
                         {
-                            GeomType = ELineGeomType.elgt_Line
+                            GeomType = ELineGeomType.lgtStraightLine
                         };
 
                         // get the ID of the two faces that are connected to this edge.
@@ -703,7 +703,7 @@ namespace GrassHopperToAxisVM
                     }
 
                     // Type.
-                    DomAttr.SurfaceType = ESurfaceType.est_Plate;
+                    DomAttr.SurfaceType = ESurfaceType.ST_PLATE;
 
                     // One attribute record per stored domain id, all the same, since every face of
                     // a mesh gets the same material and thickness.
@@ -751,7 +751,7 @@ namespace GrassHopperToAxisVM
                     }
 
                     // Type.
-                    DomAttr.SurfaceType = ESurfaceType.est_Plate;
+                    DomAttr.SurfaceType = ESurfaceType.ST_PLATE;
 
                     // Drawing Points.
                     MeshTopologyVertexList mtvl = x_1.Value.mesh.TopologyVertices;
@@ -815,7 +815,7 @@ namespace GrassHopperToAxisVM
                     {
                         AxisVM.RLineData rld = new AxisVM.RLineData
                         {
-                            GeomType = ELineGeomType.elgt_Line
+                            GeomType = ELineGeomType.lgtStraightLine
                         };
 
                         // get the ID of the two faces that are connected to this edge.

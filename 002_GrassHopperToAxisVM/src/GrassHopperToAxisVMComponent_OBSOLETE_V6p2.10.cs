@@ -10,7 +10,7 @@ using Rhino.DocObjects;
 using Rhino.Geometry;
 using static Grasshopper.Kernel.GH_Convert;
 
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 using AxisVM;
 using System.Windows.Forms;

@@ -10,7 +10,7 @@ using Rhino.Geometry;
 using Rhino.Geometry.Collections;
 using Rhino.Runtime;
 
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -160,7 +160,7 @@ namespace GrassHopperToAxisVM
                     for (int i = 0; i < mtel.Count; i++)
                     {
                         RLineData rld = new RLineData();
-                        rld.GeomType = ELineGeomType.ELGT_Linear;
+                        rld.GeomType = ELineGeomType.lgtStraightLine;
                         int[] faces = mtel.GetConnectedFaces(i);
                         // Every edge is registered with each face that uses it. An edge shared by
                         // two faces is created once as an AxisVM line and then referenced by both
@@ -294,9 +294,9 @@ namespace GrassHopperToAxisVM
                         {
                             // Only beam, rib and default line types carry material and section.
                             // Any other requested type is sent as rigid.
-                            if (m.Value.lineType.t == ELineType.ELT_Beam ||
-                                m.Value.lineType.t == ELineType.ELT_Rib ||
-                                m.Value.lineType.t == ELineType.ELT_Default)
+                            if (m.Value.lineType.t == ELineType.LT_BEAM ||
+                                m.Value.lineType.t == ELineType.LT_RIB ||
+                                m.Value.lineType.t == ELineType.LT_SIMPLELINE)
                             {
                                 r1[i].LineType = m.Value.lineType.t;
                                 r1[i].MaterialIndex = matid;
@@ -309,14 +309,14 @@ namespace GrassHopperToAxisVM
                                 if (!(refZ is null) && !refZ.Equals(Structs.AxReference.Default) && refZ.axisid != 0) r1[i].Reference = refZ.axisid;
                             }
                             else
-                                r1[i].LineType = ELineType.ELT_Rigid;
+                                r1[i].LineType = ELineType.LT_RIGIDLINK;
                         }
                     }
                     else
                     {
                         for (int i = 0; i < mm.axisid_line.Count(); i++)
                         {
-                            r1[i].LineType = ELineType.ELT_Rigid;
+                            r1[i].LineType = ELineType.LT_RIGIDLINK;
 
                         }
                     }
@@ -374,7 +374,7 @@ namespace GrassHopperToAxisVM
                     for (int i = 0; i < mtel.Count; i++)
                     {
                         RLineData rld = new RLineData();
-                        rld.GeomType = ELineGeomType.ELGT_Linear;
+                        rld.GeomType = ELineGeomType.lgtStraightLine;
                         int[] faces = mtel.GetConnectedFaces(i);
                         foreach (int j in faces) facesConnectedEdges[j].Add(i);
                         IndexPair ip = mtel.GetTopologyVertices(i);
@@ -407,9 +407,9 @@ namespace GrassHopperToAxisVM
 
                         for (int i = 0; i < mtel.Count; i++)
                         {
-                            if (m.Value.lineType.t == ELineType.ELT_Beam ||
-                                m.Value.lineType.t == ELineType.ELT_Rib ||
-                                m.Value.lineType.t == ELineType.ELT_Default)
+                            if (m.Value.lineType.t == ELineType.LT_BEAM ||
+                                m.Value.lineType.t == ELineType.LT_RIB ||
+                                m.Value.lineType.t == ELineType.LT_SIMPLELINE)
                             {
                                 r1[i].LineType = m.Value.lineType.t;
                                 r1[i].MaterialIndex = matid;
@@ -420,14 +420,14 @@ namespace GrassHopperToAxisVM
                                 if (!(refZ is null) && !refZ.Equals(Structs.AxReference.Default) && refZ.axisid != 0) r1[i].Reference = refZ.axisid;
                             }
                             else
-                                r1[i].LineType = ELineType.ELT_Rigid;
+                                r1[i].LineType = ELineType.LT_RIGIDLINK;
                         }
                     }
                     else
                     {
                         for (int i = 0; i < mtel.Count; i++)
                         {
-                            r1[i].LineType = ELineType.ELT_Rigid;
+                            r1[i].LineType = ELineType.LT_RIGIDLINK;
 
                         }
                     }

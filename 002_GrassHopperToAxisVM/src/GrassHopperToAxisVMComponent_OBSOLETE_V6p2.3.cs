@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Grasshopper.Kernel;
 using AxisVM;
-using AxGHE;
 using System.IO;
 using Path = System.IO.Path;
 using File = System.IO.File;
@@ -12,8 +11,7 @@ using Rhino.Geometry;
 using GrassHopperToAxisVM;
 using Grasshopper.Kernel.Types;
 using System.Security.Policy;
-using XLAM;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using System.Reflection.Emit;
 
 namespace GrassHopperToAxisVM
@@ -37,21 +35,21 @@ namespace GrassHopperToAxisVM
                 //material & thickness
                 attr.MaterialId = ((x.Value.material != null) && (x.Value.material.designCode != ""))
                     ? x.Value.material.GenMat(this)
-                    : Material.Default.GenMat(this);
+                    : Structs.Material.Default.GenMat(this);
                 // A first thickness of zero means unset, so the default thickness is used. A
                 // nonzero value is sent as it is.
                 if (x.Value.thickness.thicknesses.x != 0)
                     attr.Thickness = x.Value.thickness.thicknesses.x;
                 else
-                    attr.Thickness = AxDomainThickness.Default.thicknesses.x;
+                    attr.Thickness = Structs.AxDomainThickness.Default.thicknesses.x;
                 attr.SurfaceType = x.Value.surfaceType.t;
-                AxReference refX = x.Value.refX;
+                Structs.AxReference refX = x.Value.refX;
                 // A reference is only sent when it has a nonzero id and is not the default, so an
                 // unset reference leaves the attribute at its default value.
-                if (refX != null && !refX.Equals(AxReference.Default) && refX.axisid != 0)
+                if (refX != null && !refX.Equals(Structs.AxReference.Default) && refX.axisid != 0)
                     attr.RefXId = refX.axisid;
-                AxReference refZ = x.Value.refZ;
-                if (refZ != null && !refZ.Equals(AxReference.Default) && refZ.axisid != 0)
+                Structs.AxReference refZ = x.Value.refZ;
+                if (refZ != null && !refZ.Equals(Structs.AxReference.Default) && refZ.axisid != 0)
                     attr.RefZId = refZ.axisid;
 
                 // A domain without an outline is skipped before any node is sent. Because this
@@ -98,9 +96,9 @@ namespace GrassHopperToAxisVM
                         item.NodeId2 = iArrayNodeIds[0];
                     }
                     if (pc.IsLinear()) {
-                        item.GeomType = ELineGeomType.LineGeomTypeLine;
+                        item.GeomType = ELineGeomType.lgtStraightLine;
                     } else if (pc.IsArc() || pc.IsCircle()) {
-                        item.GeomType = ELineGeomType.LineGeomTypeArc;
+                        item.GeomType = ELineGeomType.lgtCircleArc;
                         RCircleArcGeomData circlearc = new RCircleArcGeomData();
                         // If the curve reports as arc-like but TryGetArc fails, the arc data keeps
                         // its default values and is still sent as an arc.
@@ -181,9 +179,9 @@ namespace GrassHopperToAxisVM
                                 item.NodeId2 = iArrayHoleNodeIds[0];
                             }
                             if (pc1.IsLinear()) {
-                                item.GeomType = ELineGeomType.LineGeomTypeLine;
+                                item.GeomType = ELineGeomType.lgtStraightLine;
                             } else if (pc1.IsArc() || pc1.IsCircle()) {
-                                item.GeomType = ELineGeomType.LineGeomTypeArc;
+                                item.GeomType = ELineGeomType.lgtCircleArc;
                                 RCircleArcGeomData rcircleArc = new RCircleArcGeomData();
                                 if (pc1.TryGetArc(out Arc a)) {
                                     rcircleArc.Center.x = a.Center.X;
@@ -222,7 +220,7 @@ namespace GrassHopperToAxisVM
 
                     //Variable Thickness
                     if (x.Value.thickness != null && x.Value.thickness.type.t != EDomainVariableThicknessType.DomainVariableThicknessUndefined) {
-                        AxDomainThickness thickness = x.Value.thickness;
+                        Structs.AxDomainThickness thickness = x.Value.thickness;
                         RDomainVariableThickness rvrtik = new RDomainVariableThickness() {
                             VariableThicknessType = thickness.type.t,
                             t1 = thickness.thicknesses.x,
@@ -263,12 +261,12 @@ namespace GrassHopperToAxisVM
                         domain_setrv = axDomains.SetRibbedDomainParameters(domAdd, ref origin, ref xRibs, ref yRibs);
                         // Success requires both a positive return code and the domain now
                         // reporting as ribbed.
-                        if (domain_setrv <= 0 || axDomains.IsRibbed[domAdd] == ELongBoolean.False)
+                        if (domain_setrv <= 0 || axDomains.IsRibbed[domAdd] == ELongBoolean.lbFalse)
                             AddError(Converter.GetErrorEnumMember<AxisVM.EDomainsError>(domain_setrv), "Domain", "Ribbed Domain parameters have not been set.");
                         else {
                             // The actual-ribs flag is applied only after the rib parameters have
                             // been accepted.
-                            int actualrv = axDomains.SetRibbedDomainActual(domain_setrv, x.Value.isActual ? ELongBoolean.True : ELongBoolean.False);
+                            int actualrv = axDomains.SetRibbedDomainActual(domain_setrv, x.Value.isActual ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
                             if (actualrv <= 0)
                                 AddError(Converter.GetErrorEnumMember<AxisVM.EDomainsError>(actualrv), "Domain", "Ribbed Domain actual ribs have not been set.");
                         }
@@ -280,8 +278,8 @@ namespace GrassHopperToAxisVM
                             Direction = x.Value.dir.t,
                             EccType = x.Value.ribEccType.t,
                             Eccentricity = x.Value.ribConstEcc,
-                            ActualRibs = x.Value.actualRibs ? ELongBoolean.True : ELongBoolean.False,
-                            HasCustomShear = x.Value.hasCustomShear ? ELongBoolean.True : ELongBoolean.False,
+                            ActualRibs = x.Value.actualRibs ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                            HasCustomShear = x.Value.hasCustomShear ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                             CustomShear = x.Value.customShear,
                             Origin = new RPoint3d { x = x.Value.p1_origin_ref.X, y = x.Value.p1_origin_ref.Y, z = x.Value.p1_origin_ref.Z }
                         };
@@ -296,7 +294,7 @@ namespace GrassHopperToAxisVM
                         rcsrv = axDomains.SetCompositeRibParameters(x.Value.axisid_domain[0], ref p1);
                         // Each special type is checked twice: by the return code and by reading
                         // back the matching Is flag on the new domain.
-                        if (rcsrv <= 0 || axDomains.IsCompositeRib[domAdd] == ELongBoolean.False)
+                        if (rcsrv <= 0 || axDomains.IsCompositeRib[domAdd] == ELongBoolean.lbFalse)
                             AddError(Converter.GetErrorEnumMember<AxisVM.EDomainsError>(rcsrv), "Domain", "Composite Rib Domain parameters have not been set.");
                     }
                     //Hollow Core Domains
@@ -312,7 +310,7 @@ namespace GrassHopperToAxisVM
                         };
                         int rhcorv;
                         rhcorv = axDomains.SetHollowCoreParameters(x.Value.axisid_domain[0], ref p1);
-                        if (rhcorv <= 0 || axDomains.IsHollowCore[domAdd] == ELongBoolean.False)
+                        if (rhcorv <= 0 || axDomains.IsHollowCore[domAdd] == ELongBoolean.lbFalse)
                             AddError(Converter.GetErrorEnumMember<AxisVM.EDomainsError>(rhcorv), "Domain", "Hollow Core Domain parameters have not been set.");
                     }
 
@@ -320,15 +318,15 @@ namespace GrassHopperToAxisVM
                     if (x.Value.TYPE == DomainType.XLAM) {
                         RXLAMParams p1 = new RXLAMParams() {
                             k_def = x.Value.k_def,
-                            k_fin = x.Value.k_fin ? ELongBoolean.True : ELongBoolean.False,
-                            k_sys = x.Value.k_sys ? ELongBoolean.True : ELongBoolean.False,
+                            k_fin = x.Value.k_fin ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                            k_sys = x.Value.k_sys ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                             ServiceClass = x.Value.serviceClass.t,
                             TopLayerDirection = x.Value.topLayDir.t,
                             XLAMindex = x.Value.xlamPanel.GenXLAMPanel(this)
                         };
                         int rxlamrv;
                         rxlamrv = axDomains.SetXLAMParameters_V161(x.Value.axisid_domain[0], ref p1);
-                        if (rxlamrv <= 0 || axDomains.IsXLAM[domAdd] == ELongBoolean.False)
+                        if (rxlamrv <= 0 || axDomains.IsXLAM[domAdd] == ELongBoolean.lbFalse)
                             AddError(Converter.GetErrorEnumMember<AxisVM.EDomainsError>(rxlamrv), "Domain", "XLAM Domain parameters have not been set.");
                     }
                     //Custom Stiffness
@@ -394,13 +392,13 @@ namespace GrassHopperToAxisVM
                         };
                         // An infill material equal to the default material is not sent, so the
                         // infill stays unset rather than being given the default.
-                        if (x.Value.infillMaterial != null && x.Value.infillMaterial.designCode != "" && !x.Value.infillMaterial.Equals(Material.Default))
+                        if (x.Value.infillMaterial != null && x.Value.infillMaterial.designCode != "" && !x.Value.infillMaterial.Equals(Structs.Material.Default))
                             p1.InfillMaterial = x.Value.infillMaterial.GenMat(this);
                         if (x.Value.plateMaterial != null && x.Value.plateMaterial.designCode != "")
                             p1.PlateMaterial = x.Value.plateMaterial.GenMat(this);
                         int rtrap_rv;
                         rtrap_rv = axDomains.SetTrapezoidalParameters(domAdd, ref p1);
-                        if (rtrap_rv <= 0 || axDomains.IsTrapezoidal[domAdd] == ELongBoolean.False)
+                        if (rtrap_rv <= 0 || axDomains.IsTrapezoidal[domAdd] == ELongBoolean.lbFalse)
                             AddError(Converter.GetErrorEnumMember<AxisVM.EDomainsError>(rtrap_rv), "Domains", "Trapezoidal Domain parameters have not been set.");
                     }
 
@@ -422,7 +420,7 @@ namespace GrassHopperToAxisVM
                         if (eccGroup <= 0)
                             AddError(Converter.GetErrorEnumMember<AxisVM.EDomainsError>(eccGroup), "Domain", "Domain Eccentricity Group(s) have not been created.");
                         int eccSet = axDomains.SetExcentricity(domAdd, ref domainEcc);
-                        if (eccSet <= 0 || axDomains.IsExcentic[domAdd] == ELongBoolean.False)
+                        if (eccSet <= 0 || axDomains.IsExcentic[domAdd] == ELongBoolean.lbFalse)
                             AddError(Converter.GetErrorEnumMember<AxisVM.EDomainsError>(eccSet), "Domain", "Domain Eccentricities have not been set.");
                     }
                 }
@@ -438,7 +436,7 @@ namespace GrassHopperToAxisVM
         /// other type needs both a material and a start or end cross-section, otherwise an error is
         /// reported and the attributes are left untouched.
         /// </summary>
-        private void SetLineExtended(AxisLine lista_x, ref RLineAttr_V161 attr) {
+        private void SetLineExtended(Structs.AxisLine lista_x, ref RLineAttr_V161 attr) {
             int mat = -1;
             int startCrs = -1;
             int endCrs = -1;
@@ -465,10 +463,10 @@ namespace GrassHopperToAxisVM
                 attr.EndCrossSectionIndex = endCrs;
                 attr.LocalXOrientation = (lista_x.localXOrientation == null ? EMemberLocXOrientation.LocXOrientationYAxis : lista_x.localXOrientation.t);
                 SetLineReleases(lista_x, ref attr);
-                if (attr.LineType == ELineType.LineTypeBeam)
-                    attr.Beam7DOF = lista_x.beam7DOF ? ELongBoolean.True : ELongBoolean.False;
+                if (attr.LineType == ELineType.LT_BEAM)
+                    attr.Beam7DOF = lista_x.beam7DOF ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                 SetLineEccentricity(lista_x.eccentricity, ref attr);
-                if (attr.LineType == ELineType.LineTypeTruss)
+                if (attr.LineType == ELineType.LT_TRUSS)
                     attr.TrussType = lista_x.trussType.t;
                 attr.ContourColor = lista_x.contourcolor;
                 attr.MaterialColor = lista_x.materialcolor;
@@ -496,7 +494,7 @@ namespace GrassHopperToAxisVM
             }
         }
 
-        private void SetLineReleases(AxisLine lista_x, ref RLineAttr_V161 attr)
+        private void SetLineReleases(Structs.AxisLine lista_x, ref RLineAttr_V161 attr)
         {
             // Both releases are reset before filling, so no values carry over from an earlier use
             // of the attribute.
@@ -509,7 +507,7 @@ namespace GrassHopperToAxisVM
         /// Copies all seven release components, including the warping one (ew). A function id of 0
         /// or below is sent as 0, meaning no function.
         /// </summary>
-        private static void FillRelease(AxReleases releases, ref RReleases_V161 release) {
+        private static void FillRelease(Structs.AxReleases releases, ref RReleases_V161 release) {
             release.x = new RRelease_V161() {
                 FunctionId = (releases.x.func.axisid > 0 ? releases.x.func.axisid : 0),
                 ReleaseType = releases.x.release.t
@@ -542,7 +540,7 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// A null eccentricity leaves every eccentricity field of the attribute unchanged.
         /// </summary>
-        private void SetLineEccentricity(AxLineEccentricity ecc, ref RLineAttr_V161 attr) {
+        private void SetLineEccentricity(Structs.AxLineEccentricity ecc, ref RLineAttr_V161 attr) {
             if (ecc == null)
                 return;
             attr.StartEccentricityType = ecc.startEccentricityType.t;
@@ -584,7 +582,7 @@ namespace GrassHopperToAxisVM
             eccRelease.PosType = ecc.posType.t;
             // The position is only copied when a position type is set. Otherwise Pos keeps its
             // default value.
-            if (eccRelease.PosType != EEccPosition.EccPositionUndefined)
+            if (eccRelease.PosType != EReleasePosType.RPT_Auto)
                 eccRelease.Pos = ecc.pos;
         }
 
@@ -592,7 +590,7 @@ namespace GrassHopperToAxisVM
         /// Gap lines take the type, orientation and gap settings only. No material, section or
         /// release is set here.
         /// </summary>
-        private void SetLineGap(AxisLine settings, ref RLineAttr_V161 attr)
+        private void SetLineGap(Structs.AxisLine settings, ref RLineAttr_V161 attr)
         {
             attr.LineType = settings.lineType.t;
 

@@ -1,7 +1,7 @@
 using AxisVM;
 using Grasshopper.Kernel;
 using GrassHopperToAxisVM.Properties;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,7 +10,7 @@ using System.Threading;
 namespace GrassHopperToAxisVM
 {
     // Obsolete version of this component
-    public class GrassHopperToAxisVMComponent_OBSOLETE_V6p2 : AxGH_Component
+    public partial class GrassHopperToAxisVMComponent_OBSOLETE_V6p2 : AxGH_Component
     {
         AxisVMApplication axApp;
         AxisVMModels axModels;
@@ -47,56 +47,6 @@ namespace GrassHopperToAxisVM
         AxisVMStoreys axStoreys;
         AxisVMMembersSupports axMembersSupports;
 
-        // error list
-        List<AXISVMError> errorList;
-
-        // Model IDs
-        List<int> pointIDs;
-        List<int> lineIDs;
-        List<int> lineIDsAll; // all lines that are written into axisVM, it means that if a line was split the new lines' ids necessarily goes into the list, thus no line is left out
-        List<int> meshSurfaceIDs;
-        List<int> domainIDs;
-
-        // Model UIDs
-        List<int> pointUIDs;
-        List<int> lineUIDs;
-        List<int> lineUIDsAll; // all lines that are written into axisVM, it means that if a line was split the new lines' ids necessarily goes into the list, thus no line is left out
-        List<int> meshSurfaceUIDs;
-        List<int> domainUIDs;
-
-        int nodeCountInFile;
-        int lineCountInFile;
-        int surfaceCountInFile;
-        int domainCountInFile;
-
-        // UIDs of all items in model
-        List<int> pointUIDsInFile;
-        List<int> lineUIDsInFile;
-        List<int> surfaceUIDsInFile;
-        List<int> domainUIDsInFile;
-
-        #region BEHEAD
-        List<Structs.AxisMember> points_sent;
-        List<Structs.AxisMember> lines_sent;
-        List<Structs.AxisMember> meshSurfaces_sent;
-        List<Structs.AxisMember> meshDomains_sent;
-        List<Structs.AxisMember> meshEdges_sent;
-        List<Structs.AxLoadCase> lc_sent;
-        List<Structs.AxLoadGroup> lg_sent;
-        List<Structs.AxLoadCombination> lco_sent;
-        List<Structs.AxLoadPanel> lp_sent;
-        List<Structs.AxisMember> domains_sent;
-        List<Structs.AxisSupports> supports_sent;
-        List<Structs.AxRigidBody> rigidbodies_sent;
-        List<Structs.AxEdgeConnection> edgeconnections_sent;
-        List<Structs.AxDiaphragm> diaphragms_sent;
-        List<Structs.AxReference> references_sent;
-        List<Structs.AxLink> links_sent;
-        List<Structs.AxSpringCharacteristics> springChars_sent;
-        List<Structs.AxMeshSettings> meshSettings_sent;
-        List<Structs.AxStorey> storeys_sent;
-        #endregion
-
         void SetLineSpring(Structs.AxisLine settings, ref RLineAttr_V161 attr)
         {
             attr.LineType = settings.lineType.t;
@@ -104,7 +54,7 @@ namespace GrassHopperToAxisVM
 
             // For defined springs, isolator data is used instead of spring characteristics. In all
             // other cases each characteristic id that is not positive is sent as 0.
-            if (attr.SpringType == ESpringDirection.ESpringDefined)
+            if (attr.SpringType == ESpringDirection.ESD_SEISMIC_ISOLATOR)
             {
                 attr.SeismicIsolatorIndex = settings.seismicIsolatorIndex;
                 attr.IsolatorD2 = settings.isolatorD2;
@@ -344,7 +294,7 @@ namespace GrassHopperToAxisVM
             this.appData.axApp = new AxisVMApplicationClass
             {
                 CloseOnLastReleased = 0,
-                AskCloseOnLastReleased = ELongBoolean.B_TRUE,
+                AskCloseOnLastReleased = ELongBoolean.lbTrue,
                 Visible = 0,
             };
             this.axApp = appData.axApp;
@@ -353,7 +303,7 @@ namespace GrassHopperToAxisVM
         {
             // This polls every 100 ms until the application reports that it has loaded, with no
             // timeout, so the call blocks for as long as AxisVM takes to start.
-            while (axApp.Loaded != ELongBoolean.B_TRUE)
+            while (axApp.Loaded != ELongBoolean.lbTrue)
             {
                 Thread.Sleep(100);
             }
@@ -369,7 +319,7 @@ namespace GrassHopperToAxisVM
             {
                 this.axModel = this.axModels[1];
                 ELongBoolean check = axModel.LoadFromFile(filename);
-                if (check == ELongBoolean.B_FALSE)
+                if (check == ELongBoolean.lbFalse)
                 {
                     this.AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "AXISVM model could not be loaded. Double-check the file path, please.");
                 }
@@ -384,7 +334,7 @@ namespace GrassHopperToAxisVM
                 if (filename != null && filename != "")
                 {
                     ELongBoolean check = axModel.SaveToFile(filename, 0);
-                    if (check == ELongBoolean.B_FALSE)
+                    if (check == ELongBoolean.lbFalse)
                         this.AddError(null, "Save model", "Model could not be saved to " + filename + ".");
                     else
                         appData.ModelFilePath = filename;
@@ -464,7 +414,7 @@ namespace GrassHopperToAxisVM
             this.axSettings = axModel.Settings;
             // This stops nodes from splitting unmeshed members, so members sent later stay whole
             // even when nodes lie along them.
-            this.axSettings.NodeBreaksUnmeshedMember = ELongBoolean.B_FALSE;
+            this.axSettings.NodeBreaksUnmeshedMember = ELongBoolean.lbFalse;
             this.axObjectCreator = this.appData.axApp.ObjectCreator;
             this.axStoreys = axModel.Storeys;
             this.axMembersSupports = axModel.MembersSupports;
@@ -546,7 +496,7 @@ namespace GrassHopperToAxisVM
                     zz = l.Value.resistances.zz,
                 };
 
-                if (l.Value.linkType.t == ELineType.ELT_NN_Link)
+                if (l.Value.linkType.t == ELineType.LT_NN_LINK)
                 {
                     RNNLinkElementRec linkrec = new RNNLinkElementRec
                     {
@@ -575,7 +525,7 @@ namespace GrassHopperToAxisVM
 
                     newLinks.Add(l.Value.Clone());
                 }
-                if (l.Value.linkType.t == ELineType.ELT_LL_Link)
+                if (l.Value.linkType.t == ELineType.LT_LL_LINK)
                 {
                     RLLLinkElementRec linkrec = new RLLLinkElementRec
                     {
@@ -617,7 +567,7 @@ namespace GrassHopperToAxisVM
                 // Enum.Parse throws.
                 lgs[j].Value.axisid = axLoadGroups.Add(lgs[j].Value.nameID,
                     (ELoadGroupType)Enum.Parse(typeof(ELoadGroupType), lgs[j].Value.lgt.t.ToString()),
-                    lgs[j].Value.simultan ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                    lgs[j].Value.simultan ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                     (EGroupCombinationType)Enum.Parse(typeof(EGroupCombinationType), lgs[j].Value.lgct.t.ToString()));
 
                 // A negative result from Add is taken to mean the group was not created, commonly

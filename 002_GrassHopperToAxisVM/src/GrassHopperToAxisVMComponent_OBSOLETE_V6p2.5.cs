@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Converter = GrassHopperToAxisVM.GH_Utils.Converter;
 using Grasshopper.Kernel;
 using Rhino.Geometry;
 using AxisVM;
 using System.Diagnostics;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 
 namespace GrassHopperToAxisVM
@@ -18,14 +17,14 @@ namespace GrassHopperToAxisVM
         /// of only the cases that received a positive load case id. Null entries are skipped. A
         /// failed load is reported through AddError and does not stop the remaining loads or cases.
         /// </summary>
-        public List<AxLoadCase> LoadFill(List<AxLoadCase> loadlist)
+        public List<Structs.AxLoadCase> LoadFill(List<AxLoadCase> loadlist)
         {
             // Shared output array for AddSurfaceDistributeds. It is reused across every surface
             // load call in this method and is never read here.
             Array dd = null;
             // Collects only cases that got a valid id, so callers can tell sent cases apart from
             // failed ones.
-            List<AxLoadCase> loadcases_confirmedInAxisVM = new List<AxLoadCase>();
+            List<Structs.AxLoadCase> loadcases_confirmedInAxisVM = new List<Structs.AxLoadCase>();
             // Holds the id of the current case. Every load created below uses it as LoadCaseId.
             int lcaxisid = 0;
             foreach (AxLoadCase lc in loadlist)
@@ -76,7 +75,7 @@ namespace GrassHopperToAxisVM
                     // Two paths: with a valid reference only Fx and Mx are sent, taken from the
                     // reference direction. Without one, all six components are sent, and only if
                     // at least one is non-zero.
-                    foreach (AxNodalLoad nl in lc.Value.NL)
+                    foreach (Structs.AxNodalLoad nl in lc.Value.NL)
                     {
                         // A reference counts only when its axisid is positive. A reference with id
                         // 0 or less falls through to the force/moment path.
@@ -137,7 +136,7 @@ namespace GrassHopperToAxisVM
 
                     #region SUPPORT_DISPLACEMENT
                     // A support displacement whose six values are all zero is skipped entirely.
-                    foreach (AxSupportDisplacement sd in lc.Value.SD)
+                    foreach (Structs.AxSupportDisplacement sd in lc.Value.SD)
                     {
                         // Any single non-zero translation or rotation is enough to send the load.
                         if (sd.displacements.x != 0 || sd.displacements.y != 0 || sd.displacements.z != 0 || sd.rotations.x != 0 || sd.rotations.y != 0 || sd.rotations.z != 0)
@@ -172,7 +171,7 @@ namespace GrassHopperToAxisVM
                     #region DISTR_DOMA_LOAD
                     // Constant domain loads need a target (a mesh or a domain) and a non-zero
                     // intensity. Otherwise the entry is ignored.
-                    foreach (AxDistributedDomainLoad ddl in lc.Value.DDL)
+                    foreach (Structs.AxDistributedDomainLoad ddl in lc.Value.DDL)
                     {
                         // An intensity of 0 skips the load even when targets exist.
                         if ((ddl.mesh != null || ddl.doma != null) && ddl.intensity != 0)
@@ -197,16 +196,16 @@ namespace GrassHopperToAxisVM
                                     LoadCaseId = lcaxisid,
                                     DistributionType = ddl.distrType.t,
                                     SystemGLR = ddl.sys.t,
-                                    WindowLoad = ddl.windowLoad ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE
+                                    WindowLoad = ddl.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse
                                 };
                                 // Only the component matching the direction receives the
                                 // intensity. The other two are set to 0.
-                                if (ddl.direction.t == EAxis.X) ddc.qx = ddl.intensity; else ddc.qx = 0;
+                                if (ddl.direction.t == EAxis.A_X) ddc.qx = ddl.intensity; else ddc.qx = 0;
                                 // If the direction is X, qy stays 0 here.
-                                if (ddl.direction.t == EAxis.Y) ddc.qy = ddl.intensity; else ddc.qy = 0;
+                                if (ddl.direction.t == EAxis.A_Y) ddc.qy = ddl.intensity; else ddc.qy = 0;
                                 // A direction other than X, Y or Z leaves all three components at
                                 // 0.
-                                if (ddl.direction.t == EAxis.Z) ddc.qz = ddl.intensity; else ddc.qz = 0;
+                                if (ddl.direction.t == EAxis.A_Z) ddc.qz = ddl.intensity; else ddc.qz = 0;
 
                                 // The load is created by ref, as the COM signature requires.
                                 int lid = axLoads.AddDomainConstant_V154(ref ddc);
@@ -223,13 +222,13 @@ namespace GrassHopperToAxisVM
                     #region CONC_LINE_LOAD
                     // Concentrated line loads go both to members (axisid_member) and to edges
                     // (axisid_line). Each list is handled with its own record type.
-                    foreach (AxLineConcentratedLoad cl in lc.Value.CLL)
+                    foreach (Structs.AxLineConcentratedLoad cl in lc.Value.CLL)
                     {
                         // Member targets are dispatched by the line type of the lines collection.
                         foreach (int mbr_axisid in cl.lines.axisid_member)
                         {
                             // For beams, the member-level record is used.
-                            if (cl.lines.lineType.t == ELineType.BEAMELEMENT)
+                            if (cl.lines.lineType.t == ELineType.LT_BEAM)
                             {
                                 // A negative Position signals a ratio, so byRatio 0.25 is sent as
                                 // -0.25, while an absolute 0.25 stays 0.25.
@@ -252,7 +251,7 @@ namespace GrassHopperToAxisVM
                                 // The member id is included in the message.
                                 if (lid <= 0) AddError(Converter.GetErrorEnumMember<ELoadsError>(lid), "Loadcase", $"Beam Member Concentrated Load(s) have not been created. Member ID: {mbr_axisid}");
                             }
-                            else if (cl.lines.lineType.t == ELineType.RIBELEMENT)
+                            else if (cl.lines.lineType.t == ELineType.LT_RIB)
                             {
                                 // Ribs use the rib member record, with the same sign rule for
                                 // Position.
@@ -283,7 +282,7 @@ namespace GrassHopperToAxisVM
                         {
                             // The edge line type decides between the beam and rib record,
                             // independently of the member line type.
-                            if (cl.edges.lineType.t == ELineType.BEAMELEMENT)
+                            if (cl.edges.lineType.t == ELineType.LT_BEAM)
                             {
                                 // Edge record, with the same negative-position ratio convention.
                                 RLoadBeamConcentrated rbc = new RLoadBeamConcentrated
@@ -304,7 +303,7 @@ namespace GrassHopperToAxisVM
                                 // The line id identifies the failed edge.
                                 if (lid <= 0) AddError(Converter.GetErrorEnumMember<ELoadsError>(lid), "Loadcase", $"Beam Concentrated Load(s) have not been created on edge. Line ID: {edge_axisid}");
                             }
-                            else if (cl.edges.lineType.t == ELineType.RIBELEMENT)
+                            else if (cl.edges.lineType.t == ELineType.LT_RIB)
                             {
                                 // Rib edge record, filled in the same way as the beam version.
                                 RLoadRibConcentrated rrc = new RLoadRibConcentrated
@@ -334,7 +333,7 @@ namespace GrassHopperToAxisVM
                     // Distributed line loads take one of two forms: a simple single-direction
                     // intensity (int1/int2), or a full force/moment vector pair. The simple form
                     // takes priority when either intensity is non-zero.
-                    foreach (AxDistributedLineLoad dl in lc.Value.DLL)
+                    foreach (Structs.AxDistributedLineLoad dl in lc.Value.DLL)
                     {
                         // Either end intensity being non-zero selects the simple form, and
                         // forcemoment1/2 are then ignored.
@@ -344,7 +343,7 @@ namespace GrassHopperToAxisVM
                             foreach (int mbr_axisid in dl.lines.axisid_member)
                             {
                                 // Beam member dispatch for the simple form.
-                                if (dl.lines.lineType.t == ELineType.BEAMELEMENT)
+                                if (dl.lines.lineType.t == ELineType.LT_BEAM)
                                 {
                                     // The simple form is always length-based and non-trapezoid.
                                     // dtype and trapezoid are used only in the extended form.
@@ -355,23 +354,23 @@ namespace GrassHopperToAxisVM
                                         Position2 = dl.byRatio ? -1 * dl.end : dl.end,
                                         MemberID = mbr_axisid,
                                         LoadCaseId = lcaxisid,
-                                        Trapezoid = ELongBoolean.B_FALSE,
+                                        Trapezoid = ELongBoolean.lbFalse,
                                         SystemGLR = dl.system.t
                                     };
                                     // Direction picks a single component pair. Any direction other
                                     // than X, Y, Z, XX or YY falls to the mz pair.
-                                    if (dl.dir.t == EAxis.X) { rbmd.qx1 = dl.int1; rbmd.qx2 = dl.int2; }
-                                    else if (dl.dir.t == EAxis.Y) { rbmd.qy1 = dl.int1; rbmd.qy2 = dl.int2; }
-                                    else if (dl.dir.t == EAxis.Z) { rbmd.qz1 = dl.int1; rbmd.qz2 = dl.int2; }
-                                    else if (dl.dir.t == EAxis.XX) { rbmd.mx1 = dl.int1; rbmd.mx2 = dl.int2; }
-                                    else if (dl.dir.t == EAxis.YY) { rbmd.my1 = dl.int1; rbmd.my2 = dl.int2; }
+                                    if (dl.dir.t == EAxis.A_X) { rbmd.qx1 = dl.int1; rbmd.qx2 = dl.int2; }
+                                    else if (dl.dir.t == EAxis.A_Y) { rbmd.qy1 = dl.int1; rbmd.qy2 = dl.int2; }
+                                    else if (dl.dir.t == EAxis.A_Z) { rbmd.qz1 = dl.int1; rbmd.qz2 = dl.int2; }
+                                    else if (dl.dir.t == EAxis.A_XX) { rbmd.mx1 = dl.int1; rbmd.mx2 = dl.int2; }
+                                    else if (dl.dir.t == EAxis.A_YY) { rbmd.my1 = dl.int1; rbmd.my2 = dl.int2; }
                                     else { rbmd.mz1 = dl.int1; rbmd.mz2 = dl.int2; }
                                     // Created per member.
                                     int lid = axLoads.AddBeamMemberDistributed(ref rbmd);
                                     // The member id is included in the message.
                                     if (lid <= 0) AddError(Converter.GetErrorEnumMember<ELoadsError>(lid), "Loadcase", $"Beam Member Distributed Load(s) have not been created. Member ID: {mbr_axisid}");
                                 }
-                                else if (dl.lines.lineType.t == ELineType.RIBELEMENT)
+                                else if (dl.lines.lineType.t == ELineType.LT_RIB)
                                 {
                                     // Rib member version of the simple form.
                                     RLoadRibMemberDistributed rrmd = new RLoadRibMemberDistributed
@@ -381,16 +380,16 @@ namespace GrassHopperToAxisVM
                                         Position2 = dl.byRatio ? -1 * dl.end : dl.end,
                                         MemberID = mbr_axisid,
                                         LoadCaseId = lcaxisid,
-                                        Trapezoid = ELongBoolean.B_FALSE,
+                                        Trapezoid = ELongBoolean.lbFalse,
                                         SystemGLR = dl.system.t
                                     };
                                     // Same direction mapping as for beams, with mz as the
                                     // fallback.
-                                    if (dl.dir.t == EAxis.X) { rrmd.qx1 = dl.int1; rrmd.qx2 = dl.int2; }
-                                    else if (dl.dir.t == EAxis.Y) { rrmd.qy1 = dl.int1; rrmd.qy2 = dl.int2; }
-                                    else if (dl.dir.t == EAxis.Z) { rrmd.qz1 = dl.int1; rrmd.qz2 = dl.int2; }
-                                    else if (dl.dir.t == EAxis.XX) { rrmd.mx1 = dl.int1; rrmd.mx2 = dl.int2; }
-                                    else if (dl.dir.t == EAxis.YY) { rrmd.my1 = dl.int1; rrmd.my2 = dl.int2; }
+                                    if (dl.dir.t == EAxis.A_X) { rrmd.qx1 = dl.int1; rrmd.qx2 = dl.int2; }
+                                    else if (dl.dir.t == EAxis.A_Y) { rrmd.qy1 = dl.int1; rrmd.qy2 = dl.int2; }
+                                    else if (dl.dir.t == EAxis.A_Z) { rrmd.qz1 = dl.int1; rrmd.qz2 = dl.int2; }
+                                    else if (dl.dir.t == EAxis.A_XX) { rrmd.mx1 = dl.int1; rrmd.mx2 = dl.int2; }
+                                    else if (dl.dir.t == EAxis.A_YY) { rrmd.my1 = dl.int1; rrmd.my2 = dl.int2; }
                                     else { rrmd.mz1 = dl.int1; rrmd.mz2 = dl.int2; }
                                     // Created per rib member.
                                     int lid = axLoads.AddRibMemberDistributed(ref rrmd);
@@ -402,7 +401,7 @@ namespace GrassHopperToAxisVM
                             foreach (int edge_axisid in dl.edges.axisid_line)
                             {
                                 // Beam edge dispatch.
-                                if (dl.edges.lineType.t == ELineType.BEAMELEMENT)
+                                if (dl.edges.lineType.t == ELineType.LT_BEAM)
                                 {
                                     // Edge record with the length distribution and no trapezoid.
                                     RLoadBeamDistributed rbd = new RLoadBeamDistributed
@@ -412,23 +411,23 @@ namespace GrassHopperToAxisVM
                                         Position2 = dl.byRatio ? -1 * dl.end : dl.end,
                                         LineId = edge_axisid,
                                         LoadCaseId = lcaxisid,
-                                        Trapezoid = ELongBoolean.B_FALSE,
+                                        Trapezoid = ELongBoolean.lbFalse,
                                         SystemGLR = dl.system.t
                                     };
                                     // Same direction-to-component mapping, with mz as the
                                     // fallback.
-                                    if (dl.dir.t == EAxis.X) { rbd.qx1 = dl.int1; rbd.qx2 = dl.int2; }
-                                    else if (dl.dir.t == EAxis.Y) { rbd.qy1 = dl.int1; rbd.qy2 = dl.int2; }
-                                    else if (dl.dir.t == EAxis.Z) { rbd.qz1 = dl.int1; rbd.qz2 = dl.int2; }
-                                    else if (dl.dir.t == EAxis.XX) { rbd.mx1 = dl.int1; rbd.mx2 = dl.int2; }
-                                    else if (dl.dir.t == EAxis.YY) { rbd.my1 = dl.int1; rbd.my2 = dl.int2; }
+                                    if (dl.dir.t == EAxis.A_X) { rbd.qx1 = dl.int1; rbd.qx2 = dl.int2; }
+                                    else if (dl.dir.t == EAxis.A_Y) { rbd.qy1 = dl.int1; rbd.qy2 = dl.int2; }
+                                    else if (dl.dir.t == EAxis.A_Z) { rbd.qz1 = dl.int1; rbd.qz2 = dl.int2; }
+                                    else if (dl.dir.t == EAxis.A_XX) { rbd.mx1 = dl.int1; rbd.mx2 = dl.int2; }
+                                    else if (dl.dir.t == EAxis.A_YY) { rbd.my1 = dl.int1; rbd.my2 = dl.int2; }
                                     else { rbd.mz1 = dl.int1; rbd.mz2 = dl.int2; }
                                     // Created per edge.
                                     int lid = axLoads.AddBeamDistributed(ref rbd);
                                     // The line id is included in the message.
                                     if (lid <= 0) AddError(Converter.GetErrorEnumMember<ELoadsError>(lid), "Loadcase", $"Beam Distributed Line Load(s) have not been created on edge. Line ID: {edge_axisid}");
                                 }
-                                else if (dl.edges.lineType.t == ELineType.RIBELEMENT)
+                                else if (dl.edges.lineType.t == ELineType.LT_RIB)
                                 {
                                     // Rib edge version.
                                     RLoadRibDistributed rrd = new RLoadRibDistributed
@@ -438,15 +437,15 @@ namespace GrassHopperToAxisVM
                                         Position2 = dl.byRatio ? -1 * dl.end : dl.end,
                                         LineId = edge_axisid,
                                         LoadCaseId = lcaxisid,
-                                        Trapezoid = ELongBoolean.B_FALSE,
+                                        Trapezoid = ELongBoolean.lbFalse,
                                         SystemGLR = dl.system.t
                                     };
                                     // The rib edge uses the same mapping.
-                                    if (dl.dir.t == EAxis.X) { rrd.qx1 = dl.int1; rrd.qx2 = dl.int2; }
-                                    else if (dl.dir.t == EAxis.Y) { rrd.qy1 = dl.int1; rrd.qy2 = dl.int2; }
-                                    else if (dl.dir.t == EAxis.Z) { rrd.qz1 = dl.int1; rrd.qz2 = dl.int2; }
-                                    else if (dl.dir.t == EAxis.XX) { rrd.mx1 = dl.int1; rrd.mx2 = dl.int2; }
-                                    else if (dl.dir.t == EAxis.YY) { rrd.my1 = dl.int1; rrd.my2 = dl.int2; }
+                                    if (dl.dir.t == EAxis.A_X) { rrd.qx1 = dl.int1; rrd.qx2 = dl.int2; }
+                                    else if (dl.dir.t == EAxis.A_Y) { rrd.qy1 = dl.int1; rrd.qy2 = dl.int2; }
+                                    else if (dl.dir.t == EAxis.A_Z) { rrd.qz1 = dl.int1; rrd.qz2 = dl.int2; }
+                                    else if (dl.dir.t == EAxis.A_XX) { rrd.mx1 = dl.int1; rrd.mx2 = dl.int2; }
+                                    else if (dl.dir.t == EAxis.A_YY) { rrd.my1 = dl.int1; rrd.my2 = dl.int2; }
                                     else { rrd.mz1 = dl.int1; rrd.mz2 = dl.int2; }
                                     // Created per rib edge.
                                     int lid = axLoads.AddRibDistributed(ref rrd);
@@ -462,7 +461,7 @@ namespace GrassHopperToAxisVM
                             foreach (int mbr_axisid in dl.lines.axisid_member)
                             {
                                 // Beam member dispatch for the extended form.
-                                if (dl.lines.lineType.t == ELineType.BEAMELEMENT)
+                                if (dl.lines.lineType.t == ELineType.LT_BEAM)
                                 {
                                     // xx/yy/zz of the vector map to mx/my/mz, and x/y/z map to
                                     // qx/qy/qz.
@@ -473,7 +472,7 @@ namespace GrassHopperToAxisVM
                                         Position2 = dl.byRatio ? -1 * dl.end : dl.end,
                                         MemberID = mbr_axisid,
                                         LoadCaseId = lcaxisid,
-                                        Trapezoid = dl.trapezoid ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                        Trapezoid = dl.trapezoid ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                                         mx1 = dl.forcemoment1.xx,
                                         my1 = dl.forcemoment1.yy,
                                         mz1 = dl.forcemoment1.zz,
@@ -494,7 +493,7 @@ namespace GrassHopperToAxisVM
                                     // simple form.
                                     if (lid <= 0) AddError(Converter.GetErrorEnumMember<ELoadsError>(lid), "Loadcase", $"Extended Beam Member Distributed Load(s) have not been created. Member ID: {mbr_axisid}");
                                 }
-                                else if (dl.lines.lineType.t == ELineType.RIBELEMENT)
+                                else if (dl.lines.lineType.t == ELineType.LT_RIB)
                                 {
                                     // Rib member extended record.
                                     RLoadRibMemberDistributed rrmd = new RLoadRibMemberDistributed
@@ -504,7 +503,7 @@ namespace GrassHopperToAxisVM
                                         Position2 = dl.byRatio ? -1 * dl.end : dl.end,
                                         MemberID = mbr_axisid,
                                         LoadCaseId = lcaxisid,
-                                        Trapezoid = dl.trapezoid ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                        Trapezoid = dl.trapezoid ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                                         mx1 = dl.forcemoment1.xx,
                                         my1 = dl.forcemoment1.yy,
                                         mz1 = dl.forcemoment1.zz,
@@ -529,7 +528,7 @@ namespace GrassHopperToAxisVM
                             foreach (int edge_axisid in dl.edges.axisid_line)
                             {
                                 // Beam edge dispatch.
-                                if (dl.edges.lineType.t == ELineType.BEAMELEMENT)
+                                if (dl.edges.lineType.t == ELineType.LT_BEAM)
                                 {
                                     // Extended edge record, with the same field mapping as the
                                     // member record.
@@ -540,7 +539,7 @@ namespace GrassHopperToAxisVM
                                         Position2 = dl.byRatio ? -1 * dl.end : dl.end,
                                         LineId = edge_axisid,
                                         LoadCaseId = lcaxisid,
-                                        Trapezoid = dl.trapezoid ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                        Trapezoid = dl.trapezoid ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                                         mx1 = dl.forcemoment1.xx,
                                         my1 = dl.forcemoment1.yy,
                                         mz1 = dl.forcemoment1.zz,
@@ -560,7 +559,7 @@ namespace GrassHopperToAxisVM
                                     // This text is the same as the simple-form edge message.
                                     if (lid <= 0) AddError(Converter.GetErrorEnumMember<ELoadsError>(lid), "Loadcase", $"Beam Distributed Line Load(s) have not been created on edge. Line ID: {edge_axisid}");
                                 }
-                                else if (dl.edges.lineType.t == ELineType.RIBELEMENT)
+                                else if (dl.edges.lineType.t == ELineType.LT_RIB)
                                 {
                                     // Rib edge extended record.
                                     RLoadRibDistributed rrd = new RLoadRibDistributed
@@ -570,7 +569,7 @@ namespace GrassHopperToAxisVM
                                         Position2 = dl.byRatio ? -1 * dl.end : dl.end,
                                         LineId = edge_axisid,
                                         LoadCaseId = lcaxisid,
-                                        Trapezoid = dl.trapezoid ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                        Trapezoid = dl.trapezoid ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                                         mx1 = dl.forcemoment1.xx,
                                         my1 = dl.forcemoment1.yy,
                                         mz1 = dl.forcemoment1.zz,
@@ -598,7 +597,7 @@ namespace GrassHopperToAxisVM
                     #region DISTR_SURFA_LOAD
                     // Distributed surface loads are sent in one batch per load entry, not one by
                     // one.
-                    foreach (AxDistributedSurfaceLoad dsldl in lc.Value.DSL)
+                    foreach (Structs.AxDistributedSurfaceLoad dsldl in lc.Value.DSL)
                     {
                         // A zero intensity skips the entry.
                         if (dsldl.intensity != 0)
@@ -613,19 +612,19 @@ namespace GrassHopperToAxisVM
                                 // coordinate system.
                                 RLoadSurfaceDistributed ds = new RLoadSurfaceDistributed
                                 {
-                                    DistributionType = ESurfaceDomainDistributionType.CONSTANT,
+                                    DistributionType = ESurfaceDomainDistributionType.SDDT_UNIFORM,
                                     SurfaceId = surfaceAxisID,
                                     LoadCaseId = lcaxisid,
                                     SystemGLR = dsldl.typ.t
                                 };
 
                                 // X direction maps to qx.
-                                if (dsldl.dir.t == EAxis.X)
+                                if (dsldl.dir.t == EAxis.A_X)
                                 {
                                     // The other components keep their default values.
                                     ds.qx = dsldl.intensity;
                                 }
-                                else if (dsldl.dir.t == EAxis.Y)
+                                else if (dsldl.dir.t == EAxis.A_Y)
                                 {
                                     // Y direction maps to qy.
                                     ds.qy = dsldl.intensity;
@@ -653,7 +652,7 @@ namespace GrassHopperToAxisVM
                     #region DOMA_AREA_LOAD
                     // Area loads on domains: a polygon defines a sub-area, otherwise the load
                     // covers whole mesh or domain elements. The polygon takes priority.
-                    foreach (AxDomainPanelAreaLoad dar in lc.Value.DAL)
+                    foreach (Structs.AxDomainPanelAreaLoad dar in lc.Value.DAL)
                     {
                         // A non-empty polygon selects the poly-area path, and mesh/doma are then
                         // ignored.
@@ -666,17 +665,17 @@ namespace GrassHopperToAxisVM
                             {
                                 LoadCaseId = lcaxisid,
                                 DistributionType = dar.distrType.t,
-                                WindowLoad = dar.windowLoad ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                WindowLoad = dar.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                                 LoadDistributionType = dar.loadDistrType.t
                             };
                             // A constant load is created in two steps: it is first added with a
                             // placeholder X component and P1 = 1, then rewritten with the real
                             // intensities through SetLoad.
-                            if (pll.LoadDistributionType == ELoadDistributionType.CONSTANT)
+                            if (pll.LoadDistributionType == ELoadDistributionType.LDT_CONSTANT)
                             {
                                 // Placeholder values for the first add. The real values replace
                                 // them below.
-                                pll.Component = EAxis.X; pll.P1 = 1;
+                                pll.Component = EAxis.A_X; pll.P1 = 1;
 
                                 // The returned id is needed for SetLoad.
                                 int ldi = axLoads.AddDomainPolyArea(polyCurve, ref pll);
@@ -731,7 +730,7 @@ namespace GrassHopperToAxisVM
                                 {
                                     LoadCaseId = lcaxisid,
                                     DistributionType = dar.distrType.t,
-                                    WindowLoad = dar.windowLoad ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                    WindowLoad = dar.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                                     LoadDistributionType = dar.loadDistrType.t,
                                     Component = dar.dir.t, P1 = dar.int1, P2 = dar.int2, P3 = dar.int3,
                                     x1 = dar.p1.X, y1 = dar.p1.Y, z1 = dar.p1.Z,
@@ -751,7 +750,7 @@ namespace GrassHopperToAxisVM
                     #region DOMA_F_LOAD
                     // A fluid load can target domains and mesh surfaces at the same time. Both
                     // blocks run independently.
-                    foreach (AxDomainPanelFluidLoad dfl in lc.Value.DFL)
+                    foreach (Structs.AxDomainPanelFluidLoad dfl in lc.Value.DFL)
                     {
                         // Domain part.
                         if (dfl.mesh != null || dfl.doma != null)
@@ -819,7 +818,7 @@ namespace GrassHopperToAxisVM
                     #region SELF_W_LOAD
                     // Self-weight calls ignore their return value, so failures here are never
                     // reported.
-                    foreach (AxSelfWeight sw in lc.Value.SW)
+                    foreach (Structs.AxSelfWeight sw in lc.Value.SW)
                     {
                         // Line targets are dispatched by line type. Any type other than rib or
                         // truss is treated as a beam.
@@ -829,8 +828,8 @@ namespace GrassHopperToAxisVM
                             foreach (int a_id in sw.lines.axisid_line)
                             {
                                 // The fallback to beam self-weight also covers unknown line types.
-                                if (sw.lines.lineType.t == ELineType.RIBELEMENT) axLoads.AddRibSelfWeight(a_id, lcaxisid);
-                                else if (sw.lines.lineType.t == ELineType.TRUSSELEMENT) axLoads.AddTrussSelfWeight(a_id, lcaxisid);
+                                if (sw.lines.lineType.t == ELineType.LT_RIB) axLoads.AddRibSelfWeight(a_id, lcaxisid);
+                                else if (sw.lines.lineType.t == ELineType.LT_TRUSS) axLoads.AddTrussSelfWeight(a_id, lcaxisid);
                                 else { axLoads.AddBeamSelfWeight(a_id, lcaxisid); }
                             }
                         }
@@ -843,8 +842,8 @@ namespace GrassHopperToAxisVM
                             foreach (int l_id in sw.mesh.axisid_line)
                             {
                                 // Same rib/truss/beam fallback.
-                                if (sw.mesh.lineType.t == ELineType.RIBELEMENT) axLoads.AddRibSelfWeight(l_id, lcaxisid);
-                                else if (sw.mesh.lineType.t == ELineType.TRUSSELEMENT) axLoads.AddTrussSelfWeight(l_id, lcaxisid);
+                                if (sw.mesh.lineType.t == ELineType.LT_RIB) axLoads.AddRibSelfWeight(l_id, lcaxisid);
+                                else if (sw.mesh.lineType.t == ELineType.LT_TRUSS) axLoads.AddTrussSelfWeight(l_id, lcaxisid);
                                 else { axLoads.AddBeamSelfWeight(l_id, lcaxisid); }
                             }
                             // Each mesh surface gets surface self-weight.
@@ -866,7 +865,7 @@ namespace GrassHopperToAxisVM
 
                     #region DOMA_CONC_LOAD
                     // Concentrated loads on domains, each placed at a point given in positions.
-                    foreach (AxDomainConcentratedLoad dcl in lc.Value.DCL)
+                    foreach (Structs.AxDomainConcentratedLoad dcl in lc.Value.DCL)
                     {
                         // At least one target is needed.
                         if (dcl.mesh != null || dcl.doma != null)
@@ -909,7 +908,7 @@ namespace GrassHopperToAxisVM
                     #region THERM_LOAD
                     // Thermal loads on lines, mesh elements and domains. Every present source is
                     // processed.
-                    foreach (AxThermalLoad tl in lc.Value.TL)
+                    foreach (Structs.AxThermalLoad tl in lc.Value.TL)
                     {
                         // If all three targets are null, the entry is skipped.
                         if (tl.line != null || tl.mesh != null || tl.doma != null)
@@ -922,7 +921,7 @@ namespace GrassHopperToAxisVM
                                 {
                                     // Beam: the top, bottom and reference temperatures are sent
                                     // along the chosen axis.
-                                    if (tl.line.lineType.t == ELineType.BEAMELEMENT)
+                                    if (tl.line.lineType.t == ELineType.LT_BEAM)
                                     {
                                         // Beam thermal record.
                                         RLoadBeamThermal rtb = new RLoadBeamThermal()
@@ -941,7 +940,7 @@ namespace GrassHopperToAxisVM
                                     }
                                     // These are separate ifs rather than else-ifs. The types are
                                     // exclusive, so at most one branch runs.
-                                    if (tl.line.lineType.t == ELineType.RIBELEMENT)
+                                    if (tl.line.lineType.t == ELineType.LT_RIB)
                                     {
                                         // Rib thermal record, with the same fields as the beam.
                                         RLoadRibThermal rtb = new RLoadRibThermal()
@@ -959,7 +958,7 @@ namespace GrassHopperToAxisVM
                                         if (lid <= 0) AddError(Converter.GetErrorEnumMember<ELoadsError>(lid), "Loadcase", $"Thermal (Rib) Load(s) have not been created.");
                                     }
                                     // A truss uses the uniform temperature T0 and has no gradient.
-                                    if (tl.line.lineType.t == ELineType.TRUSSELEMENT)
+                                    if (tl.line.lineType.t == ELineType.LT_TRUSS)
                                     {
                                         // The truss record takes only Tref and T0.
                                         RLoadTrussThermal rtt = new RLoadTrussThermal()
@@ -984,7 +983,7 @@ namespace GrassHopperToAxisVM
                                 foreach (int e_id in tl.mesh.axisid_line)
                                 {
                                     // Beam mesh line.
-                                    if (tl.mesh.lineType.t == ELineType.BEAMELEMENT)
+                                    if (tl.mesh.lineType.t == ELineType.LT_BEAM)
                                     {
                                         // Same beam record as for explicit lines.
                                         RLoadBeamThermal rtb = new RLoadBeamThermal()
@@ -1002,7 +1001,7 @@ namespace GrassHopperToAxisVM
                                         if (lid <= 0) AddError(Converter.GetErrorEnumMember<ELoadsError>(lid), "Loadcase", $"Thermal (Beam) Load(s) have not been created.");
                                     }
                                     // Rib mesh line.
-                                    if (tl.mesh.lineType.t == ELineType.RIBELEMENT)
+                                    if (tl.mesh.lineType.t == ELineType.LT_RIB)
                                     {
                                         // Rib record.
                                         RLoadRibThermal rtb = new RLoadRibThermal()
@@ -1020,7 +1019,7 @@ namespace GrassHopperToAxisVM
                                         if (lid <= 0) AddError(Converter.GetErrorEnumMember<ELoadsError>(lid), "Loadcase", $"Thermal (Rib) Load(s) have not been created.");
                                     }
                                     // Truss mesh line.
-                                    if (tl.mesh.lineType.t == ELineType.TRUSSELEMENT)
+                                    if (tl.mesh.lineType.t == ELineType.LT_TRUSS)
                                     {
                                         // Truss record, with T0 only.
                                         RLoadTrussThermal rtt = new RLoadTrussThermal()
@@ -1099,7 +1098,7 @@ namespace GrassHopperToAxisVM
 
                     // Load panels are rebuilt from their geometry on every run. Stale ids from
                     // earlier runs are cleared first.
-                    foreach (AxLoadPanel axlp in lc.Value.LP)
+                    foreach (Structs.AxLoadPanel axlp in lc.Value.LP)
                     {
                         // Tracks the last panel created. Special edge settings are applied only to
                         // that panel.
@@ -1363,7 +1362,7 @@ namespace GrassHopperToAxisVM
                         #region LP_CONC_LOAD
                         // Panel point loads. Success on any single panel counts as success, and
                         // only a total failure is reported.
-                        foreach (AxPanelConncentratedLoad pcl in lc.Value.PCL)
+                        foreach (Structs.AxPanelConncentratedLoad pcl in lc.Value.PCL)
                         {
                             // Set once any panel accepts the load.
                             bool th1rowCreationSuccesful = false;
@@ -1402,7 +1401,7 @@ namespace GrassHopperToAxisVM
                         #region LP_AREA_LOAD
                         // Area loads on load panels, following the same polygon-first rule as
                         // domain area loads.
-                        foreach (AxDomainPanelAreaLoad dar in lc.Value.PAL)
+                        foreach (Structs.AxDomainPanelAreaLoad dar in lc.Value.PAL)
                         {
                             // A polygon takes priority over loadPanel.
                             if (dar.polygon != null && dar.polygon.Count != 0)
@@ -1414,15 +1413,15 @@ namespace GrassHopperToAxisVM
                                 {
                                     DistributionType = dar.distrType.t,
                                     LoadCaseId = lcaxisid,
-                                    WindowLoad = dar.windowLoad ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                    WindowLoad = dar.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                                     LoadDistributionType = dar.loadDistrType.t
                                 };
                                 // Constant: created with placeholder values, then rewritten
                                 // through SetLoad.
-                                if (pll.LoadDistributionType == ELoadDistributionType.CONSTANT)
+                                if (pll.LoadDistributionType == ELoadDistributionType.LDT_CONSTANT)
                                 {
                                     // Placeholders.
-                                    pll.Component = EAxis.X; pll.P1 = 1;
+                                    pll.Component = EAxis.A_X; pll.P1 = 1;
                                     // The id is needed for SetLoad.
                                     int ldi = axLoads.AddLoadPanelPolyArea(polyCurve, ref pll);
                                     // When this fails, SetLoad still runs with the non-positive
@@ -1463,13 +1462,13 @@ namespace GrassHopperToAxisVM
                                     {
                                         DistributionType = dar.distrType.t,
                                         LoadCaseId = lcaxisid,
-                                        WindowLoad = dar.windowLoad ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                        WindowLoad = dar.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                                         LoadPanelId = dar.loadPanel.axisid[p],
                                         LoadDistributionType = dar.loadDistrType.t,
                                     };
                                     // Constant needs only the intensities. The points are left at
                                     // their defaults.
-                                    if (dap.LoadDistributionType == ELoadDistributionType.CONSTANT)
+                                    if (dap.LoadDistributionType == ELoadDistributionType.LDT_CONSTANT)
                                     {
                                         // Intensities.
                                         dap.P1 = dar.int1; dap.P2 = dar.int2; dap.P3 = dar.int3;
@@ -1510,7 +1509,7 @@ namespace GrassHopperToAxisVM
                         #region LP_POLY_LINE_LOAD
                         // Line loads along a polyline on load panels, using the user normal
                         // vector.
-                        foreach (AxDomainPanelPolyLineLoad pll in lc.Value.PPLL)
+                        foreach (Structs.AxDomainPanelPolyLineLoad pll in lc.Value.PPLL)
                         {
                             // Start and end intensities and moments along the polyline.
                             RLoadPanelPolyLine polyLoad = new RLoadPanelPolyLine()
@@ -1538,7 +1537,7 @@ namespace GrassHopperToAxisVM
                         #region DOMA_POLY_LOAD
                         // Domain polyline loads take their normal from the model geometry when
                         // possible.
-                        foreach (AxDomainPanelPolyLineLoad pll in lc.Value.DPLL)
+                        foreach (Structs.AxDomainPanelPolyLineLoad pll in lc.Value.DPLL)
                         {
                             // Base record. The normal and intensities are filled in below.
                             RLoadDomainPolyLine polyLoad = new RLoadDomainPolyLine()
@@ -1613,13 +1612,13 @@ namespace GrassHopperToAxisVM
                         #region SNOW
                         // Each snow entry creates its own load cases from the national design code
                         // settings.
-                        foreach (AxSnowLoad slc in lc.Value.SL)
+                        foreach (Structs.AxSnowLoad slc in lc.Value.SL)
                         {
                             // The code is read once per entry.
                             ENationalDesignCode ndc = axModel.Settings.NationalDesignCode;
                             // Under these codes, a zero s_Ad only adds a notice. Creation still
                             // continues.
-                            if ((ndc == ENationalDesignCode.EUR_2005 || ndc == ENationalDesignCode.GER_2010 || ndc == ENationalDesignCode.GRE_1993) && slc.s_Ad == 0) AddError(null, "Snow Load", $"Exceptional snow loadcases has not been defined in lack of user input for s_Ad (design value of exceptional snow load on the ground).");
+                            if ((ndc == ENationalDesignCode.EUR_2005 || ndc == ENationalDesignCode.NOR_2010 || ndc == ENationalDesignCode.GRE_1993) && slc.s_Ad == 0) AddError(null, "Snow Load", $"Exceptional snow loadcases has not been defined in lack of user input for s_Ad (design value of exceptional snow load on the ground).");
                             // Base parameters from user input.
                             RSnowLoadParams_V171 slp = new RSnowLoadParams_V171
                             {
@@ -1672,7 +1671,7 @@ namespace GrassHopperToAxisVM
                                 if (axModel.Settings.NationalDesignCode == ENationalDesignCode.CSN_2006)
                                 {
                                     // Flag.
-                                    slp.LargeRoofSIA = slc.extraParams.largeRoof_SIA ? ELongBoolean.B_TRUE:ELongBoolean.B_FALSE;
+                                    slp.LargeRoofSIA = slc.extraParams.largeRoof_SIA ? ELongBoolean.lbTrue:ELongBoolean.lbFalse;
                                     // The custom max size switches the mode between honouring and
                                     // ignoring the national clause.
                                     slp.LargeRoofModeSIA = slc.extraParams.customMaxSize_SIA ? ELargeRoofModeSIA.LRM_NATIONAL_CLAUSE : ELargeRoofModeSIA.LRM_NATIONAL_CLAUSE_IGNORED;
@@ -1699,7 +1698,7 @@ namespace GrassHopperToAxisVM
                                 // Collects only positive panel ids.
                                 List<int> loadPanelAxisids = new List<int>();
                                 // Panels listed for this snow entry.
-                                foreach (AxLoadPanel axlp in slc.loadpanelList)
+                                foreach (Structs.AxLoadPanel axlp in slc.loadpanelList)
                                     foreach (int axid in axlp.axisid) if (axid > 0) loadPanelAxisids.Add(axid);
 
                                 //Assign load on defined load panels
@@ -1717,11 +1716,11 @@ namespace GrassHopperToAxisVM
                         #region WIND
                         // Wind: global parameters are set, substructures are added, then the cases
                         // are generated.
-                        foreach (AxWindLoad wl in lc.Value.WL)
+                        foreach (Structs.AxWindLoad wl in lc.Value.WL)
                         {
                             // If the code does not allow wind, only an error is issued for each
                             // entry.
-                            if (axWindLoad.CodeAllowed == ELongBoolean.B_FALSE) { AddError(null, "", $"Wind load can not be defined for the current national design code {axSettings.NationalDesignCode}"); }
+                            if (axWindLoad.CodeAllowed == ELongBoolean.lbFalse) { AddError(null, "", $"Wind load can not be defined for the current national design code {axSettings.NationalDesignCode}"); }
                             else
                             {
 
@@ -1731,15 +1730,15 @@ namespace GrassHopperToAxisVM
                                     a = wl.a,// curstom height
                                     v_b0 = wl.v_b0,//regional base velocity
                                     c_season = wl.c_season, //season factor
-                                    TerrainCategoryDifferent = wl.terrainCategoryDifferent ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,//custom directional terrain categories
+                                    TerrainCategoryDifferent = wl.terrainCategoryDifferent ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,//custom directional terrain categories
                                     TerrainCat_Xp = (ETerrainCategory)wl.terrainCategory_plusX,
-                                    CustomDirectionalFactors = wl.customDirectionalFactors ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                    CustomDirectionalFactors = wl.customDirectionalFactors ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                                     c_o = wl.c_o,
                                     Iw = wl.iw,
                                     Zone = wl.zone,
                                     AltitudeFactor = wl.altitudeFactor,
                                     TurbulenceFactor=wl.turbulenceFactor,
-                                    LoadCasePerSubStruct = wl.separateLCsForSubstructs ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE
+                                    LoadCasePerSubStruct = wl.separateLCsForSubstructs ? ELongBoolean.lbTrue : ELongBoolean.lbFalse
                                 };
 
                                 // Directional factors are used only when custom. Otherwise all are
@@ -1783,21 +1782,21 @@ namespace GrassHopperToAxisVM
                                     {
                                         Name = subs.name,
                                         RoofType = subs.roofType.t,
-                                        IsRelativeElevation = subs.isRelativeElevation ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE
+                                        IsRelativeElevation = subs.isRelativeElevation ? ELongBoolean.lbTrue : ELongBoolean.lbFalse
                                     };
                                     // Internal pressure is set only for these roof types.
-                                    if (subs.roofType.t == EWindStructureRoofType.FLAT_ROOF || subs.roofType.t == EWindStructureRoofType.MONOPITCH || subs.roofType.t == EWindStructureRoofType.MONOPITCH_NEG_SLOPE || subs.roofType.t == EWindStructureRoofType.DUAL_PITCH_SIMETRIC || subs.roofType.t == EWindStructureRoofType.DUAL_PITCH_SHIFTED) //ERoofInternalPressure unknown (0) at canopy roofs and free structure
+                                    if (subs.roofType.t == EWindStructureRoofType.FLAT_ROOF || subs.roofType.t == EWindStructureRoofType.CANOPY_MONOPITCH || subs.roofType.t == EWindStructureRoofType.MONOPITCH_NEG_SLOPE || subs.roofType.t == EWindStructureRoofType.DUAL_PITCH_SIMETRIC || subs.roofType.t == EWindStructureRoofType.DUAL_PITCH_SHIFTED) //ERoofInternalPressure unknown (0) at canopy roofs and free structure
                                     { winpars.InternalPressure = subs.internalPressure.t; }
 
                                     // Torsion and friction are skipped for cylindrical types.
                                     if (subs.roofType.t != EWindStructureRoofType.CYLINDRICAL_AXIS_VERTICAL && subs.roofType.t != EWindStructureRoofType.CYLINDRICAL_AXIS_PARALLEL)//ERoofFrictionEffect unknown (0)
                                     {
                                         // Torsion.
-                                        winpars.TorsionalEffect = subs.torsionalEffect ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
+                                        winpars.TorsionalEffect = subs.torsionalEffect ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                         // Friction.
                                         winpars.FricionEffect = subs.frictionEffect.t;
                                         // Custom friction is used only in custom mode.
-                                        if (subs.frictionEffect.t == ERoofFrictionEffect.FRICTION_CUSTOM) winpars.CustomFriction = subs.customFriction;
+                                        if (subs.frictionEffect.t == ERoofFrictionEffect.RFE_CUSTOM) winpars.CustomFriction = subs.customFriction;
                                     }
 
 
@@ -1808,15 +1807,15 @@ namespace GrassHopperToAxisVM
                                     if (subs.roofType.t == EWindStructureRoofType.CANOPY_MONOPITCH || subs.roofType.t == EWindStructureRoofType.CANOPY_DUOPITCH)
                                     {
                                         // Flag.
-                                        winpars.IsMultiSpan = subs.isMultiSpan ? ELongBoolean.B_TRUE
- : ELongBoolean.B_FALSE;
+                                        winpars.IsMultiSpan = subs.isMultiSpan ? ELongBoolean.lbTrue
+ : ELongBoolean.lbFalse;
                                         // Position and direction only when multi-span.
                                         if (subs.isMultiSpan)
                                         {
                                             // Position.
                                             winpars.MultiSpanPos = subs.multiSpanPos.t;
                                             // X maps to the X direction. Anything else maps to Y.
-                                            winpars.MultiSpanDir = subs.xyDirection.t == EXYDirection.EXY_X ? ERoofMultiSpanDir.ROOF_MULTI_SPAN_DIR_X : ERoofMultiSpanDir.ROOF_MULTI_SPAN_DIR_Y;
+                                            winpars.MultiSpanDir = subs.xyDirection.t == EXYDirection.XYD_X ? ERoofMultiSpanDir.ROOF_MULTI_SPAN_DIR_X : ERoofMultiSpanDir.ROOF_MULTI_SPAN_DIR_Y;
                                         }
                                     }
 
@@ -1873,7 +1872,7 @@ namespace GrassHopperToAxisVM
                                     // Only positive panel ids.
                                     List<int> loadPanelAxisids = new List<int>();
                                     // Panels of this substructure.
-                                    foreach (AxLoadPanel axlp in subs.loadpanelList)
+                                    foreach (Structs.AxLoadPanel axlp in subs.loadpanelList)
                                         foreach (int axid in axlp.axisid) if (axid > 0) loadPanelAxisids.Add(axid);
 
                                     // A failed substructure does not stop the others.

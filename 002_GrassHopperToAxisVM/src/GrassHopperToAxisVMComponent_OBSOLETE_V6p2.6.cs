@@ -59,7 +59,7 @@ namespace GrassHopperToAxisVM
                 }
                 else if(curve.IsArc() || curve.IsCircle())
                 {
-                    rLine3d.LineType = ELine3dType.I3LT_Arc;
+                    rLine3d.LineType = ELine3dType.ELI3T_ARC;
                     Arc arc;
                     if(curve.TryGetArc(out arc))
                     {
@@ -141,25 +141,25 @@ namespace GrassHopperToAxisVM
                 foreach(int pointUID in error_node_UIDList)
                 {
                     int nodeId = axNodes.get_IndexOfUID(pointUID);
-                    axNodes.set_Selected(nodeId, ELongBoolean.I3B_TRUE);
+                    axNodes.set_Selected(nodeId, ELongBoolean.lbTrue);
                     axModel.Refresh();
                 }
 
                 foreach(int lineUID in error_line_UIDList)
                 {
                     int lineId = axLines.get_IndexOfUID(lineUID);
-                    axLines.set_Selected(lineId, ELongBoolean.I3B_TRUE);
+                    axLines.set_Selected(lineId, ELongBoolean.lbTrue);
                     axModel.Refresh();
                 }
             }
             else
             {
                 //Deselect all points, Lines and Domains
-                axNodes.SelectAll(ELongBoolean.I3B_FALSE);
-                axLines.SelectAll(ELongBoolean.I3B_FALSE);
-                axDomains.SelectAllOthers(ELongBoolean.I3B_FALSE);
-                axDomains.SelectAllSlabs(ELongBoolean.I3B_FALSE);
-                axDomains.SelectAllWalls(ELongBoolean.I3B_FALSE);
+                axNodes.SelectAll(ELongBoolean.lbFalse);
+                axLines.SelectAll(ELongBoolean.lbFalse);
+                axDomains.SelectAllOthers(ELongBoolean.lbFalse);
+                axDomains.SelectAllSlabs(ELongBoolean.lbFalse);
+                axDomains.SelectAllWalls(ELongBoolean.lbFalse);
                 axModel.Refresh();
             }
 
@@ -317,7 +317,7 @@ namespace GrassHopperToAxisVM
                 {
                     // do nothing
                 }
-                else if(reference.Value.axisid <= 0 && reference.Value.refType.t == EReferenceType.I3RT_NONE)
+                else if(reference.Value.axisid <= 0 && reference.Value.refType.t == EReferenceType.RT_NONE)
                 {
                     new_reference_list.Add(reference.Value.Clone());
                 }
@@ -326,7 +326,7 @@ namespace GrassHopperToAxisVM
                     RReference _reference = new RReference();
                     _reference.ReferenceType = reference.Value.refType.t;
                     RRefData _data = new RRefData();
-                    if(reference.Value.axisid > 0 && reference.Value.refType.t == EReferenceType.I3RT_NONE)
+                    if(reference.Value.axisid > 0 && reference.Value.refType.t == EReferenceType.RT_NONE)
                     {
                         axReferences.GetItem(reference.Value.axisid, ref _reference);
                         _data = _reference.ReferenceData;
@@ -336,36 +336,36 @@ namespace GrassHopperToAxisVM
 
                         switch(_reference.ReferenceType)
                         {
-                            case EReferenceType.I3RT_POINT:
+                            case EReferenceType.RT_POINT:
                                 {
                                     reference.Value.P1 = RPoint3dToPoint3d(_data.Point.P);
                                 }
                                 break;
-                            case EReferenceType.I3RT_VECTOR:
+                            case EReferenceType.RT_VECTOR:
                                 {
                                     reference.Value.P1 = RPoint3dToPoint3d(_data.Vector.P1);
                                     reference.Value.P2 = RPoint3dToPoint3d(_data.Vector.P2);
                                 }
                                 break;
-                            case EReferenceType.I3RT_AXIS:
+                            case EReferenceType.RT_AXIS:
                                 {
                                     reference.Value.P1 = RPoint3dToPoint3d(_data.Axis.P1);
                                     reference.Value.P2 = RPoint3dToPoint3d(_data.Axis.P2);
                                 }
                                 break;
-                            case EReferenceType.I3RT_PLANE:
+                            case EReferenceType.RT_PLANE:
                                 {
                                     reference.Value.P1 = RPoint3dToPoint3d(_data.Plane.P1);
                                     reference.Value.P2 = RPoint3dToPoint3d(_data.Plane.P2);
                                     reference.Value.P3 = RPoint3dToPoint3d(_data.Plane.P3);
                                 }
                                 break;
-                            case EReferenceType.I3RT_BETA:
+                            case EReferenceType.RFT_BETA:
                                 {
                                     reference.Value.beta = _data.Beta.Beta;
                                 }
                                 break;
-                            case EReferenceType.I3RT_NONE:
+                            case EReferenceType.RT_NONE:
                                 break;
                             default:
                                 break;
@@ -375,31 +375,31 @@ namespace GrassHopperToAxisVM
                     else
                     {
                         // set up reference type & data
-                        if(_reference.ReferenceType == EReferenceType.I3RT_BETA)
+                        if(_reference.ReferenceType == EReferenceType.RFT_BETA)
                         {
                             RRefBeta refBeta = new RRefBeta() { Beta = reference.Value.beta };
                             _data.Beta = refBeta;
                         }
 
-                        if(_reference.ReferenceType == EReferenceType.I3RT_POINT)
+                        if(_reference.ReferenceType == EReferenceType.RT_POINT)
                         {
                             RRefPoint refPoint = new RRefPoint() { P = Point3dToRPoint3d(reference.Value.P1) };
                             _data.Point = refPoint;
                         }
 
-                        if(_reference.ReferenceType == EReferenceType.I3RT_VECTOR)
+                        if(_reference.ReferenceType == EReferenceType.RT_VECTOR)
                         {
                             RRefVector refVector = new RRefVector() { P1 = Point3dToRPoint3d(reference.Value.P1), P2 = Point3dToRPoint3d(reference.Value.P2) };
                             _data.Vector = refVector;
                         }
 
-                        if(_reference.ReferenceType == EReferenceType.I3RT_AXIS)
+                        if(_reference.ReferenceType == EReferenceType.RT_AXIS)
                         {
                             RRefAxis refAxis = new RRefAxis() { P1 = Point3dToRPoint3d(reference.Value.P1), P2 = Point3dToRPoint3d(reference.Value.P2) };
                             _data.Axis = refAxis;
                         }
 
-                        if(_reference.ReferenceType == EReferenceType.I3RT_PLANE)
+                        if(_reference.ReferenceType == EReferenceType.RT_PLANE)
                         {
                             RRefPlane refPlane = new RRefPlane() { P1 = Point3dToRPoint3d(reference.Value.P1), P2 = Point3dToRPoint3d(reference.Value.P2), P3 = Point3dToRPoint3d(reference.Value.P3) };
                             _data.Plane = refPlane;
@@ -446,7 +446,7 @@ namespace GrassHopperToAxisVM
                 }
             }
 
-            bool hasEmptyStorey = axStoreys.HasEmptyStorey == ELongBoolean.I3B_TRUE ? true : false;
+            bool hasEmptyStorey = axStoreys.HasEmptyStorey == ELongBoolean.lbTrue ? true : false;
 
             if(hasEmptyStorey)
             {

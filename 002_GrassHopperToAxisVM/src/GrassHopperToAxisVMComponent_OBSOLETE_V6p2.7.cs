@@ -11,9 +11,6 @@ using Grasshopper.Kernel.Parameters;
 using Grasshopper.Kernel.Types;
 using Grasshopper.Kernel.Undo;
 using Grasshopper.Kernel.Undo.Actions;
-using GrassHopperToAxisVM._OBSOLETE_V7p0.Capsulation;
-using GrassHopperToAxisVM.Source.Code._OBSOLETE_V6p2.Capsulation;
-using RhinoCommon.ToAxisVM13;
 
 namespace GrassHopperToAxisVM
 {
@@ -68,7 +65,7 @@ namespace GrassHopperToAxisVM
                     initializeOnRequest = false;
                     // The fresh instance is made visible here. The probe below reads the same
                     // property.
-                    axApp.Visible = AxisVM.ELongBoolean.B_TRUE;
+                    axApp.Visible = AxisVM.ELongBoolean.lbTrue;
                 }
                 if (axApp == null)
                     return;
@@ -635,7 +632,7 @@ namespace GrassHopperToAxisVM
 
                         // Merges coincident nodes within a tolerance of 0.001 in model units.
                         if (data.Value.checkDouble)
-                            axNodes.Check(0.001, AxisVM.ELongBoolean.B_TRUE, AxisVM.ELongBoolean.B_TRUE);
+                            axNodes.Check(0.001, AxisVM.ELongBoolean.lbTrue, AxisVM.ELongBoolean.lbTrue);
 
 
                         axModel.EndUpdate();
@@ -689,7 +686,7 @@ namespace GrassHopperToAxisVM
                         axModel.BeginUpdate();
                         // The visible main tab is switched to match each group of edits. It is
                         // switched back to Model for the next group.
-                        axApp.MainFormTab = AxisVM.EMainFormTab.EMainTab_Model;
+                        axApp.MainFormTab = AxisVM.EMainFormTab.MFT_GEOMETRY;
 
                         foreach (Structs.AxisSupports sentSupport in supports_sent)
                         {
@@ -744,7 +741,7 @@ namespace GrassHopperToAxisVM
                         supports_sent.Clear();
 
                         //DELETE LOAD COMBINATIONS AND WINDLOADS
-                        axApp.MainFormTab = AxisVM.EMainFormTab.EMainTab_Loads;
+                        axApp.MainFormTab = AxisVM.EMainFormTab.MFT_LOAD;
                         // Load combinations are deleted before the load groups and load cases they
                         // may refer to.
                         List<int> sentLCOIDdelete = new List<int>();
@@ -812,7 +809,7 @@ namespace GrassHopperToAxisVM
                         lp_sent.Clear();
 
                         //DELETE RIGIDBODIES,EDGECONNECTIONS, DIAPHRAGMS, REFERENCES, LINKS, STOREYS
-                        axApp.MainFormTab = AxisVM.EMainFormTab.EMainTab_Model;
+                        axApp.MainFormTab = AxisVM.EMainFormTab.MFT_GEOMETRY;
                         //Delete Rigidbodies
                         if (rigidbodies_sent.Count > 0) axRigidBodies.Clear();
 
@@ -871,7 +868,7 @@ namespace GrassHopperToAxisVM
                         storeys_sent.Clear();
 
                         //DELETE MESHES
-                        axApp.MainFormTab = AxisVM.EMainFormTab.EMainTab_Mesh;
+                        axApp.MainFormTab = AxisVM.EMainFormTab.MFT_MESHING;
                         // Domain meshes are deleted as a whole. A negative return value is an
                         // AXISVM error code, turned into its enum name for the message.
                         int resDelDomMesh = axDomains.DeleteAllMeshes();
@@ -893,7 +890,7 @@ namespace GrassHopperToAxisVM
                         // Member meshes can only be removed from the current selection. The sent
                         // members are therefore selected first, and the deletion runs only if the
                         // selection returned a positive count.
-                        int resSelect = axMembers.SelectArray(sentSelectForMemMeshDelete.ToArray(), AxisVM.ELongBoolean.B_TRUE, AxisVM.ELongBoolean.B_TRUE);
+                        int resSelect = axMembers.SelectArray(sentSelectForMemMeshDelete.ToArray(), AxisVM.ELongBoolean.lbTrue, AxisVM.ELongBoolean.lbTrue);
                         if (resSelect < 0)
                             AddError(Converter.GetErrorEnumMember<AxisVM.EGeneralError>(resSelect), "Member Mesh", "Error during selecting members for deleting the mesh.");
                         axModel.Refresh();
@@ -910,7 +907,7 @@ namespace GrassHopperToAxisVM
                         {
                             // If the mesh deletion throws, the same members are deselected, so the
                             // selection is not left behind in the model.
-                            axMembers.SelectArray(sentSelectForMemMeshDelete.ToArray(), AxisVM.ELongBoolean.B_FALSE, AxisVM.ELongBoolean.B_TRUE);
+                            axMembers.SelectArray(sentSelectForMemMeshDelete.ToArray(), AxisVM.ELongBoolean.lbFalse, AxisVM.ELongBoolean.lbTrue);
                             axModel.Refresh();
                         }
 
@@ -918,7 +915,7 @@ namespace GrassHopperToAxisVM
 
 
                         //DELETE NODES
-                        axApp.MainFormTab = AxisVM.EMainFormTab.EMainTab_Model;
+                        axApp.MainFormTab = AxisVM.EMainFormTab.MFT_GEOMETRY;
                         // Nodes of sent members are removed by index first. Anything still left,
                         // including nodes this component did not send, is then removed by
                         // selecting all and deleting.
@@ -927,7 +924,7 @@ namespace GrassHopperToAxisVM
                         //CLEAN UP THE REST
                         if (axNodes.Count > 0)
                         {
-                            axNodes.SelectAll(AxisVM.ELongBoolean.B_TRUE);
+                            axNodes.SelectAll(AxisVM.ELongBoolean.lbTrue);
                             axNodes.DeleteSelected();
                         }
 
@@ -1049,7 +1046,7 @@ namespace GrassHopperToAxisVM
                         }
 
                         //Draw loadcases - loadgroup - loadscombinations
-                        axApp.MainFormTab = AxisVM.EMainFormTab.EMainTab_Loads;
+                        axApp.MainFormTab = AxisVM.EMainFormTab.MFT_LOAD;
                         //Draw loads
                         if (DA1.GetDataList(8, loadGroups2))
                         {
@@ -1063,7 +1060,7 @@ namespace GrassHopperToAxisVM
                         {
                             lco_sent.AddRange(LoadCombinationFill(loadCombis2));
                         }
-                        axApp.MainFormTab = AxisVM.EMainFormTab.EMainTab_Model;
+                        axApp.MainFormTab = AxisVM.EMainFormTab.MFT_GEOMETRY;
                         //Draw RB EC D
                         if (DA1.GetDataList(11, diaphragms2))
                         {
@@ -1082,10 +1079,10 @@ namespace GrassHopperToAxisVM
                         // The load case list is reviewed only when load cases were sent.
                         if (loadCases2.Count > 0)
                         {
-                            axApp.MainFormTab = AxisVM.EMainFormTab.EMainTab_Loads;
+                            axApp.MainFormTab = AxisVM.EMainFormTab.MFT_LOAD;
                             ReviewLoadCaseList();
                         }
-                        axApp.MainFormTab = AxisVM.EMainFormTab.EMainTab_Model;
+                        axApp.MainFormTab = AxisVM.EMainFormTab.MFT_GEOMETRY;
 
                         ReviewCSLists();
 
@@ -1101,7 +1098,7 @@ namespace GrassHopperToAxisVM
 
                             try
                             {
-                                axApp.MainFormTab = AxisVM.EMainFormTab.EMainTab_Geometry;
+                                axApp.MainFormTab = AxisVM.EMainFormTab.MFT_GEOMETRY;
                                 int resCrossLines = axLines.CrossLines(lineIDsAll.ToArray());
 
                                 if (resCrossLines < 0)
@@ -1166,19 +1163,19 @@ namespace GrassHopperToAxisVM
 
                         if (DA1.GetDataList(16, meshSettings2))
                         {
-                            axApp.MainFormTab = AxisVM.EMainFormTab.EMainTab_Mesh;
+                            axApp.MainFormTab = AxisVM.EMainFormTab.MFT_MESHING;
                             meshSettings_sent.AddRange(DrawMeshOnMembersDomains(meshSettings2));
                         }
 
                         if (data.Value.checkDouble)
                         {
-                            axApp.MainFormTab = AxisVM.EMainFormTab.EMainTab_Geometry;
+                            axApp.MainFormTab = AxisVM.EMainFormTab.MFT_GEOMETRY;
                             try
                             {
                                 // Merging duplicate nodes renumbers them, so every stored node ID
                                 // and UID is remapped right after. An exception is only reported,
                                 // and the run continues.
-                                axNodes.Check(0.001, AxisVM.ELongBoolean.B_TRUE, AxisVM.ELongBoolean.B_TRUE);
+                                axNodes.Check(0.001, AxisVM.ELongBoolean.lbTrue, AxisVM.ELongBoolean.lbTrue);
                                 #region re map nodeIDs and nodeUIDs
                                 UpdateAllNodeIDs();
                                 #endregion
@@ -1202,20 +1199,20 @@ namespace GrassHopperToAxisVM
                                     sentLC.PAL.Count + sentLC.PPLL.Count + sentLC.DPLL.Count > 0)
                                 {
                                     //forcing  the UI into Loads tab when there is any load from grasshopper
-                                    axApp.MainFormTab = AxisVM.EMainFormTab.EMainTab_Loads;
+                                    axApp.MainFormTab = AxisVM.EMainFormTab.MFT_LOAD;
                                     break;
                                 }
                             }
                         }
                         else
-                            axApp.MainFormTab = AxisVM.EMainFormTab.EMainTab_Model;
+                            axApp.MainFormTab = AxisVM.EMainFormTab.MFT_GEOMETRY;
 
                         //optional save
                         if (appData.ModelFilePath != null && appData.ModelFilePath != "")
                         {
                             // The model is saved only when a file path is set. A result of 0
                             // (B_FALSE) means the save failed, and that is reported as an error.
-                            AxisVM.ELongBoolean saveResult = axModel.SaveToFile(appData.ModelFilePath, AxisVM.ELongBoolean.B_TRUE);
+                            AxisVM.ELongBoolean saveResult = axModel.SaveToFile(appData.ModelFilePath, AxisVM.ELongBoolean.lbTrue);
                             if (saveResult == 0)
                             {
                                 AddError(null, "Save model", $"Model could not be saved to {appData.ModelFilePath}.");

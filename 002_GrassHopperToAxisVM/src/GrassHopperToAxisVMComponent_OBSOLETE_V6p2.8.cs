@@ -11,7 +11,6 @@ using Rhino.Geometry;
 using System.ComponentModel;
 using Grasshopper.Kernel.Special;
 using Grasshopper.GUI;
-using Hypar.DS;
 
 namespace GrassHopperToAxisVM
 {
@@ -175,7 +174,7 @@ namespace GrassHopperToAxisVM
                 if (lc_sent[i].lcName != "ST1")
                 {
                     // The loadcase named ST1 is emptied but never deleted here.
-                    int deleteLoadCaseResult = axLoadcases.Delete_V153(index_lc, ELongBoolean.B_TRUE, ELongBoolean.B_TRUE);
+                    int deleteLoadCaseResult = axLoadcases.Delete_V153(index_lc, ELongBoolean.lbTrue, ELongBoolean.lbTrue);
                     if (deleteLoadCaseResult <= 0)
                     {
                         AddError(
@@ -268,7 +267,7 @@ namespace GrassHopperToAxisVM
                 {
                     // Deleting this loadcase shifts the indices after it, so from here on lc_sent
                     // entries whose axisid equals the current i are re-read through their UID.
-                    int deleteLCResult = axLoadcases.Delete_V153(i, ELongBoolean.B_FALSE, ELongBoolean.B_FALSE);
+                    int deleteLCResult = axLoadcases.Delete_V153(i, ELongBoolean.lbFalse, ELongBoolean.lbFalse);
                     if (deleteLCResult <= 0)
                     {
                         AddError(
@@ -446,7 +445,7 @@ namespace GrassHopperToAxisVM
                     //non-linear behaviour
                     else if (newSpringParam.NNType == ESpringParNNType.S_NN_Type_NON_L_FUNC_BY_STRESS)
                     {
-                        newSpringParam.NLESimplified = (axSpringChar.nleSimplified) ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
+                        newSpringParam.NLESimplified = (axSpringChar.nleSimplified) ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                         newSpringParam.NonLinearity = axSpringChar.springNonlinearity.t;
                         newSpringParam.NLDefType = axSpringChar.springNLDefType.t;
                         newSpringParam.MatrixType = axSpringChar.springStiffnessType.t;
@@ -455,8 +454,8 @@ namespace GrassHopperToAxisVM
                         {
                             newSpringParam.K_T = axSpringChar.k_T;
                             newSpringParam.K_C = axSpringChar.k_C;
-                            newSpringParam.ResistanceDef_T = (axSpringChar.resistanceDef_T) ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
-                            newSpringParam.ResistanceDef_C = (axSpringChar.resistanceDef_C) ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
+                            newSpringParam.ResistanceDef_T = (axSpringChar.resistanceDef_T) ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
+                            newSpringParam.ResistanceDef_C = (axSpringChar.resistanceDef_C) ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                             newSpringParam.TangentStiffness_T = axSpringChar.tangentStiffness_T;
                             newSpringParam.TangentStiffness_C = axSpringChar.tangentStiffness_C;
                             newSpringParam.Resistance_T = axSpringChar.resistance_T;
@@ -469,7 +468,7 @@ namespace GrassHopperToAxisVM
                     //non-linear with hardening rule behaviour 
                     else if (newSpringParam.NNType == ESpringParNNType.S_NN_Type_NON_L_FUNC_BY_STRESS_HARDENING)
                     {
-                        newSpringParam.NLESimplified = ELongBoolean.B_FALSE;
+                        newSpringParam.NLESimplified = ELongBoolean.lbFalse;
                         newSpringParam.NonLinearity = axSpringChar.springNonlinearity.t;
                         newSpringParam.NLDefType = axSpringChar.springNLDefType.t;
                         newSpringParam.MatrixType = axSpringChar.springStiffnessType.t;
@@ -481,8 +480,8 @@ namespace GrassHopperToAxisVM
                             // In the hardening branch both K_T and K_C are taken from k_T, and
                             // resistance is always defined on both sides.
                             newSpringParam.K_C = axSpringChar.k_T;
-                            newSpringParam.ResistanceDef_T = ELongBoolean.B_TRUE;
-                            newSpringParam.ResistanceDef_C = ELongBoolean.B_TRUE;
+                            newSpringParam.ResistanceDef_T = ELongBoolean.lbTrue;
+                            newSpringParam.ResistanceDef_C = ELongBoolean.lbTrue;
                             newSpringParam.TangentStiffness_T = axSpringChar.tangentStiffness_T;
                             newSpringParam.TangentStiffness_C = axSpringChar.tangentStiffness_C;
                             newSpringParam.Resistance_T = axSpringChar.resistance_T;
@@ -504,7 +503,7 @@ namespace GrassHopperToAxisVM
                             newSpringParam.F1 = axSpringChar.f1;
                             break;
 
-                        case ESpringParIsolatorType.S_FRICTION:
+                        case ESpringParIsolatorType.ESPIT_FRICTION:
                             newSpringParam.Mu = axSpringChar.mu;
                             newSpringParam.R = axSpringChar.r;
                             break;

@@ -10,11 +10,9 @@ using Grasshopper.Kernel.Parameters;
 using GH = Grasshopper.Kernel;
 
 using AxisVM;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
-using Cloning = Structs.Cloning;
 using System.Runtime.CompilerServices;
-using static Structs.AxStaticAnalysisSettings;
 
 namespace GrassHopperToAxisVM
 {
@@ -29,40 +27,6 @@ namespace GrassHopperToAxisVM
 
         #region AXISVM internal
 
-        private AxisVMApplication axApp = null;
-        private AxisVMModels axModels = null;
-        private AxisVMModel axModel = null;
-        private AxisVMNodes axNodes = null;
-        private AxisVMLines axLines = null;
-        private AxisVMCrossSections axCrossSections = null;
-        private AxisVMMaterials axMaterials = null;
-        private AxisVMMembers axMembers = null;
-        private AxisVMLoads axLoads = null;
-        private AxisVMLoadCases axLoadcases = null;
-        private AxisVMNodalSupports axNodalSupports = null;
-        private AxisVMNodesSupports axNodesSupports = null;
-        private AxisVMSurfaces axSurfaces = null;
-        private AxisVMDomains axDomains = null;
-        private AxisVMCalculation axCalculation = null;
-        private AxisVMWindows axWindows = null;
-        private AxisVMLoadGroups axLoadGroups = null;
-        private AxisVMLoadCombinations axLoadCombinations = null;
-        private IAxisVMLineSupports axLineSupports = null;
-        private IAxisVMSurfaceSupports axSurfaceSupports = null;
-        private IAxisVMDomainSupports axDomainSupports = null;
-        private IAxisVMLoadPanels axLoadPanels = null;
-        private IAxisVMRigidBodies axRigidBodies = null;
-        private IAxisVMReferences axReferences = null;
-        private AxisVMEdgeConnections axEdgeConnections = null;
-        private AxisVMDiaphragm axDiaphragms = null;
-        private AxisVMLinkElements axLinkElements = null;
-        private AxisVMXLAMpanels axXLAMPanels = null;
-        private AxisVMSpringParams axSpringParams = null;
-        private AxisVMWindLoad axWindLoad = null;
-        private AxisVMSettings axSettings = null;
-        private AxisVMObjectCreator axObjectCreator = null;
-        private AxisVMStoreys axStoreys = null;
-        private AxisVMMembersSupports axMembersSupports = null;
 
         #endregion
 
@@ -110,26 +74,26 @@ namespace GrassHopperToAxisVM
         List<AxisMember> meshDomains_sent = new List<AxisMember>();
         List<AxisMember> meshEdges_sent = new List<AxisMember>();
 
-        List<AxLoadCase> lc_sent = new List<AxLoadCase>();
-        List<AxLoadGroup> lg_sent = new List<AxLoadGroup>();
-        List<AxLoadCombination> lco_sent = new List<AxLoadCombination>();
-        List<AxLoadPanel> lp_sent = new List<AxLoadPanel>();
+        List<Structs.AxLoadCase> lc_sent = new List<Structs.AxLoadCase>();
+        List<Structs.AxLoadGroup> lg_sent = new List<Structs.AxLoadGroup>();
+        List<Structs.AxLoadCombination> lco_sent = new List<Structs.AxLoadCombination>();
+        List<Structs.AxLoadPanel> lp_sent = new List<Structs.AxLoadPanel>();
 
         List<AxisMember> domains_sent = new List<AxisMember>();
         List<Structs.AxisSupports> supports_sent = new List<Structs.AxisSupports>();
 
-        List<AxRigidBody> rigidbodies_sent = new List<AxRigidBody>();
-        List<AxEdgeConnection> edgeconnections_sent = new List<AxEdgeConnection>();
-        List<AxDiaphragm> diaphragms_sent = new List<AxDiaphragm>();
-        List<AxReference> references_sent = new List<AxReference>();
+        List<Structs.AxRigidBody> rigidbodies_sent = new List<Structs.AxRigidBody>();
+        List<Structs.AxEdgeConnection> edgeconnections_sent = new List<Structs.AxEdgeConnection>();
+        List<Structs.AxDiaphragm> diaphragms_sent = new List<Structs.AxDiaphragm>();
+        List<Structs.AxReference> references_sent = new List<Structs.AxReference>();
 
-        List<AxLink> links_sent = new List<AxLink>();
+        List<Structs.AxLink> links_sent = new List<Structs.AxLink>();
 
-        List<AxSpringCharacteristics> springChars_sent = new List<AxSpringCharacteristics>();
+        List<Structs.AxSpringCharacteristics> springChars_sent = new List<Structs.AxSpringCharacteristics>();
 
-        List<AxMeshSettings> meshSettings_sent = new List<AxMeshSettings>();
+        List<Structs.AxMeshSettings> meshSettings_sent = new List<Structs.AxMeshSettings>();
 
-        List<AxStorey> storeys_sent = new List<AxStorey>();
+        List<Structs.AxStorey> storeys_sent = new List<Structs.AxStorey>();
         #endregion
 
         public GrassHopperToAxisVMComponent_OBSOLETE_V6p2()
@@ -168,8 +132,8 @@ namespace GrassHopperToAxisVM
                 // sent_line_only and sent_line_ws hold the records for the two bulk calls. The two
                 // index lists keep, in the same order, the position in lineSupports that each
                 // record came from, so returned ids can be matched back to their source supports.
-                List<AxisNodalSupport> sent_node = new List<AxisNodalSupport>();
-                List<AxisLineSupport> sent_line = new List<AxisLineSupport>();
+                List<Structs.AxisNodalSupport> sent_node = new List<Structs.AxisNodalSupport>();
+                List<Structs.AxisLineSupport> sent_line = new List<Structs.AxisLineSupport>();
                 List<RBulkMemberSupport> sent_line_only = new List<RBulkMemberSupport>();
                 List<RBulkMemberWSSupport> sent_line_ws = new List<RBulkMemberWSSupport>();
                 List<int> sent_line_only_index = new List<int>();
@@ -179,7 +143,7 @@ namespace GrassHopperToAxisVM
                 for (int j = 0; j < sup[i].Value.nodalSupports.Count; j++)
                 {
                     //convert structs to axis values
-                    AxisNodalSupport clone = sup[i].Value.nodalSupports[j];
+                    Structs.AxisNodalSupport clone = sup[i].Value.nodalSupports[j];
                     // axids add clear
                     clone.axisid.Clear();
 
@@ -192,7 +156,7 @@ namespace GrassHopperToAxisVM
                         || clone.stiffness.zz > 0)
                     {
                         RNonLinearity nonlinear = new RNonLinearity();
-                        AxLineNonLinearity none = new AxLineNonLinearity(ELineNonLinearity.NONE);
+                        Structs.ENUM_LineNonLinearity none = new Structs.ENUM_LineNonLinearity(ELineNonLinearity.lnlTensionAndCompression);
                         nonlinear.x = none.t;
                         nonlinear.y = none.t;
                         nonlinear.xx = none.t;
@@ -301,7 +265,7 @@ namespace GrassHopperToAxisVM
                 for (int j = 0; j < sup[i].Value.lineSupports.Count; j++)
                 {
                     //convert structs to axis values
-                    AxisLineSupport clone = sup[i].Value.lineSupports[j];
+                    Structs.AxisLineSupport clone = sup[i].Value.lineSupports[j];
                     // -100 marks a line support that has not been given an id. It stays on the
                     // support when the support is skipped or when no id comes back for it.
                     clone.axisid = -100;
@@ -495,10 +459,10 @@ namespace GrassHopperToAxisVM
                     }
                 }
 
-                List<AxisSurfaceSupport> allsurfacesupports = new List<AxisSurfaceSupport>();
+                List<Structs.AxisSurfaceSupport> allsurfacesupports = new List<Structs.AxisSurfaceSupport>();
                 for (int j = 0; j < sup[i].Value.surfaceSupports.Count; j++)
                 {
-                    AxisSurfaceSupport clone = sup[i].Value.surfaceSupports[j];
+                    Structs.AxisSurfaceSupport clone = sup[i].Value.surfaceSupports[j];
 
                     // Both id lists are cleared so that ids from an earlier send do not build up.
                     // Surface ids go to axisid_s and domain ids go to axisid_d.

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using AxGH_lib;
 using GH_IO.Serialization;
-using GrassHopperToAxisVM.Params;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Parameters;
@@ -118,7 +116,7 @@ namespace GrassHopperToAxisVM
                     var lineAttr = new AxisVM.RLineAttr_V161();
                     // This is true for beam, rib and truss lines, and also for lines of unknown
                     // type. All of these go down the member path.
-                    if (!(lineToSend.Value.lineType.t != AxisVM.ELineType.ltBeam && lineToSend.Value.lineType.t != AxisVM.ELineType.ltRib && lineToSend.Value.lineType.t != AxisVM.ELineType.ltTruss) || lineToSend.Value.lineType.t == AxisVM.ELineType.ltUnknown)
+                    if (!(lineToSend.Value.lineType.t != AxisVM.ELineType.LT_BEAM && lineToSend.Value.lineType.t != AxisVM.ELineType.LT_RIB && lineToSend.Value.lineType.t != AxisVM.ELineType.LT_TRUSS) || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SIMPLELINE)
                     {
                         SetLineExtended(lineToSend.Value, ref lineAttr);
                         Array memberIDArray = null;
@@ -130,7 +128,7 @@ namespace GrassHopperToAxisVM
 
                         // Trusses never take this branch, so all the lines of a truss struct are
                         // not joined into one member here.
-                        if (lineToSend.Value.createMember && lineToSend.Value.lineType.t != AxisVM.ELineType.ltTruss)
+                        if (lineToSend.Value.createMember && lineToSend.Value.lineType.t != AxisVM.ELineType.LT_TRUSS)
                         {
                             memberIDArray = lineToSend.Value.axisid_line.ToArray();
                             // A member ID of 0 means the line does not belong to any member yet.
@@ -150,7 +148,7 @@ namespace GrassHopperToAxisVM
                             // The members are rebuilt when any line has no member, or when the
                             // sent copy was a truss. Those lines would otherwise have no members
                             // or only per-line members.
-                            if (zeroExists || sendLine.lineType.t == AxisVM.ELineType.ltTruss)
+                            if (zeroExists || sendLine.lineType.t == AxisVM.ELineType.LT_TRUSS)
                             {
                                 lineToSend.Value.ClearMemberIDs();
                                 lineToSend.Value.ClearMemberUIDs();
@@ -204,11 +202,11 @@ namespace GrassHopperToAxisVM
                             lineToSend.Value.AddMemberUIDs(this.axMembers.get_UID(item));
                         }
                     }
-                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.ltSpring)
+                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SPRING)
                     {
                         SetLineSpring(lineToSend.Value, ref lineAttr);
                     }
-                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.ltGap)
+                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_GAP)
                     {
                         SetLineGap(lineToSend.Value, ref lineAttr);
                     }
@@ -218,7 +216,7 @@ namespace GrassHopperToAxisVM
                     }
                     // Unknown types also reach this point, so they get the line attributes as well
                     // as the member attributes.
-                    if ((lineToSend.Value.lineType.t == AxisVM.ELineType.ltSpring || lineToSend.Value.lineType.t == AxisVM.ELineType.ltGap) || lineToSend.Value.lineType.t == AxisVM.ELineType.ltUnknown)
+                    if ((lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SPRING || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_GAP) || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SIMPLELINE)
                     {
                         var tempAttrList = new List<AxisVM.RLineAttr_V161>();
                         // One attribute record is needed per AxisVM line, because the bulk setter
@@ -310,11 +308,11 @@ namespace GrassHopperToAxisVM
                         };
                         if (item.IsLinear() == true)
                         {
-                            line.GeomType = AxisVM.ELineGeomType.eLGT_Line;
+                            line.GeomType = AxisVM.ELineGeomType.lgtStraightLine;
                         }
                         else if (item.IsArc() || item.IsCircle())
                         {
-                            line.GeomType = AxisVM.ELineGeomType.eLGT_ArcCircle;
+                            line.GeomType = AxisVM.ELineGeomType.lgtCircleArc;
                             AxisVM.RCircleArcGeomData circleArc = new AxisVM.RCircleArcGeomData();
                             // If TryGetArc fails, the arc data stays default but the line is still
                             // sent as an arc.
@@ -351,13 +349,13 @@ namespace GrassHopperToAxisVM
 
                     // This is the same type test as for already-sent lines. Beam, rib, truss and
                     // unknown all get member attributes.
-                    if (!(lineToSend.Value.lineType.t != AxisVM.ELineType.ltBeam && lineToSend.Value.lineType.t != AxisVM.ELineType.ltRib && lineToSend.Value.lineType.t != AxisVM.ELineType.ltTruss) || lineToSend.Value.lineType.t == AxisVM.ELineType.ltUnknown)
+                    if (!(lineToSend.Value.lineType.t != AxisVM.ELineType.LT_BEAM && lineToSend.Value.lineType.t != AxisVM.ELineType.LT_RIB && lineToSend.Value.lineType.t != AxisVM.ELineType.LT_TRUSS) || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SIMPLELINE)
                     {
                         SetLineExtended(lineToSend.Value, ref lineAttr);
                         Array memberIDArray = null;
                         var setStructMembers = new List<int>();
                         // Without createMember, or for trusses, each line becomes its own member.
-                        if (lineToSend.Value.createMember && lineToSend.Value.lineType.t != AxisVM.ELineType.ltTruss)
+                        if (lineToSend.Value.createMember && lineToSend.Value.lineType.t != AxisVM.ELineType.LT_TRUSS)
                         {
                             memberIDArray = lineToSend.Value.axisid_line.ToArray();
                             setStructMembers = SetUpStructuralMembers(memberIDArray, lineAttr);
@@ -376,11 +374,11 @@ namespace GrassHopperToAxisVM
                             lineToSend.Value.AddMemberUIDs(this.axMembers.get_UID(item));
                         }
                     }
-                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.ltSpring)
+                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SPRING)
                     {
                         SetLineSpring(lineToSend.Value, ref lineAttr);
                     }
-                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.ltGap)
+                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_GAP)
                     {
                         SetLineGap(lineToSend.Value, ref lineAttr);
                     }
@@ -391,7 +389,7 @@ namespace GrassHopperToAxisVM
 
                     // Unlike the update path, unknown types are left out here, so they get member
                     // attributes only.
-                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.ltSpring || lineToSend.Value.lineType.t == AxisVM.ELineType.ltGap)
+                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SPRING || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_GAP)
                     {
                         var tempAttrList = new List<AxisVM.RLineAttr_V161>();
                         for (int h = 0; h < lineToSend.Value.axisid_line.Count(); h++)
@@ -610,7 +608,7 @@ namespace GrassHopperToAxisVM
                     for (int i = 0; i < edgesOfMesh.Count; i++)
                     {
                         AxisVM.RLineData line = new AxisVM.RLineData();
-                        line.GeomType = AxisVM.ELineGeomType.eLGT_Line;
+                        line.GeomType = AxisVM.ELineGeomType.lgtStraightLine;
                         int[] connectedFaces = edgesOfMesh.GetConnectedFaces(i);
                         foreach (int connectedFace in connectedFaces)
                         {

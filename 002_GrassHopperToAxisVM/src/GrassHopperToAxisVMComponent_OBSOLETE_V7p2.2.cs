@@ -5,9 +5,10 @@ using System.Windows.Forms;
 using Grasshopper;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Attributes;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using Rhino.Geometry;
 using Rhino.Geometry.Collections;
+using IndexPair = Rhino.IndexPair;
 
 namespace GrassHopperToAxisVM
 {
@@ -127,7 +128,7 @@ namespace GrassHopperToAxisVM
                     for (int i4 = 0; i4 < edges.Count; i4++)
                     {
                         AxisVM.RLineData rLineData = new AxisVM.RLineData();
-                        rLineData.GeomType = AxisVM.ELineGeomType.GT_Direct;
+                        rLineData.GeomType = AxisVM.ELineGeomType.lgtStraightLine;
                         // Each edge is recorded against every face it touches, so faceitems[f]
                         // ends up with edge indices in ascending order. Its count is 3 for a
                         // triangle and 4 for a quad. An interior edge is added to two faces.
@@ -262,14 +263,14 @@ namespace GrassHopperToAxisVM
                                     lineAttrs[i].Reference = refZ.axisid;
                             }
                             else
-                                lineAttrs[i].LineType = AxisVM.ELineType.LT_Undefined;
+                                lineAttrs[i].LineType = AxisVM.ELineType.LT_SIMPLELINE;
                         }
                     }
                     else
                     {
                         for (int i = 0; i < axisMesh.axisid_line.Count(); i++)
                         {
-                            lineAttrs[i].LineType = AxisVM.ELineType.LT_Undefined;
+                            lineAttrs[i].LineType = AxisVM.ELineType.LT_SIMPLELINE;
                         }
                     }
                     // The stored line ids are reused, so the attribute array must match their
@@ -320,7 +321,7 @@ namespace GrassHopperToAxisVM
                     for (int i4 = 0; i4 < edges.Count; i4++)
                     {
                         AxisVM.RLineData rLineData = new AxisVM.RLineData();
-                        rLineData.GeomType = AxisVM.ELineGeomType.GT_Direct;
+                        rLineData.GeomType = AxisVM.ELineGeomType.lgtStraightLine;
                         int[] conFaces = edges.GetConnectedFaces(i4);
                         foreach (int i5 in conFaces)
                         {
@@ -363,13 +364,13 @@ namespace GrassHopperToAxisVM
                                     lineAttrs[i].Reference = refZ.axisid;
                             }
                             else
-                                lineAttrs[i].LineType = AxisVM.ELineType.LT_Undefined;
+                                lineAttrs[i].LineType = AxisVM.ELineType.LT_SIMPLELINE;
                         }
                     }
                     else
                     {
                         for (int i = 0; i < edges.Count; i++)
-                            lineAttrs[i].LineType = AxisVM.ELineType.LT_Undefined;
+                            lineAttrs[i].LineType = AxisVM.ELineType.LT_SIMPLELINE;
                     }
                     // The attributes are set right after the lines are created, using the returned
                     // ids. If line creation failed, this call is made anyway and will report its

@@ -10,11 +10,10 @@ using Rhino;
 using Rhino.Collections;
 using Rhino.Geometry.Collections;
 using System.Collections.Generic;
-using AxGHLibrary;
 using System.Linq;
 using AxisVM;
 using Rhino.DocObjects;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using Insert = Grasshopper.Kernel.Parameters.Param_String;
 using Rhino.Geometry.Intersect;
 using Grasshopper.Kernel.Types;
@@ -122,10 +121,10 @@ namespace GrassHopperToAxisVM
                     // Only linear and arc or circle segments produce a line. Any other curve type
                     // is skipped, and no line is sent for it.
                     if (curve.IsLinear())
-                        rLine.GeomType = ELineGeomType.ELGT_Linear;
+                        rLine.GeomType = ELineGeomType.lgtStraightLine;
                     else if (curve.IsArc() || curve.IsCircle())
                     {
-                        rLine.GeomType = ELineGeomType.ELGT_CircleArc;
+                        rLine.GeomType = ELineGeomType.lgtCircleArc;
                         RCircleArcGeomData rarc = new RCircleArcGeomData();
                         // If the arc cannot be extracted, the arc data is sent with its default
                         // centre, normal and angle.
@@ -216,10 +215,10 @@ namespace GrassHopperToAxisVM
                                 rLine.NodeId2 = _ids_[0];
                             }
                             if (curve.IsLinear())
-                                rLine.GeomType = ELineGeomType.ELGT_Linear;
+                                rLine.GeomType = ELineGeomType.lgtStraightLine;
                             else if (curve.IsArc() || curve.IsCircle())
                             {
-                                rLine.GeomType = ELineGeomType.ELGT_CircleArc;
+                                rLine.GeomType = ELineGeomType.lgtCircleArc;
                                 RCircleArcGeomData rarc = new RCircleArcGeomData();
                                 if (curve.TryGetArc(out Arc arc))
                                 {
@@ -264,7 +263,7 @@ namespace GrassHopperToAxisVM
                     //zapis variable thickness w domenie
                     if (domain.Value.thickness != null && domain.Value.thickness.type.t != EDomainVariableThicknessType.DVTT_Constant)
                     {
-                        AxDomainThickness dvt = domain.Value.thickness;
+                        Structs.AxDomainThickness dvt = domain.Value.thickness;
                         RDomainVariableThickness rdvt = new RDomainVariableThickness
                         {
                             VariableThicknessType = dvt.type.t,
@@ -327,14 +326,14 @@ namespace GrassHopperToAxisVM
                         int res13_ = -1;
                         // Success requires both a positive return and the domain now reporting
                         // itself as ribbed. A positive return alone is not taken as proof.
-                        if (!(res13 > 0 && axDomains.IsRibbed[res2] != ELongBoolean.FALSE))
+                        if (!(res13 > 0 && axDomains.IsRibbed[res2] != ELongBoolean.lbFalse))
                             AddError(Converter.GetErrorEnumMember<EDomainsError>(res13),
                                 "Domain", "Ribbed Domain parameters have not been set.");
                         else
                         {
                             // The actual-ribs flag is set only after the ribbed parameters have
                             // been accepted.
-                            res13_ = axDomains.SetRibbedDomainActual(res13, domain.Value.isActual ? ELongBoolean.TRUE : ELongBoolean.FALSE);
+                            res13_ = axDomains.SetRibbedDomainActual(res13, domain.Value.isActual ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
                             if (res13_ <= 0)
                                 AddError(Converter.GetErrorEnumMember<EDomainsError>(res13_),
                                     "Domain", "Ribbed Domain actual ribs have not been set.");
@@ -350,8 +349,8 @@ namespace GrassHopperToAxisVM
                             Direction = domain.Value.dir.t,
                             EccType = domain.Value.ribEccType.t,
                             Eccentricity = domain.Value.ribConstEcc,
-                            ActualRibs = domain.Value.actualRibs ? ELongBoolean.TRUE : ELongBoolean.FALSE,
-                            HasCustomShear = domain.Value.hasCustomShear ? ELongBoolean.TRUE : ELongBoolean.FALSE,
+                            ActualRibs = domain.Value.actualRibs ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                            HasCustomShear = domain.Value.hasCustomShear ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                             CustomShear = domain.Value.customShear,
                             Origin = new RPoint3d
                             {
@@ -369,7 +368,7 @@ namespace GrassHopperToAxisVM
                         int res12 = axDomains.SetCompositeRibParameters(domain.Value.axisid_domain[0], ref rdcparams);
                         // As with the other domain types, success is confirmed by checking the
                         // type flag on the domain.
-                        if (!(res12 > 0 && axDomains.IsCompositeRib[res2] != ELongBoolean.FALSE))
+                        if (!(res12 > 0 && axDomains.IsCompositeRib[res2] != ELongBoolean.lbFalse))
                             AddError(Converter.GetErrorEnumMember<EDomainsError>(res12),
                                 "Domain", "Composite Rib Domain parameters have not been set.");
                     }
@@ -393,7 +392,7 @@ namespace GrassHopperToAxisVM
                             }
                         };
                         int res11 = axDomains.SetHollowCoreParameters(domain.Value.axisid_domain[0], ref rdhparams);
-                        if (!(res11 > 0 && axDomains.IsHollowCore[res2] != ELongBoolean.FALSE))
+                        if (!(res11 > 0 && axDomains.IsHollowCore[res2] != ELongBoolean.lbFalse))
                             AddError(Converter.GetErrorEnumMember<EDomainsError>(res11),
                                 "Domain", "Hollow Core Domain parameters have not been set.");
                     }
@@ -404,14 +403,14 @@ namespace GrassHopperToAxisVM
                         RXLAMParams rdxparams = new RXLAMParams
                         {
                             k_def = domain.Value.k_def,
-                            k_fin = domain.Value.k_fin ? ELongBoolean.TRUE : ELongBoolean.FALSE,
-                            k_sys = domain.Value.k_sys ? ELongBoolean.TRUE : ELongBoolean.FALSE,
+                            k_fin = domain.Value.k_fin ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
+                            k_sys = domain.Value.k_sys ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                             ServiceClass = domain.Value.serviceClass.t,
                             TopLayerDirection = domain.Value.topLayDir.t,
                             XLAMindex = domain.Value.xlamPanel.GenXLAMPanel(this)
                         };
                         int res10 = axDomains.SetXLAMParameters_V161(domain.Value.axisid_domain[0], ref rdxparams);
-                        if (!(res10 > 0 && axDomains.IsXLAM[res2] != ELongBoolean.FALSE))
+                        if (!(res10 > 0 && axDomains.IsXLAM[res2] != ELongBoolean.lbFalse))
                             AddError(Converter.GetErrorEnumMember<EDomainsError>(res10),
                                 "Domain", "XLAM Domain parameters have not been set.");
                     }
@@ -509,7 +508,7 @@ namespace GrassHopperToAxisVM
                         if (domain.Value.plateMaterial != null && domain.Value.plateMaterial.designCode != "")
                             rdtparams.PlateMaterial = domain.Value.plateMaterial.GenMat(this);
                         int res14 = axDomains.SetTrapezoidalParameters(res2, ref rdtparams);
-                        if (!(res14 > 0 && axDomains.IsTrapezoidal[res2] != ELongBoolean.FALSE))
+                        if (!(res14 > 0 && axDomains.IsTrapezoidal[res2] != ELongBoolean.lbFalse))
                             AddError(Converter.GetErrorEnumMember<EDomainsError>(res14),
                                 "Domains", "Trapezoidal Domain parameters have not been set.");
                     }
@@ -552,7 +551,7 @@ namespace GrassHopperToAxisVM
                         var res17 = axDomains.SetExcentricity(res2, ref excParams);
                         // Success is confirmed by the domain reporting itself as eccentric after
                         // the call.
-                        if (!(res17 > 0 && axDomains.IsExcentic[res2] != ELongBoolean.FALSE))
+                        if (!(res17 > 0 && axDomains.IsExcentic[res2] != ELongBoolean.lbFalse))
                             AddError(Converter.GetErrorEnumMember<EDomainsError>(res17),
                                 "Domain", "Domain Eccentricities have not been set.");
                     }

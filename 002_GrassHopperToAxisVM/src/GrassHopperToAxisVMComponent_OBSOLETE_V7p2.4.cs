@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Grasshopper.Kernel;
-using Converters;
-using Tools;
 using System.Windows.Forms;
 using System.Threading;
 using System.Linq;
@@ -14,11 +12,10 @@ using Grasshopper.Documentation;
 using GH_IO;
 using GH_IO.Serialization;
 using Grasshopper.Kernel.Types;
-using OSArch;
 using Grasshopper;
 using Rhino.Geometry.Collections;
 using Rhino.DocObjects.Custom;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using GH_IO.Types;
 
 namespace GrassHopperToAxisVM
@@ -77,7 +74,7 @@ namespace GrassHopperToAxisVM
     /// Fills the line attribute from the line's settings; material and start section are only made
     /// when the line has an axisid and both are set.
     /// </summary>
-    private void SetLineExtended(AxisLine lista_x, ref RLineAttr_V161 attr)
+    private void SetLineExtended(Structs.AxisLine lista_x, ref RLineAttr_V161 attr)
     {
       int matko = -1;
       int crsStart = -1;
@@ -103,9 +100,9 @@ namespace GrassHopperToAxisVM
       #endregion
 
       // A gap line needs no material or section, so only its type is set here.
-      if (lista_x.lineType.t == ELineType.ELT_GAP)
+      if (lista_x.lineType.t == ELineType.LT_GAP)
       {
-        attr.LineType = ELineType.ELT_GAP;
+        attr.LineType = ELineType.LT_GAP;
       }
       else if (matko > 0 && crsStart > 0)
       {
@@ -116,9 +113,9 @@ namespace GrassHopperToAxisVM
         attr.LocalXOrientation = lista_x.localXOrientation == null ? EMemberLocXOrientation.MLXO_NODE_I : lista_x.localXOrientation.t;
         SetLineReleases(lista_x, ref attr);
         // Beam7DOF is a ELongBoolean, not a bool, so it takes TYES or TNO.
-        if (attr.LineType == ELineType.ELT_BEAM) attr.Beam7DOF = lista_x.beam7DOF ? ELongBoolean.TYES : ELongBoolean.TNO;//It's a LongBool!
+        if (attr.LineType == ELineType.LT_BEAM) attr.Beam7DOF = lista_x.beam7DOF ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;//It's a LongBool!
         SetLineEccentricity(lista_x.eccentricity, ref attr);
-        if (attr.LineType == ELineType.ELT_TRUSS) attr.TrussType = lista_x.trussType.t;
+        if (attr.LineType == ELineType.LT_TRUSS) attr.TrussType = lista_x.trussType.t;
         attr.ContourColor = lista_x.contourcolor;
         attr.MaterialColor = lista_x.materialcolor;
 
@@ -150,7 +147,7 @@ namespace GrassHopperToAxisVM
       }
     }
 
-    private void SetLineReleases(AxisLine lista_x, ref RLineAttr_V161 attr)
+    private void SetLineReleases(Structs.AxisLine lista_x, ref RLineAttr_V161 attr)
     {
       attr.StartRelease = new RReleases_V161();
       attr.EndRelease = new RReleases_V161();
@@ -158,7 +155,7 @@ namespace GrassHopperToAxisVM
       FillRelease(lista_x.end_release, ref attr.EndRelease);
     }
 
-    private static void FillRelease(AxReleases releases, ref RReleases_V161 release)
+    private static void FillRelease(Structs.AxReleases releases, ref RReleases_V161 release)
     {
       // Function ids of zero or below are sent as 0, meaning no function; the same holds for all
       // seven components, including ew.
@@ -171,7 +168,7 @@ namespace GrassHopperToAxisVM
       release.ew = new RRelease_V161() { FunctionId = releases.ew.func.axisid > 0 ? releases.ew.func.axisid : 0, ReleaseType = releases.ew.release.t };
     }
 
-    private void SetLineEccentricity(AxLineEccentricity ecc, ref RLineAttr_V161 attr)
+    private void SetLineEccentricity(Structs.AxLineEccentricity ecc, ref RLineAttr_V161 attr)
     {
       // With no eccentricity the attribute's eccentricity fields are left as they are.
       if (ecc == null) return;
@@ -222,10 +219,10 @@ namespace GrassHopperToAxisVM
       eccRelease.zz = ecc.zz.t;
       eccRelease.PosType = ecc.posType.t;
       // Pos is only copied for non-cylindrical positions; for cylindrical ones it keeps its value.
-      if (eccRelease.PosType != ERigidLinkPositionType.RLPT_CYLINDRICAL) eccRelease.Pos = ecc.pos;
+      if (eccRelease.PosType != EReleasePosType.RPT_Auto) eccRelease.Pos = ecc.pos;
     }
 
-    private void SetLineGap(AxisLine settings, ref RLineAttr_V161 attr)
+    private void SetLineGap(Structs.AxisLine settings, ref RLineAttr_V161 attr)
     {
       attr.LineType = settings.lineType.t;
       attr.LocalXOrientation = settings.localXOrientation.t;
@@ -235,14 +232,14 @@ namespace GrassHopperToAxisVM
       attr.InitialOpening = settings.initialOpening;
     }
 
-    private void SetLineSpring(AxisLine settings, ref RLineAttr_V161 attr)
+    private void SetLineSpring(Structs.AxisLine settings, ref RLineAttr_V161 attr)
     {
       attr.LineType = settings.lineType.t;
       attr.SpringType = settings.springType.t;
 
       // An isolator direction takes the isolator index and D2 instead of the six spring
       // characteristics.
-      if (attr.SpringType == ESpringDirection.SD_X_SET_ID)
+      if (attr.SpringType == ESpringDirection.ESD_SEISMIC_ISOLATOR)
       {
         attr.SeismicIsolatorIndex = settings.seismicIsolatorIndex;
         attr.IsolatorD2 = settings.isolatorD2;
@@ -469,12 +466,12 @@ namespace GrassHopperToAxisVM
 
     private void InitializeAxisVMApplication()
     {
-      appData = new AxisAppData();
+      appData = new Structs.AxisAppData();
       appData.axApp = new AxisVM.AxisVMApplicationClass()
       {
-        CloseOnLastReleased = ELongBoolean.TNO,
-        AskCloseOnLastReleased = ELongBoolean.TYES,
-        Visible = ELongBoolean.TNO
+        CloseOnLastReleased = ELongBoolean.lbFalse,
+        AskCloseOnLastReleased = ELongBoolean.lbTrue,
+        Visible = ELongBoolean.lbFalse
       };
       axApp = appData.axApp;
     }
@@ -483,7 +480,7 @@ namespace GrassHopperToAxisVM
     {
       // Waits with no timeout, so a COM server that never finishes loading blocks this thread for
       // good.
-      while (!(axApp.Loaded == ELongBoolean.TYES))
+      while (!(axApp.Loaded == ELongBoolean.lbTrue))
       {
         System.Threading.Thread.Sleep(100);
 
@@ -498,7 +495,7 @@ namespace GrassHopperToAxisVM
         // An existing file is loaded into the first model, since model indices start at 1.
         axModel = axModels[1];
         ELongBoolean load = axModel.LoadFromFile(filename);
-        if (load == ELongBoolean.TNO)
+        if (load == ELongBoolean.lbFalse)
           AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "AXISVM model could not be loaded. Double-check the file path, please.");
         else
         {
@@ -512,8 +509,8 @@ namespace GrassHopperToAxisVM
         axModel = axModels[axModels.New()];
         if (filename != null && filename != "")
         {
-          ELongBoolean saveOk = axModel.SaveToFile(filename, ELongBoolean.TNO);
-          if (saveOk == ELongBoolean.TNO) AddError(null, "Save model", "Model could not be saved to " + filename + ".", "");
+          ELongBoolean saveOk = axModel.SaveToFile(filename, ELongBoolean.lbFalse);
+          if (saveOk == ELongBoolean.lbFalse) AddError(null, "Save model", "Model could not be saved to " + filename + ".", "");
           else appData.ModelFilePath = filename;
 
         }
@@ -588,7 +585,7 @@ namespace GrassHopperToAxisVM
       axWindLoad = axModel.WindLoad;
       axSettings = axModel.Settings;
       // Keeps nodes from splitting unmeshed members while nodes are added.
-      axSettings.NodeBreaksUnmeshedMember = ELongBoolean.TNO;
+      axSettings.NodeBreaksUnmeshedMember = ELongBoolean.lbFalse;
       axObjectCreator = appData.axApp.ObjectCreator;
       axStoreys = axModel.Storeys;
       axMembersSupports = axModel.MembersSupports;
@@ -613,9 +610,9 @@ namespace GrassHopperToAxisVM
 
     }
 
-    public List<AxLink> DrawLinkElements(List<AxLink> links)
+    public List<Structs.AxLink> DrawLinkElements(List<AxLink> links)
     {
-      List<AxLink> linksOut = new List<AxLink>();
+      List<Structs.AxLink> linksOut = new List<Structs.AxLink>();
 
       foreach (AxLink l in links)
       {
@@ -658,7 +655,7 @@ namespace GrassHopperToAxisVM
         };
         #endregion
 
-        if (l.Value.linkType.t == ELineType.ELT_LINK_PT_TO_PT)
+        if (l.Value.linkType.t == ELineType.LT_NN_LINK)
         {
           RNNLinkElementRec r = new RNNLinkElementRec()
           {
@@ -684,7 +681,7 @@ namespace GrassHopperToAxisVM
           if (!(l.Value.axisid > 0)) AddError(l.Value.axisid.GetErrorEnumMember<ELinkElementError>(), "Node to Node Link Element", "Node to Node Link Element(s) have not been sent.", "");
           linksOut.Add(l.Value.Clone());
         }
-        if (l.Value.linkType.t == ELineType.ELT_LINK_LINE_TO_LINE)
+        if (l.Value.linkType.t == ELineType.LT_LL_LINK)
         {
           // Each referenced line must already have at least one axisid_line entry; only the first
           // one is used.
@@ -708,9 +705,9 @@ namespace GrassHopperToAxisVM
       return linksOut;
     }
 
-    public List<AxLoadGroup> LoadGroupFill(List<AxLoadGroup> lgs)
+    public List<Structs.AxLoadGroup> LoadGroupFill(List<AxLoadGroup> lgs)
     {
-      List<AxLoadGroup> outLGs = new List<AxLoadGroup>();
+      List<Structs.AxLoadGroup> outLGs = new List<Structs.AxLoadGroup>();
       for (int i = 0; i < lgs.Count; i++)
       {
         // Null entries are dropped, so the output list can be shorter than the input and stops
@@ -721,7 +718,7 @@ namespace GrassHopperToAxisVM
         lgs[i].Value.axisid = axLoadGroups.Add(
           lgs[i].Value.nameID,
           (ELoadGroupType)Enum.Parse(typeof(ELoadGroupType), lgs[i].Value.lgt.t.ToString()), //Enum parsing drops exception if wrong parameter is passed - use try-catch here if needed
-          lgs[i].Value.simultan ? ELongBoolean.TYES : ELongBoolean.TNO,
+          lgs[i].Value.simultan ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
           (EGroupCombinationType)Enum.Parse(typeof(EGroupCombinationType), lgs[i].Value.lgct.t.ToString())
           );
 
@@ -742,15 +739,15 @@ namespace GrassHopperToAxisVM
       return outLGs;
     }
 
-    public List<AxLoadCombination> LoadCombinationFill(List<AxLoadCombination> lcos)
+    public List<Structs.AxLoadCombination> LoadCombinationFill(List<AxLoadCombination> lcos)
     {
-      List<AxLoadCombination> outLCs = new List<AxLoadCombination>();
+      List<Structs.AxLoadCombination> outLCs = new List<Structs.AxLoadCombination>();
       for (int i = 0; i < lcos.Count; i++)
       {
         if (lcos[i] == null) continue;
         // These hold model indices looked up from UIDs, not the UIDs themselves.
         List<int> uids = new List<int>();
-        foreach (AxLoadCase lc in lcos[i].Value.loadcases)
+        foreach (Structs.AxLoadCase lc in lcos[i].Value.loadcases)
         {
           if (lc == null) continue;
           int luid = axLoadcases.get_IndexOfUID(lc.axisUID);

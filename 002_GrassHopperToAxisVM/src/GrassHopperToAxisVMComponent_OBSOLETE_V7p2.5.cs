@@ -168,7 +168,7 @@ namespace GrassHopperToAxisVM
                             qR.LoadCaseId = axLoadCaseID;
                             qR.DistributionType = dL.distrType.t;
                             qR.SystemGLR = dL.sys.t;
-                            qR.WindowLoad = (dL.windowLoad ? AxisVM.ELongBoolean.ELB_TRUE : AxisVM.ELongBoolean.ELB_FALSE);
+                            qR.WindowLoad = (dL.windowLoad ? AxisVM.ELongBoolean.lbTrue : AxisVM.ELongBoolean.lbFalse);
                             // Only the component named by the direction takes the intensity. The
                             // other two are set to zero.
                             if (dL.direction.t == EAxis.A_X) qR.qx = dL.intensity; else qR.qx = 0;
@@ -274,7 +274,7 @@ namespace GrassHopperToAxisVM
                             qLMD.Position2 = (dLL.byRatio ? -1 * dLL.end : dLL.end);
                             qLMD.MemberID = member;
                             qLMD.LoadCaseId = axLoadCaseID;
-                            qLMD.Trapezoid = ELongBoolean.ELB_FALSE;
+                            qLMD.Trapezoid = ELongBoolean.lbFalse;
                             qLMD.LoadCaseId = axLoadCaseID;
 
                             if (dLL.dir.t == EAxis.A_X)
@@ -325,7 +325,7 @@ namespace GrassHopperToAxisVM
                                 qLBD.Position2 = (dLL.byRatio ? -1 * dLL.end : dLL.end);
                                 qLBD.LineId = line;
                                 qLBD.LoadCaseId = axLoadCaseID;
-                                qLBD.Trapezoid = ELongBoolean.ELB_FALSE;
+                                qLBD.Trapezoid = ELongBoolean.lbFalse;
                                 qLBD.LoadCaseId = axLoadCaseID;
 
                                 if (dLL.dir.t == EAxis.A_X)
@@ -372,7 +372,7 @@ namespace GrassHopperToAxisVM
                                 qLBD.Position2 = (dLL.byRatio ? -1 * dLL.end : dLL.end);
                                 qLBD.LineId = line;
                                 qLBD.LoadCaseId = axLoadCaseID;
-                                qLBD.Trapezoid = ELongBoolean.ELB_FALSE;
+                                qLBD.Trapezoid = ELongBoolean.lbFalse;
                                 qLBD.LoadCaseId = axLoadCaseID;
 
                                 if (dLL.dir.t == EAxis.A_X)
@@ -424,7 +424,7 @@ namespace GrassHopperToAxisVM
                             qLMD.Position2 = (dLL.byRatio ? -1 * dLL.end : dLL.end);
                             qLMD.MemberID = member;
                             qLMD.LoadCaseId = axLoadCaseID;
-                            qLMD.Trapezoid = (dLL.trapezoid ? ELongBoolean.ELB_TRUE : ELongBoolean.ELB_FALSE);
+                            qLMD.Trapezoid = (dLL.trapezoid ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
                             qLMD.mx1 = dLL.forcemoment1.xx;
                             qLMD.my1 = dLL.forcemoment1.yy;
                             qLMD.mz1 = dLL.forcemoment1.zz;
@@ -454,7 +454,7 @@ namespace GrassHopperToAxisVM
                                 qLBD.Position2 = (dLL.byRatio ? -1 * dLL.end : dLL.end);
                                 qLBD.LineId = line;
                                 qLBD.LoadCaseId = axLoadCaseID;
-                                qLBD.Trapezoid = (dLL.trapezoid ? ELongBoolean.ELB_TRUE : ELongBoolean.ELB_FALSE);
+                                qLBD.Trapezoid = (dLL.trapezoid ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
                                 qLBD.LoadCaseId = axLoadCaseID;
                                 qLBD.mx1 = dLL.forcemoment1.xx;
                                 qLBD.my1 = dLL.forcemoment1.yy;
@@ -482,7 +482,7 @@ namespace GrassHopperToAxisVM
                                 qLBD.Position2 = (dLL.byRatio ? -1 * dLL.end : dLL.end);
                                 qLBD.LineId = line;
                                 qLBD.LoadCaseId = axLoadCaseID;
-                                qLBD.Trapezoid = (dLL.trapezoid ? ELongBoolean.ELB_TRUE : ELongBoolean.ELB_FALSE);
+                                qLBD.Trapezoid = (dLL.trapezoid ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
                                 qLBD.LoadCaseId = axLoadCaseID;
                                 qLBD.mx1 = dLL.forcemoment1.xx;
                                 qLBD.my1 = dLL.forcemoment1.yy;
@@ -560,7 +560,7 @@ namespace GrassHopperToAxisVM
                         {
                             LoadCaseId = axLoadCaseID,
                             DistributionType = domainareaL.distrType.t,
-                            WindowLoad = domainareaL.windowLoad ? ELongBoolean.ELB_TRUE : ELongBoolean.ELB_FALSE,
+                            WindowLoad = domainareaL.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                             LoadDistributionType = domainareaL.loadDistrType.t
                         };
 
@@ -622,7 +622,7 @@ namespace GrassHopperToAxisVM
                             RLoadDomainLinear qR = new RLoadDomainLinear();
                             qR.LoadCaseId = axLoadCaseID;
                             qR.DistributionType = domainareaL.distrType.t;
-                            qR.WindowLoad = domainareaL.windowLoad ? ELongBoolean.ELB_TRUE : ELongBoolean.ELB_FALSE;
+                            qR.WindowLoad = domainareaL.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                             qR.LoadDistributionType = domainareaL.loadDistrType.t;
                             qR.Component = domainareaL.dir.t;
                             qR.P1 = domainareaL.int1;
@@ -1201,7 +1201,7 @@ namespace GrassHopperToAxisVM
                                 // Auto is switched off when any of the three sets returns a
                                 // positive result, so the panel keeps the members given
                                 // explicitly.
-                                if ((nsetResult > 0 || lsetResult > 0) || dsetResult > 0) axlpanel.Auto = ELongBoolean.ELB_FALSE;
+                                if ((nsetResult > 0 || lsetResult > 0) || dsetResult > 0) axlpanel.Auto = ELongBoolean.lbFalse;
                             }
 
                         }
@@ -1263,7 +1263,7 @@ namespace GrassHopperToAxisVM
                         {
                             DistributionType = domainareaL.distrType.t,
                             LoadCaseId = axLoadCaseID,
-                            WindowLoad = domainareaL.windowLoad ? ELongBoolean.ELB_TRUE : ELongBoolean.ELB_FALSE,
+                            WindowLoad = domainareaL.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                             LoadDistributionType = domainareaL.loadDistrType.t
                         };
 
@@ -1316,7 +1316,7 @@ namespace GrassHopperToAxisVM
 
                             rdargs.DistributionType = domainareaL.distrType.t;
                             rdargs.LoadCaseId = axLoadCaseID;
-                            rdargs.WindowLoad = domainareaL.windowLoad ? ELongBoolean.ELB_TRUE : ELongBoolean.ELB_FALSE;
+                            rdargs.WindowLoad = domainareaL.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                             rdargs.LoadPanelId = domainareaL.loadPanel.axisid[i];
                             rdargs.LoadDistributionType = domainareaL.loadDistrType.t;
 
@@ -1495,8 +1495,8 @@ namespace GrassHopperToAxisVM
                         }
                         if (axModel.Settings.NationalDesignCode == ENationalDesignCode.SIA)
                         {
-                            sArgs.LargeRoofSIA = (axs.extraParams.largeRoof_SIA ? ELongBoolean.ELB_TRUE : ELongBoolean.ELB_FALSE);
-                            sArgs.LargeRoofModeSIA = (axs.extraParams.customMaxSize_SIA ? ELargeRoofModeSIA.ELRMS_CUSTOM : ELargeRoofModeSIA.ELRMS_AUTO);
+                            sArgs.LargeRoofSIA = (axs.extraParams.largeRoof_SIA ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
+                            sArgs.LargeRoofModeSIA = (axs.extraParams.customMaxSize_SIA ? ELargeRoofModeSIA.LR_Custom : ELargeRoofModeSIA.ELRMS_AUTO);
                             sArgs.MaxSizeSIA = axs.extraParams.maxSize_SIA;
                         }
                     }
@@ -1547,15 +1547,15 @@ namespace GrassHopperToAxisVM
                         a = axw.a,
                         v_b0 = axw.v_b0,
                         c_season = axw.c_season,
-                        TerrainCategoryDifferent = (axw.terrainCategoryDifferent ? ELongBoolean.ELB_TRUE : ELongBoolean.ELB_FALSE),
+                        TerrainCategoryDifferent = (axw.terrainCategoryDifferent ? ELongBoolean.lbTrue : ELongBoolean.lbFalse),
                         TerrainCat_Xp = (ETerrainCategory)axw.terrainCategory_plusX,
-                        CustomDirectionalFactors = (axw.customDirectionalFactors ? ELongBoolean.ELB_TRUE : ELongBoolean.ELB_FALSE),
+                        CustomDirectionalFactors = (axw.customDirectionalFactors ? ELongBoolean.lbTrue : ELongBoolean.lbFalse),
                         c_o = axw.c_o,
                         Iw = axw.iw,
                         Zone = axw.zone,
                         AltitudeFactor = axw.altitudeFactor,
                         TurbulenceFactor = axw.turbulenceFactor,
-                        LoadCasePerSubStruct = (axw.separateLCsForSubstructs ? ELongBoolean.ELB_TRUE : ELongBoolean.ELB_FALSE),
+                        LoadCasePerSubStruct = (axw.separateLCsForSubstructs ? ELongBoolean.lbTrue : ELongBoolean.lbFalse),
                     };
 
                     if (axw.customDirectionalFactors)
@@ -1600,12 +1600,12 @@ namespace GrassHopperToAxisVM
                         {
                             Name = axwsubstruct.name,
                             RoofType = axwsubstruct.roofType.t,
-                            IsRelativeElevation = axwsubstruct.isRelativeElevation ? ELongBoolean.ELB_TRUE : ELongBoolean.ELB_FALSE
+                            IsRelativeElevation = axwsubstruct.isRelativeElevation ? ELongBoolean.lbTrue : ELongBoolean.lbFalse
                         };
 
                         // Internal pressure applies only to these roof types. For the others it
                         // keeps its default value.
-                        if (axwsubstruct.roofType.t == EWindStructureRoofType.EWSRT_FLAT ||
+                        if (axwsubstruct.roofType.t == EWindStructureRoofType.wsrtFlat ||
                             axwsubstruct.roofType.t == EWindStructureRoofType.EWSRT_MONO ||
                             axwsubstruct.roofType.t == EWindStructureRoofType.EWSRT_DUAL ||
                             axwsubstruct.roofType.t == EWindStructureRoofType.EWSRT_MONO_TILTED ||
@@ -1617,9 +1617,9 @@ namespace GrassHopperToAxisVM
                         if (axwsubstruct.roofType.t != EWindStructureRoofType.EWSRT_ARBITRARY_SLOPING &&
                             axwsubstruct.roofType.t != EWindStructureRoofType.EWSRT_FREESTANDING)
                         {
-                            axsargs.TorsionalEffect = (axwsubstruct.torsionalEffect ? ELongBoolean.ELB_TRUE : ELongBoolean.ELB_FALSE);
+                            axsargs.TorsionalEffect = (axwsubstruct.torsionalEffect ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
                             axsargs.FricionEffect = axwsubstruct.frictionEffect.t;
-                            if (axwsubstruct.frictionEffect.t == ERoofFrictionEffect.ERFRIC_CUSTOM)
+                            if (axwsubstruct.frictionEffect.t == ERoofFrictionEffect.RFE_CUSTOM)
                                 axsargs.CustomFriction = axwsubstruct.customFriction;
                         }
                         if (axwsubstruct.isRelativeElevation)
@@ -1628,14 +1628,14 @@ namespace GrassHopperToAxisVM
                         if (axwsubstruct.roofType.t == EWindStructureRoofType.EWSRT_DOUBLE_SKIN_CANOPY ||
                             axwsubstruct.roofType.t == EWindStructureRoofType.EWSRT_WALL_BLOCKAGE)
                         {
-                            axsargs.IsMultiSpan = axwsubstruct.isMultiSpan ? ELongBoolean.ELB_TRUE : ELongBoolean.ELB_FALSE;
+                            axsargs.IsMultiSpan = axwsubstruct.isMultiSpan ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                             if (axwsubstruct.isMultiSpan)
                             {
                                 axsargs.MultiSpanPos = axwsubstruct.multiSpanPos.t;
-                                axsargs.MultiSpanDir = axwsubstruct.xyDirection.t == EXYDirection.EXYD_X ? ERoofMultiSpanDir.ERMSD_X : ERoofMultiSpanDir.ERMSD_Y;
+                                axsargs.MultiSpanDir = axwsubstruct.xyDirection.t == EXYDirection.XYD_X ? ERoofMultiSpanDir.rmdX : ERoofMultiSpanDir.rmdY;
                             }
                         }
-                        if (axwsubstruct.roofType.t == EWindStructureRoofType.EWSRT_FLAT)
+                        if (axwsubstruct.roofType.t == EWindStructureRoofType.wsrtFlat)
                         {
                             axsargs.FlatRoofEdgeType = axwsubstruct.flatRoofEdgeType.t;
                             axsargs.FlatRoofEdgeParam = axwsubstruct.flatRoofEdgeParam;

@@ -10,7 +10,7 @@ using Rhino.Geometry;
 using AxisVM;
 using Rhino;
 using Grasshopper.Kernel.Parameters;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using System.Drawing.Imaging;
 using System.Runtime.CompilerServices;
 
@@ -43,7 +43,7 @@ namespace GrassHopperToAxisVM
                 };
                 RLine3d rline3d = new RLine3d()
                 {
-                    LineType = ELine3dType.I3D_LINE,
+                    LineType = ELine3dType.L3D_LINE,
                     P1 = rPoint3DFrom,
                     P2 = rPoint3DTo
                 };
@@ -83,12 +83,12 @@ namespace GrassHopperToAxisVM
                 //LineCurve is simple linear curve
                 if (curve.IsLinear())
                 {
-                    rline3d.LineType = ELine3dType.I3D_LINE;
+                    rline3d.LineType = ELine3dType.L3D_LINE;
                 }
                 //If circle or arc
                 else if (curve.IsArc() || curve.IsCircle())
                 {
-                    rline3d.LineType = ELine3dType.I3D_ARC;
+                    rline3d.LineType = ELine3dType.ELI3T_ARC;
 
                     Arc arc;
                     // If TryGetArc fails the line is still added as an arc, with ArcCenter and
@@ -184,14 +184,14 @@ namespace GrassHopperToAxisVM
                     // IndexOfUID maps the AxisVM UID to the current index used by Selected; the
                     // model is refreshed after each item.
                     var index = axNodes.IndexOfUID[uid];
-                    axNodes.Selected[index] = ELongBoolean.B_TRUE;
+                    axNodes.Selected[index] = ELongBoolean.lbTrue;
                     axModel.Refresh();
                 }
 
                 foreach (int uid in errorLineUIDList)
                 {
                     var index = axLines.IndexOfUID[uid];
-                    axLines.Selected[index] = ELongBoolean.B_TRUE;
+                    axLines.Selected[index] = ELongBoolean.lbTrue;
                     axModel.Refresh();
                 }
             }
@@ -199,11 +199,11 @@ namespace GrassHopperToAxisVM
             {
                 // With selection off, everything is deselected so no earlier selection is left in
                 // the model view.
-                axNodes.SelectAll(ELongBoolean.B_FALSE);
-                axLines.SelectAll(ELongBoolean.B_FALSE);
-                axDomains.SelectAllOthers(ELongBoolean.B_FALSE);
-                axDomains.SelectAllSlabs(ELongBoolean.B_FALSE);
-                axDomains.SelectAllWalls(ELongBoolean.B_FALSE);
+                axNodes.SelectAll(ELongBoolean.lbFalse);
+                axLines.SelectAll(ELongBoolean.lbFalse);
+                axDomains.SelectAllOthers(ELongBoolean.lbFalse);
+                axDomains.SelectAllSlabs(ELongBoolean.lbFalse);
+                axDomains.SelectAllWalls(ELongBoolean.lbFalse);
                 axModel.Refresh();
             }
 
@@ -374,7 +374,7 @@ namespace GrassHopperToAxisVM
                 {
 
                 }
-                else if (r.Value.axisid <= 0 && r.Value.refType.t == EReferenceType.REF_NONE)//If no axisid and none for reftype
+                else if (r.Value.axisid <= 0 && r.Value.refType.t == EReferenceType.RT_NONE)//If no axisid and none for reftype
                 {
                     geo.Add(r.Value.Clone());
                 }
@@ -385,7 +385,7 @@ namespace GrassHopperToAxisVM
                     RRefData refData = new RRefData();
 
                     //If reference is found in the model
-                    if (r.Value.axisid > 0 && r.Value.refType.t == EReferenceType.REF_NONE)
+                    if (r.Value.axisid > 0 && r.Value.refType.t == EReferenceType.RT_NONE)
                     {
                         // The type stored in the model replaces REF_NONE on the item so later runs
                         // see the real type.
@@ -398,23 +398,23 @@ namespace GrassHopperToAxisVM
                             case EReferenceType.REF_CARTESIAN:
                                 r.Value.P1 = RPoint3dToPoint3d(refData.Point.P);
                                 break;
-                            case EReferenceType.REF_VECTOR:
+                            case EReferenceType.RT_VECTOR:
                                 r.Value.P1 = RPoint3dToPoint3d(refData.Vector.P1);
                                 r.Value.P2 = RPoint3dToPoint3d(refData.Vector.P2);
                                 break;
-                            case EReferenceType.REF_AXIS:
+                            case EReferenceType.RT_AXIS:
                                 r.Value.P1 = RPoint3dToPoint3d(refData.Axis.P1);
                                 r.Value.P2 = RPoint3dToPoint3d(refData.Axis.P2);
                                 break;
-                            case EReferenceType.REF_PLANE:
+                            case EReferenceType.RT_PLANE:
                                 r.Value.P1 = RPoint3dToPoint3d(refData.Plane.P1);
                                 r.Value.P2 = RPoint3dToPoint3d(refData.Plane.P2);
                                 r.Value.P3 = RPoint3dToPoint3d(refData.Plane.P3);
                                 break;
-                            case EReferenceType.REF_BETA:
+                            case EReferenceType.RFT_BETA:
                                 r.Value.beta = refData.Beta.Beta;
                                 break;
-                            case EReferenceType.REF_NONE:
+                            case EReferenceType.RT_NONE:
                                 break;
                             default:
                                 break;
@@ -426,7 +426,7 @@ namespace GrassHopperToAxisVM
                     {
                         // Otherwise a new reference is built from the given type, setting only the
                         // data part that type uses.
-                        if (reference.ReferenceType == EReferenceType.REF_BETA)
+                        if (reference.ReferenceType == EReferenceType.RFT_BETA)
                         {
                             RRefBeta val = new RRefBeta();
                             val.Beta = r.Value.beta;
@@ -445,7 +445,7 @@ namespace GrassHopperToAxisVM
 
                         }
 
-                        if (reference.ReferenceType == EReferenceType.REF_VECTOR)
+                        if (reference.ReferenceType == EReferenceType.RT_VECTOR)
                         {
                             RRefVector val = new RRefVector()
                             {
@@ -456,7 +456,7 @@ namespace GrassHopperToAxisVM
                             refData.Vector = val;
                         }
 
-                        if (reference.ReferenceType == EReferenceType.REF_AXIS)
+                        if (reference.ReferenceType == EReferenceType.RT_AXIS)
                         {
                             RRefAxis val = new RRefAxis()
                             {
@@ -467,7 +467,7 @@ namespace GrassHopperToAxisVM
                             refData.Axis = val;
                         }
 
-                        if (reference.ReferenceType == EReferenceType.REF_PLANE)
+                        if (reference.ReferenceType == EReferenceType.RT_PLANE)
                         {
                             RRefPlane val = new RRefPlane()
                             {
@@ -527,7 +527,7 @@ namespace GrassHopperToAxisVM
 
             // Empty storeys are removed after all storeys are created, and their count is reported
             // as a note.
-            var emptyStorey = axStoreys.HasEmptyStorey == ELongBoolean.B_TRUE;
+            var emptyStorey = axStoreys.HasEmptyStorey == ELongBoolean.lbTrue;
             if (emptyStorey)
             {
                 int integer = axStoreys.DeleteEmptyStoreys();

@@ -5,19 +5,13 @@ using Grasshopper.Kernel;
 using AxisVM;
 using Rhino.Geometry;
 using System.ComponentModel;
-using AxisVMToGH;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using Rhino.Geometry.Collections;
-using Eto.Drawing;
 using System.Security.Cryptography;
 using Grasshopper.Kernel.Parameters;
 using Grasshopper;
 using System.Drawing.Printing;
 using Grasshopper.Kernel.Components;
-using PanelDesignerGhComponent;
-using PanelDesignerApi.Interfaces;
-using PanelDesignerApi.Implementations;
-using AdSecGHParameters;
 
 namespace GrassHopperToAxisVM
 {
@@ -80,7 +74,7 @@ namespace GrassHopperToAxisVM
           // without a null check.
           Initialize(axData.Value.filePath);
           initializeOnRequest = false;
-          axApp.Visible = ELongBoolean.B_TRUE;
+          axApp.Visible = ELongBoolean.lbTrue;
         }
         // Without a connection nothing can be sent, so the run ends quietly.
         if (axApp == null)
@@ -582,7 +576,7 @@ namespace GrassHopperToAxisVM
             // Merges nodes closer than 0.001 model units; in incremental mode the stored ids are
             // not refreshed afterwards.
             if (axData.Value.checkDouble)
-              axNodes.Check(0.001, ELongBoolean.B_TRUE, ELongBoolean.B_TRUE);
+              axNodes.Check(0.001, ELongBoolean.lbTrue, ELongBoolean.lbTrue);
 
             axModel.EndUpdate();
           }
@@ -743,7 +737,7 @@ namespace GrassHopperToAxisVM
 
             // A positive return is taken as the number of selected members; mesh deletion runs
             // only then.
-            int int_error = axMembers.SelectArray(IDS_members.ToArray(), ELongBoolean.B_TRUE, ELongBoolean.B_TRUE);
+            int int_error = axMembers.SelectArray(IDS_members.ToArray(), ELongBoolean.lbTrue, ELongBoolean.lbTrue);
             if (int_error < 0) AddError(Converter.GetErrorEnumMember<EGeneralError>(int_error), "Member Mesh", "Error during selecting members for deleting the mesh.");
             axModel.Refresh();
 
@@ -760,7 +754,7 @@ namespace GrassHopperToAxisVM
             {
               // On a COM exception the selection is undone so the model is not left with members
               // selected.
-              axMembers.SelectArray(IDS_members.ToArray(), ELongBoolean.B_FALSE, ELongBoolean.B_TRUE);
+              axMembers.SelectArray(IDS_members.ToArray(), ELongBoolean.lbFalse, ELongBoolean.lbTrue);
               axModel.Refresh();
             }
 
@@ -859,7 +853,7 @@ namespace GrassHopperToAxisVM
             // Delete all nodes in current model
             if (removeAllNodes && axNodes.Count > 0)
             {
-              axNodes.SelectAll(ELongBoolean.B_TRUE);
+              axNodes.SelectAll(ELongBoolean.lbTrue);
               axNodes.DeleteSelected();
             }
 
@@ -1104,7 +1098,7 @@ namespace GrassHopperToAxisVM
               {
                 // Node merging also renumbers nodes, so all recorded node ids are rebuilt right
                 // after.
-                axNodes.Check(0.001, ELongBoolean.B_TRUE, ELongBoolean.B_TRUE);
+                axNodes.Check(0.001, ELongBoolean.lbTrue, ELongBoolean.lbTrue);
                 UpdateAllNodeIDs();
               }
               catch (Exception ex)
@@ -1141,8 +1135,8 @@ namespace GrassHopperToAxisVM
             {
               // Saving happens inside the update bracket; a failed save is reported and the run
               // continues.
-              var saveResult = axModel.SaveToFile(appData.ModelFilePath, ELongBoolean.B_TRUE);
-              if (saveResult == ELongBoolean.B_FALSE)
+              var saveResult = axModel.SaveToFile(appData.ModelFilePath, ELongBoolean.lbTrue);
+              if (saveResult == ELongBoolean.lbFalse)
                 AddError(null, "Save model", "Model could not be saved to " + appData.ModelFilePath + ".");
             }
 

@@ -243,7 +243,7 @@ namespace GrassHopperToAxisVM
                 // The ST1 load case is kept in the model; only its loads are removed.
                 if (lc_sent[i].lcName != "ST1")
                 {
-                    var err1_lcs = axLoadcases.Delete_V153(axisID, ELongBoolean.B_TRUE, ELongBoolean.B_TRUE);                                                                                                              //delete loadcases
+                    var err1_lcs = axLoadcases.Delete_V153(axisID, ELongBoolean.lbTrue, ELongBoolean.lbTrue);                                                                                                              //delete loadcases
                     if (err1_lcs <= 0) AddError(Converter.GetErrorEnumMember<ELoadCasesError>(err1_lcs), "Loadcase", $"Deletion of the loadcase {lc_sent[i].lcName} failed.", "");
                 }
             }
@@ -299,7 +299,7 @@ namespace GrassHopperToAxisVM
                 {
                     if (axLoadcases.get_Name(run) == "ST1" && axLoadcases.get_LoadCount(run) == 0 && axLoadcases.get_GroupID(run) == 0)
                     {
-                        var err = axLoadcases.Delete_V153(run, ELongBoolean.B_FALSE, ELongBoolean.B_FALSE);
+                        var err = axLoadcases.Delete_V153(run, ELongBoolean.lbFalse, ELongBoolean.lbFalse);
                         if (err <= 0) AddError(Converter.GetErrorEnumMember<ELoadCasesError>(err), "Loadcase", "Deletion of the empty ST1 loadcase failed.", "");
                         else changedSomething = true;
                     }
@@ -446,7 +446,7 @@ namespace GrassHopperToAxisVM
                     }
                     else if (sp.NNType == ESpringParNNType.SPNN_NONLINEAR)
                     {
-                        sp.NLESimplified = data.nleSimplified ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
+                        sp.NLESimplified = data.nleSimplified ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                         sp.NonLinearity = data.springNonlinearity.t;
                         sp.NLDefType = data.springNLDefType.t;
                         sp.MatrixType = data.springStiffnessType.t;
@@ -454,8 +454,8 @@ namespace GrassHopperToAxisVM
                         {
                             sp.K_T = data.k_T;
                             sp.K_C = data.k_C;
-                            sp.ResistanceDef_T = data.resistanceDef_T ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
-                            sp.ResistanceDef_C = data.resistanceDef_C ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
+                            sp.ResistanceDef_T = data.resistanceDef_T ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
+                            sp.ResistanceDef_C = data.resistanceDef_C ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                             sp.TangentStiffness_T = data.tangentStiffness_T;
                             sp.TangentStiffness_C = data.tangentStiffness_C;
                             sp.Resistance_T = data.resistance_T;
@@ -468,7 +468,7 @@ namespace GrassHopperToAxisVM
                     {
                         // Simplified nonlinear behaviour is always switched off for plastic
                         // springs.
-                        sp.NLESimplified = ELongBoolean.B_FALSE;
+                        sp.NLESimplified = ELongBoolean.lbFalse;
                         sp.NonLinearity = data.springNonlinearity.t;
                         sp.NLDefType = data.springNLDefType.t;
                         sp.MatrixType = data.springStiffnessType.t;
@@ -479,8 +479,8 @@ namespace GrassHopperToAxisVM
                             // The plastic model uses the tension stiffness for compression as
                             // well, and resistance is always defined on both sides.
                             sp.K_C = data.k_T;
-                            sp.ResistanceDef_T = ELongBoolean.B_TRUE;
-                            sp.ResistanceDef_C = ELongBoolean.B_TRUE;
+                            sp.ResistanceDef_T = ELongBoolean.lbTrue;
+                            sp.ResistanceDef_C = ELongBoolean.lbTrue;
                             sp.TangentStiffness_T = data.tangentStiffness_T;
                             sp.TangentStiffness_C = data.tangentStiffness_C;
                             sp.Resistance_T = data.resistance_T;

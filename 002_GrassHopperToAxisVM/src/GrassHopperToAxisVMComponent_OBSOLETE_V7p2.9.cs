@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Grasshopper.Kernel;
 using AxisVM;
-using GrassHopperToAxisVM.Params;
 using System.ComponentModel;
 using Grasshopper.Kernel.Special;
 using Grasshopper.GUI;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Grasshopper.Kernel.Types;
 using Rhino.Geometry;
 using System.Windows.Forms;
@@ -23,7 +22,7 @@ namespace GrassHopperToAxisVM
         /// created IDs. Input supports are also changed in place: their ID lists are cleared and
         /// refilled, and line supports get their axisid overwritten.
         /// </summary>
-        public List<AxisSupports> DrawSupports(List<AxisSupports> sup)
+        public List<Structs.AxisSupports> DrawSupports(List<AxisSupports> sup)
         {
             // These output arrays are declared once outside the loop and passed by ref to every
             // bulk call, so after a failed call they may still hold IDs from an earlier call; the
@@ -32,19 +31,19 @@ namespace GrassHopperToAxisVM
             Array axLineIDs = null;
             Array axPasternakIDs = null;
 
-            List<AxisSupports> axSupports = new List<AxisSupports>();
+            List<Structs.AxisSupports> axSupports = new List<Structs.AxisSupports>();
             // An empty input list returns an empty list; nothing is sent.
             for (int s = 0; s < sup.Count; s++)
             {
-                List<AxisNodalSupport> axNodal = new List<AxisNodalSupport>();
-                List<AxisLineSupport> axLine = new List<AxisLineSupport>();
+                List<Structs.AxisNodalSupport> axNodal = new List<Structs.AxisNodalSupport>();
+                List<Structs.AxisLineSupport> axLine = new List<Structs.AxisLineSupport>();
                 List<RBulkMemberSupport> list_1 = new List<RBulkMemberSupport>();
                 List<RBulkMemberWSSupport> list_2 = new List<RBulkMemberWSSupport>();
-                List<AxisSurfaceSupport> axSurface = new List<AxisSurfaceSupport>();
+                List<Structs.AxisSurfaceSupport> axSurface = new List<Structs.AxisSurfaceSupport>();
 
                 for (int n = 0; n < sup[s].Value.nodalSupports.Count; n++)
                 {
-                    AxisNodalSupport supp = sup[s].Value.nodalSupports[n];
+                    Structs.AxisNodalSupport supp = sup[s].Value.nodalSupports[n];
                     // Cleared first so a support sent again does not keep IDs from an earlier run;
                     // if every add fails, the list stays empty.
                     supp.axisid.Clear();
@@ -167,7 +166,7 @@ namespace GrassHopperToAxisVM
                 // Pasternak call.
                 for (int i = 0; i < sup[s].Value.lineSupports.Count; i++)
                 {
-                    AxisLineSupport lSup = sup[s].Value.lineSupports[i];
+                    Structs.AxisLineSupport lSup = sup[s].Value.lineSupports[i];
                     // Set to -100 before sending; a support that is skipped or gets no returned ID
                     // keeps this value in the input list and is left out of the returned list.
                     lSup.axisid = -100;
@@ -360,7 +359,7 @@ namespace GrassHopperToAxisVM
                 // both domain kinds.
                 for (int n = 0; n < sup[s].Value.surfaceSupports.Count; n++)
                 {
-                    AxisSurfaceSupport supp = sup[s].Value.surfaceSupports[n];
+                    Structs.AxisSurfaceSupport supp = sup[s].Value.surfaceSupports[n];
                     // Both ID lists are cleared so a support sent again does not accumulate stale
                     // IDs.
                     supp.axisid_d.Clear();
@@ -460,7 +459,7 @@ namespace GrassHopperToAxisVM
                 }
                 // Every input set produces exactly one output entry, even when all three of its
                 // lists end up empty.
-                axSupports.Add(new AxisSupports(axNodal, axLine, axSurface));
+                axSupports.Add(new Structs.AxisSupports(axNodal, axLine, axSurface));
 
             }
             return axSupports;
@@ -550,21 +549,21 @@ namespace GrassHopperToAxisVM
         List<AxisMember> meshSurfaces_sent = new List<AxisMember>();
         List<AxisMember> meshDomains_sent = new List<AxisMember>();
         List<AxisMember> meshEdges_sent = new List<AxisMember>();
-        List<AxLoadCase> lc_sent = new List<AxLoadCase>();
-        List<AxLoadGroup> lg_sent = new List<AxLoadGroup>();
-        List<AxLoadCombination> lco_sent = new List<AxLoadCombination>();
-        List<AxLoadPanel> lp_sent = new List<AxLoadPanel>();
+        List<Structs.AxLoadCase> lc_sent = new List<Structs.AxLoadCase>();
+        List<Structs.AxLoadGroup> lg_sent = new List<Structs.AxLoadGroup>();
+        List<Structs.AxLoadCombination> lco_sent = new List<Structs.AxLoadCombination>();
+        List<Structs.AxLoadPanel> lp_sent = new List<Structs.AxLoadPanel>();
         List<AxisMember> domains_sent = new List<AxisMember>();
 
-        List<AxisSupports> supports_sent = new List<AxisSupports>();
-        List<AxRigidBody> rigidbodies_sent = new List<AxRigidBody>();
-        List<AxEdgeConnection> edgeconnections_sent = new List<AxEdgeConnection>();
-        List<AxDiaphragm> diaphragms_sent = new List<AxDiaphragm>();
-        List<AxReference> references_sent = new List<AxReference>();
-        List<AxLink> links_sent = new List<AxLink>();
-        List<AxSpringCharacteristics> springChars_sent = new List<AxSpringCharacteristics>();
-        List<AxMeshSettings> meshSettings_sent = new List<AxMeshSettings>();
-        List<AxStorey> storeys_sent = new List<AxStorey>();
+        List<Structs.AxisSupports> supports_sent = new List<Structs.AxisSupports>();
+        List<Structs.AxRigidBody> rigidbodies_sent = new List<Structs.AxRigidBody>();
+        List<Structs.AxEdgeConnection> edgeconnections_sent = new List<Structs.AxEdgeConnection>();
+        List<Structs.AxDiaphragm> diaphragms_sent = new List<Structs.AxDiaphragm>();
+        List<Structs.AxReference> references_sent = new List<Structs.AxReference>();
+        List<Structs.AxLink> links_sent = new List<Structs.AxLink>();
+        List<Structs.AxSpringCharacteristics> springChars_sent = new List<Structs.AxSpringCharacteristics>();
+        List<Structs.AxMeshSettings> meshSettings_sent = new List<Structs.AxMeshSettings>();
+        List<Structs.AxStorey> storeys_sent = new List<Structs.AxStorey>();
 
         /// <summary>
         /// Name, nickname, description, category and subcategory under which the component is

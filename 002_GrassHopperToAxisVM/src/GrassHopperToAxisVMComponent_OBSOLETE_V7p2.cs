@@ -15,33 +15,23 @@ using ELoadCoordinateSystem = AxisVM.ELoadCoordinateSystem;
 using ELoadCoordinateSystem_V17 = AxisVM.ELoadCoordinateSystem_V17;
 using static GrassHopperToAxisVM.Structs;
 using static GrassHopperToAxisVM.Converter;
-using static GrassHopperToAxisVM.Converter_deprecated;
 using Rhino.Collections;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using Grasshopper;
 using Grasshopper.Kernel.Special;
-using AXISVMOperations;
-using AXISVMOperations.MaterialAddition;
-using SoldeTec;
 using System.Collections.Concurrent;
 using Grasshopper.Kernel.Undo;
 using Grasshopper.Kernel.Undo.Actions;
+using IndexPair = Rhino.IndexPair;
 
 // Suppress obsolete warnings for internal usage of deprecated classes
 #pragma warning disable CS0612, CS0618
 
 namespace GrassHopperToAxisVM
 {
-    public class GrassHopperToAxisVMComponent_OBSOLETE_V7p2: AxGH_Component
+    public partial class GrassHopperToAxisVMComponent_OBSOLETE_V7p2: AxGH_Component
     {
-        bool sendOnlyChanges = false;
-        AxisVMNodes axNodes;
-        AxisVMLines axLines;
-        AxisVMMembers axMembers;
-        AxisVMSurfaces axSurfaces;
-        List<AxisMember> lines_sent;
-        List<AxisMember> meshSurfaces_sent;
         #region geometry
 
         public List<AxisMember> DrawPoints(List<AxisPoint> lista1)
@@ -83,7 +73,7 @@ namespace GrassHopperToAxisVM
                 point.Value.AddPointUIDs(GetPointUIDs(newIDs));
 
                 // Nodal DOF
-                if (point.Value.dof.t != ENodalDOF.NODAL_DOF_NONE)
+                if (point.Value.dof.t != EDegreeOfFreedom.DOF_NOT_RELEVANT)
                 {
                     List<int> dofs = new List<int>();
                     for (int j = 0; j < point.Value.point.Count; j++)
@@ -128,7 +118,7 @@ namespace GrassHopperToAxisVM
                     lineToSend.Value.axisUID_point = foundLine.axisUID_point;
                     lineToSend.Value.axisUID_line = foundLine.axisUID_line;
                     RLineAttr_V161 lineAttr = new RLineAttr_V161();
-                    if (lineToSend.Value.lineType.t == ELineType.LINE_BEAM || lineToSend.Value.lineType.t == ELineType.LINE_BAR || lineToSend.Value.lineType.t == ELineType.LINE_CABLE || lineToSend.Value.lineType.t == ELineType.LINE_TENSION_ONLY)
+                    if (lineToSend.Value.lineType.t == ELineType.LT_BEAM || lineToSend.Value.lineType.t == ELineType.LT_TRUSS || lineToSend.Value.lineType.t == ELineType.LT_CABLE || lineToSend.Value.lineType.t == ELineType.LT_CABLE)
                     {
                         SetLineExtended(lineToSend.Value, ref lineAttr);
                         Array memberArray = null, allIDs;
@@ -139,7 +129,7 @@ namespace GrassHopperToAxisVM
                         List<int> ids = new List<int>();
                         // Cables, and lines without createMember, get one member per line. Other
                         // beam-like types are joined into one member over all their lines.
-                        if (lineToSend.Value.createMember && lineToSend.Value.lineType.t != ELineType.LINE_CABLE)
+                        if (lineToSend.Value.createMember && lineToSend.Value.lineType.t != ELineType.LT_CABLE)
                         {
                             memberArray = lineToSend.Value.axisid_line.ToArray();
 
@@ -159,7 +149,7 @@ namespace GrassHopperToAxisVM
                             // A line previously sent as a cable got one member per line. Switching
                             // it to a merged member therefore recreates members instead of reusing
                             // the old IDs.
-                            if(wasZero || foundLine.lineType.t == ELineType.LINE_CABLE)
+                            if(wasZero || foundLine.lineType.t == ELineType.LT_CABLE)
                             {
                                 lineToSend.Value.ClearMemberIDs();
                                 lineToSend.Value.ClearMemberUIDs();
@@ -207,16 +197,16 @@ namespace GrassHopperToAxisVM
                             lineToSend.Value.AddMemberUIDs(axMembers.get_UID(mID));
                         }
                     }
-                    else if (lineToSend.Value.lineType.t == ELineType.LINE_SPRING)
+                    else if (lineToSend.Value.lineType.t == ELineType.LT_SPRING)
                         SetLineSpring(lineToSend.Value, ref lineAttr);
-                    else if (lineToSend.Value.lineType.t == ELineType.LINE_GAP)
+                    else if (lineToSend.Value.lineType.t == ELineType.LT_GAP)
                         SetLineGap(lineToSend.Value, ref lineAttr);
                     else
                         AddError(null, "Line", "the selected Line Type is invalid for this operation.", "");
                     #endregion
                     
                     /* attr beallitasa*/
-                    if (lineToSend.Value.lineType.t == ELineType.LINE_SPRING || lineToSend.Value.lineType.t == ELineType.LINE_GAP || lineToSend.Value.lineType.t == ELineType.LINE_TENSION_ONLY)
+                    if (lineToSend.Value.lineType.t == ELineType.LT_SPRING || lineToSend.Value.lineType.t == ELineType.LT_GAP || lineToSend.Value.lineType.t == ELineType.LT_CABLE)
                     {
                         // updating line attributes
                         List<RLineAttr_V161> lineAttrs = new List<RLineAttr_V161>();
@@ -291,10 +281,10 @@ namespace GrassHopperToAxisVM
                         data.NodeId1 = nodeIds1[i];
                         data.NodeId2 = nodeIds2[i];
                         if (line.IsLinear())
-                            data.GeomType = ELineGeomType.LINE_GEOM_LINE;
+                            data.GeomType = ELineGeomType.lgtStraightLine;
                         else if (line.IsArc() || line.IsCircle())
                         {
-                            data.GeomType = ELineGeomType.LINE_GEOM_CIRCLE_ARC;
+                            data.GeomType = ELineGeomType.lgtCircleArc;
                             RCircleArcGeomData circleData = new RCircleArcGeomData();
                             Rhino.Geometry.Arc arc;
                             // If the arc cannot be extracted, the circle data is left at its
@@ -330,14 +320,14 @@ namespace GrassHopperToAxisVM
                     lineToSend.Value.ClearMemberIDs();
                     lineToSend.Value.ClearMemberUIDs();
                     RLineAttr_V161 lineAttr = new RLineAttr_V161();
-                    if (lineToSend.Value.lineType.t == ELineType.LINE_BEAM || lineToSend.Value.lineType.t == ELineType.LINE_BAR || lineToSend.Value.lineType.t == ELineType.LINE_CABLE || lineToSend.Value.lineType.t == ELineType.LINE_TENSION_ONLY )
+                    if (lineToSend.Value.lineType.t == ELineType.LT_BEAM || lineToSend.Value.lineType.t == ELineType.LT_TRUSS || lineToSend.Value.lineType.t == ELineType.LT_CABLE || lineToSend.Value.lineType.t == ELineType.LT_CABLE )
                     {
                         SetLineExtended(lineToSend.Value, ref lineAttr);
                         Array memberArray = null;
                         List<int> ids = new List<int>();
                         // Same rule as for resent lines: cables are never merged, so each cable
                         // line becomes its own member.
-                        if(lineToSend.Value.createMember && lineToSend.Value.lineType.t != ELineType.LINE_CABLE)
+                        if(lineToSend.Value.createMember && lineToSend.Value.lineType.t != ELineType.LT_CABLE)
                         {
                             memberArray = lineToSend.Value.axisid_line.ToArray();
                             ids = SetUpStructuralMembers(memberArray, lineAttr);
@@ -359,15 +349,15 @@ namespace GrassHopperToAxisVM
                         }
                         
                     }
-                    else if (lineToSend.Value.lineType.t == ELineType.LINE_SPRING)
+                    else if (lineToSend.Value.lineType.t == ELineType.LT_SPRING)
                         SetLineSpring(lineToSend.Value, ref lineAttr);
-                    else if (lineToSend.Value.lineType.t == ELineType.LINE_GAP)
+                    else if (lineToSend.Value.lineType.t == ELineType.LT_GAP)
                         SetLineGap(lineToSend.Value, ref lineAttr);
                     else
                         AddError(null, "Line", "The selected Line Type is invalid for this operation.", "");
 
                     /* attr beallitasa*/
-                    if (lineToSend.Value.lineType.t == ELineType.LINE_SPRING || lineToSend.Value.lineType.t == ELineType.LINE_GAP)
+                    if (lineToSend.Value.lineType.t == ELineType.LT_SPRING || lineToSend.Value.lineType.t == ELineType.LT_GAP)
                     {
                         // updating line attributes
                         List<RLineAttr_V161> lineAttrs = new List<RLineAttr_V161>();
@@ -473,7 +463,7 @@ namespace GrassHopperToAxisVM
                     }
                     else
                     {
-                        Material defaultMat = Material.Default;
+                        Structs.Material defaultMat = Structs.Material.Default;
                         rSurfaceAttr.MaterialId = (defaultMat.GenMat(this));
                     }
                     // A thickness of exactly 0 is treated as unset, and the default mesh thickness
@@ -522,7 +512,7 @@ namespace GrassHopperToAxisVM
                     }
                     else
                     {
-                        Material defaultMat = Material.Default;
+                        Structs.Material defaultMat = Structs.Material.Default;
                         rSurfaceAttr.MaterialId = (defaultMat.GenMat(this));
                     }
                     if (item.Value.thickness != 0.0)
@@ -591,7 +581,7 @@ namespace GrassHopperToAxisVM
                     for (int i = 0; i < edges.Count; i++)
                     {
                         RLineData edge = new RLineData();
-                        edge.GeomType = ELineGeomType.LINE_GEOM_LINE;
+                        edge.GeomType = ELineGeomType.lgtStraightLine;
 
                         int[] connectedFaceIDs = edges.GetConnectedFaces(i);
 

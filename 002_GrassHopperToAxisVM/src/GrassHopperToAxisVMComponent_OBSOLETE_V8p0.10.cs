@@ -1,11 +1,9 @@
-using AxisUtils;
 using AxisVM;
 using Grasshopper.GUI;
 using Grasshopper.GUI.Canvas;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Parameters;
 using GrassHopperToAxisVM.Properties;
-using GrassHopperUtils;
 using Rhino.Geometry;
 using System;
 using System.Collections.Generic;

@@ -208,8 +208,8 @@ namespace GrassHopperToAxisVM
                 // combination is already an error after the loop.
                 if (!(links_NNexists & links_LLexists) && referenceItem.SelectItemType == GHAxSelectItemType.sitLink)
                 {
-                    links_NNexists = links_NNexists || branch.Any(x => ((x as AxLink).Value).linkType.t == ELineType.LT_NLINK);
-                    links_LLexists = links_LLexists || branch.Any(x => ((x as AxLink).Value).linkType.t == ELineType.LT_LLINK);
+                    links_NNexists = links_NNexists || branch.Any(x => ((x as AxLink).Value).linkType.t == ELineType.LT_NN_LINK);
+                    links_LLexists = links_LLexists || branch.Any(x => ((x as AxLink).Value).linkType.t == ELineType.LT_LL_LINK);
                 }
                 else if (referenceItem.SelectItemType == GHAxSelectItemType.sitMember)
                 {
@@ -281,7 +281,7 @@ namespace GrassHopperToAxisVM
             // The prefix is taken from the reference item alone; the checks above make it hold for
             // the whole input.
             if (referenceItem.SelectItemType == GHAxSelectItemType.sitLink)
-                prefix = (referenceItem as Structs.AxLink).linkType.t == ELineType.LT_NLINK ? "NN " : "LL ";
+                prefix = (referenceItem as Structs.AxLink).linkType.t == ELineType.LT_NN_LINK ? "NN " : "LL ";
             else if (referenceItem.SelectItemType == GHAxSelectItemType.sitDomain)
             {
                 Structs.DomainType dt = (referenceItem as Structs.AxisDomain).TYPE;

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Enum = System.Enum;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using Mesh = Rhino.Geometry.Mesh;
 using Point3d = Rhino.Geometry.Point3d;
 using Rhino.Geometry.Collections;
@@ -46,10 +46,10 @@ namespace GrassHopperToAxisVM
                     // A reference is set only when it is present, differs from the default and has
                     // a nonzero model id. Otherwise the attribute's own reference is left as it
                     // is.
-                    if (refX != null && !refX.Equals(AxReference.Default) && refX.axisid != 0)
+                    if (refX != null && !refX.Equals(Structs.AxReference.Default) && refX.axisid != 0)
                         attribute.RefXId = refX.axisid;
                     var refZ = member.Value.refZ;
-                    if (refZ != null && !refZ.Equals(AxReference.Default) && refZ.axisid != 0)
+                    if (refZ != null && !refZ.Equals(Structs.AxReference.Default) && refZ.axisid != 0)
                         attribute.RefZId = refZ.axisid;
 
                     // Every domain of the mesh gets the same attribute, one entry per stored
@@ -82,10 +82,10 @@ namespace GrassHopperToAxisVM
                     attribute.SurfaceType = member.Value.surfaceType.t;
 
                     var refX = member.Value.refX;
-                    if (refX != null && !refX.Equals(AxReference.Default) && refX.axisid != 0)
+                    if (refX != null && !refX.Equals(Structs.AxReference.Default) && refX.axisid != 0)
                         attribute.RefXId = refX.axisid;
                     var refZ = member.Value.refZ;
-                    if (refZ != null && !refZ.Equals(AxReference.Default) && refZ.axisid != 0)
+                    if (refZ != null && !refZ.Equals(Structs.AxReference.Default) && refZ.axisid != 0)
                         attribute.RefZId = refZ.axisid;
 
                     //Points - send
@@ -139,7 +139,7 @@ namespace GrassHopperToAxisVM
                     for (int i = 0; i < edges.Count; i++)
                     {
                         RLineData line = new RLineData();
-                        line.GeomType = ELineGeomType.ELG_LINE;
+                        line.GeomType = ELineGeomType.lgtStraightLine;
 
                         int[] faceIndeces = edges.GetConnectedFaces(i);
                         foreach (int j in faceIndeces)
@@ -265,7 +265,7 @@ namespace GrassHopperToAxisVM
                             // Only beam, cable and undefined types take the material, the
                             // cross-section and the reference. Any other line type is stored as a
                             // spring.
-                            if (member.Value.lineType.t == ELineType.LT_BEAM || member.Value.lineType.t == ELineType.LT_CABLE || member.Value.lineType.t == ELineType.LT_UNDEFINED)
+                            if (member.Value.lineType.t == ELineType.LT_BEAM || member.Value.lineType.t == ELineType.LT_CABLE || member.Value.lineType.t == ELineType.LT_SIMPLELINE)
                             {
                                 attributes[cnt].LineType = member.Value.lineType.t;
                                 attributes[cnt].MaterialIndex = mind;
@@ -273,7 +273,7 @@ namespace GrassHopperToAxisVM
                                 attributes[cnt].StartCrossSectionIndex = crind;
 
                                 var refZ = member.Value.refZ;
-                                if (refZ != null && !refZ.Equals(AxReference.Default) && refZ.axisid != 0)
+                                if (refZ != null && !refZ.Equals(Structs.AxReference.Default) && refZ.axisid != 0)
                                     attributes[cnt].Reference = refZ.axisid;
                             }
                             else attributes[cnt].LineType = ELineType.LT_SPRING;
@@ -337,7 +337,7 @@ namespace GrassHopperToAxisVM
                     for (int i = 0; i < edges.Count; i++)
                     {
                         RLineData line = new RLineData();
-                        line.GeomType = ELineGeomType.ELG_LINE;
+                        line.GeomType = ELineGeomType.lgtStraightLine;
 
                         int[] faceIndeces = edges.GetConnectedFaces(i);
                         foreach (int j in faceIndeces)
@@ -375,7 +375,7 @@ namespace GrassHopperToAxisVM
                         for (int cnt3 = 0; cnt3 < edges.Count; cnt3++)
                         {
 
-                            if (member.Value.lineType.t == ELineType.LT_BEAM || member.Value.lineType.t == ELineType.LT_CABLE || member.Value.lineType.t == ELineType.LT_UNDEFINED)
+                            if (member.Value.lineType.t == ELineType.LT_BEAM || member.Value.lineType.t == ELineType.LT_CABLE || member.Value.lineType.t == ELineType.LT_SIMPLELINE)
                             {
                                 attributes[cnt3].LineType = member.Value.lineType.t;
                                 attributes[cnt3].MaterialIndex = mind;
@@ -384,7 +384,7 @@ namespace GrassHopperToAxisVM
 
 
                                 var refZ = member.Value.refZ;
-                                if (refZ != null && !refZ.Equals(AxReference.Default) && refZ.axisid != 0)
+                                if (refZ != null && !refZ.Equals(Structs.AxReference.Default) && refZ.axisid != 0)
                                     attributes[cnt3].Reference = refZ.axisid;
                             }
                             else attributes[cnt3].LineType = ELineType.LT_SPRING;

@@ -2,7 +2,7 @@ using AxisVM;
 using Grasshopper.Kernel;
 using Rhino.Geometry.Collections;
 using Rhino.Geometry;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -38,16 +38,16 @@ namespace GrassHopperToAxisVM
                 if (ax.Value.thickness.thicknesses.x != default) sp.Thickness = ax.Value.thickness.thicknesses.x;
                 else sp.Thickness = Structs.AxDomainThickness.Default.thicknesses.x;
                 sp.SurfaceType = ax.Value.surfaceType.t;
-                AxReference rx = ax.Value.refX;
+                Structs.AxReference rx = ax.Value.refX;
                 // Reference axes are set only when they differ from the default and have a nonzero
                 // id. Otherwise the surface attribute keeps whatever reference the program assigns
                 // itself.
-                if (rx != null && !rx.Equals(AxReference.Default))
+                if (rx != null && !rx.Equals(Structs.AxReference.Default))
                 {
                     if (rx.axisid != 0) sp.RefXId = rx.axisid;
                 }
-                AxReference rz = ax.Value.refZ;
-                if (rz != null && !rz.Equals(AxReference.Default))
+                Structs.AxReference rz = ax.Value.refZ;
+                if (rz != null && !rz.Equals(Structs.AxReference.Default))
                 {
                     if (rz.axisid != 0) sp.RefZId = rz.axisid;
                 }
@@ -266,7 +266,7 @@ namespace GrassHopperToAxisVM
                     if (ax.Value.thickness != null && ax.Value.thickness.type.t != default)
                     {
                         // SetVariableThickness
-                        AxDomainThickness dt = ax.Value.thickness;
+                        Structs.AxDomainThickness dt = ax.Value.thickness;
                         RDomainVariableThickness ri;
                         ri = new RDomainVariableThickness
                         {

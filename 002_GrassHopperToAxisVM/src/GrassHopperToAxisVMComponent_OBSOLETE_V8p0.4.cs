@@ -83,22 +83,22 @@ namespace GrassHopperToAxisVM
 
             // A space cable only has its type set; none of the material, section, release or
             // eccentricity data below is applied to it.
-            if (lista_x.lineType.t == AxisVM.ELineType.I3LT_SpaceCableStructure)
-                attr.LineType = AxisVM.ELineType.I3LT_SpaceCableStructure;
+            if (lista_x.lineType.t == AxisVM.ELineType.LT_CABLE)
+                attr.LineType = AxisVM.ELineType.LT_CABLE;
             else if (mtId > 0 && csIdStart > 0)
             {
                 attr.LineType = lista_x.lineType.t;
                 attr.MaterialIndex = mtId;
                 attr.EndCrossSectionIndex = csIdEnd;
                 attr.StartCrossSectionIndex = csIdStart;
-                attr.LocalXOrientation = lista_x.localXOrientation == null ? AxisVM.EMemberLocXOrientation.I3MLX_Cross : lista_x.localXOrientation.t;
+                attr.LocalXOrientation = lista_x.localXOrientation == null ? AxisVM.EMemberLocXOrientation.MLXO_LINE : lista_x.localXOrientation.t;
                 SetLineReleases(lista_x, ref attr);
                 // The warping (7th) degree of freedom is written only for general beams; other
                 // types keep the attribute's existing value.
-                if (attr.LineType == AxisVM.ELineType.I3LT_GeneralBeam)
-                    attr.Beam7DOF = lista_x.beam7DOF ? AxisVM.ELongBoolean.I3BOOL_True : AxisVM.ELongBoolean.I3BOOL_False;
+                if (attr.LineType == AxisVM.ELineType.LT_BEAM)
+                    attr.Beam7DOF = lista_x.beam7DOF ? AxisVM.ELongBoolean.lbTrue : AxisVM.ELongBoolean.lbFalse;
                 SetLineEccentricity(lista_x.eccentricity, ref attr);
-                if (attr.LineType == AxisVM.ELineType.I3LT_Truss)
+                if (attr.LineType == AxisVM.ELineType.LT_TRUSS)
                     attr.TrussType = lista_x.trussType.t;
                 attr.ContourColor = lista_x.contourcolor;
                 attr.MaterialColor = lista_x.materialcolor;
@@ -160,27 +160,27 @@ namespace GrassHopperToAxisVM
             int zz_funcId = releases.zz.func.axisid;
             int ew_funcId = releases.ew.func.axisid;
 
-            if (x_funcId > 0 && axSpringParams[x_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.I3SPD_Translational)
+            if (x_funcId > 0 && axSpringParams[x_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.SPRPRM_TRANSLATIONAL)
                 AddError(null, "Beam End Release", $"DOF mismatch: spring characteristics #{x_funcId} is not translational " +
                     $"but it is assigned to a translational DOF (X) of a beam end release. Use a translational characteristic instead.", "");
-            if (y_funcId > 0 && axSpringParams[y_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.I3SPD_Translational)
+            if (y_funcId > 0 && axSpringParams[y_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.SPRPRM_TRANSLATIONAL)
                 AddError(null, "Beam End Release", $"DOF mismatch: spring characteristics #{y_funcId} is not translational " +
                     $"but it is assigned to a translational DOF (Y) of a beam end release. Use a translational characteristic instead.", "");
-            if (z_funcId > 0 && axSpringParams[z_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.I3SPD_Translational)
+            if (z_funcId > 0 && axSpringParams[z_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.SPRPRM_TRANSLATIONAL)
                 AddError(null, "Beam End Release", $"DOF mismatch: spring characteristics #{z_funcId} is not translational " +
                     $"but it is assigned to a translational DOF (Z) of a beam end release. Use a translational characteristic instead.", "");
-            if (xx_funcId > 0 && axSpringParams[xx_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.I3SPD_Rotational)
+            if (xx_funcId > 0 && axSpringParams[xx_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.SPRPRM_ROTATIONAL)
                 AddError(null, "Beam End Release", $"DOF mismatch: spring characteristics #{xx_funcId} is not rotational " +
                     $"but it is assigned to a rotational DOF (XX) of a beam end release. Use a rotational characteristic instead.", "");
-            if (yy_funcId > 0 && axSpringParams[yy_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.I3SPD_Rotational)
+            if (yy_funcId > 0 && axSpringParams[yy_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.SPRPRM_ROTATIONAL)
                 AddError(null, "Beam End Release", $"DOF mismatch: spring characteristics #{yy_funcId} is not rotational " +
                     $"but it is assigned to a rotational DOF (YY) of a beam end release. Use a rotational characteristic instead.", "");
-            if (zz_funcId > 0 && axSpringParams[zz_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.I3SPD_Rotational)
+            if (zz_funcId > 0 && axSpringParams[zz_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.SPRPRM_ROTATIONAL)
                 AddError(null, "Beam End Release", $"DOF mismatch: spring characteristics #{zz_funcId} is not rotational " +
                     $"but it is assigned to a rotational DOF (ZZ) of a beam end release. Use a rotational characteristic instead.", "");
             // The warping DOF is checked only when the 7-DOF beam is on, to match the ew release
             // being written only in that case.
-            if (ew_funcId > 0 && axSpringParams[ew_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.I3SPD_Warping && dof7)
+            if (ew_funcId > 0 && axSpringParams[ew_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.SPRPRM_WARPING && dof7)
                 AddError(null, "Beam End Release", $"DOF mismatch: spring characteristics #{ew_funcId} is not warping characteristics " +
                     $"but it is assigned to a warping DOF (e_w) of a beam end release. Use warping characteristic instead.", "");
 
@@ -277,12 +277,12 @@ namespace GrassHopperToAxisVM
 
             // A Ref eccentricity needs an ID of 1 or more. An ID below 1 means the referred line
             // has not been created yet, so the referred lines have to come earlier in the input.
-            if (attr.StartEccentricityType == AxisVM.ELEEccType.I3LEE_Ref && attr.StartRefLine < 1)
+            if (attr.StartEccentricityType == AxisVM.ELEEccType.ELEET_Ref && attr.StartRefLine < 1)
             {
                 AddError(null, "Line Eccentricity", "Start ecc. type is Ref, but the given StartRefLine is not found in the model. " +
                     "Cross-check the order of AxLines in the input list. The referred lines/members must be sent before those refer to it.", "");
             }
-            if (attr.EndEccentricityType == AxisVM.ELEEccType.I3LEE_Ref && attr.EndRefLine < 1)
+            if (attr.EndEccentricityType == AxisVM.ELEEccType.ELEET_Ref && attr.EndRefLine < 1)
             {
                 AddError(null, "Line Eccentricity", "End ecc. type is Ref, but the given EndRefLine is not found in the model. " +
                     "Cross-check the order of AxLines in the input list. The referred lines/members must be sent before those refer to it.", "");
@@ -299,7 +299,7 @@ namespace GrassHopperToAxisVM
             eccRelease.zz = ecc.zz.t;
             eccRelease.PosType = ecc.posType.t;
             // Pos is used only for a position between the ends; at the ends it keeps its default.
-            if (eccRelease.PosType != AxisVM.ELEEccReleasePosType.I3LEERPT_AtEnds)
+            if (eccRelease.PosType != AxisVM.EReleasePosType.RPT_Auto)
                 eccRelease.Pos = ecc.pos;
         }
 
@@ -325,7 +325,7 @@ namespace GrassHopperToAxisVM
             // application, so they must already exist there.
             List<Structs.AxSpringCharacteristics> list = springChars.GetAxItemList(appData);
 
-            if (attr.SpringType == AxisVM.ESpringDirection.I3SD_IsolatorY)
+            if (attr.SpringType == AxisVM.ESpringDirection.ESD_SEISMIC_ISOLATOR)
             {
                 // If no item matches, Find returns null and reading .axisid throws; the isolator
                 // characteristic must already be in the list.
@@ -574,8 +574,8 @@ namespace GrassHopperToAxisVM
                 this.appData = new Structs.AxisAppData();
                 this.appData.axApp = new AxisVM.AxisVMApplicationClass()
                 {
-                    CloseOnLastReleased = AxisVM.ELongBoolean.I3BOOL_False,
-                    AskCloseOnLastReleased = AxisVM.ELongBoolean.I3BOOL_True
+                    CloseOnLastReleased = AxisVM.ELongBoolean.lbFalse,
+                    AskCloseOnLastReleased = AxisVM.ELongBoolean.lbTrue
                 };
 
                 ownedAxApp = true;
@@ -599,7 +599,7 @@ namespace GrassHopperToAxisVM
         {
             // Blocks with no timeout until the application reports it is loaded; if it never does,
             // this thread hangs here.
-            while (axApp.Loaded != AxisVM.ELongBoolean.I3BOOL_True)
+            while (axApp.Loaded != AxisVM.ELongBoolean.lbTrue)
             {
                 System.Threading.Thread.Sleep(100);
             }
@@ -625,7 +625,7 @@ namespace GrassHopperToAxisVM
                 // appData, the current window is instead offered for saving over that file.
                 if (settings.appData == null)
                 {
-                    if (axModel.NeedsSaving == AxisVM.ELongBoolean.I3BOOL_True)
+                    if (axModel.NeedsSaving == AxisVM.ELongBoolean.lbTrue)
                     {
                         // Falls back to the model's own FileName when no path has been stored, so
                         // the save prompt can always name a file.
@@ -633,21 +633,21 @@ namespace GrassHopperToAxisVM
 
                         AxisVM.EMessageDialogButton userAsk = axApp.MessageDlg("Save file", ShortFilePathForDlgs(modelFilePathOld) +
                             "\nThe model file contains unsaved modifications.\nDo you want to save it before loading the other file?",
-                            AxisVM.EMessageDialogType.I3MESSDLGTYPE_Warning, AxisVM.Constants.I3MESSDLG_Yes | AxisVM.Constants.I3MESSDLG_No | AxisVM.Constants.I3MESSDLG_Cancel);
+                            AxisVM.EMessageDialogType.mdlTypeWarning, AxisVM.Constants.I3MESSDLG_Yes | AxisVM.Constants.I3MESSDLG_No | AxisVM.Constants.I3MESSDLG_Cancel);
 
                         // "No" goes on and loads the new file, dropping the unsaved changes; only
                         // "Cancel" or a failed save stops the load.
-                        if (userAsk == AxisVM.EMessageDialogButton.I3MESSBTN_Yes)
+                        if (userAsk == AxisVM.EMessageDialogButton.mdlButtonYes)
                         {
-                            AxisVM.ELongBoolean fileSaved = axModel.SaveToFile(modelFilePathOld, AxisVM.ELongBoolean.I3BOOL_True);
-                            if (fileSaved == AxisVM.ELongBoolean.I3BOOL_False)
+                            AxisVM.ELongBoolean fileSaved = axModel.SaveToFile(modelFilePathOld, AxisVM.ELongBoolean.lbTrue);
+                            if (fileSaved == AxisVM.ELongBoolean.lbFalse)
                             {
                                 AddError(null, "Save model", "Model could not be saved to " + modelFilePathOld + ".\n The file may already be open in another window and therefore read-only.", "");
                                 loaded = false;
                                 return;
                             }
                         }
-                        else if (userAsk == AxisVM.EMessageDialogButton.I3MESSBTN_Cancel)
+                        else if (userAsk == AxisVM.EMessageDialogButton.mdlButtonCancel)
                         {
                             loaded = false;
                             return;
@@ -658,7 +658,7 @@ namespace GrassHopperToAxisVM
                     // the file.
                     AxisVM.ELongBoolean fileLoaded = axModel.LoadFromFile(modelFilePath);
 
-                    if (fileLoaded == AxisVM.ELongBoolean.I3BOOL_False)
+                    if (fileLoaded == AxisVM.ELongBoolean.lbFalse)
                     {
                         AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "AXISVM model could not be loaded. Double-check the file path, please.");
                         loaded = false;
@@ -672,12 +672,12 @@ namespace GrassHopperToAxisVM
                 else
                 {
                     AxisVM.EMessageDialogButton userAsk = axApp.MessageDlg("Overwrite file", ShortFilePathForDlgs(modelFilePath) + "\nThe given file already exists. Do you want to overwrite it with the contents of the current model window?",
-                        AxisVM.EMessageDialogType.I3MESSDLGTYPE_Warning, AxisVM.Constants.I3MESSDLG_Yes | AxisVM.Constants.I3MESSDLG_Cancel);
+                        AxisVM.EMessageDialogType.mdlTypeWarning, AxisVM.Constants.I3MESSDLG_Yes | AxisVM.Constants.I3MESSDLG_Cancel);
 
-                    if (userAsk == AxisVM.EMessageDialogButton.I3MESSBTN_Yes)
+                    if (userAsk == AxisVM.EMessageDialogButton.mdlButtonYes)
                     {
-                        AxisVM.ELongBoolean fileSaved = axModel.SaveToFile(modelFilePath, AxisVM.ELongBoolean.I3BOOL_True);
-                        if (fileSaved == AxisVM.ELongBoolean.I3BOOL_False)
+                        AxisVM.ELongBoolean fileSaved = axModel.SaveToFile(modelFilePath, AxisVM.ELongBoolean.lbTrue);
+                        if (fileSaved == AxisVM.ELongBoolean.lbFalse)
                         {
                             AddError(null, "Save model", "Model could not be saved to " + modelFilePath + ".\n The file may already be open in another window and therefore read-only.", "");
                             loaded = false;
@@ -689,7 +689,7 @@ namespace GrassHopperToAxisVM
                             appData.ModelFilePath = modelFilePath;
                         }
                     }
-                    else if (userAsk == AxisVM.EMessageDialogButton.I3MESSBTN_Cancel)
+                    else if (userAsk == AxisVM.EMessageDialogButton.mdlButtonCancel)
                     {
                         loaded = false;
                         return;
@@ -714,8 +714,8 @@ namespace GrassHopperToAxisVM
 
                 if (modelFilePath != null && modelFilePath != "")
                 {
-                    AxisVM.ELongBoolean fileSaved = axModel.SaveToFile(modelFilePath, AxisVM.ELongBoolean.I3BOOL_True);
-                    if (fileSaved == AxisVM.ELongBoolean.I3BOOL_False)
+                    AxisVM.ELongBoolean fileSaved = axModel.SaveToFile(modelFilePath, AxisVM.ELongBoolean.lbTrue);
+                    if (fileSaved == AxisVM.ELongBoolean.lbFalse)
                     {
                         AddError(null, "Save model", "Model could not be saved to " + modelFilePath + ".\n The file may already be open in another window and therefore read-only.", "");
                     }

@@ -9,7 +9,6 @@ using Rhino.Geometry;
 using GH_IO.Serialization;
 using AxisVM;
 using System.Runtime.InteropServices;
-using GrassHopperToAxisVM.GH_base;
 using System.Resources;
 using Rhino.DocObjects.Custom;
 using rhino = Rhino;
@@ -51,7 +50,7 @@ namespace GrassHopperToAxisVM
             axSettings = axModel.Settings;
             // Runs once, before anything is added to the model, so nodes created later do not
             // split members that have no mesh.
-            axSettings.NodeBreaksUnmeshedMember = ELongBoolean.B_FALSE;
+            axSettings.NodeBreaksUnmeshedMember = ELongBoolean.lbFalse;
             axObjectCreator = appData.axApp.ObjectCreator;
             axStoreys = axModel.Storeys;
             axMembersSupports = axModel.MembersSupports;
@@ -298,7 +297,7 @@ namespace GrassHopperToAxisVM
                         {
                             foreach (int points in axPt.axisid_point)
                             {
-                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.PIT_POINT, Id = points };
+                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_POINT, Id = points };
                                 partItems.Add(partItem);
                             }
                             continue;
@@ -309,7 +308,7 @@ namespace GrassHopperToAxisVM
                         {
                             foreach (int lines in axLn.axisid_line)
                             {
-                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.PIT_LINE, Id = lines };
+                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_LINE, Id = lines };
                                 partItems.Add(partItem);
                             }
                             continue;
@@ -321,13 +320,13 @@ namespace GrassHopperToAxisVM
                         {
                             foreach (int lines in axMs.axisid_line)
                             {
-                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.PIT_LINE, Id = lines };
+                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_LINE, Id = lines };
                                 partItems.Add(partItem);
                             }
 
                             foreach (int surfaces in axMs.axisid_meshSurface)
                             {
-                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.PIT_SURFACE, Id = surfaces };
+                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_SURFACE, Id = surfaces };
                                 partItems.Add(partItem);
                             }
 
@@ -363,12 +362,12 @@ namespace GrassHopperToAxisVM
                             {
                                 foreach (int lines in link.line.axisid_line)
                                 {
-                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.PIT_LINE, Id = lines };
+                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_LINE, Id = lines };
                                     partItems.Add(partItem);
                                 }
                                 foreach (int points in link.line.axisid_point)
                                 {
-                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.PIT_POINT, Id = points };
+                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_POINT, Id = points };
                                     partItems.Add(partItem);
                                 }
                             }
@@ -376,25 +375,25 @@ namespace GrassHopperToAxisVM
                             {
                                 foreach (int lines in link.line.axisid_line)
                                 {
-                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.PIT_LINE, Id = lines };
+                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_LINE, Id = lines };
                                     partItems.Add(partItem);
                                 }
 
                                 foreach (int lines in link.slaveLine.axisid_line)
                                 {
-                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.PIT_LINE, Id = lines };
+                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_LINE, Id = lines };
                                     partItems.Add(partItem);
                                 }
 
                                 foreach (int lines in link.masterStartLink.axisid_line)
                                 {
-                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.PIT_LINE, Id = lines };
+                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_LINE, Id = lines };
                                     partItems.Add(partItem);
                                 }
 
                                 foreach (int lines in link.masterEndLink.axisid_line)
                                 {
-                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.PIT_LINE, Id = lines };
+                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_LINE, Id = lines };
                                     partItems.Add(partItem);
                                 }
                             }
@@ -406,7 +405,7 @@ namespace GrassHopperToAxisVM
                         {
                             foreach (int lines in axDiaph.lines.axisid_line)
                             {
-                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.PIT_LINE, Id = lines };
+                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_LINE, Id = lines };
                                 partItems.Add(partItem);
                             }
                             continue;
@@ -417,7 +416,7 @@ namespace GrassHopperToAxisVM
                         {
                             foreach (int lines in axRigid.lines.axisid_line)
                             {
-                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.PIT_LINE, Id = lines };
+                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_LINE, Id = lines };
                                 partItems.Add(partItem);
                             }
                             continue;
@@ -489,7 +488,7 @@ namespace GrassHopperToAxisVM
                 // The group and combination types are converted by member name. A value whose name
                 // is not an ELoadGroupType or EGroupCombinationType member makes Enum.Parse throw.
                 // The simultan flag maps to the long-boolean type.
-                lgs[i].Value.axisid = axLoadGroups.Add(lgs[i].Value.nameID, (ELoadGroupType)Enum.Parse(typeof(ELoadGroupType), lgs[i].Value.lgt.t.ToString()), lgs[i].Value.simultan? ELongBoolean.B_TRUE:ELongBoolean.B_FALSE, (EGroupCombinationType)Enum.Parse(typeof(EGroupCombinationType), lgs[i].Value.lgct.t.ToString()));
+                lgs[i].Value.axisid = axLoadGroups.Add(lgs[i].Value.nameID, (ELoadGroupType)Enum.Parse(typeof(ELoadGroupType), lgs[i].Value.lgt.t.ToString()), lgs[i].Value.simultan? ELongBoolean.lbTrue:ELongBoolean.lbFalse, (EGroupCombinationType)Enum.Parse(typeof(EGroupCombinationType), lgs[i].Value.lgct.t.ToString()));
                 // Only a negative result triggers the name lookup. The last group with an equal
                 // name supplies the id. If no name matches, the negative value stays in axisid and
                 // the group is still returned.

@@ -106,7 +106,7 @@ namespace GrassHopperToAxisVM
 					// Resetting the flag stops every later solve from starting yet another AxisVM
 					// instance.
 					initializeOnRequest = false; // After setup, sets the flag to false to prevent continuous/repeated creation of new instances
-					axApp.Visible = ELongBoolean.B_TRUE; // After initialize, AxisVM is visible
+					axApp.Visible = ELongBoolean.lbTrue; // After initialize, AxisVM is visible
 				}
 				else if (!isNew) return; // If none of the above is true, no action needed 
 				// A failed Initialize, or a quit instance, leaves axApp null, and nothing can be
@@ -473,7 +473,7 @@ namespace GrassHopperToAxisVM
 						if (DA.GetDataList(16, newMeshSettings)) { meshSettings_sent.AddRange(DrawMeshOnMembersDomains(newMeshSettings)); }
 						// Nodes closer together than 0.001 are merged. This changes node IDs, and
 						// in this branch no UpdateAllNodeIDs call follows.
-						if (newAxisDataWrapper.Value.checkDouble) { axNodes.Check(0.001, ELongBoolean.B_TRUE, ELongBoolean.B_TRUE); }
+						if (newAxisDataWrapper.Value.checkDouble) { axNodes.Check(0.001, ELongBoolean.lbTrue, ELongBoolean.lbTrue); }
 						axModel.EndUpdate(); // To prevent irrelevant dialog boxes
 						#endregion
 					}
@@ -485,8 +485,8 @@ namespace GrassHopperToAxisVM
 						axModel.BeginUpdate(); // To prevent irrelevant dialog boxes
 						// Switching to the Modeling tab and then to the Loading tab puts AxisVM in
 						// the Loading context before the load entities are deleted.
-						axApp.MainFormTab = EMainFormTab.MainFormTab_Modeling;
-						axApp.MainFormTab = EMainFormTab.MainFormTab_Loading;
+						axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
+						axApp.MainFormTab = EMainFormTab.MFT_LOAD;
 						// Release load combination entities so that the issues with maximal counts of entities are prevented
 						List<int> combIDs = new List<int>();
 						foreach (Structs.AxLoadCombination lco in lco_sent)
@@ -540,7 +540,7 @@ namespace GrassHopperToAxisVM
 						lco_sent.ForEach(x => appData.lco_sent.Remove(x));
 						lp_sent.ForEach(x => appData.lp_sent.Remove(x));
 						lg_sent.Clear(); lc_sent.Clear(); lco_sent.Clear(); lp_sent.Clear();
-						axApp.MainFormTab = EMainFormTab.MainFormTab_Modeling;
+						axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
 						// Remove the AxPartFolder and AxParts that created by custom parts
 						for (int i = partFolders_sent.Count - 1; i >= 0; i--)
 						{
@@ -600,7 +600,7 @@ namespace GrassHopperToAxisVM
 						links_sent.Clear();
 						storeys_sent.Clear();
 
-						axApp.MainFormTab = EMainFormTab.MainFormTab_Meshing;
+						axApp.MainFormTab = EMainFormTab.MFT_MESHING;
 						// First deletes all the meshing entities, so that large parts of the model are deleted (not involving the structural entities)
 						int result4 = axDomains.DeleteAllMeshes();
 						if (result4 < 0) AddError(Converter.GetErrorEnumMember<EDomainsError>(result4), "Domain Mesh", "Mesh deletion failed on domains.", "");
@@ -612,7 +612,7 @@ namespace GrassHopperToAxisVM
 							// SelectArray never receives an index that no longer exists.
 							foreach (int mID in lineID.axisid_member) if (mID <= memberCount) { meshMemberIDs.Add(mID); }
 						}
-						int result2 = axMembers.SelectArray(meshMemberIDs.ToArray(), ELongBoolean.B_TRUE, ELongBoolean.B_TRUE);
+						int result2 = axMembers.SelectArray(meshMemberIDs.ToArray(), ELongBoolean.lbTrue, ELongBoolean.lbTrue);
 						if (result2 < 0) AddError(Converter.GetErrorEnumMember<EGeneralError>(result2), "Member Mesh", "Error during selecting members for deleting the mesh.", "");
 						axModel.Refresh();
 						try
@@ -627,7 +627,7 @@ namespace GrassHopperToAxisVM
 						{
 							// When deleting the mesh throws, the members are deselected again, so
 							// the selection does not carry over into later DeleteSelected calls.
-							axMembers.SelectArray(meshMemberIDs.ToArray(), ELongBoolean.B_FALSE, ELongBoolean.B_TRUE);
+							axMembers.SelectArray(meshMemberIDs.ToArray(), ELongBoolean.lbFalse, ELongBoolean.lbTrue);
 							axModel.Refresh();
 						}
 
@@ -716,7 +716,7 @@ namespace GrassHopperToAxisVM
 						dIDs.RemoveAll(x => x < 0);
 						foreach (int id in dIDs)
 						{
-							axDomains.set_Selected(id, ELongBoolean.B_TRUE);
+							axDomains.set_Selected(id, ELongBoolean.lbTrue);
 						}
 						axDomains.DeleteSelected();
 						List<int> referredLineIDs = new List<int>();
@@ -729,7 +729,7 @@ namespace GrassHopperToAxisVM
 						referredLines.RemoveAll(x => x < 0);
 						foreach (int id in referredLines)
 						{
-							axLines.set_Selected(id, ELongBoolean.B_TRUE);
+							axLines.set_Selected(id, ELongBoolean.lbTrue);
 						}
 						axLines.DeleteSelected();
                         List<int> orphanNodeIDs = new List<int>();
@@ -744,16 +744,16 @@ namespace GrassHopperToAxisVM
 							if (lines == null || lines.Length <= 0)
 								orphanNodeIDs.Add(nodeID); // Delete only orphan nodes to prevent unexpected deletion of the structural node in the used loads/supports/objects
 						}
-						axNodes.BulkSelect(orphanNodeIDs.ToArray(), ELongBoolean.B_TRUE);
+						axNodes.BulkSelect(orphanNodeIDs.ToArray(), ELongBoolean.lbTrue);
 						// Cleans the nodes related to the structural parts sent from Rhino side and regenerated (remember they are cleaned above to release space from the node entities) above
 						axNodes.DeleteSelected();
 						
-						axApp.MainFormTab = EMainFormTab.MainFormTab_Modeling;
+						axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
 						// The removeAllNodes option wipes every node in the model, including nodes
 						// Grasshopper never sent.
 						if (deleteAllNodes && axNodes.Count > 0)
 						{
-							axNodes.SelectAll(ELongBoolean.B_TRUE);
+							axNodes.SelectAll(ELongBoolean.lbTrue);
 							axNodes.DeleteSelected(); // To clear the plates, members and the other entities that do not use nodes for their consolidation.
 						}
 
@@ -825,11 +825,11 @@ namespace GrassHopperToAxisVM
 						CollectPointUIDs(); CollectLineUIDs(); CollectMeshSurfaceUIDs(); CollectDomainUIDs();
 						if (DA.GetDataList(17, newStoreys)) { storeys_sent.AddRange(DrawStoreys(newStoreys)); }
 						if (DA.GetDataList(10, newSupports)) { supports_sent.AddRange(DrawSupports(newSupports)); }
-						axApp.MainFormTab = EMainFormTab.MainFormTab_Loading;
+						axApp.MainFormTab = EMainFormTab.MFT_LOAD;
 						if (DA.GetDataList(8, newLoadGroups)) { lg_sent.AddRange(LoadGroupFill(newLoadGroups)); }
 						if (DA.GetDataList(7, newLoadCases)) { lc_sent.AddRange(LoadFill(newLoadCases)); }
 						if (DA.GetDataList(9, newLoadCombination)) { lco_sent.AddRange(LoadCombinationFill(newLoadCombination)); }
-						axApp.MainFormTab = EMainFormTab.MainFormTab_Modeling;
+						axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
 						if (DA.GetDataList(11, newDiaphragms)) { rigidbodies_sent.AddRange(DrawRigidBodies(GetRigidBodies(newDiaphragms))); diaphragms_sent.AddRange(DrawDiaphragms(GetDiaphragms(newDiaphragms))); }
 						if (DA.GetDataList(12, newEdgeConnections)) { edgeconnections_sent.AddRange(DrawEdgeConnections(newEdgeConnections)); }
 						if (DA.GetDataList(13, newLinks)) { links_sent.AddRange(DrawLinkElements(newLinks)); }
@@ -844,10 +844,10 @@ namespace GrassHopperToAxisVM
 						// Loading tab.
 						if (newLoadCases.Count > 0)
 						{
-							axApp.MainFormTab = EMainFormTab.MainFormTab_Loading;
+							axApp.MainFormTab = EMainFormTab.MFT_LOAD;
 							ReviewLoadCaseList();
 						}
-						axApp.MainFormTab = EMainFormTab.MainFormTab_Modeling;
+						axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
 						ReviewMaterialLists(); ReviewCSLists(); ReviewXLAMLists();
 						// Intersect lines. This should executed before Check Double to prevent the errors that are created due to updating the wrong nodes.
 						// Therefore meshing should be after 
@@ -907,7 +907,7 @@ namespace GrassHopperToAxisVM
 								AddError(null, "", "AXISVM COM exception during the execution of Intersect Lines command.\nRestart AXISVM via AXISVM Settings component's NEW input.\n", "");
 							}
 						}
-						if (DA.GetDataList(16, newMeshSettings)) { axApp.MainFormTab = EMainFormTab.MainFormTab_Meshing; meshSettings_sent.AddRange(DrawMeshOnMembersDomains(newMeshSettings)); }
+						if (DA.GetDataList(16, newMeshSettings)) { axApp.MainFormTab = EMainFormTab.MFT_MESHING; meshSettings_sent.AddRange(DrawMeshOnMembersDomains(newMeshSettings)); }
 						if (newAxisDataWrapper.Value.checkDouble)
 						{
 							axApp.MainFormTab = EMainFormTab.MainFormTab_StartScreen;
@@ -915,13 +915,13 @@ namespace GrassHopperToAxisVM
 							{
 								// Merging duplicate nodes renumbers them. UpdateAllNodeIDs runs
 								// right after it, so the stored node IDs match the model again.
-								axNodes.Check(0.001, ELongBoolean.B_TRUE, ELongBoolean.B_TRUE); UpdateAllNodeIDs();
+								axNodes.Check(0.001, ELongBoolean.lbTrue, ELongBoolean.lbTrue); UpdateAllNodeIDs();
 							} catch (Exception ex) {
 								string msg = ex.Message;
 								AddError(null, "", $"Note: Check Double feature returned an exception: {msg}\n", "");
 							}
 						}
-						axApp.MainFormTab = EMainFormTab.MainFormTab_Modeling;
+						axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
 						// Member IDs are refreshed once more after the intersection and the node
 						// merge.
 						UpdateIDsInMeshedMembers();
@@ -937,7 +937,7 @@ namespace GrassHopperToAxisVM
 								if ((c.NL.Count + c.CLL.Count + c.DLL.Count + c.SW.Count + c.DSL.Count + c.DDL.Count + c.DAL.Count + c.DFL.Count + c.DCL.Count + 
 									c.TL.Count + c.SL.Count + c.WL.Count + c.SD.Count + c.PCL.Count + c.PAL.Count + c.PPLL.Count + c.DPLL.Count + c.NM.Count + c.LFTC.Count + c.IL.Count + c.ML.Count + c.SEL.Count) > 0)
 								{
-									axApp.MainFormTab = EMainFormTab.MainFormTab_Loading;
+									axApp.MainFormTab = EMainFormTab.MFT_LOAD;
 									break;
 								}
 							}
@@ -946,8 +946,8 @@ namespace GrassHopperToAxisVM
 						// The file is saved only when a path is set, and only after EndUpdate, so
 						// that all changes are applied.
 						if (appData.ModelFilePath != null && appData.ModelFilePath != "") {
-							ELongBoolean fileIsSaved = axModel.SaveToFile(appData.ModelFilePath, ELongBoolean.B_TRUE);
-							if (fileIsSaved == ELongBoolean.B_FALSE) {
+							ELongBoolean fileIsSaved = axModel.SaveToFile(appData.ModelFilePath, ELongBoolean.lbTrue);
+							if (fileIsSaved == ELongBoolean.lbFalse) {
 								AddError(null, "Save model", $"Model could not be saved to {appData.ModelFilePath}.\n The file may already be open in another window and therefore read-only.", "");
 							}
 						}

@@ -5,7 +5,7 @@ using System.Linq;
 using System.ComponentModel;
 using AxisVM;
 using Rhino.Geometry;
-using Structs = GrassHopperToAxisVM.Structures;
+using Structs = GrassHopperToAxisVM.Structs;
 
 
 namespace GrassHopperToAxisVM

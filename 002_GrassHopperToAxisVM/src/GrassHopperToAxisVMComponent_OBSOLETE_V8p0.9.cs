@@ -9,7 +9,7 @@ using Grasshopper.Kernel.Parameters;
 using Grasshopper.Kernel.Types;
 
 using AxisVM;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 using Rhino.Geometry;
 
@@ -31,7 +31,7 @@ namespace GrassHopperToAxisVM
         private bool loaded = true;
         private bool ownedAxApp = true;
         
-        private AxisData axisDataRef = null;
+        private Structs.AxisData axisDataRef = null;
         
         private BackgroundWorker bw1 = new BackgroundWorker();
         
@@ -138,22 +138,22 @@ namespace GrassHopperToAxisVM
         private List<AxisMember> meshDomains_sent = new List<AxisMember>();
         private List<AxisMember> meshEdges_sent = new List<AxisMember>();
         
-        private List<AxLoadCase> lc_sent = new List<AxLoadCase>();
-        private List<AxLoadGroup> lg_sent = new List<AxLoadGroup>();
-        private List<AxLoadCombination> lco_sent = new List<AxLoadCombination>();
-        private List<AxLoadPanel> lp_sent = new List<AxLoadPanel>();
+        private List<Structs.AxLoadCase> lc_sent = new List<Structs.AxLoadCase>();
+        private List<Structs.AxLoadGroup> lg_sent = new List<Structs.AxLoadGroup>();
+        private List<Structs.AxLoadCombination> lco_sent = new List<Structs.AxLoadCombination>();
+        private List<Structs.AxLoadPanel> lp_sent = new List<Structs.AxLoadPanel>();
         
         private List<AxisMember> domains_sent = new List<AxisMember>();
         private List<Structs.AxisSupports> supports_sent = new List<Structs.AxisSupports>();
-        private List<AxRigidBody> rigidbodies_sent = new List<AxRigidBody>();
-        private List<AxEdgeConnection> edgeconnections_sent = new List<AxEdgeConnection>();
-        private List<AxDiaphragm> diaphragms_sent = new List<AxDiaphragm>();
-        private List<AxReference> references_sent = new List<AxReference>();
-        private List<AxLink> links_sent = new List<AxLink>();
+        private List<Structs.AxRigidBody> rigidbodies_sent = new List<Structs.AxRigidBody>();
+        private List<Structs.AxEdgeConnection> edgeconnections_sent = new List<Structs.AxEdgeConnection>();
+        private List<Structs.AxDiaphragm> diaphragms_sent = new List<Structs.AxDiaphragm>();
+        private List<Structs.AxReference> references_sent = new List<Structs.AxReference>();
+        private List<Structs.AxLink> links_sent = new List<Structs.AxLink>();
         private List<Structs.AxSpringCharacteristics> springChars_sent = new List<Structs.AxSpringCharacteristics>();
-        private List<AxMeshSettings> meshSettings_sent = new List<AxMeshSettings>();
-        private List<AxStorey> storeys_sent = new List<AxStorey>();
-        private List<AxisPartFolder> partFolders_sent = new List<AxisPartFolder>();
+        private List<Structs.AxMeshSettings> meshSettings_sent = new List<Structs.AxMeshSettings>();
+        private List<Structs.AxStorey> storeys_sent = new List<Structs.AxStorey>();
+        private List<Structs.AxisPartFolder> partFolders_sent = new List<Structs.AxisPartFolder>();
         #endregion
         
         #endregion
@@ -229,7 +229,7 @@ namespace GrassHopperToAxisVM
                     }
                     else if (sp.NNType == ESpringParNNType.ESPNNT_ElastoPlasticSimplified)
                     {
-                        sp.NLESimplified = i.nleSimplified ? ELongBoolean.ELB_TRUE : ELongBoolean.ELB_FALSE;
+                        sp.NLESimplified = i.nleSimplified ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                         sp.NonLinearity = i.springNonlinearity.t;
                         sp.NLDefType = i.springNLDefType.t;
                         sp.MatrixType = i.springStiffnessType.t;
@@ -240,8 +240,8 @@ namespace GrassHopperToAxisVM
                         {
                             sp.K_T = i.k_T;
                             sp.K_C = i.k_C;
-                            sp.ResistanceDef_T = i.resistanceDef_T ? ELongBoolean.ELB_TRUE : ELongBoolean.ELB_FALSE;
-                            sp.ResistanceDef_C = i.resistanceDef_C ? ELongBoolean.ELB_TRUE : ELongBoolean.ELB_FALSE;
+                            sp.ResistanceDef_T = i.resistanceDef_T ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
+                            sp.ResistanceDef_C = i.resistanceDef_C ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                             sp.TangentStiffness_T = i.tangentStiffness_T;
                             sp.TangentStiffness_C = i.tangentStiffness_C;
                             sp.Resistance_T = i.resistance_T;
@@ -250,11 +250,11 @@ namespace GrassHopperToAxisVM
                             sp.C_C = i.c_C;
                         }
                     }
-                    else if (sp.NNType == ESpringParNNType.ESPNNT_ElastoPlasticKinematic)
+                    else if (sp.NNType == ESpringParNNType.SPNN_PLASTIC)
                     {
                         // The kinematic model is never sent as simplified, whatever the input flag
                         // says.
-                        sp.NLESimplified = ELongBoolean.ELB_FALSE;
+                        sp.NLESimplified = ELongBoolean.lbFalse;
                         sp.NonLinearity = i.springNonlinearity.t;
                         sp.NLDefType = i.springNLDefType.t;
                         sp.MatrixType = i.springStiffnessType.t;
@@ -265,8 +265,8 @@ namespace GrassHopperToAxisVM
                             // defined on both sides for the kinematic model.
                             sp.K_T = i.k_T;
                             sp.K_C = i.k_T;
-                            sp.ResistanceDef_T = ELongBoolean.ELB_TRUE;
-                            sp.ResistanceDef_C = ELongBoolean.ELB_TRUE;
+                            sp.ResistanceDef_T = ELongBoolean.lbTrue;
+                            sp.ResistanceDef_C = ELongBoolean.lbTrue;
                             sp.TangentStiffness_T = i.tangentStiffness_T;
                             sp.TangentStiffness_C = i.tangentStiffness_C;
                             sp.Resistance_T = i.resistance_T;
@@ -276,7 +276,7 @@ namespace GrassHopperToAxisVM
                         }
                     }
                 }
-                else if (sp.SpringType == ESpringParType.ESPT_ISOLATOR)
+                else if (sp.SpringType == ESpringParType.SPT_ISOLATOR)
                 {
                     sp.IsolatorType = i.isolatorType.t;
                     sp.VerticalStiffness = i.verticalStiffness;
@@ -365,10 +365,10 @@ namespace GrassHopperToAxisVM
             List<Structs.AxisSupports> outsups = new List<Structs.AxisSupports>();
             for (int i = 0; i < sup.Count; i++)
             {
-                List<AxisNodalSupport> nodalsups = new List<AxisNodalSupport>();
+                List<Structs.AxisNodalSupport> nodalsups = new List<Structs.AxisNodalSupport>();
                 for (int n = 0; n < sup[i].Value.nodalSupports.Count; n++)
                 {
-                    AxisNodalSupport ns = sup[i].Value.nodalSupports[n];
+                    Structs.AxisNodalSupport ns = sup[i].Value.nodalSupports[n];
                     // The ids are cleared first, so supports sent again do not build up ids from
                     // an earlier run.
                     ns.axisid.Clear();
@@ -427,11 +427,11 @@ namespace GrassHopperToAxisVM
                     }
                     nodalsups.Add(ns.Clone());
                 }
-                List<AxisLineSupport> linesups = new List<AxisLineSupport>();
+                List<Structs.AxisLineSupport> linesups = new List<Structs.AxisLineSupport>();
                 List<RBulkMemberWSSupport> rbs2 = new List<RBulkMemberWSSupport>();
                 for (int n = 0; n < sup[i].Value.lineSupports.Count; n++)
                 {
-                    AxisLineSupport ls = sup[i].Value.lineSupports[n];
+                    Structs.AxisLineSupport ls = sup[i].Value.lineSupports[n];
                     // -100 marks that the single id is not used. The per-member ids are collected
                     // in axisIDs instead.
                     ls.axisid = -100;
@@ -508,8 +508,8 @@ namespace GrassHopperToAxisVM
                     int whichAx = 0;
                     for (int n = 0; n < cnt; n++)
                     {
-                        AxisLineSupport ls = sup[i].Value.lineSupports[n];
-                        AxisLine axl = ls.line;
+                        Structs.AxisLineSupport ls = sup[i].Value.lineSupports[n];
+                        Structs.AxisLine axl = ls.line;
                         // Each line support takes as many ids as its line has members, which
                         // mirrors the order used to build rbs2. Changing either loop alone would
                         // give ids to the wrong support.
@@ -525,10 +525,10 @@ namespace GrassHopperToAxisVM
                 }
                 // When rbs2 is empty, line supports are not added to linesups, so a group whose
                 // lines have no members returns no line supports.
-                List<AxisSurfaceSupport> surfsups = new List<AxisSurfaceSupport>();
+                List<Structs.AxisSurfaceSupport> surfsups = new List<Structs.AxisSurfaceSupport>();
                 for (int n = 0; n < sup[i].Value.surfaceSupports.Count; n++)
                 {
-                    AxisSurfaceSupport ss = sup[i].Value.surfaceSupports[n];
+                    Structs.AxisSurfaceSupport ss = sup[i].Value.surfaceSupports[n];
                     ss.axisid_d.Clear();
                     ss.axisid_s.Clear();
             

@@ -61,7 +61,7 @@ namespace GrassHopperToAxisVM
 
                 // A free support needs no call. Any other support type is applied to every node of
                 // the group, so for 3 points the DOF array is three copies of the same value.
-                if (pPoint.Value.dof.t != AxisVM.ENodeSupport.eNSFree)
+                if (pPoint.Value.dof.t != AxisVM.EDegreeOfFreedom.DOF_NOT_RELEVANT)
                 {
                     List<int> dofList = new List<int>();
                     for (int e = 0; e < pPoint.Value.point.Count; e++)
@@ -112,9 +112,9 @@ namespace GrassHopperToAxisVM
 
                     AxisVM.RLineAttr_V161 currLineAttr = new AxisVM.RLineAttr_V161();
 
-                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.eLTBeam
-                        || lineToSend.Value.lineType.t == AxisVM.ELineType.eLTCable
-                        || lineToSend.Value.lineType.t == AxisVM.ELineType.eLTTruss
+                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_BEAM
+                        || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_CABLE
+                        || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_TRUSS
                         || lineToSend.Value.lineType.t == AxisVM.ELineType.eLTShellEdge)
                     {
                         SetLineExtended(lineToSend.Value, ref currLineAttr);
@@ -128,7 +128,7 @@ namespace GrassHopperToAxisVM
 
                         // With createMember set, all lines of the group form one structural
                         // member. Trusses never take this path.
-                        if (lineToSend.Value.createMember == true && lineToSend.Value.lineType.t != AxisVM.ELineType.eLTTruss)
+                        if (lineToSend.Value.createMember == true && lineToSend.Value.lineType.t != AxisVM.ELineType.LT_TRUSS)
                         {
                             axisId_lineArray = lineToSend.Value.axisid_line.ToArray();
                             // An ID of 0 in the result marks a line that carries no member.
@@ -149,7 +149,7 @@ namespace GrassHopperToAxisVM
                             // A new member is built over the whole group when any line is bare, or
                             // when the earlier send was a truss, since trusses were sent without a
                             // member. The member IDs are then read again so they include it.
-                            if (anyLineCarriesNoMember || prevLine.lineType.t == AxisVM.ELineType.eLTTruss)
+                            if (anyLineCarriesNoMember || prevLine.lineType.t == AxisVM.ELineType.LT_TRUSS)
                             {
                                 lineToSend.Value.ClearMemberIDs();
                                 lineToSend.Value.ClearMemberUIDs();
@@ -196,11 +196,11 @@ namespace GrassHopperToAxisVM
                         }
 
                     }
-                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.eLTStaticSpring)
+                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SPRING)
                     {
                         SetLineSpring(lineToSend.Value, ref currLineAttr);
                     }
-                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.eLTGapSpring)
+                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_GAP)
                     {
                         SetLineGap(lineToSend.Value, ref currLineAttr);
                     }
@@ -208,7 +208,7 @@ namespace GrassHopperToAxisVM
 
                     // Line attributes are written here only for springs, gaps and shell edges. For
                     // beams, cables and trusses the attributes are carried by the members.
-                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.eLTStaticSpring || lineToSend.Value.lineType.t == AxisVM.ELineType.eLTGapSpring || lineToSend.Value.lineType.t == AxisVM.ELineType.eLTShellEdge)
+                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SPRING || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_GAP || lineToSend.Value.lineType.t == AxisVM.ELineType.eLTShellEdge)
                     {
                         List<AxisVM.RLineAttr_V161> lineAttrList = new List<AxisVM.RLineAttr_V161> { };
                         // The attribute array holds one copy per line because BulkSetAttr_V161
@@ -295,11 +295,11 @@ namespace GrassHopperToAxisVM
 
                     if (pCurve.IsLinear())
                     {
-                        axLine.GeomType = AxisVM.ELineGeomType.eLineNormal;
+                        axLine.GeomType = AxisVM.ELineGeomType.lgtStraightLine;
                     }
                     else if (pCurve.IsArc() || pCurve.IsCircle())
                     {
-                        axLine.GeomType = AxisVM.ELineGeomType.eLineCircleArc;
+                        axLine.GeomType = AxisVM.ELineGeomType.lgtCircleArc;
 
                         AxisVM.RCircleArcGeomData circleArc = new AxisVM.RCircleArcGeomData();
 
@@ -345,16 +345,16 @@ namespace GrassHopperToAxisVM
 
                 switch (lineToSend.Value.lineType.t)
                 {
-                    case AxisVM.ELineType.eLTBeam:
-                    case AxisVM.ELineType.eLTCable:
-                    case AxisVM.ELineType.eLTTruss:
+                    case AxisVM.ELineType.LT_BEAM:
+                    case AxisVM.ELineType.LT_CABLE:
+                    case AxisVM.ELineType.LT_TRUSS:
                     case AxisVM.ELineType.eLTShellEdge:
                         SetLineExtended(lineToSend.Value, ref attributes);
                         Array linesArray = new Array[] { };
                         List<int> newMemberlist = new List<int> { };
                         // Same member rule as the reuse path: one member over all lines with
                         // createMember set, otherwise one member for each line.
-                        if (lineToSend.Value.createMember == true && lineToSend.Value.lineType.t != AxisVM.ELineType.eLTTruss)
+                        if (lineToSend.Value.createMember == true && lineToSend.Value.lineType.t != AxisVM.ELineType.LT_TRUSS)
                         {
                             linesArray = lineToSend.Value.axisid_line.ToArray();
                             newMemberlist = SetUpStructuralMembers(linesArray, attributes);
@@ -375,16 +375,16 @@ namespace GrassHopperToAxisVM
                         }
 
                         break;
-                    case AxisVM.ELineType.eLTStaticSpring:
+                    case AxisVM.ELineType.LT_SPRING:
                         SetLineSpring(lineToSend.Value, ref attributes);
                         break;
-                    case AxisVM.ELineType.eLTGapSpring:
+                    case AxisVM.ELineType.LT_GAP:
                         SetLineGap(lineToSend.Value, ref attributes);
                         break;
                     // Rigid bodies and diaphragms need no extra attributes here. They are accepted
                     // without an error.
-                    case AxisVM.ELineType.eLTRigidBody:
-                    case AxisVM.ELineType.eLTDiaphragm:
+                    case AxisVM.ELineType.LT_RIGIDLINK:
+                    case AxisVM.ELineType.HINGED_LINK:
                         break;
                     default:
                         AddError(null, "Line", "The selected Line Type is invalid for this operation.", "");
@@ -396,8 +396,8 @@ namespace GrassHopperToAxisVM
                 // Line attributes are set only for springs and gaps. Shell edges here rely on
                 // members alone, unlike the reuse path, which also writes line attributes for
                 // shell edges.
-                if (lineToSend.Value.lineType.t == AxisVM.ELineType.eLTStaticSpring 
-                    || lineToSend.Value.lineType.t == AxisVM.ELineType.eLTGapSpring)
+                if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SPRING 
+                    || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_GAP)
                 {
                     List<AxisVM.RLineAttr_V161> lineAttrList = new List<AxisVM.RLineAttr_V161> { };
                     for (int i = 0; i < lineToSend.Value.axisid_line.Count(); i++)
@@ -634,7 +634,7 @@ namespace GrassHopperToAxisVM
                 {
                     AxisVM.RLineData pLine = new AxisVM.RLineData();
 
-                    pLine.GeomType = AxisVM.ELineGeomType.eLineNormal;
+                    pLine.GeomType = AxisVM.ELineGeomType.lgtStraightLine;
 
                     var connfaces = meshEdges.GetConnectedFaces(i);
                     foreach (int c in connfaces)

@@ -61,15 +61,15 @@ namespace GrassHopperToAxisVM
                         rsp.DOFType = spCharVal1.springDOFType.t;
                         rsp.KVib = spCharVal1.kVib;
 						rsp.DampingType = spCharVal1.springDampingType.t;
-						if (rsp.NNType == ESpringParNNType.ESP_LINEAR)
+						if (rsp.NNType == ESpringParNNType.SPNN_LINEAR)
                         {
                             rsp.K = spCharVal1.k;
                             rsp.C = spCharVal1.c;
 						}
 						
-						else if (rsp.NNType == ESpringParNNType.ESP_NONLINEAR)
+						else if (rsp.NNType == ESpringParNNType.SPNN_NONLINEAR)
                         {
-                            rsp.NLESimplified = spCharVal1.nleSimplified ? ELongBoolean.E_TRUE : ELongBoolean.E_FALSE;
+                            rsp.NLESimplified = spCharVal1.nleSimplified ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                             rsp.NonLinearity = spCharVal1.springNonlinearity.t;
                             rsp.NLDefType = spCharVal1.springNLDefType.t;
                             rsp.MatrixType =spCharVal1.springStiffnessType.t;
@@ -80,8 +80,8 @@ namespace GrassHopperToAxisVM
 							{
                                 rsp.K_T = spCharVal1.k_T;
                                 rsp.K_C = spCharVal1.k_C;
-                                rsp.ResistanceDef_T = spCharVal1.resistanceDef_T ? ELongBoolean.E_TRUE : ELongBoolean.E_FALSE;
-                                rsp.ResistanceDef_C = spCharVal1.resistanceDef_C ? ELongBoolean.E_TRUE : ELongBoolean.E_FALSE;
+                                rsp.ResistanceDef_T = spCharVal1.resistanceDef_T ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
+                                rsp.ResistanceDef_C = spCharVal1.resistanceDef_C ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 rsp.TangentStiffness_T = spCharVal1.tangentStiffness_T;
                                 rsp.TangentStiffness_C = spCharVal1.tangentStiffness_C;
                                 rsp.Resistance_T = spCharVal1.resistance_T;
@@ -94,7 +94,7 @@ namespace GrassHopperToAxisVM
                         {
                             // Hysteretic springs are always sent as not simplified, with
                             // resistance defined on both the tension and compression side.
-                            rsp.NLESimplified = ELongBoolean.E_FALSE;
+                            rsp.NLESimplified = ELongBoolean.lbFalse;
                             rsp.NonLinearity = spCharVal1.springNonlinearity.t;
                             rsp.NLDefType = spCharVal1.springNLDefType.t;
                             rsp.MatrixType = spCharVal1.springStiffnessType.t;
@@ -104,8 +104,8 @@ namespace GrassHopperToAxisVM
                             {
                                 rsp.K_T = spCharVal1.k_T;
                                 rsp.K_C = spCharVal1.k_T;
-                                rsp.ResistanceDef_T = ELongBoolean.E_TRUE;
-                                rsp.ResistanceDef_C = ELongBoolean.E_TRUE;
+                                rsp.ResistanceDef_T = ELongBoolean.lbTrue;
+                                rsp.ResistanceDef_C = ELongBoolean.lbTrue;
                                 rsp.TangentStiffness_T = spCharVal1.tangentStiffness_T;
                                 rsp.TangentStiffness_C = spCharVal1.tangentStiffness_C;
                                 rsp.Resistance_T = spCharVal1.resistance_T;
@@ -115,7 +115,7 @@ namespace GrassHopperToAxisVM
                             }
                         }
                     }
-                    else if (rsp.SpringType == ESpringParType.ESP_ISOLATOR)
+                    else if (rsp.SpringType == ESpringParType.SPT_ISOLATOR)
                     {
                         rsp.IsolatorType = spCharVal1.isolatorType.t;
                         rsp.VerticalStiffness = spCharVal1.verticalStiffness;
@@ -134,7 +134,7 @@ namespace GrassHopperToAxisVM
                                     rsp.R = spCharVal1.r;
                                 }
                                 break;
-                            case ESpringParIsolatorType.ESP_ELASTOMERIC:
+                            case ESpringParIsolatorType.SIS_ELASTOMERIC:
                                 {
                                     rsp.HorizontalStiffness = spCharVal1.horizontalStiffness;
                                     rsp.Ksi = spCharVal1.ksi;
@@ -220,7 +220,7 @@ namespace GrassHopperToAxisVM
 					{
 						RNonLinearity rnL1 = new RNonLinearity();
 						// The user-defined stiffness path is always linear, with zero resistances.
-						rnL1.x = rnL1.y = rnL1.z = rnL1.xx = rnL1.yy = rnL1.zz = ELineNonLinearity.ELN_NONE;
+						rnL1.x = rnL1.y = rnL1.z = rnL1.xx = rnL1.yy = rnL1.zz = ELineNonLinearity.lnlTensionAndCompression;
 						RResistances rResistances1 = new RResistances();
 						rResistances1.x = rResistances1.y = rResistances1.z = rResistances1.xx = rResistances1.yy = rResistances1.zz = 0;
 						RStiffnesses rStiffnesses1 = new RStiffnesses();

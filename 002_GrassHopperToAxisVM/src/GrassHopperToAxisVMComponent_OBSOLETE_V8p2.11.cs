@@ -9,6 +9,8 @@ using GH_IO.Serialization;
 using Microsoft.Win32;
 using AxisVM;
 using Structs = GrassHopperToAxisVM.Structs;
+using Input = GrassHopperToAxisVM;
+using Output = GrassHopperToAxisVM;
 namespace GrassHopperToAxisVM
 {
     public partial class GrassHopperToAxisVMComponent_OBSOLETE_V8p2 : AxGH_Component

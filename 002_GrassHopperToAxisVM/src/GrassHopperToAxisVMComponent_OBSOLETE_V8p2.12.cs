@@ -1,4 +1,4 @@
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;

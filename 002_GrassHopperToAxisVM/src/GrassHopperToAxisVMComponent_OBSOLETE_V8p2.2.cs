@@ -4,7 +4,7 @@ using Rhino.Geometry;
 using System.Collections.Generic;
 using Grasshopper.Kernel.Types;
 using System.Linq;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using AxisVM;
 using Grasshopper.Kernel.Data;
 using Rhino.Commands;
@@ -39,7 +39,7 @@ namespace GrassHopperToAxisVM
                     {
                         // A null material falls back to the default material, so every domain
                         // always gets a material ID.
-                        surfaceattr1.MaterialId = Material.Default.GenMat(this);
+                        surfaceattr1.MaterialId = Structs.Material.Default.GenMat(this);
                     }
                     // A thickness of exactly 0 means none was given and is replaced by the default
                     // thickness.
@@ -50,12 +50,12 @@ namespace GrassHopperToAxisVM
                         surfaceattr1.Thickness = Structs.AxisMesh.Default.thickness;
                     }
                     surfaceattr1.SurfaceType = item.Value.surfaceType.t;
-                    AxReference refX = item.Value.refX;
+                    Structs.AxReference refX = item.Value.refX;
                     // A reference is set only when it is present, is not the default and has a
                     // non-zero axis ID. Otherwise RefXId keeps the value it was created with.
-                    if (refX != null && !(refX.Equals(AxReference.Default)) && refX.axisid != 0) surfaceattr1.RefXId = refX.axisid;
-                    AxReference refZ = item.Value.refZ;
-                    if (refZ != null && !(refZ.Equals(AxReference.Default)) && refZ.axisid != 0) surfaceattr1.RefZId = refZ.axisid;
+                    if (refX != null && !(refX.Equals(Structs.AxReference.Default)) && refX.axisid != 0) surfaceattr1.RefXId = refX.axisid;
+                    Structs.AxReference refZ = item.Value.refZ;
+                    if (refZ != null && !(refZ.Equals(Structs.AxReference.Default)) && refZ.axisid != 0) surfaceattr1.RefZId = refZ.axisid;
                     // All domains of one mesh share the same attribute value.
                     RSurfaceAttr[] surf = new RSurfaceAttr[bb.axisid_domain.Count];
                     for (int i = 0; i < surf.Length; i++)
@@ -79,7 +79,7 @@ namespace GrassHopperToAxisVM
                         surfaceattr.MaterialId = item.Value.material.GenMat(this);
                     } else
                     {
-                        surfaceattr.MaterialId = Material.Default.GenMat(this);
+                        surfaceattr.MaterialId = Structs.Material.Default.GenMat(this);
                     }
                     if (item.Value.thickness != 0)
                     {
@@ -91,10 +91,10 @@ namespace GrassHopperToAxisVM
                         surfaceattr.Thickness = Structs.AxisMesh.Default.thickness;
                     }
                     surfaceattr.SurfaceType = item.Value.surfaceType.t;
-                    AxReference refX = item.Value.refX;
-                    if (refX != null && !(refX.Equals(AxReference.Default)) && refX.axisid != 0) surfaceattr.RefXId = refX.axisid;
-                    AxReference refZ = item.Value.refZ;
-                    if (refZ != null && !(refZ.Equals(AxReference.Default)) && refZ.axisid != 0) surfaceattr.RefZId = refZ.axisid;   
+                    Structs.AxReference refX = item.Value.refX;
+                    if (refX != null && !(refX.Equals(Structs.AxReference.Default)) && refX.axisid != 0) surfaceattr.RefXId = refX.axisid;
+                    Structs.AxReference refZ = item.Value.refZ;
+                    if (refZ != null && !(refZ.Equals(Structs.AxReference.Default)) && refZ.axisid != 0) surfaceattr.RefZId = refZ.axisid;   
 
                     var top_points = item.Value.mesh.TopologyVertices;
                     int top_points_count = top_points.Count;
@@ -146,7 +146,7 @@ namespace GrassHopperToAxisVM
                     for (int i = 0; i < mesh_topology_edges.Count; i++)
                     {
                         RLineData tempLine = new RLineData();
-                        tempLine.GeomType = ELineGeomType.LineGeomLine;
+                        tempLine.GeomType = ELineGeomType.lgtStraightLine;
                         // Edges are visited in ascending index order, so each face's list is
                         // sorted by edge index, not by its position around the face.
                         var connectedFaces = mesh_topology_edges.GetConnectedFaces(i);
@@ -261,7 +261,7 @@ namespace GrassHopperToAxisVM
                         {
                             // Only the Continuous, Hinge and None line types carry material and
                             // cross-section. Any other type is sent as a secondary section.
-                            if (item.Value.lineType.t == ELineType.LineContinuous || item.Value.lineType.t == ELineType.LineHinge || item.Value.lineType.t == ELineType.LineNone)
+                            if (item.Value.lineType.t == ELineType.LineContinuous || item.Value.lineType.t == ELineType.LineHinge || item.Value.lineType.t == ELineType.LT_SIMPLELINE)
                             {
                                 attr[i].LineType = item.Value.lineType.t;
                                 attr[i].MaterialIndex = material;
@@ -269,10 +269,10 @@ namespace GrassHopperToAxisVM
                                 // non-tapered member.
                                 attr[i].EndCrossSectionIndex = crs;
                                 attr[i].StartCrossSectionIndex = crs;
-                                AxReference refZ = item.Value.refZ;
+                                Structs.AxReference refZ = item.Value.refZ;
                                 // The Z reference is applied under the same rule as for domains:
                                 // present, not the default, and with a non-zero axis ID.
-                                if (refZ != null && !(refZ.Equals(AxReference.Default)) && refZ.axisid != 0) attr[i].Reference = refZ.axisid;
+                                if (refZ != null && !(refZ.Equals(Structs.AxReference.Default)) && refZ.axisid != 0) attr[i].Reference = refZ.axisid;
                             }
                             else attr[i].LineType = ELineType.LineSecondarySection;
                         }
@@ -333,7 +333,7 @@ namespace GrassHopperToAxisVM
                     for (int i = 0; i < mesh_topology_edges.Count; i++)
                     {
                         RLineData tempLine = new RLineData();
-                        tempLine.GeomType = ELineGeomType.LineGeomLine;
+                        tempLine.GeomType = ELineGeomType.lgtStraightLine;
                         var connectedFaces = mesh_topology_edges.GetConnectedFaces(i);
                         foreach (var connectedFace in connectedFaces)
                         {
@@ -363,14 +363,14 @@ namespace GrassHopperToAxisVM
                         int crs = item.Value.crs.GenCrs(this);
                         for (int i = 0; i < mesh_topology_edges.Count; i++)
                         {
-                            if (item.Value.lineType.t == ELineType.LineContinuous || item.Value.lineType.t == ELineType.LineHinge || item.Value.lineType.t == ELineType.LineNone)
+                            if (item.Value.lineType.t == ELineType.LineContinuous || item.Value.lineType.t == ELineType.LineHinge || item.Value.lineType.t == ELineType.LT_SIMPLELINE)
                             {
                                 attr[i].LineType = item.Value.lineType.t;
                                 attr[i].MaterialIndex = material;
                                 attr[i].EndCrossSectionIndex = crs;
                                 attr[i].StartCrossSectionIndex = crs;
-                                AxReference refZ = item.Value.refZ;
-                                if (refZ != null && !(refZ.Equals(AxReference.Default)) && refZ.axisid != 0) attr[i].Reference = refZ.axisid;
+                                Structs.AxReference refZ = item.Value.refZ;
+                                if (refZ != null && !(refZ.Equals(Structs.AxReference.Default)) && refZ.axisid != 0) attr[i].Reference = refZ.axisid;
                             }
                             else attr[i].LineType = ELineType.LineSecondarySection;
                         }

@@ -8,7 +8,7 @@ using Rhino.Geometry;
 using Rhino.Geometry.Collections;
 using Rhino;
 using AxisVM;
-using Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -42,25 +42,25 @@ namespace GrassHopperToAxisVM
                 if (d.Value.material != null && d.Value.material.designCode != "")
                     newDomProps.MaterialId = d.Value.material.GenMat(this);
                 else
-                    newDomProps.MaterialId = Material.Default.GenMat(this);
+                    newDomProps.MaterialId = Structs.Material.Default.GenMat(this);
                 
                 // Set thickness
                 if (d.Value.thickness.thicknesses.x != 0)
                     newDomProps.Thickness = d.Value.thickness.thicknesses.x;
                 else
-                    newDomProps.Thickness = AxDomainThickness.Default.thicknesses.x;
+                    newDomProps.Thickness = Structs.AxDomainThickness.Default.thicknesses.x;
                 
                 // Set surface type
                 newDomProps.SurfaceType = d.Value.surfaceType.t;
                 
                 // Set reference axis
-                AxReference refX = d.Value.refX;
-                if (refX != null && !refX.Equals(AxReference.Default) && refX.axisid != 0)
+                Structs.AxReference refX = d.Value.refX;
+                if (refX != null && !refX.Equals(Structs.AxReference.Default) && refX.axisid != 0)
                     newDomProps.RefXId = refX.axisid;
                 
                 // Set reference axis
-                AxReference refZ = d.Value.refZ;
-                if (refZ != null && !refZ.Equals(AxReference.Default) && refZ.axisid != 0)
+                Structs.AxReference refZ = d.Value.refZ;
+                if (refZ != null && !refZ.Equals(Structs.AxReference.Default) && refZ.axisid != 0)
                     newDomProps.RefZId = refZ.axisid;
 
                 // Skip if no polyline is defined
@@ -287,7 +287,7 @@ namespace GrassHopperToAxisVM
                     // Set variable thickness
                     if (d.Value.thickness != null && d.Value.thickness.type.t != EDomainVariableThicknessType.E_DVTT_CONST)
                     {
-                        AxDomainThickness vThickness = d.Value.thickness;
+                        Structs.AxDomainThickness vThickness = d.Value.thickness;
                         RDomainVariableThickness varThick = new RDomainVariableThickness();
                         varThick.VariableThicknessType = vThickness.type.t;
                         varThick.t1 = vThickness.thicknesses.x;
@@ -428,7 +428,7 @@ namespace GrassHopperToAxisVM
                         trapParams.Origin = new RPoint3d { x = d.Value.p1_origin_ref.X, y = d.Value.p1_origin_ref.Y, z = d.Value.p1_origin_ref.Z };
                         // The infill material is sent only when it differs from the default
                         // material. Otherwise the infill field keeps its default value.
-                        if (d.Value.infillMaterial != null && d.Value.infillMaterial.designCode != "" && !d.Value.infillMaterial.Equals(Material.Default))
+                        if (d.Value.infillMaterial != null && d.Value.infillMaterial.designCode != "" && !d.Value.infillMaterial.Equals(Structs.Material.Default))
                             trapParams.InfillMaterial = d.Value.infillMaterial.GenMat(this);
                         if (d.Value.plateMaterial != null && d.Value.plateMaterial.designCode != "")
                             trapParams.PlateMaterial = d.Value.plateMaterial.GenMat(this);

@@ -1,6 +1,6 @@
 using AxisVM;
 using Grasshopper.Kernel;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using Rhino.DocObjects;
 using Rhino.Geometry;
 using System;
@@ -72,7 +72,7 @@ namespace GrassHopperToAxisVM
         /// Fills the line attributes for a beam, rib or truss. Material and cross-section indices
         /// stay -1 unless generated, and anything not above zero blocks the attribute fill below.
         /// </summary>
-        private void SetLineExtended(AxisLine lista_x, ref RLineAttr_V161 attr)
+        private void SetLineExtended(Structs.AxisLine lista_x, ref RLineAttr_V161 attr)
         {
             int crsIndex_start = -1;          //set these to -1 to avoid not assigned exception.
             int crsIndex_end = -1;            //if -1 is not overridden, invalid crs is reported when generating the line.
@@ -98,9 +98,9 @@ namespace GrassHopperToAxisVM
             if (crsIndex_end <= 0) crsIndex_end = crsIndex_start;
 
             // A rigid link needs no material or section, so only its type is set.
-            if (lista_x.lineType.t == ELineType.eltRigidLink)
+            if (lista_x.lineType.t == ELineType.LT_RIGIDLINK)
             {
-                attr.LineType = ELineType.eltRigidLink;
+                attr.LineType = ELineType.LT_RIGIDLINK;
             }
             else if (materialIndex > 0 && crsIndex_start > 0)
             {
@@ -111,9 +111,9 @@ namespace GrassHopperToAxisVM
                 attr.LocalXOrientation = lista_x.localXOrientation == null ? EMemberLocXOrientation.emlxGlobalY : lista_x.localXOrientation.t;
                 SetLineReleases(lista_x, ref attr);
                 // The 7th (warping) DOF flag is meaningful only for beams.
-                if (attr.LineType == ELineType.eltBeam)  attr.Beam7DOF = lista_x.beam7DOF == true ? ELongBoolean.BOOL_TRUE : ELongBoolean.BOOL_FALSE;
+                if (attr.LineType == ELineType.LT_BEAM)  attr.Beam7DOF = lista_x.beam7DOF == true ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                 SetLineEccentricity(lista_x.eccentricity, ref attr);
-                if (attr.LineType == ELineType.eltTruss) attr.TrussType = lista_x.trussType.t; 
+                if (attr.LineType == ELineType.LT_TRUSS) attr.TrussType = lista_x.trussType.t; 
                 attr.ContourColor = lista_x.contourcolor;
                 attr.MaterialColor = lista_x.materialcolor;
                 if (lista_x.domain1 != null && lista_x.domain1.axisid_domain.Count > 0)
@@ -155,7 +155,7 @@ namespace GrassHopperToAxisVM
         /// Both release records are replaced, so values from a previous attribute do not carry
         /// over.
         /// </summary>
-        private void SetLineReleases(AxisLine lista_x, ref RLineAttr_V161 attr)
+        private void SetLineReleases(Structs.AxisLine lista_x, ref RLineAttr_V161 attr)
         {
             attr.StartRelease = new RReleases_V161();
             attr.EndRelease = new RReleases_V161();
@@ -169,7 +169,7 @@ namespace GrassHopperToAxisVM
         /// then copies the release types. A mismatch only adds an error message; the release is
         /// still written.
         /// </summary>
-        private void FillRelease(AxReleases releases, ref RReleases_V161 release, bool dof7)
+        private void FillRelease(Structs.AxReleases releases, ref RReleases_V161 release, bool dof7)
         {
             // An axisid of zero or below means no characteristic is assigned. Such DOFs are not
             // checked and get FunctionId 0.
@@ -248,7 +248,7 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// A null eccentricity leaves all eccentricity fields of attr untouched.
         /// </summary>
-        private void SetLineEccentricity(AxLineEccentricity ecc, ref RLineAttr_V161 attr)
+        private void SetLineEccentricity(Structs.AxLineEccentricity ecc, ref RLineAttr_V161 attr)
         {
             if (ecc == null) return;
             attr.StartEccentricityType = ecc.startEccentricityType.t;
@@ -289,12 +289,12 @@ namespace GrassHopperToAxisVM
             FillEccReleaseData(ecc.endEccRelease, ref attr.EndEccRelease);
             // Ref-type eccentricity needs a reference line index of at least 1. Referred lines
             // must appear earlier in the input list than the lines that refer to them.
-            if (attr.StartEccentricityType == ELEEccType.eetRef && attr.StartRefLine < 1)
+            if (attr.StartEccentricityType == ELEEccType.ELEET_Ref && attr.StartRefLine < 1)
             {
                 AddError(null, "Line Eccentricity", "Start ecc. type is Ref, but the given StartRefLine is not found in the model. " +
                     "Cross-check the order of AxLines in the input list. The referred lines/members must be sent before those refer to it.");
             }
-            if (attr.EndEccentricityType == ELEEccType.eetRef && attr.EndRefLine < 1)
+            if (attr.EndEccentricityType == ELEEccType.ELEET_Ref && attr.EndRefLine < 1)
             {
                 AddError(null, "Line Eccentricity", "End ecc. type is Ref, but the given EndRefLine is not found in the model. " +
                     "Cross-check the order of AxLines in the input list. The referred lines/members must be sent before those refer to it.");
@@ -310,8 +310,8 @@ namespace GrassHopperToAxisVM
             eccRelease.yy = ecc.yy.t;
             eccRelease.zz = ecc.zz.t;
             eccRelease.PosType = ecc.posType.t;
-            // Pos is written only when a position type is set; with erpNone it keeps its default.
-            if (eccRelease.PosType != EReleasePosition.erpNone)
+            // Pos is written only when a position type is set; with RPT_Auto it keeps its default.
+            if (eccRelease.PosType != EReleasePosType.RPT_Auto)
                 eccRelease.Pos = ecc.pos;
         }
 
@@ -319,7 +319,7 @@ namespace GrassHopperToAxisVM
         /// Gap lines carry only type, orientation, gap type, stiffnesses and initial opening; no
         /// material or section is set.
         /// </summary>
-        private void SetLineGap(AxisLine settings, ref RLineAttr_V161 attr)
+        private void SetLineGap(Structs.AxisLine settings, ref RLineAttr_V161 attr)
         {
             attr.LineType = settings.lineType.t;
             attr.LocalXOrientation = settings.localXOrientation.t;
@@ -333,14 +333,14 @@ namespace GrassHopperToAxisVM
         /// Spring characteristics are matched by equality against the items already known from
         /// appData, so they must be sent before the springs that use them.
         /// </summary>
-        private void SetLineSpring(AxisLine settings, ref RLineAttr_V161 attr)
+        private void SetLineSpring(Structs.AxisLine settings, ref RLineAttr_V161 attr)
         {
             attr.LineType = settings.lineType.t;
             attr.SpringType = settings.springType.t;
-            AxSpringCharacteristics sc_proto = new AxSpringCharacteristics();
-            List<AxSpringCharacteristics> scc = sc_proto.GetAxItemList(appData);
+            Structs.AxSpringCharacteristics sc_proto = new Structs.AxSpringCharacteristics();
+            List<Structs.AxSpringCharacteristics> scc = sc_proto.GetAxItemList(appData);
            
-            if (attr.SpringType == ESpringDirection.espDirIsolator)
+            if (attr.SpringType == ESpringDirection.ESD_SEISMIC_ISOLATOR)
             {
                 attr.SeismicIsolatorIndex = scc.Find(x => x.Equals(settings.isolatorChar)).axisid;
                 attr.IsolatorD2 = settings.isolatorD2;
@@ -348,13 +348,13 @@ namespace GrassHopperToAxisVM
             else
             {
                 attr.SpringCharacteristics = new RSpringCharacteristics();
-                XYZXXYYZZ_SC spch = settings.springCharacteristics;
-                AxSpringCharacteristics sc_X = scc.Find(x => x.Equals(spch.scX));
-                AxSpringCharacteristics sc_Y = scc.Find(x => x.Equals(spch.scY));
-                AxSpringCharacteristics sc_Z = scc.Find(x => x.Equals(spch.scZ));
-                AxSpringCharacteristics sc_XX = scc.Find(x => x.Equals(spch.scXX));
-                AxSpringCharacteristics sc_YY = scc.Find(x => x.Equals(spch.scYY));
-                AxSpringCharacteristics sc_ZZ = scc.Find(x => x.Equals(spch.scZZ));
+                Structs.XYZXXYYZZ_SC spch = settings.springCharacteristics;
+                Structs.AxSpringCharacteristics sc_X = scc.Find(x => x.Equals(spch.scX));
+                Structs.AxSpringCharacteristics sc_Y = scc.Find(x => x.Equals(spch.scY));
+                Structs.AxSpringCharacteristics sc_Z = scc.Find(x => x.Equals(spch.scZ));
+                Structs.AxSpringCharacteristics sc_XX = scc.Find(x => x.Equals(spch.scXX));
+                Structs.AxSpringCharacteristics sc_YY = scc.Find(x => x.Equals(spch.scYY));
+                Structs.AxSpringCharacteristics sc_ZZ = scc.Find(x => x.Equals(spch.scZZ));
 
                 // A characteristic not found, or without a positive axisid, is written as 0 (none)
                 // for that DOF.
@@ -551,7 +551,7 @@ namespace GrassHopperToAxisVM
         /// is new or changed, or a file was loaded. The flags are reset afterwards so the next run
         /// keeps its cache.
         /// </summary>
-        public bool Initialize(AxisData settings, AxisAppData appDataInput)
+        public bool Initialize(Structs.AxisData settings, Structs.AxisAppData appDataInput)
         {
             // On an API mismatch the method returns before touching the application, and loaded is
             // false.
@@ -581,7 +581,7 @@ namespace GrassHopperToAxisVM
         /// Starts a new application when none is given and marks it as owned. CloseOnLastReleased
         /// is false, so the application stays open after the last COM reference is released.
         /// </summary>
-        private void InitializeAxisVMApplication(AxisAppData appDataInput)
+        private void InitializeAxisVMApplication(Structs.AxisAppData appDataInput)
         {
             if (appDataInput == null || appDataInput.axApp == null)
             {
@@ -589,8 +589,8 @@ namespace GrassHopperToAxisVM
                 {
                     axApp = new AxisVMApplication()
                 {
-                    CloseOnLastReleased = ELongBoolean.BOOL_FALSE,
-                    AskCloseOnLastReleased = ELongBoolean.BOOL_TRUE,
+                    CloseOnLastReleased = ELongBoolean.lbFalse,
+                    AskCloseOnLastReleased = ELongBoolean.lbTrue,
                 }
                 };
                 ownedAxApp = true;
@@ -615,7 +615,7 @@ namespace GrassHopperToAxisVM
         /// </summary>
         private void CheckLoadingOfAxisVMApplication()
         {
-            while (axApp.Loaded != ELongBoolean.BOOL_TRUE)
+            while (axApp.Loaded != ELongBoolean.lbTrue)
             {
                 System.Threading.Thread.Sleep(100);
             }
@@ -631,7 +631,7 @@ namespace GrassHopperToAxisVM
         /// with the window contents, or save the window to a new path. Every early return leaves
         /// loaded false.
         /// </summary>
-        private void LoadModel(AxisData settings)
+        private void LoadModel(Structs.AxisData settings)
         {
             string filePath = settings.filePath;
             axModels = axApp.Models;
@@ -643,7 +643,7 @@ namespace GrassHopperToAxisVM
                 // otherwise the current window is saved over it.
                 if (settings.appData == null) //the file in the gui should be loaded
                 {
-                    if (axModel.NeedsSaving == ELongBoolean.BOOL_TRUE)
+                    if (axModel.NeedsSaving == ELongBoolean.lbTrue)
                     {
                         // Falls back to the model's own file name when no path has been stored
                         // yet.
@@ -656,8 +656,8 @@ namespace GrassHopperToAxisVM
                         // No means continue loading without saving; Cancel stops the whole load.
                         if (button == EMessageDialogButton.mdlButtonYes)
                         {
-                            ELongBoolean endsave = axModel.SaveToFile(prev_path_filename, ELongBoolean.BOOL_TRUE);
-                            if (endsave == ELongBoolean.BOOL_FALSE)
+                            ELongBoolean endsave = axModel.SaveToFile(prev_path_filename, ELongBoolean.lbTrue);
+                            if (endsave == ELongBoolean.lbFalse)
                             {
                                 AddError(null, "Save model", "Model could not be saved to " + prev_path_filename + ".\n The file may already be open in another window and therefore read-only.");
                                 loaded = false;
@@ -671,7 +671,7 @@ namespace GrassHopperToAxisVM
                         }
                     }
                     ELongBoolean endload = axModel.LoadFromFile(filePath);
-                    if (endload == ELongBoolean.BOOL_FALSE)
+                    if (endload == ELongBoolean.lbFalse)
                     {
                         AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "AXISVM model could not be loaded. Double-check the file path, please.");
                         loaded = false;
@@ -691,8 +691,8 @@ namespace GrassHopperToAxisVM
                                     (uint)EMessageDialogButton.mdlButtonYes | (uint)EMessageDialogButton.mdlButtonCancel);
                     if (button == EMessageDialogButton.mdlButtonYes)
                     {
-                        ELongBoolean endsave = axModel.SaveToFile(filePath, ELongBoolean.BOOL_TRUE);
-                        if (endsave == ELongBoolean.BOOL_FALSE)
+                        ELongBoolean endsave = axModel.SaveToFile(filePath, ELongBoolean.lbTrue);
+                        if (endsave == ELongBoolean.lbFalse)
                         {
                             AddError(null, "Save model", "Model could not be saved to " + filePath + ".\n The file may already be open in another window and therefore read-only.");
                             loaded = false;
@@ -727,8 +727,8 @@ namespace GrassHopperToAxisVM
                 //this is always the case if the file is new
                 if (filePath != null && filePath != "")
                 {
-                    ELongBoolean endsave = axModel.SaveToFile(filePath, ELongBoolean.BOOL_TRUE);
-                    if (endsave == ELongBoolean.BOOL_FALSE)
+                    ELongBoolean endsave = axModel.SaveToFile(filePath, ELongBoolean.lbTrue);
+                    if (endsave == ELongBoolean.lbFalse)
                     {
                         AddError(null, "Save model", "Model could not be saved to " + filePath + ".\n The file may already be open in another window and therefore read-only.");
                     }

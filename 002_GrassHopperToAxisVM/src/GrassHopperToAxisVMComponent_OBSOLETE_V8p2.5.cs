@@ -5,9 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using Grasshopper.Kernel;
 using Rhino.Geometry;
-using Structs;
-using DataConverter;
-using Util;
+using static GrassHopperToAxisVM.Structs;
 using AxisVM;
 using System.Linq;
 
@@ -141,7 +139,7 @@ namespace GrassHopperToAxisVM
                     yy = l.Value.resistances.yy,
                     zz = l.Value.resistances.zz
                 };
-                if (l.Value.linkType.t == ELineType.ENodeToNodeLinkElement)
+                if (l.Value.linkType.t == ELineType.LT_NN_LINK)
                 {
                     RNNLinkElementRec rNNLink = new RNNLinkElementRec()
                     {
@@ -167,7 +165,7 @@ namespace GrassHopperToAxisVM
                         AddError(Converter.GetErrorEnumMember<ELinkElementError>(l.Value.axisid), "Node to Node Link Element", "Node to Node Link Element(s) have not been sent.", "");
                     else links_out.Add(l.Value.Clone());
                 }
-                if (l.Value.linkType.t == ELineType.ELLLinkElement)
+                if (l.Value.linkType.t == ELineType.LT_LL_LINK)
                 {
                     RLLLinkElementRec rLLLink = new RLLLinkElementRec
                     {
@@ -286,7 +284,7 @@ namespace GrassHopperToAxisVM
                     axSubParentFolder = axCustomPartFolder;
                 }
 
-                foreach (AxisPart asPart in sPartFolder.parts)
+                foreach (Structs.AxisPart asPart in sPartFolder.parts)
                 {
                     if (asPart == null) continue;
                     List<RPartItem> rPartItems = new List<RPartItem>();
@@ -364,7 +362,7 @@ namespace GrassHopperToAxisVM
                         {
                             // Node-to-node links add their line and its end points; line-to-line
                             // links add the master, slave and both master end link lines.
-                            if (sLink.linkType.t == ELineType.ENodeToNodeLinkElement)
+                            if (sLink.linkType.t == ELineType.LT_NN_LINK)
                             {
                                 foreach (int i in sLink.line.axisid_line)
                                 {
@@ -386,7 +384,7 @@ namespace GrassHopperToAxisVM
                                 }
 
                             }
-                            else if (sLink.linkType.t == ELineType.ELLLinkElement)
+                            else if (sLink.linkType.t == ELineType.LT_LL_LINK)
                             {
                                 foreach (int i in sLink.line.axisid_line)
                                 {

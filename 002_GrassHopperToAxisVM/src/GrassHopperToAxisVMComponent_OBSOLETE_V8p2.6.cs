@@ -5,7 +5,6 @@ using GrassHopperToAxisVM.Properties;
 using Grasshopper.Kernel.Parameters;
 using System.Collections.Generic;
 using static GrassHopperToAxisVM.Structs;
-using GrassHopperToAxisVM.AxIO;
 using System.Linq;
 
 namespace GrassHopperToAxisVM
@@ -17,7 +16,7 @@ namespace GrassHopperToAxisVM
         /// </summary>
         /// <param name="loadlist">The list of load cases to be created.</param>
         /// <returns>The load cases that have been created, with their AxisVM ids.</returns>
-        public List<Structs.AxLoadCase> LoadFill(List<Structs.AxLoadCase> loadlist)
+        public List<Structs.AxLoadCase> LoadFill(List<AxLoadCase> loadlist)
         {
             // Shared across every surface-load call below as the ref output of
             // AddSurfaceDistributeds; it is never read in this method.
@@ -221,17 +220,17 @@ namespace GrassHopperToAxisVM
                                         LoadCaseId = lc_axisid_created,
                                         DistributionType = ddl.distrType.t,
                                         SystemGLR = ddl.sys.t,
-                                        WindowLoad = ddl.windowLoad ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE
+                                        WindowLoad = ddl.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse
                                     };
                                     // Only the component that matches the chosen axis gets the
                                     // intensity; the other two are forced to 0. A direction other
                                     // than X, Y or Z leaves all three at 0.
                                     RLoadDomainConstant_V154 pp = vDomainConstant;
-                                    if (ddl.direction.t == EAxis.X) pp.qx = ddl.intensity;
+                                    if (ddl.direction.t == EAxis.A_X) pp.qx = ddl.intensity;
                                     else pp.qx = 0;
-                                    if (ddl.direction.t == EAxis.Y) pp.qy = ddl.intensity;
+                                    if (ddl.direction.t == EAxis.A_Y) pp.qy = ddl.intensity;
                                     else pp.qy = 0;
-                                    if (ddl.direction.t == EAxis.Z) pp.qz = ddl.intensity;
+                                    if (ddl.direction.t == EAxis.A_Z) pp.qz = ddl.intensity;
                                     else pp.qz = 0;
                                     lr = axLoads.AddDomainConstant_V154(ref pp);
                                     if (lr <= 0)
@@ -272,7 +271,7 @@ namespace GrassHopperToAxisVM
                         // line types are passed over without a message.
                         foreach (var cllb in cll.edges.axisid_line)
                         {
-                            if (cll.edges.lineType.t == ELineType.ltBeam)
+                            if (cll.edges.lineType.t == ELineType.LT_BEAM)
                             {
                                 int lr;
                                 var cllf = new RLoadBeamConcentrated()
@@ -295,7 +294,7 @@ namespace GrassHopperToAxisVM
                                     AddError(Converter.GetErrorEnumMember<ELoadsError>(lr), "Loadcase", $@"Beam Concentrated Load(s) have not been created on edge. Line ID: {cllb}");
                             }
 
-                            if (cll.edges.lineType.t == ELineType.ltRib)
+                            if (cll.edges.lineType.t == ELineType.LT_RIB)
                             {
                                 int lr;
 
@@ -329,7 +328,7 @@ namespace GrassHopperToAxisVM
                         // Only truss and beam lines are handled, and other line types are ignored.
                         if (lftc.isFault)
                         {
-                            if (lftc.axLine.lineType.t == ELineType.ltTruss)
+                            if (lftc.axLine.lineType.t == ELineType.LT_TRUSS)
                                 foreach (var membid in lftc.axLine.axisid_line)
                                 {
                                     int lr;
@@ -344,7 +343,7 @@ namespace GrassHopperToAxisVM
                                         AddError(Converter.GetErrorEnumMember<ELoadsError>(lr), "Loadcase", $@"Truss Fault In Length load has not been created. Line ID: {membid}");
                                 }
 
-                            if (lftc.axLine.lineType.t == ELineType.ltBeam)
+                            if (lftc.axLine.lineType.t == ELineType.LT_BEAM)
                                 foreach (var membid in lftc.axLine.axisid_line)
                                 {
                                     int lr;
@@ -361,7 +360,7 @@ namespace GrassHopperToAxisVM
                         }
                         else if (!lftc.isFault)
                         {
-                            if (lftc.axLine.lineType.t == ELineType.ltTruss)
+                            if (lftc.axLine.lineType.t == ELineType.LT_TRUSS)
                                 foreach (var membid in lftc.axLine.axisid_line)
                                 {
                                     int lr;
@@ -375,7 +374,7 @@ namespace GrassHopperToAxisVM
                                         //ERROR HANDLING
                                         AddError(Converter.GetErrorEnumMember<ELoadsError>(lr), "Loadcase", $@"Truss Stress (tension/compression) load has not been created. Line ID: {membid}");
                                 }
-                            if (lftc.axLine.lineType.t == ELineType.ltBeam)
+                            if (lftc.axLine.lineType.t == ELineType.LT_BEAM)
                                 foreach (var membid in lftc.axLine.axisid_line)
                                 {
                                     int lr;
@@ -411,33 +410,33 @@ namespace GrassHopperToAxisVM
                                     MemberID = clm,
                                     LoadCaseId = lc_axisid_created,
                                     DistributionType = EBeamRibDistributionType.brConstant,
-                                    Trapezoid = ELongBoolean.B_FALSE
+                                    Trapezoid = ELongBoolean.lbFalse
                                 };
                                 RLoadMemberDistributed kkl = dllf;
                                 // Repeats the LoadCaseId already set in the initializer. This has
                                 // no effect.
                                 kkl.LoadCaseId = lc_axisid_created;
-                                if (dll.dir.t == EAxis.X)
+                                if (dll.dir.t == EAxis.A_X)
                                 {
                                     kkl.qx1 = dll.int1;
                                     kkl.qx2 = dll.int2;
                                 }
-                                else if (dll.dir.t == EAxis.Y)
+                                else if (dll.dir.t == EAxis.A_Y)
                                 {
                                     kkl.qy1 = dll.int1;
                                     kkl.qy2 = dll.int2;
                                 }
-                                else if (dll.dir.t == EAxis.Z)
+                                else if (dll.dir.t == EAxis.A_Z)
                                 {
                                     kkl.qz1 = dll.int1;
                                     kkl.qz2 = dll.int2;
                                 }
-                                else if (dll.dir.t == EAxis.mX)
+                                else if (dll.dir.t == EAxis.A_XX)
                                 {
                                     kkl.mx1 = dll.int1;
                                     kkl.mx2 = dll.int2;
                                 }
-                                else if (dll.dir.t == EAxis.mY)
+                                else if (dll.dir.t == EAxis.A_YY)
                                 {
                                     kkl.my1 = dll.int1;
                                     kkl.my2 = dll.int2;
@@ -458,7 +457,7 @@ namespace GrassHopperToAxisVM
                             foreach (var cll in dll.edges.axisid_line)
                             {
                                 //1-dimensional distributed line load (as an edge on mesh)
-                                if (dll.edges.lineType.t == ELineType.ltBeam)
+                                if (dll.edges.lineType.t == ELineType.LT_BEAM)
                                 {
                                     int lr;
                                     var dllf = new RLoadBeamDistributed()
@@ -468,31 +467,31 @@ namespace GrassHopperToAxisVM
                                         LineId = cll,
                                         LoadCaseId = lc_axisid_created,
                                         DistributionType = EBeamRibDistributionType.brConstant,
-                                        Trapezoid = ELongBoolean.B_FALSE
+                                        Trapezoid = ELongBoolean.lbFalse
                                     };
                                     RLoadBeamDistributed kkl = dllf;
                                     kkl.LoadCaseId = lc_axisid_created;
-                                    if (dll.dir.t == EAxis.X)
+                                    if (dll.dir.t == EAxis.A_X)
                                     {
                                         kkl.qx1 = dll.int1;
                                         kkl.qx2 = dll.int2;
                                     }
-                                    else if (dll.dir.t == EAxis.Y)
+                                    else if (dll.dir.t == EAxis.A_Y)
                                     {
                                         kkl.qy1 = dll.int1;
                                         kkl.qy2 = dll.int2;
                                     }
-                                    else if (dll.dir.t == EAxis.Z)
+                                    else if (dll.dir.t == EAxis.A_Z)
                                     {
                                         kkl.qz1 = dll.int1;
                                         kkl.qz2 = dll.int2;
                                     }
-                                    else if (dll.dir.t == EAxis.mX)
+                                    else if (dll.dir.t == EAxis.A_XX)
                                     {
                                         kkl.mx1 = dll.int1;
                                         kkl.mx2 = dll.int2;
                                     }
-                                    else if (dll.dir.t == EAxis.mY)
+                                    else if (dll.dir.t == EAxis.A_YY)
                                     {
                                         kkl.my1 = dll.int1;
                                         kkl.my2 = dll.int2;
@@ -508,7 +507,7 @@ namespace GrassHopperToAxisVM
                                         //ERROR HANDLING
                                         AddError(Converter.GetErrorEnumMember<ELoadsError>(lr), "Loadcase", $@"Beam Distributed Line Load(s) have not been created on edge. Line ID: {cll}");
                                 }
-                                if (dll.edges.lineType.t == ELineType.ltRib)
+                                if (dll.edges.lineType.t == ELineType.LT_RIB)
                                 {
                                     int lr;
                                     var dllf = new RLoadRibDistributed()
@@ -518,31 +517,31 @@ namespace GrassHopperToAxisVM
                                         LineId = cll,
                                         LoadCaseId = lc_axisid_created,
                                         DistributionType = EBeamRibDistributionType.brConstant,
-                                        Trapezoid = ELongBoolean.B_FALSE
+                                        Trapezoid = ELongBoolean.lbFalse
                                     };
                                     RLoadRibDistributed kkl = dllf;
                                     kkl.LoadCaseId = lc_axisid_created;
-                                    if (dll.dir.t == EAxis.X)
+                                    if (dll.dir.t == EAxis.A_X)
                                     {
                                         kkl.qx1 = dll.int1;
                                         kkl.qx2 = dll.int2;
                                     }
-                                    else if (dll.dir.t == EAxis.Y)
+                                    else if (dll.dir.t == EAxis.A_Y)
                                     {
                                         kkl.qy1 = dll.int1;
                                         kkl.qy2 = dll.int2;
                                     }
-                                    else if (dll.dir.t == EAxis.Z)
+                                    else if (dll.dir.t == EAxis.A_Z)
                                     {
                                         kkl.qz1 = dll.int1;
                                         kkl.qz2 = dll.int2;
                                     }
-                                    else if (dll.dir.t == EAxis.mX)
+                                    else if (dll.dir.t == EAxis.A_XX)
                                     {
                                         kkl.mx1 = dll.int1;
                                         kkl.mx2 = dll.int2;
                                     }
-                                    else if (dll.dir.t == EAxis.mY)
+                                    else if (dll.dir.t == EAxis.A_YY)
                                     {
                                         kkl.my1 = dll.int1;
                                         kkl.my2 = dll.int2;
@@ -576,7 +575,7 @@ namespace GrassHopperToAxisVM
                                     Position2 = dll.byRatio ? -1 * dll.end : dll.end,
                                     MemberID = clm,
                                     LoadCaseId = lc_axisid_created,
-                                    Trapezoid = dll.trapezoid ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                    Trapezoid = dll.trapezoid ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                                     mx1 = dll.forcemoment1.xx,
                                     my1 = dll.forcemoment1.yy,
                                     mz1 = dll.forcemoment1.zz,
@@ -600,7 +599,7 @@ namespace GrassHopperToAxisVM
                             foreach (var cll in dll.edges.axisid_line)
                             {
                                 //1-dimensional distributed line load (as an edge on mesh)
-                                if (dll.edges.lineType.t == ELineType.ltBeam)
+                                if (dll.edges.lineType.t == ELineType.LT_BEAM)
                                 {
                                     int lr;
                                     var dllf = new RLoadBeamDistributed()
@@ -610,7 +609,7 @@ namespace GrassHopperToAxisVM
                                         Position2 = dll.byRatio ? -1 * dll.end : dll.end,
                                         LineId = cll,
                                         LoadCaseId = lc_axisid_created,
-                                        Trapezoid = dll.trapezoid ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                        Trapezoid = dll.trapezoid ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                                         mx1 = dll.forcemoment1.xx,
                                         my1 = dll.forcemoment1.yy,
                                         mz1 = dll.forcemoment1.zz,
@@ -631,7 +630,7 @@ namespace GrassHopperToAxisVM
                                         //ERROR HANDLING
                                         AddError(Converter.GetErrorEnumMember<ELoadsError>(lr), "Loadcase", $@"Beam Distributed Line Load(s) have not been created on edge. Line ID: {cll}");
                                 }
-                                if (dll.edges.lineType.t == ELineType.ltRib)
+                                if (dll.edges.lineType.t == ELineType.LT_RIB)
                                 {
                                     int lr;
                                     var dllf = new RLoadRibDistributed()
@@ -641,7 +640,7 @@ namespace GrassHopperToAxisVM
                                         Position2 = dll.byRatio ? -1 * dll.end : dll.end,
                                         LineId = cll,
                                         LoadCaseId = lc_axisid_created,
-                                        Trapezoid = dll.trapezoid ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                        Trapezoid = dll.trapezoid ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                                         mx1 = dll.forcemoment1.xx,
                                         my1 = dll.forcemoment1.yy,
                                         mz1 = dll.forcemoment1.zz,
@@ -685,22 +684,22 @@ namespace GrassHopperToAxisVM
                         switch (il.dir.t)
                         {
 
-                            case EAxis.X:
+                            case EAxis.A_X:
                                 loadInfl.ex = il.value;
                                 break;
-                            case EAxis.Y:
+                            case EAxis.A_Y:
                                 loadInfl.ey = il.value;
                                 break;
-                            case EAxis.Z:
+                            case EAxis.A_Z:
                                 loadInfl.ez = il.value;
                                 break;
-                            case EAxis.mX:
+                            case EAxis.A_XX:
                                 loadInfl.Fx = il.value;
                                 break;
-                            case EAxis.mY:
+                            case EAxis.A_YY:
                                 loadInfl.Fy = il.value;
                                 break;
-                            case EAxis.mZ:
+                            case EAxis.A_ZZ:
                                 loadInfl.Fz = il.value;
                                 break;
 
@@ -757,17 +756,17 @@ namespace GrassHopperToAxisVM
                             {
                                 var plod1 = new RLoadSurfaceDistributed()
                                 {
-                                    DistributionType = ESurfaceDomainDistributionType.sdConstant,
+                                    DistributionType = ESurfaceDomainDistributionType.SDDT_UNIFORM,
                                     SurfaceId = mshid,
                                     LoadCaseId = lc_axisid_created,
                                     SystemGLR = dsv.typ.t
                                 };
                                 // Any direction other than X or Y is sent as qz.
-                                if (dsv.dir.t == EAxis.X)
+                                if (dsv.dir.t == EAxis.A_X)
                                 {
                                     plod1.qx = dsv.intensity;
                                 }
-                                else if (dsv.dir.t == EAxis.Y)
+                                else if (dsv.dir.t == EAxis.A_Y)
                                 {
                                     plod1.qy = dsv.intensity;
                                 }
@@ -802,7 +801,7 @@ namespace GrassHopperToAxisVM
                             {
                                 LoadCaseId = lc_axisid_created,
                                 DistributionType = dnl.distrType.t,
-                                WindowLoad = dnl.windowLoad ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                WindowLoad = dnl.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                                 LoadDistributionType = dnl.loadDistrType.t
                             };
                             rLoadDomainPolyArea = tension;
@@ -811,9 +810,9 @@ namespace GrassHopperToAxisVM
                             // Component X and P1 = 1 is added. Then its stored record is
                             // overwritten with the real intensities through SetLoad, keyed by the
                             // id that came back.
-                            if (rLoadDomainPolyArea.LoadDistributionType == ELoadDistributionType.ldtTrapeze)
+                            if (rLoadDomainPolyArea.LoadDistributionType == ELoadDistributionType.LDT_LINEAR)
                             {
-                                rLoadDomainPolyArea.Component = EAxis.X;
+                                rLoadDomainPolyArea.Component = EAxis.A_X;
                                 rLoadDomainPolyArea.P1 = 1;
                                 tension = rLoadDomainPolyArea;
                                 var flour = axLoads.AddDomainPolyArea(polygon, ref tension);
@@ -870,7 +869,7 @@ namespace GrassHopperToAxisVM
                                 {
                                     LoadCaseId = lc_axisid_created,
                                     DistributionType = dnl.distrType.t,
-                                    WindowLoad = dnl.windowLoad ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                    WindowLoad = dnl.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                                     LoadDistributionType = dnl.loadDistrType.t,
                                     Component = dnl.dir.t,
                                     P1 = dnl.int1,
@@ -966,9 +965,9 @@ namespace GrassHopperToAxisVM
                             foreach (var swc in sw.lines.axisid_line)
                             {
                                 // Any line type other than rib or truss is treated as a beam.
-                                if (sw.lines.lineType.t == ELineType.ltRib)
+                                if (sw.lines.lineType.t == ELineType.LT_RIB)
                                     axLoads.AddRibSelfWeight(swc, lc_axisid_created);
-                                else if (sw.lines.lineType.t == ELineType.ltTruss)
+                                else if (sw.lines.lineType.t == ELineType.LT_TRUSS)
                                     axLoads.AddTrussSelfWeight(swc, lc_axisid_created);
                                 else
                                     axLoads.AddBeamSelfWeight(swc, lc_axisid_created);
@@ -978,9 +977,9 @@ namespace GrassHopperToAxisVM
                         {
                             foreach (var swi in sw.mesh.axisid_line)
                             {
-                                if (sw.mesh.lineType.t == ELineType.ltRib)
+                                if (sw.mesh.lineType.t == ELineType.LT_RIB)
                                     axLoads.AddRibSelfWeight(swi, lc_axisid_created);
-                                else if (sw.mesh.lineType.t == ELineType.ltTruss)
+                                else if (sw.mesh.lineType.t == ELineType.LT_TRUSS)
                                     axLoads.AddTrussSelfWeight(swi, lc_axisid_created);
                                 else
                                     axLoads.AddBeamSelfWeight(swi, lc_axisid_created);
@@ -1108,7 +1107,7 @@ namespace GrassHopperToAxisVM
                             if (tl.line != null)
                                 foreach (var leid in tl.line.axisid_line)
                                 {
-                                    if (tl.line.lineType.t == ELineType.ltBeam)
+                                    if (tl.line.lineType.t == ELineType.LT_BEAM)
                                     {
 
                                         var tls = new RLoadBeamThermal()
@@ -1127,7 +1126,7 @@ namespace GrassHopperToAxisVM
                                             //ERROR HANDLING
                                             AddError(Converter.GetErrorEnumMember<ELoadsError>(loadResult), "Loadcase", $@"Thermal (Beam) Load(s) have not been created.");
                                     }
-                                    if (tl.line.lineType.t == ELineType.ltRib)
+                                    if (tl.line.lineType.t == ELineType.LT_RIB)
                                     {
 
                                         var tls = new RLoadRibThermal()
@@ -1146,7 +1145,7 @@ namespace GrassHopperToAxisVM
                                             //ERROR HANDLING
                                             AddError(Converter.GetErrorEnumMember<ELoadsError>(loadResult), "Loadcase", $@"Thermal (Rib) Load(s) have not been created.");
                                     }
-                                    if (tl.line.lineType.t == ELineType.ltTruss)
+                                    if (tl.line.lineType.t == ELineType.LT_TRUSS)
                                     {
 
                                         var tls = new RLoadTrussThermal()
@@ -1168,7 +1167,7 @@ namespace GrassHopperToAxisVM
                             {
                                 foreach (var leid in tl.mesh.axisid_line)
                                 {
-                                    if (tl.mesh.lineType.t == ELineType.ltBeam)
+                                    if (tl.mesh.lineType.t == ELineType.LT_BEAM)
                                     {
 
                                         var tls = new RLoadBeamThermal()
@@ -1187,7 +1186,7 @@ namespace GrassHopperToAxisVM
                                             //ERROR HANDLING
                                             AddError(Converter.GetErrorEnumMember<ELoadsError>(loadResult), "Loadcase", $@"Thermal (Beam) Load(s) have not been created.");
                                     }
-                                    if (tl.mesh.lineType.t == ELineType.ltRib)
+                                    if (tl.mesh.lineType.t == ELineType.LT_RIB)
                                     {
 
                                         var tls = new RLoadRibThermal()
@@ -1206,7 +1205,7 @@ namespace GrassHopperToAxisVM
                                             //ERROR HANDLING
                                             AddError(Converter.GetErrorEnumMember<ELoadsError>(loadResult), "Loadcase", $@"Thermal (Rib) Load(s) have not been created.");
                                     }
-                                    if (tl.mesh.lineType.t == ELineType.ltTruss)
+                                    if (tl.mesh.lineType.t == ELineType.LT_TRUSS)
                                     {
 
                                         var tls = new RLoadTrussThermal()
@@ -1680,7 +1679,7 @@ namespace GrassHopperToAxisVM
                                     // least one of the three assignments returned a positive
                                     // value.
                                     if (nodesResult > 0 || linesResult > 0 || domainsResult > 0)
-                                        currentLP.Auto = ELongBoolean.B_FALSE;
+                                        currentLP.Auto = ELongBoolean.lbFalse;
                                 }
                             }
                         }
@@ -1751,7 +1750,7 @@ namespace GrassHopperToAxisVM
                             {
                                 DistributionType = dnl.distrType.t,
                                 LoadCaseId = lc_axisid_created,
-                                WindowLoad = dnl.windowLoad ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                WindowLoad = dnl.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                                 LoadDistributionType = dnl.loadDistrType.t
                             };
 
@@ -1759,9 +1758,9 @@ namespace GrassHopperToAxisVM
                             // This uses the same two-step trapeze handling as the domain poly-area
                             // load: a placeholder with P1 = 1, then the real values through
                             // SetLoad on the returned id.
-                            if (rLoadPanelPolyArea.LoadDistributionType == ELoadDistributionType.ldtTrapeze)
+                            if (rLoadPanelPolyArea.LoadDistributionType == ELoadDistributionType.LDT_LINEAR)
                             {
-                                rLoadPanelPolyArea.Component = EAxis.X;
+                                rLoadPanelPolyArea.Component = EAxis.A_X;
                                 rLoadPanelPolyArea.P1 = 1;
                                 tension = rLoadPanelPolyArea;
 
@@ -1809,14 +1808,14 @@ namespace GrassHopperToAxisVM
                                 {
                                     DistributionType = dnl.distrType.t,
                                     LoadCaseId = lc_axisid_created,
-                                    WindowLoad = dnl.windowLoad ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                                    WindowLoad = dnl.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                                     LoadPanelId = dnl.loadPanel.axisid[i],
                                     LoadDistributionType = dnl.loadDistrType.t
                                 };
 
                                 // The trapeze type sends only the three intensities. Other types
                                 // also send the three reference points and the component.
-                                if (tension.LoadDistributionType == ELoadDistributionType.ldtTrapeze)
+                                if (tension.LoadDistributionType == ELoadDistributionType.LDT_LINEAR)
                                 {
                                     tension.P1 = dnl.int1;
                                     tension.P2 = dnl.int2;
@@ -2104,7 +2103,7 @@ namespace GrassHopperToAxisVM
 
                             if (Es.getNatDesignCode() == Es.natDesCode.Byer)
                             {
-                                exampleSnowParams.LargeRoofSIA = sl.extraParams.largeRoof_SIA ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
+                                exampleSnowParams.LargeRoofSIA = sl.extraParams.largeRoof_SIA ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 exampleSnowParams.LargeRoofModeSIA = sl.extraParams.customMaxSize_SIA ? ELargeRoofModeSIA.smCustomSize : ELargeRoofModeSIA.smMaxSize3m2zk;
                                 exampleSnowParams.MaxSizeSIA = sl.extraParams.maxSize_SIA;
                             }
@@ -2148,7 +2147,7 @@ namespace GrassHopperToAxisVM
                     {
                         // When the current design code does not allow wind loads, each wind entry
                         // is reported and skipped.
-                        if (axWindLoad.CodeAllowed == ELongBoolean.B_FALSE)
+                        if (axWindLoad.CodeAllowed == ELongBoolean.lbFalse)
                         {
                             AddError(null, "", $@"Wind load can not be defined for the current national design code {axSettings.NationalDesignCode.ToString()}");
                             continue;
@@ -2159,15 +2158,15 @@ namespace GrassHopperToAxisVM
                             a = wl.a,
                             v_b0 = wl.v_b0,
                             c_season = wl.c_season,
-                            TerrainCategoryDifferent = wl.terrainCategoryDifferent ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                            TerrainCategoryDifferent = wl.terrainCategoryDifferent ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                             TerrainCat_Xp = (ETerrainCategory)wl.terrainCategory_plusX,
-                            CustomDirectionalFactors = wl.customDirectionalFactors ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                            CustomDirectionalFactors = wl.customDirectionalFactors ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                             c_o = wl.c_o,
                             Iw = wl.iw,
                             Zone = wl.zone,
                             AltitudeFactor = wl.altitudeFactor,
                             TurbulenceFactor = wl.turbulenceFactor,
-                            LoadCasePerSubStruct = wl.separateLCsForSubstructs ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE
+                            LoadCasePerSubStruct = wl.separateLCsForSubstructs ? ELongBoolean.lbTrue : ELongBoolean.lbFalse
                         };
 
                         if (wl.customDirectionalFactors)
@@ -2213,7 +2212,7 @@ namespace GrassHopperToAxisVM
                             {
                                 Name = tleStruct.name,
                                 RoofType = tleStruct.roofType.t,
-                                IsRelativeElevation = tleStruct.isRelativeElevation ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE
+                                IsRelativeElevation = tleStruct.isRelativeElevation ? ELongBoolean.lbTrue : ELongBoolean.lbFalse
                             };
 
                             // this Internal Pressure type applies only to signle sided and dual sided roofs in general (but not sawtooth and some other ones)
@@ -2232,11 +2231,11 @@ namespace GrassHopperToAxisVM
                             //torsion, coefficents for closed structure types have dedicated parameters
                             if (tleStruct.roofType.t != EWindStructureRoofType.wsrtOpenStructureADF && tleStruct.roofType.t != EWindStructureRoofType.wsrtCylindricalExt)
                             {
-                                tleStructParams.TorsionalEffect = tleStruct.torsionalEffect ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
+                                tleStructParams.TorsionalEffect = tleStruct.torsionalEffect ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
 
                                 tleStructParams.FricionEffect = tleStruct.frictionEffect.t;
 
-                                if (tleStruct.frictionEffect.t == ERoofFrictionEffect.rfeCustom)
+                                if (tleStruct.frictionEffect.t == ERoofFrictionEffect.RFE_CUSTOM)
                                     tleStructParams.CustomFriction = tleStruct.customFriction;
                             }
 
@@ -2245,14 +2244,14 @@ namespace GrassHopperToAxisVM
 
                             if (tleStruct.roofType.t == EWindStructureRoofType.wsrtMeastedRoof || tleStruct.roofType.t == EWindStructureRoofType.wsrtTroughedRoof)
                             {
-                                tleStructParams.IsMultiSpan = tleStruct.isMultiSpan ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
+                                tleStructParams.IsMultiSpan = tleStruct.isMultiSpan ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 if (tleStruct.isMultiSpan)
                                 {
                                     tleStructParams.MultiSpanPos = tleStruct.multiSpanPos.t;
 
                                     // The multi-span direction is crossed over: a Y input
                                     // direction gives rmdX and an X input direction gives rmdY.
-                                    tleStructParams.MultiSpanDir = tleStruct.xyDirection.t == EXYDirection.xyYDirection ? ERoofMultiSpanDir.rmdX : ERoofMultiSpanDir.rmdY; //rmd means the edge is in X or Y..
+                                    tleStructParams.MultiSpanDir = tleStruct.xyDirection.t == EXYDirection.XY_Y ? ERoofMultiSpanDir.rmdX : ERoofMultiSpanDir.rmdY; //rmd means the edge is in X or Y..
                                 }
                             }
 
@@ -2330,7 +2329,7 @@ namespace GrassHopperToAxisVM
                             var axMlBeam = axObjectCreator.NewMovingLoadOnBeam();
                             List<int> _axisIDs = new List<int>();
                             List<int> _linePointIDs = new List<int>();
-                            foreach(AxisLine axLine in ml.axLines)
+                            foreach(Structs.AxisLine axLine in ml.axLines)
                             {
                                 _axisIDs.AddRange(axLine.axisid_line);
                                 _linePointIDs.AddRange(axLine.axisid_point);
@@ -2469,13 +2468,13 @@ namespace GrassHopperToAxisVM
                                 // an item with zero force.
                                 switch (ml.direction.t)
                                 {
-                                    case EAxis.X:
+                                    case EAxis.A_X:
                                         PlaneLoad.Fx = mll.force;
                                         break;
-                                    case EAxis.Y:
+                                    case EAxis.A_Y:
                                         PlaneLoad.Fy = mll.force;
                                         break;
-                                    case EAxis.Z:
+                                    case EAxis.A_Z:
                                         PlaneLoad.Fz = mll.force;
                                         break;
                                 }
@@ -2511,7 +2510,7 @@ namespace GrassHopperToAxisVM
                                 //ERROR HANDLING
                                 AddError(Converter.GetErrorEnumMember<EMovingLoadError>(lr2), "Moving load", $@"Path of moving load on domain have not been set.");
 
-                            axMlDomain.ConcentratedLoad = ml.areDomainLoadsConcentrated ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE;
+                            axMlDomain.ConcentratedLoad = ml.areDomainLoadsConcentrated ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
 
                             axMlDomain.LoadCaseId = lc_axisid_created;
                             axMlDomain.RunningMode = ml.runningMode.t;
@@ -2563,7 +2562,7 @@ namespace GrassHopperToAxisVM
                                     LoadCaseId = lc_axisid_created,
                                     DistributionType1= sel.distrType.t,
                                     System1 = sel.sys.t,
-                                    EdgeLoaded1 = ELongBoolean.B_TRUE,
+                                    EdgeLoaded1 = ELongBoolean.lbTrue,
                                     qx1 = sel.intensities.x,
                                     qy1 = sel.intensities.y,
                                     qz1 = sel.intensities.z

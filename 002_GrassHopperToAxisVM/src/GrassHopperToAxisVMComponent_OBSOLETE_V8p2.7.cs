@@ -37,7 +37,7 @@ namespace GrassHopperToAxisVM
             {
                 RPoint3d axline_p1 = new RPoint3d { x = line.FromX, y = line.FromY, z = line.FromZ };
                 RPoint3d axline_p2 = new RPoint3d { x = line.ToX, y = line.ToY, z = line.ToZ };
-                var axline = new RLine3d { LineType = ELine3dType.LT_STRAIGHT, P1 = axline_p1, P2 = axline_p2 };
+                var axline = new RLine3d { LineType = ELine3dType.l3dLINE, P1 = axline_p1, P2 = axline_p2 };
                 axlines.Add(ref axline);
             }
             return axlines;
@@ -59,7 +59,7 @@ namespace GrassHopperToAxisVM
                 //Check if straight lines
                 if (crv.IsLinear())
                 {
-                    rline.LineType = ELine3dType.LT_STRAIGHT;
+                    rline.LineType = ELine3dType.l3dLINE;
 
                 }
                 //Check if segment is arc or circle
@@ -110,7 +110,7 @@ namespace GrassHopperToAxisVM
             Point3d p1 = new Point3d(line.P1.x, line.P1.y, line.P1.z);
             Point3d p2 = new Point3d(line.P2.x, line.P2.y, line.P2.z);
 
-            if (line.LineType == ELine3dType.LT_STRAIGHT)
+            if (line.LineType == ELine3dType.l3dLINE)
             {
                 return new Line(p1, p2).ToNurbsCurve();
             }
@@ -160,11 +160,11 @@ namespace GrassHopperToAxisVM
             Point3d p1 = new Point3d(startPoint.x, startPoint.y, startPoint.z);
             Point3d p2 = new Point3d(endPoint.x, endPoint.y, endPoint.z);
 
-            if (lineData.GeomType == ELineGeomType.LGT_LINEAR)
+            if (lineData.GeomType == ELineGeomType.lgtStraightLine)
             {
                 return new Line(p1, p2).ToNurbsCurve();
             }
-            else if (lineData.GeomType == ELineGeomType.LGT_CIRCLEARC)
+            else if (lineData.GeomType == ELineGeomType.lgtCircleArc)
             {
                 RCircleArcGeomData lineGeom = lineData.CircleArc;
                 Point3d center = new Point3d(lineGeom.Center.x, lineGeom.Center.y, lineGeom.Center.z);
@@ -268,14 +268,14 @@ namespace GrassHopperToAxisVM
                     // UIDs are mapped to current indices just before selecting. The model is
                     // refreshed after each selection.
                     int index = axNodes.get_IndexOfUID(errPoint);
-                    axNodes.set_Selected(index, ELongBoolean.TRUE);
+                    axNodes.set_Selected(index, ELongBoolean.lbTrue);
                     axModel.Refresh();
                 }
 
                 foreach (int errLine in errorLines)
                 {
                     int index = axLines.get_IndexOfUID(errLine);
-                    axLines.set_Selected(index, ELongBoolean.TRUE);
+                    axLines.set_Selected(index, ELongBoolean.lbTrue);
                     axModel.Refresh();
                 }
             }
@@ -283,11 +283,11 @@ namespace GrassHopperToAxisVM
             {
                 // When selection is off, every node, line and domain is deselected, so no
                 // selection from earlier runs remains.
-                axNodes.SelectAll(ELongBoolean.FALSE);
-                axLines.SelectAll(ELongBoolean.FALSE);
-                axDomains.SelectAllOthers(ELongBoolean.FALSE);
-                axDomains.SelectAllSlabs(ELongBoolean.FALSE);
-                axDomains.SelectAllWalls(ELongBoolean.FALSE);
+                axNodes.SelectAll(ELongBoolean.lbFalse);
+                axLines.SelectAll(ELongBoolean.lbFalse);
+                axDomains.SelectAllOthers(ELongBoolean.lbFalse);
+                axDomains.SelectAllSlabs(ELongBoolean.lbFalse);
+                axDomains.SelectAllWalls(ELongBoolean.lbFalse);
                 axModel.Refresh();
             }
 
@@ -483,23 +483,23 @@ namespace GrassHopperToAxisVM
                         // others keep their previous values.
                         switch (refData.ReferenceType)
                         {
-                            case EReferenceType.RE_POINT:
+                            case EReferenceType.RT_POINT:
                                 refe.Value.P1 = RPoint3dToPoint3d(refRefData.Point.P);
                                 break;
-                            case EReferenceType.RE_VECTOR:
+                            case EReferenceType.RT_VECTOR:
                                 refe.Value.P1 = RPoint3dToPoint3d(refRefData.Vector.P1);
                                 refe.Value.P2 = RPoint3dToPoint3d(refRefData.Vector.P2);
                                 break;
-                            case EReferenceType.RE_AXIS:
+                            case EReferenceType.RT_AXIS:
                                 refe.Value.P1 = RPoint3dToPoint3d(refRefData.Axis.P1);
                                 refe.Value.P2 = RPoint3dToPoint3d(refRefData.Axis.P2);
                                 break;
-                            case EReferenceType.RE_PLANE:
+                            case EReferenceType.RT_PLANE:
                                 refe.Value.P1 = RPoint3dToPoint3d(refRefData.Plane.P1);
                                 refe.Value.P2 = RPoint3dToPoint3d(refRefData.Plane.P2);
                                 refe.Value.P3 = RPoint3dToPoint3d(refRefData.Plane.P3);
                                 break;
-                            case EReferenceType.RE_BETA:
+                            case EReferenceType.RFT_BETA:
                                 refe.Value.beta = refRefData.Beta.Beta;
                                 break;
                             case EReferenceType.RE_UNKNOWN:
@@ -516,27 +516,27 @@ namespace GrassHopperToAxisVM
 
                         // Only the data block matching the requested type is filled. A type
                         // outside these five is sent with empty data.
-                        if (refData.ReferenceType == EReferenceType.RE_BETA)
+                        if (refData.ReferenceType == EReferenceType.RFT_BETA)
                         {
                             RRefBeta RBeta = new RRefBeta { Beta = refe.Value.beta };
                             refRefData.Beta = RBeta;
                         }
-                        if (refData.ReferenceType == EReferenceType.RE_POINT)
+                        if (refData.ReferenceType == EReferenceType.RT_POINT)
                         {
                             RRefPoint RPoint = new RRefPoint { P = Point3dToRPoint3d(refe.Value.P1) };
                             refRefData.Point = RPoint;
                         }
-                        if (refData.ReferenceType == EReferenceType.RE_VECTOR)
+                        if (refData.ReferenceType == EReferenceType.RT_VECTOR)
                         {
                             RRefVector RVector = new RRefVector { P1 = Point3dToRPoint3d(refe.Value.P1), P2 = Point3dToRPoint3d(refe.Value.P2) };
                             refRefData.Vector = RVector;
                         }
-                        if (refData.ReferenceType == EReferenceType.RE_AXIS)
+                        if (refData.ReferenceType == EReferenceType.RT_AXIS)
                         {
                             RRefAxis RAxis = new RRefAxis { P1 = Point3dToRPoint3d(refe.Value.P1), P2 = Point3dToRPoint3d(refe.Value.P2) };
                             refRefData.Axis = RAxis;
                         }
-                        if (refData.ReferenceType == EReferenceType.RE_PLANE)
+                        if (refData.ReferenceType == EReferenceType.RT_PLANE)
                         {
                             RRefPlane RPlane = new RRefPlane { P1 = Point3dToRPoint3d(refe.Value.P1), P2 = Point3dToRPoint3d(refe.Value.P2), P3 = Point3dToRPoint3d(refe.Value.P3) };
                             refRefData.Plane = RPlane;
@@ -585,7 +585,7 @@ namespace GrassHopperToAxisVM
 
             // Empty storeys are removed only after all storeys are created, so the note counts
             // every empty one in the model, not just the new ones.
-            bool test = axStoreys.HasEmptyStorey == ELongBoolean.TRUE;
+            bool test = axStoreys.HasEmptyStorey == ELongBoolean.lbTrue;
             if (test)
             {
                 int num = axStoreys.DeleteEmptyStoreys();

@@ -600,7 +600,7 @@ namespace GrassHopperToAxisVM
                         // Loads tab before load objects are deleted. As noted further down, AxisVM
                         // commands depend on the active tab.
                         axApp.MainFormTab = EMainFormTab.mftElements;
-                        axApp.MainFormTab = EMainFormTab.mftLoads;
+                        axApp.MainFormTab = EMainFormTab.MFT_LOAD;
                         // Load combinations are removed first, from the highest ID down.
                         List<int> lco_ids = new List<int>();
                         foreach (Structs.AxLoadCombination lco in lco_sent)
@@ -740,7 +740,7 @@ namespace GrassHopperToAxisVM
                         storeys_sent.Clear();
                         // Mesh deletion runs on the Mesh tab. According to the note below,
                         // deleting all member meshes fails while the advanced tab is active.
-                        axApp.MainFormTab = EMainFormTab.mftMesh;
+                        axApp.MainFormTab = EMainFormTab.MFT_MESHING;
                         result = axDomains.DeleteAllMeshes(); // It gives error when advanced tab is active and the user attempts to delete all members meshes
                         // A negative result is an error code, translated into the EDomainsError
                         // name for the report.
@@ -1056,7 +1056,7 @@ namespace GrassHopperToAxisVM
                         }
                         // Load groups, cases and combinations are created with the Loads tab
                         // active, then the main window returns to Elements.
-                        axApp.MainFormTab = EMainFormTab.mftLoads;
+                        axApp.MainFormTab = EMainFormTab.MFT_LOAD;
                         if (DA.GetDataList(8, loadgroups))
                         {
                             lg_sent.AddRange(LoadGroupFill(loadgroups));
@@ -1095,7 +1095,7 @@ namespace GrassHopperToAxisVM
                         // and on the Loads tab.
                         if (loadcases.Count > 0)
                         {
-                            axApp.MainFormTab = EMainFormTab.mftLoads;
+                            axApp.MainFormTab = EMainFormTab.MFT_LOAD;
                             ReviewLoadCaseList();
                         }
                         axApp.MainFormTab = EMainFormTab.mftElements;
@@ -1117,7 +1117,7 @@ namespace GrassHopperToAxisVM
                             {
                                 // Per the note, CrossLines raises an exception unless the Geometry
                                 // tab is active.
-                                axApp.MainFormTab = EMainFormTab.mftGeometry; // setting this to anything but geometry causes exception
+                                axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY; // setting this to anything but geometry causes exception
                                 result = axLines.CrossLines(lineIDsAll.ToArray());
                                 if (result < 0) // if result is something else than 0, NO lines were sent to AXISVM
                                 {
@@ -1196,7 +1196,7 @@ namespace GrassHopperToAxisVM
                         // second.
                         if (axisData.Value.checkDouble) // AxisVM's Check Overlaps method doesn't return error if invalid index value is provided
                         {
-                            axApp.MainFormTab = EMainFormTab.mftGeometry;
+                            axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
                             try
                             {
                                 Array repNodeIDsArr = null;
@@ -1281,7 +1281,7 @@ namespace GrassHopperToAxisVM
                         if (DA.GetDataList(16, meshMembersDomains))
                         {
                             // Meshing runs on the Mesh tab.
-                            axApp.MainFormTab = EMainFormTab.mftMesh;
+                            axApp.MainFormTab = EMainFormTab.MFT_MESHING;
                             meshSettings_sent.AddRange(DrawMeshOnMembersDomains(meshMembersDomains));
                             // Meshing a domain creates surfaces, and the supports on those
                             // surfaces are only known afterwards. Their IDs are added to axisid_s
@@ -1335,7 +1335,7 @@ namespace GrassHopperToAxisVM
                                     lcOf.NM.Count + lcOf.LFTC.Count + lcOf.IL.Count + lcOf.ML.Count +
                                     lcOf.SEL.Count > 0)
                                 {
-                                    axApp.MainFormTab = EMainFormTab.mftLoads;
+                                    axApp.MainFormTab = EMainFormTab.MFT_LOAD;
                                     break;
                                 }
                             }

@@ -108,10 +108,10 @@ namespace GrassHopperToAxisVM
 
                     // modify attributes and....
                     RLineAttr_V161 lineAttr = new RLineAttr_V161();
-                    if (lineToSend.Value.lineType.t == ELineType.FORCE_LOAD
-                        || lineToSend.Value.lineType.t == ELineType.UNIFORM_LOAD
-                        || lineToSend.Value.lineType.t == ELineType.NORMAL
-                        || lineToSend.Value.lineType.t == ELineType.EXTENDED) // normal, force load, uniform load and extended line types can get attributes
+                    if (lineToSend.Value.lineType.t == ELineType.LT_CABLE
+                        || lineToSend.Value.lineType.t == ELineType.LT_BEAM
+                        || lineToSend.Value.lineType.t == ELineType.LT_TRUSS
+                        || lineToSend.Value.lineType.t == ELineType.eLTShellEdge) // normal, force load, uniform load and extended line types can get attributes
                     {
 
                         ////// ATTRIBUTES //////
@@ -124,7 +124,7 @@ namespace GrassHopperToAxisVM
                         List<int> temp = new List<int>(); // colleact the axisid_members of AxisMember
                         List<int> alreadyListed_axisid_members = new List<int>(); // collect already existing Members to secure there are no replicates
 
-                        if (lineToSend.Value.createMember && lineToSend.Value.lineType.t != ELineType.NONE) // member creatiuonn
+                        if (lineToSend.Value.createMember && lineToSend.Value.lineType.t != ELineType.LT_SIMPLELINE) // member creatiuonn
                         {
 
                             lineIDArray = lineToSend.Value.axisid_line.ToArray();
@@ -148,7 +148,7 @@ namespace GrassHopperToAxisVM
 
 
                             // if ANY of the members is not exist OR change is necessary, delete e creare new members
-                            if (lineHasMember || line_sent.lineType.t == ELineType.NONE) // from none to something example...
+                            if (lineHasMember || line_sent.lineType.t == ELineType.LT_SIMPLELINE) // from none to something example...
                             {
 
                                 // remove prievous member ids and uids
@@ -205,18 +205,18 @@ namespace GrassHopperToAxisVM
                         }
                     }
                     else
-                    if (lineToSend.Value.lineType.t == ELineType.SPRING)
+                    if (lineToSend.Value.lineType.t == ELineType.LT_SPRING)
                         SetLineSpring(lineToSend.Value, ref lineAttr);
                     else
-                    if (lineToSend.Value.lineType.t == ELineType.GAPLINE)
+                    if (lineToSend.Value.lineType.t == ELineType.LT_GAP)
                         SetLineGap(lineToSend.Value, ref lineAttr);
                     else
                         AddError(null, "Line", "the selected Line Type is invalid for this operation.","");
 
                     // SEND TO AXISVM // Member attributes remain unaffected
-                    if (lineToSend.Value.lineType.t == ELineType.SPRING
-                        || lineToSend.Value.lineType.t == ELineType.GAPLINE
-                        || lineToSend.Value.lineType.t == ELineType.EXTENDED)
+                    if (lineToSend.Value.lineType.t == ELineType.LT_SPRING
+                        || lineToSend.Value.lineType.t == ELineType.LT_GAP
+                        || lineToSend.Value.lineType.t == ELineType.eLTShellEdge)
                     {
 
                         List<RLineAttr_V161> attrs = new List<RLineAttr_V161>();
@@ -297,11 +297,11 @@ namespace GrassHopperToAxisVM
                         // determine geometry type
                         if (currentCurve.IsLinear())
                         {
-                            lineData.GeomType = ELineGeomType.STRAIGHT;
+                            lineData.GeomType = ELineGeomType.lgtStraightLine;
                         }
                         else if (currentCurve.IsArc() || currentCurve.IsCircle())
                         {
-                            lineData.GeomType = ELineGeomType.CIRCLE_ARC;
+                            lineData.GeomType = ELineGeomType.lgtCircleArc;
                             RCircleArcGeomData circleArcData = new RCircleArcGeomData();
 
                             // circle or arc data in rhino is defined as 360...
@@ -353,10 +353,10 @@ namespace GrassHopperToAxisVM
 
                     switch (lineToSend.Value.lineType.t)
                     {
-                        case ELineType.UNIFORM_LOAD:
-                        case ELineType.FORCE_LOAD:
-                        case ELineType.NORMAL:
-                        case ELineType.EXTENDED:
+                        case ELineType.LT_BEAM:
+                        case ELineType.LT_CABLE:
+                        case ELineType.LT_TRUSS:
+                        case ELineType.eLTShellEdge:
                             SetLineExtended(lineToSend.Value, ref lineAttr);
 
                             Array lineIDArray = null;
@@ -365,7 +365,7 @@ namespace GrassHopperToAxisVM
                             List<int> temp = new List<int>(); // colleact the axisid_members of AxisMember
                             // When member creation is on, all lines of this value form one member.
                             // Otherwise each line gets its own member.
-                            if (lineToSend.Value.createMember && lineToSend.Value.lineType.t != ELineType.NONE) // if member creation is checked and the type of line is extended !! spring, gap etc not needed !!
+                            if (lineToSend.Value.createMember && lineToSend.Value.lineType.t != ELineType.LT_SIMPLELINE) // if member creation is checked and the type of line is extended !! spring, gap etc not needed !!
                             {
                                 // Create one structural member per line --- the selected one!!
                                 lineIDArray = lineToSend.Value.axisid_line.ToArray();
@@ -386,15 +386,15 @@ namespace GrassHopperToAxisVM
                                 lineToSend.Value.AddMemberUIDs(axMembers.get_UID(tmpid));
                             }
                             break;
-                        case ELineType.SPRING:
+                        case ELineType.LT_SPRING:
                             SetLineSpring(lineToSend.Value, ref lineAttr);
                             break;
-                        case ELineType.GAPLINE:
+                        case ELineType.LT_GAP:
                             SetLineGap(lineToSend.Value, ref lineAttr);
                             break;
 
                         // Welded and hinged links get no attributes here.
-                        case ELineType.WELDED_LINK:
+                        case ELineType.LT_RIGIDLINK:
                         case ELineType.HINGED_LINK:
                             break;
                         default:
@@ -403,8 +403,8 @@ namespace GrassHopperToAxisVM
                     }
 
                     // SEND TO AXISVM // Member attributes remain unaffected
-                    if (lineToSend.Value.lineType.t == ELineType.SPRING
-                        || lineToSend.Value.lineType.t == ELineType.GAPLINE)
+                    if (lineToSend.Value.lineType.t == ELineType.LT_SPRING
+                        || lineToSend.Value.lineType.t == ELineType.LT_GAP)
                     {
 
                         List<RLineAttr_V161> attrs = new List<RLineAttr_V161>();
@@ -603,7 +603,7 @@ namespace GrassHopperToAxisVM
                     for (int i = 0; i < edgeList.Count; i++)
                     {
                         RLineData element= new RLineData();
-                        element.GeomType = ELineGeomType.STRAIGHT;
+                        element.GeomType = ELineGeomType.lgtStraightLine;
 
                         int[] connectedFaces = edgeList.GetConnectedFaces(i);
                         foreach(int cf in connectedFaces)

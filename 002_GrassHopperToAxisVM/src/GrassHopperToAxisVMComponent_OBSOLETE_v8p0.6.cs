@@ -4,8 +4,7 @@
 using System;
 using System.Linq;
 using AxisVM;
-using GrassHopperToAxisVM.Forms;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 using Grasshopper.Kernel;
 using Rhino.Geometry;
@@ -21,7 +20,7 @@ namespace GrassHopperToAxisVM
         /// Fills the AxisVM object with all defined load values.
         /// </summary>
         /// <param name="loadlist">List of AxLoadCase-type load structures.</param>
-        public System.Collections.Generic.List<AxLoadCase> LoadFill(System.Collections.Generic.List<AxLoadCase> loadlist)
+        public System.Collections.Generic.List<Structs.AxLoadCase> LoadFill(System.Collections.Generic.List<AxLoadCase> loadlist)
         {
             // Sends every load case in the list to the model and returns clones of the cases that
             // got a valid model id, with that id and UID filled in. Cases that could not be
@@ -30,7 +29,7 @@ namespace GrassHopperToAxisVM
             // declared here live for the whole call and are reused by every case, so a later case
             // can find one still holding data from an earlier one.
             Array array_anyset_axisid = null, AxisPointCoords = null, NodeCoordData = null, SpecEdgeData = null, SpecEdgeLines = null;
-            List<AxLoadCase> loadlist_formatted = new List<AxLoadCase>();
+            List<Structs.AxLoadCase> loadlist_formatted = new List<Structs.AxLoadCase>();
             int loadcaseID = 0;
             bool firstInfLineWarningGiven = false;
             foreach (AxLoadCase loadCase in loadlist)
@@ -100,7 +99,7 @@ namespace GrassHopperToAxisVM
                     // A nodal load with a valid reference (axisid > 0) takes the first branch
                     // whatever its values are. Only loads without a reference must be non-zero to
                     // be sent.
-                    foreach (AxNodalLoad item_NL in loadCase.Value.NL)
+                    foreach (Structs.AxNodalLoad item_NL in loadCase.Value.NL)
                         if (item_NL.reference != null && item_NL.reference.axisid > 0)
                             foreach (var axid_pts in item_NL.points.axisid_point)
                             {
@@ -148,7 +147,7 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region Adding Support Displacements
-                    foreach (AxSupportDisplacement item_SD in loadCase.Value.SD)
+                    foreach (Structs.AxSupportDisplacement item_SD in loadCase.Value.SD)
                         if (!(item_SD.displacements.x == 0 && item_SD.displacements.y == 0 && item_SD.displacements.z == 0 &&
                             item_SD.rotations.x == 0 && item_SD.rotations.y == 0 && item_SD.rotations.z == 0))
 
@@ -175,7 +174,7 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region Adding Nodal Mass
-                    foreach (AxNodalMass item_NM in loadCase.Value.NM)
+                    foreach (Structs.AxNodalMass item_NM in loadCase.Value.NM)
                         if (!(item_NM.masses.x == 0 && item_NM.masses.y == 0 && item_NM.masses.z == 0))
                             foreach (var management_point in item_NM.points.axisid_point)
                             {
@@ -199,7 +198,7 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region Adding Distributed Domain Loads
-                    foreach (AxDistributedDomainLoad DDL_i in loadCase.Value.DDL)
+                    foreach (Structs.AxDistributedDomainLoad DDL_i in loadCase.Value.DDL)
                         if ((DDL_i.mesh != null || DDL_i.doma != null) && (DDL_i.intensity != 0))
                         {
                             List<int> domainIDs = new List<int>();
@@ -219,22 +218,22 @@ namespace GrassHopperToAxisVM
                                 domainLoad.LoadCaseId = loadcaseID;
                                 domainLoad.DistributionType = DDL_i.distrType.t;
                                 domainLoad.SystemGLR = DDL_i.sys.t;
-                                domainLoad.WindowLoad = DDL_i.windowLoad ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                                domainLoad.WindowLoad = DDL_i.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
 
                                 // Only the chosen axis receives the intensity; the other two are
                                 // set to zero. A direction other than X, Y or Z leaves all three
                                 // at zero.
-                                if (DDL_i.direction.t == EAxis.X_AXIS)
+                                if (DDL_i.direction.t == EAxis.A_X)
                                     domainLoad.qx = DDL_i.intensity;
                                 else
                                     domainLoad.qx = 0;
 
-                                if (DDL_i.direction.t == EAxis.Y_AXIS)
+                                if (DDL_i.direction.t == EAxis.A_Y)
                                     domainLoad.qy = DDL_i.intensity;
                                 else
                                     domainLoad.qy = 0;
 
-                                if (DDL_i.direction.t == EAxis.Z_AXIS)
+                                if (DDL_i.direction.t == EAxis.A_Z)
                                     domainLoad.qz = DDL_i.intensity;
                                 else
                                     domainLoad.qz = 0;
@@ -248,7 +247,7 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region Adding Line Concentrated Loads
-                    foreach (AxLineConcentratedLoad CLL_i in loadCase.Value.CLL)
+                    foreach (Structs.AxLineConcentratedLoad CLL_i in loadCase.Value.CLL)
                     {
                         // Member loads and edge loads come from two separate inputs of the same
                         // item. Both are sent when both are filled.
@@ -274,7 +273,7 @@ namespace GrassHopperToAxisVM
                         }
 
                         foreach (var lineID in CLL_i.edges.axisid_line)
-                            if (CLL_i.edges.lineType.t == ELineType.BEAM_TYPE)
+                            if (CLL_i.edges.lineType.t == ELineType.LT_BEAM)
                             {
                                 RLoadBeamConcentrated beamConcentratedLoad = new RLoadBeamConcentrated();
 
@@ -294,7 +293,7 @@ namespace GrassHopperToAxisVM
                                 if (beamConcentratedLoadProcResult <= 0)
                                     AddError(Converter.GetErrorEnumMember<ELoadsError>(beamConcentratedLoadProcResult), "Loadcase", $"Beam Concentrated Load(s) have not been created on edge. Line ID: {lineID}");
                             }
-                            else if (CLL_i.edges.lineType.t == ELineType.RIB_TYPE)
+                            else if (CLL_i.edges.lineType.t == ELineType.LT_RIB)
                             {
                                 RLoadRibConcentrated ribConcentratedLoad = new RLoadRibConcentrated();
 
@@ -318,10 +317,10 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region Adding fault in len/temper. chg.
-                    foreach (AxLineFaultOrTC LFTC_i in loadCase.Value.LFTC)
+                    foreach (Structs.AxLineFaultOrTC LFTC_i in loadCase.Value.LFTC)
                         if (LFTC_i.isFault)
                         {
-                            if (LFTC_i.axLine.lineType.t == ELineType.TRUSS_TYPE)
+                            if (LFTC_i.axLine.lineType.t == ELineType.LT_TRUSS)
                                 foreach (var lineID in LFTC_i.axLine.axisid_line)
                                 {
                                     RLoadTrussFault trLoadFault = new RLoadTrussFault();
@@ -334,7 +333,7 @@ namespace GrassHopperToAxisVM
                                     if (trLoadFaultProcResult <= 0)
                                         AddError(Converter.GetErrorEnumMember<ELoadsError>(trLoadFaultProcResult), "Loadcase", $"Truss Fault In Length load has not been created. Line ID: {lineID}");
                                 }
-                            else if (LFTC_i.axLine.lineType.t == ELineType.BEAM_TYPE)
+                            else if (LFTC_i.axLine.lineType.t == ELineType.LT_BEAM)
                                 foreach (var lineID in LFTC_i.axLine.axisid_line)
                                 {
                                     RLoadBeamFault beLoadFault = new RLoadBeamFault();
@@ -350,7 +349,7 @@ namespace GrassHopperToAxisVM
                         }
                         else
                         {
-                            if (LFTC_i.axLine.lineType.t == ELineType.TRUSS_TYPE)
+                            if (LFTC_i.axLine.lineType.t == ELineType.LT_TRUSS)
                                 foreach (var lineID in LFTC_i.axLine.axisid_line)
                                 {
                                     RLoadTrussStress trLoadStress = new RLoadTrussStress();
@@ -363,7 +362,7 @@ namespace GrassHopperToAxisVM
                                     if (trLoadStressProcResult <= 0)
                                         AddError(Converter.GetErrorEnumMember<ELoadsError>(trLoadStressProcResult), "Loadcase", $"Truss Stress (tension/compression) load has not been created. Line ID: {lineID}");
                                 }
-                            else if (LFTC_i.axLine.lineType.t == ELineType.BEAM_TYPE)
+                            else if (LFTC_i.axLine.lineType.t == ELineType.LT_BEAM)
                                 foreach (var lineID in LFTC_i.axLine.axisid_line)
                                 {
                                     RLoadBeamStress beLoadStress = new RLoadBeamStress();
@@ -381,7 +380,7 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region Adding Distributed Line Loads
-                    foreach (AxDistributedLineLoad DLL_i in loadCase.Value.DLL)
+                    foreach (Structs.AxDistributedLineLoad DLL_i in loadCase.Value.DLL)
                         if (DLL_i.int1 != 0 || DLL_i.int2 != 0)
                         {
                             foreach (var lineID in DLL_i.lines.axisid_member)
@@ -394,33 +393,33 @@ namespace GrassHopperToAxisVM
 
                                     MemberID = lineID,
                                     LoadCaseId = loadcaseID,
-                                    Trapezoid = ELongBoolean.LB_FALSE
+                                    Trapezoid = ELongBoolean.lbFalse
                                 };
 
                                 // Only one component gets the two end values. Any direction other
                                 // than X, Y, Z, MX or MY, including MZ, ends in the final else and
                                 // goes to mz.
-                                if (DLL_i.dir.t == EAxis.X_AXIS)
+                                if (DLL_i.dir.t == EAxis.A_X)
                                 {
                                     distributedLoad.qx1 = DLL_i.int1;
                                     distributedLoad.qx2 = DLL_i.int2;
                                 }
-                                else if (DLL_i.dir.t == EAxis.Y_AXIS)
+                                else if (DLL_i.dir.t == EAxis.A_Y)
                                 {
                                     distributedLoad.qy1 = DLL_i.int1;
                                     distributedLoad.qy2 = DLL_i.int2;
                                 }
-                                else if (DLL_i.dir.t == EAxis.Z_AXIS)
+                                else if (DLL_i.dir.t == EAxis.A_Z)
                                 {
                                     distributedLoad.qz1 = DLL_i.int1;
                                     distributedLoad.qz2 = DLL_i.int2;
                                 }
-                                else if (DLL_i.dir.t == EAxis.MX_AXIS)
+                                else if (DLL_i.dir.t == EAxis.A_XX)
                                 {
                                     distributedLoad.mx1 = DLL_i.int1;
                                     distributedLoad.mx2 = DLL_i.int2;
                                 }
-                                else if (DLL_i.dir.t == EAxis.MY_AXIS)
+                                else if (DLL_i.dir.t == EAxis.A_YY)
                                 {
                                     distributedLoad.my1 = DLL_i.int1;
                                     distributedLoad.my2 = DLL_i.int2;
@@ -444,7 +443,7 @@ namespace GrassHopperToAxisVM
                             // types other than beam or rib are not sent.
                             foreach (var edge in DLL_i.edges.axisid_line)
                             {
-                                if (DLL_i.edges.lineType.t == ELineType.BEAM_TYPE)
+                                if (DLL_i.edges.lineType.t == ELineType.LT_BEAM)
                                 {
                                     RLoadBeamDistributed distributedLoad = new RLoadBeamDistributed
                                     {
@@ -454,34 +453,34 @@ namespace GrassHopperToAxisVM
 
                                         LineId = edge,
                                         LoadCaseId = loadcaseID,
-                                        Trapezoid = ELongBoolean.LB_FALSE
+                                        Trapezoid = ELongBoolean.lbFalse
                                     };
 
                                     // LoadCaseId is already set in the initializer above, so
                                     // setting it again here does not change it.
                                     distributedLoad.LoadCaseId = loadcaseID;
 
-                                    if (DLL_i.dir.t == EAxis.X_AXIS)
+                                    if (DLL_i.dir.t == EAxis.A_X)
                                     {
                                         distributedLoad.qx1 = DLL_i.int1;
                                         distributedLoad.qx2 = DLL_i.int2;
                                     }
-                                    else if (DLL_i.dir.t == EAxis.Y_AXIS)
+                                    else if (DLL_i.dir.t == EAxis.A_Y)
                                     {
                                         distributedLoad.qy1 = DLL_i.int1;
                                         distributedLoad.qy2 = DLL_i.int2;
                                     }
-                                    else if (DLL_i.dir.t == EAxis.Z_AXIS)
+                                    else if (DLL_i.dir.t == EAxis.A_Z)
                                     {
                                         distributedLoad.qz1 = DLL_i.int1;
                                         distributedLoad.qz2 = DLL_i.int2;
                                     }
-                                    else if (DLL_i.dir.t == EAxis.MX_AXIS)
+                                    else if (DLL_i.dir.t == EAxis.A_XX)
                                     {
                                         distributedLoad.mx1 = DLL_i.int1;
                                         distributedLoad.mx2 = DLL_i.int2;
                                     }
-                                    else if (DLL_i.dir.t == EAxis.MY_AXIS)
+                                    else if (DLL_i.dir.t == EAxis.A_YY)
                                     {
                                         distributedLoad.my1 = DLL_i.int1;
                                         distributedLoad.my2 = DLL_i.int2;
@@ -499,7 +498,7 @@ namespace GrassHopperToAxisVM
                                     if (distributedBeamLoadProcResult <= 0)
                                         AddError(Converter.GetErrorEnumMember<ELoadsError>(distributedBeamLoadProcResult), "Loadcase", $"Beam Distributed Line Load(s) have not been created on edge. Line ID: {edge}");
                                 }
-                                else if (DLL_i.edges.lineType.t == ELineType.RIB_TYPE)
+                                else if (DLL_i.edges.lineType.t == ELineType.LT_RIB)
                                 {
                                     RLoadRibDistributed distributedLoad = new RLoadRibDistributed
                                     {
@@ -509,32 +508,32 @@ namespace GrassHopperToAxisVM
 
                                         LineId = edge,
                                         LoadCaseId = loadcaseID,
-                                        Trapezoid = ELongBoolean.LB_FALSE
+                                        Trapezoid = ELongBoolean.lbFalse
                                     };
 
                                     distributedLoad.LoadCaseId = loadcaseID;
 
-                                    if (DLL_i.dir.t == EAxis.X_AXIS)
+                                    if (DLL_i.dir.t == EAxis.A_X)
                                     {
                                         distributedLoad.qx1 = DLL_i.int1;
                                         distributedLoad.qx2 = DLL_i.int2;
                                     }
-                                    else if (DLL_i.dir.t == EAxis.Y_AXIS)
+                                    else if (DLL_i.dir.t == EAxis.A_Y)
                                     {
                                         distributedLoad.qy1 = DLL_i.int1;
                                         distributedLoad.qy2 = DLL_i.int2;
                                     }
-                                    else if (DLL_i.dir.t == EAxis.Z_AXIS)
+                                    else if (DLL_i.dir.t == EAxis.A_Z)
                                     {
                                         distributedLoad.qz1 = DLL_i.int1;
                                         distributedLoad.qz2 = DLL_i.int2;
                                     }
-                                    else if (DLL_i.dir.t == EAxis.MX_AXIS)
+                                    else if (DLL_i.dir.t == EAxis.A_XX)
                                     {
                                         distributedLoad.mx1 = DLL_i.int1;
                                         distributedLoad.mx2 = DLL_i.int2;
                                     }
-                                    else if (DLL_i.dir.t == EAxis.MY_AXIS)
+                                    else if (DLL_i.dir.t == EAxis.A_YY)
                                     {
                                         distributedLoad.my1 = DLL_i.int1;
                                         distributedLoad.my2 = DLL_i.int2;
@@ -566,7 +565,7 @@ namespace GrassHopperToAxisVM
 
                                     MemberID = lineID,
                                     LoadCaseId = loadcaseID,
-                                    Trapezoid = DLL_i.trapezoid ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE,
+                                    Trapezoid = DLL_i.trapezoid ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
 
                                     mx1 = DLL_i.forcemoment1.xx,
                                     my1 = DLL_i.forcemoment1.yy,
@@ -591,7 +590,7 @@ namespace GrassHopperToAxisVM
 
                             foreach (var edge in DLL_i.edges.axisid_line)
                             {
-                                if (DLL_i.edges.lineType.t == ELineType.BEAM_TYPE)
+                                if (DLL_i.edges.lineType.t == ELineType.LT_BEAM)
                                 {
                                     RLoadBeamDistributed distributedLoad = new RLoadBeamDistributed
                                     {
@@ -601,7 +600,7 @@ namespace GrassHopperToAxisVM
 
                                         LineId = edge,
                                         LoadCaseId = loadcaseID,
-                                        Trapezoid = DLL_i.trapezoid ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE,
+                                        Trapezoid = DLL_i.trapezoid ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
 
                                         mx1 = DLL_i.forcemoment1.xx,
                                         my1 = DLL_i.forcemoment1.yy,
@@ -624,7 +623,7 @@ namespace GrassHopperToAxisVM
                                     if (distributedBeamLoadProcResult <= 0)
                                         AddError(Converter.GetErrorEnumMember<ELoadsError>(distributedBeamLoadProcResult), "Loadcase", $"Beam Distributed Line Load(s) have not been created on edge. Line ID: {edge}");
                                 }
-                                else if (DLL_i.edges.lineType.t == ELineType.RIB_TYPE)
+                                else if (DLL_i.edges.lineType.t == ELineType.LT_RIB)
                                 {
                                     RLoadRibDistributed distributedLoad = new RLoadRibDistributed
                                     {
@@ -634,7 +633,7 @@ namespace GrassHopperToAxisVM
 
                                         LineId = edge,
                                         LoadCaseId = loadcaseID,
-                                        Trapezoid = DLL_i.trapezoid ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE,
+                                        Trapezoid = DLL_i.trapezoid ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
 
                                         mx1 = DLL_i.forcemoment1.xx,
                                         my1 = DLL_i.forcemoment1.yy,
@@ -661,7 +660,7 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region Adding Influence Lines
-                    foreach (AxInfluenceLine AIL_i in loadCase.Value.IL)
+                    foreach (Structs.AxInfluenceLine AIL_i in loadCase.Value.IL)
                     {
                         RLoadBeamInfluence inflLineLoad = new RLoadBeamInfluence()
                         {
@@ -674,22 +673,22 @@ namespace GrassHopperToAxisVM
                         // these six leaves the record all zero.
                         switch (AIL_i.dir.t)
                         {
-                            case EAxis.X_AXIS:
+                            case EAxis.A_X:
                                 inflLineLoad.ex = AIL_i.value;
                                 break;
-                            case EAxis.Y_AXIS:
+                            case EAxis.A_Y:
                                 inflLineLoad.ey = AIL_i.value;
                                 break;
-                            case EAxis.Z_AXIS:
+                            case EAxis.A_Z:
                                 inflLineLoad.ez = AIL_i.value;
                                 break;
-                            case EAxis.MX_AXIS:
+                            case EAxis.A_XX:
                                 inflLineLoad.Fx = AIL_i.value;
                                 break;
-                            case EAxis.MY_AXIS:
+                            case EAxis.A_YY:
                                 inflLineLoad.Fy = AIL_i.value;
                                 break;
-                            case EAxis.MZ_AXIS:
+                            case EAxis.A_ZZ:
                                 inflLineLoad.Fz = AIL_i.value;
                                 break;
                         }
@@ -733,7 +732,7 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region Adding Distributed Surface Loads
-                    foreach (AxDistributedSurfaceLoad DSL_i in loadCase.Value.DSL)
+                    foreach (Structs.AxDistributedSurfaceLoad DSL_i in loadCase.Value.DSL)
                         if (DSL_i.intensity != 0)
                         {
                             // All surfaces of one item are gathered and sent in one bulk call, so
@@ -746,16 +745,16 @@ namespace GrassHopperToAxisVM
 
                                 // Surface loads from this input are always constant over the
                                 // surface.
-                                surfaceLoad.DistributionType = ESurfaceDomainDistributionType.SDT_CONSTANT;
+                                surfaceLoad.DistributionType = ESurfaceDomainDistributionType.SDDT_UNIFORM;
                                 surfaceLoad.SurfaceId = surfaceID;
                                 surfaceLoad.LoadCaseId = loadcaseID;
                                 surfaceLoad.SystemGLR = DSL_i.typ.t;
 
                                 // Any direction that is not X or Y, including moment axes, goes to
                                 // qz.
-                                if (DSL_i.dir.t == EAxis.X_AXIS)
+                                if (DSL_i.dir.t == EAxis.A_X)
                                     surfaceLoad.qx = DSL_i.intensity;
-                                else if (DSL_i.dir.t == EAxis.Y_AXIS)
+                                else if (DSL_i.dir.t == EAxis.A_Y)
                                     surfaceLoad.qy = DSL_i.intensity;
                                 else
                                     surfaceLoad.qz = DSL_i.intensity;
@@ -772,7 +771,7 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region Adding Distributed Area Loads
-                    foreach (AxDomainPanelAreaLoad DAL_i in loadCase.Value.DAL)
+                    foreach (Structs.AxDomainPanelAreaLoad DAL_i in loadCase.Value.DAL)
                     {
                         // A polygon takes priority. When a polygon is given, the mesh and domain
                         // inputs of the same item are ignored.
@@ -784,7 +783,7 @@ namespace GrassHopperToAxisVM
 
                             polyAreaLoad.LoadCaseId = loadcaseID;
                             polyAreaLoad.DistributionType = DAL_i.distrType.t;
-                            polyAreaLoad.WindowLoad = DAL_i.windowLoad ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                            polyAreaLoad.WindowLoad = DAL_i.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                             polyAreaLoad.LoadDistributionType = DAL_i.loadDistrType.t;
 
                             // A constant polygon load is made in two steps. First it is added as a
@@ -793,9 +792,9 @@ namespace GrassHopperToAxisVM
                             // over it by SetLoad as a byte image. The struct layout must therefore
                             // match what SetLoad expects. Component stays X_AXIS in the final
                             // record.
-                            if (polyAreaLoad.LoadDistributionType == ELoadDistributionType.LDIST_CONSTANT)
+                            if (polyAreaLoad.LoadDistributionType == ELoadDistributionType.LDT_CONSTANT)
                             {
-                                polyAreaLoad.Component = EAxis.X_AXIS;
+                                polyAreaLoad.Component = EAxis.A_X;
                                 polyAreaLoad.P1 = 1;
                                 int add_presend_point_res = axLoads.AddDomainPolyArea(polyLines, ref polyAreaLoad);
                                 if (add_presend_point_res <= 0)
@@ -852,7 +851,7 @@ namespace GrassHopperToAxisVM
 
                                 linearLoad.LoadCaseId = loadcaseID;
                                 linearLoad.DistributionType = DAL_i.distrType.t;
-                                linearLoad.WindowLoad = DAL_i.windowLoad ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                                linearLoad.WindowLoad = DAL_i.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 linearLoad.LoadDistributionType = DAL_i.loadDistrType.t;
                                 linearLoad.Component = DAL_i.dir.t;
                                 linearLoad.P1 = DAL_i.int1;
@@ -879,7 +878,7 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region Adding Distributed Fluid Loads
-                    foreach (AxDomainPanelFluidLoad DFL_i in loadCase.Value.DFL)
+                    foreach (Structs.AxDomainPanelFluidLoad DFL_i in loadCase.Value.DFL)
                     {
                         // Fluid loads can go to both domains and surfaces for the same item. A
                         // mesh with both kinds gets a domain load and a surface load.
@@ -936,7 +935,7 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region Adding Self-Weights Loads
-                    foreach (AxSelfWeight SW_i in loadCase.Value.SW)
+                    foreach (Structs.AxSelfWeight SW_i in loadCase.Value.SW)
                     {
                         // Self-weight calls return nothing that is checked here, so a failed
                         // self-weight is not reported.
@@ -945,9 +944,9 @@ namespace GrassHopperToAxisVM
                             {
                                 // Any line type other than rib or truss is sent as beam
                                 // self-weight.
-                                if (SW_i.lines.lineType.t == ELineType.RIB_TYPE)
+                                if (SW_i.lines.lineType.t == ELineType.LT_RIB)
                                     axLoads.AddRibSelfWeight(axid_line, loadcaseID);
-                                else if (SW_i.lines.lineType.t == ELineType.TRUSS_TYPE)
+                                else if (SW_i.lines.lineType.t == ELineType.LT_TRUSS)
                                     axLoads.AddTrussSelfWeight(axid_line, loadcaseID);
                                 else
                                 {
@@ -961,9 +960,9 @@ namespace GrassHopperToAxisVM
                         {
                             foreach (var axid_line in SW_i.mesh.axisid_line)
                             {
-                                if (SW_i.mesh.lineType.t == ELineType.RIB_TYPE)
+                                if (SW_i.mesh.lineType.t == ELineType.LT_RIB)
                                     axLoads.AddRibSelfWeight(axid_line, loadcaseID);
-                                else if (SW_i.mesh.lineType.t == ELineType.TRUSS_TYPE)
+                                else if (SW_i.mesh.lineType.t == ELineType.LT_TRUSS)
                                     axLoads.AddTrussSelfWeight(axid_line, loadcaseID);
                                 else
                                 {
@@ -987,7 +986,7 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region Adding Concentrated Domain Loads
-                    foreach (AxDomainConcentratedLoad DCL_i in loadCase.Value.DCL)
+                    foreach (Structs.AxDomainConcentratedLoad DCL_i in loadCase.Value.DCL)
                         if (DCL_i.mesh != null || DCL_i.doma != null)
                         {
                             List<int> domainIDs = new List<int>();
@@ -1094,7 +1093,7 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region Adding Thermal Loads
-                    foreach (AxThermalLoad TL_i in loadCase.Value.TL)
+                    foreach (Structs.AxThermalLoad TL_i in loadCase.Value.TL)
                         if (!(TL_i.line == null && TL_i.mesh == null && TL_i.doma == null))
                         {
                             // Line-bound types are treated together
@@ -1104,7 +1103,7 @@ namespace GrassHopperToAxisVM
                                     // The three type checks are separate ifs. One line type
                                     // matches at most one of them, and a line of any other type
                                     // gets nothing.
-                                    if (TL_i.line.lineType.t == ELineType.BEAM_TYPE)
+                                    if (TL_i.line.lineType.t == ELineType.LT_BEAM)
                                     {
                                         RLoadBeamThermal beamThermalLoad = new RLoadBeamThermal
                                         {
@@ -1120,7 +1119,7 @@ namespace GrassHopperToAxisVM
                                         if (beamThermalLoadProcResult <= 0)
                                             AddError(Converter.GetErrorEnumMember<ELoadsError>(beamThermalLoadProcResult), "Loadcase", "Thermal (Beam) Load(s) have not been created.");
                                     }
-                                    if (TL_i.line.lineType.t == ELineType.RIB_TYPE)
+                                    if (TL_i.line.lineType.t == ELineType.LT_RIB)
                                     {
                                         RLoadRibThermal ribThermalLoad = new RLoadRibThermal
                                         {
@@ -1136,7 +1135,7 @@ namespace GrassHopperToAxisVM
                                         if (ribThermalLoadProcResult <= 0)
                                             AddError(Converter.GetErrorEnumMember<ELoadsError>(ribThermalLoadProcResult), "Loadcase", "Thermal (Rib) Load(s) have not been created.");
                                     }
-                                    if (TL_i.line.lineType.t == ELineType.TRUSS_TYPE)
+                                    if (TL_i.line.lineType.t == ELineType.LT_TRUSS)
                                     {
                                         // Truss thermal loads use only Tref and T0; the top and
                                         // bottom temperatures are not sent.
@@ -1158,7 +1157,7 @@ namespace GrassHopperToAxisVM
                             {
                                 foreach (var lineAxID in TL_i.mesh.axisid_line)
                                 {
-                                    if (TL_i.mesh.lineType.t == ELineType.BEAM_TYPE)
+                                    if (TL_i.mesh.lineType.t == ELineType.LT_BEAM)
                                     {
                                         RLoadBeamThermal beamThermalLoad = new RLoadBeamThermal
                                         {
@@ -1174,7 +1173,7 @@ namespace GrassHopperToAxisVM
                                         if (beamThermalLoadProcResult <= 0)
                                             AddError(Converter.GetErrorEnumMember<ELoadsError>(beamThermalLoadProcResult), "Loadcase", "Thermal (Beam) Load(s) have not been created.");
                                     }
-                                    if (TL_i.mesh.lineType.t == ELineType.RIB_TYPE)
+                                    if (TL_i.mesh.lineType.t == ELineType.LT_RIB)
                                     {
                                         RLoadRibThermal ribThermalLoad = new RLoadRibThermal
                                         {
@@ -1190,7 +1189,7 @@ namespace GrassHopperToAxisVM
                                         if (ribThermalLoadProcResult <= 0)
                                             AddError(Converter.GetErrorEnumMember<ELoadsError>(ribThermalLoadProcResult), "Loadcase", "Thermal (Rib) Load(s) have not been created.");
                                     }
-                                    if (TL_i.mesh.lineType.t == ELineType.TRUSS_TYPE)
+                                    if (TL_i.mesh.lineType.t == ELineType.LT_TRUSS)
                                     {
                                         RLoadTrussThermal trussThermalLoad = new RLoadTrussThermal
                                         {
@@ -1263,7 +1262,7 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region Create AxLoadpanels
-                    foreach (AxLoadPanel axlp in loadCase.Value.LP)
+                    foreach (Structs.AxLoadPanel axlp in loadCase.Value.LP)
                     {
                         int loadPanelID = 0;
 
@@ -1602,7 +1601,7 @@ namespace GrassHopperToAxisVM
                                     // accepted, so the chosen nodes, lines or domains decide where
                                     // the panel load goes.
                                     if (nodeApplyResult > 0 || lineApplyResult > 0 || domainApplyResult > 0)
-                                        axlpRef.Auto = ELongBoolean.LB_FALSE;
+                                        axlpRef.Auto = ELongBoolean.lbFalse;
                                 }
                             }
                         }
@@ -1614,7 +1613,7 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region Adding PanelConcentratedLoads
-                    foreach (AxPanelConncentratedLoad PCL_i in loadCase.Value.PCL)
+                    foreach (Structs.AxPanelConncentratedLoad PCL_i in loadCase.Value.PCL)
                     {
                         List<int> loadPanelIDs = new List<int>();
                         bool loadpanelLoadOK = false;
@@ -1659,7 +1658,7 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region Adding Continous Domain Loads
-                    foreach (AxDomainPanelAreaLoad PAL_i in loadCase.Value.PAL)
+                    foreach (Structs.AxDomainPanelAreaLoad PAL_i in loadCase.Value.PAL)
                     {
                         // A polygon takes priority over the panel input, as with domain area
                         // loads.
@@ -1671,14 +1670,14 @@ namespace GrassHopperToAxisVM
 
                             polyAreaLoad.DistributionType = PAL_i.distrType.t;
                             polyAreaLoad.LoadCaseId = loadcaseID;
-                            polyAreaLoad.WindowLoad = PAL_i.windowLoad ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                            polyAreaLoad.WindowLoad = PAL_i.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                             polyAreaLoad.LoadDistributionType = PAL_i.loadDistrType.t;
 
                             // This uses the same placeholder-then-SetLoad sequence as the domain
                             // polygon load.
-                            if (polyAreaLoad.LoadDistributionType == ELoadDistributionType.LDIST_CONSTANT)
+                            if (polyAreaLoad.LoadDistributionType == ELoadDistributionType.LDT_CONSTANT)
                             {
-                                polyAreaLoad.Component = EAxis.X_AXIS;
+                                polyAreaLoad.Component = EAxis.A_X;
                                 polyAreaLoad.P1 = 1;
                                 int add_presend_point_res = axLoads.AddLoadPanelPolyArea(polyLines, ref polyAreaLoad);
                                 if (add_presend_point_res <= 0)
@@ -1721,13 +1720,13 @@ namespace GrassHopperToAxisVM
 
                                 polyAreaLoad.DistributionType = PAL_i.distrType.t;
                                 polyAreaLoad.LoadCaseId = loadcaseID;
-                                polyAreaLoad.WindowLoad = PAL_i.windowLoad ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                                polyAreaLoad.WindowLoad = PAL_i.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 polyAreaLoad.LoadPanelId = PAL_i.loadPanel.axisid[i];
                                 polyAreaLoad.LoadDistributionType = PAL_i.loadDistrType.t;
 
                                 // The whole-panel record has no reference points in constant mode;
                                 // the linear branch adds them along with the component.
-                                if (polyAreaLoad.LoadDistributionType == ELoadDistributionType.LDIST_CONSTANT)
+                                if (polyAreaLoad.LoadDistributionType == ELoadDistributionType.LDT_CONSTANT)
                                 {
                                     polyAreaLoad.P1 = PAL_i.int1;
                                     polyAreaLoad.P2 = PAL_i.int2;
@@ -1763,7 +1762,7 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region Adding Continous Line (PolyLine) Loads on load panels
-                    foreach (AxDomainPanelPolyLineLoad PPLL_i in loadCase.Value.PPLL)
+                    foreach (Structs.AxDomainPanelPolyLineLoad PPLL_i in loadCase.Value.PPLL)
                     {
                         // Polyline geometry and associated member lines are independent. Both are
                         // sent when both are given.
@@ -1818,7 +1817,7 @@ namespace GrassHopperToAxisVM
                             // between calls.
                             polyLoad.NormalVector = normalVector;
 
-                            foreach (AxisLine axLine in PPLL_i.axLines)
+                            foreach (Structs.AxisLine axLine in PPLL_i.axLines)
                             {
                                 foreach (var memberID in axLine.axisid_member)
                                 {
@@ -1836,7 +1835,7 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region Adding Continous Line (PolyLine) Loads on domains
-                    foreach (AxDomainPanelPolyLineLoad DPLL_i in loadCase.Value.DPLL)
+                    foreach (Structs.AxDomainPanelPolyLineLoad DPLL_i in loadCase.Value.DPLL)
                     {
                         if (DPLL_i.polyline.Count > 0)
                         {
@@ -1956,7 +1955,7 @@ namespace GrassHopperToAxisVM
                             polyLoad.py2 = DPLL_i.endIntensity.y;
                             polyLoad.pz2 = DPLL_i.endIntensity.z;
 
-                            foreach (AxisLine axLine in DPLL_i.axLines)
+                            foreach (Structs.AxisLine axLine in DPLL_i.axLines)
                             {
                                 foreach (var memberID in axLine.axisid_member)
                                 {
@@ -1977,7 +1976,7 @@ namespace GrassHopperToAxisVM
                     // The design code is read from the model for each snow item, and this case's
                     // id is not used. Snow cases are created from the prefix as separate load
                     // cases.
-                    foreach (AxSnowLoad SL_i in loadCase.Value.SL)
+                    foreach (Structs.AxSnowLoad SL_i in loadCase.Value.SL)
                     {
                         // EC1 and related, exceptional load can not be created automatically without s_Ad-value
                         ENationalDesignCode NDC_snow = axModel.Settings.NationalDesignCode;
@@ -2031,7 +2030,7 @@ namespace GrassHopperToAxisVM
 
                             if (axModel.Settings.NationalDesignCode == ENationalDesignCode.EPO_SIA_261)
                             {
-                                snowPars.LargeRoofSIA = SL_i.extraParams.largeRoof_SIA ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                                snowPars.LargeRoofSIA = SL_i.extraParams.largeRoof_SIA ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 snowPars.LargeRoofModeSIA = SL_i.extraParams.customMaxSize_SIA ? ELargeRoofModeSIA.LRM_CUSTOM_MAX_SIZE : ELargeRoofModeSIA.LRM_SIZE_FORMULA;
                                 snowPars.MaxSizeSIA = SL_i.extraParams.maxSize_SIA;
                             }
@@ -2055,7 +2054,7 @@ namespace GrassHopperToAxisVM
                             List<int> index_tivuw = new List<int>();
                             // Only positive panel ids are sent, so panels that failed to create
                             // are left out.
-                            foreach (AxLoadPanel axlp in SL_i.loadpanelList)
+                            foreach (Structs.AxLoadPanel axlp in SL_i.loadpanelList)
                             {
                                 foreach (var axid in axlp.axisid)
                                     if (axid > 0) index_tivuw.Add(axid);
@@ -2070,11 +2069,11 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region Adding Wind Load
-                    foreach (AxWindLoad WL_i in loadCase.Value.WL)
+                    foreach (Structs.AxWindLoad WL_i in loadCase.Value.WL)
                     {
                         // When the current code does not allow wind, the whole item is skipped and
                         // no wind cases are made.
-                        if (axWindLoad.CodeAllowed == ELongBoolean.LB_FALSE)
+                        if (axWindLoad.CodeAllowed == ELongBoolean.lbFalse)
                         {
                             AddError(null, "", $"Wind load can not be defined for the current national design code {axSettings.NationalDesignCode}");
                             continue;
@@ -2085,15 +2084,15 @@ namespace GrassHopperToAxisVM
                             a = WL_i.a,
                             v_b0 = WL_i.v_b0,
                             c_season = WL_i.c_season,
-                            TerrainCategoryDifferent = WL_i.terrainCategoryDifferent ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE,
+                            TerrainCategoryDifferent = WL_i.terrainCategoryDifferent ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                             TerrainCat_Xp = (ETerrainCategory)WL_i.terrainCategory_plusX,
-                            CustomDirectionalFactors = WL_i.customDirectionalFactors ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE,
+                            CustomDirectionalFactors = WL_i.customDirectionalFactors ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                             c_o = WL_i.c_o,
                             Iw = WL_i.iw,
                             Zone = WL_i.zone,
                             AltitudeFactor = WL_i.altitudeFactor,
                             TurbulenceFactor = WL_i.turbulenceFactor,
-                            LoadCasePerSubStruct = WL_i.separateLCsForSubstructs ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE
+                            LoadCasePerSubStruct = WL_i.separateLCsForSubstructs ? ELongBoolean.lbTrue : ELongBoolean.lbFalse
                         };
 
                         if (WL_i.customDirectionalFactors)
@@ -2137,7 +2136,7 @@ namespace GrassHopperToAxisVM
                             {
                                 Name = WS_i.name,
                                 RoofType = WS_i.roofType.t,
-                                IsRelativeElevation = WS_i.isRelativeElevation ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE
+                                IsRelativeElevation = WS_i.isRelativeElevation ? ELongBoolean.lbTrue : ELongBoolean.lbFalse
                             };
 
                             // Internal pressure is set only for these roof types. For the others
@@ -2156,7 +2155,7 @@ namespace GrassHopperToAxisVM
                             if (WS_i.roofType.t != EWindStructureRoofType.RT_FREEROOF &&
                                 WS_i.roofType.t != EWindStructureRoofType.RT_FREESTANDING_WALLS_LENGTH)
                             {
-                                windSubstPars.TorsionalEffect = WS_i.torsionalEffect ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                                windSubstPars.TorsionalEffect = WS_i.torsionalEffect ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 windSubstPars.FricionEffect = WS_i.frictionEffect.t;
                                 if (WS_i.frictionEffect.t == ERoofFrictionEffect.RFE_USER_DEFINED)
                                     windSubstPars.CustomFriction = WS_i.customFriction;
@@ -2168,13 +2167,13 @@ namespace GrassHopperToAxisVM
                             if (WS_i.roofType.t == EWindStructureRoofType.RT_OPEN_LOWINGEDROOF ||
                                 WS_i.roofType.t == EWindStructureRoofType.RT_OPENROOF_WALLS)
                             {
-                                windSubstPars.IsMultiSpan = WS_i.isMultiSpan ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                                windSubstPars.IsMultiSpan = WS_i.isMultiSpan ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 if (WS_i.isMultiSpan)
                                 {
                                     windSubstPars.MultiSpanPos = WS_i.multiSpanPos.t;
 
                                     // Any direction other than X is sent as the Y span direction.
-                                    windSubstPars.MultiSpanDir = WS_i.xyDirection.t == EXYDirection.XYD_X_DIR ? ERoofMultiSpanDir.RMSD_X : ERoofMultiSpanDir.RMSD_Y;
+                                    windSubstPars.MultiSpanDir = WS_i.xyDirection.t == EXYDirection.XYD_X ? ERoofMultiSpanDir.rmdX : ERoofMultiSpanDir.rmdY;
                                 }
                             }
                             if (WS_i.roofType.t == EWindStructureRoofType.RT_FLAT_LOWINGEDROOF)
@@ -2217,7 +2216,7 @@ namespace GrassHopperToAxisVM
                             }
 
                             List<int> fin = new List<int>();
-                            foreach (AxLoadPanel axlp in WS_i.loadpanelList)
+                            foreach (Structs.AxLoadPanel axlp in WS_i.loadpanelList)
                             {
                                 foreach (var axid in axlp.axisid)
                                     if (axid > 0) fin.Add(axid);
@@ -2242,14 +2241,14 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region Moving load
-                    foreach (AxMovingLoad ML_i in loadCase.Value.ML)
+                    foreach (Structs.AxMovingLoad ML_i in loadCase.Value.ML)
                     {
                         if (ML_i.isBeamLoad)
                         {
                             AxisVMMovingLoadOnBeam axMovLoadBeam = (AxisVM.AxisVMMovingLoadOnBeam) axObjectCreator.NewMovingLoadOnBeam();
 
                             // prepare concentrated loads on beam items
-                            foreach(AxConcMovingLoadOnBeamItem AxCMLOB in ML_i.concLoadsOnBeams)
+                            foreach(Structs.AxConcMovingLoadOnBeamItem AxCMLOB in ML_i.concLoadsOnBeams)
                             {
                                 RConcentratedMovingLoadOnBeam_V181 rConcMovLoadOnBeamItem = new RConcentratedMovingLoadOnBeam_V181()
                                 {
@@ -2276,7 +2275,7 @@ namespace GrassHopperToAxisVM
                                     AddError(Converter.GetErrorEnumMember<EMovingLoadError>(concLoadOnBeamItemProcRes), "Moving load", "Concentrated moving load on beam have not been added to the table."); 
                             }
 
-                            foreach (AxDistrMovingLoadOnBeamItem AxDMLOB in ML_i.distrLoadsOnBeams)
+                            foreach (Structs.AxDistrMovingLoadOnBeamItem AxDMLOB in ML_i.distrLoadsOnBeams)
                             {
                                 RDistributedMovingLoadOnBeam_V181 rDMLOB = new RDistributedMovingLoadOnBeam_V181()
                                 {
@@ -2310,7 +2309,7 @@ namespace GrassHopperToAxisVM
                             List<int> pointArray = new List<int>();
                             // The path is made of all the given lines. Their end nodes are
                             // gathered so the start and end points can be matched to node ids.
-                            foreach (AxisLine axisLine in ML_i.axLines)
+                            foreach (Structs.AxisLine axisLine in ML_i.axLines)
                             {
                                 lineArray.AddRange(axisLine.axisid_line);
                                 pointArray.AddRange(axisLine.axisid_point);
@@ -2375,7 +2374,7 @@ namespace GrassHopperToAxisVM
                             AxisVMMovingLoadOnDomain axMovLoadDomain = (AxisVM.AxisVMMovingLoadOnDomain) axObjectCreator.NewMovingLoadOnDomain();
 
                             // prepare loads on domain items
-                            foreach (AxMovingLoadOnDomainItem AxMLOD in ML_i.loadsOnDomains)
+                            foreach (Structs.AxMovingLoadOnDomainItem AxMLOD in ML_i.loadsOnDomains)
                             {
 
                                 RMovingLoadOnDomainItem movLoadOnDomainItem = new RMovingLoadOnDomainItem()
@@ -2391,13 +2390,13 @@ namespace GrassHopperToAxisVM
                                 // the item with zero force.
                                 switch (ML_i.direction.t)
                                 {
-                                    case EAxis.X_AXIS:
+                                    case EAxis.A_X:
                                         movLoadOnDomainItem.Fx = AxMLOD.force;
                                         break;
-                                    case EAxis.Y_AXIS:
+                                    case EAxis.A_Y:
                                         movLoadOnDomainItem.Fy = AxMLOD.force;
                                         break;
-                                    case EAxis.Z_AXIS:
+                                    case EAxis.A_Z:
                                         movLoadOnDomainItem.Fz = AxMLOD.force;
                                         break;
                                     default:
@@ -2444,7 +2443,7 @@ namespace GrassHopperToAxisVM
                                 AddError(Converter.GetErrorEnumMember<EMovingLoadError>(pathSetProcRes), "Moving load", "Path of moving load on domain have not been set.");
 
                             // Additional settings
-                            axMovLoadDomain.ConcentratedLoad = ML_i.areDomainLoadsConcentrated ? ELongBoolean.LB_TRUE : ELongBoolean.LB_FALSE;
+                            axMovLoadDomain.ConcentratedLoad = ML_i.areDomainLoadsConcentrated ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                             axMovLoadDomain.LoadCaseId = loadcaseID;
                             axMovLoadDomain.RunningMode = ML_i.runningMode.t;
                             axMovLoadDomain.StructureMode = ML_i.structureMode.t;
@@ -2467,7 +2466,7 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     #region Adding Surface Edge Loads
-                    foreach (AxSurfaceEdgeLoad SEL_i in loadCase.Value.SEL)
+                    foreach (Structs.AxSurfaceEdgeLoad SEL_i in loadCase.Value.SEL)
                         if (SEL_i.mesh != null && SEL_i.intensities != null)
                         {
                             // gathering up surface ids
@@ -2495,7 +2494,7 @@ namespace GrassHopperToAxisVM
 
                                 // Only edge 1 of the record is filled and marked loaded, with the
                                 // same intensities for every surface.
-                                edgeLoad.EdgeLoaded1 = ELongBoolean.LB_TRUE;
+                                edgeLoad.EdgeLoaded1 = ELongBoolean.lbTrue;
                                 edgeLoad.qx1 = SEL_i.intensities.x;
                                 edgeLoad.qy1 = SEL_i.intensities.y;
                                 edgeLoad.qz1 = SEL_i.intensities.z;

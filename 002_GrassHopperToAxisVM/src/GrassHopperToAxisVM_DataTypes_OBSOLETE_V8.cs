@@ -3,7 +3,7 @@ using Grasshopper.Kernel.Types;
 using Rhino.Geometry;
 using System;
 using System.Collections.Generic;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using GrassHopperToAxisVM.Properties;
 
 namespace GrassHopperToAxisVM

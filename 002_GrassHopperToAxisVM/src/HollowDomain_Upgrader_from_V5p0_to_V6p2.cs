@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Grasshopper;
 using Grasshopper.Kernel;
-using static GrassHopperToAxisVM.DomainComponent;
 
 namespace GrassHopperToAxisVM
 {

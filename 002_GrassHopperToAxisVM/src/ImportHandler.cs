@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {

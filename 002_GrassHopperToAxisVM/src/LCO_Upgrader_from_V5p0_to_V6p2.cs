@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Grasshopper;
 using Grasshopper.Kernel;
-using static GrassHopperToAxisVM.BuildingComponent;
-using static GrassHopperToAxisVM.SmartLine;
 
 namespace GrassHopperToAxisVM
 {

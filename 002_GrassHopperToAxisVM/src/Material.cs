@@ -1,11 +1,9 @@
-using GrasshopperAsynchronous;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Parameters;
 using AxisVM;
-using AxisVM.Components;
 using static GrassHopperToAxisVM.Structs;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-using AxisVM_Interop;
 
 using Rhino.Geometry;
 
@@ -10,8 +9,6 @@ using Grasshopper;
 using Grasshopper.Kernel;
 using GH_IO.Types;
 
-using GrassHopperToAxisVM.HelpLibrary;
-using GrassHopperToAxisVM.Forms;
 
 namespace GrassHopperToAxisVM
 {

@@ -19,7 +19,7 @@ namespace GrassHopperToAxisVM
             RegisterCSParameter(new CSParameter_tf() { Description = "Flange thickness [m]" });
             // Defaults to rolled. The description says only rolled or welded are valid, but
             // nothing here checks that.
-            RegisterCSParameter(new CSParameter_process() { CSProcessValue = ECrossSectionProcess.ROLLED, Description = "Manufacturing process (can be only rolled or welded)" });
+            RegisterCSParameter(new CSParameter_process() { CSProcessValue = ECrossSectionProcess.ECSP_Rolled, Description = "Manufacturing process (can be only rolled or welded)" });
             // Optional. An unset radius reaches AxisVM as 0.
             RegisterCSParameter(new CSParameter_R() { IsOptional = true, Description = "Fillet radius [m] (for rolled process only)" }); // fillet
         }

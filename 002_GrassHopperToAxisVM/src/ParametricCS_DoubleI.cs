@@ -20,7 +20,7 @@ namespace GrassHopperToAxisVM
             RegisterCSParameter(new CSParameter_tf());
             RegisterCSParameter(new CSParameter_a() {Description = "Gap [m], distance of the I-shapes (use 0 for touching shapes)" });
             // Defaults to welded; the description limits the choice to rolled or welded.
-            RegisterCSParameter(new CSParameter_process() { CSProcessValue = ECrossSectionProcess.cppWelded , Description = "Manufacturing process (can only be rolled or welded)"});
+            RegisterCSParameter(new CSParameter_process() { CSProcessValue = ECrossSectionProcess.ECSP_Welded , Description = "Manufacturing process (can only be rolled or welded)"});
             // Optional because the radius applies only to the rolled process; it is still passed
             // to AxisVM whatever the process.
             RegisterCSParameter(new CSParameter_R() { IsOptional = true , Description = "Fillet radius [m] (for rolled process only)"});

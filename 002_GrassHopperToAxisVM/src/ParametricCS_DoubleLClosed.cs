@@ -10,7 +10,7 @@ namespace GrassHopperToAxisVM
     /// </summary>
     public class ParametricCS_DoubleLClosed : ParametricCS
     {
-        public ParametricCS_DoubleLClosed() : base(ECrossSectionShapeEx.cssDoubleLclosed)
+        public ParametricCS_DoubleLClosed() : base(ECrossSectionShapeEx.ICST_DLC)
         {
             RegisterCSParameter(new CSParameter_h() { Description = "Total height [m]" });
             RegisterCSParameter(new CSParameter_b() { Description = "Flange width [m]" });
@@ -18,7 +18,7 @@ namespace GrassHopperToAxisVM
             RegisterCSParameter(new CSParameter_tf() { Description = "Flange thickness [m]" });
             RegisterCSParameter(new CSParameter_a() { Description = "Gap [m]" });
             // Defaults to welded; only rolled or welded are meant to be chosen.
-            RegisterCSParameter(new CSParameter_process() { CSProcessValue = ECrossSectionProcess.cppWelded, Description = "Manufacturing process (can only be rolled or welded)" });
+            RegisterCSParameter(new CSParameter_process() { CSProcessValue = ECrossSectionProcess.ECSP_Welded, Description = "Manufacturing process (can only be rolled or welded)" });
             // Optional fillet radius, meaningful only for the rolled process but always copied
             // into the record.
             RegisterCSParameter(new CSParameter_R() { IsOptional = true, Description = "Fillet radius [m] (for rolled process only)" });

@@ -19,7 +19,7 @@ namespace GrassHopperToAxisVM
             RegisterCSParameter(new CSParameter_tf());
             RegisterCSParameter(new CSParameter_a() {Description = "Gap [m], distance of the angle-shapes (use 0 for touching shapes)" });
             // Defaults to welded; only rolled or welded are meant to be chosen.
-            RegisterCSParameter(new CSParameter_process() { CSProcessValue = ECrossSectionProcess.cppWelded , Description = "Manufacturing process (can only be rolled or welded)"});
+            RegisterCSParameter(new CSParameter_process() { CSProcessValue = ECrossSectionProcess.ECSP_Welded , Description = "Manufacturing process (can only be rolled or welded)"});
             // Root and end fillet radii are optional and apply only to the rolled process.
             RegisterCSParameter(new CSParameter_r1() { IsOptional = true , Description = "Fillet radius at the web/flange connection [m] (for rolled process only)"});
             RegisterCSParameter(new CSParameter_r2() { IsOptional = true , Description = "Fillet radius at the ends [m] (for rolled process only)"});

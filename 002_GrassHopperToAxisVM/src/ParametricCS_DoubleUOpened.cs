@@ -24,7 +24,7 @@ namespace GrassHopperToAxisVM
             RegisterCSParameter(new CSParameter_tf());
             RegisterCSParameter(new CSParameter_a() { Description = "Gap [m], distance of U-shapes (use 0 for touching shapes)" });
             // Defaults to welded; only rolled or welded are meant to be chosen.
-            RegisterCSParameter(new CSParameter_process() { CSProcessValue = ECrossSectionProcess.cppWelded, Description = "Manufacturing process (can only be rolled or welded)" });
+            RegisterCSParameter(new CSParameter_process() { CSProcessValue = ECrossSectionProcess.ECSP_Welded, Description = "Manufacturing process (can only be rolled or welded)" });
             // Optional fillet radius for the rolled process only.
             RegisterCSParameter(new CSParameter_R() { IsOptional = true, Description = "Fillet radius [m] (for rolled process only)" });
         }

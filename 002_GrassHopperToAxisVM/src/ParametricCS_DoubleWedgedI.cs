@@ -6,7 +6,7 @@ namespace GrassHopperToAxisVM
 {
     public class ParametricCS_DoubleWedgedI : ParametricCS
     {
-        public ParametricCS_DoubleWedgedI() : base(ECrossSectionShapeEx.cssDoubleI_Wedged)
+        public ParametricCS_DoubleWedgedI() : base(ECrossSectionShapeEx.ICST_WD)
         {
             // Each I-shape has its own height, width, web and flange thickness, registered in
             // groups of four per shape.
@@ -25,7 +25,7 @@ namespace GrassHopperToAxisVM
             RegisterCSParameter(new CSParameter_tw3() { Description = "Upper I-shape web thickness [m]" });
             RegisterCSParameter(new CSParameter_tf3() { Description = "Upper I-shape flange thickness [m]" });
             // Defaults to welded; the description names rolled and welded as the choices.
-            RegisterCSParameter(new CSParameter_process() { CSProcessValue = ECrossSectionProcess.cppWelded, Description = "Manufacturing process (can only be rolled and welded)" });
+            RegisterCSParameter(new CSParameter_process() { CSProcessValue = ECrossSectionProcess.ECSP_Welded, Description = "Manufacturing process (can only be rolled and welded)" });
             // A single optional fillet radius is shared by all three I-shapes and applies only to
             // the rolled process.
             RegisterCSParameter(new CSParameter_R() { IsOptional = true, Description = "Fillet radius [m] (for rolled process only)" });

@@ -10,7 +10,7 @@ namespace GrassHopperToAxisVM
     /// </summary>
     public class ParametricCS_HSQ : ParametricCS
     {
-        public ParametricCS_HSQ() : base(ECrossSectionShapeEx.cssCrossSectionHSQ)
+        public ParametricCS_HSQ() : base(ECrossSectionShapeEx.ICST_RSH)
         {
             RegisterCSParameter(new CSParameter_h() { Description = "Total height [m]" });
             RegisterCSParameter(new CSParameter_b() { Description = "Base width [m]" });

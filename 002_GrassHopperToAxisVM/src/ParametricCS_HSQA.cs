@@ -10,7 +10,7 @@ namespace GrassHopperToAxisVM
     /// </summary>
     public class ParametricCS_HSQA : ParametricCS
     {
-        public ParametricCS_HSQA() : base(ECrossSectionShapeEx.cssCrossSectionHSQA)
+        public ParametricCS_HSQA() : base(ECrossSectionShapeEx.ICST_CHSH)
         {
             RegisterCSParameter(new CSParameter_h() { Description = "Total height [m]" });
             RegisterCSParameter(new CSParameter_b() { Description = "Base width [m]" });

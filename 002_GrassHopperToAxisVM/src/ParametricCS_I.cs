@@ -15,7 +15,7 @@ namespace GrassHopperToAxisVM
             RegisterCSParameter(new CSParameter_tf());
             // Unlike the double shapes it also allows the "other" process, which the description
             // reserves for thick cross-sections.
-            RegisterCSParameter(new CSParameter_process() {CSProcessValue = ECrossSectionProcess.cppRolled , Description = "Manufacturing process (select rolled or welded process for thin CS, select \"other\" for thick CS)"});
+            RegisterCSParameter(new CSParameter_process() {CSProcessValue = ECrossSectionProcess.ECSP_Rolled , Description = "Manufacturing process (select rolled or welded process for thin CS, select \"other\" for thick CS)"});
             // Optional fillet radius, meaningful only for rolled sections but always passed to
             // AxisVM.
             RegisterCSParameter(new CSParameter_R() { IsOptional = true , Description = "Fillet radius [m] (for rolled process only)"});

@@ -2,7 +2,7 @@ using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
 using System;
 using System.Collections.Generic;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -27,14 +27,14 @@ namespace GrassHopperToAxisVM
         /// receives them in the same order.
         /// </summary>
         public AxSDFlexuralBuckling(
-            ENUM_SteelBucklingLengthMode yBucklingLengthMode,
+            Structs.ENUM_SteelBucklingLengthMode yBucklingLengthMode,
             double yBuckling,
             bool yGeomNL,
-            ENUM_SteelBucklingCurves yCurve,
-            ENUM_SteelBucklingLengthMode zBucklingLengthMode,
+            Structs.ENUM_SteelBucklingCurves yCurve,
+            Structs.ENUM_SteelBucklingLengthMode zBucklingLengthMode,
             double zBuckling,
             bool zGeomNL,
-            ENUM_SteelBucklingCurves zCurve,
+            Structs.ENUM_SteelBucklingCurves zCurve,
             bool considerN)
         {
             Value = new Structs.AxSDFlexuralBuckling(

@@ -2,7 +2,7 @@ using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
 using System;
 using System.Collections.Generic;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 
 namespace GrassHopperToAxisVM
 {
@@ -28,8 +28,8 @@ namespace GrassHopperToAxisVM
         /// there depends on that constructor.
         /// </summary>
         public AxSDLateralTorsionalBuckling(
-            ENUM_SteelLTBucklingCurves curve,
-            ENUM_SteelLoadPosition loadPosition,
+            Structs.ENUM_SteelLTBucklingCurves curve,
+            Structs.ENUM_SteelLoadPosition loadPosition,
             double customLoadPosition,
             ENUM_SteelMcrMethod
             mcrMethod, double c1,
@@ -38,10 +38,10 @@ namespace GrassHopperToAxisVM
             double k,
             double kw,
             double mcr,
-            ENUM_SteelLateralSupports lateralSupportType,
-            List<AxSD_LateralSupport> lateralSupports,
+            Structs.ENUM_SteelLateralSupports lateralSupportType,
+            List<Structs.AxSD_LateralSupport> lateralSupports,
             bool cantilever,
-            ENUM_SteelCantileverFixedEnd cantileverFixedEnd,
+            Structs.ENUM_SteelCantileverFixedEnd cantileverFixedEnd,
             bool considerWarpingStiffness)
         {
             Value = new Structs.AxSDLateralTorsionalBuckling(

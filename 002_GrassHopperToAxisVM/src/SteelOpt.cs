@@ -1,6 +1,6 @@
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Types;
-using GrassHopperToAxisVM.Structs;
+using static GrassHopperToAxisVM.Structs;
 using System;
 using System.Collections.Generic;
 
@@ -163,7 +163,7 @@ namespace GrassHopperToAxisVM
         /// <param name="optimizeWebShearBuckling">Optimize design member's web shear buckling</param>
         /// <param name="optimizeSLS">Optimize design member's SLS</param>
         public AxGeneralOptSettings(
-            ENUM_CSOptimizationObjective csOptimizationObjective,
+            Structs.ENUM_CSOptimizationObjective csOptimizationObjective,
             double maxUtilization,
             bool optimizeStrength,
             bool optimizeFlexuralBuckling,

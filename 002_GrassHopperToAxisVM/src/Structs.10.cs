@@ -121,7 +121,7 @@ namespace GrassHopperToAxisVM
             protected bool _isLinearAnalysis;
             protected AxisVM.EMainFormTab _mainFormTab;
             protected AxisVM.ECalculationUserInteraction _userInteraction = AxisVM.ECalculationUserInteraction.E_CUI_NO_INTERACTION;
-            protected AxisVM.ELongBoolean _showErrors = AxisVM.ELongBoolean.E_LB_TRUE;
+            protected AxisVM.ELongBoolean _showErrors = AxisVM.ELongBoolean.lbTrue;
 
             //output
             protected List<AXISVMError> _errorList = new List<AXISVMError>();
@@ -194,7 +194,7 @@ namespace GrassHopperToAxisVM
                 // static analysis type and not for GetAnalysisType.
                 if (this.Type != GHAxAnalysisType.nonlinearStatic) return 0;
                 AxisVM.IAxisVMResults axResults = axModel.Results;
-                int count = axResults.get_LoadLevelCount(AxisVM.EAnalysisType.E_AT_STATIC_ANALYSIS, resultCase);
+                int count = axResults.get_LoadLevelCount(AxisVM.EAnalysisType.EAT_LinearStatic, resultCase);
                 return count;
             }
             public int GetModeShapeCount(AxisVM.IAxisVMModel axModel, int resultCase)
@@ -475,22 +475,22 @@ namespace GrassHopperToAxisVM
                 // empty, and ToString needs dir to be non-null.
                 switch (this.dir.t)
                 {
-                    case AxisVM.EAxis.E_AXIS_X:
+                    case AxisVM.EAxis.A_X:
                         direcion = "e_x";
                         break;
-                    case AxisVM.EAxis.E_AXIS_Y:
+                    case AxisVM.EAxis.A_Y:
                         direcion = "e_y";
                         break;
-                    case AxisVM.EAxis.E_AXIS_Z:
+                    case AxisVM.EAxis.A_Z:
                         direcion = "e_z";
                         break;
-                    case AxisVM.EAxis.E_AXIS_PHI_X:
+                    case AxisVM.EAxis.A_XX:
                         direcion = "phi_x";
                         break;
-                    case AxisVM.EAxis.E_AXIS_PHI_Y:
+                    case AxisVM.EAxis.A_YY:
                         direcion = "phi_y";
                         break;
-                    case AxisVM.EAxis.E_AXIS_PHI_Z:
+                    case AxisVM.EAxis.A_ZZ:
                         direcion = "phi_z";
                         break;
                 }
@@ -748,6 +748,12 @@ namespace GrassHopperToAxisVM
             /// The hash is the model id, and the id is never part of the Equals comparison.
             /// </summary>
             public override int GetHashCode() { return this.id; }
+
+            public override AxisLoad Clone()
+            {
+                var aux = new AxMovingLoad(isBeamLoad, axLines?.ConvertAll(x => (AxisLine)x?.Clone()), startPoint, endPoint, axDomainsOrPanels?.ToList(), path?.ToList(), customPositions, stepsOneWay, runningMode?.Clone(), structureMode?.Clone(), offset, positions?.ToList(), systemD?.Clone(), (ENUM_Axis)direction?.Clone(), concLoadsOnBeams?.ToList(), distrLoadsOnBeams?.ToList(), areDomainLoadsConcentrated, loadsOnDomains?.ToList(), id);
+                return aux;
+            }
         }
         #endregion
 

@@ -237,18 +237,18 @@ namespace GrassHopperToAxisVM
                         // The cast assumes that vibration results always carry
                         // AxVibrationSettings; any other settings type on a vibration case throws
                         // here.
-                        bool isFourierAnalysis = analysisType == EAnalysisType.atVibration && !((AxVibrationSettings)axResultCase.axAnalysisSettings).loadsToMasses;
+                        bool isFourierAnalysis = analysisType == EAnalysisType.EAT_Vibration && !((AxVibrationSettings)axResultCase.axAnalysisSettings).loadsToMasses;
 
                         switch (analysisType)
                         {
                             //STATICS
-                            case EAnalysisType.atStaticAnalysis:
-                            case EAnalysisType.atStaticAnalysisNL:
+                            case EAnalysisType.EAT_LinearStatic:
+                            case EAnalysisType.EAT_NonLinear:
                                 setResult = axViewWindow.SetStaticDisplayParameters_V181(ref extDispParams_V181, resCaseIDForDisplay, extraDisplayParam, ref maxValueLoc);
                                 break;
 
                             //VIBRATION
-                            case EAnalysisType.atVibration:
+                            case EAnalysisType.EAT_Vibration:
                             case EAnalysisType.atVibrationToLoad:
                                 // Vibration results that do not convert loads to masses are also
                                 // shown with case ID 1, overriding the chosen case ID.
@@ -257,7 +257,7 @@ namespace GrassHopperToAxisVM
                                 break;
 
                             //BUCKLING
-                            case EAnalysisType.atBuckling:
+                            case EAnalysisType.EAT_BUCKLING_ANALYSIS:
                                 setResult = axViewWindow.SetBucklingDisplayParameters_V153(ref extDispParams, resCaseIDForDisplay, extraDisplayParam, ref maxValueLoc);
                                 break;
 
@@ -421,7 +421,7 @@ namespace GrassHopperToAxisVM
                             if (prbcomb <= 0) AddError(Converter.GetErrorEnumMember<ECrossSectionOptimizationError>(prbcomb), "CS Opt.", $"{simpleResCaseName}, Group '{groupName}' [Par] - Optimization process has failed.", prbcomb == -100026 ? "Utilization criterion is not fulfilled. Check the dimensions and values of the CS parameter limits." : "");
                             break;
 
-                        case EResultType.rtEnvelopeCase:
+                        case EResultType.rtEnvelope:
                             int pres = axOpt.GetEnvelopeParametricShapeOptimizationResults(itemID, axResultCase.lcOrEnvUID, aType, ref axOptRes);
                             if (pres <= 0) AddError(Converter.GetErrorEnumMember<ECrossSectionOptimizationError>(pres), "CS Opt.", $"{simpleResCaseName}, Group '{groupName}' [Par] - Optimization process has failed.", pres == -100026 ? "Utilization criterion is not fulfilled. Check the dimensions and values of the CS parameter limits." : "");
                             break;
@@ -747,7 +747,7 @@ namespace GrassHopperToAxisVM
                             if (bestPSResult <= 0) AddError(Converter.GetErrorEnumMember<ECrossSectionOptimizationError>(bestPSResult), "CS Opt.", $"{simpleResCaseName}, Group '{groupName}' [PS] - Optimization process has failed.", bestPSResult == -100026 ? "Utilization criterion is not fulfilled. Modify the cross-section candidate list or review the structure and the load magnitudes." : "");
                             break;
 
-                        case EResultType.rtEnvelopeCase:
+                        case EResultType.rtEnvelope:
                             bestPSResult = axOpt.GetEnvelopePredefinedShapesOptimizationResults(itemID, axResultCase.lcOrEnvUID, aType, ref axOptResult);
                             if (bestPSResult <= 0) AddError(Converter.GetErrorEnumMember<ECrossSectionOptimizationError>(bestPSResult), "CS Opt.", $"{simpleResCaseName}, Group '{groupName}' [PS] - Optimization process has failed.", bestPSResult == -100026 ? "Utilization criterion is not fulfilled. Modify the cross-section candidate list or review the structure and the load magnitudes." : "");
                             break;

@@ -265,31 +265,31 @@ namespace GrassHopperToAxisVM
 
                     switch (resultType.t)
                     {
-                        case Axis.EResultType.Limit:
+                        case Axis.EResultType.rtLoadCase:
                             int axResultStatusL = axDisplacements.GetAllMemberDisplacementsByLoadCaseId(
                             lcOrEnvID,
                             timeOrShapeID,
                             resAnType,
-                            Axis.ELongBoolean.B_FALSE,
+                            Axis.ELongBoolean.lbFalse,
                             ref recordCount, ref results, ref posX);
 
                             if (axResultStatusL <= 0)
                                 AddError(Converter.GetErrorEnumMember<Axis.EDisplacementsError>(axResultStatusL), "Member Displacement", "Get all member displacements by load case ID has failed.");
                             break;
 
-                        case Axis.EResultType.Combination:
+                        case Axis.EResultType.rtLoadCombination:
                             int axResultStatusC = axDisplacements.GetAllMemberDisplacementsByLoadCombinationId(
                             lcOrEnvID,
                             timeOrShapeID,
                             resAnType,
-                            Axis.ELongBoolean.B_FALSE,
+                            Axis.ELongBoolean.lbFalse,
                             ref recordCount, ref results, ref posX);
 
                             if (axResultStatusC <= 0)
                                 AddError(Converter.GetErrorEnumMember<Axis.EDisplacementsError>((int)axResultStatusC), "Member Displacement", "Get all member displacements by load combination ID has failed.");
                             break;
 
-                        case Axis.EResultType.Envelope:
+                        case Axis.EResultType.rtEnvelope:
                             // Envelope and critical combination queries return a single
                             // displacement component, so a component is required. Without one, the
                             // method exits with nothing stored and no error added.
@@ -299,7 +299,7 @@ namespace GrassHopperToAxisVM
                             int axResultStatusE = axDisplacements.GetAllEnvelopeMemberDisplacements(
                             axResultCase.minMaxType.t,
                             resAnType,
-                            Axis.ELongBoolean.B_FALSE,
+                            Axis.ELongBoolean.lbFalse,
                             enumOut,
                             ref recordCount, ref results, ref posX);
 
@@ -307,7 +307,7 @@ namespace GrassHopperToAxisVM
                                 AddError(Converter.GetErrorEnumMember<Axis.EDisplacementsError>((int)axResultStatusE), "Member Displacement", "Get all member envelope displacements has failed.");
                             break;
 
-                        case Axis.EResultType.CriticalCombination:
+                        case Axis.EResultType.rtCritical:
                             if (this.axResultComponent == null) return;
                             enumOut = (Axis.EDisplacement)this.axResultComponent;
 
@@ -315,7 +315,7 @@ namespace GrassHopperToAxisVM
                             axResultCase.minMaxType.t,
                             axResultCase.combType.t,
                             resAnType,
-                            Axis.ELongBoolean.B_FALSE,
+                            Axis.ELongBoolean.lbFalse,
                             enumOut,
                             ref recordCount, ref results, ref posX);
 
@@ -488,7 +488,7 @@ namespace GrassHopperToAxisVM
                 Axis.EResultType resultType = axResultCase.GetResultCaseType().t;
                 // A component ID is passed only for envelope and critical combination cases. -1
                 // makes CreateNewInstance leave the component null.
-                int resultComponentEnumID = ((resultType == Axis.EResultType.Envelope || resultType == Axis.EResultType.CriticalCombination) && this.axResultComponent != null) ? (int)(Axis.EDisplacement)axResultComponent : -1;
+                int resultComponentEnumID = ((resultType == Axis.EResultType.rtEnvelope || resultType == Axis.EResultType.rtCritical) && this.axResultComponent != null) ? (int)(Axis.EDisplacement)axResultComponent : -1;
 
                 for (int i = 0; i < validMemberIDList.Count; i++)
                 {
@@ -630,7 +630,7 @@ namespace GrassHopperToAxisVM
 
                     switch (resultType.t)
                     {
-                        case Axis.EResultType.Limit:
+                        case Axis.EResultType.rtLoadCase:
                             int axResultStatusL = axForces.GetAllGapForcesByLoadCaseId(
                             lcOrEnvID,
                             timeOrShapeID,
@@ -641,7 +641,7 @@ namespace GrassHopperToAxisVM
                                 AddError(Converter.GetErrorEnumMember<Axis.EForcesError>(axResultStatusL), "Gap Force", "Get all gap forces by load case ID has failed.");
                             break;
 
-                        case Axis.EResultType.Combination:
+                        case Axis.EResultType.rtLoadCombination:
                             int axResultStatusC = axForces.GetAllGapForcesByLoadCombinationId(
                             lcOrEnvID,
                             timeOrShapeID,
@@ -652,7 +652,7 @@ namespace GrassHopperToAxisVM
                                 AddError(Converter.GetErrorEnumMember<Axis.EForcesError>((int)axResultStatusC), "Gap Force", "Get all gap forces by load combination ID has failed.");
                             break;
 
-                        case Axis.EResultType.Envelope:
+                        case Axis.EResultType.rtEnvelope:
                             // The envelope is selected through the EnvelopeUID property before the
                             // call, because GetAllEnvelopeGapForces takes no envelope ID argument.
                             axForces.EnvelopeUID = axResultCase.lcOrEnvUID;
@@ -666,7 +666,7 @@ namespace GrassHopperToAxisVM
                                 AddError(Converter.GetErrorEnumMember<Axis.EForcesError>((int)axResultStatusE), "Gap Force", "Get all gap envelope forces has failed.");
                             break;
 
-                        case Axis.EResultType.CriticalCombination:
+                        case Axis.EResultType.rtCritical:
 
                             int axResultStatusCC = axForces.GetAllCriticalGapForces(
                             axResultCase.minMaxType.t,
@@ -713,7 +713,7 @@ namespace GrassHopperToAxisVM
                 if (localResultArray == null) return false;
 
                 Axis.EResultType resultType = axResultCase.GetResultCaseType().t;
-                int resultComponentEnumID = ((resultType == Axis.EResultType.Envelope || resultType == Axis.EResultType.CriticalCombination) && this.axResultComponent != null) ? (int)(Axis.ELineForce)axResultComponent : -1;
+                int resultComponentEnumID = ((resultType == Axis.EResultType.rtEnvelope || resultType == Axis.EResultType.rtCritical) && this.axResultComponent != null) ? (int)(Axis.ELineForce)axResultComponent : -1;
 
                 int counter = 1;
                 // The results are taken to be ordered by gap number starting at 1. The per-gap
@@ -853,7 +853,7 @@ namespace GrassHopperToAxisVM
 
                     switch (resultType.t)
                     {
-                        case Axis.EResultType.Limit:
+                        case Axis.EResultType.rtLoadCase:
                             int axResultStatusL = axForces.GetAllMemberSupportForcesByLoadCaseId(
                             lcOrEnvID,
                             timeOrShapeID,
@@ -864,7 +864,7 @@ namespace GrassHopperToAxisVM
                                 AddError(Converter.GetErrorEnumMember<Axis.EForcesError>(axResultStatusL), "Line Support Force", "Get all line support forces by load case ID has failed.");
                             break;
 
-                        case Axis.EResultType.Combination:
+                        case Axis.EResultType.rtLoadCombination:
                             int axResultStatusC = axForces.GetAllMemberSupportForcesByLoadCombinationId(
                             lcOrEnvID,
                             timeOrShapeID,
@@ -875,7 +875,7 @@ namespace GrassHopperToAxisVM
                                 AddError(Converter.GetErrorEnumMember<Axis.EForcesError>((int)axResultStatusC), "Line Support Force", "Get all line support forces by load combination ID has failed.");
                             break;
 
-                        case Axis.EResultType.Envelope:
+                        case Axis.EResultType.rtEnvelope:
                             if (this.axResultComponent == null) return;
                             Axis.ELineSupportForce enumOut = (Axis.ELineSupportForce)this.axResultComponent;
 
@@ -893,7 +893,7 @@ namespace GrassHopperToAxisVM
                                 AddError(Converter.GetErrorEnumMember<Axis.EForcesError>((int)axResultStatusE), "Line Support Force", "Get all line support envelope forces has failed.");
                             break;
 
-                        case Axis.EResultType.CriticalCombination:
+                        case Axis.EResultType.rtCritical:
                             if (this.axResultComponent == null) return;
                             enumOut = (Axis.ELineSupportForce)this.axResultComponent;
 
@@ -989,7 +989,7 @@ namespace GrassHopperToAxisVM
             {
                 // result component ID
                 Axis.EResultType resultType = axResultCase.GetResultCaseType().t;
-                int resultComponentEnumID = ((resultType == Axis.EResultType.Envelope || resultType == Axis.EResultType.CriticalCombination) && this.axResultComponent != null) ? (int)(Axis.ELineSupportForce)axResultComponent : -1;
+                int resultComponentEnumID = ((resultType == Axis.EResultType.rtEnvelope || resultType == Axis.EResultType.rtCritical) && this.axResultComponent != null) ? (int)(Axis.ELineSupportForce)axResultComponent : -1;
 
                 for (int i = 0; i < validSupportSectionCountList.Count; i++)
                 {

@@ -202,7 +202,7 @@ namespace GrassHopperToAxisVM
                 // fail.
                 switch (resultType.t)
                 {
-                    case EResultType.rt_LoadCase:
+                    case EResultType.rtLoadCase:
                         error = axStresses.GetAllXLAMSurfaceEfficienciesByLoadCaseId(
                             lcID, levelOrTimeStep, analysisType, ref array
                         );
@@ -211,13 +211,13 @@ namespace GrassHopperToAxisVM
                         // processed.
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<EStressesError>(error), "CLT Surface Utilization", "Get all CLT surface utilizations by load case ID has failed.");
                         break;
-                    case EResultType.rt_LoadCombination:
+                    case EResultType.rtLoadCombination:
                         error = axStresses.GetAllXLAMSurfaceEfficienciesByLoadCombinationId(
                             lcID, levelOrTimeStep, analysisType, ref array
                         );
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<EStressesError>(error), "CLT Surface Utilization", "Get all CLT surface utilizations by load combination ID has failed.");
                         break;
-                    case EResultType.rt_LoadEnvelope:
+                    case EResultType.rtEnvelope:
                         // Envelope and critical queries need a specific utilization component.
                         // Without one the method returns silently and no error is added.
                         if (axResultComponent == null) return;
@@ -231,7 +231,7 @@ namespace GrassHopperToAxisVM
                         );
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<EStressesError>(error), "CLT Surface Utilization", "Get all CLT surface envelope utilizations has failed.");
                         break;
-                    case EResultType.rt_Critical:
+                    case EResultType.rtCritical:
                         if (axResultComponent == null) return;
                         eff = (EXLAMSurfaceEfficiency)axResultComponent;
                         error = axStresses.GetAllCriticalXLAMSurfaceEfficiencies(
@@ -268,7 +268,7 @@ namespace GrassHopperToAxisVM
                 // Only envelope and critical children carry the component. For the others -1 is
                 // passed so their component stays null.
                 int resultComponentEnumID =
-                    ((type == EResultType.rt_Critical || type == EResultType.rt_LoadEnvelope) && axResultComponent != null)
+                    ((type == EResultType.rtCritical || type == EResultType.rtEnvelope) && axResultComponent != null)
                     ? Convert.ToInt32((EXLAMSurfaceEfficiency)axResultComponent) : -1;
                 int i = 0;
 
@@ -422,13 +422,13 @@ namespace GrassHopperToAxisVM
                 int error;
                 switch (resultType.t)
                 {
-                    case EResultType.rt_LoadCase:
+                    case EResultType.rtLoadCase:
                         error = axCrackWidth.GetAllCrackWidthsByLoadCaseId(
                             lcID, levelOrTimeStep, analysisType, ref array, ref resCombination
                         );
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<ECrackWidthsError>(error), "Cracking (Act. Reinf.)", "Get all crack widths by load case ID has failed.");
                         break;
-                    case EResultType.rt_LoadCombination:
+                    case EResultType.rtLoadCombination:
                         error = axCrackWidth.GetAllCrackWidthsByLoadCombinationId(
                             lcID, levelOrTimeStep, analysisType, ref array, ref resCombination
                         );
@@ -437,7 +437,7 @@ namespace GrassHopperToAxisVM
                     // Crack width envelope queries take no min/max type or component. The envelope
                     // is chosen by setting EnvelopeUID on the shared interface just before the
                     // call, so that assignment must come first.
-                    case EResultType.rt_LoadEnvelope:
+                    case EResultType.rtEnvelope:
                         axCrackWidth.EnvelopeUID = axResultCase.lcOrEnvUID;
                         error = axCrackWidth.GetAllEnvelopeCrackWidths(
                             analysisType,
@@ -449,7 +449,7 @@ namespace GrassHopperToAxisVM
                         break;
                     // Unlike shear and CLT utilization, crack width critical queries do not need a
                     // component, so there is no early return when axResultComponent is null.
-                    case EResultType.rt_Critical:
+                    case EResultType.rtCritical:
                         error = axCrackWidth.GetAllCriticalCrackWidths(
                             axResultCase.combType.t,
                             analysisType,
@@ -486,7 +486,7 @@ namespace GrassHopperToAxisVM
 
                 EResultType type = axResultCase.GetResultCaseType().t;
                 int resultComponentEnumID =
-                    ((type == EResultType.rt_Critical || type == EResultType.rt_LoadEnvelope) && axResultComponent != null)
+                    ((type == EResultType.rtCritical || type == EResultType.rtEnvelope) && axResultComponent != null)
                     ? Convert.ToInt32((GHAxCrackWidth)axResultComponent) : -1;
                 int i = 0;
 
@@ -635,13 +635,13 @@ namespace GrassHopperToAxisVM
                 int error;
                 switch (resultType.t)
                 {
-                    case EResultType.rt_LoadCase:
+                    case EResultType.rtLoadCase:
                         error = axShCapacity.GetAllShearCapacitiesByLoadCaseId(
                             lcID, levelOrTimeStep, analysisType, ref array, ref resCombination
                         );
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<EShearCapacitiesError>(error), "Shear Resistance", "Get all shear resistance by load case ID has failed.");
                         break;
-                    case EResultType.rt_LoadCombination:
+                    case EResultType.rtLoadCombination:
                         error = axShCapacity.GetAllShearCapacitiesByLoadCombinationId(
                             lcID, levelOrTimeStep, analysisType, ref array, ref resCombination
                         );
@@ -650,7 +650,7 @@ namespace GrassHopperToAxisVM
                     // The envelope is chosen through EnvelopeUID on the interface before the call.
                     // This query also needs min/max and a component, and returns without an error
                     // when the component is missing.
-                    case EResultType.rt_LoadEnvelope:
+                    case EResultType.rtEnvelope:
                         if (axResultComponent == null) return;
                         shearResType = (EShearCapacity)axResultComponent;
                         axShCapacity.EnvelopeUID = axResultCase.lcOrEnvUID;
@@ -665,7 +665,7 @@ namespace GrassHopperToAxisVM
                         break;
                     // Critical queries need min/max, the combination type and a component. Without
                     // a component the method returns silently.
-                    case EResultType.rt_Critical:
+                    case EResultType.rtCritical:
                         if (axResultComponent == null) return;
                         shearResType = (EShearCapacity)axResultComponent;
                         error = axShCapacity.GetAllCriticalShearCapacities(
@@ -700,7 +700,7 @@ namespace GrassHopperToAxisVM
 
                 EResultType type = axResultCase.GetResultCaseType().t;
                 int resultComponentEnumID =
-                    ((type == EResultType.rt_Critical || type == EResultType.rt_LoadEnvelope) && axResultComponent != null)
+                    ((type == EResultType.rtCritical || type == EResultType.rtEnvelope) && axResultComponent != null)
                     ? Convert.ToInt32((EShearCapacity)axResultComponent) : -1;
                 int i = 0;
 
@@ -838,13 +838,13 @@ namespace GrassHopperToAxisVM
                 int error;
                 switch (resultType.t)
                 {
-                    case EResultType.rt_LoadCase:
+                    case EResultType.rtLoadCase:
                         error = axCrackWidth.GetAllCrackWidthsByLoadCaseId(
                             lcID, levelOrTimeStep, analysisType, ref array, ref resCombination
                         );
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<ECrackWidthsError>(error), "Cracking (Calc. Reinf.)", "Get all cracking values (for calculated reinforcement) by load case ID has failed.");
                         break;
-                    case EResultType.rt_LoadCombination:
+                    case EResultType.rtLoadCombination:
                         error = axCrackWidth.GetAllCrackWidthsByLoadCombinationId(
                             lcID, levelOrTimeStep, analysisType, ref array, ref resCombination
                         );
@@ -852,7 +852,7 @@ namespace GrassHopperToAxisVM
                         break;
                     // EnvelopeUID must be set on the interface before the query. No component is
                     // needed here.
-                    case EResultType.rt_LoadEnvelope:
+                    case EResultType.rtEnvelope:
                         axCrackWidth.EnvelopeUID = axResultCase.lcOrEnvUID;
                         error = axCrackWidth.GetAllEnvelopeCrackWidths(
                             analysisType,
@@ -862,7 +862,7 @@ namespace GrassHopperToAxisVM
                         );
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<ECrackWidthsError>(error), "Cracking (Calc. Reinf.)", "Get all envelope cracking values (for calculated reinforcement) has failed.");
                         break;
-                    case EResultType.rt_Critical:
+                    case EResultType.rtCritical:
                         error = axCrackWidth.GetAllCriticalCrackWidths(
                             axResultCase.combType.t,
                             analysisType,
@@ -894,7 +894,7 @@ namespace GrassHopperToAxisVM
 
                 EResultType type = axResultCase.GetResultCaseType().t;
                 int resultComponentEnumID =
-                    ((type == EResultType.rt_Critical || type == EResultType.rt_LoadEnvelope) && axResultComponent != null)
+                    ((type == EResultType.rtCritical || type == EResultType.rtEnvelope) && axResultComponent != null)
                     ? Convert.ToInt32((GHAxCrackWidth)axResultComponent) : -1;
                 int i = 0;
 

@@ -127,17 +127,17 @@ namespace GrassHopperToAxisVM
                 switch (resType.t)
                 {
 
-                    case EResultType.RT_LOAD_CASE:
+                    case EResultType.rtLoadCase:
                         errorCode = axCalcRf.GetAllCalculatedReinforcementsByLoadCaseId(lcOrEnvID, lvOrTh, anType, ref recordArray, ref combinationArray);
                         if (errorCode <= 0) this.AddError(Converter.GetErrorEnumMember<ECalculatedReinforcementError>(errorCode),
                             "Calculated Reinforcement", "Get all calculated reinforcements by load case ID has failed.", "");
                         break;
-                    case EResultType.RT_LOAD_COMBINATION:
+                    case EResultType.rtLoadCombination:
                         errorCode = axCalcRf.GetAllCalculatedReinforcementsByLoadCombinationId(lcOrEnvID, lvOrTh, anType, ref recordArray, ref combinationArray);
                         if (errorCode <= 0) this.AddError(Converter.GetErrorEnumMember<ECalculatedReinforcementError>(errorCode),
         "Calculated Reinforcement", "Get all calculated reinforcements by load combination ID has failed.", "");
                         break;
-                    case EResultType.RT_ENVELOPE:
+                    case EResultType.rtEnvelope:
                         if (this.axResultComponent == null) return;
                         rfResCompAsx = (EReinforcement)this.axResultComponent;
                         axCalcRf.Component = rfResCompAsx;
@@ -147,7 +147,7 @@ namespace GrassHopperToAxisVM
                             "Calculated Reinforcement", "Get all envelope calculated reinforcements has failed.", "");
                         break;
 
-                    case EResultType.RT_CRITICAL_LOAD_COMBINATION:
+                    case EResultType.rtCritical:
                         if (this.axResultComponent == null) return;
                         rfResCompAsx = (EReinforcement)this.axResultComponent;
                         axCalcRf.LoadLevel = lvOrTh;
@@ -181,7 +181,7 @@ namespace GrassHopperToAxisVM
                 // all other cases pass -1, which means no component. The component is read as a
                 // GHAxReinforcementValues value here, while CreateNewInstance casts it to
                 // EReinforcement.
-                int resultCompEnumID = ((enumVal == EResultType.RT_ENVELOPE || enumVal == EResultType.RT_CRITICAL_LOAD_COMBINATION) && this.axResultComponent != null)
+                int resultCompEnumID = ((enumVal == EResultType.rtEnvelope || enumVal == EResultType.rtCritical) && this.axResultComponent != null)
                                                     ? (int)(GHAxReinforcementValues)this.axResultComponent : -1;
                 int j = 0;
                 foreach (RReinforcements item in tmpArray)
@@ -348,7 +348,7 @@ namespace GrassHopperToAxisVM
                 EShearCapacity rfResCompAsx;
                 switch (resType.t)
                 {
-                    case EResultType.RT_LOAD_CASE:
+                    case EResultType.rtLoadCase:
                         // The combination string is written back into the combination field
                         // through ref. FillDictWithResults later splits it per point, and
                         // StoreCombinationString reuses it when it is not null.
@@ -356,12 +356,12 @@ namespace GrassHopperToAxisVM
                         if (errorCode <= 0) this.AddError(Converter.GetErrorEnumMember<EShearCapacitiesError>(errorCode),
                             "Shear Resistance", string.Format("Surface #{0}: get shear resistance by load case ID has failed.", itemID), "");
                         break;
-                    case EResultType.RT_LOAD_COMBINATION:
+                    case EResultType.rtLoadCombination:
                         errorCode = axSc.GetShearCapacitiesByLoadCombinationId(itemID, lcOrEnvID, lvOrTh, anType, ref record, ref combination);
                         if (errorCode <= 0) this.AddError(Converter.GetErrorEnumMember<EShearCapacitiesError>(errorCode),
                             "Shear Resistance", string.Format("Surface #{0}: get shear resistance by load combination ID has failed.", itemID), "");
                         break;
-                    case EResultType.RT_ENVELOPE:
+                    case EResultType.rtEnvelope:
                         if (axResultComponent == null) return;
                         rfResCompAsx = (EShearCapacity)axResultComponent;
                         axSc.EnvelopeUID = axResultCase.lcOrEnvUID;
@@ -372,7 +372,7 @@ namespace GrassHopperToAxisVM
                         if (errorCode <= 0) this.AddError(Converter.GetErrorEnumMember<EShearCapacitiesError>(errorCode),
                             "Shear Resistance", string.Format("Surface #{0}: get envelope shear resistance has failed.", itemID), "");
                         break;
-                    case EResultType.RT_CRITICAL_LOAD_COMBINATION:
+                    case EResultType.rtCritical:
                         if (axResultComponent == null) return;
                         rfResCompAsx = (EShearCapacity)axResultComponent;
                         axSc.MinMaxType = axResultCase.minMaxType.t;
@@ -423,14 +423,14 @@ namespace GrassHopperToAxisVM
                 
                 //VERTEX TYPE
                 vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.SVT_SURFACE));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.SVT_CONTOUR));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.SVT_CONTOUR));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.SVT_CONTOUR));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.SVT_CONTOUR));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.SVT_CONTOUR_MIDPOINT));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.SVT_CONTOUR_MIDPOINT));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.SVT_CONTOUR_MIDPOINT));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.SVT_CONTOUR_MIDPOINT));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtContour));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtContour));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtContour));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtContour));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
 
                 //ITEM IDS
                 //Felület
@@ -475,7 +475,7 @@ namespace GrassHopperToAxisVM
                 #region FILL DICT WITH RESULTS
 
                 EResultType enumVal = this.axResultCase.GetResultCaseType().t;
-                int resultCompEnumID = ((enumVal == EResultType.RT_ENVELOPE || enumVal == EResultType.RT_CRITICAL_LOAD_COMBINATION) && this.axResultComponent != null)
+                int resultCompEnumID = ((enumVal == EResultType.rtEnvelope || enumVal == EResultType.rtCritical) && this.axResultComponent != null)
                                                     ? (int)(EShearCapacity)this.axResultComponent : -1;
 
                 for (int i = 0; i < valueCount; i++)
@@ -610,13 +610,13 @@ namespace GrassHopperToAxisVM
                 EShearCapacity axResCompAsx;
                 switch (resType.t)
                 {
-                    case EResultType.RT_LOAD_CASE:
+                    case EResultType.rtLoadCase:
                         combination = string.Copy(axResultCase.loadCaseName);
                         break;
-                    case EResultType.RT_LOAD_COMBINATION:
+                    case EResultType.rtLoadCombination:
                         combination = string.Copy(axResultCase.loadCombName);
                         break;
-                    case EResultType.RT_ENVELOPE:
+                    case EResultType.rtEnvelope:
                         // A combination already stored by StoreResults is reused. The API is
                         // queried again only when no combination is stored yet.
                         if (this.combination == null)
@@ -631,7 +631,7 @@ namespace GrassHopperToAxisVM
                         }
                         else combination = this.combination;
                         break;
-                    case EResultType.RT_CRITICAL_LOAD_COMBINATION:
+                    case EResultType.rtCritical:
                         if (this.combination == null)
                         {
                             if (this.axResultComponent == null) return;

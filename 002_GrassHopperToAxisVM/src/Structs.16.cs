@@ -25,8 +25,8 @@ namespace GrassHopperToAxisVM
                 EResultType resultCaseType = axResultCase.GetResultCaseType().t;
 
                 // A boolean to check if the result case's type is critical-type or envelope-type
-                bool boolC_EOrE = (resultCaseType == EResultType.rtEnvelopeType
-                    || resultCaseType == EResultType.rtCriticalType);
+                bool boolC_EOrE = (resultCaseType == EResultType.rtEnvelope
+                    || resultCaseType == EResultType.rtCritical);
 
                 // Getting one of the enum identifiers of the AxisVM.EEdgeConnectionForce enum
                 // by converting it into an int
@@ -78,32 +78,32 @@ namespace GrassHopperToAxisVM
                         // leaves resultEnumList empty, and Min or Max on an empty list throws.
                         switch (axResultComponent as EEdgeConnectionForce?)
                         {
-                            case EEdgeConnectionForce.eefNx:
+                            case EEdgeConnectionForce.ecfNx:
                                 resultEnumList.Add(forceEdgeConn1.ecfSection1.ecfvNx);
                                 resultEnumList.Add(forceEdgeConn2.ecfSection2.ecfvNx);
                                 resultEnumList.Add(forceEdgeConn3.ecfSection3.ecfvNx);
                                 break;
-                            case EEdgeConnectionForce.eefVy:
+                            case EEdgeConnectionForce.ecfVy:
                                 resultEnumList.Add(forceEdgeConn1.ecfSection1.ecfvVy);
                                 resultEnumList.Add(forceEdgeConn2.ecfSection2.ecfvVy);
                                 resultEnumList.Add(forceEdgeConn3.ecfSection3.ecfvVy);
                                 break;
-                            case EEdgeConnectionForce.eefVz:
+                            case EEdgeConnectionForce.ecfVz:
                                 resultEnumList.Add(forceEdgeConn1.ecfSection1.ecfvVz);
                                 resultEnumList.Add(forceEdgeConn2.ecfSection2.ecfvVz);
                                 resultEnumList.Add(forceEdgeConn3.ecfSection3.ecfvVz);
                                 break;
-                            case EEdgeConnectionForce.eefTx:
+                            case EEdgeConnectionForce.ecfTx:
                                 resultEnumList.Add(forceEdgeConn1.ecfSection1.ecfvTx);
                                 resultEnumList.Add(forceEdgeConn2.ecfSection2.ecfvTx);
                                 resultEnumList.Add(forceEdgeConn3.ecfSection3.ecfvTx);
                                 break;
-                            case EEdgeConnectionForce.eefMy:
+                            case EEdgeConnectionForce.ecfMy:
                                 resultEnumList.Add(forceEdgeConn1.ecfSection1.ecfvMy);
                                 resultEnumList.Add(forceEdgeConn2.ecfSection2.ecfvMy);
                                 resultEnumList.Add(forceEdgeConn3.ecfSection3.ecfvMy);
                                 break;
-                            case EEdgeConnectionForce.eefMz:
+                            case EEdgeConnectionForce.ecfMz:
                                 resultEnumList.Add(forceEdgeConn1.ecfSection1.ecfvMz);
                                 resultEnumList.Add(forceEdgeConn2.ecfSection2.ecfvMz);
                                 resultEnumList.Add(forceEdgeConn3.ecfSection3.ecfvMz);
@@ -113,12 +113,12 @@ namespace GrassHopperToAxisVM
                         // minMaxType is neither min nor max, minMaxIndex stays 0 and the first
                         // record of the triple is kept. For example, with Nx values 5, -8, 3 and
                         // mmtMin, index 1 is chosen and forceEdgeConns[i + 1] is stored.
-                        if (axResultCase.minMaxType.t == EMinMaxType.mmtMin)
+                        if (axResultCase.minMaxType.t == EMinMaxType.MMT_MIN)
                         {
                             double resultEnumExtreme = resultEnumList.Min();
                             minMaxIndex = resultEnumList.IndexOf(resultEnumExtreme);
                         }
-                        else if (axResultCase.minMaxType.t == EMinMaxType.mmtMax)
+                        else if (axResultCase.minMaxType.t == EMinMaxType.MMT_Maximum)
                         {
                             double resultEnumExtreme = resultEnumList.Max();
                             minMaxIndex = resultEnumList.IndexOf(resultEnumExtreme);
@@ -275,7 +275,7 @@ namespace GrassHopperToAxisVM
                 // array is processed as it is.
                 switch (analysisType.t)
                 {
-                    case EResultType.rtLoadCaseType:
+                    case EResultType.rtLoadCase:
                         int errorLoadCaseForce =
                             axForces.GetAllLinkElementForcesByLoadCaseId
                             (caseOrEnvID, shapeOrTime, axAnalysisType, ref axResults2);
@@ -287,7 +287,7 @@ namespace GrassHopperToAxisVM
                                 "Link Element Force",
                                 "Get all link element forces by load case ID has failed.", "");
                         break;
-                    case EResultType.rtLoadCombinationType:
+                    case EResultType.rtLoadCombination:
                         int errorLoadCombiForce =
                             axForces.GetAllLinkElementForcesByLoadCombinationId
                             (caseOrEnvID, shapeOrTime, axAnalysisType, ref axResults2);
@@ -296,7 +296,7 @@ namespace GrassHopperToAxisVM
                                 "Link Element Force",
                                 "Get all link element forces by load combination ID has failed.", "");
                         break;
-                    case EResultType.rtEnvelopeType:
+                    case EResultType.rtEnvelope:
                         // Envelope and critical queries need a force component. Without one the
                         // method returns without adding an error.
                         if (this.axResultComponent == null) return;
@@ -316,7 +316,7 @@ namespace GrassHopperToAxisVM
                         break;
                     // Critical results also depend on the combination type, which envelope results
                     // do not use.
-                    case EResultType.rtCriticalType:
+                    case EResultType.rtCritical:
                         if (this.axResultComponent == null) return;
                         ELinkElementForce resultTypeCrtLink = (ELinkElementForce)this.axResultComponent;
                         int errorCriLinkForce =
@@ -390,8 +390,8 @@ namespace GrassHopperToAxisVM
                 EResultType resultCaseType = axResultCase.GetResultCaseType().t;
 
                 // A boolean to check if the result case's type is critical-type or envelope-type
-                bool boolC_EOrE = (resultCaseType == EResultType.rtEnvelopeType
-                    || resultCaseType == EResultType.rtCriticalType);
+                bool boolC_EOrE = (resultCaseType == EResultType.rtEnvelope
+                    || resultCaseType == EResultType.rtCritical);
 
                 // Getting one of the enum identifiers of the ELinkElementForce enum
                 // by converting it into an int
@@ -484,12 +484,12 @@ namespace GrassHopperToAxisVM
                         }
                         // On a tie the lower section wins. If minMaxType is neither min nor max,
                         // the first record of the triple is kept.
-                        if (axResultCase.minMaxType.t == EMinMaxType.mmtMin)
+                        if (axResultCase.minMaxType.t == EMinMaxType.MMT_MIN)
                         {
                             double resultEnumExtreme = resultEnumList.Min();
                             minMaxIndex = resultEnumList.IndexOf(resultEnumExtreme);
                         }
-                        else if (axResultCase.minMaxType.t == EMinMaxType.mmtMax)
+                        else if (axResultCase.minMaxType.t == EMinMaxType.MMT_Maximum)
                         {
                             double resultEnumExtreme = resultEnumList.Max();
                             minMaxIndex = resultEnumList.IndexOf(resultEnumExtreme);
@@ -641,7 +641,7 @@ namespace GrassHopperToAxisVM
                 // array is processed as it is.
                 switch (analysisType.t)
                 {
-                    case EResultType.rtLoadCaseType:
+                    case EResultType.rtLoadCase:
                         int errorLoadCaseForce =
                             axForces.GetAllLinkElementForcesByLoadCaseId
                             (caseOrEnvID, shapeOrTime, axAnalysisType, ref axResults2);
@@ -652,7 +652,7 @@ namespace GrassHopperToAxisVM
                                 "Link Element Force",
                                 "Get all link element forces by load case ID has failed.", "");
                         break;
-                    case EResultType.rtLoadCombinationType:
+                    case EResultType.rtLoadCombination:
                         int errorLoadCombiForce =
                             axForces.GetAllLinkElementForcesByLoadCombinationId
                             (caseOrEnvID, shapeOrTime, axAnalysisType, ref axResults2);
@@ -661,7 +661,7 @@ namespace GrassHopperToAxisVM
                                 "Link Element Force",
                                 "Get all link element forces by load combination ID has failed.", "");
                         break;
-                    case EResultType.rtEnvelopeType:
+                    case EResultType.rtEnvelope:
                         // Envelope and critical queries need a force component. Without one the
                         // method returns without adding an error.
                         if (this.axResultComponent == null) return;
@@ -679,7 +679,7 @@ namespace GrassHopperToAxisVM
                                 "Link Element Force",
                                 "Get all envelope link element forces has failed.", "");
                         break;
-                    case EResultType.rtCriticalType:
+                    case EResultType.rtCritical:
                         if (this.axResultComponent == null) return;
                         ELinkElementForce resultTypeCrtLink = (ELinkElementForce)this.axResultComponent;
                         int errorCriLinkForce =
@@ -718,8 +718,8 @@ namespace GrassHopperToAxisVM
                 EResultType resultCaseType = axResultCase.GetResultCaseType().t;
 
                 // A boolean to check if the result case's type is critical-type or envelope-type
-                bool boolC_EOrE = (resultCaseType == EResultType.rtEnvelopeType
-                    || resultCaseType == EResultType.rtCriticalType);
+                bool boolC_EOrE = (resultCaseType == EResultType.rtEnvelope
+                    || resultCaseType == EResultType.rtCritical);
 
                 // Getting one of the enum identifiers of the ELinkElementForce enum
                 // by converting it into an int
@@ -881,7 +881,7 @@ namespace GrassHopperToAxisVM
                 Array axResults2 = new RNodalSupportForceValues[nsCount];
                 switch (analysisType.t)
                 {
-                    case EResultType.rtLoadCaseType:
+                    case EResultType.rtLoadCase:
                         int errorLoadCaseForce =
                             axForces.GetAllNodalSupportForcesByLoadCaseId
                             (caseOrEnvID, shapeOrTime, axAnalysisType, ref axResults2);
@@ -892,7 +892,7 @@ namespace GrassHopperToAxisVM
                                 "Nodal Support Force",
                                 "Get all nodal support forces by load case ID has failed.", "");
                         break;
-                    case EResultType.rtLoadCombinationType:
+                    case EResultType.rtLoadCombination:
                         int errorLoadCombiForce =
                             axForces.GetAllNodalSupportForcesByLoadCombinationId
                             (caseOrEnvID, shapeOrTime, axAnalysisType, ref axResults2);
@@ -901,7 +901,7 @@ namespace GrassHopperToAxisVM
                                 "Nodal Support Force",
                                 "Get all nodal support forces by load combination ID has failed.", "");
                         break;
-                    case EResultType.rtEnvelopeType:
+                    case EResultType.rtEnvelope:
                         // Envelope and critical queries need a force component. Without one the
                         // method returns without adding an error.
                         if (this.axResultComponent == null) return;
@@ -919,7 +919,7 @@ namespace GrassHopperToAxisVM
                                 "Nodal Support Force",
                                 "Get all envelope nodal support forces has failed.", "");
                         break;
-                    case EResultType.rtCriticalType:
+                    case EResultType.rtCritical:
                         if (this.axResultComponent == null) return;
                         ENodalSupportForce resultTypeCrtNS = (ENodalSupportForce)this.axResultComponent;
                         int errorCriNSForce =
@@ -951,8 +951,8 @@ namespace GrassHopperToAxisVM
                 EResultType resultCaseType = axResultCase.GetResultCaseType().t;
 
                 // A boolean to check if the result case's type is critical-type or envelope-type
-                bool boolC_EOrE = (resultCaseType == EResultType.rtEnvelopeType
-                    || resultCaseType == EResultType.rtCriticalType);
+                bool boolC_EOrE = (resultCaseType == EResultType.rtEnvelope
+                    || resultCaseType == EResultType.rtCritical);
 
                 // Getting one of the enum identifiers of the ENodalSupportForce enum
                 // by converting it into an int

@@ -36,24 +36,24 @@ namespace GrassHopperToAxisVM
                     // A level, shape or time index of zero or less is sent to the API as 1.
                     int levelShapeOrTimeNumeric = this.axResultCase.levelShapeOrTime > 0 ? this.axResultCase.levelShapeOrTime : 1;
                     //Getting sizes of the whole dataset
-                    this.springCount = axLines.GetFiniteElementCount(ELineType.LT_SpringLine);
+                    this.springCount = axLines.GetFiniteElementCount(ELineType.LT_SPRING);
                     //Initialising wrapping arrays
                     Array spArr = new RSpringForceValues[this.springCount];
                     Array lineIDArr = new int[this.springCount];
                     switch (resType.t){
-                        case EResultType.RT_LoadCase:
+                        case EResultType.rtLoadCase:
                             int resCase = axForces.GetAllSpringForcesByLoadCaseId(lcEnvIDNumeric, levelShapeOrTimeNumeric, analysisType, ref spArr, ref lineIDArr);
                             if (resCase <= 0){
                                 this.AddError(Converter.GetErrorEnumMember<EForcesError>(resCase), "Spring Force", "Get all spring forces by load case ID has failed.", "");
                             }
                             break;
-                        case EResultType.RT_LoadCombination:
+                        case EResultType.rtLoadCombination:
                             int lc = axForces.GetAllSpringForcesByLoadCombinationId(lcEnvIDNumeric, levelShapeOrTimeNumeric, analysisType, ref spArr, ref lineIDArr);
                             if (lc <= 0){
                                 this.AddError(Converter.GetErrorEnumMember<EForcesError>(lc), "Spring Force", "Get all spring forces by load combination ID has failed.", "");
                             }
                             break;
-                        case EResultType.RT_NvelopeCase:
+                        case EResultType.rtEnvelope:
                             // Envelope and critical results need one force component. Without one,
                             // the method returns with no error recorded and leaves the result list
                             // empty.
@@ -69,7 +69,7 @@ namespace GrassHopperToAxisVM
                                 this.AddError(Converter.GetErrorEnumMember<EForcesError>(rc), "Spring Force", "Get all envelope spring forces has failed.", "");
                             }
                             break;
-                        case EResultType.RT_CriticalLoadCombination:
+                        case EResultType.rtCritical:
                             if (this.axResultComponent is null)
                                 return;
                             forceComp = (ESpringForce)this.axResultComponent;
@@ -104,7 +104,7 @@ namespace GrassHopperToAxisVM
                 int nLineCount = this.axLines.Count;
                 int iSpringID = 1;
                 for(int nLineID = 1; nLineID <= nLineCount; ++nLineID){
-                    if(((IAxisVMLine)this.axLines[nLineID]).LineType == ELineType.LT_SpringLine){
+                    if(((IAxisVMLine)this.axLines[nLineID]).LineType == ELineType.LT_SPRING){
                         this.springIDToLineIDDict.Add(iSpringID, nLineID);
                         ++iSpringID;
                     }
@@ -130,7 +130,7 @@ namespace GrassHopperToAxisVM
                 // Only envelope and critical results carry a single force component. For load
                 // cases and combinations -1 is passed, and CreateNewInstance turns a negative
                 // value into "no component".
-                int iResultComp = (resType == EResultType.RT_NvelopeCase || resType == EResultType.RT_CriticalLoadCombination)
+                int iResultComp = (resType == EResultType.rtEnvelope || resType == EResultType.rtCritical)
                                     && this.axResultComponent != null ? (int)(ESpringForce)this.axResultComponent : -1;
                 int idxObject = 1;
                 foreach (RSpringForceValues springForce in springsForces){
@@ -288,19 +288,19 @@ namespace GrassHopperToAxisVM
                     Array forceArr1Dim = null;
                     Array posXArr1Dim = null;
                     switch (resType.t){
-                        case EResultType.RT_LoadCase:
+                        case EResultType.rtLoadCase:
                             int resCase = axForces.GetAllLineForcesByLoadCaseId(lcEnvIDNumeric, levelShapeOrTimeNumeric, analysisType, ref sectionCound, ref forceArr1Dim, ref posXArr1Dim);
                             if (resCase <= 0){
                                 this.AddError(Converter.GetErrorEnumMember<EForcesError>(resCase), "Line Force", "Get all line forces by load case ID has failed.", "");
                             }
                             break;
-                        case EResultType.RT_LoadCombination:
+                        case EResultType.rtLoadCombination:
                             int lc = axForces.GetAllLineForcesByLoadCombinationId(lcEnvIDNumeric, levelShapeOrTimeNumeric, analysisType, ref sectionCound, ref forceArr1Dim, ref posXArr1Dim);
                             if (lc <= 0){
                                 this.AddError(Converter.GetErrorEnumMember<EForcesError>(lc), "Line Force", "Get all line forces by load combination ID has failed.", "");
                             }
                             break;
-                        case EResultType.RT_NvelopeCase:
+                        case EResultType.rtEnvelope:
                             if (this.axResultComponent is null)
                                 return;
                             ELineForce forceComp = (ELineForce)this.axResultComponent;
@@ -310,7 +310,7 @@ namespace GrassHopperToAxisVM
                                 this.AddError(Converter.GetErrorEnumMember<EForcesError>(rc), "Line Force", "Get all line envelope forces has failed.", "");
                             }
                             break;
-                        case EResultType.RT_CriticalLoadCombination:
+                        case EResultType.rtCritical:
                             if (this.axResultComponent is null)
                                 return;
                             forceComp = (ELineForce)this.axResultComponent;
@@ -389,7 +389,7 @@ namespace GrassHopperToAxisVM
             }
             private void FillLineResultList(){
                 EResultType resType = this.axResultCase.GetResultCaseType().t;
-                int iResultComp = (resType == EResultType.RT_NvelopeCase || resType == EResultType.RT_CriticalLoadCombination)
+                int iResultComp = (resType == EResultType.rtEnvelope || resType == EResultType.rtCritical)
                                     && this.axResultComponent != null ? (int)(ELineForce)this.axResultComponent : -1;
                 for (int i = 0; i < this.validLineIDs.Count; ++i){
                     AxResultForceLine lineRes = (AxResultForceLine)ResultHandler.GetByKey("LineForce").CreateNewInstance(this.validLineIDs[i], axResultCase, iResultComp);
@@ -526,35 +526,35 @@ namespace GrassHopperToAxisVM
                     //Initialising wrapping arrays
                     Array dslc = new RDisplacementValues[axNodes.Count + axLines.MidPointCount];
                     switch (resType.t){
-                        case EResultType.RT_LoadCase:
+                        case EResultType.rtLoadCase:
                             // B_FALSE is passed the same way for every node call, so all node
                             // result types are requested with the same flag.
-                            int resLoadCase = axDispl.GetAllNodalDisplacementsByLoadCaseId(lcEnvIDNumeric, levelShapeOrTimeNumeric, analysisType, ELongBoolean.B_FALSE, ref dslc);
+                            int resLoadCase = axDispl.GetAllNodalDisplacementsByLoadCaseId(lcEnvIDNumeric, levelShapeOrTimeNumeric, analysisType, ELongBoolean.lbFalse, ref dslc);
                             if (resLoadCase <= 0){
                                 this.AddError(Converter.GetErrorEnumMember<EDisplacementsError>(resLoadCase), "Nodal Displacement", "Get all nodal displacements by load case ID has failed.", "");
                             }
                             break;
-                        case EResultType.RT_LoadCombination:
-                            int resLoadComb = axDispl.GetAllNodalDisplacementsByLoadCombinationId(lcEnvIDNumeric, levelShapeOrTimeNumeric, analysisType, ELongBoolean.B_FALSE, ref dslc);
+                        case EResultType.rtLoadCombination:
+                            int resLoadComb = axDispl.GetAllNodalDisplacementsByLoadCombinationId(lcEnvIDNumeric, levelShapeOrTimeNumeric, analysisType, ELongBoolean.lbFalse, ref dslc);
                             if (resLoadComb <= 0){
                                 this.AddError(Converter.GetErrorEnumMember<EDisplacementsError>(resLoadComb), "Nodal Displacement", "Get all nodal displacements by load combination ID has failed.", "");
                             }
                             break;
-                        case EResultType.RT_NvelopeCase:
+                        case EResultType.rtEnvelope:
                             if (this.axResultComponent is null)
                                 return;
                             EDisplacement displComp = (EDisplacement)this.axResultComponent;
                             axDispl.EnvelopeUID = this.axResultCase.lcOrEnvUID;
-                            int resEnvCase = axDispl.GetAllEnvelopeNodalDisplacements(axResultCase.minMaxType.t, analysisType, ELongBoolean.B_FALSE, displComp, ref dslc);
+                            int resEnvCase = axDispl.GetAllEnvelopeNodalDisplacements(axResultCase.minMaxType.t, analysisType, ELongBoolean.lbFalse, displComp, ref dslc);
                             if (resEnvCase <= 0){
                                 this.AddError(Converter.GetErrorEnumMember<EDisplacementsError>(resEnvCase), "Nodal Displacement", "Get all nodal envelope displacements has failed.", "");
                             }
                             break;
-                        case EResultType.RT_CriticalLoadCombination:
+                        case EResultType.rtCritical:
                             if (this.axResultComponent is null)
                                 return;
                             displComp = (EDisplacement)this.axResultComponent;
-                            int resCritComb = axDispl.GetAllCriticalNodalDisplacements(axResultCase.minMaxType.t, axResultCase.combType.t, analysisType, ELongBoolean.B_FALSE, displComp, ref dslc);
+                            int resCritComb = axDispl.GetAllCriticalNodalDisplacements(axResultCase.minMaxType.t, axResultCase.combType.t, analysisType, ELongBoolean.lbFalse, displComp, ref dslc);
                             if (resCritComb <= 0){
                                 this.AddError(Converter.GetErrorEnumMember<EDisplacementsError>(resCritComb), "Nodal Displacement", "Get all nodal displacements for critical combination has failed.", "");
                             }
@@ -580,7 +580,7 @@ namespace GrassHopperToAxisVM
                 if (!(recordArray is Array displacements))
                     return false;
                 EResultType resType = this.axResultCase.GetResultCaseType().t;
-                int iResultComp = (resType == EResultType.RT_NvelopeCase || resType == EResultType.RT_CriticalLoadCombination)
+                int iResultComp = (resType == EResultType.rtEnvelope || resType == EResultType.rtCritical)
                                     && this.axResultComponent != null ? (int)(EDisplacement)this.axResultComponent : -1;
                 // Node IDs are taken from the record position, starting at 1, not from the API.
                 // This assumes the records come in node-ID order.
@@ -644,7 +644,7 @@ namespace GrassHopperToAxisVM
             public override string Key => "AllLineDisplacement";
 
             //Results can be provided in local and global system
-            public EDisplacementSystem displSystem = EDisplacementSystem.DS_Local;
+            public EDisplacementSystem displSystem = EDisplacementSystem.DS_LOCAL;
             private List<int> lineSectionCountList = new List<int>();
             private List<int> validLineIDs = new List<int>();
             private List<int> nonNullSectionCounts = new List<int>();
@@ -705,33 +705,33 @@ namespace GrassHopperToAxisVM
                     Array displacementArr1Dim = null;
                     Array posXArr1Dim = null;
                     switch (resType.t){
-                        case EResultType.RT_LoadCase:
-                            int resLoadCase = axDispl.GetAllLineDisplacementsByLoadCaseId(lcEnvIDNumeric, levelShapeOrTimeNumeric, analysisType, ELongBoolean.B_FALSE, ref sectionCound, ref displacementArr1Dim, ref posXArr1Dim);
+                        case EResultType.rtLoadCase:
+                            int resLoadCase = axDispl.GetAllLineDisplacementsByLoadCaseId(lcEnvIDNumeric, levelShapeOrTimeNumeric, analysisType, ELongBoolean.lbFalse, ref sectionCound, ref displacementArr1Dim, ref posXArr1Dim);
                             if (resLoadCase <= 0){
                                 this.AddError(Converter.GetErrorEnumMember<EDisplacementsError>(resLoadCase), "Line Displacement", "Get all line displacements by load case ID has failed.", "");
                             }
                             break;
-                        case EResultType.RT_LoadCombination:
-                            int resLoadComb = axDispl.GetAllLineDisplacementsByLoadCombinationId(lcEnvIDNumeric, levelShapeOrTimeNumeric, analysisType, ELongBoolean.B_FALSE, ref sectionCound, ref displacementArr1Dim, ref posXArr1Dim);
+                        case EResultType.rtLoadCombination:
+                            int resLoadComb = axDispl.GetAllLineDisplacementsByLoadCombinationId(lcEnvIDNumeric, levelShapeOrTimeNumeric, analysisType, ELongBoolean.lbFalse, ref sectionCound, ref displacementArr1Dim, ref posXArr1Dim);
                             if (resLoadComb <= 0){
                                 this.AddError(Converter.GetErrorEnumMember<EDisplacementsError>(resLoadComb), "Line Displacement", "Get all line displacements by load combination ID has failed.", "");
                             }
                             break;
-                        case EResultType.RT_NvelopeCase:
+                        case EResultType.rtEnvelope:
                             if (this.axResultComponent is null)
                                 return;
                             EDisplacement displComp = (EDisplacement)this.axResultComponent;
                             axDispl.EnvelopeUID = this.axResultCase.lcOrEnvUID;
-                            int resEnvCase = axDispl.GetAllEnvelopeLineDisplacements(this.axResultCase.minMaxType.t, analysisType, ELongBoolean.B_FALSE, displComp, ref sectionCound, ref displacementArr1Dim, ref posXArr1Dim);
+                            int resEnvCase = axDispl.GetAllEnvelopeLineDisplacements(this.axResultCase.minMaxType.t, analysisType, ELongBoolean.lbFalse, displComp, ref sectionCound, ref displacementArr1Dim, ref posXArr1Dim);
                             if (resEnvCase <= 0){
                                 this.AddError(Converter.GetErrorEnumMember<EDisplacementsError>(resEnvCase), "Line Displacement", "Get all line envelope displacements has failed.", "");
                             }
                             break;
-                        case EResultType.RT_CriticalLoadCombination:
+                        case EResultType.rtCritical:
                             if (this.axResultComponent is null)
                                 return;
                             displComp = (EDisplacement)this.axResultComponent;
-                            int resCritComb = axDispl.GetAllCriticalLineDisplacements(this.axResultCase.minMaxType.t, this.axResultCase.combType.t, analysisType, ELongBoolean.B_FALSE, displComp, ref sectionCound, ref displacementArr1Dim, ref posXArr1Dim);
+                            int resCritComb = axDispl.GetAllCriticalLineDisplacements(this.axResultCase.minMaxType.t, this.axResultCase.combType.t, analysisType, ELongBoolean.lbFalse, displComp, ref sectionCound, ref displacementArr1Dim, ref posXArr1Dim);
                             if(resCritComb<= 0){
                                 this.AddError(Converter.GetErrorEnumMember<EDisplacementsError>(resCritComb), "Line Displacement", "Get all line displacements for critical combination has failed.", "");
                             }
@@ -790,13 +790,13 @@ namespace GrassHopperToAxisVM
 
             private void FillLineResultList(){
                 EResultType resType = this.axResultCase.GetResultCaseType().t;
-                int iResultComp = (resType == EResultType.RT_NvelopeCase || resType == EResultType.RT_CriticalLoadCombination)
+                int iResultComp = (resType == EResultType.rtEnvelope || resType == EResultType.rtCritical)
                                     && this.axResultComponent != null ? (int)(EDisplacement)this.axResultComponent : -1;
                 for (int i = 0; i < this.validLineIDs.Count; ++i){
                     AxResultDisplacementLine lineRes = (AxResultDisplacementLine)ResultHandler.GetByKey("LineDisplacement").CreateNewInstance(this.validLineIDs[i], axResultCase, iResultComp);
                     // Each child line result gets the parent's system, so that the children's
                     // column headers and values match the system the API was queried in.
-                    lineRes.SetDisplSystem(displSystem == EDisplacementSystem.DS_Local);
+                    lineRes.SetDisplSystem(displSystem == EDisplacementSystem.DS_LOCAL);
                     lineRes.axLines = this.axLines;
                     this.axResultList.Add(lineRes);
                 }
@@ -825,7 +825,7 @@ namespace GrassHopperToAxisVM
             /// is applied to the API before the queries.
             /// </summary>
             public override bool SetDisplSystem(bool isLocal){
-                this.displSystem = (isLocal)? EDisplacementSystem.DS_Local : EDisplacementSystem.DS_Global;
+                this.displSystem = (isLocal)? EDisplacementSystem.DS_LOCAL : EDisplacementSystem.DS_Global;
                 return isLocal;
             }
 

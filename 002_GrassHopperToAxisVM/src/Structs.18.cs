@@ -106,7 +106,7 @@ namespace GrassHopperToAxisVM
 
                         break;
 
-                    case EResultType.rtComb:
+                    case EResultType.rtLoadCombination:
 
                         int ret2 = axForces.GetAllMemberForcesByLoadCombinationId(LCOrEnvID, LevelShapeOrTime, LinTypeOrModType, ref rMemberForces, ref rPositions, ref rForces);
 
@@ -131,7 +131,7 @@ namespace GrassHopperToAxisVM
 
                         break;
 
-                    case EResultType.rtSuperEnvelope:
+                    case EResultType.rtCritical:
 
                         if (axResultComponent == null) return;
 
@@ -323,7 +323,7 @@ namespace GrassHopperToAxisVM
                 EResultType resultType = axResultCase.GetResultCaseType().t;
                 // -1 makes CreateNewInstance set no component. Only envelope and critical results
                 // carry one.
-                int axEnum = (resultType == EResultType.rtEnvelope || resultType == EResultType.rtSuperEnvelope) && axResultComponent != null ? (int)(ELineForce)axResultComponent : -1;
+                int axEnum = (resultType == EResultType.rtEnvelope || resultType == EResultType.rtCritical) && axResultComponent != null ? (int)(ELineForce)axResultComponent : -1;
 
                 for (int i = 0; i < validMemberIDList.Count; i++)
                 {
@@ -475,7 +475,7 @@ namespace GrassHopperToAxisVM
 
                         break;
 
-                    case EResultType.rtComb:
+                    case EResultType.rtLoadCombination:
 
                         int ret2 = axForces.GetAllSurfaceSupportForcesByLoadCombinationId(LCOrEnvID, LevelShapeOrTime, LinTypeOrModType, ref rSurfaceSupportForces);
 
@@ -500,7 +500,7 @@ namespace GrassHopperToAxisVM
 
                         break;
 
-                    case EResultType.rtSuperEnvelope:
+                    case EResultType.rtCritical:
 
                         if (axResultComponent == null) return;
 
@@ -531,7 +531,7 @@ namespace GrassHopperToAxisVM
                 if (arrayOfStructs == null) return false;
 
                 EResultType resultType = axResultCase.GetResultCaseType().t;
-                int axEnum = (resultType == EResultType.rtEnvelope || resultType == EResultType.rtSuperEnvelope) && axResultComponent != null ? (int)(ESurfaceSupportForce)axResultComponent : -1;
+                int axEnum = (resultType == EResultType.rtEnvelope || resultType == EResultType.rtCritical) && axResultComponent != null ? (int)(ESurfaceSupportForce)axResultComponent : -1;
 
                 List<int> IDList = new List<int>();
                 int surfaceSupportCount = axSurfaceSupports.Count;

@@ -63,17 +63,17 @@ namespace GrassHopperToAxisVM
                     // the result case is not a combination or envelope
                     switch (resultCaseType.t)
                     {              
-                        case ENUM_ResultType.ERESULT_LOADCASE:
+                        case EResultType.rtLoadCase:
                             axResult.extremeCombination = 
                                 string.Copy(axResultCase.loadCaseName);
                             break;
                     
-                        case ENUM_ResultType.ERESULT_LOADCOMB:
+                        case EResultType.rtLoadCombination:
                             axResult.extremeCombination = 
                                 string.Copy(axResultCase.loadCombName);
                             break;
                     
-                        case ENUM_ResultType.ERESULT_LOADENV:
+                        case EResultType.rtEnvelope:
                             if (axResultComponent == null)
                                 return;
                     
@@ -95,7 +95,7 @@ namespace GrassHopperToAxisVM
                                     "");
                             break;
                 
-                        case ENUM_ResultType.ERESULT_COMBITERATION:
+                        case EResultType.rtCritical:
                             if (axResultComponent == null)
                                 return;
                             
@@ -228,12 +228,12 @@ namespace GrassHopperToAxisVM
                 axAPIResultEnumType = typeof(AxisVM.ELinkElementForce);
                 resCompDesciptions = new Dictionary<Enum, string>
                 {
-                    {AxisVM.ELinkElementForce.LEF_Nx, "Force x component ([kN/m] for LL links)"},
-                    {AxisVM.ELinkElementForce.LEF_Vy, "Force y component ([kN/m] for LL links)"},
-                    {AxisVM.ELinkElementForce.LEF_Vz, "Force z component ([kN/m] for LL links)"},
-                    {AxisVM.ELinkElementForce.LEF_Tx, "Tx twisting moment ([kNm/m] for LL links)"},
-                    {AxisVM.ELinkElementForce.LEF_My, "My bending moment ([kNm/m] for LL links)"},
-                    {AxisVM.ELinkElementForce.LEF_Mz, "Mz bending moment ([kNm/m] for LL links)"}
+                    {AxisVM.ELinkElementForce.lefNx, "Force x component ([kN/m] for LL links)"},
+                    {AxisVM.ELinkElementForce.lefVy, "Force y component ([kN/m] for LL links)"},
+                    {AxisVM.ELinkElementForce.lefVz, "Force z component ([kN/m] for LL links)"},
+                    {AxisVM.ELinkElementForce.lefTx, "Tx twisting moment ([kNm/m] for LL links)"},
+                    {AxisVM.ELinkElementForce.lefMy, "My bending moment ([kNm/m] for LL links)"},
+                    {AxisVM.ELinkElementForce.lefMz, "Mz bending moment ([kNm/m] for LL links)"}
                 };
             }
 
@@ -291,7 +291,7 @@ namespace GrassHopperToAxisVM
                 switch (resultCaseType.t)
                 {
                     // The simple result cases
-                    case ENUM_ResultType.ERESULT_LOADCASE:
+                    case EResultType.rtLoadCase:
                         int lcErrCode
                             = axForces.GetLinkElementForcesByLoadCaseId(itemID,
                                 lcEnvId,
@@ -306,7 +306,7 @@ namespace GrassHopperToAxisVM
                                 "");
                         break;
 
-                    case ENUM_ResultType.ERESULT_LOADCOMB:
+                    case EResultType.rtLoadCombination:
                         int lcombErrCode
                             = axForces.GetLinkElementForcesByLoadCombinationId(itemID,
                                 lcEnvId,
@@ -322,7 +322,7 @@ namespace GrassHopperToAxisVM
                         break;
 
                     // Advanced function
-                    case ENUM_ResultType.ERESULT_LOADENV:
+                    case EResultType.rtEnvelope:
                         // Envelope and critical queries need a force component to rank by, so a
                         // null component ends the method without results.
                         if (axResultComponent == null)
@@ -395,7 +395,7 @@ namespace GrassHopperToAxisVM
                             int combIndex = -1;
                             switch (envelopeElementForceType)
                             {
-                                case AxisVM.ELinkElementForce.LEF_Nx:
+                                case AxisVM.ELinkElementForce.lefNx:
                                     // Each call returns a full three-section record, but only the
                                     // section matching the queried index is read: section 1 from
                                     // the first call, section 2 from the second, and section 3
@@ -404,27 +404,27 @@ namespace GrassHopperToAxisVM
                                     combResultValue.Add(lefEnvSec2.lefSection2.lefvNx);
                                     combResultValue.Add(lefEnvSec3.lefSection3.lefvNx);
                                     break;
-                                case AxisVM.ELinkElementForce.LEF_Vy:
+                                case AxisVM.ELinkElementForce.lefVy:
                                     combResultValue.Add(lefEnvSec1.lefSection1.lefvVy);
                                     combResultValue.Add(lefEnvSec2.lefSection2.lefvVy);
                                     combResultValue.Add(lefEnvSec3.lefSection3.lefvVy);
                                     break;
-                                case AxisVM.ELinkElementForce.LEF_Vz:
+                                case AxisVM.ELinkElementForce.lefVz:
                                     combResultValue.Add(lefEnvSec1.lefSection1.lefvVz);
                                     combResultValue.Add(lefEnvSec2.lefSection2.lefvVz);
                                     combResultValue.Add(lefEnvSec3.lefSection3.lefvVz);
                                     break;
-                                case AxisVM.ELinkElementForce.LEF_Tx:
+                                case AxisVM.ELinkElementForce.lefTx:
                                     combResultValue.Add(lefEnvSec1.lefSection1.lefvTx);
                                     combResultValue.Add(lefEnvSec2.lefSection2.lefvTx);
                                     combResultValue.Add(lefEnvSec3.lefSection3.lefvTx);
                                     break;
-                                case AxisVM.ELinkElementForce.LEF_My:
+                                case AxisVM.ELinkElementForce.lefMy:
                                     combResultValue.Add(lefEnvSec1.lefSection1.lefvMy);
                                     combResultValue.Add(lefEnvSec2.lefSection2.lefvMy);
                                     combResultValue.Add(lefEnvSec3.lefSection3.lefvMy);
                                     break;
-                                case AxisVM.ELinkElementForce.LEF_Mz:
+                                case AxisVM.ELinkElementForce.lefMz:
                                     combResultValue.Add(lefEnvSec1.lefSection1.lefvMz);
                                     combResultValue.Add(lefEnvSec2.lefSection2.lefvMz);
                                     combResultValue.Add(lefEnvSec3.lefSection3.lefvMz);
@@ -435,12 +435,12 @@ namespace GrassHopperToAxisVM
                             // index 2 under MAX. IndexOf returns the first match, so a tie goes to
                             // the lower section. The forces and combination name from that call
                             // are then kept.
-                            if (axResultCase.minMaxType.t == AxisVM.EMinMaxType.ERESULT_MIN)
+                            if (axResultCase.minMaxType.t == AxisVM.EMinMaxType.MMT_MIN)
                             {
                                 double minValue = combResultValue.Min();
                                 combIndex = combResultValue.IndexOf(minValue);
                             }
-                            else if (axResultCase.minMaxType.t == AxisVM.EMinMaxType.ERESULT_MAX)
+                            else if (axResultCase.minMaxType.t == AxisVM.EMinMaxType.MMT_Maximum)
                             {
                                 double maxValue = combResultValue.Max();
                                 combIndex = combResultValue.IndexOf(maxValue);
@@ -453,7 +453,7 @@ namespace GrassHopperToAxisVM
                         }                        
                         break;
                     // Advanced function
-                    case ENUM_ResultType.ERESULT_COMBITERATION:
+                    case EResultType.rtCritical:
                         if (axResultComponent == null)
                             return;
 
@@ -528,32 +528,32 @@ namespace GrassHopperToAxisVM
                             int combIndex = -1;
                             switch (iterationCombElementForceType)
                             {
-                                case AxisVM.ELinkElementForce.LEF_Nx:
+                                case AxisVM.ELinkElementForce.lefNx:
                                     combResultValue.Add(lefDIterSec1.lefSection1.lefvNx);
                                     combResultValue.Add(lefDIterSec2.lefSection2.lefvNx);
                                     combResultValue.Add(lefDIterSec3.lefSection3.lefvNx);
                                     break;
-                                case AxisVM.ELinkElementForce.LEF_Vy:
+                                case AxisVM.ELinkElementForce.lefVy:
                                     combResultValue.Add(lefDIterSec1.lefSection1.lefvVy);
                                     combResultValue.Add(lefDIterSec2.lefSection2.lefvVy);
                                     combResultValue.Add(lefDIterSec3.lefSection3.lefvVy);
                                     break;
-                                case AxisVM.ELinkElementForce.LEF_Vz:
+                                case AxisVM.ELinkElementForce.lefVz:
                                     combResultValue.Add(lefDIterSec1.lefSection1.lefvVz);
                                     combResultValue.Add(lefDIterSec2.lefSection2.lefvVz);
                                     combResultValue.Add(lefDIterSec3.lefSection3.lefvVz);
                                     break;
-                                case AxisVM.ELinkElementForce.LEF_Tx:
+                                case AxisVM.ELinkElementForce.lefTx:
                                     combResultValue.Add(lefDIterSec1.lefSection1.lefvTx);
                                     combResultValue.Add(lefDIterSec2.lefSection2.lefvTx);
                                     combResultValue.Add(lefDIterSec3.lefSection3.lefvTx);
                                     break;
-                                case AxisVM.ELinkElementForce.LEF_My:
+                                case AxisVM.ELinkElementForce.lefMy:
                                     combResultValue.Add(lefDIterSec1.lefSection1.lefvMy);
                                     combResultValue.Add(lefDIterSec2.lefSection2.lefvMy);
                                     combResultValue.Add(lefDIterSec3.lefSection3.lefvMy);
                                     break;
-                                case AxisVM.ELinkElementForce.LEF_Mz:
+                                case AxisVM.ELinkElementForce.lefMz:
                                     combResultValue.Add(lefDIterSec1.lefSection1.lefvMz);
                                     combResultValue.Add(lefDIterSec2.lefSection2.lefvMz);
                                     combResultValue.Add(lefDIterSec3.lefSection3.lefvMz);
@@ -563,12 +563,12 @@ namespace GrassHopperToAxisVM
                             // The selection works the same way as for envelopes. The critical call
                             // for the winning section supplies both the force record and the name
                             // of the combination that caused it.
-                            if (axResultCase.minMaxType.t == AxisVM.EMinMaxType.ERESULT_MIN)
+                            if (axResultCase.minMaxType.t == AxisVM.EMinMaxType.MMT_MIN)
                             {
                                 double minValue = combResultValue.Min();
                                 combIndex = combResultValue.IndexOf(minValue);
                             }
-                            else if (axResultCase.minMaxType.t == AxisVM.EMinMaxType.ERESULT_MAX)
+                            else if (axResultCase.minMaxType.t == AxisVM.EMinMaxType.MMT_Maximum)
                             {
                                 double maxValue = combResultValue.Max();
                                 combIndex = combResultValue.IndexOf(maxValue);
@@ -631,12 +631,12 @@ namespace GrassHopperToAxisVM
                     = new ENUM_LinkForcePosition(GHAxLinkForcePosition.lfpStart);
                 AxisVM.RLinkElementForceValues lefSec1
                     = lef.lefSection1;
-                start.resultValues.Add(AxisVM.ELinkElementForce.LEF_Nx, lefSec1.lefvNx);
-                start.resultValues.Add(AxisVM.ELinkElementForce.LEF_Vy, lefSec1.lefvVy);
-                start.resultValues.Add(AxisVM.ELinkElementForce.LEF_Vz, lefSec1.lefvVz);
-                start.resultValues.Add(AxisVM.ELinkElementForce.LEF_Tx, lefSec1.lefvTx);
-                start.resultValues.Add(AxisVM.ELinkElementForce.LEF_My, lefSec1.lefvMy);
-                start.resultValues.Add(AxisVM.ELinkElementForce.LEF_Mz, lefSec1.lefvMz);
+                start.resultValues.Add(AxisVM.ELinkElementForce.lefNx, lefSec1.lefvNx);
+                start.resultValues.Add(AxisVM.ELinkElementForce.lefVy, lefSec1.lefvVy);
+                start.resultValues.Add(AxisVM.ELinkElementForce.lefVz, lefSec1.lefvVz);
+                start.resultValues.Add(AxisVM.ELinkElementForce.lefTx, lefSec1.lefvTx);
+                start.resultValues.Add(AxisVM.ELinkElementForce.lefMy, lefSec1.lefvMy);
+                start.resultValues.Add(AxisVM.ELinkElementForce.lefMz, lefSec1.lefvMz);
                 start.combination = this.combination;
                 axResultList.Add(start);
 
@@ -645,12 +645,12 @@ namespace GrassHopperToAxisVM
                     = new ENUM_LinkForcePosition(GHAxLinkForcePosition.lfpMid);
                 AxisVM.RLinkElementForceValues lefSec2
                     = lef.lefSection2;
-                mid.resultValues.Add(AxisVM.ELinkElementForce.LEF_Nx, lefSec2.lefvNx);
-                mid.resultValues.Add(AxisVM.ELinkElementForce.LEF_Vy, lefSec2.lefvVy);
-                mid.resultValues.Add(AxisVM.ELinkElementForce.LEF_Vz, lefSec2.lefvVz);
-                mid.resultValues.Add(AxisVM.ELinkElementForce.LEF_Tx, lefSec2.lefvTx);
-                mid.resultValues.Add(AxisVM.ELinkElementForce.LEF_My, lefSec2.lefvMy);
-                mid.resultValues.Add(AxisVM.ELinkElementForce.LEF_Mz, lefSec2.lefvMz);
+                mid.resultValues.Add(AxisVM.ELinkElementForce.lefNx, lefSec2.lefvNx);
+                mid.resultValues.Add(AxisVM.ELinkElementForce.lefVy, lefSec2.lefvVy);
+                mid.resultValues.Add(AxisVM.ELinkElementForce.lefVz, lefSec2.lefvVz);
+                mid.resultValues.Add(AxisVM.ELinkElementForce.lefTx, lefSec2.lefvTx);
+                mid.resultValues.Add(AxisVM.ELinkElementForce.lefMy, lefSec2.lefvMy);
+                mid.resultValues.Add(AxisVM.ELinkElementForce.lefMz, lefSec2.lefvMz);
                 mid.combination = this.combination;
                 axResultList.Add(mid);
 
@@ -659,12 +659,12 @@ namespace GrassHopperToAxisVM
                     = new ENUM_LinkForcePosition(GHAxLinkForcePosition.lfpEnd);
                 AxisVM.RLinkElementForceValues lefSec3
                     = lef.lefSection3;
-                end.resultValues.Add(AxisVM.ELinkElementForce.LEF_Nx, lefSec3.lefvNx);
-                end.resultValues.Add(AxisVM.ELinkElementForce.LEF_Vy, lefSec3.lefvVy);
-                end.resultValues.Add(AxisVM.ELinkElementForce.LEF_Vz, lefSec3.lefvVz);
-                end.resultValues.Add(AxisVM.ELinkElementForce.LEF_Tx, lefSec3.lefvTx);
-                end.resultValues.Add(AxisVM.ELinkElementForce.LEF_My, lefSec3.lefvMy);
-                end.resultValues.Add(AxisVM.ELinkElementForce.LEF_Mz, lefSec3.lefvMz);
+                end.resultValues.Add(AxisVM.ELinkElementForce.lefNx, lefSec3.lefvNx);
+                end.resultValues.Add(AxisVM.ELinkElementForce.lefVy, lefSec3.lefvVy);
+                end.resultValues.Add(AxisVM.ELinkElementForce.lefVz, lefSec3.lefvVz);
+                end.resultValues.Add(AxisVM.ELinkElementForce.lefTx, lefSec3.lefvTx);
+                end.resultValues.Add(AxisVM.ELinkElementForce.lefMy, lefSec3.lefvMy);
+                end.resultValues.Add(AxisVM.ELinkElementForce.lefMz, lefSec3.lefvMz);
                 end.combination = this.combination;
                 axResultList.Add(end);
 
@@ -693,7 +693,7 @@ namespace GrassHopperToAxisVM
                     resultParamList.Add(resultValue);
                 }
 
-                bool isMin = axResultCase.minMaxType.t == EMinMaxType.ERESULT_MIN;
+                bool isMin = axResultCase.minMaxType.t == EMinMaxType.MMT_MIN;
                 int index = -1;
 
                 if (isMin)
@@ -787,17 +787,17 @@ namespace GrassHopperToAxisVM
                     // the result case is not a combination or envelope
                     switch (resultCaseType.t)
                     {              
-                        case ENUM_ResultType.ERESULT_LOADCASE:
+                        case EResultType.rtLoadCase:
                             axResult.extremeCombination = 
                                 string.Copy(axResultCase.loadCaseName);
                             break;
                     
-                        case ENUM_ResultType.ERESULT_LOADCOMB:
+                        case EResultType.rtLoadCombination:
                             axResult.extremeCombination = 
                                 string.Copy(axResultCase.loadCombName);
                             break;
                     
-                        case ENUM_ResultType.ERESULT_LOADENV:
+                        case EResultType.rtEnvelope:
                             // With no component selected, the envelope query has no force type to
                             // rank by, so nothing is stored.
                             if (axResultComponent == null)
@@ -822,7 +822,7 @@ namespace GrassHopperToAxisVM
                                     "");
                             break;
                 
-                        case ENUM_ResultType.ERESULT_COMBITERATION:
+                        case EResultType.rtCritical:
                             if (axResultComponent == null)
                                 return;
                             

@@ -19,7 +19,7 @@ namespace GrassHopperToAxisVM
             public override bool FillDictWithResults(Object record)
             {
                 ESurfaceVertexType vtpCenter = ESurfaceVertexType.xslvtInside;
-                ESurfaceVertexType vtpContour = ESurfaceVertexType.xslvtContour;
+                ESurfaceVertexType vtpContour = ESurfaceVertexType.svtContour;
                 ESurfaceVertexType vtpEdge = ESurfaceVertexType.xslvtEdge;
 
                 RXLAMSurfaceEfficiencies surfaceEfficiencies;
@@ -95,7 +95,7 @@ namespace GrassHopperToAxisVM
                 // A result component is carried only for envelopes and critical combinations,
                 // where the API was asked for one component. Otherwise the ID is -1, and that
                 // value is still cast into the enum below.
-                int enumID = ((rt == EResultType.rtSetLoadEnvelope || rt == EResultType.rtSetLoadCritical) && axResultComponent != null) ? (int)(EXLAMSurfaceEfficiency)axResultComponent : -1;
+                int enumID = ((rt == EResultType.rtEnvelope || rt == EResultType.rtCritical) && axResultComponent != null) ? (int)(EXLAMSurfaceEfficiency)axResultComponent : -1;
 
                 // pointCount must match the lists after the triangle trim: 7 or 9.
                 for (int i = 0; i < pointCount; i++)
@@ -138,7 +138,7 @@ namespace GrassHopperToAxisVM
                     double rValue = GetResultComponentValue(new GH_Path(i));
                     valueList.Add(rValue);
                 }
-                bool isMinimum = axResultCase.minMaxType.t == EMinMaxType.mmtMin;
+                bool isMinimum = axResultCase.minMaxType.t == EMinMaxType.MMT_MIN;
                 int extrISize = -1;
                 if (isMinimum)
                 {
@@ -218,7 +218,7 @@ namespace GrassHopperToAxisVM
                             combString = String.Copy(axResultCase.loadCombName);
                             break;
                         }
-                    case EResultType.rtSetLoadEnvelope:
+                    case EResultType.rtEnvelope:
                         {
                             // Envelope queries need a single component. Without one, nothing is
                             // recorded and extremeCombination stays unchanged.
@@ -234,7 +234,7 @@ namespace GrassHopperToAxisVM
                             }
                             break;
                         }
-                    case EResultType.rtSetLoadCritical:
+                    case EResultType.rtCritical:
                         {
                             // Critical-combination queries likewise need one component. Without
                             // one, the method returns before extremeCombination is set.
@@ -412,7 +412,7 @@ namespace GrassHopperToAxisVM
                             }
                             break;
                         }
-                    case EResultType.rtSetLoadEnvelope:
+                    case EResultType.rtEnvelope:
                         {
                             // Envelope and critical queries return a single component, so without
                             // one nothing is fetched.
@@ -428,7 +428,7 @@ namespace GrassHopperToAxisVM
                             }
                             break;
                         }
-                    case EResultType.rtSetLoadCritical:
+                    case EResultType.rtCritical:
                         {
                             if (axResultComponent == null) return;
                             ESurfaceForce eRCV = (ESurfaceForce)axResultComponent;
@@ -449,7 +449,7 @@ namespace GrassHopperToAxisVM
             public override bool FillDictWithResults(Object record)
             {
                 ESurfaceVertexType vtpCenter = ESurfaceVertexType.xslvtInside;
-                ESurfaceVertexType vtpContour = ESurfaceVertexType.xslvtContour;
+                ESurfaceVertexType vtpContour = ESurfaceVertexType.svtContour;
                 ESurfaceVertexType vtpEdge = ESurfaceVertexType.xslvtEdge;
 
                 RSurfaceForces surfaceForces;
@@ -512,7 +512,7 @@ namespace GrassHopperToAxisVM
                 var rt = (axResultCase.GetResultCaseType()).t;
                 // The component ID is -1 unless the case is an envelope or a critical combination
                 // with a component set.
-                int enumID = ((rt == EResultType.rtSetLoadEnvelope || rt == EResultType.rtSetLoadCritical) && axResultComponent != null) ? (int)(ESurfaceForce)axResultComponent : -1;
+                int enumID = ((rt == EResultType.rtEnvelope || rt == EResultType.rtCritical) && axResultComponent != null) ? (int)(ESurfaceForce)axResultComponent : -1;
 
                 for (int i = 0; i < pointCount; i++)
                 {
@@ -564,7 +564,7 @@ namespace GrassHopperToAxisVM
                     double rValue = GetResultComponentValue(new GH_Path(i));
                     valueList.Add(rValue);
                 }
-                bool isMinimum = axResultCase.minMaxType.t == EMinMaxType.mmtMin;
+                bool isMinimum = axResultCase.minMaxType.t == EMinMaxType.MMT_MIN;
                 int extrISize = -1;
                 if (isMinimum)
                 {
@@ -635,7 +635,7 @@ namespace GrassHopperToAxisVM
                             combString = String.Copy(axResultCase.loadCombName);
                             break;
                         }
-                    case EResultType.rtSetLoadEnvelope:
+                    case EResultType.rtEnvelope:
                         {
                             if (axResultComponent == null) return;
                             ESurfaceForce eRCV = (ESurfaceForce)axResultComponent;
@@ -649,7 +649,7 @@ namespace GrassHopperToAxisVM
                             }
                             break;
                         }
-                    case EResultType.rtSetLoadCritical:
+                    case EResultType.rtCritical:
                         {
                             if (axResultComponent == null) return;
                             ESurfaceForce eRCV = (ESurfaceForce)axResultComponent;

@@ -8,7 +8,6 @@ using Grasshopper.Kernel.Data;
 using Grasshopper.Kernel.Types;
 using static GrassHopperToAxisVM.Structs;
 using static GrassHopperToAxisVM.Converter;
-using static GrassHopperToAxisVM.CamelCaseStringTools;
 
 namespace GrassHopperToAxisVM
 {

@@ -159,14 +159,14 @@ namespace GrassHopperToAxisVM
                                      $"Surface #{itemID}: get stresses by load case ID has failed.", "");
                         break;
 
-                    case AxisVM.EResultType.comb:
+                    case AxisVM.EResultType.rtLoadCombination:
                         int ok2 = axStresses.GetSurfaceStressesByLoadCombinationId(itemID, lcOrEnvID, levelShapeOrTime, analysisType, ref axRecord);
                         if (!(ok2 > 0))
                             AddError(Converter.GetErrorEnumMember<AxisVM.EStressesError>(ok2), "Surface Stress",
                                      $"Surface #{itemID}: get stresses by load combination ID has failed.", "");
                         break;
 
-                    case AxisVM.EResultType.env:
+                    case AxisVM.EResultType.rtEnvelope:
                         // Envelope and critical queries need one stress component to optimise for;
                         // without it nothing is stored and no error is reported.
                         if (axResultComponent == null) return;
@@ -231,10 +231,10 @@ namespace GrassHopperToAxisVM
                 vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svtContour));
                 vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svtContour));
                 vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svtContour));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svtMidPoint));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svtMidPoint));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svtMidPoint));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svtMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svtEdgeCenter));
 
                 // The center point has no node ID, so 0 is stored; ToString of a point relies on 0
                 // to print "Center point" in place of a node number.
@@ -289,7 +289,7 @@ namespace GrassHopperToAxisVM
 
                 // only for Env and Max load cases
                 int resultComponentEnumID = 
-                    (resultType == AxisVM.EResultType.env || resultType == AxisVM.EResultType.max) && axResultComponent != null ? 
+                    (resultType == AxisVM.EResultType.rtEnvelope || resultType == AxisVM.EResultType.max) && axResultComponent != null ? 
                     (int)(AxisVM.ESurfaceStress)axResultComponent : -1;
 
                 for (int i = 0; i < idList.Count; i++)
@@ -325,7 +325,7 @@ namespace GrassHopperToAxisVM
                 }
 
                 // return full path according to max or min type
-                bool areWeSearchingMin = axResultCase.minMaxType.t == AxisVM.EMinMaxType.Min;
+                bool areWeSearchingMin = axResultCase.minMaxType.t == AxisVM.EMinMaxType.MMT_MIN;
                 int indexOfFoundResult = -1;
 
                 if (areWeSearchingMin)
@@ -390,7 +390,7 @@ namespace GrassHopperToAxisVM
                 AxResultLocal axResultLoc = surfPt.axResultList[0] as AxResultLocal;
                 // Mid points are addressed in the query by their line ID, while other points use
                 // their node ID.
-                int surfPtID = surfPt.vertexType.t == AxisVM.ESurfaceVertexType.svtMidPoint ? 
+                int surfPtID = surfPt.vertexType.t == AxisVM.ESurfaceVertexType.svtEdgeCenter ? 
                                axLines.get_LineByMidPoint(surfPt.itemID) : 
                                surfPt.itemID;
                 
@@ -402,11 +402,11 @@ namespace GrassHopperToAxisVM
                         axResultLoc.extremeCombination = string.Copy(axResultCase.loadCaseName);
                         break;
 
-                    case AxisVM.EResultType.comb:
+                    case AxisVM.EResultType.rtLoadCombination:
                         axResultLoc.extremeCombination = string.Copy(axResultCase.loadCombName);
                         break;
 
-                    case AxisVM.EResultType.env:
+                    case AxisVM.EResultType.rtEnvelope:
                         if (axResultComponent == null) return;
                         AxisVM.ESurfaceStress axSurfaceStress = (AxisVM.ESurfaceStress)axResultComponent;
                         axStresses.EnvelopeUID = axResultCase.lcOrEnvUID;
@@ -529,7 +529,7 @@ namespace GrassHopperToAxisVM
             private int sectionCount = 0;
             private Array lineIDs = null;
 
-            public AxisVM.ELongBoolean independentStressPt = AxisVM.ELongBoolean.b_false;
+            public AxisVM.ELongBoolean independentStressPt = AxisVM.ELongBoolean.lbFalse;
             public List<int> lineIDList = new List<int>();
             public List<int> lineSectionCountList = new List<int>();
             public ENUM_LineType lineType = null;
@@ -582,9 +582,9 @@ namespace GrassHopperToAxisVM
                 // and skipped.
                 switch (lineType)
                 {
-                    case AxisVM.ELineType.ltTruss:
-                    case AxisVM.ELineType.ltBeam:
-                    case AxisVM.ELineType.ltRib:
+                    case AxisVM.ELineType.LT_TRUSS:
+                    case AxisVM.ELineType.LT_BEAM:
+                    case AxisVM.ELineType.LT_RIB:
                         break;
 
                     default:
@@ -635,14 +635,14 @@ namespace GrassHopperToAxisVM
                                      $"Line #{itemID}: get stresses by load case ID has failed.", "");
                         break;
 
-                    case AxisVM.EResultType.comb:
+                    case AxisVM.EResultType.rtLoadCombination:
                         int ok2 = axStresses.GetMemberStressesByLoadCombinationId(itemID, lcOrEnvID, levelShapeOrTime, analysisType, ref axRecord, ref sectionPositionsXVentilation);
                         if (!(ok2 > 0))
                             AddError(Converter.GetErrorEnumMember<AxisVM.EStressesError>(ok2), "Member Stress",
                                      $"Line #{itemID}: get stresses by load combination ID has failed.", "");
                         break;
 
-                    case AxisVM.EResultType.env:
+                    case AxisVM.EResultType.rtEnvelope:
                         if (axResultComponent == null) return;
                         AxisVM.ELineStress axLineStress = (AxisVM.ELineStress)axResultComponent;
                         // IndependentStressPoints must be set on the shared stresses object before
@@ -704,7 +704,7 @@ namespace GrassHopperToAxisVM
                         if (lineType == null)
                             lineType = new ENUM_LineType(axRecord.lsvLineType);
 
-                        if(axMembers != null && axRecord.lsvLineType == AxisVM.ELineType.ltTruss)
+                        if(axMembers != null && axRecord.lsvLineType == AxisVM.ELineType.LT_TRUSS)
                             trussID = Convert.ToInt32(axMembers[itemID].Name);
 
                         was1stRecordHandled = true;
@@ -737,7 +737,7 @@ namespace GrassHopperToAxisVM
 
                 // only for Env and Max load cases
                 int resultComponentEnumID = 
-                    (resultType == AxisVM.EResultType.env || resultType == AxisVM.EResultType.max) && axResultComponent != null ? 
+                    (resultType == AxisVM.EResultType.rtEnvelope || resultType == AxisVM.EResultType.max) && axResultComponent != null ? 
                     (int)(AxisVM.ELineStress)axResultComponent : -1;
 
                 for(int i = 0; i < lineIDList.Count; i++)
@@ -802,7 +802,7 @@ namespace GrassHopperToAxisVM
                 }
 
                 // return full path according to max or min type
-                bool areWeSearchingMin = axResultCase.minMaxType.t == AxisVM.EMinMaxType.Min;
+                bool areWeSearchingMin = axResultCase.minMaxType.t == AxisVM.EMinMaxType.MMT_MIN;
                 int indexOfFoundResult = -1;
 
                 if (areWeSearchingMin)

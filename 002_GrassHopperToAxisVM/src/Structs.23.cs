@@ -19,7 +19,7 @@ namespace GrassHopperToAxisVM
         public class AxResultStressAllLines : AxResultValue
         {
             public override string Key { get => "AllLineStress"; }
-            public ELongBoolean independentStressPt = ELongBoolean.B_FALSE;
+            public ELongBoolean independentStressPt = ELongBoolean.lbFalse;
             private List<int> lineSectionCountList = new List<int>();
             private List<int> validLineIDs = new List<int>(); 
             private List<int> nonNullSectionCounts = new List<int>();
@@ -123,7 +123,7 @@ namespace GrassHopperToAxisVM
                         }
                         break;
 
-                    case EResultType.rtCriticalCombination:
+                    case EResultType.rtCritical:
                         // critical combination results
                         if (axResultComponent == null) return;
 
@@ -216,7 +216,7 @@ namespace GrassHopperToAxisVM
                 EResultType rType = axResultCase.GetResultCaseType().t;
                 // Only envelope and critical-combination results carry a component. The others
                 // pass -1, so the child's component stays null.
-                int resComponentEnumInt = (rType == EResultType.rtEnvelope || rType == EResultType.rtCriticalCombination) && (axResultComponent != null) ? (int)((ELineForce)axResultComponent) : -1;
+                int resComponentEnumInt = (rType == EResultType.rtEnvelope || rType == EResultType.rtCritical) && (axResultComponent != null) ? (int)((ELineForce)axResultComponent) : -1;
                 for (int i = 0; i < validLineIDs.Count; i++)
                 {
                     // Children are created through the registry key "LineStress", so the subclass
@@ -286,7 +286,7 @@ namespace GrassHopperToAxisVM
 
             public override bool SetIndependentStressPt(bool isIndependentStressPt)
             {
-                independentStressPt = (isIndependentStressPt ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE);
+                independentStressPt = (isIndependentStressPt ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
                 return isIndependentStressPt;
             }
 

@@ -139,7 +139,7 @@ namespace GrassHopperToAxisVM {
                     if (!ghs.PathExists(branchPath) || ghs.get_Branch(branchPath).Count == 0)
                         ghs.Append(new GH_String(axResultCase.ToString()), branchPath);
                     // Truss lines are reported by trussID, and all other lines by the API itemID.
-                    if (lineType.t == ELineType.ltTruss)
+                    if (lineType.t == ELineType.LT_TRUSS)
                         ghs.Append(new GH_Number(trussID), path);
                     else
                         ghs.Append(new GH_Number(itemID), path);
@@ -177,7 +177,7 @@ namespace GrassHopperToAxisVM {
                 // The header line is added only when both axLines and lineType are set. Otherwise
                 // only the entries are printed.
                 if (axLines != null && lineType != null) {
-                    if (lineType.t == ELineType.ltTruss)
+                    if (lineType.t == ELineType.LT_TRUSS)
                         sb.Append($"{itemType} #{trussID} (API: #{itemID}), {lineType}, {resultInterface} \n\n");
                     else
                         sb.Append($"{itemType} #{itemID}, {lineType}, {resultInterface} \n\n");
@@ -561,7 +561,7 @@ namespace GrassHopperToAxisVM {
                 }
                 // Only tMin looks for the smallest value. Every other minMaxType looks for the
                 // largest.
-                bool isMinVal = (axResultCase.minMaxType.t == EMinMaxType.tMin);
+                bool isMinVal = (axResultCase.minMaxType.t == EMinMaxType.MMT_MIN);
                 int maxInd = -1;
                 if (isMinVal) {
                     // FindIndex returns the first section on ties. Min and Max throw when

@@ -124,7 +124,7 @@ namespace GrassHopperToAxisVM
                 }
                 if (isNotValid)
                 {
-                    AddError(null, "Member Force", errorMsg: String.Format("Invalid line type '{0}' at Member #{1}. (Valid types: truss, beam, rib.)", CamelCaseStringTools.GetWordWithoutPrefix(lineType), this.itemID));
+                    AddError(null, "Member Force", extraOrErrorText: String.Format("Invalid line type '{0}' at Member #{1}. (Valid types: truss, beam, rib.)", CamelCaseStringTools.GetWordWithoutPrefix(lineType), this.itemID));
                     return;
                 }
 
@@ -137,7 +137,7 @@ namespace GrassHopperToAxisVM
                 ENUM_ResultType resultType = axResultCase.GetResultCaseType();
                 if (resultType == null)
                 {
-                    AddError(null, "Member Force", errorMsg: "Type of the result case could not be identified.");
+                    AddError(null, "Member Force", extraOrErrorText: "Type of the result case could not be identified.");
                     return;
                 }
                 AxisVM.EAnalysisType anType = axResultCase.GetAnalysisType().t;
@@ -166,27 +166,27 @@ namespace GrassHopperToAxisVM
                 Array posX = new double[sectionCount];
                 switch (resultType.t)
                 {
-                    case AxisVM.EResultType.RT_LOAD_CASE:
+                    case AxisVM.EResultType.rtLoadCase:
                         int result_LOAD_CASE = axForces.GetMemberForcesByLoadCaseId(this.itemID, lcOrEnvID, levelShapeOrTime, anType, ref lineForceValues, ref posX);
-                        if (result_LOAD_CASE <= 0) AddError(Structs.Converter.GetErrorEnumMember<AxisVM.EForcesError>(result_LOAD_CASE), "Member Force", errorMsg: String.Format("Member #{0}: get forces by load case ID has failed.", this.itemID));
+                        if (result_LOAD_CASE <= 0) AddError(Converter.GetErrorEnumMember<AxisVM.EForcesError>(result_LOAD_CASE), "Member Force", extraOrErrorText: String.Format("Member #{0}: get forces by load case ID has failed.", this.itemID));
                         break;
-                    case AxisVM.EResultType.RT_COMBINATION:
+                    case AxisVM.EResultType.rtLoadCombination:
                         int result_COMBINATION = axForces.GetMemberForcesByLoadCombinationId(this.itemID, lcOrEnvID, levelShapeOrTime, anType, ref lineForceValues, ref posX);
-                        if (result_COMBINATION <= 0) AddError(Structs.Converter.GetErrorEnumMember<AxisVM.EForcesError>(result_COMBINATION), "Member Force", errorMsg: String.Format("Member #{0}: get forces by load combination ID has failed.", this.itemID));
+                        if (result_COMBINATION <= 0) AddError(Converter.GetErrorEnumMember<AxisVM.EForcesError>(result_COMBINATION), "Member Force", extraOrErrorText: String.Format("Member #{0}: get forces by load combination ID has failed.", this.itemID));
                         break;
-                    case AxisVM.EResultType.RT_ENVELOPE:
+                    case AxisVM.EResultType.rtEnvelope:
                         // Envelope and critical queries ask for one force component; without one
                         // there is nothing to request and the member stays empty.
                         if (axResultComponent == null) return;
                         AxisVM.ELineForce enumE = (AxisVM.ELineForce)axResultComponent;
                         int result_ENVELOPE = axForces.GetEnvelopeMemberForces(this.itemID, axResultCase.lcOrEnvUID, axResultCase.minMaxType.t, anType, enumE, ref lineForceValues, ref posX, ref combinationID, ref locations);
-                        if (result_ENVELOPE <= 0) AddError(Structs.Converter.GetErrorEnumMember<AxisVM.EForcesError>(result_ENVELOPE), "Member Force", errorMsg: String.Format("Member #{0}: get envelope forces has failed.", this.itemID));
+                        if (result_ENVELOPE <= 0) AddError(Converter.GetErrorEnumMember<AxisVM.EForcesError>(result_ENVELOPE), "Member Force", extraOrErrorText: String.Format("Member #{0}: get envelope forces has failed.", this.itemID));
                         break;
-                    case AxisVM.EResultType.RT_CRITICAL:
+                    case AxisVM.EResultType.rtCritical:
                         if (axResultComponent == null) return;
                         enumE = (AxisVM.ELineForce)axResultComponent;
                         int result_CRITICAL = axForces.GetCriticalMemberForces(this.itemID, axResultCase.minMaxType.t, axResultCase.combType.t, anType, enumE, ref lineForceValues, ref posX);
-                        if (result_CRITICAL <= 0) AddError(Structs.Converter.GetErrorEnumMember<AxisVM.EForcesError>(result_CRITICAL), "Member Force", errorMsg: String.Format("Member #{0}: get forces for critical combination has failed.", this.itemID));
+                        if (result_CRITICAL <= 0) AddError(Converter.GetErrorEnumMember<AxisVM.EForcesError>(result_CRITICAL), "Member Force", extraOrErrorText: String.Format("Member #{0}: get forces for critical combination has failed.", this.itemID));
                         break;
                 }
 
@@ -246,7 +246,7 @@ namespace GrassHopperToAxisVM
             {
                 // Only envelope and critical results carry a single force component; for load
                 // cases and combinations -1 makes the child line hold no component.
-                int resultComponent = this.axResultCase.GetResultCaseType().t == AxisVM.EResultType.RT_ENVELOPE || this.axResultCase.GetResultCaseType().t == AxisVM.EResultType.RT_CRITICAL ? 
+                int resultComponent = this.axResultCase.GetResultCaseType().t == AxisVM.EResultType.rtEnvelope || this.axResultCase.GetResultCaseType().t == AxisVM.EResultType.rtCritical ? 
                     this.axResultComponent == null ? -1 : (int)(AxisVM.ELineForce)this.axResultComponent : -1;
 
                 for (int i = 0; i < this.lineIDList.Count; i++)
@@ -482,7 +482,7 @@ namespace GrassHopperToAxisVM
                 }
                 if (isNotValid)
                 {
-                    AddError(null, "Line Force", errorMsg: String.Format("Invalid line type '{0}' at Line #{1}. (Valid types: truss, beam, rib.)", CamelCaseStringTools.GetWordWithoutPrefix(lineType), this.itemID));
+                    AddError(null, "Line Force", extraOrErrorText: String.Format("Invalid line type '{0}' at Line #{1}. (Valid types: truss, beam, rib.)", CamelCaseStringTools.GetWordWithoutPrefix(lineType), this.itemID));
                     return;
                 }
 
@@ -493,7 +493,7 @@ namespace GrassHopperToAxisVM
                 ENUM_ResultType resultType = axResultCase.GetResultCaseType();
                 if (resultType == null)
                 {
-                    AddError(null, "Line Force", errorMsg: "Type of the result case could not be identified.");
+                    AddError(null, "Line Force", extraOrErrorText: "Type of the result case could not be identified.");
                     return;
                 }
                 AxisVM.EAnalysisType anType = axResultCase.GetAnalysisType().t;
@@ -507,26 +507,26 @@ namespace GrassHopperToAxisVM
                 Array locations = new double[sectionCount];
                 switch (resultType.t)
                 {
-                    case AxisVM.EResultType.RT_LOAD_CASE:
+                    case AxisVM.EResultType.rtLoadCase:
                         int result_LOAD_CASE = axForces.GetLineForcesByLoadCaseId(this.itemID, lcOrEnvID, levelShapeOrTime, anType, ref lineForceValues, ref locations);
-                        if (result_LOAD_CASE <= 0) AddError(Structs.Converter.GetErrorEnumMember<AxisVM.EForcesError>(result_LOAD_CASE), "Line Force", errorMsg: String.Format("Line #{0}: get forces by load case ID has failed.", this.itemID));
+                        if (result_LOAD_CASE <= 0) AddError(Converter.GetErrorEnumMember<AxisVM.EForcesError>(result_LOAD_CASE), "Line Force", extraOrErrorText: String.Format("Line #{0}: get forces by load case ID has failed.", this.itemID));
                         break;
-                    case AxisVM.EResultType.RT_COMBINATION:
+                    case AxisVM.EResultType.rtLoadCombination:
                         int result_COMBINATION = axForces.GetLineForcesByLoadCombinationId(this.itemID, lcOrEnvID, levelShapeOrTime, anType, ref lineForceValues, ref locations);
-                        if (result_COMBINATION <= 0) AddError(Structs.Converter.GetErrorEnumMember<AxisVM.EForcesError>(result_COMBINATION), "Line Force", errorMsg: String.Format("Line #{0}: get forces by load combination ID has failed.", this.itemID));
+                        if (result_COMBINATION <= 0) AddError(Converter.GetErrorEnumMember<AxisVM.EForcesError>(result_COMBINATION), "Line Force", extraOrErrorText: String.Format("Line #{0}: get forces by load combination ID has failed.", this.itemID));
                         break;
-                    case AxisVM.EResultType.RT_ENVELOPE:
+                    case AxisVM.EResultType.rtEnvelope:
                         if (this.axResultComponent == null) return;
                         AxisVM.ELineForce enumE = (AxisVM.ELineForce)this.axResultComponent;
                         axForces.EnvelopeUID = axResultCase.lcOrEnvUID;
                         int result_ENVELOPE = axForces.GetEnvelopeLineForces(this.itemID, axResultCase.minMaxType.t, anType, enumE, ref lineForceValues, ref locations);
-                        if (result_ENVELOPE <= 0) AddError(Structs.Converter.GetErrorEnumMember<AxisVM.EForcesError>(result_ENVELOPE), "Line Force", errorMsg: String.Format("Line #{0}: get envelope forces has failed.", this.itemID));
+                        if (result_ENVELOPE <= 0) AddError(Converter.GetErrorEnumMember<AxisVM.EForcesError>(result_ENVELOPE), "Line Force", extraOrErrorText: String.Format("Line #{0}: get envelope forces has failed.", this.itemID));
                         break;
-                    case AxisVM.EResultType.RT_CRITICAL:
+                    case AxisVM.EResultType.rtCritical:
                         if (this.axResultComponent == null) return;
                         enumE = (AxisVM.ELineForce)this.axResultComponent;
                         int result_CRITICAL = axForces.GetCriticalLineForces(this.itemID, axResultCase.minMaxType.t, axResultCase.combType.t, anType, enumE, ref lineForceValues, ref locations);
-                        if (result_CRITICAL <= 0) AddError(Structs.Converter.GetErrorEnumMember<AxisVM.EForcesError>(result_CRITICAL), "Line Force", errorMsg: String.Format("Line #{0}: get forces for critical combination has failed.", this.itemID));
+                        if (result_CRITICAL <= 0) AddError(Converter.GetErrorEnumMember<AxisVM.EForcesError>(result_CRITICAL), "Line Force", extraOrErrorText: String.Format("Line #{0}: get forces for critical combination has failed.", this.itemID));
                         break;
                 }
                 if (lineForceValues == null || locations == null) return;
@@ -649,7 +649,7 @@ namespace GrassHopperToAxisVM
                 ENUM_ResultType resultType = axResultCase.GetResultCaseType();
                 if (resultType == null)
                 {
-                    AddError(null, "Line Force", errorMsg: "Type of the result case could not be identified.");
+                    AddError(null, "Line Force", extraOrErrorText: "Type of the result case could not be identified.");
                     return;
                 }
                 EAnalysisType anType = axResultCase.GetAnalysisType().t;
@@ -672,9 +672,9 @@ namespace GrassHopperToAxisVM
                 {
                     // Load cases and combinations have one source, so their own name is the
                     // combination string and the API is not asked.
-                    case EResultType.RT_LOAD_CASE: resForceLocal.extremeCombination = String.Copy(this.axResultCase.loadCaseName); return;
-                    case EResultType.RT_COMBINATION: resForceLocal.extremeCombination = String.Copy(this.axResultCase.loadCombName); return;
-                    case EResultType.RT_ENVELOPE:
+                    case EResultType.rtLoadCase: resForceLocal.extremeCombination = String.Copy(this.axResultCase.loadCaseName); return;
+                    case EResultType.rtLoadCombination: resForceLocal.extremeCombination = String.Copy(this.axResultCase.loadCombName); return;
+                    case EResultType.rtEnvelope:
                         if (this.axResultComponent == null) return;
                         AxisVM.ELineForce enumE = (AxisVM.ELineForce)this.axResultComponent;
                         // The envelope line call reads the envelope from EnvelopeUID, so it has to
@@ -682,13 +682,13 @@ namespace GrassHopperToAxisVM
                         // instead.
                         axForces.EnvelopeUID = axResultCase.lcOrEnvUID;
                         int result_ENVELOPE = axForces.GetEnvelopeLineForce(this.itemID, lineID, axResultCase.minMaxType.t, anType, enumE, ref lineForceValues, ref pos, ref combinationString);
-                        if (result_ENVELOPE <= 0) AddError(Structs.Converter.GetErrorEnumMember<AxisVM.EForcesError>(result_ENVELOPE), "Line Force", errorMsg: String.Format("Line #{0}: get envelope forces has failed.", this.itemID));
+                        if (result_ENVELOPE <= 0) AddError(Converter.GetErrorEnumMember<AxisVM.EForcesError>(result_ENVELOPE), "Line Force", extraOrErrorText: String.Format("Line #{0}: get envelope forces has failed.", this.itemID));
                         break;
-                    case EResultType.RT_CRITICAL:
+                    case EResultType.rtCritical:
                         if (this.axResultComponent == null) return;
                         enumE = (AxisVM.ELineForce)this.axResultComponent;
                         int result_CRITICAL = axForces.GetCriticalLineForce(this.itemID, lineID, axResultCase.minMaxType.t, axResultCase.combType.t, anType, enumE, ref lineForceValues, ref pos, ref combinationString);
-                        if (result_CRITICAL <= 0) AddError(Structs.Converter.GetErrorEnumMember<AxisVM.EForcesError>(result_CRITICAL), "Line Force", errorMsg: String.Format("Line #{0}: get forces for critical combination has failed.", this.itemID));
+                        if (result_CRITICAL <= 0) AddError(Converter.GetErrorEnumMember<AxisVM.EForcesError>(result_CRITICAL), "Line Force", extraOrErrorText: String.Format("Line #{0}: get forces for critical combination has failed.", this.itemID));
                         break;
                 }
                 // An empty or missing name from the API leaves the earlier value alone.

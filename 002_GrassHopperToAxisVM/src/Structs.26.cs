@@ -115,21 +115,21 @@ namespace GrassHopperToAxisVM
 
                 switch (enumResultType.t)
                 {
-                    case EResultType.RT_LOADCASE:
-                        displError = (EDisplacementsError)displacements.GetMemberDisplacementsByLoadCaseId(itemID, axResCaseID, levelShapeTimeID, axAnalysisType, ELongBoolean.BOOL_FALSE, ref resultArray, ref resultposX);
+                    case EResultType.rtLoadCase:
+                        displError = (EDisplacementsError)displacements.GetMemberDisplacementsByLoadCaseId(itemID, axResCaseID, levelShapeTimeID, axAnalysisType, ELongBoolean.lbFalse, ref resultArray, ref resultposX);
 
                         if (displError <= 0)
                             AddError(ErrorsEnum.FunctionReturn(displError), "Member Displacement", $"Member #{itemID}: get displacements by load case ID has failed.");
 
                         break;
-                    case EResultType.RT_LOADCOMBINATION:
-                        displError = (EDisplacementsError)displacements.GetMemberDisplacementsByLoadCombinationId(itemID, axResCaseID, levelShapeTimeID, axAnalysisType, ELongBoolean.BOOL_FALSE, ref resultArray, ref resultposX);
+                    case EResultType.rtLoadCombination:
+                        displError = (EDisplacementsError)displacements.GetMemberDisplacementsByLoadCombinationId(itemID, axResCaseID, levelShapeTimeID, axAnalysisType, ELongBoolean.lbFalse, ref resultArray, ref resultposX);
 
                         if (displError <= 0)
                             AddError(ErrorsEnum.FunctionReturn(displError), "Member Displacement", $"Member #{itemID}: get displacements by load combination ID has failed.");
 
                         break;
-                    case EResultType.RT_ENVELOPE:
+                    case EResultType.rtEnvelope:
 
                         // Envelope and critical queries need a single displacement component;
                         // without one nothing is queried and no result is stored.
@@ -138,21 +138,21 @@ namespace GrassHopperToAxisVM
 
                         EDisplacement displType = (EDisplacement)axResultComponent;
 
-                        displError = (EDisplacementsError)displacements.GetEnvelopeMemberDisplacements(itemID, axResultCase.lcOrEnvUID, axResultCase.minMaxType.t, axAnalysisType, displType, ELongBoolean.BOOL_FALSE, ref resultArray,
+                        displError = (EDisplacementsError)displacements.GetEnvelopeMemberDisplacements(itemID, axResultCase.lcOrEnvUID, axResultCase.minMaxType.t, axAnalysisType, displType, ELongBoolean.lbFalse, ref resultArray,
                                                                                                                             ref resultInteraction, ref resultTemp, ref resultposX);    
                         
                         if (displError <= 0)
                             AddError(ErrorsEnum.FunctionReturn(displError), "Member Displacement", $"Member #{itemID}: get envelope displacements has failed.");
 
                         break;
-                    case EResultType.RT_CRITICAL:
+                    case EResultType.rtCritical:
 
                         if (axResultComponent is null)
                             return;
 
                         displType = (EDisplacement)axResultComponent;
 
-                        displError = (EDisplacementsError)displacements.GetCriticalMemberDisplacements(itemID, axResultCase.minMaxType.t, axResultCase.combType.t, axAnalysisType, displType, ELongBoolean.BOOL_FALSE, ref resultArray, ref resultposX);
+                        displError = (EDisplacementsError)displacements.GetCriticalMemberDisplacements(itemID, axResultCase.minMaxType.t, axResultCase.combType.t, axAnalysisType, displType, ELongBoolean.lbFalse, ref resultArray, ref resultposX);
 
                         if (displError <= 0)
                             AddError(ErrorsEnum.FunctionReturn(displError), "Member Displacement", $"Member #{itemID}: get displacements for critical combination has failed.");
@@ -227,7 +227,7 @@ namespace GrassHopperToAxisVM
                 EResultType enumResultType = axResultCase.GetResultCaseType().t;
                 // Only envelope and critical results pass the component on to the lines; -1 makes
                 // CreateNewInstance set a null component for load cases and combinations.
-                int dispComponent = ((enumResultType == EResultType.RT_ENVELOPE || enumResultType == EResultType.RT_CRITICAL) && (axResultComponent != null)) ? (int)(EDisplacement)axResultComponent : -1;
+                int dispComponent = ((enumResultType == EResultType.rtEnvelope || enumResultType == EResultType.rtCritical) && (axResultComponent != null)) ? (int)(EDisplacement)axResultComponent : -1;
 
                 for (int i = 0; i < lineIDList.Count; i++)
                 {
@@ -363,7 +363,7 @@ namespace GrassHopperToAxisVM
             /// <returns>Visszatér a beállított rendszerrel.</returns>
             public override bool SetDisplSystem(bool isLocal)
             {
-                displSystem = ((isLocal) ? EDisplacementSystem.DS_LOCAL : EDisplacementSystem.DS_GLOBAL);
+                displSystem = ((isLocal) ? EDisplacementSystem.DS_LOCAL : EDisplacementSystem.DS_Global);
 
                 return isLocal;
             }
@@ -536,21 +536,21 @@ namespace GrassHopperToAxisVM
 
                 switch (enumResultType.t)
                 {
-                    case EResultType.RT_LOADCASE:
-                        displError = (EDisplacementsError)displacements.GetLineDisplacementsByLoadCaseId(itemID, axResCaseID, levelShapeTimeID, axAnalysisType, ELongBoolean.BOOL_FALSE, ref resultArray, ref resultposX);
+                    case EResultType.rtLoadCase:
+                        displError = (EDisplacementsError)displacements.GetLineDisplacementsByLoadCaseId(itemID, axResCaseID, levelShapeTimeID, axAnalysisType, ELongBoolean.lbFalse, ref resultArray, ref resultposX);
 
                         if (displError <= 0)
                             AddError(ErrorsEnum.FunctionReturn(displError), "Line Displacement", $"Line #{itemID}: get displacements by load case ID has failed.");
                         
                         break;
-                    case EResultType.RT_LOADCOMBINATION:
-                        displError = (EDisplacementsError)displacements.GetLineDisplacementsByLoadCombinationId(itemID, axResCaseID, levelShapeTimeID, axAnalysisType, ELongBoolean.BOOL_FALSE, ref resultArray, ref resultposX);
+                    case EResultType.rtLoadCombination:
+                        displError = (EDisplacementsError)displacements.GetLineDisplacementsByLoadCombinationId(itemID, axResCaseID, levelShapeTimeID, axAnalysisType, ELongBoolean.lbFalse, ref resultArray, ref resultposX);
 
                         if (displError <= 0)
                             AddError(ErrorsEnum.FunctionReturn(displError), "Line Displacement", $"Line #{itemID}: get displacements by load combination ID has failed.");
                         
                         break;
-                    case EResultType.RT_ENVELOPE:
+                    case EResultType.rtEnvelope:
 
                         if (axResultComponent is null)
                             return;
@@ -559,20 +559,20 @@ namespace GrassHopperToAxisVM
                         // The line envelope query takes its envelope from this property rather
                         // than from an argument, so it has to be set before the call.
                         displacements.EnvelopeUID = axResultCase.lcOrEnvUID;
-                        displError = (EDisplacementsError)displacements.GetEnvelopeLineDisplacements(itemID, axResultCase.minMaxType.t, axAnalysisType, ELongBoolean.BOOL_FALSE, displType, ref resultArray, ref resultposX);
+                        displError = (EDisplacementsError)displacements.GetEnvelopeLineDisplacements(itemID, axResultCase.minMaxType.t, axAnalysisType, ELongBoolean.lbFalse, displType, ref resultArray, ref resultposX);
 
                         if (displError <= 0)
                             AddError(ErrorsEnum.FunctionReturn(displError), "Line Displacement", $"Line #{itemID}: get envelope displacements has failed.");
                         
                         break;
-                    case EResultType.RT_CRITICAL:
+                    case EResultType.rtCritical:
 
                         if (axResultComponent is null)
                             return;
 
                         displType = (EDisplacement)axResultComponent;
                         displError = (EDisplacementsError)displacements.GetCriticalLineDisplacements(itemID, axResultCase.minMaxType.t, axResultCase.combType.t, axAnalysisType, 
-                                                                            ELongBoolean.BOOL_FALSE, displType, ref resultArray, ref resultposX);
+                                                                            ELongBoolean.lbFalse, displType, ref resultArray, ref resultposX);
 
                         if (displError <= 0)
                             AddError(ErrorsEnum.FunctionReturn(displError), "Line Displacement", $"Line #{itemID}: get displacements for critical combination has failed.");
@@ -742,19 +742,19 @@ namespace GrassHopperToAxisVM
 
                 switch (enumResultType.t)
                 {
-                    case EResultType.RT_LOADCASE:
+                    case EResultType.rtLoadCase:
 
                         // A load case or combination is its own "combination", so its name is
                         // stored without an API query.
                         thisRes.extremeCombination = String.Copy(axResultCase.loadCaseName);
 
                         break;
-                    case EResultType.RT_LOADCOMBINATION:
+                    case EResultType.rtLoadCombination:
 
                         thisRes.extremeCombination = String.Copy(axResultCase.loadCombName);
 
                         break;
-                    case EResultType.RT_ENVELOPE:
+                    case EResultType.rtEnvelope:
 
                         if (axResultComponent is null)
                             return;
@@ -762,20 +762,20 @@ namespace GrassHopperToAxisVM
                         EDisplacement displType = (EDisplacement)axResultComponent;
 
                         displacements.EnvelopeUID = axResultCase.lcOrEnvUID;
-                        displError = (EDisplacementsError)displacements.GetEnvelopeLineDisplacement(itemID, secID, axResultCase.minMaxType.t, axAnalysisType, ELongBoolean.BOOL_FALSE, displType, ref resultValues, ref resulposX, ref comb);
+                        displError = (EDisplacementsError)displacements.GetEnvelopeLineDisplacement(itemID, secID, axResultCase.minMaxType.t, axAnalysisType, ELongBoolean.lbFalse, displType, ref resultValues, ref resulposX, ref comb);
 
                         if (displError <= 0)
                             AddError(ErrorsEnum.FunctionReturn(displError), "Line Displacement", $"Line #{itemID}: get envelope displacements has failed.");
                         
                         break;
-                    case EResultType.RT_CRITICAL:
+                    case EResultType.rtCritical:
 
                         if (axResultComponent is null)
                             return;
 
                         displType = (EDisplacement)axResultComponent;
                         displError = (EDisplacementsError)displacements.GetCriticalLineDisplacement(itemID, secID, axResultCase.minMaxType.t, axResultCase.combType.t, 
-                                                                axAnalysisType, ELongBoolean.BOOL_FALSE, displType, ref resultValues, ref resulposX, ref comb);
+                                                                axAnalysisType, ELongBoolean.lbFalse, displType, ref resultValues, ref resulposX, ref comb);
 
                         if (displError <= 0)
                             AddError(ErrorsEnum.FunctionReturn(displError), "Line Displacement", $"Line #{itemID}: get displacements for critical combination has failed.");
@@ -799,7 +799,7 @@ namespace GrassHopperToAxisVM
 			public override bool SetDisplSystem(bool isLocal)
             {
 
-                displSystem = ((isLocal) ? EDisplacementSystem.DS_LOCAL : EDisplacementSystem.DS_GLOBAL);
+                displSystem = ((isLocal) ? EDisplacementSystem.DS_LOCAL : EDisplacementSystem.DS_Global);
                 // Descriptions are rebuilt on every call so their wording matches the chosen local
                 // or global system.
                 resCompDesciptions = new Dictionary<Enum, string>()

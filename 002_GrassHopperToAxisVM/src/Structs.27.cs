@@ -440,14 +440,14 @@ namespace GrassHopperToAxisVM
         this.axAPIResultEnumType = typeof(EDisplacement);
         this.resCompDesciptions = new Dictionary<System.Enum, string>()
         {
-          { ux, "Displacement in global x direction [m]" },
-          { uy, "Displacement in global y direction [m]" },
-          { uz, "Displacement in global z direction [m]" },
-          { rx, "Rotation about the global x direction [rad]" },
-          { ry, "Rotation about the global y direction [rad]" },
-          { rz, "Rotation about the global z direction [rad]" },
-          { uR, "Resultant displacement (global) [m]" },
-          { rR, "Resultant rotation (global) [rad]" },
+          { DS_UX, "Displacement in global x direction [m]" },
+          { DS_UY, "Displacement in global y direction [m]" },
+          { DS_UZ, "Displacement in global z direction [m]" },
+          { DS_FIX, "Rotation about the global x direction [rad]" },
+          { DS_FIY, "Rotation about the global y direction [rad]" },
+          { DS_FIZ, "Rotation about the global z direction [rad]" },
+          { DS_TOTAL_U, "Resultant displacement (global) [m]" },
+          { DS_TOTAL_FI, "Resultant rotation (global) [rad]" },
         };
       }
       public override AxResultValue CreateNewInstance(int itemID, AxResultCase axResultCase, int resultComponentEnumID)
@@ -485,19 +485,19 @@ namespace GrassHopperToAxisVM
         var nodDispVals = new RDisplacementValues(); // get results
         switch (vType.t)
         {
-          case EResultType.LC:
+          case EResultType.rtLoadCase:
             // Error codes of zero or less mean failure. The error is recorded, but the
             // zero-initialised values are still filled in below.
-            int errCodeL = displ.GetNodalDisplacementByLoadCaseId(itemID, id, shapeOrTimeStep, analysisType, ELongBoolean.B_FALSE, ref nodDispVals, ref combination);
+            int errCodeL = displ.GetNodalDisplacementByLoadCaseId(itemID, id, shapeOrTimeStep, analysisType, ELongBoolean.lbFalse, ref nodDispVals, ref combination);
             if (errCodeL <= 0)
               AddError(Converter.GetErrorEnumMember<EDisplacementsError>(errCodeL), "Nodal Displacement", string.Format("Node #{0}: get displacements by load case ID has failed.", itemID));
             break;
-          case EResultType.LCO:
-            int errCodeLC = displ.GetNodalDisplacementByLoadCombinationId(itemID, id, shapeOrTimeStep, analysisType, ELongBoolean.B_FALSE, ref nodDispVals, ref combination);
+          case EResultType.rtLoadCombination:
+            int errCodeLC = displ.GetNodalDisplacementByLoadCombinationId(itemID, id, shapeOrTimeStep, analysisType, ELongBoolean.lbFalse, ref nodDispVals, ref combination);
             if (errCodeLC <= 0)
               AddError(Converter.GetErrorEnumMember<EDisplacementsError>(errCodeLC), "Nodal Displacement", string.Format("Node #{0}: get displacements by load combination ID has failed.", itemID));
             break;
-          case EResultType.ENVE:
+          case EResultType.rtEnvelope:
             // Envelope and critical queries need a component to search on. Without one the method
             // returns before filling the dictionary, and ConvertToGHStructure then yields an empty
             // structure.
@@ -506,14 +506,14 @@ namespace GrassHopperToAxisVM
             // The envelope is chosen through this property before the query, not through a call
             // argument.
             displ.EnvelopeUID = axResultCase.lcOrEnvUID;
-            int errCodeEnv = displ.GetEnvelopeNodalDisplacement(itemID, axResultCase.minMaxType.t, analysisType, ELongBoolean.B_FALSE, strainEnv, ref nodDispVals, ref combination);
+            int errCodeEnv = displ.GetEnvelopeNodalDisplacement(itemID, axResultCase.minMaxType.t, analysisType, ELongBoolean.lbFalse, strainEnv, ref nodDispVals, ref combination);
             if (errCodeEnv <= 0)
               AddError(Converter.GetErrorEnumMember<EDisplacementsError>(errCodeEnv), "Nodal Displacement", string.Format("Node #{0}: get envelope displacements has failed.", itemID));
             break;
-          case EResultType.CLC:
+          case EResultType.rtCritical:
             if (axResultComponent == null) return;
             EDisplacement strainCLC = (EDisplacement)axResultComponent;
-            int errCodeCrit = displ.GetCriticalNodalDisplacement(itemID, axResultCase.minMaxType.t, axResultCase.combType.t, analysisType, ELongBoolean.B_FALSE, strainCLC, ref nodDispVals, ref combination);
+            int errCodeCrit = displ.GetCriticalNodalDisplacement(itemID, axResultCase.minMaxType.t, axResultCase.combType.t, analysisType, ELongBoolean.lbFalse, strainCLC, ref nodDispVals, ref combination);
             if (errCodeCrit <= 0)
               AddError(Converter.GetErrorEnumMember<EDisplacementsError>(errCodeCrit), "Nodal Displacement", string.Format("Node #{0}: get displacements for critical combination has failed.", itemID));
             break;
@@ -527,16 +527,16 @@ namespace GrassHopperToAxisVM
       {
         if (results is RDisplacementValues rDispVal)
         {
-          // The insertion order fixes the branch index of each component: ux is 0 and rR is 7.
+          // The insertion order fixes the branch index of each component: DS_UX is 0 and DS_TOTAL_FI is 7.
           // Headers and data branches both rely on it.
-          resultValues.Add(ux, rDispVal.ex);
-          resultValues.Add(uy, rDispVal.ey);
-          resultValues.Add(uz, rDispVal.ez);
-          resultValues.Add(rx, rDispVal.Fx);
-          resultValues.Add(ry, rDispVal.Fy);
-          resultValues.Add(rz, rDispVal.Fz);
-          resultValues.Add(uR, rDispVal.eR);
-          resultValues.Add(rR, rDispVal.fR);
+          resultValues.Add(DS_UX, rDispVal.ex);
+          resultValues.Add(DS_UY, rDispVal.ey);
+          resultValues.Add(DS_UZ, rDispVal.ez);
+          resultValues.Add(DS_FIX, rDispVal.Fx);
+          resultValues.Add(DS_FIY, rDispVal.Fy);
+          resultValues.Add(DS_FIZ, rDispVal.Fz);
+          resultValues.Add(DS_TOTAL_U, rDispVal.eR);
+          resultValues.Add(DS_TOTAL_FI, rDispVal.fR);
           return true;
         }
         return false;
@@ -579,26 +579,26 @@ namespace GrassHopperToAxisVM
           var nodDispVals = new RDisplacementValues(); // get results
           switch (vType.t)
           {
-            case EResultType.LC:
+            case EResultType.rtLoadCase:
               // string.Copy gives a separate instance, so this result does not hold a reference to
               // the case's own name string.
               combination = string.Copy(axResultCase.loadCaseName);
               break;
-            case EResultType.LCO:
+            case EResultType.rtLoadCombination:
               combination = string.Copy(axResultCase.loadCombName);
               break;
-            case EResultType.ENVE:
+            case EResultType.rtEnvelope:
               if (axResultComponent == null) return;
               EDisplacement strainEnv = (EDisplacement)axResultComponent;
               displ.EnvelopeUID = axResultCase.lcOrEnvUID;
-              int errCodeEnv = displ.GetEnvelopeNodalDisplacement(itemID, axResultCase.minMaxType.t, analysisType, ELongBoolean.B_FALSE, strainEnv, ref nodDispVals, ref combination);
+              int errCodeEnv = displ.GetEnvelopeNodalDisplacement(itemID, axResultCase.minMaxType.t, analysisType, ELongBoolean.lbFalse, strainEnv, ref nodDispVals, ref combination);
               if (errCodeEnv <= 0)
                 AddError(Converter.GetErrorEnumMember<EDisplacementsError>(errCodeEnv), "Nodal Displacement", string.Format("Node #{0}: get envelope displacements has failed.", itemID));
               break;
-            case EResultType.CLC:
+            case EResultType.rtCritical:
               if (axResultComponent == null) return;
               EDisplacement strainCLC = (EDisplacement)axResultComponent;
-              int errCodeCrit = displ.GetCriticalNodalDisplacement(itemID, axResultCase.minMaxType.t, axResultCase.combType.t, analysisType, ELongBoolean.B_FALSE, strainCLC, ref nodDispVals, ref combination);
+              int errCodeCrit = displ.GetCriticalNodalDisplacement(itemID, axResultCase.minMaxType.t, axResultCase.combType.t, analysisType, ELongBoolean.lbFalse, strainCLC, ref nodDispVals, ref combination);
               if (errCodeCrit <= 0)
                 AddError(Converter.GetErrorEnumMember<EDisplacementsError>(errCodeCrit), "Nodal Displacement", string.Format("Node #{0}: get displacements for critical combination has failed.", itemID));
               break;

@@ -26,7 +26,7 @@ namespace GrassHopperToAxisVM
 	public partial class Structs
 	{
 		// A struct which holds a reference to the axis application it was created with/in as well as the data from (or for) that model
-		public class AxisAppData
+		public partial class AxisAppData
 		{
 			public AxisVMApplication axApp;  // may be null if it has been serialised
 			public string ModelFilePath = ""; // never null

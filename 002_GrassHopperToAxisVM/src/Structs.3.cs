@@ -140,7 +140,7 @@ namespace GrassHopperToAxisVM
                         default(Point3d),
                         default(Point3d),
                         new XYZ(domConstEcc, 0, 0),
-                        domConstEcc == 0 ? new ENUM_DomainExcentricityType(interop.EDomainExcentricityType.DEXT_NONE) : new ENUM_DomainExcentricityType(interop.EDomainExcentricityType.DEXT_CONSTANT), 0);
+                        domConstEcc == 0 ? new ENUM_DomainExcentricityType(interop.EDomainExcentricityType.DEXT_NONE) : new ENUM_DomainExcentricityType(interop.EDomainExcentricityType.DEXC_CONSTANT), 0);
             }
             /// <summary>
             /// Stores a constant thickness in the x component with variable thickness switched off.

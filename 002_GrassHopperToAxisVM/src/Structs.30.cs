@@ -589,17 +589,17 @@ namespace GrassHopperToAxisVM
 
                 // The start alignment point applies to AUTO and AUTO_GROUP. The group index
                 // applies only to AUTO_GROUP. The end alignment point applies only to AUTO.
-                if (startEccentricityType.t == AxisVM.ELEEccType.AUTO ||
-                    startEccentricityType.t == AxisVM.ELEEccType.AUTO_GROUP)
+                if (startEccentricityType.t == AxisVM.ELEEccType.ELEET_Auto ||
+                    startEccentricityType.t == AxisVM.ELEEccType.ELEET_Group)
                     sb.Append(" Start alignment point: ").Append(startAlignmentPoint).Append("\n");
-                if (startEccentricityType.t == AxisVM.ELEEccType.AUTO_GROUP)
+                if (startEccentricityType.t == AxisVM.ELEEccType.ELEET_Group)
                     sb.Append(" GroupID: ").Append(eccGroupIndex).Append("\n");
-                if (endEccentricityType.t == AxisVM.ELEEccType.AUTO)
+                if (endEccentricityType.t == AxisVM.ELEEccType.ELEET_Auto)
                     sb.Append(" End alignment point: ").Append(endAlignmentPoint).Append("\n");
 
                 // The rib auto-eccentricity type is shown only when both ends are RIB.
-                if (startEccentricityType.t == AxisVM.ELEEccType.RIB &&
-                    endEccentricityType.t == AxisVM.ELEEccType.RIB)
+                if (startEccentricityType.t == AxisVM.ELEEccType.EccentricityType_Rib &&
+                    endEccentricityType.t == AxisVM.ELEEccType.EccentricityType_Rib)
                     sb.Append(" Rib auto ecc. type: ").Append(aeType).Append("\n");
 
                 // A LINE auto-eccentricity shows both offsets even when the end type is not USER.
@@ -770,18 +770,18 @@ namespace GrassHopperToAxisVM
                 sb.Append(String.Format("Ecc. type: {0}", type));
 
                 // AUTO_XY shows only x, AREA_XY shows x and y, and AREA_XYZ adds z.
-                if (type.t == EDomainExcentricityType.AUTO_XY)
+                if (type.t == EDomainExcentricityType.AREA_XY)
                     sb.Append(String.Format(", Ecc.: {0}", eccentricities.x));
-                if(type.t == EDomainExcentricityType.AREA_XY || type.t == EDomainExcentricityType.AREA_XYZ)
+                if(type.t == EDomainExcentricityType.AREA_XY || type.t == EDomainExcentricityType.DET_XYZ)
                     sb.Append(String.Format(", Ecc.: {0}, {1}", eccentricities.x, eccentricities.y));
 
-                if (type.t == EDomainExcentricityType.AREA_XYZ)
+                if (type.t == EDomainExcentricityType.DET_XYZ)
                     sb.Append(String.Format(", {0}", eccentricities.z));
                 sb.Append("\n");
                 // Points are listed only for AREA types, and P3 only for AREA_XYZ. An unset point
                 // prints a notice in its place.
                 if (type.t == EDomainExcentricityType.AREA_XY ||
-                    type.t == EDomainExcentricityType.AREA_XYZ)
+                    type.t == EDomainExcentricityType.DET_XYZ)
                 {
                     if(P1 != Point3d.Unset)
                         sb.Append(String.Format(", Points: ({0},{1},{2}) ", P1.X, P1.Y, P1.Z));
@@ -792,7 +792,7 @@ namespace GrassHopperToAxisVM
                     else
                         sb.Append("Point 2 is unset\n");
                 }
-                    if (type.t == EDomainExcentricityType.AREA_XYZ)
+                    if (type.t == EDomainExcentricityType.DET_XYZ)
                 {
 
                     if (P3 != Point3d.Unset)
@@ -858,15 +858,6 @@ namespace GrassHopperToAxisVM
                 }
             }
             #endregion public methods
-        }
-
-        public partial class XYZXXYYZZ
-        {
-            /// <summary>
-            /// Shared default instance built with the parameterless constructor.
-            /// </summary>
-            public static XYZXXYYZZ Default { get; } = new();
-
         }
 
         /// <summary>

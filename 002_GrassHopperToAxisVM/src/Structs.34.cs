@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Grasshopper.Kernel.Types;
 using Rhino.Geometry;
-using GrassHopperToAxisVM.Forms;
 
 namespace GrassHopperToAxisVM
 {
@@ -199,7 +198,7 @@ namespace GrassHopperToAxisVM
                         // When the thickness is variable, all three thickness values and their
                         // control points are taken. Otherwise only the x value is set from the
                         // surface attribute, and the rest keep their defaults.
-                        if (domains.get_HasVariableThickness(empindex_domain_list) == AxisVM.ELongBoolean.B_TRUE)
+                        if (domains.get_HasVariableThickness(empindex_domain_list) == AxisVM.ELongBoolean.lbTrue)
                         {
                             AxisVM.RDomainVariableThickness variableThickness = new AxisVM.RDomainVariableThickness();
                             domains.GetVariableThickness(empindex_domain_list, ref variableThickness);
@@ -216,7 +215,7 @@ namespace GrassHopperToAxisVM
                         }
 
                         Structs.AxDomainEccentricity domainEccentricity = Structs.AxDomainEccentricity.Default.Clone();
-                        if (domains.get_IsExcentic(empindex_domain_list) == AxisVM.ELongBoolean.B_TRUE)
+                        if (domains.get_IsExcentic(empindex_domain_list) == AxisVM.ELongBoolean.lbTrue)
                         {
                             AxisVM.RDomainExcentricity excentricity = new AxisVM.RDomainExcentricity();
                             domains.GetExcentricity(empindex_domain_list, ref excentricity);
@@ -324,7 +323,7 @@ namespace GrassHopperToAxisVM
                         Structs.AxisDomain axisDomain = null;
 
                         // Rib domain
-                        if (domains.get_IsCompositeRib(empindex_domain_list) == AxisVM.ELongBoolean.B_TRUE)
+                        if (domains.get_IsCompositeRib(empindex_domain_list) == AxisVM.ELongBoolean.lbTrue)
                         {
                             AxisVM.RDomainCompositeRib egyrdomaincompositerib = new AxisVM.RDomainCompositeRib();
 
@@ -335,8 +334,8 @@ namespace GrassHopperToAxisVM
                             int crossSection_new = egyrdomaincompositerib.CrossSection;
                             Structs.CrossSection mate3 = appData.crs_sent.Find(delegate (Structs.CrossSection x) { return x.axisID == crossSection_new; });
 
-                            bool hascustomshear = egyrdomaincompositerib.HasCustomShear == AxisVM.ELongBoolean.B_TRUE;
-                            bool usesrealribs = egyrdomaincompositerib.ActualRibs == AxisVM.ELongBoolean.B_TRUE;
+                            bool hascustomshear = egyrdomaincompositerib.HasCustomShear == AxisVM.ELongBoolean.lbTrue;
+                            bool usesrealribs = egyrdomaincompositerib.ActualRibs == AxisVM.ELongBoolean.lbTrue;
 
                             // Only eccentricities.x is passed on here. The variable thickness read
                             // above is not used; nexter.Thickness is passed instead.
@@ -352,7 +351,7 @@ namespace GrassHopperToAxisVM
                                 matcolor, contourcolor, ext_reference_x_clone, ext_reference_z_clone));
                         }
                         // Hollow core domain
-                        else if (domains.get_IsHollowCore(empindex_domain_list) == AxisVM.ELongBoolean.B_TRUE)
+                        else if (domains.get_IsHollowCore(empindex_domain_list) == AxisVM.ELongBoolean.lbTrue)
                         {
 
                             AxisVM.RDomainHollowCore egyrdomainhollowcore1 = new AxisVM.RDomainHollowCore();
@@ -371,7 +370,7 @@ namespace GrassHopperToAxisVM
 
                         }
                         // Ribbed
-                        else if (domains.get_IsRibbed(empindex_domain_list) == AxisVM.ELongBoolean.B_TRUE)
+                        else if (domains.get_IsRibbed(empindex_domain_list) == AxisVM.ELongBoolean.lbTrue)
                         {
                             AxisVM.RPoint3d originObtained = new AxisVM.RPoint3d();
 
@@ -383,7 +382,7 @@ namespace GrassHopperToAxisVM
                                 ref egyrribeddomain_2);
 
 
-                            AxisVM.ELongBoolean actualRibs = AxisVM.ELongBoolean.B_FALSE;
+                            AxisVM.ELongBoolean actualRibs = AxisVM.ELongBoolean.lbFalse;
                             // The return value of this call is not checked. actualRibs keeps
                             // B_FALSE unless the call sets it.
                             int result1obt = domains.GetRibbedDomainActual(empindex_domain_list, ref actualRibs);
@@ -396,12 +395,12 @@ namespace GrassHopperToAxisVM
 
                               egyrribeddomain_1.h, egyrribeddomain_1.w, egyrribeddomain_1.d, egyrribeddomain_1.exc,
                               egyrribeddomain_2.h, egyrribeddomain_2.w, egyrribeddomain_2.d, egyrribeddomain_2.exc,
-                              actualRibs == AxisVM.ELongBoolean.B_TRUE,
+                              actualRibs == AxisVM.ELongBoolean.lbTrue,
                               matcolor, contourcolor, ext_reference_x_clone, ext_reference_z_clone));
 
                         }
                         // Trapezoidal
-                        else if (domains.get_IsTrapezoidal(empindex_domain_list) == AxisVM.ELongBoolean.B_TRUE)
+                        else if (domains.get_IsTrapezoidal(empindex_domain_list) == AxisVM.ELongBoolean.lbTrue)
                         {
 
                             AxisVM.RDomainTrapezoidal egyrdomaintrap = new AxisVM.RDomainTrapezoidal();
@@ -430,7 +429,7 @@ namespace GrassHopperToAxisVM
 
                         }
                         // XLAM
-                        else if (domains.get_IsXLAM(empindex_domain_list) == AxisVM.ELongBoolean.B_TRUE)
+                        else if (domains.get_IsXLAM(empindex_domain_list) == AxisVM.ELongBoolean.lbTrue)
                         {
                             AxisVM.RXLAMParams egyrxlamparam = new AxisVM.RXLAMParams();
 
@@ -439,8 +438,8 @@ namespace GrassHopperToAxisVM
                             // Convert from XLAMindex to an AxisXLAMPanel structure
                             AxXLAMPanel axXLAMPanelTemp = appData.xlamPanels_sent.Find(delegate (Structs.AxXLAMPanel x) { return x.axisid == egyrxlamparam.XLAMindex; });
 
-                            bool isFinite = egyrxlamparam.k_fin == AxisVM.ELongBoolean.B_TRUE;
-                            bool systemEccentricity = egyrxlamparam.k_sys == AxisVM.ELongBoolean.B_TRUE;
+                            bool isFinite = egyrxlamparam.k_fin == AxisVM.ELongBoolean.lbTrue;
+                            bool systemEccentricity = egyrxlamparam.k_sys == AxisVM.ELongBoolean.lbTrue;
 
                             axisDomain = new Structs.AxisDomain(closedcurveordered, new ENUM_SurfaceType(nexter.SurfaceType),
                               relevantMaterial, domainEccentricity.eccentricities.x, holeloops, axXLAMPanelTemp,
@@ -557,7 +556,7 @@ namespace GrassHopperToAxisVM
             /// index in axisid_line. Lookups from domains depend on this pairing.
             /// </summary>
             public List<Curve> line = new List<Curve>();
-            public ENUM_LineType lineType = new ENUM_LineType(AxisVM.ELineType.AXIS_LINE_CABLENET);
+            public ENUM_LineType lineType = new ENUM_LineType(AxisVM.ELineType.LT_CABLE);
             public Material material = null;
             public CrossSection crs_start = null, crs_end = null;
             public ENUM_MemberLocXOrientation localXOrientation = new ENUM_MemberLocXOrientation(AxisVM.EMemberLocXOrientation.MEMBERLOC_EDGE1_POINT1);
@@ -606,12 +605,12 @@ namespace GrassHopperToAxisVM
             {
                 get
                 {
-                    if ((((lineType.t == AxisVM.ELineType.AXIS_LINE_RIGIDBODY) ||
+                    if ((((lineType.t == AxisVM.ELineType.LT_RIGIDLINK) ||
                         (lineType.t == AxisVM.ELineType.AXIS_LINE_FRICTION) ||
                         (lineType.t == AxisVM.ELineType.AXIS_LINE_KELVIN)) &&
                         ((kdef == -1.0) && (serviceClass == -1))) ||
 
-                        ((lineType.t == AxisVM.ELineType.AXIS_LINE_CABLENET) ||
+                        ((lineType.t == AxisVM.ELineType.LT_CABLE) ||
                         (lineType.t == AxisVM.ELineType.AXIS_LINE_SPIRAL))
                      || (lineType.t == AxisVM.ELineType.AXIS_LINE_FRICTION_PENDULUM)
                      )
@@ -710,7 +709,7 @@ namespace GrassHopperToAxisVM
                     // Spline lines are selected as springs, gap lines as gaps, and every other
                     // line type as a member.
                     if (lineType.t == AxisVM.ELineType.AXIS_LINE_SPLINE) return GHAxSelectItemType.sitSpring;
-                    else if (lineType.t == AxisVM.ELineType.AXIS_LINE_GAP) return GHAxSelectItemType.sitGap;
+                    else if (lineType.t == AxisVM.ELineType.LT_GAP) return GHAxSelectItemType.sitGap;
                     else return GHAxSelectItemType.sitMember;
                 }
             }
@@ -767,7 +766,7 @@ namespace GrassHopperToAxisVM
                         // Global and local references add no extent of their own. Any other
                         // reference type makes the box grow to include the reference's geometry.
                         if (reference != null && reference.refType.t != AxisVM.EReferenceType.COORDINATESYSTEM_GLOBAL
-                            && reference.refType.t != AxisVM.EReferenceType.COORDINATESYSTEM_LOCAL)
+                            && reference.refType.t != AxisVM.EReferenceType.ERT_Local)
                             body.Union(reference.ClippingBox);
 
                         return body;

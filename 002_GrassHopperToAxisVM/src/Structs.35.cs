@@ -99,7 +99,7 @@ namespace GrassHopperToAxisVM
             /// <param name="initialOpening"></param>
             public AxisLine(List<Curve> line, ENUM_MemberLocXOrientation localXOrientation, ENUM_GapType gapType, double activeStiffness, double inactiveStiffness, double initialOpening) : base(-1)
             {
-                this.lineType = new ENUM_LineType(ELineType.TLL_GAP);
+                this.lineType = new ENUM_LineType(ELineType.LT_GAP);
                 this.line = line;
                 this.localXOrientation = localXOrientation;
                 this.gapType = gapType;
@@ -116,7 +116,7 @@ namespace GrassHopperToAxisVM
             /// <param name="stiffness"></param>
             public AxisLine(List<Curve> line, ENUM_SpringDirection springDir, XYZXXYYZZ_SC stiffness, int seismicIsolatorIndex, double isolatorD2) : base(-1)
             {
-                this.lineType = new ENUM_LineType(ELineType.TLL_SPRING);
+                this.lineType = new ENUM_LineType(ELineType.LT_SPRING);
                 this.line = line;
                 this.springType = springDir;
                 this.springCharacteristics = stiffness;
@@ -126,7 +126,7 @@ namespace GrassHopperToAxisVM
 
             public AxisLine(List<Curve> line, ENUM_SpringDirection springDir, XYZXXYYZZ_SC stiffness, AxSpringCharacteristics isolatorChar, double isolatorD2) : base(-1)
             {
-                this.lineType = new ENUM_LineType(ELineType.TLL_SPRING);
+                this.lineType = new ENUM_LineType(ELineType.LT_SPRING);
                 this.line = line;
                 this.springType = springDir;
                 this.springCharacteristics = stiffness;
@@ -348,13 +348,13 @@ namespace GrassHopperToAxisVM
                 // A 7DOF beam is labelled by that flag in place of its line type.
                 if (beam7DOF) sb.Append("7DOF beam\n"); else sb.Append(lineType).Append("\n");
                 if (lineType.t == ELineType.TLL_LOADLINE) return sb.ToString();
-                else if (lineType.t == ELineType.TLL_SPRING)
+                else if (lineType.t == ELineType.LT_SPRING)
                 {
                     sb.Append("Spring type: ").Append(springType).Append("\n");
                     if (springType.t == ESpringDirection.SD_USER)
                         sb.Append("Spring characteristics: ").Append(springCharacteristics).Append("\n");
 
-                    else if (springType.t == ESpringDirection.SD_SEISMIC_ISOLATOR)
+                    else if (springType.t == ESpringDirection.ESD_SEISMIC_ISOLATOR)
                     {
                         // A positive isolator index takes priority. After it comes a named
                         // isolator characteristic, then the characteristic's AxisVM id. If none of
@@ -370,7 +370,7 @@ namespace GrassHopperToAxisVM
 
                     return sb.ToString();
                 }
-                else if (lineType.t == ELineType.TLL_GAP)
+                else if (lineType.t == ELineType.LT_GAP)
                 {
                     sb.Append("Local X orientation: ").Append(localXOrientation).Append("\n").Append("Gap type: ").Append(gapType).Append("\n").Append("Active stiffness: ").Append(activeStiffness)
                         .Append("\n").Append("Inactive stiffness: ").Append(inactiveStiffness).Append("\n").Append("Initial opening: ").Append(initialOpening).Append("\n");
@@ -401,7 +401,7 @@ namespace GrassHopperToAxisVM
                         sb.Append("Local Z Reference ID: ").Append(reference.axisid).Append("\n");
                     // Truss nonlinearity and resistance are printed only for beams that are not
                     // 7DOF and whose truss type is nonzero.
-                    if (lineType.t == ELineType.TLL_BEAM && !beam7DOF && trussType.t != 0)
+                    if (lineType.t == ELineType.LT_BEAM && !beam7DOF && trussType.t != 0)
                     {
                         sb.Append("Truss nonlin. type: ").Append(trussType).Append("\n").Append("Resistance: ").Append(resistance).Append("\n");
                     }
@@ -475,19 +475,19 @@ namespace GrassHopperToAxisVM
                 GH_Component comp = null;
                 switch (this.lineType.t)
                 {
-                    case ELineType.TLL_BEAM:
-                    case ELineType.TLL_STRUT:
-                    case ELineType.TLL_CABLE:
+                    case ELineType.LT_BEAM:
+                    case ELineType.LT_TRUSS:
+                    case ELineType.LT_CABLE:
                         // Beams, struts and cables use the basic line component only when the line
                         // is basic and extended output was not requested. Otherwise they use the
                         // extended component.
                         if (IsBasicLine && !deconstructAsExtended) comp = new GH_AxLine();
                         else comp = new GH_LineExtended();
                         break;
-                    case ELineType.TLL_SPRING:
+                    case ELineType.LT_SPRING:
                         comp = new GH_Spring();
                         break;
-                    case ELineType.TLL_GAP:
+                    case ELineType.LT_GAP:
                         comp = new GH_Gap();
                         break;
                     // Circle and measure lines have no matching component, so the list stays empty
@@ -497,7 +497,7 @@ namespace GrassHopperToAxisVM
                         break;
                     case ELineType.TLL_LOADLINE:
                     case ELineType.TLL_MASSLINE:
-                    case ELineType.TLL_UNDEF:
+                    case ELineType.LT_SIMPLELINE:
                         // Load, mass and undefined lines skip the IsBasicLine check and choose
                         // between the two components by the flag alone.
                         if (!deconstructAsExtended) comp = new GH_AxLine();

@@ -53,7 +53,7 @@ namespace GrassHopperToAxisVM
             /// so clone it before modifying.
             /// </summary>
             public static AxLink Default { get; } = new AxLink(
-                new ENUM_LineType(AxisVM.ELineType.ELT8),
+                new ENUM_LineType(AxisVM.ELineType.LT_NN_LINK),
                 AxisLine.Default,
                 AxisLine.Default,
                 AxisLine.Default,
@@ -75,7 +75,7 @@ namespace GrassHopperToAxisVM
             /// </summary>
             public AxLink(AxisLine line, int masterPoint, ENUM_System csys, AxReference reference, ENUM_BeamRibDistributionType positionType, double position, XYZXXYYZZ stiffnesses, bool isNonlinear, XYZXXYYZZ nonlinearity, XYZXXYYZZ resistances)
             {
-                linkType.t = AxisVM.ELineType.ELT8;
+                linkType.t = AxisVM.ELineType.LT_NN_LINK;
                 this.line = line;
                 this.csys = csys;
                 this.masterPoint = masterPoint;
@@ -94,7 +94,7 @@ namespace GrassHopperToAxisVM
             /// </summary>
             public AxLink(AxisLine masterLine, AxisLine slaveLine, AxisLine masterStartLink, AxisLine masterEndLink, ENUM_BeamRibDistributionType positionType, double position, XYZXXYYZZ stiffnesses, bool isNonlinear, XYZXXYYZZ nonlinearity, XYZXXYYZZ resistances)
             {
-                linkType.t = AxisVM.ELineType.ELT9;
+                linkType.t = AxisVM.ELineType.LT_LL_LINK;
                 this.line = masterLine;
                 this.slaveLine = slaveLine;
                 this.masterStartLink = masterStartLink;
@@ -205,7 +205,7 @@ namespace GrassHopperToAxisVM
             {
                 StringBuilder output = new StringBuilder();
 
-                if (linkType.t == AxisVM.ELineType.ELT8)
+                if (linkType.t == AxisVM.ELineType.LT_NN_LINK)
                 {
                     output.Append("NN Link length: ");
 
@@ -264,7 +264,7 @@ namespace GrassHopperToAxisVM
                 {
                     StringBuilder output_ll = new StringBuilder();
 
-                    if (linkType.t == AxisVM.ELineType.ELT9)
+                    if (linkType.t == AxisVM.ELineType.LT_LL_LINK)
                     {
                         output_ll.Append("LL Link:\n");
 
@@ -349,7 +349,7 @@ namespace GrassHopperToAxisVM
 
                     // Only ELT8 reads masterPoint and the master line's curves; it assumes line is
                     // not null and holds at least one curve, otherwise indexing fails.
-                    if (linkType.t == AxisVM.ELineType.ELT8)
+                    if (linkType.t == AxisVM.ELineType.LT_NN_LINK)
                     {
                         Point3d masterPt = Point3d.Unset;
 
@@ -369,10 +369,10 @@ namespace GrassHopperToAxisVM
                         output.Union(nodalBBox);
 
                         // References of type NONE or ZID have no geometry of their own to frame.
-                        if (reference != null && (reference.refType.t != AxisVM.EReferenceType.ERT_NONE && reference.refType.t != AxisVM.EReferenceType.ERT_ZID))
+                        if (reference != null && (reference.refType.t != AxisVM.EReferenceType.RT_NONE && reference.refType.t != AxisVM.EReferenceType.ERT_ZID))
                             output.Union(reference.ClippingBox);
                     }
-                    else if (linkType.t == AxisVM.ELineType.ELT9)
+                    else if (linkType.t == AxisVM.ELineType.LT_LL_LINK)
                     {
                         if (slaveLine != null)
                             output.Union(slaveLine.ClippingBox);
@@ -399,7 +399,7 @@ namespace GrassHopperToAxisVM
                 if (line != null)
                     line.DrawViewportWires(args);
 
-                if (linkType.t == AxisVM.ELineType.ELT8)
+                if (linkType.t == AxisVM.ELineType.LT_NN_LINK)
                 {
                     Point3d masterPt = Point3d.Unset;
 
@@ -410,10 +410,10 @@ namespace GrassHopperToAxisVM
 
                     args.Pipeline.DrawPoint(masterPt, Rhino.Display.PointStyle.RoundSimple, 3, args.Color);
 
-                    if (reference != null && (reference.refType.t != AxisVM.EReferenceType.ERT_NONE && reference.refType.t != AxisVM.EReferenceType.ERT_ZID))
+                    if (reference != null && (reference.refType.t != AxisVM.EReferenceType.RT_NONE && reference.refType.t != AxisVM.EReferenceType.ERT_ZID))
                         reference.DrawViewportWires(args);
                 }
-                else if (linkType.t == AxisVM.ELineType.ELT9)
+                else if (linkType.t == AxisVM.ELineType.LT_LL_LINK)
                 {
                     if (slaveLine != null)
                         slaveLine.DrawViewportWires(args);
@@ -449,19 +449,19 @@ namespace GrassHopperToAxisVM
 
                 switch (linkType.t)
                 {
-                    case AxisVM.ELineType.ELT0:
-                    case AxisVM.ELineType.ELT1:
-                    case AxisVM.ELineType.ELT2:
-                    case AxisVM.ELineType.ELT3:
-                    case AxisVM.ELineType.ELT4:
-                    case AxisVM.ELineType.ELT5:
-                    case AxisVM.ELineType.ELT6:
-                    case AxisVM.ELineType.ELT7:
+                    case AxisVM.ELineType.LT_TRUSS:
+                    case AxisVM.ELineType.LT_BEAM:
+                    case AxisVM.ELineType.LT_RIB:
+                    case AxisVM.ELineType.LT_CABLE:
+                    case AxisVM.ELineType.LT_SPRING:
+                    case AxisVM.ELineType.LT_GAP:
+                    case AxisVM.ELineType.LT_RIGIDLINK:
+                    case AxisVM.ELineType.LT_SIMPLELINE:
                         break;
-                    case AxisVM.ELineType.ELT8:
+                    case AxisVM.ELineType.LT_NN_LINK:
                         obj = new GH_NNLink();
                         break;
-                    case AxisVM.ELineType.ELT9:
+                    case AxisVM.ELineType.LT_LL_LINK:
                         obj = new GH_LLLink();
                         break;
                 }
@@ -500,7 +500,7 @@ namespace GrassHopperToAxisVM
                     AxLink? link = null;
 
                     // Any type other than node-to-node is read as a line-to-line record.
-                    if (type == ELinkElementType.ELE_NN)
+                    if (type == ELinkElementType.leNN)
                     {
                         RNNLinkElementRec nnLink = rLinkElementRec.NNLinkElementRec;
                         int lineID = nnLink.LineId;
@@ -528,7 +528,7 @@ namespace GrassHopperToAxisVM
                         RNonLinearity nonlinearity = nnLink.NonLinearity;
 
                         bool nonlin = false;
-                        ELineNonLinearity empty = ELineNonLinearity.ELLN_None;
+                        ELineNonLinearity empty = ELineNonLinearity.lnlTensionAndCompression;
                         // The model has no explicit nonlinear flag, so the link counts as
                         // nonlinear when any resistance is nonzero or any direction has a
                         // nonlinearity type other than None.
@@ -616,7 +616,7 @@ namespace GrassHopperToAxisVM
                         RNonLinearity nonlinearity = llLink.NonLinearity;
 
                         bool nonlin = false;
-                        ELineNonLinearity empty = ELineNonLinearity.ELLN_None;
+                        ELineNonLinearity empty = ELineNonLinearity.lnlTensionAndCompression;
                         // Same nonlinear test as for node-to-node links.
                         if (resistances.x != 0 || resistances.y != 0 || resistances.z != 0 || resistances.xx != 0 || resistances.yy != 0 || resistances.zz != 0 ||
                             (nonlinearity.x != empty || nonlinearity.y != empty || nonlinearity.z != empty || nonlinearity.xx != empty || nonlinearity.yy != empty || nonlinearity.zz != empty)

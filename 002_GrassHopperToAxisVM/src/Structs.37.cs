@@ -315,7 +315,7 @@ namespace GrassHopperToAxisVM {
                     }
 
                     //create the geometry record
-                    AxisLine al = new AxisLine(crvs, null, null, new ENUM_LineType(ELineType.LT_LINE), -1);
+                    AxisLine al = new AxisLine(crvs, null, null, new ENUM_LineType(ELineType.LT_SIMPLELINE), -1);
                     al.axisid_point.AddRange(list_rb_point_id_GH);
                     al.axisUID_point.AddRange(rb_uids_GH);
                     al.axisid_line.AddRange(list_rbl_id);

@@ -81,8 +81,6 @@ namespace GrassHopperToAxisVM
             GHAxSelectItemType SelectItemType { get; }
             List<IGH_Param> GetIGHParamList(bool param = false);
             bool SetupAxItem(AxisAppData appData);
-            void SetupGeomRecFromThis();
-            void SetupRecordFromThis();
         }
     }
 }

@@ -228,7 +228,7 @@ namespace GrassHopperToAxisVM
             {
                 // The line type is forced to gap, so the material, section and releases keep their
                 // field defaults.
-                lineType = new ENUM_LineType(ELineType.LINE_GAP);
+                lineType = new ENUM_LineType(ELineType.LT_GAP);
                 this.line = line;
                 this.localXOrientation = localXOrientation;
                 this.gapType = gapType;
@@ -252,7 +252,7 @@ namespace GrassHopperToAxisVM
             public AxisLine_OBSOLETE_V5p0(List<Line> line, ENUM_SpringDirection springDir, XYZXXYYZZ stiffness, int seismicIsolatorIndex, double isolatorD2) : base(-1)
             {
                 // The line type is forced to spring, and the gap fields stay at their defaults.
-                lineType = new ENUM_LineType(ELineType.LINE_SPRING);
+                lineType = new ENUM_LineType(ELineType.LT_SPRING);
                 this.line = line;
                 springType = springDir;
                 springCharacteristics = stiffness;
@@ -395,19 +395,19 @@ namespace GrassHopperToAxisVM
 
                 // Rigid, spring and gap lines return early, so material, section and release data
                 // are only listed for other line types. lineType must not be null here.
-                if (lineType.t == ELineType.LINE_RIGID)
+                if (lineType.t == ELineType.LT_RIGIDLINK)
                 {
                     return stringBuilder.ToString();
                 }
 
-                if (lineType.t == ELineType.LINE_SPRING)
+                if (lineType.t == ELineType.LT_SPRING)
                 {
                     stringBuilder.Append("Spring type: ").Append(springType).Append("\n");
                     if (springType.t == ESpringDirection.SPRING_DIRECTION_XYZ_XXYYZZ)
                     {
                         stringBuilder.Append("Spring characteristics: ").Append(springCharacteristics).Append("\n");
                     }
-                    else if (springType.t == ESpringDirection.SPRING_DIRECTION_SEISMIC_ISOLATOR)
+                    else if (springType.t == ESpringDirection.ESD_SEISMIC_ISOLATOR)
                     {
                         stringBuilder.Append("Seismic isolator index: ").Append(seismicIsolatorIndex).Append("\n").Append("Isolator D2: ").Append(isolatorD2).Append("\n");
                     }
@@ -415,7 +415,7 @@ namespace GrassHopperToAxisVM
                     return stringBuilder.ToString();
                 }
 
-                if (lineType.t == ELineType.LINE_GAP)
+                if (lineType.t == ELineType.LT_GAP)
                 {
                     stringBuilder.Append("Local X orientation: ").Append(localXOrientation).Append("\n").Append("Gap type: ").Append(gapType).Append("\n").Append("Active stiffness: ").Append(activeStiffness).Append("\n").Append("Inactive stiffness: ").Append(inactiveStiffness).Append("\n").Append("Initial opening: ").Append(initialOpening).Append("\n");
                     return stringBuilder.ToString();
@@ -455,7 +455,7 @@ namespace GrassHopperToAxisVM
 
                 // The nonlinear truss data is listed only for non-7DOF truss lines whose truss
                 // type is not 0.
-                if (lineType.t == ELineType.LINE_TRUSS && !beam7DOF && trussType.t != 0)
+                if (lineType.t == ELineType.LT_TRUSS && !beam7DOF && trussType.t != 0)
                 {
                     stringBuilder.Append("Truss nonlin. type: ").Append(trussType).Append("\n").Append("Resistance: ").Append(resistance).Append("\n");
                 }

@@ -439,7 +439,7 @@ namespace GrassHopperToAxisVM
             /// </summary>
             public ENUM_AnalysisType(int t = 0) { this.t = (EAnalysisType)t; }
             public ENUM_AnalysisType(EAnalysisType t) { this.t = t; }
-            public static ENUM_AnalysisType Default { get; } = new ENUM_AnalysisType(EAnalysisType.atLinearStatic);
+            public static ENUM_AnalysisType Default { get; } = new ENUM_AnalysisType(EAnalysisType.EAT_LinearStatic);
 
             // GetHashCode
             public override int GetHashCode() { return (int)this.t; }

@@ -1,5 +1,4 @@
 using System;
-using RAxisVMHelper;
 using AxisVM;
 using System.Linq;
 using System.Collections.Generic;
@@ -419,7 +418,7 @@ namespace GrassHopperToAxisVM
                     gammaI = gammaI,
                     qx = qX,
                     qy = this.qFactorDifferent ? this.qY : this.qX,
-                    LocalSpectrum = this.localSpectrum ? ELongBoolean.B_TRUE : ELongBoolean.B_FALSE,
+                    LocalSpectrum = this.localSpectrum ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                     F0 = f0
                 };
                 return sp;
@@ -658,7 +657,7 @@ namespace GrassHopperToAxisVM
                 if (this.isVerticalSpectrum == true)
                 {
                     loadCases.SeismicSpectrumV(seismicGroupID, out spec);
-                    if (spec == null || spec.Disabled == ELongBoolean.B_TRUE) return false; // no vertical spectrum defined
+                    if (spec == null || spec.Disabled == ELongBoolean.lbTrue) return false; // no vertical spectrum defined
                 }
                 else
                 {
@@ -682,7 +681,7 @@ namespace GrassHopperToAxisVM
                 // The model's spectrum must be parametric exactly when this object has no X
                 // points. A point spectrum set against a parametric one, or the other way round,
                 // can never match.
-                Boolean paramTypeMatch = spec.Parametric == ELongBoolean.B_TRUE; 
+                Boolean paramTypeMatch = spec.Parametric == ELongBoolean.lbTrue; 
                 Boolean pointSpectrumTypeMatch = this.pointsX.Count == 0;
                 if (paramTypeMatch != pointSpectrumTypeMatch) return false;  // correct type is required
 
@@ -774,7 +773,7 @@ namespace GrassHopperToAxisVM
                             paramSpectrumDataEquals = paramSpectrumDataEquals && echu.qy.Equals(this.qFactorDifferent ? this.qY : this.qX);
                             // The model stores this flag as ELongBoolean. It is turned into a bool
                             // before comparing because the local field is a plain Boolean.
-                            paramSpectrumDataEquals = paramSpectrumDataEquals && (echu.LocalSpectrum == ELongBoolean.B_TRUE).Equals(this.localSpectrum);
+                            paramSpectrumDataEquals = paramSpectrumDataEquals && (echu.LocalSpectrum == ELongBoolean.lbTrue).Equals(this.localSpectrum);
                             paramSpectrumDataEquals = paramSpectrumDataEquals && echu.F0.Equals(this.f0);
                             break;
                         case ENationalDesignCode.ECNL:

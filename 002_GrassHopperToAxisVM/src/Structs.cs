@@ -1,4 +1,3 @@
-using default_namespace;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -111,7 +111,7 @@ namespace GrassHopperToAxisVM
                 sb.Append("Type: ").Append(this.loadDistrType).Append("\n");
                 // loadDistrType must be non-null here; a uniform load shows only the three
                 // intensities, any other type shows direction, points and per-point intensities.
-                if (this.loadDistrType.t == AxisVM.ELoadDistributionType.LDT_UNIFORM)
+                if (this.loadDistrType.t == AxisVM.ELoadDistributionType.LDT_CONSTANT)
                 {
                     sb.Append($"Intensities: X={this.int1}, Y={this.int2}, Z={this.int3}\n");
                 }

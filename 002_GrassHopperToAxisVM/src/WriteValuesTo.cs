@@ -62,10 +62,5 @@ namespace GrassHopperToAxisVM
             /// </summary>
             public override string ToString() => string.Format(string.Format("Nodes: {0} \nLines: {1} \nSurfaces: {2} \nMinMaxOnly: {3} \n", nodes, lines, surfaces, minMaxOnly));
         }
-
-        public partial class AxisAppData
-        {
-            public AxisVM.AxisVMApplication axApp;
-        }
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Concurrent;
 
 using Grasshopper.Kernel;
-using GrassHopperToAxisVM.CustomObjects;
+using CustomObjects;
 
 namespace GrassHopperToAxisVM
 {

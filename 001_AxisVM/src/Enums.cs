@@ -1,0 +1,1279 @@
+// Enums of the AxisVM type library (Interop.AxisVM) that 001's coclasses and the plug-in name.
+// Members are the names that callers use, one name for each value.
+namespace AxisVM
+{
+    public enum EAnalysisType
+    {
+        EAT_LinearStatic = 0,
+        EAT_NonLinear = 1,
+        EAT_Vibration = 2,
+        VIBRATION_2ND_ORDER = 3,
+        EAT_BUCKLING_ANALYSIS = 4,
+        eATSeismic = 5,
+        EAT_ModalPush = 6,
+        EAT_PushOver = 7,
+        EAT_TimeHistory_Linear = 8,
+        EAT_TimeHistory_PostBuckling = 9,
+        ALL = 10,
+        atVibrationToLoad = 11,
+        atSRSS = 12,
+        atLoadModel = 13,
+    }
+
+    public enum EArcAngleOrientation
+    {
+        ARC_ORIENTATION_NEGATIVE = 0,
+        ARC_ORIENTATION_POSITIVE = 1,
+        ARC_ORIENT_LOCALZ_NEGATIVE = 2,
+        ARC_ORIENT_LOCALZ_POSITIVE = 3,
+        aaoNegative = 4,
+        EAAO_CLOCK = 5,
+        EAAO_COUNTERCLOCK = 6,
+        aaoCCW = 7,
+        E3AO_TS_Forward = 8,
+        E3AO_TS_Reverse = 9,
+        AO_CLOCKWISE = 10,
+        AO_ANTICLOCKWISE = 11,
+    }
+
+    public enum EAutoExcentricityType
+    {
+        AUTO_ECC_MID_MID = 0,
+        AET_Custom = 1,
+        LINE = 2,
+        EAutoExcentricityType_Mid = 3,
+    }
+
+    public enum EAxis
+    {
+        A_X = 0,
+        A_Y = 1,
+        A_Z = 2,
+        A_XX = 3,
+        A_YY = 4,
+        A_ZZ = 5,
+    }
+
+    public enum EBeamRibDistributionType
+    {
+        Projected = 0,
+        LENGTH = 1,
+        ebrLength_Ratio_Relative = 2,
+        DT_TYPE_CONSTANT = 3,
+        BRDT_UNIFORM = 4,
+        EBRDT_FORCE = 5,
+        brConstant = 6,
+        BR_DT_CONSTANT_TYPE = 7,
+    }
+
+    public enum ECalculationUserInteraction
+    {
+        CU_NO_USER_INTERACTION = 0,
+        E_CUI_NO_INTERACTION = 1,
+        CALCULATION_USER_INTERACTION_PROGBAR_SHOW = 2,
+        cuiUserInteractionWithAutoCorrectNoShow = 3,
+    }
+
+    public enum ECombinationType
+    {
+        ECT_CQC = 0,
+        CT_Extreme = 1,
+        CT_ENVELOPE = 2,
+    }
+
+    public enum ECompositeInnerCSalign
+    {
+        COMPOSITE_INNER_CS_CENTER = 0,
+    }
+
+    public enum ECrossSectionDoubleUType
+    {
+        d2uClosed = 0,
+        d2uOpened = 1,
+    }
+
+    public enum ECrossSectionObjectiveOfOptimization
+    {
+        cocMinimumWeight = 0,
+    }
+
+    public enum ECrossSectionOptimizationType
+    {
+        POLC_CO_PREDEFINED_CROSS_SECTION = 0,
+        POLC_CO_PARAMETER_ANALYSIS = 1,
+        PredefinedShape = 2,
+    }
+
+    public enum ECrossSectionProcess
+    {
+        ECSP_NodesDefineAxes = 0,
+        ECSP_Rolled = 1,
+        ECSP_Welded = 2,
+        ECSP_ColdFormed = 3,
+        ROLLED_OR_COLD_FORMED = 4,
+        COLD_FORMED = 5,
+    }
+
+    public enum ECrossSectionShape
+    {
+    }
+
+    public enum ECrossSectionShapeEx
+    {
+        ICST_RSH = 0,
+        ICST_CHSH = 1,
+        ECSS_IFB_Asym = 2,
+        ECSS_SFB = 3,
+        ICST_DLC = 4,
+        ICST_WD = 5,
+        LIPCSECTYPEIDD_REVERSE_LAPPED_IDD = 6,
+        cxsSteelChannel = 7,
+        TrapezoidalDuctTubeWith2CorrugatedWeb = 8,
+        TrapezoidalDuctTubeWith3CorrugatedWeb = 9,
+        IshapedRectJoint = 10,
+        CylinderEx = 11,
+        TrapezisheetOpen = 12,
+        TrapezisheetClosed = 13,
+        TrapezisheetOpenClosed = 14,
+        COMPOSITE_2IX = 15,
+        COMPOSITE_BOX = 16,
+        COMPOSITE_ROUND = 17,
+        COMPOSITE_PIPE = 18,
+        COMPOSITE_QUAD = 19,
+        ASYM_I = 20,
+        BOX = 21,
+        C = 22,
+        O = 23,
+        CIRCLE_HOLLOW = 24,
+        cssDoubleI = 25,
+        cssDoubleIBox = 26,
+        cssDoubleL = 27,
+        cssDoubleLflange = 28,
+        cssDoubleU = 29,
+        cssDoubleUopened = 30,
+        cssHaunchedI = 31,
+        cssI = 32,
+        ECSS_L = 33,
+        ECSS_Pipe = 34,
+        ECSS_Rect = 35,
+        ECSS_RectHollow = 36,
+        ECSS_RectHollowRounded = 37,
+        ECSS_RegularPolygon = 38,
+        ECSS_T = 39,
+        ICST_2I = 40,
+        ECSS_TTopHaunched = 41,
+        ECSS_TWallHaunched = 42,
+        ECSS_Trapezoid = 43,
+        ECSS_UShape = 44,
+        ECSS_WedgedI = 45,
+        ECSS_ZSection = 46,
+        cseCUSTOM = 47,
+        cseUSER_DEFINED = 48,
+    }
+
+    public enum EDegreeOfFreedom
+    {
+        DOF_NOT_RELEVANT = 0,
+        eDegreeOfFreedom_LX = 1,
+        eDegreeOfFreedom_LY = 2,
+        eDegreeOfFreedom_LZ = 4,
+        DOF_PLATEXY = 8,
+        DOF_PLATEXZ = 16,
+        DOF_PLATEYZ = 32,
+        EDOF_ALL = 127,
+    }
+
+    public enum EDesignApproach
+    {
+        EDA_ALLOWABLE_STRESS = 0,
+        S_DA_Elastic = 1,
+        DA_Elastic = 2,
+    }
+
+    public enum EDistributionType
+    {
+        EDT_Uniform = 0,
+        DY_GLOBAL = 1,
+        eDISTRIBUTION_TYPE_Global = 2,
+        DT_LOCAL = 3,
+    }
+
+    public enum EDomainCompRibEccType
+    {
+        EDCREC_Compound = 1,
+    }
+
+    public enum EDomainExcentricityType
+    {
+        EDET_Automatic = 0,
+        DEXT_NONE = 1,
+        DET_XYZ = 2,
+        DEXC_CONSTANT = 3,
+        DEXC_UNIFIED = 4,
+        DET_Bidirectional = 5,
+        DET_Unidirectional = 6,
+        DET_NotDefined = 7,
+        DET_RibDomain = 8,
+        DET_SameDomains = 9,
+        _UNKNOWN = 10,
+        AREA_XY = 11,
+        DomainExcentricityUndefined = 12,
+        E_DOMEXCT_0 = 13,
+    }
+
+    public enum EDomainVariableThicknessType
+    {
+        EDVTT_WeightedAverage = 0,
+        DVTT_LINEAR = 1,
+        DVTT_BILINEAR = 2,
+        DVTT_QUADRATIC = 3,
+        DVTT_NONE = 4,
+        DVTT_OneWay = 5,
+        DVTT_TwoWay = 6,
+        _UNKNOWN = 7,
+        _3POINTS = 8,
+        DVTT_Triangular = 9,
+        DVTT_Constant = 10,
+        DomainVariableThicknessUndefined = 11,
+        DomainVariableThicknessType3 = 12,
+        DVTT_LinearThreePoints = 13,
+        VTT_LINEAR_3_POINT = 14,
+        E_DVTT_CONST = 15,
+        E_DVTT_SURFACE = 16,
+    }
+
+    public enum EFlatRoofEdgeType
+    {
+        FlatRoofEdgeType_OldSigned = 0,
+        RES_NONE = 1,
+        RES_SHARP = 2,
+    }
+
+    public enum EGapLineSubType
+    {
+        GAP_NORMAL = 0,
+    }
+
+    public enum EGapType
+    {
+        EGT_GapOnly = 0,
+    }
+
+    public enum EGroupCombinationType
+    {
+        EGCT_LargestValue = 0,
+    }
+
+    public enum EHollowHoleType
+    {
+        htRELIEF = 0,
+        EHHT_Use = 1,
+        EHHTCircle = 2,
+        EHHTRectangle = 3,
+        HH_DIAMETER = 4,
+        HS_CIRCULAR = 5,
+        HS_RECTANGULAR = 6,
+    }
+
+    public enum EItemStageChange
+    {
+    }
+
+    public enum ELEEccAlignementPoint
+    {
+        ELEEAP_BottomLeft = 0,
+        ELEECC_None = 1,
+    }
+
+    public enum ELEEccType
+    {
+        ELEET_AlignmentPoint = 0,
+        ELEET_Group = 1,
+        ELEET_Auto = 2,
+        ELEET_Custom = 3,
+        ELEET_Ref = 4,
+        MIDDLE = 5,
+        ELET_RIB_DOMAIN = 6,
+        EccentricityType_Rib = 7,
+        USER = 8,
+        REF_LINE = 9,
+        EccentricityType_CustomOffset = 10,
+    }
+
+    public enum ELargeRoofModeSIA
+    {
+        LRM_NATIONAL_CLAUSE = 0,
+        LRM_NATIONAL_CLAUSE_IGNORED = 1,
+        LRM_CUSTOM_MAX_SIZE = 2,
+        LRM_SIZE_FORMULA = 3,
+        LR_Custom = 4,
+        LR_Model = 5,
+        ELRMS_AUTO = 6,
+        smCustomSize = 7,
+        smMaxSize3m2zk = 8,
+    }
+
+    public enum ELine2dType
+    {
+        l2dtLINE = 0,
+    }
+
+    public enum ELine3dType
+    {
+        l3dtLine = 0,
+        l3dLINE = 1,
+        l3dARC = 2,
+        ELI3T_ARC = 3,
+        L3D_BEGIN = 4,
+        L3D_LINE = 5,
+        I3LT_Linear = 6,
+        LT_CIRCULAR = 7,
+    }
+
+    public enum ELineGeomType
+    {
+        lgtStraightLine = 0,
+        lgtCircleArc = 1,
+    }
+
+    public enum ELineNonLinearity
+    {
+        lnlTensionAndCompression = 0,
+        ELNLT_UNDEFINED = 1,
+    }
+
+    public enum ELineStiffnessReduction
+    {
+    }
+
+    public enum ELineSupportType
+    {
+        LST_NORMAL = 0,
+        LST_PASTERNAK_BEAM = 1,
+        LST_PASTERNAK_RIB = 2,
+        LST_EDGE_GLOB = 3,
+        LST_REFERENCE = 4,
+        ELASTIC_FOUNDATION_BEAM = 5,
+        ELASTIC_FOUNDATION_RIB = 6,
+        ELASTIC_FOUNDATION_GLOBAL_EDGE = 7,
+        ELASTIC_FOUNDATION_REFERENCE = 8,
+    }
+
+    public enum ELineTrussType
+    {
+        LINETRUSS_BIDIRECTIONAL = 0,
+    }
+
+    public enum ELineType
+    {
+        LT_TRUSS = 0,
+        LT_BEAM = 1,
+        LT_RIB = 2,
+        LT_CABLE = 3,
+        LT_SPRING = 4,
+        LT_GAP = 5,
+        LT_RIGIDLINK = 6,
+        LT_SIMPLELINE = 7,
+        LT_NN_LINK = 8,
+        LT_LL_LINK = 9,
+        LINETYPE_LINK = 10,
+        LT_NONTENSILE = 11,
+        LT_FLEXIBLELINK = 12,
+        LT_HINGE_RELATIVE = 13,
+        LINETYPE_ELASTIC_LINK = 14,
+        LINETYPE_GENERAL_LINK = 15,
+        ELINE_BARRIER = 16,
+        ELINE_EDGE = 17,
+        ELINE_OPENING = 18,
+        LT_CONTINUOUS = 19,
+        LT_TENSILE = 20,
+        LT_ARC = 21,
+        LT_FICTIVE = 22,
+        SCISSORS = 23,
+        AXIS_LINE_FRICTION = 24,
+        AXIS_LINE_KELVIN = 25,
+        AXIS_LINE_SPIRAL = 26,
+        AXIS_LINE_FRICTION_PENDULUM = 27,
+        AXIS_LINE_SPLINE = 28,
+        TLL_LOADLINE = 29,
+        TLL_CIRCLE = 30,
+        TLL_MEASURE = 31,
+        TLL_MASSLINE = 32,
+        Line_3NodesBeam = 33,
+        Line_4NodesBeam = 34,
+        LT_NONE_NODE = 35,
+        ELineType_EdgeBeam = 36,
+        elt_MultiPointLoad = 37,
+        elt_Coupling = 38,
+        LineTypeRelWall = 39,
+        LT_Centric = 40,
+        LT_Excentric = 41,
+        LT_NoOffset = 42,
+        eLTShellEdge = 43,
+        HINGED_LINK = 44,
+        LineContinuous = 45,
+        LineHinge = 46,
+        LineSecondarySection = 47,
+    }
+
+    public enum ELinkElementType
+    {
+        leLL = 0,
+        leNN = 1,
+        LE_LINE_LINE = 2,
+    }
+
+    public enum ELoadCaseType
+    {
+        PF = 0,
+        eLCTSeismic = 1,
+        LC_TYPE_SEISMIC = 2,
+        LC_TYPE_VIBRATION = 3,
+        LC_TYPE_DYNAMIC = 4,
+        LC_TYPE_MANUAL_PRESTRESS = 5,
+        LC_TYPE_FIRE = 6,
+        LC_TYPE_CFD = 7,
+        LC_TYPE_SELF_WEIGHT = 8,
+        LC_TYPE_INFLUENCE = 9,
+        LC_TYPE_MOVING = 10,
+        LCT_IL = 11,
+        lctSeismic = 12,
+        LCV_DYNAMIC = 13,
+        LCV_SEISMIC_MANUAL = 14,
+        LCV_PRESTRESS_MANUAL = 15,
+        LCV_FIRE = 16,
+        LCV_CFD = 17,
+        LCV_SELF_WEIGHT = 18,
+        LCV_IMPORTED = 19,
+        LC_DEAD = 20,
+        LC_USER = 21,
+        lctInfluenceLine = 22,
+        LCT_INFLUENCE = 23,
+    }
+
+    public enum ELoadCoordinateSystem
+    {
+    }
+
+    public enum ELoadCoordinateSystem_V161
+    {
+    }
+
+    public enum ELoadCoordinateSystem_V17
+    {
+    }
+
+    public enum ELoadDistributionType
+    {
+        LDT_CONSTANT = 0,
+        LDT_LINEAR = 1,
+        POLY_AREA_LOAD = 2,
+    }
+
+    public enum ELoadGroupType
+    {
+        LGT_LOADING_DIAGRAM_ON = 0,
+        LGT_MOVING = 1,
+        LGT_COMB_ENVELOPE = 2,
+        LGT_COMB_LCASE = 3,
+        LGT_WIND = 4,
+        LGT_SNOW = 5,
+        LG_TYPE_POST_PROCESSING = 6,
+        LG_TYPE_FIRE = 7,
+        LG_TYPE_CFD = 8,
+        LG_TYPE_BUCKLING_MODE = 9,
+        LG_TYPE_CASE_COMBINATION = 10,
+        LG_TYPE_MOVING = 11,
+    }
+
+    public enum ELoadPanelContourType
+    {
+        LDS_CONTOUR_AUTO = 0,
+        LPCT_USER_INPUT_POLY_CONTOUR = 1,
+        lpcOuterEdge = 2,
+    }
+
+    public enum ELoadPanelEdgeType
+    {
+        lpUndefined = 0,
+        E_LPET_FREEEDGE = 1,
+        E_LPET_PARAPET = 2,
+        E_LPET_CANOPYREF = 3,
+        E_LPET_AIRFOIL = 4,
+        E_LPET_AIRCONE = 5,
+        LPET_STANDARD = 6,
+        LPET_GREY_FACE = 7,
+        LPET_GREY_FACE_FULL_CONTOUR = 8,
+        unknown = 9,
+        FREE = 10,
+        ARC = 11,
+        EPET_NORMAL = 12,
+        EPET_SIMPLY_SUPPORTED = 13,
+        EPET_SIMPLY_SUPPORTED_INCLINED = 14,
+        LDET_NONE = 15,
+        LDET_INACTIVE = 16,
+        LDET_BAY_CUTTED = 17,
+    }
+
+    public enum ELoadPositionType
+    {
+        lptMainAxis = 0,
+    }
+
+    public enum ELoadType
+    {
+        ML_CONCENTRATED = 0,
+        ML_DISTRIBUTED = 1,
+        ltConcentratedLoad = 2,
+        ltDistributedLoad = 3,
+    }
+
+    public enum ELongBoolean
+    {
+        lbFalse = 0,
+        lbTrue = 1,
+    }
+
+    public enum EMassControl
+    {
+        MC_CONCENTRATED = 0,
+        MC_FROM_LOADS = 1,
+        EMassControl_Masses = 2,
+    }
+
+    public enum EMassMatrixType
+    {
+        CMT_CONSISTENT = 0,
+        CMT_LUMPED = 1,
+    }
+
+    public enum EMassesTakenIntoAccount
+    {
+        eMTIAAboveHeight = 0,
+        eMTIAAboveLevel = 1,
+        eMTIAAll = 2,
+        GMTIA_All = 3,
+        EMassesTakenIntoAccount_AboveHeight = 4,
+        EMassesTakenIntoAccount_AboveStoreyLevel = 5,
+        GMTIA_ZHeightAbove = 6,
+        GMTIA_StoreyLevelsAbove = 7,
+        ABOVE_HEIGHT = 8,
+        ABOVE_STORY = 9,
+    }
+
+    public enum EMaterialType
+    {
+        mtConcrete = 0,
+        mtTimber = 1,
+        mtSteel = 2,
+        mtAluminium = 3,
+        mtOther = 4,
+        mtBrick = 5,
+        EMaterialType_Orthotropic = 6,
+        mtNone = 7,
+        mtSteelZ = 8,
+    }
+
+    public enum EMcrMethod
+    {
+        Mcr_Simple = 0,
+        Mcr_AutoSimple = 1,
+        Mcr_User = 2,
+        Mcr_SimpleLS = 3,
+        Mcr_Advanced = 4,
+        EMCR_AutomaticOneTwoTwentyNine = 5,
+        S_MCR_User = 6,
+        S_MCR_AutoLS = 7,
+        S_MCR_UniformBM = 8,
+        S_MCR_Hildidch = 9,
+        S_MCR_ByUserAllow = 10,
+    }
+
+    public enum EMemberLocX
+    {
+    }
+
+    public enum EMemberLocXOrientation
+    {
+        MLXO_START_TO_END = 0,
+        MLXO_LINE = 1,
+        MLXO_NODE_I = 2,
+        MEMBERLOC_EDGE1_POINT1 = 3,
+        LocXOrientationYAxis = 4,
+        emlxGlobalY = 5,
+    }
+
+    public enum EMemberMeshType
+    {
+        mmtNotSubdividedOrApproximal = 0,
+        EMMT_Automatic = 1,
+        mmtAxisIntersectionOrApproximal = 2,
+        mmtNumberOfElement = 3,
+        mmtCurveResolution = 4,
+        M_NumSegments = 5,
+    }
+
+    public enum EMeshGeometryType
+    {
+        mgtTriangle = 0,
+        mgtQuad = 1,
+        mgtMixed = 2,
+    }
+
+    public enum EMeshType
+    {
+        mtUniform = 0,
+        mtAdaptive = 1,
+    }
+
+    public enum EMessageDialogButton
+    {
+        mdlButtonYes = 1,
+        mdlButtonNo = 2,
+        mdlButtonCancel = 4,
+    }
+
+    public enum EMessageDialogType
+    {
+        mdlTypeWarning = 0,
+        MD_CONFIRMATION = 1,
+    }
+
+    public enum EModalCombType
+    {
+        mctAuto = 0,
+        mctSRSS = 1,
+        mctCQC = 2,
+    }
+
+    public enum EMovingLoadType
+    {
+    }
+
+    public enum ENationalDesignCode
+    {
+        National01 = 0,
+        EC = 1,
+        ITA = 2,
+        SIA = 3,
+        ECHU = 4,
+        ECNL = 5,
+        ASCE = 6,
+        EURODE = 7,
+        IBC = 8,
+        CH = 9,
+        RO = 10,
+        NO = 11,
+        ENDC_SIA_26x = 12,
+        ENDC_EN = 13,
+        ENDC_NTC08 = 14,
+        ndcAlu = 15,
+        ndcFinn = 16,
+        ndcFrench = 17,
+        ndcSlovenia = 18,
+        ndcTimber = 19,
+        ndcKSZ = 20,
+        NDC_EN_1991_1_3_2003_SBA = 21,
+        NDC_EN_1991_1_3_2003_STR_A = 22,
+        NDC_Indian_IS_875_1987 = 23,
+        NDC_CP5_2012_NP = 24,
+        NDC_NTA_8800_2012_NSL = 25,
+        NDC_SIA_261_2003 = 26,
+        ENDC_EC_EN = 27,
+        NATIONAL_DESIGN_CODE_USER = 28,
+        EUR_2005 = 29,
+        NOR_2010 = 30,
+        GRE_1993 = 31,
+        SK_2011 = 32,
+        POL_2002 = 33,
+        CSN_2006 = 34,
+        ECN_EUROCODE_NA = 35,
+        ECN_EN1998_1_NA = 36,
+        ECN_EUROCODE = 37,
+        ECN_ROYALDECREE_99_2005 = 38,
+        ENC_RO_P100_1_2006 = 39,
+        ENC_NO_NS3491_12 = 40,
+        EPO_SIA_261 = 41,
+    }
+
+    public enum ENodalSupportType
+    {
+        ENST_General = 0,
+        NODALSUPPORT_BEAM_RELATIVE = 1,
+        NODALSUPPORT_EDGE_RELATIVE = 2,
+        NODALSUPPORT_SEISMIC_ISOLATOR = 3,
+        NODALSUPPORT_EDGE_REFERENCE = 4,
+        NODALSUPPORT_TRIEDER_RELATIVE = 5,
+        NST_ISOLATOR = 6,
+    }
+
+    public enum EPartControl
+    {
+        PartControlNone = 0,
+        EPARTCTRL_MOVEPARTS = 1,
+        EPARTCTRL_DELETESUBFOLDERS = 2,
+        PC_ALLITEMS = 3,
+    }
+
+    public enum EPartItemType
+    {
+        epitpoint = 0,
+        epitline = 1,
+        epitmeshsurface = 2,
+        epitdomain = 3,
+        IT_POINT = 4,
+        IT_LINE = 5,
+        IT_SURFACE = 6,
+        IT_SOLID = 7,
+        PIT_DOMAIN = 8,
+    }
+
+    public enum EPointCSDirection
+    {
+    }
+
+    public enum EReferenceType
+    {
+        RT_NONE = 0,
+        ERT_Local = 1,
+        ERT_ZID = 2,
+        RFT_ALL = 3,
+        CYLIND = 4,
+        P1_P1P2 = 5,
+        P1_P2 = 6,
+        P3 = 7,
+        P1 = 8,
+        COORDINATESYSTEM_GLOBAL = 9,
+        REFERENCE_TYPE_MEMBER = 10,
+        REFERENCE_TYPE_POINT = 11,
+        RT_ANGLE = 12,
+        REF_PT = 13,
+        RT_AXIS = 14,
+        RT_PLANE = 15,
+        REF_VEC = 16,
+        RT_GLOBAL_CS = 17,
+        RT_POINT = 18,
+        RT_VECTOR = 19,
+        RT_DEFBETA = 20,
+        RT_NEW = 21,
+        RT_OLD_XZ = 22,
+        RT_DIRECTION = 23,
+        RFT_BETA = 24,
+        REF_CARTESIAN = 25,
+        RE_UNKNOWN = 26,
+    }
+
+    public enum EReleasePosType
+    {
+        RPT_Ratio = 0,
+        RPT_Auto = 1,
+        RELPOS_index_I = 2,
+    }
+
+    public enum EReleaseType
+    {
+        ERT_NORELEASE = 0,
+        ERT_HINGED = 1,
+        ERT_RIGID = 2,
+        ERT_SEMIRIGID = 3,
+        RT_FIXED = 4,
+        RELT_Function = 5,
+        E_RT_ELASTIC = 6,
+    }
+
+    public enum ERoofFrictionEffect
+    {
+        RoofFrictionEffect_Disregard = 0,
+        RFE_CUSTOM = 1,
+        RFE_USER_DEFINED = 2,
+    }
+
+    public enum ERoofInternalPressure
+    {
+        RoofInternalPressure_AgainstEdge = 0,
+        RIP_INTERNALCOEFFICIENTS = 1,
+        RIP_OPENING = 2,
+        RIP_UNDEFINED = 3,
+        RIP_MU_ViaInputForXandRoof = 4,
+        RIP_CPI_ViaInput = 5,
+        INDEPENDENT_FORMULA = 6,
+        CUSTOM_VALUES = 7,
+        ERIP_COMPONENT_MUNDEPENDENT = 8,
+        ERIP_TOTAL_CPIDEPENDENT = 9,
+        rfpMappedCoeffs = 10,
+        rfpDefinedCoeffs = 11,
+        RIP_MU = 12,
+        RIP_CPE = 13,
+    }
+
+    public enum ERoofMultiSpanDir
+    {
+        rmdX = 0,
+        rmdY = 1,
+        MD_7_2_1 = 2,
+        MD_7_3_8 = 3,
+        ROOF_MULTI_SPAN_DIR_X = 4,
+        ROOF_MULTI_SPAN_DIR_Y = 5,
+    }
+
+    public enum ERoofMultiSpanPos
+    {
+        RoofMultiSpanPos_Left = 0,
+    }
+
+    public enum ERoofType
+    {
+        rtMonoPitch = 0,
+    }
+
+    public enum ERunningMode
+    {
+        rmConstruction = 0,
+    }
+
+    public enum ESIASLSFuncCheckMode
+    {
+        tdsiaFFCM_LimitCamberRelative = 0,
+        ESIASLSFCMNull = 1,
+        ESIASLSFCMCreep = 2,
+    }
+
+    public enum ESeismicCombType
+    {
+        sctQuadratic = 0,
+        sctMax = 1,
+        sctAuto = 2,
+    }
+
+    public enum ESeismicLimitState
+    {
+        SeismicLimitState_ULS = 0,
+    }
+
+    public enum ESelectMode
+    {
+        SM_Add = 0,
+        SM_Remove = 1,
+    }
+
+    public enum ESolutionControl
+    {
+        SolutionControl_Default = 0,
+        SCAutomatic = 1,
+        SCFixedNodeDisplacement = 2,
+        SCIncrementalNodeDisplacement = 3,
+        eSCDisplacement = 4,
+        eSCForce = 5,
+        ForceControlled = 6,
+        DisplacementControlled = 7,
+    }
+
+    public enum ESpringDirection
+    {
+        ESD_Screen = 0,
+        ESD_GLOBAL = 1,
+        ESD_SEISMIC_ISOLATOR = 2,
+        SPRING_UX = 3,
+        SD_USER = 4,
+        SPRING_DIRECTION_XYZ_XXYYZZ = 5,
+    }
+
+    public enum ESpringParDOFType
+    {
+        ESPDT_Equal = 0,
+        PAR_WRPU_K = 1,
+        eSpringDOFTT = 2,
+        SPRPRM_TRANSLATIONAL = 3,
+        SPRPRM_ROTATIONAL = 4,
+        SPRPRM_WARPING = 5,
+        eSpringDOFTrans = 6,
+        eSpringDOFRotDeg = 7,
+        eSpringDOFRotWarp = 8,
+    }
+
+    public enum ESpringParDampingType
+    {
+        ESPCDT_Undamped = 0,
+    }
+
+    public enum ESpringParHardeningRule
+    {
+        ESPHR_Isotropic = 0,
+    }
+
+    public enum ESpringParIsolatorType
+    {
+        ESPIT_NotDefined = 0,
+        ESPIT_ELASTOMER = 1,
+        ESPIT_FRICTION = 2,
+        ESPIT_FRICTIONPENDULUM = 3,
+        eSpringRUBBER = 4,
+        eSpringSLIDER = 5,
+        eSpringCUSTOM = 6,
+        SIS_COIL = 7,
+        SIS_LEAD = 8,
+        SIS_ELASTOMERIC = 9,
+        S_UNIDIRECTIONAL = 10,
+        S_SPHERICAL = 11,
+        SPIT_LRB = 12,
+        SPIT_FP = 13,
+        SPIT_ERP = 14,
+        ESP_ELASTOPLASTIC = 15,
+        ESP_FRICTIONAL = 16,
+    }
+
+    public enum ESpringParMatrixType
+    {
+        ESPMT_StiffnessMatrix = 0,
+    }
+
+    public enum ESpringParNLDefType
+    {
+        eSpringPNL_FUNC = 0,
+        ESPDT_Symmetrical = 1,
+        eSpringPNL_PAR = 2,
+        PN_CURVE = 3,
+        S_NLD_FUNCTIONPOINTS = 4,
+        SPHYST_YIELD_FUNCTION = 5,
+        ESPNNT_TabularReaction = 6,
+        ESP_FUNCTION = 7,
+    }
+
+    public enum ESpringParNNType
+    {
+        ESPNT_OnlyPositive = 0,
+        SpringParLinearTensionCompression = 1,
+        SPNNT_NONE = 2,
+        PAR_UNKNOWN = 3,
+        eSpringNL = 4,
+        eSpringLIN = 5,
+        eSpringNLP = 6,
+        SPNN_LINEAR = 7,
+        ESPNN_NONLINEAR_ELASTIC = 8,
+        ESPNN_BILINEAR_HYSTERETIC = 9,
+        S_NN_Type_APPROX_L = 10,
+        S_NN_Type_NON_L_FUNC_BY_STRESS = 11,
+        S_NN_Type_NON_L_FUNC_BY_STRESS_HARDENING = 12,
+        SPNN_NONLINEAR = 13,
+        SPNN_PLASTIC = 14,
+        ESPNNT_ElasticNonlinear = 15,
+        ESPNNT_ElastoPlasticSimplified = 16,
+        ESP_HYSTERETIC = 17,
+    }
+
+    public enum ESpringParNonLinearity
+    {
+        eSpringPNL_COMPR = 0,
+        ESPNL_Structural = 1,
+    }
+
+    public enum ESpringParType
+    {
+        SPT_LINEAR = 0,
+        SPT_ISOLATOR = 1,
+        SPT_WARPING = 2,
+        SPT_NONLINNODAL = 3,
+        SPT_NORMAL = 4,
+        SPT_SEISMIC_ISOLATOR = 5,
+        SPT_PROBABILISTIC = 6,
+        SPT_SPRING = 7,
+        SPT_MULTILINEAR = 8,
+        SpringParLinear = 9,
+        SpringParIsolator = 10,
+        SpringParFriction = 11,
+        SpringParSeismicKern = 12,
+        eSpringISOL = 13,
+        PAR_LINK = 14,
+        eSpringUSER = 15,
+        ESPT_NODAL = 16,
+        ESPT_GENERALIZED = 17,
+        S_T_NN = 18,
+        S_T_ISOLATOR = 19,
+        S_T_TMD = 20,
+        ESPT_NONLINEARITY = 21,
+        ESPT_USER_DEFINED = 22,
+        ESP_GENERAL = 23,
+        ESP_CONTACT = 24,
+    }
+
+    public enum ESteelBucklingCurves
+    {
+        BC_Cold_a0 = 0,
+    }
+
+    public enum ESteelBucklingLengthMode
+    {
+        ESBLM_GeometricLength = 0,
+        S_BLM_Auto = 1,
+        SB_CALCULATED = 2,
+        SB_CUSTOM = 3,
+        S_BL_Auto = 4,
+        SBLM_YBUCKLING = 5,
+        SBLM_ABSOLUTELENGTH = 6,
+    }
+
+    public enum ESteelCantileverFixedEnd
+    {
+        ESCFE_JoinedEnd = 0,
+    }
+
+    public enum ESteelFireParBetaMethod
+    {
+        BM_FORMULA = 0,
+        BM_USER_DEFINED = 1,
+        SFPBC_ANALYZED = 2,
+        SFPBC_PRESCRIBED = 3,
+    }
+
+    public enum ESteelLTBucklingCurves
+    {
+        LTBC_Cold_a0 = 0,
+    }
+
+    public enum ESteelLateralSupports
+    {
+        ESLS_Automatic = 0,
+        LS_UserDefManual = 1,
+        S_LS_AutoFromDiagram = 2,
+    }
+
+    public enum ESteelLoadPosition
+    {
+        slpBottom = 0,
+        S_LP_Custom = 1,
+        S_LP_Actual = 2,
+    }
+
+    public enum ESteelSLSEMethod
+    {
+        SteelSLSE_No = 0,
+        ESSEM_AxisZredux = 1,
+        SteelSLSE_Both = 2,
+        ESteelSLSEM_Conservative = 3,
+        ESteelSLSEM_Curved = 4,
+        S_SL_QUADRATIC = 5,
+        S_SL_QUADRATIC_WITH_FINAL_SERVICE_SITUATION = 6,
+    }
+
+    public enum ESteelSLSHMethod
+    {
+        ESSHM_Merchant = 0,
+        SteelSLSH_CustomValue = 1,
+    }
+
+    public enum ESteelSLSLMethod
+    {
+        ESSLM_Lamb = 0,
+        SteelSLSL_Custom = 1,
+        ESteelSLSLM_CustomLength = 2,
+        slsLDesignMember = 3,
+        slsLCustom = 4,
+        slsLDynamic = 5,
+        S_LL_CUSTOM = 6,
+    }
+
+    public enum ESteelSLSPreCamberCurve
+    {
+        SSPC_QUADRATIC = 0,
+        SSPC_SINUSOIDAL = 1,
+        SSPC_SINUS = 2,
+    }
+
+    public enum EStiffeners
+    {
+        S_FALSE = 0,
+        S_TRUE = 1,
+        STF_NONE = 2,
+        STF_TRANSV = 3,
+    }
+
+    public enum EStructureMode
+    {
+        smRealStructure = 0,
+    }
+
+    public enum ESubsoilClass
+    {
+    }
+
+    public enum ESurfaceDomainDistributionType
+    {
+        SDDT_UNIFORM = 0,
+        SDDT_PROJECTED = 1,
+        ESDT_MESH = 2,
+    }
+
+    public enum ESurfaceType
+    {
+        ST_MEMBRANE = 0,
+        ST_MembraneStress = 1,
+        ST_MembraneStrain = 2,
+        ST_PLATE = 3,
+        ST_SHELL = 4,
+        ESTConst = 5,
+        ESTNotUsed = 6,
+        ESTVar = 7,
+        ST_R_CONTINOUS_SUPP = 8,
+        ST_Unknown = 9,
+        ST_Hole = 10,
+        ST_Wall = 11,
+        ESurfaceType_Slab = 12,
+        ST_Stiff = 13,
+        Universal = 14,
+    }
+
+    public enum ESurfaceVertexType
+    {
+        svStart = 0,
+        svCenterPoint = 1,
+        svContourPoint = 2,
+        svtEdgeCenter = 3,
+        svtCenter = 4,
+        svtCorner = 5,
+        svtCenterNode = 6,
+        svtCornerNode = 7,
+        SVT_SURFACE = 8,
+        svtContour = 9,
+        xslvtInside = 10,
+        xslvtEdge = 11,
+    }
+
+    public enum ESystem
+    {
+        S_REFERENCE = 0,
+        S_GLOBAL = 1,
+        S_LOCAL = 2,
+        S_GLOBAL_MEMBER = 3,
+        E_LCS_OBJ = 4,
+        E_CS_ALLOCATABLE = 5,
+        I_E_GLOBAL_LOCAL = 6,
+    }
+
+    public enum ETerrainCategory
+    {
+    }
+
+    public enum ETimberGrain
+    {
+        grainSawn = 0,
+    }
+
+    public enum ETimberSLSDesignCreepMode
+    {
+        tserQuasi_Permanent = 0,
+        ETimberSLSCrM_User = 1,
+    }
+
+    public enum ETimberType
+    {
+        ttBuildup = 0,
+        ttTimberLong = 1,
+    }
+
+    public enum ETopographicCategory
+    {
+    }
+
+    public enum EVBDomainsDuplicateMode
+    {
+    }
+
+    public enum EVariabilityType
+    {
+    }
+
+    public enum EVibrationType
+    {
+        vtFirstOrder = 0,
+        vtSecondOrder = 1,
+        eVTIndependent = 2,
+        eVTShapeDependent = 3,
+    }
+
+    public enum EVirtualBeamType
+    {
+    }
+
+    public enum EWindStructureRoofType
+    {
+        wsrtFlat = 0,
+        wsrtFlatRoof = 1,
+        wsrtMonoPitchRoof = 2,
+        wsrtMonoPitchPlus = 3,
+        wsrtMonoPitchPlusVertWall = 4,
+        wsrtDualSlopeRoof = 5,
+        wsrtCylindricalExt = 6,
+        wsrtOpenStructureADF = 7,
+        wsrtMeastedRoof = 8,
+        wsrtTroughedRoof = 9,
+        wsrtScaffoldingCanopy = 10,
+        CANOPY_DUOPITCH = 11,
+        CANOPY_MONOPITCH = 12,
+        WST_CANOPY = 13,
+        WST_FREESTANDINGWALL = 14,
+        WSRT_ReversePitchRoof = 15,
+        WSRT_DuopitchRoof = 16,
+        WSRT_TripitchRoof = 17,
+        WSRT_FlatRoofSharpEdge = 18,
+        WSRT_Other = 19,
+        WSRT_UnClosedSpecialRoofs = 20,
+        WSRT_MultiSpanRoof = 21,
+        WSRT_SawtoothRoof = 22,
+        WSRT_RoofWithParapet = 23,
+        DUAL_PITCH_SHIFTED = 24,
+        DUAL_PITCH_SIMETRIC = 25,
+        FLAT_ROOF = 26,
+        MONOPITCH_NEG_SLOPE = 27,
+        CYLINDRICAL_AXIS_PARALLEL = 28,
+        CYLINDRICAL_AXIS_VERTICAL = 29,
+        FREE_STRUCTURE = 30,
+        EWSRT_MONO = 31,
+        EWSRT_DUAL = 32,
+        EWSRT_MONO_TILTED = 33,
+        EWSRT_DUAL_TILTED = 34,
+        EWSRT_ARBITRARY_SLOPING = 35,
+        EWSRT_FREESTANDING = 36,
+        EWSRT_DOUBLE_SKIN_CANOPY = 37,
+        EWSRT_WALL_BLOCKAGE = 38,
+        EWSRT_GRID = 39,
+        RT_FLAT_LOWINGEDROOF = 40,
+        RT_SINGLE = 41,
+        RT_DOUBLE = 42,
+        RT_WALLED_TOWER = 43,
+        RT_PORTAL = 44,
+        RT_FREEROOF = 45,
+        RT_FREESTANDING_WALLS_LENGTH = 46,
+        RT_OPEN_LOWINGEDROOF = 47,
+        RT_OPENROOF_WALLS = 48,
+        RT_FRAME = 49,
+    }
+
+    public enum EXLAMServiceClass
+    {
+        EXLAM_SC1 = 0,
+        EXLAMServiceClass_Class2 = 1,
+        xsc_1 = 2,
+    }
+
+    public enum EXLAMTopLayerDirection
+    {
+        EXLAM_TLD_NONE = 0,
+    }
+
+    public enum EXYDirection
+    {
+        XYD_X = 0,
+        XY_Y = 1,
+    }
+
+    /// <summary>
+    /// Button flags for IAxisVMApplication.MessageDlg, combined with |; the same bits as the
+    /// EMessageDialogButton members that the dialog returns.
+    /// </summary>
+    public static class Constants
+    {
+        public const uint I3MESSDLG_Yes = (uint)EMessageDialogButton.mdlButtonYes;
+        public const uint I3MESSDLG_No = (uint)EMessageDialogButton.mdlButtonNo;
+        public const uint I3MESSDLG_Cancel = (uint)EMessageDialogButton.mdlButtonCancel;
+    }
+}

@@ -1,0 +1,142 @@
+// Stand-in for the AxisVM application (a COM server that cannot run here): the lines of a model and the members made of them.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace AxisVM.Standin
+{
+    /// <summary>Each line is an item whose Args[0] is its RLineData (end nodes and geometry).</summary>
+    public partial class StandinLines
+    {
+        public RLineData DataOf(int index) => StdItemAt(index)?.Args?[0] is RLineData d ? d : default(RLineData);
+
+        public override int Add(int StartNode, int EndNode, ELineGeomType GeomType, ref RLineGeomData GeomData)
+            => StdAdd("Add", new RLineData { NodeId1 = StartNode, NodeId2 = EndNode, GeomType = GeomType }, GeomData);
+
+        public override int BulkAdd(Array LineData, ref Array LineIds)
+        {
+            LineIds = StdBulkAdd("BulkAdd", LineData);
+            return LineIds.Length;
+        }
+
+        public override int IndexOf(int StartNode, int EndNode) => IndexOf2(StartNode, EndNode, 1);
+
+        public override int IndexOf2(int StartNode, int EndNode, int FirstLine)
+        {
+            for (int i = Math.Max(FirstLine, 1); i <= StdItems.Count; i++)
+            {
+                RLineData d = DataOf(i);
+                if ((d.NodeId1 == StartNode && d.NodeId2 == EndNode) || (d.NodeId1 == EndNode && d.NodeId2 == StartNode)) return i;
+            }
+            return 0;
+        }
+
+        public override int BulkGetLineData(Array LineIds, out Array LineData)
+        {
+            var list = new List<RLineData>();
+            if (LineIds != null) foreach (object i in LineIds) list.Add(DataOf(Convert.ToInt32(i)));
+            LineData = list.ToArray();
+            return list.Count;
+        }
+
+        public override int BulkSetLineData(Array LineIds, Array LineData)
+        {
+            int k = 0;
+            if (LineIds != null)
+                foreach (object i in LineIds)
+                {
+                    StandinItem item = StdItemAt(Convert.ToInt32(i));
+                    object d = LineData.GetValue(LineData.GetLowerBound(0) + k++);
+                    if (item != null) item.Args = new object[] { d };
+                }
+            return k;
+        }
+
+        /// <summary>For each line, the member that holds it (0 if none).</summary>
+        public override int BulkGetMemberIds(Array LineIds, out Array MemberIds)
+        {
+            var members = StdModel?.Members as StandinMembers;
+            var list = new List<int>();
+            if (LineIds != null) foreach (object i in LineIds) list.Add(members?.MemberOfLine(Convert.ToInt32(i)) ?? 0);
+            MemberIds = list.ToArray();
+            return list.Count;
+        }
+    }
+
+    /// <summary>A line of the collection, read from the collection's item with its uid.</summary>
+    public partial class StandinLine
+    {
+        StandinLines Lines => StdOwner as StandinLines;
+        int Index => Lines?.StdIndexOfUid(StdGet<int>("UID")) ?? 0;
+        RLineData Data => Lines?.DataOf(Index) ?? default(RLineData);
+
+        public override int StartNode { get => Data.NodeId1; }
+        public override int EndNode { get => Data.NodeId2; }
+        public override string Name { get => Lines?.StdItemName(Index) ?? ""; }
+    }
+
+    /// <summary>A member of the collection: the lines it is made of.</summary>
+    public partial class StandinMember
+    {
+        StandinMembers Members => StdOwner as StandinMembers;
+        int Index => Members?.StdIndexOfUid(StdGet<int>("UID")) ?? 0;
+
+        public override int GetLines(ref Array LineIds)
+        {
+            int[] lines = Members?.LinesOf(Index) ?? new int[0];
+            LineIds = lines;
+            return lines.Length;
+        }
+
+        public override int GetLinesLocX(ref Array LineIds) => GetLines(ref LineIds);
+    }
+
+    /// <summary>Each member is an item whose Args[0] is the int[] of its line ids.</summary>
+    public partial class StandinMembers
+    {
+        public int[] LinesOf(int index) => StdItemAt(index)?.Args?[0] as int[] ?? new int[0];
+
+        public int MemberOfLine(int line)
+        {
+            for (int i = 1; i <= StdItems.Count; i++)
+                if (LinesOf(i).Contains(line)) return i;
+            return 0;
+        }
+
+        /// <summary>Makes one member of the lines given (lines already in a member are left out); returns how many members were made.</summary>
+        public override int Add(Array LineIds)
+        {
+            int[] lines = LineIds == null ? new int[0] : LineIds.Cast<object>().Select(Convert.ToInt32).Where(l => MemberOfLine(l) == 0).Distinct().ToArray();
+            if (lines.Length == 0) return 0;
+            StdAdd("Add", lines);
+            return 1;
+        }
+
+        /// <summary>For each member, how many lines it has, and all their line ids one after another.</summary>
+        public override int BulkGetLines(Array MemberIds, ref Array LineCounts, ref Array LineIds)
+        {
+            var counts = new List<int>();
+            var lines = new List<int>();
+            if (MemberIds != null)
+                foreach (object m in MemberIds)
+                {
+                    int[] l = LinesOf(Convert.ToInt32(m));
+                    counts.Add(l.Length);
+                    lines.AddRange(l);
+                }
+            LineCounts = counts.ToArray();
+            LineIds = lines.ToArray();
+            return counts.Count;
+        }
+
+        /// <summary>The member that holds all the lines given, or 0.</summary>
+        public override int IndexOf(Array LineIds)
+        {
+            int[] lines = LineIds == null ? new int[0] : LineIds.Cast<object>().Select(Convert.ToInt32).ToArray();
+            if (lines.Length == 0) return 0;
+            for (int i = 1; i <= StdItems.Count; i++)
+                if (lines.All(l => LinesOf(i).Contains(l))) return i;
+            return 0;
+        }
+    }
+}
