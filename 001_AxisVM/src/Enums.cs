@@ -22,18 +22,8 @@ namespace AxisVM
 
     public enum EArcAngleOrientation
     {
-        ARC_ORIENTATION_NEGATIVE = 0,
-        ARC_ORIENTATION_POSITIVE = 1,
-        ARC_ORIENT_LOCALZ_NEGATIVE = 2,
-        ARC_ORIENT_LOCALZ_POSITIVE = 3,
-        aaoNegative = 4,
-        EAAO_CLOCK = 5,
-        EAAO_COUNTERCLOCK = 6,
-        aaoCCW = 7,
-        E3AO_TS_Forward = 8,
-        E3AO_TS_Reverse = 9,
-        AO_CLOCKWISE = 10,
-        AO_ANTICLOCKWISE = 11,
+        EAAO_CLOCK = 0,
+        EAAO_COUNTERCLOCK = 1,
     }
 
     public enum EAutoExcentricityType
@@ -376,17 +366,12 @@ namespace AxisVM
         LT_SIMPLELINE = 7,
         LT_NN_LINK = 8,
         LT_LL_LINK = 9,
-        LINETYPE_LINK = 10,
-        LT_NONTENSILE = 11,
-        LT_FLEXIBLELINK = 12,
-        LT_HINGE_RELATIVE = 13,
         LINETYPE_ELASTIC_LINK = 14,
         LINETYPE_GENERAL_LINK = 15,
         ELINE_BARRIER = 16,
         ELINE_EDGE = 17,
         ELINE_OPENING = 18,
         LT_CONTINUOUS = 19,
-        LT_TENSILE = 20,
         LT_ARC = 21,
         LT_FICTIVE = 22,
         SCISSORS = 23,
@@ -394,7 +379,6 @@ namespace AxisVM
         AXIS_LINE_KELVIN = 25,
         AXIS_LINE_SPIRAL = 26,
         AXIS_LINE_FRICTION_PENDULUM = 27,
-        AXIS_LINE_SPLINE = 28,
         TLL_LOADLINE = 29,
         TLL_CIRCLE = 30,
         TLL_MEASURE = 31,
@@ -880,15 +864,9 @@ namespace AxisVM
 
     public enum ESpringParDOFType
     {
-        ESPDT_Equal = 0,
-        PAR_WRPU_K = 1,
-        eSpringDOFTT = 2,
-        SPRPRM_TRANSLATIONAL = 3,
-        SPRPRM_ROTATIONAL = 4,
-        SPRPRM_WARPING = 5,
-        eSpringDOFTrans = 6,
-        eSpringDOFRotDeg = 7,
-        eSpringDOFRotWarp = 8,
+        eSpringDOFTrans = 0,
+        eSpringDOFRotDeg = 1,
+        eSpringDOFRotWarp = 2,
     }
 
     public enum ESpringParDampingType

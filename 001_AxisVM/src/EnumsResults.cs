@@ -55,10 +55,8 @@ namespace AxisVM
 
     public enum EDisplayAnalysisType
     {
-        datNonLinear = 0,
-        datStatic = 1,
-        DA_DEFAULT = 2,
-        DISPLAY_ANALYSIS_TYPE_STATIC = 3,
+        datStatic = 0,
+        datNonLinear = 1,
     }
 
     public enum EDisplayMode
@@ -163,11 +161,7 @@ namespace AxisVM
     {
         MMT_MIN = 0,
         MMT_Maximum = 1,
-        tMaxSymMinusPlus = 2,
-        mtMinMax = 3,
-        MMT_COORDINATE_SYSTEM = 4,
-        MIN_MAX_TYPE_THEORY_I_ORD = 5,
-        cMT_GLOBAL = 6,
+        mtMinMax = 2,
     }
 
     public enum ENodalSupportForce
@@ -219,14 +213,6 @@ namespace AxisVM
         rtLoadCombination = 1,
         rtEnvelope = 2,
         rtCritical = 3,
-        rtBasic = 4,
-        rtResultCase = 5,
-        lct = 6,
-        max = 7,
-        tResult = 8,
-        CALC_EXTREMES = 9,
-        RESULTS_TYPE_SURFACE = 10,
-        cRT_MEMBERS = 11,
     }
 
     public enum EShearCapacity

@@ -50,6 +50,10 @@ namespace AxisVM
     {
         int Count { get; }
 
+        int BulkAdd([In, Out] ref Array LineIds, [In, Out] ref Array DesignMemberIds);
+
+        int GetLineIds([In] int Index, [In, Out] ref Array LineIds);
+
         int Clear();
 
         int DeleteSelected();

@@ -163,9 +163,9 @@ namespace AxisVM
         public int CrossSection;
         public double CustomShear;
         public double d;
-        public int Direction;
+        public EXYDirection Direction;
         public double Eccentricity;
-        public int EccType;
+        public EDomainCompRibEccType EccType;
         public ELongBoolean HasCustomShear;
         public RPoint3d Origin;
         public int RibMaterial;
@@ -176,7 +176,7 @@ namespace AxisVM
         public double exc1;
         public double exc2;
         public double exc3;
-        public int ExcentricityType;
+        public EDomainExcentricityType ExcentricityType;
         public int GroupID;
         public RPoint3d P1;
         public RPoint3d P2;
@@ -187,10 +187,10 @@ namespace AxisVM
     {
         public double b;
         public double d;
-        public int Direction;
+        public EXYDirection Direction;
         public double fi;
         public double h;
-        public int HoleType;
+        public EHollowHoleType HoleType;
         public RPoint3d Origin;
     }
 
@@ -216,7 +216,7 @@ namespace AxisVM
     {
         public double b;
         public double d;
-        public int Direction;
+        public EXYDirection Direction;
         public double Eta;
         public double h;
         public int InfillMaterial;
@@ -300,7 +300,7 @@ namespace AxisVM
         public int MasterStartLink;
         public RNonLinearity NonLinearity;
         public double Position;
-        public int PositionType;
+        public EBeamRibDistributionType PositionType;
         public RResistances Resistances;
         public int SlaveLine;
         public RStiffnesses Stiffnesses;
@@ -439,11 +439,11 @@ namespace AxisVM
         public int MasterPoint;
         public RNonLinearity NonLinearity;
         public double Position;
-        public int PositionType;
+        public EBeamRibDistributionType PositionType;
         public int RefZId;
         public RResistances Resistances;
         public RStiffnesses Stiffnesses;
-        public int SystemGLR;
+        public ESystem SystemGLR;
     }
 
     public struct RNodalMass
@@ -892,7 +892,7 @@ namespace AxisVM
         public double Kz;
         public ESteelLateralSupports LateralSupports;
         public ELongBoolean LateralTorsionalBuckling;
-        public ELoadPositionType LoadPosition;
+        public ESteelLoadPosition LoadPosition;
         public ESteelLTBucklingCurves LTBucklingCurves;
         public ELongBoolean LTBWarp;
         public double Ly;
@@ -1039,8 +1039,8 @@ namespace AxisVM
         public double k_def;
         public ELongBoolean k_fin;
         public ELongBoolean k_sys;
-        public int ServiceClass;
-        public int TopLayerDirection;
+        public EXLAMServiceClass ServiceClass;
+        public EXLAMTopLayerDirection TopLayerDirection;
         public int XLAMindex;
     }
 }

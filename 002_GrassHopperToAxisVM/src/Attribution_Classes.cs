@@ -126,7 +126,7 @@ namespace GrassHopperToAxisVM
             {
                 // Only clicks on the arrow open the menu. Clicks on the text part fall through to
                 // the default handling.
-                if (this.ButtonBounds.Contains(e.CanvasLocation))
+                if (((RectangleF)this.ButtonBounds).Contains(e.CanvasLocation))
                 {
                     owner.Menu.Show(sender, e.ControlLocation);
 
@@ -679,13 +679,13 @@ namespace GrassHopperToAxisVM
         {
             if (e.Button == MouseButtons.Left)
             {
-                if (this.ButtonBounds.Contains(e.CanvasLocation))
+                if (((RectangleF)this.ButtonBounds).Contains(e.CanvasLocation))
                 {
                     owner.Menu.Show(sender, e.ControlLocation);
 
                     return GH_ObjectResponse.Handled;
                 }
-                else if (this.ImageButtonBounds.Contains(e.CanvasLocation))
+                else if (((RectangleF)this.ImageButtonBounds).Contains(e.CanvasLocation))
                 {
                     if (ImageButtonText == showImageText)
                         ImageButtonText = hideImageText;

@@ -335,7 +335,7 @@ namespace GrassHopperToAxisVM
             Structs.AxResultValue result = ResultHandler.GetByKey(key);
             // Creates a fresh instance from the registered template, passing 0 and null, so the
             // shared entry in ResultList stays unchanged.
-            Value = result.CreateNewInstance(0, null);
+            Value = result.CreateNewInstance(0, null, -1);
         }
 
         public AxResultValue()

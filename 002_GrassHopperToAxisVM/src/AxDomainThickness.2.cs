@@ -69,7 +69,7 @@ namespace GrassHopperToAxisVM
             double t;
             if (GH_Convert.ToDouble(source, out t, GH_Conversion.Secondary))
             {
-                this.Value = new Structs.AxDomainThickness(new XYZ(t, 0, 0), Point3d.Unset, Point3d.Unset, Point3d.Unset, new Structs.ENUM_DomainVariableThicknessType(AxisVM.EDomainVariableThicknessType.DVTT_Constant));
+                this.Value = new Structs.AxDomainThickness(new Structs.XYZ(t, 0, 0), Point3d.Unset, Point3d.Unset, Point3d.Unset, new Structs.ENUM_DomainVariableThicknessType(AxisVM.EDomainVariableThicknessType.DVTT_Constant));
                 return true;
             }
 

@@ -17,7 +17,7 @@ namespace GrassHopperToAxisVM
             // A point link reports a master point, coordinate system and reference in slots 1 to
             // 3. Any other link type reports slave and master end lines there instead. Slots 4 to
             // 9 match in both layouts.
-            if (Value.linkType.t == AxisVM.ELineType.LINETYPE_LINK) {
+            if (Value.linkType.t == AxisVM.ELineType.LT_NN_LINK) {
                 if (index == 0) {
                     // The line is cloned so edits downstream do not reach this link.
                     gooList.Add(new AxisLine() { Value = Value.line?.Clone() as Structs.AxisLine });

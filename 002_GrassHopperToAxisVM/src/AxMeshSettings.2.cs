@@ -95,7 +95,7 @@ namespace GrassHopperToAxisVM
                 {
                     // Only line members add to the box. Domains are drawn but add nothing, so a
                     // domain-only list gives an empty box even though it is drawn.
-                    var axLine = members[i] as AxisLine;
+                    var axLine = members[i] as Structs.AxisLine;
                     if (axLine != null)
                     {
                         bb.Union(axLine.ClippingBox);
@@ -103,7 +103,7 @@ namespace GrassHopperToAxisVM
                     }
                     else
                     {
-                        var axDomain =  members[i] as AxisDomain;
+                        var axDomain =  members[i] as Structs.AxisDomain;
                         if (axDomain != null)
                         {
                         }
@@ -126,7 +126,7 @@ namespace GrassHopperToAxisVM
             // Lines and domains are each drawn. Members of any other type are skipped.
             for (int i = 0; i < members.Count; i++)
             {
-                var axLine = members[i] as AxisLine;
+                var axLine = members[i] as Structs.AxisLine;
                 if (axLine != null)
                 {
                     axLine.DrawViewportWires(args);
@@ -134,7 +134,7 @@ namespace GrassHopperToAxisVM
                 }
                 else
                 {
-                    var axDomain = members[i] as AxisDomain;
+                    var axDomain = members[i] as Structs.AxisDomain;
                     if (axDomain != null)
                     {
                         axDomain.DrawViewportWires(args);

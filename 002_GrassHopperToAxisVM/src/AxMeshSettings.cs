@@ -55,6 +55,18 @@ namespace GrassHopperToAxisVM
             public List<AXISVMError> ErrorList => _errorList;
 
             /// <summary>
+            /// Takes the members to mesh (and the model indices already found for them) in place of
+            /// the ones held.
+            /// </summary>
+            public void RegisterItems(List<AxisMember> axMembers, List<int> idList = null)
+            {
+                _axMemberList.Clear();
+                _axMemberList.AddRange(axMembers);
+                _idList.Clear();
+                if (idList != null) _idList.AddRange(idList);
+            }
+
+            /// <summary>
             /// Errors are collected here instead of thrown, so callers must inspect ErrorList after
             /// mesh operations.
             /// </summary>

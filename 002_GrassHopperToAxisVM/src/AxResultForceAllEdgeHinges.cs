@@ -73,7 +73,7 @@ namespace GrassHopperToAxisVM
                 Array axArray = new REdgeConnectionForces[ecCount];
                 switch (resultType.t)
                 {
-                    case EResultType.rtBasic:
+                    case EResultType.rtLoadCase:
                         int resultBasicAll = axForces.GetAllEdgeConnectionForcesByLoadCaseId(lcOrEnvID, levelShapeOrTime, anaType, ref axArray);
                         if (resultBasicAll <= 0) AddError(Converter.GetErrorEnumMember<EForcesError>(resultBasicAll), "Edge Hinge Force",
                             $"Get all edge hinge forces by load case ID has failed.", "");

@@ -93,7 +93,7 @@ namespace GrassHopperToAxisVM
 
                 switch (resultType.t)
                 {
-                    case EResultType.rtBasic:
+                    case EResultType.rtLoadCase:
                         int resultBasic = axForces.GetGapForceByLoadCaseId(itemID, lcOrEnvID, levelShapeOrTime, anaType, ref gapForce, ref combination);
                         if (resultBasic <= 0) AddError(Converter.GetErrorEnumMember<EForcesError>(resultBasic), "Gap Force",
                             $"Gap #{itemID}: get forces by load case ID has failed.", "");
@@ -210,7 +210,7 @@ namespace GrassHopperToAxisVM
 
                     switch (resultType.t)
                     {
-                        case EResultType.rtBasic:
+                        case EResultType.rtLoadCase:
                             // A basic case is its own combination, so the name is copied directly.
                             axResultData.extremeCombination = String.Copy(axResultCase.loadCaseName);
                             break;

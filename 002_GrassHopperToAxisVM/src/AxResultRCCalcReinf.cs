@@ -386,7 +386,7 @@ namespace GrassHopperToAxisVM
                         // These preallocated arrays are replaced by the out arguments of the call.
                         Array ids = new int[surfaceCount];
                         Array combinations = new string[surfaceCount];
-                        int errorCode0 = axNonFilteredRCResults.GetAllEnvelopeCalculatedReinforcements(analysisType, out ids, out combinations);
+                        int errorCode0 = axNonFilteredRCResults.GetAllEnvelopeCalculatedReinforcements(analysisType, ref ids, ref combinations);
                         // Returns the combination string whose 1-based position in the returned
                         // array equals itemID; the returned ids array is not consulted.
                         int surfaceIDCounter = 1;

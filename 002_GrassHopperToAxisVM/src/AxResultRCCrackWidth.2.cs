@@ -81,7 +81,7 @@ namespace GrassHopperToAxisVM
 
                 switch (resultType.t)
                 {
-                    case EResultType.rtBasic:
+                    case EResultType.rtLoadCase:
                         // For a basic load case the case name is itself the combination, so no API
                         // query is needed.
                         axResultLocal.extremeCombination = String.Copy(axResultCase.loadCaseName);

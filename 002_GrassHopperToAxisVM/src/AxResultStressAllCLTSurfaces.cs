@@ -93,7 +93,7 @@ namespace GrassHopperToAxisVM
 
                 switch (resultType.t)
                 {
-                    case EResultType.rtBasic:
+                    case EResultType.rtLoadCase:
                         int resultBasicAll = axStresses.GetAllXLAMSurfaceStressesByLoadCaseId(lcOrEnvID, levelShapeOrTime, anaType, ref axArray);
                         if (resultBasicAll <= 0) AddError(Converter.GetErrorEnumMember<EStressesError>(resultBasicAll), "CLT Surface Stress",
                             $"Get all CLT surface stresses by load case ID has failed.", "");

@@ -197,21 +197,21 @@ namespace GrassHopperToAxisVM
                 {
                     //Input function parameters
                     if (index == 0) gooList.Add(new GH_String(Value.name)); //Name
-                    else if (index == 1) gooList.Add(new ENUM_SpringParDOFType(Value.springDOFType.t)); //DOF
+                    else if (index == 1) gooList.Add(new Read.Code.Goo.ENUM_SpringParDOFType(Value.springDOFType.t)); //DOF
                     else if (index == 2) gooList.Add(new GH_Number(Value.k)); //Stiffness value
                     else if (index == 3) gooList.Add(new GH_Number(Value.kVib)); //Stiffness for vibration
                     else if (index == 4) gooList.Add(new GH_Number(Value.c)); //Damping value
-                    else if (index == 5) gooList.Add(new ENUM_SpringParDampingType(Value.springDampingType.t)); //Damping type    
+                    else if (index == 5) gooList.Add(new Read.Code.Goo.ENUM_SpringParDampingType(Value.springDampingType.t)); //Damping type    
 
                 }
                 else
                 {
                     //Input function parameters
                     if (index == 0) gooList.Add(new GH_String(Value.name)); //Name
-                    else if (index == 1) gooList.Add(new ENUM_SpringParDOFType(Value.springDOFType.t)); //DOF
+                    else if (index == 1) gooList.Add(new Read.Code.Goo.ENUM_SpringParDOFType(Value.springDOFType.t)); //DOF
                     else if (index == 2) gooList.Add(new GH_Number(Value.kVib)); //Stiffness for vibration
-                    else if (index == 3) gooList.Add(new ENUM_SpringParDampingType(Value.springDampingType.t)); //Damping type 
-                    else if (index == 4) gooList.Add(new ENUM_SpringParNNType(Value.nnType.t)); //Tension-Compression type 
+                    else if (index == 3) gooList.Add(new Read.Code.Goo.ENUM_SpringParDampingType(Value.springDampingType.t)); //Damping type 
+                    else if (index == 4) gooList.Add(new Read.Code.Goo.ENUM_SpringParNNType(Value.nnType.t)); //Tension-Compression type 
                     else if (index == 5)
                     {
                         // True only when funcU is non-empty and funcF has the same count. For
@@ -229,7 +229,7 @@ namespace GrassHopperToAxisVM
                     else if (index == 7)  //Function F points
                         gooList.AddRange(Value.funcF.ConvertAll(x => new GH_Number(x)));
                     else if (index == 8) gooList.Add(new GH_Boolean(Value.nleSimplified));
-                    else if (index == 9) gooList.Add(new ENUM_SpringParNonlinearity(Value.springNonlinearity.t));
+                    else if (index == 9) gooList.Add(new Read.Code.Goo.ENUM_SpringParNonlinearity(Value.springNonlinearity.t));
 
                     else if (index == 10) gooList.Add(new GH_Number(Value.k_T));
                     else if (index == 11) gooList.Add(new GH_Boolean(Value.resistanceDef_T));
@@ -240,8 +240,8 @@ namespace GrassHopperToAxisVM
                     else if (index == 15) gooList.Add(new GH_Boolean(Value.resistanceDef_C));
                     else if (index == 16) gooList.Add(new GH_Number(Value.tangentStiffness_C));
                     else if (index == 17) gooList.Add(new GH_Number(Value.resistance_C));
-                    else if (index == 18) gooList.Add(new ENUM_SpringParHardeningRule(Value.springHardeningRule.t));
-                    else if (index == 19) gooList.Add(new ENUM_SpringParMatrixType(Value.springStiffnessType.t));
+                    else if (index == 18) gooList.Add(new Read.Code.Goo.ENUM_SpringParHardeningRule(Value.springHardeningRule.t));
+                    else if (index == 19) gooList.Add(new Read.Code.Goo.ENUM_SpringParMatrixType(Value.springStiffnessType.t));
 
                     else if(index == 20) gooList.Add(new GH_Number(Value.c_T));
                     else if(index == 21)  gooList.Add(new GH_Number(Value.c_C));

@@ -174,10 +174,10 @@ namespace GrassHopperToAxisVM
                 case EMassesTakenIntoAccount.GMTIA_All:
                     sb.Append("All masses considered \n");
                     break;
-                case EMassesTakenIntoAccount.EMassesTakenIntoAccount_AboveHeight:
+                case EMassesTakenIntoAccount.GMTIA_ZHeightAbove:
                     sb.Append(String.Format("Masses above height {0} m considered \n", heightZ));
                     break;
-                case EMassesTakenIntoAccount.EMassesTakenIntoAccount_AboveStoreyLevel:
+                case EMassesTakenIntoAccount.GMTIA_StoreyLevelsAbove:
                     if (storey != null) sb.Append("Masses above storey " + storey.name + " considered \n");
                     break;
             }
@@ -240,9 +240,9 @@ namespace GrassHopperToAxisVM
             rcMatches = rcMatches && (R_Vibration.ConvertSlabsToDiaphragms == ELongBoolean.lbTrue).Equals(convertSlabsToDiaphragm);
             rcMatches = rcMatches && (R_Vibration.IncreasedSupportStiffness == ELongBoolean.lbTrue).Equals(increaseSupportStiffness);
             rcMatches = rcMatches && R_Vibration.MassesTakenIntoAccount.Equals(massesTakenIntoAccount.t);
-            if (massesTakenIntoAccount.t == EMassesTakenIntoAccount.EMassesTakenIntoAccount_AboveHeight)
+            if (massesTakenIntoAccount.t == EMassesTakenIntoAccount.GMTIA_ZHeightAbove)
                 rcMatches = rcMatches && R_Vibration.HeightZ.Equals(heightZ);
-            else if (massesTakenIntoAccount.t == EMassesTakenIntoAccount.EMassesTakenIntoAccount_AboveStoreyLevel)
+            else if (massesTakenIntoAccount.t == EMassesTakenIntoAccount.GMTIA_StoreyLevelsAbove)
             {
                 IAxisVMStoreys axStoreys = axModel.Storeys;
                 // Storeys are looked up by elevation, not by stored id. A missing storey or an
@@ -308,9 +308,9 @@ namespace GrassHopperToAxisVM
                 convertSlabsToDiaphragm = R_Vibration.ConvertSlabsToDiaphragms == ELongBoolean.lbTrue;
                 increaseSupportStiffness = R_Vibration.IncreasedSupportStiffness == ELongBoolean.lbTrue;
                 massesTakenIntoAccount = new Structs.ENUM_MassesTakenIntoAccount(R_Vibration.MassesTakenIntoAccount);
-                if (massesTakenIntoAccount.t == EMassesTakenIntoAccount.EMassesTakenIntoAccount_AboveHeight)
+                if (massesTakenIntoAccount.t == EMassesTakenIntoAccount.GMTIA_ZHeightAbove)
                     heightZ = R_Vibration.HeightZ;
-                else if (massesTakenIntoAccount.t == EMassesTakenIntoAccount.EMassesTakenIntoAccount_AboveStoreyLevel)
+                else if (massesTakenIntoAccount.t == EMassesTakenIntoAccount.GMTIA_StoreyLevelsAbove)
                 {
                     // The storey is rebuilt from the stored id alone. A non-positive id clears it.
                     if (R_Vibration.StoryID > 0) storey = new Structs.AxStorey(R_Vibration.StoryID);
@@ -379,12 +379,12 @@ namespace GrassHopperToAxisVM
             };
             // HeightZ is written only in the above-height mode; otherwise it keeps the struct
             // default.
-            if (massesTakenIntoAccount.t == EMassesTakenIntoAccount.EMassesTakenIntoAccount_AboveHeight)
+            if (massesTakenIntoAccount.t == EMassesTakenIntoAccount.GMTIA_ZHeightAbove)
                 R_Vibration.HeightZ = heightZ;
 
             AxisVMLoadCases axLCs = axModel.LoadCases;
 
-            if (massesTakenIntoAccount.t == EMassesTakenIntoAccount.EMassesTakenIntoAccount_AboveStoreyLevel)
+            if (massesTakenIntoAccount.t == EMassesTakenIntoAccount.GMTIA_StoreyLevelsAbove)
             {
                 // A storey with no positive model id falls back to StoryID 0, as does any mode
                 // other than above-storey.

@@ -142,12 +142,12 @@ namespace GrassHopperToAxisVM
                 MassesTakenIntoAccount = massesTakenIntoAccount.t,
                 SeismReducedStiffness = ELongBoolean.lbFalse
             };
-            if (massesTakenIntoAccount.t == EMassesTakenIntoAccount.ABOVE_HEIGHT)
+            if (massesTakenIntoAccount.t == EMassesTakenIntoAccount.GMTIA_ZHeightAbove)
                 vibration.HeightZ = heightZ;
 
             // A storey with axisid 0 or below counts as unset. The storey is then looked up again
             // in the model by its z level, not by its stored id.
-            if (massesTakenIntoAccount.t == EMassesTakenIntoAccount.ABOVE_STORY && storey != null && storey.axisid > 0)
+            if (massesTakenIntoAccount.t == EMassesTakenIntoAccount.GMTIA_StoreyLevelsAbove && storey != null && storey.axisid > 0)
             {
                 IAxisVMStoreys axStoreys = axModel.Storeys;
                 int storeyAxId = axStoreys.IndexOfZ(storey.z);

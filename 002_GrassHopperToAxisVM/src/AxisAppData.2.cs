@@ -57,7 +57,7 @@ namespace GrassHopperToAxisVM
                             // Springs and gaps are lines filtered by their line type, and both
                             // report the line identifiers.
                             case GHAxItemType.itSpring: result.AddRange(lines.Where(l=>l.lineType.t == ELineType.LT_SPRING).SelectMany(x => x.axisid_line)); break;
-                            case GHAxItemType.itGap: result.AddRange(lines.Where(l => l.lineType.t == ELineType.LT_NONTENSILE).SelectMany(x => x.axisid_line)); break;
+                            case GHAxItemType.itGap: result.AddRange(lines.Where(l => l.lineType.t == ELineType.LT_GAP).SelectMany(x => x.axisid_line)); break;
                             case GHAxItemType.itMember: result.AddRange(lines.SelectMany(x => x.axisid_member)); break;
                         }
                     }
@@ -283,7 +283,7 @@ namespace GrassHopperToAxisVM
                                     case GHAxItemType.itNNLink: result.AddRange(clinks.Select(x => x.axisid)); break;
                                 }
                             }
-                            else if (link.linkType.t == ELineType.LT_FLEXIBLELINK)
+                            else if (link.linkType.t == ELineType.LT_LL_LINK)
                             {
                                 // A flexible link must match both the line and the slave line.
                                 // glinks also builds up across inputs, so earlier matches are

@@ -194,7 +194,7 @@ namespace GrassHopperToAxisVM
                                         // Only relative-hinge links with a reference are
                                         // considered. A link must match both the master point and
                                         // the line.
-                                        axLines.AddRange(links_sent.Where(y => y.linkType.t == AxisVM.ELineType.LT_HINGE_RELATIVE && y.reference?.axisid > 0).ToList().FindAll(x => axLinkPoly.masterPoint.Equals(x.masterPoint) && axLinkPoly.line.GeometryEquals(x.line)));
+                                        axLines.AddRange(links_sent.Where(y => y.linkType.t == AxisVM.ELineType.LT_NN_LINK && y.reference?.axisid > 0).ToList().FindAll(x => axLinkPoly.masterPoint.Equals(x.masterPoint) && axLinkPoly.line.GeometryEquals(x.line)));
                                     }
                                     axisidsRef = axLines.Select(x => x.reference.axisid).ToList();
                                 }

@@ -42,7 +42,7 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// Constructor for composite domain with REBAR
         /// </summary>
-        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, Structs.ENUM_SurfaceType surfaceType, double thickness, Structs.Material_OBSOLETE_V5p0 material, double domConstEcc, List<Polyline> holes, Point3d p1_origin_ref, Structs.ENUM_XYDirection dir, double d_DIST, Structs.Material_OBSOLETE_V5p0 ribMaterial, Structs.CrossSection_OBSOLETE_V5p0 ribCRS, ENUM_DomainCompRibEccType ribEccType, bool hasCustomShear, double customShear, bool actualRibs, double ribConstECC, uint materialColor, uint contourColor)
+        public AxisDomain_OBSOLETE_V5p0(Polyline polyline, Structs.ENUM_SurfaceType surfaceType, double thickness, Structs.Material_OBSOLETE_V5p0 material, double domConstEcc, List<Polyline> holes, Point3d p1_origin_ref, Structs.ENUM_XYDirection dir, double d_DIST, Structs.Material_OBSOLETE_V5p0 ribMaterial, Structs.CrossSection_OBSOLETE_V5p0 ribCRS, Structs.ENUM_DomainCompRibEccType ribEccType, bool hasCustomShear, double customShear, bool actualRibs, double ribConstECC, uint materialColor, uint contourColor)
         {
             Value = new Structs.AxisDomain_OBSOLETE_V5p0(polyline, surfaceType, thickness, material, domConstEcc, holes, p1_origin_ref, dir, d_DIST, ribMaterial, ribCRS, ribEccType, hasCustomShear, customShear, actualRibs, ribConstECC, materialColor, contourColor);
         }

@@ -299,16 +299,16 @@ namespace GrassHopperToAxisVM
                                        line: memberCurves[index],
                                        lineType: new ENUM_LineType(lineType),
                                        material: mTerial,
-                                       cs_start: csStart,
-                                       cs_end: csEnd,
-                                       lineLocXOrientation: new ENUM_MemberLocXOrientation(memberAttr.LocalXOrientation),  // The local coordinate system of the lines
-                                       ends_start: starts,
-                                       ends_end: ends,
+                                       crs_start: csStart,
+                                       crs_end: csEnd,
+                                       localXOrientation: new ENUM_MemberLocXOrientation(memberAttr.LocalXOrientation),  // The local coordinate system of the lines
+                                       start_release: starts,
+                                       end_release: ends,
                                        reference: refer,
-                                       rib_Eccentricity: ends_Eccentricities,
-                                       nonlinearity: new ENUM_LineNonLinearity(memberAttr.TrussType), // These are related to the bearing type of the member.
+                                       eccentricity: ends_Eccentricities,
+                                       trussType: new ENUM_LineNonLinearity(memberAttr.TrussType), // These are related to the bearing type of the member.
                                        resistance: memberAttr.Resistance,
-                                       serCaseIndex: memberAttr.ServiceClass,
+                                       serviceClass: memberAttr.ServiceClass,
                                        kdef: memberAttr.kdef,
                                        kx: memberAttr.kx,
                                        domain1: domain1,
@@ -430,7 +430,7 @@ namespace GrassHopperToAxisVM
                             {
                                 lineSent = new AxisLine(
                                     line: geomAx_rLinData_matches[lineAttrTabsIndex],
-                                    lineLocXOrientation: new ENUM_MemberLocXOrientation(lineAttr.LocalXOrientation),
+                                    localXOrientation: new ENUM_MemberLocXOrientation(lineAttr.LocalXOrientation),
                                     gapType: new ENUM_GapType(lineAttr.GapType),
                                     activeStiffness: lineAttr.ActiveStiffness,
                                     inactiveStiffness: lineAttr.InactiveStiffness,
@@ -461,10 +461,10 @@ namespace GrassHopperToAxisVM
 
                                 lineSent = new AxisLine(
                                     line: geomAx_rLinData_matches[lineAttrTabsIndex],
-                                    spr_Directions: new ENUM_SpringDirection(lineAttr.SpringType),
-                                    spiralSpringChrs: chars,
-                                    springCharDefault: isolator,
-                                    Isolatord2: lineAttr.IsolatorD2);
+                                    springDir: new ENUM_SpringDirection(lineAttr.SpringType),
+                                    stiffness: chars,
+                                    isolatorChar: isolator,
+                                    isolatorD2: lineAttr.IsolatorD2);
                             }
                             else
                             {
@@ -477,10 +477,9 @@ namespace GrassHopperToAxisVM
                                     lineSent = new AxisLine(
                                         line: geomAx_rLinData_matches[lineAttrTabsIndex],
                                         material: null,
-                                        cs_start: null,
-                                        cs_end: null,
+                                        crosssection: null,
                                         lineType: new ENUM_LineType(lineAttr.LineType),
-                                        seismicIsolatorIndex: -1);
+                                        id: -1);
                                 }
                                 else
                                 {

@@ -58,7 +58,7 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// Spring or seismic-isolator form.
         /// </summary>
-        public AxisLine_OBSOLETE_V5p0(List<Line> line, ENUM_SpringDirection springDir, XYZXXYYZZ stiffness, int seismicIsolatorIndex, double isolatorD2)
+        public AxisLine_OBSOLETE_V5p0(List<Line> line, Structs.ENUM_SpringDirection springDir, Structs.XYZXXYYZZ stiffness, int seismicIsolatorIndex, double isolatorD2)
         {
 
             Value = new Structs.AxisLine_OBSOLETE_V5p0(line, springDir, stiffness, seismicIsolatorIndex, isolatorD2);

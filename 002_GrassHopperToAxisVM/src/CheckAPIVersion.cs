@@ -37,7 +37,7 @@ namespace GrassHopperToAxisVM
             try
             {
                 string regPath
-                    = @"\TypeLib\{0AA46C32-04EF-46E3-B0E4-D2DA28D0AB08}";
+                    = @"TypeLib\{0AA46C32-04EF-46E3-B0E4-D2DA28D0AB08}";
                 RegistryKey cmkAXISVM
                     = Registry.ClassesRoot.OpenSubKey(regPath);
                 if (cmkAXISVM != null)
@@ -100,8 +100,8 @@ namespace GrassHopperToAxisVM
 
         public static void DoCheckReference()
         {
-            // GH_sec is used only to reach this plug-in's own assembly.
-            Assembly thisAssembly = typeof(GH_sec).Assembly;
+            // GH_sec_Text is used only to reach this plug-in's own assembly.
+            Assembly thisAssembly = typeof(GH_sec_Text).Assembly;
             AssemblyName[] thisRefAss = thisAssembly.GetReferencedAssemblies();
             var refAxis = thisRefAss.FirstOrDefault(x => x.Name == "Interop.AxisVM");
 

@@ -733,7 +733,7 @@ namespace GrassHopperToAxisVM
                     var vector_end = Vector3d.Unset;
                     // This uses the same tangent rule as the analysis-line arc conversion, but the
                     // direction comes from an orientation flag instead of the sign of an angle.
-                    if (data.ArcOrientation == EArcAngleOrientation.aaoNegative)
+                    if (data.ArcOrientation == EArcAngleOrientation.EAAO_CLOCK)
                     {
                         vector_end = Vector3d.CrossProduct(vector_start, normVect);
 

@@ -16,7 +16,7 @@ namespace GrassHopperToAxisVM
 
         public DateTime Version => new DateTime(2023, 9, 17, 8, 0, 0);
         public Guid UpgradeFrom => new GH_DLL_OBSOLETE_V5p0().ComponentGuid;
-        public Guid UpgradeTo => new GH_DLL().ComponentGuid;
+        public Guid UpgradeTo => new GH_DLL_Extended().ComponentGuid;
 
         static Grasshopper.GUI.Canvas.GH_Canvas activeCanvas;
         static Grasshopper.Kernel.GH_Document currentDocument;
@@ -36,7 +36,7 @@ namespace GrassHopperToAxisVM
 
             var out_datamapping = old.Params.Output[0].DataMapping;
 
-            GH_DLL newComponent = new GH_DLL();
+            GH_DLL_Extended newComponent = new GH_DLL_Extended();
 
             // Inputs are paired by index, so GH_DLL must keep the old input order and count at
             // least.
@@ -49,7 +49,7 @@ namespace GrassHopperToAxisVM
 
             var new_component = SwapComponent(old);
 
-            GH_DLL upgraded = new_component as GH_DLL;
+            GH_DLL_Extended upgraded = new_component as GH_DLL_Extended;
 
             // The swapped instance has default mappings, so the saved ones are applied again here.
             for (int i = 0; i < datamappings.Count; i++)

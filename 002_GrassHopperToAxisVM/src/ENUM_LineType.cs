@@ -21,6 +21,11 @@ namespace GrassHopperToAxisVM
             /// </summary>
             public static ENUM_LineType Default { get; } = new ENUM_LineType(ELineType.LT_CONTINUOUS);
 
+            /// <summary>
+            /// Line type of a surface (shell) edge, which results treat as a surface, not a section.
+            /// </summary>
+            public static ENUM_LineType Surface { get; } = new ENUM_LineType(ELineType.eLTShellEdge);
+
             public override bool Equals(System.Object obj)
             {
                 if (obj == null || !GetType().Equals(obj.GetType()))

@@ -141,6 +141,14 @@ namespace GrassHopperToAxisVM
             this.SetPersistentData(new ENUM_NationalDesignCode(ndc));
 
         }
+        /// <summary>
+        /// Seeds an existing parameter with the code a component starts from, as the constructor
+        /// above does (GH_Mat_Custom starts from Constants.ndc_custom).
+        /// </summary>
+        public void CreateEnumDefinition(AxisVM.ENationalDesignCode ndc)
+        {
+            this.SetPersistentData(new ENUM_NationalDesignCode(ndc));
+        }
         public override GH_Exposure Exposure => GH_Exposure.hidden;
         protected override System.Drawing.Bitmap Icon => Properties.Resource1.ii_NationalDesignCode;
         public override Guid ComponentGuid => new Guid("7346d0f7-56f0-41c4-b4bb-b437c68eb274");

@@ -42,7 +42,7 @@ namespace GrassHopperToAxisVM
         public Guid UpgradeTo
         {
             // The target is again an obsolete class, so a further upgrader may follow.
-            get { return new GrassHopperToAxisVMComponent_OBSOLETE_V7p0().ComponentGuid; }
+            get { return new GrassHopperToAxisVMComponent_OBSOLETE_V7p2().ComponentGuid; }
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace GrassHopperToAxisVM
                 oldMappingsOut.Add(output.DataMapping);
 
             // Create new component and perform migration.
-            GrassHopperToAxisVMComponent_OBSOLETE_V7p0 newSenderComponent = new GrassHopperToAxisVMComponent_OBSOLETE_V7p0();
+            GrassHopperToAxisVMComponent_OBSOLETE_V7p2 newSenderComponent = new GrassHopperToAxisVMComponent_OBSOLETE_V7p2();
             // Old input i is wired to new input i.
             MigrateSources(oldComponent, newSenderComponent);
             GH_UpgradeUtil.MigrateRecipients(     oldComponent.Params.Output[0], newSenderComponent.Params.Output[0]);
@@ -117,7 +117,7 @@ namespace GrassHopperToAxisVM
 
 
             // position the new panel above the new component
-            GrassHopperToAxisVMComponent_OBSOLETE_V7p0 newComp = newComponent as GrassHopperToAxisVMComponent_OBSOLETE_V7p0;
+            GrassHopperToAxisVMComponent_OBSOLETE_V7p2 newComp = newComponent as GrassHopperToAxisVMComponent_OBSOLETE_V7p2;
             // Null if the swap failed or the type differs; positioning then throws.
             SetComponentPosition(newComp, newPanel);
 

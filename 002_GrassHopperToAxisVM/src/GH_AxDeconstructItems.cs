@@ -202,8 +202,8 @@ namespace GrassHopperToAxisVM
                     // THIS CODE PART IS LINK SPECIFIC
                     if (!(hasNNLinks && hasLLLinks) && referenceItem.SelectItemType == GHAxSelectItemType.sitLink)
                     {
-                        hasNNLinks = hasNNLinks || bufferList.Any(x => (x as AxLink).Value.linkType.t == ELineType.LT_NONTENSILE);
-                        hasLLLinks = hasLLLinks || bufferList.Any(x => (x as AxLink).Value.linkType.t == ELineType.LT_TENSILE);
+                        hasNNLinks = hasNNLinks || bufferList.Any(x => (x as AxLink).Value.linkType.t == ELineType.LT_NN_LINK);
+                        hasLLLinks = hasLLLinks || bufferList.Any(x => (x as AxLink).Value.linkType.t == ELineType.LT_LL_LINK);
                     }
 
                     // THIS CODE PART IS MEMBER SPECIFIC
@@ -291,7 +291,7 @@ namespace GrassHopperToAxisVM
                 /// MESSAGE BUILD-UP
                 // Set message for link types
                 if (referenceItem.SelectItemType == GHAxSelectItemType.sitLink)
-                    itemTypeString = (referenceItem as Structs.AxLink).linkType.t == ELineType.LT_NONTENSILE ? "NN " : "LL ";
+                    itemTypeString = (referenceItem as Structs.AxLink).linkType.t == ELineType.LT_NN_LINK ? "NN " : "LL ";
 
                 // Set message for domain types
                 else if (referenceItem.SelectItemType == GHAxSelectItemType.sitDomain)

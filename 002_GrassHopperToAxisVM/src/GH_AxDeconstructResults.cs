@@ -44,7 +44,7 @@ namespace GrassHopperToAxisVM
 
         public override void CreateAttributes()
         {
-            m_attributes = new CustomInputParamFontAttributes(this as IGH_Component);
+            m_attributes = new CustomInputParamFontAttributes(this);
         }
 
         List<string> colHeaders = new List<string>();

@@ -621,6 +621,32 @@ namespace GrassHopperToAxisVM
             errorList.Add(new AXISVMError(error, parameter, mainMessage, extMessage));
         }
 
+        /// <summary>
+        /// Gathers the result cases of the model for each analysis type asked for, one output per
+        /// type. A list that is still valid is kept; a type not asked for, or without results,
+        /// gets an empty list.
+        /// </summary>
+        public void BW_DoWork(object sender, DoWorkEventArgs e)
+        {
+            IAxisVMModel axModel = appData.axApp.Models[1];
+            for (feaCounter = 0; feaCounter < allAnalysisTypes.Count && !bwFEAControl.CancellationPending; feaCounter++)
+            {
+                Structs.ENUM_AnalysisType analysisType = allAnalysisTypes[feaCounter];
+                if (analysisTypeList.Exists(x => x.t == analysisType.t) && AreResultsValid(axModel)) continue;
+
+                bool hadCases = resultCaseListList[feaCounter].Count > 0;
+                resultCaseListList[feaCounter].Clear();
+                int resultCaseCount = analysisTypeList.Exists(x => x.t == analysisType.t) ? FEA_Handler.GetByType(analysisType).GetResultCaseCount(axModel) : 0;
+                if (resultCaseCount < 0) AddError(Converter.GetErrorEnumMember<EResultsError>(resultCaseCount), "Results", $"Getting result case count has failed for {analysisType} FEA.");
+                if (resultCaseCount > 0) CollectResultCases(axModel, analysisType, resultCaseCount);
+
+                resultsCollected[feaCounter] = resultCaseCount > 0;
+                freshResults[feaCounter] = hadCases || resultCaseListList[feaCounter].Count > 0;
+            }
+            done = true;
+            theDoneOutputChanged = true;
+        }
+
         //This event fires after the BackGroundWorker completes
         public void BW_RunWorkerCompleted(object sender,
                                       RunWorkerCompletedEventArgs e)

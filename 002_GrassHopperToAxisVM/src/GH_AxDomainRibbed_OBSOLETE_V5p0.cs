@@ -39,7 +39,7 @@ namespace GrassHopperToAxisVM
             pManager[1].Optional = false;
             // The default thickness is the first entry of the default domain thickness set, so an
             // unconnected input still yields a value.
-            pManager.AddNumberParameter("ConstThickness", "T", "Constant thickness [m] of the domain", GH_ParamAccess.item,Structs.AxDomainThickness.Default.thicknesses[0]);
+            pManager.AddNumberParameter("ConstThickness", "T", "Constant thickness [m] of the domain", GH_ParamAccess.item,Structs.AxDomainThickness.Default.thicknesses.x);
             pManager[2].Optional = false;
             pManager.AddParameter(new MaterialParameter_OBSOLETE_V5p0(), "Material", "Mat", "Material of the domain. Concrete material is required.", GH_ParamAccess.item);
             pManager[3].Optional = false;

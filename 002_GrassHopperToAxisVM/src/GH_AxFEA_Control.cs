@@ -698,6 +698,39 @@ namespace GrassHopperToAxisVM
             // Setting Abort is how the cancellation request is passed on to the running analysis.
             if (bwFEAControl.CancellationPending) Abort = ELongBoolean.lbTrue;
         }
+        /// <summary>
+        /// Runs the analyses one after the other in the order of the settings inputs. A slot whose
+        /// result cases are still valid, or whose results the model already holds, is not run
+        /// again; otherwise the analysis is run and its result cases are collected.
+        /// </summary>
+        public void BW_DoWork(object sender, DoWorkEventArgs e)
+        {
+            IAxisVMModel axModel = appData.axApp.Models[1];
+            for (feaCounter = 0; feaCounter < settingList.Count && !bwFEAControl.CancellationPending; feaCounter++)
+            {
+                Structs.AxAnalysisSettings setting = settingList[feaCounter]?.Value;
+                if (setting == null) continue;
+
+                currentProgressSB = new StringBuilder(feaStarted);
+                progressSBList.Add(currentProgressSB);
+
+                bool fresh = !AreResultsValid(axModel);
+                if (fresh) resultCaseListList[feaCounter].Clear();
+                if (fresh && !CollectResultCases(axModel, setting, true))
+                {
+                    setting.RunAnalysis(appData.axApp, filePath);
+                    errorList.AddRange(setting.ErrorList);
+                    CollectResultCases(axModel, setting);
+                }
+                if (bwFEAControl.CancellationPending) break;
+
+                currentProgressSB.Append(string.Format("{0} FEA is finished. {1} result case(s) available.\n", setting.GetAnalysisType(), resultCaseListList[feaCounter].Count));
+                resultsCollected[feaCounter] = true;
+                freshResults[feaCounter] |= fresh;
+            }
+            done = true;
+            theDoneOutputChanged = true;
+        }
         public void BW_RunWorkerCompleted(Object sender, RunWorkerCompletedEventArgs e)
         {
             // Completion triggers a full re-solve so the final progress, errors and result cases

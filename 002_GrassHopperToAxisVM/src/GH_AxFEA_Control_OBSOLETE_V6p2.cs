@@ -323,6 +323,24 @@ namespace GrassHopperToAxisVM
         }
 
         /// <summary>
+        /// Runs the analyses one after the other in the order of the settings inputs, with one
+        /// progress text per analysis; their errors go to the Errors output.
+        /// </summary>
+        public void BW_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            for (feaCounter = 0; feaCounter < settingList.Count && !bwFEAControl.CancellationPending; feaCounter++)
+            {
+                Structs.AxAnalysisSettings_OBSOLETE_V6p2 setting = settingList[feaCounter].Value;
+                currentProgressSB = new System.Text.StringBuilder(feaStarted);
+                progressSBList.Add(currentProgressSB);
+
+                setting.RunAnalysis(appData.axApp, filePath);
+                errorList.AddRange(setting.ErrorList.ConvertAll(x => new AXISVMError { Value = x }));
+                if (!bwFEAControl.CancellationPending) currentProgressSB.Append(string.Format("{0} FEA is finished.\n", setting.Type));
+            }
+        }
+
+        /// <summary>
         /// Runs after the background worker has completed.
         /// </summary>
         public void BW_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs a)

@@ -32,7 +32,7 @@ namespace GrassHopperToAxisVM
 
         public override void CreateAttributes()
         {
-            m_attributes = new CustomInputParamFontAttributes(this as IGH_Component);
+            m_attributes = new CustomInputParamFontAttributes(this);
         }
 
         protected override void RegisterInputParams(GH_InputParamManager pManager)

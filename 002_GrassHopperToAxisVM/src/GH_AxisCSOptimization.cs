@@ -339,6 +339,47 @@ namespace GrassHopperToAxisVM
         }
 
         /// <summary>
+        /// Optimizes each group for each result case: AXISVM runs the optimization of a group when
+        /// its results are asked for. Results go to path {result case, group}, the one the
+        /// harvesting solve reads.
+        /// </summary>
+        public void BW_DoWork(object sender, DoWorkEventArgs a)
+        {
+            currentProgressCSOpt = new StringBuilder(optStarted);
+            progressSBList.Add(currentProgressCSOpt);
+            if (axCSOptimization == null)
+            {
+                AddError(null, "CS Opt.", "Cross-section optimization is unavailable in AXISVM.");
+                return;
+            }
+            int pairCount = axResultCaseList.Count * optSettings.Count;
+            for (optCounter = 0; optCounter < pairCount && !bwCSOpt.CancellationPending; optCounter++)
+            {
+                int iRes = optCounter / optSettings.Count, iOptGroup = optCounter % optSettings.Count;
+                Structs.AxOptTypeSpecificSettings optGroup = optSettings[iOptGroup]?.Value;
+                if (optGroup == null) continue;
+                Structs.AxResultCase axResultCase = axResultCaseList[iRes].Value;
+                rcName = axResultCase.GetSimpleResultCaseName();
+                optGroupName = optGroup.optGroupName;
+                optGroupTypeString = CamelCaseStringTools.GetWordWithoutPrefix(optGroup.optimizationType);
+
+                Structs.AxResultValue axResultValue = optGroup.optimizationType == AxisVM.ECrossSectionOptimizationType.POLC_CO_PARAMETER_ANALYSIS
+                    ? new Structs.AxResultCSOpt_Par().CreateNewInstance(iOptGroup + 1, axResultCase, -1)
+                    : new Structs.AxResultCSOpt_PS().CreateNewInstance(iOptGroup + 1, axResultCase, -1);
+                if (axResultValue is Structs.AxResultCSOpt_Par par) par.optTypeSpecSettings = optGroup;
+                if (axResultValue is Structs.AxResultCSOpt_PS ps) ps.optTypeSpecSettings = optGroup;
+                axResultValue.StoreResults(axModel);
+
+                errors.AddRange(axResultValue.ErrorList);
+                if (axResultValue.ErrorList.Count == 0)
+                    axResultValueTree.Append(new AxResultValue() { Value = axResultValue }, new Grasshopper.Kernel.Data.GH_Path(iRes, iOptGroup));
+                currentProgressCSOpt.Append(string.Format("{0}, group '{1}' ({2}): {3}. \n", rcName, optGroupName, optGroupTypeString, axResultValue.ErrorList.Count == 0 ? "optimized" : "failed"));
+                bwCSOpt.ReportProgress((optCounter + 1) * 100 / pairCount);
+            }
+            done = true;
+        }
+
+        /// <summary>
         /// Raised on the UI thread. ExpireSolution(true) starts a new solve that outputs the
         /// results.
         /// </summary>

@@ -103,7 +103,7 @@ namespace GrassHopperToAxisVM
             }
 
             // Warping DOF is rejected, and both errors are reported before returning.
-            if (dof.Value.t == ESpringParDOFType.PAR_WRPU_K)
+            if (dof.Value.t == ESpringParDOFType.eSpringDOFRotWarp)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "This component is not applicable for warping characteristics.");
                 stop = true;

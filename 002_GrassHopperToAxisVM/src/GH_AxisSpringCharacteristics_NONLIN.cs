@@ -216,9 +216,9 @@ namespace GrassHopperToAxisVM
                 return;
             }
 
-            // eSpringDOFTT is refused, per the message, because nonlinear characteristics are
+            // eSpringDOFRotWarp is refused, per the message, because nonlinear characteristics are
             // unavailable for warping.
-            if (eSpringParDOFType.Value.t == ESpringParDOFType.eSpringDOFTT)
+            if (eSpringParDOFType.Value.t == ESpringParDOFType.eSpringDOFRotWarp)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Invalid DOF type for this component. Select translational or rotational DOF. Nonlinear characteristics are not available for warping DOF.");
                 return;
@@ -332,7 +332,7 @@ namespace GrassHopperToAxisVM
             // not restored automatically.
             var param = Params.Input[4] as Grasshopper.Kernel.GH_PersistentParam<ENUM_SpringParNNType>;
             param.PersistentData.get_DataList(0).Clear();
-            param.PersistentData.get_DataList(0).Add(new ENUM_SpringParNNType() { Value = new AxisVMStructs.ENUM_SpringParNNType(springParNNTypeEnumMember) });
+            param.PersistentData.get_DataList(0).Add(new ENUM_SpringParNNType() { Value = new Structs.ENUM_SpringParNNType(springParNNTypeEnumMember) });
             // Signals a data change so the rebuilt persistent data is picked up and the component
             // recomputes.
             OnObjectChanged(GH_ObjectEventType.DataMapping);

@@ -6,6 +6,7 @@ using Grasshopper.Kernel;
 using Rhino.Geometry;
 using Grasshopper.Kernel.Types;
 using static GrassHopperToAxisVM.Structs;
+using Utils = GrassHopperToAxisVM;
 
 namespace GrassHopperToAxisVM
 {

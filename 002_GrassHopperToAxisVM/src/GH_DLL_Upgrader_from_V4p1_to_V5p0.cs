@@ -35,7 +35,7 @@ namespace GrassHopperToAxisVM
         public IGH_DocumentObject Upgrade(IGH_DocumentObject target, GH_Document document)
         {
             var source = target as IGH_Component;
-            var newGH_DLL = new GH_DLL();
+            var newGH_DLL = new GH_DLL_OBSOLETE_V5p0();
 
             MigrateSources(source, newGH_DLL);
             

@@ -38,7 +38,7 @@ namespace GrassHopperToAxisVM
             var source = target as IGH_Component;
 
             //Create new component instance
-            var newGH_DSL= new GH_DSL();
+            var newGH_DSL= new GH_DSL_OBSOLETE_V5p0();
 
             //Copy incoming connections of old parameters to new one
             MigrateSources(source, newGH_DSL);

@@ -286,11 +286,11 @@ namespace GrassHopperToAxisVM
                 lc = new AxLoadCase(contentInNodalLoads, contentInConcLineLoads, contentInDistrLineLoads, contentInSelfWeightLoads, contentInDistrSurfaceLoads, contentInDistrDomainLoad,
                     contentInDomainPanelAreaLoad, contentInDomainFluidLoad, contentInDomainConcLoads, contentInThermalLoads, contentInLoadPanels,
                     contentInPanelConcLoads, contentInPanelAreaLoads, contentInPolyLineLoads, contentInDomainPolyLineLoads, contentInSnowLoads, contentInWindLoads,
-                    contentInSupportDisplLoads, new List<AxNodalMass> { }, new List<AxLineFaultOrTC> { }, new List<AxInfluenceLine> { }, new List<AxMovingLoad> { }, new List<AxSurfaceEdgeLoad> { }, inLG.Value, lName, inLCType.Value);
+                    contentInSupportDisplLoads, new List<Structs.AxNodalMass> { }, new List<Structs.AxLineFaultOrTC> { }, new List<Structs.AxInfluenceLine> { }, new List<Structs.AxMovingLoad> { }, new List<Structs.AxSurfaceEdgeLoad> { }, inLG.Value, lName, inLCType.Value);
             else lc = new AxLoadCase(contentInNodalLoads, contentInConcLineLoads, contentInDistrLineLoads, contentInSelfWeightLoads, contentInDistrSurfaceLoads, contentInDistrDomainLoad,
                     contentInDomainPanelAreaLoad, contentInDomainFluidLoad, contentInDomainConcLoads, contentInThermalLoads, contentInLoadPanels,
                     contentInPanelConcLoads, contentInPanelAreaLoads, contentInPolyLineLoads, contentInDomainPolyLineLoads, contentInSnowLoads, contentInWindLoads,
-                    contentInSupportDisplLoads, new List<AxNodalMass> { }, new List<AxLineFaultOrTC> { }, new List<AxInfluenceLine> { }, new List<AxMovingLoad> { }, new List<AxSurfaceEdgeLoad> { }, lName, inLCType.Value);
+                    contentInSupportDisplLoads, new List<Structs.AxNodalMass> { }, new List<Structs.AxLineFaultOrTC> { }, new List<Structs.AxInfluenceLine> { }, new List<Structs.AxMovingLoad> { }, new List<Structs.AxSurfaceEdgeLoad> { }, lName, inLCType.Value);
 
             DA.SetData(0, lc);
         }

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Rhino.Geometry;
 using GrassHopperToAxisVM.Properties;
+using Helpers = GrassHopperToAxisVM;
 
 namespace GrassHopperToAxisVM
 {

@@ -8,6 +8,7 @@ using static GrassHopperToAxisVM.Structs;
 
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Special;
+using AxisVM;
 
 
 namespace GrassHopperToAxisVM

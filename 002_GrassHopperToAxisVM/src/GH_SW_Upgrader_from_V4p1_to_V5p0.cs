@@ -27,7 +27,7 @@ namespace GrassHopperToAxisVM
       var sourceComponent = target as IGH_Component;
 
       // Instantiate target upgrade component
-      var targetComponent = new GH_SW();
+      var targetComponent = new GH_SW_OBSOLETE_V5p0();
 
       // Migrate sources
       MigrateSources(sourceComponent, targetComponent);

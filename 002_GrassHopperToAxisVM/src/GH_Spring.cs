@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Grasshopper.Kernel;
 using Rhino.Geometry;
+using AxisVM;
 
 namespace GrassHopperToAxisVM
 {

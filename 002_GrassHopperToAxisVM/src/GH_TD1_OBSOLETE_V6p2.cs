@@ -204,6 +204,47 @@ namespace GrassHopperToAxisVM
                 }
             }
         }
+        /// <summary>
+        /// Creates one timber design member on the lines of each structural member of the input
+        /// lines in a single call; as in the steel V6p2 component, one member item stands for the
+        /// whole batch and holds the id the call returns.
+        /// </summary>
+        public void BW_DoWork(object sender, DoWorkEventArgs a)
+        {
+            currentProgressSB = new StringBuilder(creationStarted);
+            axModel.BeginUpdate();
+
+            List<object> lineIDArrays = new List<object>();
+            foreach (Structs.AxisLine structLine in structLines)
+            {
+                for (int i = 0; i < structLine.axisUID_member.Count && !bwTDMember.CancellationPending; i++)
+                {
+                    Array lineIDs = null;
+                    axMembers[axMembers.get_IndexOfUID(structLine.axisUID_member[i])].GetLines(ref lineIDs);
+                    lineIDArrays.Add(lineIDs);
+                    bwTDMember.ReportProgress(lineIDArrays.Count * 100 / memberCount);
+                }
+            }
+
+            if (bwTDMember.CancellationPending)
+            {
+                currentProgressSB.Clear();
+                currentProgressSB.Append(creationCancelled);
+                axModel.EndUpdate();
+                a.Cancel = true;
+                return;
+            }
+
+            Array ar = lineIDArrays.ToArray();
+            Array tdMemberIDs = null;
+            int response = axTDMembers.BulkAdd(ref ar, ref tdMemberIDs);
+            if (response <= 0)
+                AddError(null, "Timber Design Member", "Timber Design Member(s) have not been created.", "");
+            else
+                tdMembers.Add(new AxDesignMember_OBSOLETE_V6p2() { Value = new Structs.AxTDMember_OBSOLETE_V6p2(appData, new List<Structs.AxisLine>(structLines), crs?.Value, response) });
+            axModel.EndUpdate();
+        }
+
         public void BW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Raised on the worker's completion thread. Expiring the solution makes SolveInstance

@@ -288,6 +288,77 @@ namespace GrassHopperToAxisVM
             }
         }
 
+        /// <summary>
+        /// Creates one timber design member on the lines of each structural member of the input
+        /// lines, then gives each input line the timber design members that lie wholly on its
+        /// lines, as the steel design member component does.
+        /// </summary>
+        public void BW_DoWork(object sender, System.ComponentModel.DoWorkEventArgs a)
+        {
+            currentProgressSB = new StringBuilder(creationStarted);
+            axModel.BeginUpdate();
+
+            List<object> lineIDArrays = new List<object>();
+            List<List<int>> lineIDListList = new List<List<int>>();
+            foreach (Structs.AxisLine axLine in structLines)
+            {
+                List<int> lineIDList = new List<int>();
+                for (int lC = 0; lC < axLine.axisUID_member.Count && !bwTDMember.CancellationPending; lC++)
+                {
+                    Array lineIDs = null;
+                    axMembers[axMembers.get_IndexOfUID(axLine.axisUID_member[lC])].GetLines(ref lineIDs);
+                    lineIDArrays.Add(lineIDs);
+                    lineIDList.AddRange(lineIDs.Cast<int>());
+                    bwTDMember.ReportProgress(lineIDArrays.Count * 100 / memberCount);
+                }
+                lineIDListList.Add(lineIDList);
+            }
+
+            if (bwTDMember.CancellationPending)
+            {
+                currentProgressSB.Clear();
+                currentProgressSB.Append(creationCancelled);
+                axModel.EndUpdate();
+                a.Cancel = true;
+                return;
+            }
+
+            Array ar = lineIDArrays.ToArray();
+            Array tdMemberIDs = null;
+            int genResult = axTDMembers.BulkAdd(ref ar, ref tdMemberIDs);
+            if (genResult <= 0)
+            {
+                AddError(null, "Timber Design Member", "Timber Design Member(s) have not been created.");
+            }
+            else
+            {
+                // Ids of the model's timber design members with their lines.
+                Dictionary<int, List<int>> tdLineIDs = new Dictionary<int, List<int>>();
+                for (int mC = 1; mC <= axTDMembers.Count; mC++)
+                {
+                    Array lineIDs = null;
+                    if (axTDMembers.GetLineIds(mC, ref lineIDs) <= 0 || lineIDs == null)
+                        AddError(null, "Timber Design Member", "Line IDs of the Timber Design Member #" + mC + " have not been received.");
+                    else tdLineIDs[mC] = lineIDs.Cast<int>().ToList();
+                }
+
+                for (int l = 0; l < structLines.Count; l++)
+                {
+                    Structs.AxTDMember tdMember = new Structs.AxTDMember(appData, new List<Structs.AxisLine> { structLines[l] }, crs?.Value);
+                    tdMember.axisIDList.AddRange(tdLineIDs.Where(x => x.Value.All(lineID => lineIDListList[l].Contains(lineID))).Select(x => x.Key));
+                    tdMembers.Add(new AxDesignMember { Value = tdMember });
+                }
+
+                string modelToSavePath = appData.ModelFilePath;
+                if (modelToSavePath != null && modelToSavePath != "" && axModel.SaveToFile(modelToSavePath, AxisVM.ELongBoolean.lbTrue) != AxisVM.ELongBoolean.lbTrue)
+                {
+                    AddError(null, "Save model", "Saving model after the TD member creation has not been successful to the given path: " + modelToSavePath + ".");
+                }
+            }
+            axModel.EndUpdate();
+            done = true;
+        }
+
         public void BW_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             // This flag is set on completion, whether the run succeeded or failed. The next solve

@@ -32,7 +32,7 @@ namespace GrassHopperToAxisVM
 
 
         //Set to new component GUID
-        public Guid UpgradeTo => new Guid("9ec41bc0-d4c8-45bd-a06b-6a9c40ddbc05");
+        public Guid UpgradeTo => new GH_mat_OBSOLETE_V8p0().ComponentGuid;
 
         /// <summary>
         /// No input migration is done here. ReplaceOutputParameters runs alone and is not paired
@@ -43,7 +43,7 @@ namespace GrassHopperToAxisVM
             var source = target as IGH_Component;
 
             //Create new component instance
-            var newGH_mat_OBSOLETE_V5p0 = new GH_mat_OBSOLETE_V5p0();
+            var newGH_mat_OBSOLETE_V5p0 = new GH_mat_OBSOLETE_V8p0();
 
             //Copy outcoming connections of old parameters to new one
             GH_UpgradeUtil.MigrateRecipients(source.Params.Output[0], newGH_mat_OBSOLETE_V5p0.Params.Output[0]);

@@ -23,7 +23,7 @@ namespace GrassHopperToAxisVM
     // Source ObsoleteComponent
     public Guid UpgradeFrom => new Guid("24192f27-bb27-44ce-a847-beb78b8d97d4");
     // The new version
-    public Guid UpgradeTo => new Guid("9ec41bc0-d4c8-45bd-a06b-6a9c40ddbc05");
+    public Guid UpgradeTo => new GH_mat_OBSOLETE_V8p0().ComponentGuid;
 
     /// <summary>
     /// No input wires are migrated; the user re-selects materials, as the sender panel says.
@@ -34,7 +34,7 @@ namespace GrassHopperToAxisVM
       var sourceComponent = target as IGH_Component;
 
       // Instantiate target upgrade component
-      var targetComponent = new GH_mat_OBSOLETE_V5p0();
+      var targetComponent = new GH_mat_OBSOLETE_V8p0();
 
 
       // Associate users and routes with new components

@@ -242,7 +242,7 @@ namespace GrassHopperToAxisVM
                         // FindIndex is 0-based and the catalog ID 1-based, so a name not in the
                         // table gives 0.
                         tableCSID.CrossSectionID = csNamesInTable.FindIndex(x => x == (csName[i])) + 1;
-                        AxisVMCrossSection axisCS_Data = new AxisVMCrossSection();
+                        AxisVMCrossSection axisCS_Data = null;
 
                         int ret = catalog.GetCrossSection_V154(tableCSID, ref axisCS_Data);
 

@@ -207,7 +207,7 @@ namespace GrassHopperToAxisVM
                             RTableCrossSectionID tableCSID = new RTableCrossSectionID();
                             tableCSID.TableID = tableID;
                             tableCSID.CrossSectionID = csIndexInTable;
-                            AxisVMCrossSection axisCS_Data = new AxisVMCrossSection();
+                            AxisVMCrossSection axisCS_Data = null;
 
                             int ret = catalog.GetCrossSection_V154(tableCSID, ref axisCS_Data);
 

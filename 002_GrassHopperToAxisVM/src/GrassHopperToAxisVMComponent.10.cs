@@ -343,7 +343,7 @@ namespace GrassHopperToAxisVM
                     if(part.axisUID > 0)
                     {
                         int axisPartIndex = this.axCustomParts.get_IndexOfUID(part.axisUID);
-                        part.axisConnectedPartID = axisPartIndex;
+                        part.axisID = axisPartIndex;
                     }
                 });
             }

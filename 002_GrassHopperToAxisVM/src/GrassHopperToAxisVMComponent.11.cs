@@ -183,7 +183,7 @@ namespace GrassHopperToAxisVM
                         // several nodes gets several support ids.
                         for (int k = 0; k < currNS.point.axisid_point.Count; k++)
                         {
-                            int axisid = axNodalSupports.AddNodalGlobal(s, m, n, currNS.point.axisid_point[k]);
+                            int axisid = axNodalSupports.AddNodalGlobal(ref s, ref m, ref n, currNS.point.axisid_point[k]);
                             // A result of zero or below is an error code, not an id. It is mapped
                             // to ESupportError, and nothing is recorded for that node.
                             if (axisid <= 0)

@@ -166,33 +166,33 @@ namespace GrassHopperToAxisVM
                 int ew = releases.ew.func.axisid;
                 // Testing the validity of given beam end release DOFs
                 if (x > 0 && ((AxisVM.IAxisVMSpringParam)axSpringParams[x]).FullRec_V161.DOFType != AxisVM.
-ESpringParDOFType.SPRPRM_TRANSLATIONAL) AddError(null, "Beam End Release",
+ESpringParDOFType.eSpringDOFTrans) AddError(null, "Beam End Release",
    $"DOF mismatch: spring characteristics #{x} is not translational " +
    "but it is assigned to a translational DOF (X) of a beam end release. " +
    "Use a translational characteristic instead.", "");
                 if (y > 0 && ((AxisVM.IAxisVMSpringParam)axSpringParams[y]).FullRec_V161.DOFType != AxisVM.
-ESpringParDOFType.SPRPRM_TRANSLATIONAL) AddError(null, "Beam End Release",
+ESpringParDOFType.eSpringDOFTrans) AddError(null, "Beam End Release",
    $"DOF mismatch: spring characteristics #{y} is not translational " +
    "but it is assigned to a translational DOF (Y) of a beam end release. " +
    "Use a translational characteristic instead.", "");
                 if (z > 0 && ((AxisVM.IAxisVMSpringParam)axSpringParams[z]).FullRec_V161.DOFType != AxisVM.
-    ESpringParDOFType.SPRPRM_TRANSLATIONAL) AddError(null, "Beam End Release",
+    ESpringParDOFType.eSpringDOFTrans) AddError(null, "Beam End Release",
        $"DOF mismatch: spring characteristics #{z} is not translational " +
        "but it is assigned to a translational DOF (Z) of a beam end release. " +
        "Use a translational characteristic instead.", "");
 
                 if (xx > 0 && ((AxisVM.IAxisVMSpringParam)axSpringParams[xx]).FullRec_V161.DOFType != 
-    AxisVM.ESpringParDOFType.SPRPRM_ROTATIONAL) AddError(null, "Beam End Release", 
+    AxisVM.ESpringParDOFType.eSpringDOFRotDeg) AddError(null, "Beam End Release", 
     $"DOF mismatch: spring characteristics #{xx} is not rotational " +
     "but it is assigned to a rotational DOF (XX) of a beam end release. " +
     "Use a rotational characteristic instead.", "");
                 if (yy > 0 && ((AxisVM.IAxisVMSpringParam)axSpringParams[yy]).FullRec_V161.DOFType != 
-    AxisVM.ESpringParDOFType.SPRPRM_ROTATIONAL) AddError(null, "Beam End Release", 
+    AxisVM.ESpringParDOFType.eSpringDOFRotDeg) AddError(null, "Beam End Release", 
     $"DOF mismatch: spring characteristics #{yy} is not rotational " +
     "but it is assigned to a rotational DOF (YY) of a beam end release. " +
     "Use a rotational characteristic instead.", "");
                 if (zz > 0 && ((AxisVM.IAxisVMSpringParam)axSpringParams[zz]).FullRec_V161.DOFType !=
-    AxisVM.ESpringParDOFType.SPRPRM_ROTATIONAL) AddError(null, "Beam End Release",
+    AxisVM.ESpringParDOFType.eSpringDOFRotDeg) AddError(null, "Beam End Release",
     $"DOF mismatch: spring characteristics #{zz} is not rotational " +
     "but it is assigned to a rotational DOF (ZZ) of a beam end release. " +
     "Use a rotational characteristic instead.", "");
@@ -200,7 +200,7 @@ ESpringParDOFType.SPRPRM_TRANSLATIONAL) AddError(null, "Beam End Release",
                 // The warping check counts only when 7DOF is on; with dof7 false the e_w
                 // characteristic is ignored here and in the release data below.
                 if ((ew > 0 && ((AxisVM.IAxisVMSpringParam)axSpringParams[ew]).FullRec_V161.DOFType !=
-    AxisVM.ESpringParDOFType.SPRPRM_WARPING) && dof7) AddError(null, "Beam End Release",
+    AxisVM.ESpringParDOFType.eSpringDOFRotWarp) && dof7) AddError(null, "Beam End Release",
     $"DOF mismatch: spring characteristics #{ew} is not warping characteristics " +
     "but it is assigned to a warping DOF (e_w) of a beam end release. " +
     "Use warping characteristic instead.", "");

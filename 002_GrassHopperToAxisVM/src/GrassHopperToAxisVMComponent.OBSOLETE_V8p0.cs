@@ -72,8 +72,8 @@ namespace GrassHopperToAxisVM
                         // VectorAngle returns radians, so these checks compare a radian value with
                         // 180 and 0; ArcOrientation is only set when one of them matches and
                         // otherwise keeps its default.
-                        if (RhinoMath.EpsilonEquals(angle, 180, 1e-5)) rline3d.ArcOrientation = EArcAngleOrientation.ARC_ORIENTATION_NEGATIVE;
-                        if (RhinoMath.EpsilonEquals(angle, 0, 1e-5)) rline3d.ArcOrientation = EArcAngleOrientation.ARC_ORIENTATION_POSITIVE;
+                        if (RhinoMath.EpsilonEquals(angle, 180, 1e-5)) rline3d.ArcOrientation = EArcAngleOrientation.EAAO_CLOCK;
+                        if (RhinoMath.EpsilonEquals(angle, 0, 1e-5)) rline3d.ArcOrientation = EArcAngleOrientation.EAAO_COUNTERCLOCK;
                     }
                 }
                 axLines3d.Add(ref rline3d);
@@ -101,7 +101,7 @@ namespace GrassHopperToAxisVM
                 Vector3d x_axis = new Vector3d(p1 - center);
                 Vector3d normal = new Vector3d(line.NormVect.x, line.NormVect.y, line.NormVect.z);
                 Vector3d y_axis;
-                if( line.ArcOrientation == EArcAngleOrientation.ARC_ORIENTATION_NEGATIVE)
+                if( line.ArcOrientation == EArcAngleOrientation.EAAO_CLOCK)
                 {
                     y_axis = Vector3d.CrossProduct(x_axis, normal);
                 }

@@ -1455,10 +1455,10 @@ namespace GrassHopperToAxisVM
             AxisVM.RExtendedDisplayParameters extDispParma = new AxisVM.RExtendedDisplayParameters();
             #region results display parameters
             extDispParma.DisplayedEnvelopes = AxisVM.EDisplayedEnvelopes.DE_CURRENT;
-            extDispParma.DisplayAnalysisType = AxisVM.EDisplayAnalysisType.DA_DEFAULT;
+            extDispParma.DisplayAnalysisType = AxisVM.EDisplayAnalysisType.datStatic;
             extDispParma.BasicDispParams = dispParams;
-            extDispParma.MinMaxType = AxisVM.EMinMaxType.MMT_COORDINATE_SYSTEM;
-            extDispParma.ResultsType = AxisVM.EResultType.CALC_EXTREMES;
+            extDispParma.MinMaxType = AxisVM.EMinMaxType.mtMinMax;
+            extDispParma.ResultsType = AxisVM.EResultType.rtLoadCase;
             extDispParma.SectPlaneContour = AxisVM.ELongBoolean.lbTrue;
             #endregion
             // The load case array is sized to 50000 entries and passed by reference to the display
@@ -1661,7 +1661,7 @@ namespace GrassHopperToAxisVM
                         {
                             foreach (int domainId in ddl.mesh.axisid_dom)
                             {
-                                AxisVM.RLoadDomainConstant_V154 domainconstant;
+                                AxisVM.RLoadDomainConstant_V154 domainconstant = default;
                                 domainconstant.qx = 0;
                                 domainconstant.qy = 0;
                                 domainconstant.qz = 0;
@@ -1695,7 +1695,7 @@ namespace GrassHopperToAxisVM
                         {
                             foreach (int domainId in ddl.doma.axisid_dom)
                             {
-                                AxisVM.RLoadDomainConstant_V154 domainconstant;
+                                AxisVM.RLoadDomainConstant_V154 domainconstant = default;
                                 domainconstant.qx = 0;
                                 domainconstant.qy = 0;
                                 domainconstant.qz = 0;

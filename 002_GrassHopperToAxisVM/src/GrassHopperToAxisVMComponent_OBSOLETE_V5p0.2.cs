@@ -69,7 +69,7 @@ namespace GrassHopperToAxisVM
                     // A positive result means success. Zero or a negative value is turned into an
                     // error entry, and processing goes on with the next mesh.
                     if (!(operationResult2 > 0))
-                        AddError(operationResult2.GetErrorEnumMember<ELineError>(), "Mesh/Edge", "Line attributes of Mesh Edge(s) have not been set.", "");
+                        AddError(Converter.GetErrorEnumMember<ELineError>(operationResult2), "Mesh/Edge", "Line attributes of Mesh Edge(s) have not been set.", "");
                 }
                 else
                 {
@@ -165,7 +165,7 @@ namespace GrassHopperToAxisVM
                     // order.
                     var operationResult2 = axLines.BulkAdd(lines_inp, ref olineids);
                     if (!(operationResult2 > 0))
-                        AddError(operationResult2.GetErrorEnumMember<ELineError>(), "Mesh/Edge", "Line(s) as Mesh Edge(s) have not been sent.", "");
+                        AddError(Converter.GetErrorEnumMember<ELineError>(operationResult2), "Mesh/Edge", "Line(s) as Mesh Edge(s) have not been sent.", "");
 
                     // This has one attribute entry per topology edge and matches olineids element
                     // by element.
@@ -196,7 +196,7 @@ namespace GrassHopperToAxisVM
                     int ñg = axLines.BulkSetAttr_V161(olineids, lineattrs);
 
                     if (!(ñg > 0))
-                        AddError(ñg.GetErrorEnumMember<ELineError>(), "Mesh/Edge", "Line attributes of Mesh Edge(s) have not been set.", "");
+                        AddError(Converter.GetErrorEnumMember<ELineError>(ñg), "Mesh/Edge", "Line attributes of Mesh Edge(s) have not been set.", "");
 
                     aMesh.Value.ClearLineIDs();
                     aMesh.Value.AddLineIDs(olineids);

@@ -102,10 +102,10 @@ namespace GrassHopperToAxisVM
             RExtendedDisplayParameters resultsExtended = new RExtendedDisplayParameters()
             {
                 DisplayedEnvelopes = EDisplayedEnvelopes.DISPLAYED_ENVELOPES_ALL,
-                DisplayAnalysisType = EDisplayAnalysisType.DISPLAY_ANALYSIS_TYPE_STATIC,
+                DisplayAnalysisType = EDisplayAnalysisType.datStatic,
                 BasicDispParams = resultsParams,
-                MinMaxType = EMinMaxType.MIN_MAX_TYPE_THEORY_I_ORD,
-                ResultsType = EResultType.RESULTS_TYPE_SURFACE,
+                MinMaxType = EMinMaxType.mtMinMax,
+                ResultsType = EResultType.rtLoadCase,
                 SectPlaneContour = ELongBoolean.lbTrue
             };
 
@@ -199,16 +199,16 @@ namespace GrassHopperToAxisVM
                 if (crsInModel.Exists(x => CrossSectionData.Equals(x, new CrossSectionData(0, "", drawn_CS.name, -500, true))))
                     axCrossSections.Delete(crsInModel.Find(x => CrossSectionData.Equals(x, new CrossSectionData(0, "", drawn_CS.name, -500, true))).index);
 
-                AxisVMPolygon2dList drawn_polys = new AxisVMPolygon2dList();
+                AxisVMPolygon2dList drawn_polys = new AxisVMPolygon2dListClass();
 
                 foreach (var poly in drawn_CS.polylines)
                 {
-                    AxisVMPolygon2d drawn_poly = new AxisVMPolygon2d();
+                    AxisVMPolygon2d drawn_poly = new AxisVMPolygon2dClass();
                     // Each polyline segment becomes one 2D line from its start to its end; whether
                     // the outline is closed depends on the input.
                     for (int i = 0; i < poly.SegmentCount; i++)
                     {
-                        AxisVMLine2d axLine = new AxisVMLine2d();
+                        AxisVMLine2d axLine = new AxisVMLine2dClass();
 
                         RPoint2d from = new RPoint2d()
                         {
@@ -263,7 +263,7 @@ namespace GrassHopperToAxisVM
         {
             // Keeps AxisVM alive after the last COM reference is released and asks before closing,
             // so the model stays open for the user after the component finishes.
-            axApp = new AxisVMApplication()
+            axApp = new AxisVMApplicationClass()
             {
                 CloseOnLastReleased = ELongBoolean.lbFalse,
                 AskCloseOnLastReleased = ELongBoolean.lbTrue,

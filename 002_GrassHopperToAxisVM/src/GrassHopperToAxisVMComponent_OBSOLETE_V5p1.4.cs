@@ -160,8 +160,8 @@ namespace GrassHopperToAxisVM
                 DisplayedEnvelopes = default(EDisplayedEnvelopes),
                 DisplayAnalysisType = default(EDisplayAnalysisType),
                 BasicDispParams = ParamsDisplay,
-                MinMaxType = EMinMaxType.cMT_GLOBAL,
-                ResultsType = EResultType.cRT_MEMBERS,
+                MinMaxType = EMinMaxType.mtMinMax,
+                ResultsType = EResultType.rtLoadCase,
                 SectPlaneContour = ELongBoolean.lbTrue
             };
 

@@ -774,7 +774,7 @@ namespace GrassHopperToAxisVM
                         int lastnumber = axLines.CrossLines(lineIDsAll.ToArray());
                         if (lastnumber < 0)
                         {
-                            AddError(lastnumber.GetErrorEnumMember<ELineError>(), "Cross lines",
+                            AddError(Converter.GetErrorEnumMember<ELineError>(lastnumber), "Cross lines",
                                 "Intersect Lines command failed.", "");
                         }
 

@@ -253,7 +253,7 @@ namespace GrassHopperToAxisVM
                     // added per node.
                     for (int k = 0; k < axNodalSup.point.axisid_point.Count; k++) // for each support's each node
                     {
-                        int err = axNodalSupports.AddNodalGlobal(st, nl, rt, axNodalSup.point.axisid_point[k]);
+                        int err = axNodalSupports.AddNodalGlobal(ref st, ref nl, ref rt, axNodalSup.point.axisid_point[k]);
                         if (err <= 0) AddError(Converter.GetErrorEnumMember<ESupportError>(err), "Support", "Node Support(s) have not been sent.", "");
                         // The raw return value is recorded whatever it is, so a failed call leaves
                         // its error code in the id list.

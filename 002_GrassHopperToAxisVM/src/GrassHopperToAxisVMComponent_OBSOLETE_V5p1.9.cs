@@ -10,7 +10,7 @@ namespace GrassHopperToAxisVM
         bool ExcludeNotPerimEdge(AxisMesh_OBSOLETE_V5p0 meshEdge)
         {
             // An edge is kept only if its value equals some entry of perimeter.
-            return perimeter.Exists(x => x.Equals(meshEdge.Value));
+            return meshEdges_sent.Exists(x => x.Equals(meshEdge.Value));
         }
     }
 }

@@ -82,7 +82,7 @@ namespace GrassHopperToAxisVM
                     // The stored lineCount1 and axisid_SPECline are passed back unchanged, so the
                     // domain boundaries stay as they were first created.
                     int result = axDomains.BulkSetDomains(mm.axisid_domain.ToArray(), mm.lineCount1.ToArray(), mm.axisid_SPECline.ToArray(), surfaceAttrs);
-                    if (result <= 0) AddError(result.GetErrorEnumMember<EDomainsError>(),
+                    if (result <= 0) AddError(Converter.GetErrorEnumMember<EDomainsError>(result),
                             "Mesh/Domain", "Mesh Domain attributes have not been set.", "");
                 }
                 //We queue the mesh domain.
@@ -145,7 +145,7 @@ namespace GrassHopperToAxisVM
                     m.Value.ClearPointUIDs();
                     m.Value.AddPointUIDs(GetPointUIDs(ids0));
 
-                    int[] ids = ids0.ToArray();
+                    int[] ids = Converter.ToArray(ids0);
 
                     MeshFaceList mfl = m.Value.mesh.Faces;
                     List<List<int>> facesConnectedEdges = new List<List<int>>();
@@ -184,7 +184,7 @@ namespace GrassHopperToAxisVM
 
                     System.Array lineids = null;
                     int resultlines = axLines.BulkAdd(rldarr, ref lineids);
-                    if (resultlines <= 0) AddError(resultlines.GetErrorEnumMember<ELineError>(),
+                    if (resultlines <= 0) AddError(Converter.GetErrorEnumMember<ELineError>(resultlines),
                             "Mesh/Domain", "Lines of Mesh Domain(s) have not been sent", "");
 
                     m.Value.ClearLineIDs();
@@ -193,7 +193,7 @@ namespace GrassHopperToAxisVM
                     m.Value.AddLineUIDs(GetLineUIDs(lineids));
 
                     m3 = 0;
-                    int[] edgeids = lineids.ToArray();
+                    int[] edgeids = Converter.ToArray(lineids);
 
                     List<int> lineCount1 = new List<int>();
                     List<int> axisid_SPECline = new List<int>();
@@ -231,7 +231,7 @@ namespace GrassHopperToAxisVM
                     // groups. With two quads and one triangle, lineCount1 is [4,4,3] and
                     // axisid_SPECline holds 11 line ids in that order.
                     int result = axDomains.BulkAdd(lineCount1.ToArray(), axisid_SPECline.ToArray(), surfaceAttrs.ToArray(), ref domids);
-                    if (result <= 0) AddError(result.GetErrorEnumMember<EDomainsError>(),
+                    if (result <= 0) AddError(Converter.GetErrorEnumMember<EDomainsError>(result),
                             "Mesh/Domain", "Mesh Domain(s) have not been sent.", "");
 
                     // The line groups and domain ids are stored so that a later unchanged pass can
@@ -321,7 +321,7 @@ namespace GrassHopperToAxisVM
                         }
                     }
                     int result = axLines.BulkSetAttr_V161(mm.axisid_line.ToArray(), r1);
-                    if (result <= 0) AddError(result.GetErrorEnumMember<ELineError>(),
+                    if (result <= 0) AddError(Converter.GetErrorEnumMember<ELineError>(result),
                             "Mesh/Edge", "Line attributes of Mesh Edge(s) have not been set.", "");
                 }
                 else
@@ -360,7 +360,7 @@ namespace GrassHopperToAxisVM
                     m.Value.ClearPointUIDs();
                     m.Value.AddPointUIDs(GetPointUIDs(ids0));
 
-                    int[] ids = ids0.ToArray();
+                    int[] ids = Converter.ToArray(ids0);
                     MeshFaceList mfl = m.Value.mesh.Faces;
                     List<List<int>> facesConnectedEdges = new List<List<int>>();
                     for (int i = 0; i < mfl.Count; i++)
@@ -392,7 +392,7 @@ namespace GrassHopperToAxisVM
 
                     System.Array lineids = null;
                     int resultlines = axLines.BulkAdd(rldarr, ref lineids);
-                    if (resultlines <= 0) AddError(resultlines.GetErrorEnumMember<ELineError>(),
+                    if (resultlines <= 0) AddError(Converter.GetErrorEnumMember<ELineError>(resultlines),
                             "Mesh/Edge", "Line(s) as Mesh Edge(s) have not been sent.", "");
 
                     // The attributes are indexed like the topology edges, which matches the order
@@ -432,7 +432,7 @@ namespace GrassHopperToAxisVM
                         }
                     }
                     int result = axLines.BulkSetAttr_V161(lineids, r1);
-                    if (result <= 0) AddError(result.GetErrorEnumMember<ELineError>(),
+                    if (result <= 0) AddError(Converter.GetErrorEnumMember<ELineError>(result),
                             "Mesh/Edge", "Line attributes of Mesh Edge(s) have not been set.", "");
 
                     m.Value.ClearLineIDs();
@@ -442,7 +442,7 @@ namespace GrassHopperToAxisVM
 
                     // Face-to-edge groups are recorded for edges as well, even though no domains
                     // are created from them here.
-                    int[] edgeids = lineids.ToArray();
+                    int[] edgeids = Converter.ToArray(lineids);
 
                     List<int> lineCount1 = new List<int>();
                     List<int> axisid_SPECline = new List<int>();

@@ -1704,7 +1704,7 @@ namespace GrassHopperToAxisVM
                                 //Assign load on defined load panels
                                 Array loadPanelIDs = loadPanelAxisids.ToArray();
                                 // Snow is placed on all panels in one call.
-                                int snowResult = axLoads.CreateSnowLoadOnLoadPanels(slc.roofType.t, ref loadPanelIDs);
+                                int snowResult = axLoads.CreateSnowLoadOnLoadPanels(slc.roofType.t, loadPanelIDs);
                                 // Reported once.
                                 if (snowResult <= 0) AddError(Converter.GetErrorEnumMember<ELoadsError>(snowResult), "Loadcase", $"Snow Load(s) have not been created.");
 

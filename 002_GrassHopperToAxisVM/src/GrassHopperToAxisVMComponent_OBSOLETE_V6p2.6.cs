@@ -78,8 +78,8 @@ namespace GrassHopperToAxisVM
 
                         //Found logic for this code here: https://stackoverflow.com/questions/20030089/detect-counter-clockwise-or-clock-wise-winding-of-a-planar-arc/20049084#20049084
                         double angle = Vector3d.VectorAngle(arc.Plane.ZAxis, arc.Plane.Normal);
-                        if(angle.EpsilonEquals(180, 0.00001)) rLine3d.ArcOrientation = EArcAngleOrientation.E3AO_TS_Forward;
-                        if(angle.EpsilonEquals(0, 0.00001)) rLine3d.ArcOrientation = EArcAngleOrientation.E3AO_TS_Reverse;
+                        if(Rhino.RhinoMath.EpsilonEquals(angle, 180, 0.00001)) rLine3d.ArcOrientation = EArcAngleOrientation.EAAO_CLOCK;
+                        if(Rhino.RhinoMath.EpsilonEquals(angle, 0, 0.00001)) rLine3d.ArcOrientation = EArcAngleOrientation.EAAO_COUNTERCLOCK;
                     }
                 }
 

@@ -678,7 +678,7 @@ namespace GrassHopperToAxisVM
           // an error code and is turned into an error entry, yet the link is still added to the
           // output.
           l.Value.axisid = axLinkElements.AddNN(ref r);
-          if (!(l.Value.axisid > 0)) AddError(l.Value.axisid.GetErrorEnumMember<ELinkElementError>(), "Node to Node Link Element", "Node to Node Link Element(s) have not been sent.", "");
+          if (!(l.Value.axisid > 0)) AddError(Converter.GetErrorEnumMember<ELinkElementError>(l.Value.axisid), "Node to Node Link Element", "Node to Node Link Element(s) have not been sent.", "");
           linksOut.Add(l.Value.Clone());
         }
         if (l.Value.linkType.t == ELineType.LT_LL_LINK)
@@ -698,7 +698,7 @@ namespace GrassHopperToAxisVM
             NonLinearity = nl
           };
           l.Value.axisid = axLinkElements.AddLL(ref r);
-          if (!(l.Value.axisid > 0)) AddError(l.Value.axisid.GetErrorEnumMember<ELinkElementError>(), "Line to Line Link Element", "Line to Line Link Element(s) have not been sent.", "");
+          if (!(l.Value.axisid > 0)) AddError(Converter.GetErrorEnumMember<ELinkElementError>(l.Value.axisid), "Line to Line Link Element", "Line to Line Link Element(s) have not been sent.", "");
           linksOut.Add(l.Value.Clone());
         }
       }
@@ -751,7 +751,7 @@ namespace GrassHopperToAxisVM
         {
           if (lc == null) continue;
           int luid = axLoadcases.get_IndexOfUID(lc.axisUID);
-          if (!(luid > 0)) AddError(luid.GetErrorEnumMember<ELoadCasesError>(), "Load Combination", "Load case called '" + lc.lcName + " has not been found in the model.'", "");
+          if (!(luid > 0)) AddError(Converter.GetErrorEnumMember<ELoadCasesError>(luid), "Load Combination", "Load case called '" + lc.lcName + " has not been found in the model.'", "");
           else uids.Add(luid);
         }
 
@@ -772,7 +772,7 @@ namespace GrassHopperToAxisVM
               found = true;
             }
           }
-          if (!found) AddError(lco_index.GetErrorEnumMember<ELoadCombinationsError>(), "Load Combination", "Load combination called '" + lcos[i].Value.nameID + " has not been created.'", "");
+          if (!found) AddError(Converter.GetErrorEnumMember<ELoadCombinationsError>(lco_index), "Load Combination", "Load combination called '" + lcos[i].Value.nameID + " has not been created.'", "");
         }
         else
         {

@@ -109,8 +109,8 @@ namespace GrassHopperToAxisVM
 
                         // When neither comparison matches, ArcOrientation keeps the value the new
                         // RLine3d started with.
-                        if (RhinoMath.EpsilonEquals(ArcVectorAngles, 180, 0.00001)) rline3d.ArcOrientation = EArcAngleOrientation.ARC_ORIENT_LOCALZ_NEGATIVE;
-                        if (RhinoMath.EpsilonEquals(ArcVectorAngles, 0, 0.00001)) rline3d.ArcOrientation = EArcAngleOrientation.ARC_ORIENT_LOCALZ_POSITIVE;
+                        if (RhinoMath.EpsilonEquals(ArcVectorAngles, 180, 0.00001)) rline3d.ArcOrientation = EArcAngleOrientation.EAAO_CLOCK;
+                        if (RhinoMath.EpsilonEquals(ArcVectorAngles, 0, 0.00001)) rline3d.ArcOrientation = EArcAngleOrientation.EAAO_COUNTERCLOCK;
                     }
                 }
                 else

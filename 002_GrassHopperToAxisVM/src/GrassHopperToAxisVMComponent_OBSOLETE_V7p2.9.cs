@@ -87,7 +87,7 @@ namespace GrassHopperToAxisVM
                         // supp.axisid can end up shorter than axisid_point when some adds fail.
                         for (int i = 0; i < supp.point.axisid_point.Count; i++)
                         {
-                            int add = axNodalSupports.AddNodalGlobal(stiffness, nonLinearity, resistance, supp.point.axisid_point[i]);
+                            int add = axNodalSupports.AddNodalGlobal(ref stiffness, ref nonLinearity, ref resistance, supp.point.axisid_point[i]);
                             // Zero counts as failure here, unlike the line-support checks below,
                             // which fail only on negative results.
                             if (add <= 0)
@@ -156,7 +156,7 @@ namespace GrassHopperToAxisVM
                 }
 
                 // LINE SUPPORTS
-                axLine = new List<AxisLineSupport>();
+                axLine = new List<Structs.AxisLineSupport>();
                 list_1 = new List<RBulkMemberSupport>();
                 list_2 = new List<RBulkMemberWSSupport>();
                 List<int> index_1 = new List<int>();
@@ -353,7 +353,7 @@ namespace GrassHopperToAxisVM
                 }
 
                 // surface Supports
-                axSurface = new List<AxisSurfaceSupport>();
+                axSurface = new List<Structs.AxisSurfaceSupport>();
                 // Each surface support is applied once per mesh surface, once per mesh domain and
                 // once per domain. The created IDs go to axisid_s for surfaces and to axisid_d for
                 // both domain kinds.

@@ -160,27 +160,27 @@ namespace GrassHopperToAxisVM
             int zz_funcId = releases.zz.func.axisid;
             int ew_funcId = releases.ew.func.axisid;
 
-            if (x_funcId > 0 && axSpringParams[x_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.SPRPRM_TRANSLATIONAL)
+            if (x_funcId > 0 && axSpringParams[x_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.eSpringDOFTrans)
                 AddError(null, "Beam End Release", $"DOF mismatch: spring characteristics #{x_funcId} is not translational " +
                     $"but it is assigned to a translational DOF (X) of a beam end release. Use a translational characteristic instead.", "");
-            if (y_funcId > 0 && axSpringParams[y_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.SPRPRM_TRANSLATIONAL)
+            if (y_funcId > 0 && axSpringParams[y_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.eSpringDOFTrans)
                 AddError(null, "Beam End Release", $"DOF mismatch: spring characteristics #{y_funcId} is not translational " +
                     $"but it is assigned to a translational DOF (Y) of a beam end release. Use a translational characteristic instead.", "");
-            if (z_funcId > 0 && axSpringParams[z_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.SPRPRM_TRANSLATIONAL)
+            if (z_funcId > 0 && axSpringParams[z_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.eSpringDOFTrans)
                 AddError(null, "Beam End Release", $"DOF mismatch: spring characteristics #{z_funcId} is not translational " +
                     $"but it is assigned to a translational DOF (Z) of a beam end release. Use a translational characteristic instead.", "");
-            if (xx_funcId > 0 && axSpringParams[xx_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.SPRPRM_ROTATIONAL)
+            if (xx_funcId > 0 && axSpringParams[xx_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.eSpringDOFRotDeg)
                 AddError(null, "Beam End Release", $"DOF mismatch: spring characteristics #{xx_funcId} is not rotational " +
                     $"but it is assigned to a rotational DOF (XX) of a beam end release. Use a rotational characteristic instead.", "");
-            if (yy_funcId > 0 && axSpringParams[yy_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.SPRPRM_ROTATIONAL)
+            if (yy_funcId > 0 && axSpringParams[yy_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.eSpringDOFRotDeg)
                 AddError(null, "Beam End Release", $"DOF mismatch: spring characteristics #{yy_funcId} is not rotational " +
                     $"but it is assigned to a rotational DOF (YY) of a beam end release. Use a rotational characteristic instead.", "");
-            if (zz_funcId > 0 && axSpringParams[zz_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.SPRPRM_ROTATIONAL)
+            if (zz_funcId > 0 && axSpringParams[zz_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.eSpringDOFRotDeg)
                 AddError(null, "Beam End Release", $"DOF mismatch: spring characteristics #{zz_funcId} is not rotational " +
                     $"but it is assigned to a rotational DOF (ZZ) of a beam end release. Use a rotational characteristic instead.", "");
             // The warping DOF is checked only when the 7-DOF beam is on, to match the ew release
             // being written only in that case.
-            if (ew_funcId > 0 && axSpringParams[ew_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.SPRPRM_WARPING && dof7)
+            if (ew_funcId > 0 && axSpringParams[ew_funcId].FullRec_V161.DOFType != AxisVM.ESpringParDOFType.eSpringDOFRotWarp && dof7)
                 AddError(null, "Beam End Release", $"DOF mismatch: spring characteristics #{ew_funcId} is not warping characteristics " +
                     $"but it is assigned to a warping DOF (e_w) of a beam end release. Use warping characteristic instead.", "");
 

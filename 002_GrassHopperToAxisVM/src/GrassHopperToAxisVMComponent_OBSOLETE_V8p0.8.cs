@@ -201,9 +201,9 @@ namespace GrassHopperToAxisVM
                         domain0.axisUID_line.Clear();
                         domain0.axisid_line.Clear();
                         domain0.axisid_point.Clear();
-                        // Node IDs come back from the kept UIDs through adg. The negative IDs it
+                        // Node IDs come back from the kept UIDs through IndexOfUID. The negative IDs it
                         // returns for missing nodes are removed at the end of this block.
-                        domain0.axisid_point.AddRange(domain0.axisUID_point.ConvertAll(adg));
+                        domain0.axisid_point.AddRange(domain0.axisUID_point.ConvertAll(IndexOfUID));
 
 
                         foreach (var domainId in domain.axisid_domain)
@@ -259,7 +259,7 @@ namespace GrassHopperToAxisVM
                 {
                     int result = axLoadcases.DeleteAllLoadsFromLoadCase(lcID);
                     if (result <= 0)
-                        AddError(result.GetErrorEnumMember<ELoadCasesError>(), "Loadcase", $"Some loads have not been deleted from the loadcase {lc_sent[i].lcName}.");
+                        AddError(Converter.GetErrorEnumMember<ELoadCasesError>(result), "Loadcase", $"Some loads have not been deleted from the loadcase {lc_sent[i].lcName}.");
 
                     // "ST1" is emptied of loads but never deleted, so the model keeps at least
                     // that load case.
@@ -267,7 +267,7 @@ namespace GrassHopperToAxisVM
                     {
                         result = axLoadcases.Delete_V153(lcID, ELongBoolean.lbTrue, ELongBoolean.lbTrue);
                         if (result <= 0)
-                            AddError(result.GetErrorEnumMember<ELoadCasesError>(), "Loadcase", $"Deletion of the loadcase {lc_sent[i].lcName} failed.");
+                            AddError(Converter.GetErrorEnumMember<ELoadCasesError>(result), "Loadcase", $"Deletion of the loadcase {lc_sent[i].lcName} failed.");
                     }
                 }
             }
@@ -320,7 +320,7 @@ namespace GrassHopperToAxisVM
         {
             foreach(var folder in partFolders_sent)
             {
-                folder.parts.ForEach(adh);
+                folder.parts.ForEach(GetAxisIDPart);
             }
         }
         /// <summary>
@@ -339,7 +339,7 @@ namespace GrassHopperToAxisVM
                 {
                     int result = axLoadcases.Delete_V153(i, ELongBoolean.lbFalse, ELongBoolean.lbFalse);
                     if (result <= 0)
-                        AddError(result.GetErrorEnumMember<ELoadCasesError>(), "Loadcase", $"Deletion of the empty ST1 loadcase failed.");
+                        AddError(Converter.GetErrorEnumMember<ELoadCasesError>(result), "Loadcase", $"Deletion of the empty ST1 loadcase failed.");
                     else
                         isST1Deleted = true;
                 }
@@ -453,7 +453,7 @@ namespace GrassHopperToAxisVM
                         int result = axCustomParts.DeletePart(index);
                         if (result <= 0)
                         {
-                            AddError(result.GetErrorEnumMember<ECustomPartsError>(), "Custom Part", $"Deletion of custom part '{part.name}' failed.");
+                            AddError(Converter.GetErrorEnumMember<ECustomPartsError>(result), "Custom Part", $"Deletion of custom part '{part.name}' failed.");
                         }
                     }
                 }
@@ -469,7 +469,7 @@ namespace GrassHopperToAxisVM
                     int subFolderId = GetCustomPartSubfolderID(crsFolder, subFolder);
                     int result = crsFolder.DeleteSubFolder(subFolderId,EPartControl.PC_ALLITEMS);
                     if (result <= 0)
-                        AddError(result.GetErrorEnumMember<ECustomPartsError>(), "Custom Part Folder", $"Deletion of custom part folder '{subFolder.name}' failed.");
+                        AddError(Converter.GetErrorEnumMember<ECustomPartsError>(result), "Custom Part Folder", $"Deletion of custom part folder '{subFolder.name}' failed.");
                 }
             }
 
@@ -492,7 +492,7 @@ namespace GrassHopperToAxisVM
                 {
                     int result = axCustomParts.RootFolder.DeleteSubFolder(index,EPartControl.PC_ALLITEMS);
                     if (result <= 0)
-                        AddError(result.GetErrorEnumMember<ECustomPartsError>(), "Custom Part Folder", $"Deletion of custom part folder '{partFolder.name}' failed.");
+                        AddError(Converter.GetErrorEnumMember<ECustomPartsError>(result), "Custom Part Folder", $"Deletion of custom part folder '{partFolder.name}' failed.");
                 }
             }
         }

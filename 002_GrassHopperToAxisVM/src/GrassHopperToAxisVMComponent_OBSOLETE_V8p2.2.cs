@@ -68,7 +68,7 @@ namespace GrassHopperToAxisVM
                     int res8 = axDomains.BulkSetDomains(bb.axisid_domain.ToArray(), bb.lineCount1.ToArray(), bb.axisid_SPECline.ToArray(), surf);
                     // Return values of 0 or below are reported as errors, but the loop goes on
                     // with the next mesh.
-                    if (res8 <= 0) AddError(res8.GetErrorEnumMember<EDomainsError>(), "Mesh/Domain", "Mesh Domain attributes have not been set.", "");
+                    if (res8 <= 0) AddError(Converter.GetErrorEnumMember<EDomainsError>(res8), "Mesh/Domain", "Mesh Domain attributes have not been set.", "");
                 }
                 else
                 {
@@ -126,7 +126,7 @@ namespace GrassHopperToAxisVM
                     item.Value.AddPointIDs(newPoints);
                     item.Value.ClearPointUIDs();
                     item.Value.AddPointUIDs(GetPointUIDs(newPoints));
-                    int[] ids = newPoints.ToArray();
+                    int[] ids = Converter.ToArray(newPoints);
 
                     #endregion
 
@@ -170,7 +170,7 @@ namespace GrassHopperToAxisVM
                     }
                     Array createdLines = null;
                     int ret = axLines.BulkAdd(edges_AxisLines, ref createdLines);
-                    if (ret <= 0) AddError(ret.GetErrorEnumMember<ELineError>(), "Mesh/Domain", "Lines of Mesh Domain(s) have not been sent", "");
+                    if (ret <= 0) AddError(Converter.GetErrorEnumMember<ELineError>(ret), "Mesh/Domain", "Lines of Mesh Domain(s) have not been sent", "");
                     item.Value.ClearLineIDs();
                     item.Value.AddLineIDs(createdLines);
                     item.Value.ClearLineUIDs();
@@ -178,7 +178,7 @@ namespace GrassHopperToAxisVM
                     #endregion
 
                     kk = 0;
-                    var lines_ids = createdLines.ToArray();
+                    var lines_ids = Converter.ToArray(createdLines);
                     List<int> spec_lines = new List<int>();
                     List<int> line_counts = new List<int>();
                     var aaa = new List<RSurfaceAttr>();
@@ -220,7 +220,7 @@ namespace GrassHopperToAxisVM
                     // Domains are created in a single bulk call after all lines exist, because
                     // they refer to the line IDs.
                     int ret2 = axDomains.BulkAdd(line_counts.ToArray(), spec_lines.ToArray(), aaa.ToArray(), ref create);
-                    if (ret2 <= 0) AddError(ret2.GetErrorEnumMember<EDomainsError>(), "Mesh/Domain", "Mesh Domain(s) have not been sent.", "");
+                    if (ret2 <= 0) AddError(Converter.GetErrorEnumMember<EDomainsError>(ret2), "Mesh/Domain", "Mesh Domain(s) have not been sent.", "");
                     // The line counts and spec lines are stored so a later run can call
                     // BulkSetDomains without rebuilding.
                     item.Value.lineCount1 = line_counts.ToArray();
@@ -285,7 +285,7 @@ namespace GrassHopperToAxisVM
                         }
                     }
                     int retBulk = axLines.BulkSetAttr_V161(ff.axisid_line.ToArray(), attr);
-                    if (retBulk <= 0) AddError(retBulk.GetErrorEnumMember<ELineError>(), "Mesh/Edge", "Line attributes of Mesh Edge(s) have not been set.", "");
+                    if (retBulk <= 0) AddError(Converter.GetErrorEnumMember<ELineError>(retBulk), "Mesh/Edge", "Line attributes of Mesh Edge(s) have not been set.", "");
 
                 }
                 else
@@ -318,7 +318,7 @@ namespace GrassHopperToAxisVM
                     item.Value.AddPointIDs(newPoints);
                     item.Value.ClearPointUIDs();
                     item.Value.AddPointUIDs(GetPointUIDs(newPoints));
-                    int[] ids = newPoints.ToArray();
+                    int[] ids = Converter.ToArray(newPoints);
 
                     var mesh_faces = item.Value.mesh.Faces;
                     #region topologia legyen
@@ -353,7 +353,7 @@ namespace GrassHopperToAxisVM
                     }
                     Array createdLines = null;
                     int ret = axLines.BulkAdd(edges_AxisLines, ref createdLines);
-                    if (ret <= 0) AddError(ret.GetErrorEnumMember<ELineError>(), "Mesh/Edge", "Line(s) as Mesh Edge(s) have not been sent.", "");
+                    if (ret <= 0) AddError(Converter.GetErrorEnumMember<ELineError>(ret), "Mesh/Edge", "Line(s) as Mesh Edge(s) have not been sent.", "");
                     // Each attribute entry matches the created line at the same index, which is
                     // also the topology edge index.
                     RLineAttr_V161[] attr = new RLineAttr_V161[mesh_topology_edges.Count];
@@ -381,7 +381,7 @@ namespace GrassHopperToAxisVM
                     // Attributes are set on the newly created lines before their IDs are stored on
                     // the item.
                     int retBulk = axLines.BulkSetAttr_V161(createdLines, attr);
-                    if (retBulk <= 0) AddError(retBulk.GetErrorEnumMember<ELineError>(), "Mesh/Edge", "Line attributes of Mesh Edge(s) have not been set.", "");
+                    if (retBulk <= 0) AddError(Converter.GetErrorEnumMember<ELineError>(retBulk), "Mesh/Edge", "Line attributes of Mesh Edge(s) have not been set.", "");
                     // Line IDs are replaced, not appended, so only the lines from this run are
                     // kept.
                     item.Value.ClearLineIDs();
@@ -390,7 +390,7 @@ namespace GrassHopperToAxisVM
                     item.Value.AddLineUIDs(GetLineUIDs(createdLines));
 
                     kk = 0;
-                    var lines_ids = createdLines.ToArray();
+                    var lines_ids = Converter.ToArray(createdLines);
                     List<int> spec_lines = new List<int>();
                     List<int> line_counts = new List<int>();
                     // No domains are created for edges, but the face-to-line grouping is still

@@ -585,9 +585,9 @@ namespace GrassHopperToAxisVM
         {
             if (appDataInput == null || appDataInput.axApp == null)
             {
-                appData = new AxisAppData
+                appData = new Structs.AxisAppData
                 {
-                    axApp = new AxisVMApplication()
+                    axApp = new AxisVMApplicationClass()
                 {
                     CloseOnLastReleased = ELongBoolean.lbFalse,
                     AskCloseOnLastReleased = ELongBoolean.lbTrue,

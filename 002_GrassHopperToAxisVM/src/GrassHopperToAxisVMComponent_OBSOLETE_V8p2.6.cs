@@ -1490,7 +1490,7 @@ namespace GrassHopperToAxisVM
                         }
 
                         //ADDITIONAL ATTRIBUTES
-                        if (lplod.axisid.Count > 0 && (((Es.loadPanelEdgeType)lplod.specEdgeType.t) != Es.loadPanelEdgeType.None))
+                        if (lplod.axisid.Count > 0 && (lplod.specEdgeType.t != ELoadPanelEdgeType.LDET_NONE))
                         {
                             foreach (var panelid in lplod.axisid)
                             {
@@ -1506,10 +1506,10 @@ namespace GrassHopperToAxisVM
 
                                 // Three-sided edges take no height, and only arc edges take an
                                 // angle and a width.
-                                if ((Es.loadPanelEdgeType)lplod.specEdgeType.t != Es.loadPanelEdgeType.ThreeSided)
+                                if (lplod.specEdgeType.t != ELoadPanelEdgeType.LDET_INACTIVE)
                                     edgeParam.h = lplod.specEdgeHeight;
 
-                                if ((Es.loadPanelEdgeType)lplod.specEdgeType.t == Es.loadPanelEdgeType.Arc)
+                                if (lplod.specEdgeType.t == ELoadPanelEdgeType.LDET_BAY_CUTTED)
                                 {
                                     edgeParam.Alpha = lplod.specEdgeAngle;
                                     edgeParam.b_1 = lplod.specEdgeWidth;
@@ -2059,7 +2059,7 @@ namespace GrassHopperToAxisVM
                     {
                         // For these codes no exceptional snow case can be made without s_Ad. A
                         // zero value is reported, but creation still goes ahead.
-                        if (Es.getNatDesignCode() == Es.natDesCode.C || Es.getNatDesignCode() == Es.natDesCode.N || Es.getNatDesignCode() == Es.natDesCode.Sn7035v200) //NO ANNEX FOR EXCEPTIONAL SNOW LOAD
+                        if (axModel.Settings.NationalDesignCode == ENationalDesignCode.ECN_EUROCODE_NA || axModel.Settings.NationalDesignCode == ENationalDesignCode.ECN_EN1998_1_NA || axModel.Settings.NationalDesignCode == ENationalDesignCode.ECN_EUROCODE) //NO ANNEX FOR EXCEPTIONAL SNOW LOAD
                             if (sl.s_Ad == 0)
                                 AddError(null, "Snow Load", $@"Exceptional snow loadcases has not been defined in lack of user input for s_Ad (design value of exceptional snow load on the ground).");
 
@@ -2080,7 +2080,7 @@ namespace GrassHopperToAxisVM
 
                         // The GB code uses fixed values here: a = 200, C_e = 1, C_t = 1, replacing
                         // the input.
-                        if (Es.getNatDesignCode() == Es.natDesCode.GB) //Chinese NDC has no Zone and Height input field in UI
+                        if (axModel.Settings.NationalDesignCode == ENationalDesignCode.ECN_ROYALDECREE_99_2005) //Chinese NDC has no Zone and Height input field in UI
                         {
                             exampleSnowParams.a = 200;
                             exampleSnowParams.C_e = 1;
@@ -2089,9 +2089,9 @@ namespace GrassHopperToAxisVM
 
                         if (sl.extraParams != null) //ND-specific parameters
                         {
-                            if (Es.getNatDesignCode() == Es.natDesCode.RO) exampleSnowParams.Iw = sl.extraParams.iw_RO;
+                            if (axModel.Settings.NationalDesignCode == ENationalDesignCode.ENC_RO_P100_1_2006) exampleSnowParams.Iw = sl.extraParams.iw_RO;
 
-                            if (Es.getNatDesignCode() == Es.natDesCode.NO)
+                            if (axModel.Settings.NationalDesignCode == ENationalDesignCode.ENC_NO_NS3491_12)
                             {
                                 exampleSnowParams.CountyName_NO = sl.extraParams.countyName_NO;
                                 exampleSnowParams.MunicipalityName_NO = sl.extraParams.municipalityName_NO;
@@ -2101,14 +2101,14 @@ namespace GrassHopperToAxisVM
                                 exampleSnowParams.sk_maks = sl.extraParams.sk_maks_NO;
                             }
 
-                            if (Es.getNatDesignCode() == Es.natDesCode.Byer)
+                            if (axModel.Settings.NationalDesignCode == ENationalDesignCode.EPO_SIA_261)
                             {
                                 exampleSnowParams.LargeRoofSIA = sl.extraParams.largeRoof_SIA ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 exampleSnowParams.LargeRoofModeSIA = sl.extraParams.customMaxSize_SIA ? ELargeRoofModeSIA.smCustomSize : ELargeRoofModeSIA.smMaxSize3m2zk;
                                 exampleSnowParams.MaxSizeSIA = sl.extraParams.maxSize_SIA;
                             }
                         }
-                        else if (Es.getNatDesignCode() == Es.natDesCode.RO || Es.getNatDesignCode() == Es.natDesCode.NO || Es.getNatDesignCode() == Es.natDesCode.Byer)
+                        else if (axModel.Settings.NationalDesignCode == ENationalDesignCode.ENC_RO_P100_1_2006 || axModel.Settings.NationalDesignCode == ENationalDesignCode.ENC_NO_NS3491_12 || axModel.Settings.NationalDesignCode == ENationalDesignCode.EPO_SIA_261)
                             AddError(null, "Snow Load", $@"NDC specific parameters need to be defined for snow load in case of the current national design code.");
 
 
@@ -2135,7 +2135,7 @@ namespace GrassHopperToAxisVM
                         }
 
                         Array loadpids = axlp.ToArray();
-                        int lr2 = axLoads.CreateSnowLoadOnLoadPanels(sl.roofType.t, ref loadpids);
+                        int lr2 = axLoads.CreateSnowLoadOnLoadPanels(sl.roofType.t, loadpids);
                         if (lr2 <= 0)
                             //ERROR HANDLING
                             AddError(Converter.GetErrorEnumMember<ELoadsError>(lr2), "Loadcase", $@"Snow Load(s) have not been created.");

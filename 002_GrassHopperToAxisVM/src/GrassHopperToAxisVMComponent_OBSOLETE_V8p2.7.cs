@@ -84,9 +84,9 @@ namespace GrassHopperToAxisVM
                         // Otherwise it keeps its default value.
                         double angle = Vector3d.VectorAngle(arc.Plane.ZAxis, arc.Plane.Normal);
                         if (RhinoMath.EpsilonEquals(angle, 180.0, 1e-05) == true)
-                            rline.ArcOrientation = EArcAngleOrientation.AO_CLOCKWISE;
+                            rline.ArcOrientation = EArcAngleOrientation.EAAO_CLOCK;
                         if (RhinoMath.EpsilonEquals(angle, 0.0, 1e-05) == true)
-                            rline.ArcOrientation = EArcAngleOrientation.AO_ANTICLOCKWISE;
+                            rline.ArcOrientation = EArcAngleOrientation.EAAO_COUNTERCLOCK;
                     }
                 }
 
@@ -125,7 +125,7 @@ namespace GrassHopperToAxisVM
                 Vector3d dirVector;
 
                 //Determine arc orientation
-                if (line.ArcOrientation == EArcAngleOrientation.AO_CLOCKWISE)
+                if (line.ArcOrientation == EArcAngleOrientation.EAAO_CLOCK)
                     dirVector = Vector3d.CrossProduct(centVector, normdVector);
                 else
                     dirVector = Vector3d.CrossProduct(normdVector, centVector);

@@ -235,7 +235,7 @@ namespace GrassHopperToAxisVM
                         domain_sent.axisid_point.Clear();
                         // A UID not found in the model maps to -1, which is removed at the end of
                         // this domain's update.
-                        domain_sent.axisid_point.AddRange(domain_sent.axisUID_point.ConvertAll(x => NodeIDFromUID(x)));
+                        domain_sent.axisid_point.AddRange(domain_sent.axisUID_point.ConvertAll(x => NodeIndexOfUID(x)));
 
                         foreach (int domainID in sent_domain.axisid_domain)
                         {
@@ -358,7 +358,7 @@ namespace GrassHopperToAxisVM
         {
             foreach (Structs.AxisPartFolder partFolder in partFolders_sent)
             {
-                partFolder.parts.ForEach(ReviewPartID);
+                partFolder.parts.ForEach(UpdateCustomPartID);
             }
         }
 

@@ -2061,7 +2061,7 @@ namespace GrassHopperToAxisVM
                             }
 
                             Array loadPanelIdArray = index_tivuw.ToArray();
-                            int appLoadProcRes = axLoads.CreateSnowLoadOnLoadPanels(SL_i.roofType.t, ref loadPanelIdArray);
+                            int appLoadProcRes = axLoads.CreateSnowLoadOnLoadPanels(SL_i.roofType.t, loadPanelIdArray);
                             if (appLoadProcRes <= 0)
                                 AddError(Converter.GetErrorEnumMember<ELoadsError>(appLoadProcRes), "Loadcase", "Snow Load(s) have not been created.");
                         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Grasshopper.GUI;
 using Grasshopper.GUI.Canvas;
 using Grasshopper.Kernel;
+using Grasshopper;
 
 namespace GrassHopperToAxisVM
 {

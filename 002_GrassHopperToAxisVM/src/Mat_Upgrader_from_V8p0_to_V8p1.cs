@@ -29,7 +29,7 @@ namespace GrassHopperToAxisVM
 
         public Guid UpgradeTo // New Object: GH_mat - installed
         {
-            get { return new GH_mat().ComponentGuid; }
+            get { return new GH_mat_Text().ComponentGuid; }
         }
 
         public IGH_DocumentObject Upgrade(IGH_DocumentObject target, GH_Document document)
@@ -40,18 +40,18 @@ namespace GrassHopperToAxisVM
             var oldMaterial = oldGH_mat_OBSOLETE_V8p0.Material;
             var oldNDC = oldGH_mat_OBSOLETE_V8p0.NDC;
             var oldOutputDataMappings = oldComponent.Params.Output[0].DataMapping;
-            var newComponent = new GH_mat();
+            var newComponent = new GH_mat_Text();
             GH_UpgradeUtil.MigrateRecipients(oldComponent.Params.Output[0], newComponent.Params.Output[0]);
             GH_UpgradeUtil.ReplaceOutputParameters(newComponent, oldComponent);
             var installedComponent = SwapComponent(oldComponent);
-            var newInstalledComponent = installedComponent as GH_mat;
+            var newInstalledComponent = installedComponent as GH_mat_Text;
 
             // An empty material means no selection, so NDC and the output mapping are left at the
             // new component's defaults as well.
             if (oldMaterial != "")
             {
-                newInstalledComponent.Material = oldMaterial;
-                newInstalledComponent.NDC = oldNDC;
+                ((Grasshopper.Kernel.Parameters.Param_String)newInstalledComponent.Params.Input[1]).SetPersistentData(oldMaterial);
+                ((Grasshopper.Kernel.Parameters.Param_String)newInstalledComponent.Params.Input[0]).SetPersistentData(oldNDC);
                 newInstalledComponent.Params.Output[0].DataMapping = oldOutputDataMappings;
             }
 

@@ -274,7 +274,7 @@ namespace GrassHopperToAxisVM
                     else
                     {
                         AxisVM.AxisVMMaterial mat = null;
-                        var resultCode = AxisVM.Components.AxCatalogTools.axApp.Catalog.GetMaterial(ndCode, name, ref mat);
+                        var resultCode = AxCatalogTools.axApp.Catalog.GetMaterial(ndCode, name, ref mat);
                         // If the catalogue lookup fails, isCustom keeps its default value.
                         if (resultCode > 0)
                         {

@@ -136,7 +136,7 @@ namespace GrassHopperToAxisVM
         /// </summary>
         int aci(int x)
         {
-            return axNodes.IndexOfUID(x);
+            return axNodes.get_IndexOfUID(x);
         }
     }//component
 

@@ -473,7 +473,7 @@ namespace GrassHopperToAxisVM
             {
                 this.t = t;
             }
-            public static ENUM_SpringParDOFType Default { get; } = new ENUM_SpringParDOFType(ESpringParDOFType.ESPDT_Equal);
+            public static ENUM_SpringParDOFType Default { get; } = new ENUM_SpringParDOFType(ESpringParDOFType.eSpringDOFTrans);
             public override bool Equals(object obj)
             {
                 if (obj == null || GetType() != obj.GetType()) return false;

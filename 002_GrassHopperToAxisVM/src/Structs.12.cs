@@ -25,6 +25,8 @@ namespace GrassHopperToAxisVM
                                                 1d, ENUM_DisplayMode.Default, true, WriteValuesTo.Default, true, true, ENUM_DisplayedEnvelopes.Default, AxColorLegend.Default);
             }
 
+            public static AxDisplaySettings Default { get; }
+
             //List of display settings
             public AxResultCase axResultCase = null;
             /// <summary>
@@ -407,7 +409,7 @@ namespace GrassHopperToAxisVM
                 {
                     switch (type.t)
                     {
-                        case EResultType.rtResultCase:
+                        case EResultType.rtLoadCase:
                             int prbcase = axOpt.GetParametricShapeOptimizationResultsByLoadCaseId(itemID, resCaseIDForParameters,
                                                                                                                  lvlShapeTimeExtraParam, aType, ref axOptRes);
                             // A return value of zero or below counts as failure; -100026 gets an
@@ -734,7 +736,7 @@ namespace GrassHopperToAxisVM
                     //Results
                     switch (type.t)
                     {
-                        case EResultType.rtResultCase:
+                        case EResultType.rtLoadCase:
                             bestPSResult = axOpt.GetPredefinedShapesOptimizationResultsByLoadCaseId(itemID, resCaseIDForParameters, lvlShapeTimeExtraParam, aType, ref axOptResult);
                             // For predefined shapes the return value is kept in bestPSResult; zero
                             // or below is a failure, and -100026 gets a hint about the candidate

@@ -152,7 +152,7 @@ namespace GrassHopperToAxisVM
 
                 switch (resultType.t)
                 {
-                    case AxisVM.EResultType.lct:
+                    case AxisVM.EResultType.rtLoadCase:
                         int ok1 = axStresses.GetSurfaceStressesByLoadCaseId(itemID, lcOrEnvID, levelShapeOrTime, analysisType, ref axRecord);
                         if (!(ok1 > 0))
                             AddError(Converter.GetErrorEnumMember<AxisVM.EStressesError>(ok1), "Surface Stress",
@@ -181,7 +181,7 @@ namespace GrassHopperToAxisVM
                                      $"Surface #{itemID}: get envelope stresses has failed.", "");
                         break;
 
-                    case AxisVM.EResultType.max:
+                    case AxisVM.EResultType.rtCritical:
                         if (axResultComponent == null) return;
                         axSurfaceStress = (AxisVM.ESurfaceStress)axResultComponent;
                         int ok4 = axStresses.GetCriticalSurfaceStresses(itemID, axResultCase.minMaxType.t, axResultCase.combType.t, analysisType, axSurfaceStress, ref axRecord);
@@ -289,7 +289,7 @@ namespace GrassHopperToAxisVM
 
                 // only for Env and Max load cases
                 int resultComponentEnumID = 
-                    (resultType == AxisVM.EResultType.rtEnvelope || resultType == AxisVM.EResultType.max) && axResultComponent != null ? 
+                    (resultType == AxisVM.EResultType.rtEnvelope || resultType == AxisVM.EResultType.rtCritical) && axResultComponent != null ? 
                     (int)(AxisVM.ESurfaceStress)axResultComponent : -1;
 
                 for (int i = 0; i < idList.Count; i++)
@@ -398,7 +398,7 @@ namespace GrassHopperToAxisVM
                 {
                     // Load cases and combinations already carry their names; only envelope and
                     // critical results ask the program which combination produced the value.
-                    case AxisVM.EResultType.lct:
+                    case AxisVM.EResultType.rtLoadCase:
                         axResultLoc.extremeCombination = string.Copy(axResultCase.loadCaseName);
                         break;
 
@@ -418,7 +418,7 @@ namespace GrassHopperToAxisVM
                                      $"Surface #{itemID}: get envelope stresses has failed.", "");
                         break;
 
-                    case AxisVM.EResultType.max:
+                    case AxisVM.EResultType.rtCritical:
                         if (axResultComponent == null) return;
                         axSurfaceStress = (AxisVM.ESurfaceStress)axResultComponent;
                         int ok4 = axStresses.GetCriticalSurfaceStress(itemID, surfPt.vertexType.t, surfPtID, axResultLoc.surfStressPos.t,
@@ -628,7 +628,7 @@ namespace GrassHopperToAxisVM
 
                 switch (resultType.t)
                 {
-                    case AxisVM.EResultType.lct:
+                    case AxisVM.EResultType.rtLoadCase:
                         int ok1 = axStresses.GetMemberStressesByLoadCaseId(itemID, lcOrEnvID, levelShapeOrTime, analysisType, ref axRecord, ref sectionPositionsXVentilation);
                         if(!(ok1 > 0))
                             AddError(Converter.GetErrorEnumMember<AxisVM.EStressesError>(ok1), "Member Stress",
@@ -657,7 +657,7 @@ namespace GrassHopperToAxisVM
                                      $"Line #{itemID}: get envelope stresses has failed.", "");
                         break;
 
-                    case AxisVM.EResultType.max:
+                    case AxisVM.EResultType.rtCritical:
                         if (axResultComponent == null) return;
                         axLineStress = (AxisVM.ELineStress)axResultComponent;
                         axStresses.IndependentStressPoints = independentStressPt;
@@ -737,7 +737,7 @@ namespace GrassHopperToAxisVM
 
                 // only for Env and Max load cases
                 int resultComponentEnumID = 
-                    (resultType == AxisVM.EResultType.rtEnvelope || resultType == AxisVM.EResultType.max) && axResultComponent != null ? 
+                    (resultType == AxisVM.EResultType.rtEnvelope || resultType == AxisVM.EResultType.rtCritical) && axResultComponent != null ? 
                     (int)(AxisVM.ELineStress)axResultComponent : -1;
 
                 for(int i = 0; i < lineIDList.Count; i++)

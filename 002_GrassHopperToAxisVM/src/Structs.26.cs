@@ -119,14 +119,14 @@ namespace GrassHopperToAxisVM
                         displError = (EDisplacementsError)displacements.GetMemberDisplacementsByLoadCaseId(itemID, axResCaseID, levelShapeTimeID, axAnalysisType, ELongBoolean.lbFalse, ref resultArray, ref resultposX);
 
                         if (displError <= 0)
-                            AddError(ErrorsEnum.FunctionReturn(displError), "Member Displacement", $"Member #{itemID}: get displacements by load case ID has failed.");
+                            AddError(Converter.GetErrorEnumMember<EDisplacementsError>((int)displError), "Member Displacement", $"Member #{itemID}: get displacements by load case ID has failed.");
 
                         break;
                     case EResultType.rtLoadCombination:
                         displError = (EDisplacementsError)displacements.GetMemberDisplacementsByLoadCombinationId(itemID, axResCaseID, levelShapeTimeID, axAnalysisType, ELongBoolean.lbFalse, ref resultArray, ref resultposX);
 
                         if (displError <= 0)
-                            AddError(ErrorsEnum.FunctionReturn(displError), "Member Displacement", $"Member #{itemID}: get displacements by load combination ID has failed.");
+                            AddError(Converter.GetErrorEnumMember<EDisplacementsError>((int)displError), "Member Displacement", $"Member #{itemID}: get displacements by load combination ID has failed.");
 
                         break;
                     case EResultType.rtEnvelope:
@@ -142,7 +142,7 @@ namespace GrassHopperToAxisVM
                                                                                                                             ref resultInteraction, ref resultTemp, ref resultposX);    
                         
                         if (displError <= 0)
-                            AddError(ErrorsEnum.FunctionReturn(displError), "Member Displacement", $"Member #{itemID}: get envelope displacements has failed.");
+                            AddError(Converter.GetErrorEnumMember<EDisplacementsError>((int)displError), "Member Displacement", $"Member #{itemID}: get envelope displacements has failed.");
 
                         break;
                     case EResultType.rtCritical:
@@ -155,7 +155,7 @@ namespace GrassHopperToAxisVM
                         displError = (EDisplacementsError)displacements.GetCriticalMemberDisplacements(itemID, axResultCase.minMaxType.t, axResultCase.combType.t, axAnalysisType, displType, ELongBoolean.lbFalse, ref resultArray, ref resultposX);
 
                         if (displError <= 0)
-                            AddError(ErrorsEnum.FunctionReturn(displError), "Member Displacement", $"Member #{itemID}: get displacements for critical combination has failed.");
+                            AddError(Converter.GetErrorEnumMember<EDisplacementsError>((int)displError), "Member Displacement", $"Member #{itemID}: get displacements for critical combination has failed.");
 
                         break;
                 }
@@ -540,14 +540,14 @@ namespace GrassHopperToAxisVM
                         displError = (EDisplacementsError)displacements.GetLineDisplacementsByLoadCaseId(itemID, axResCaseID, levelShapeTimeID, axAnalysisType, ELongBoolean.lbFalse, ref resultArray, ref resultposX);
 
                         if (displError <= 0)
-                            AddError(ErrorsEnum.FunctionReturn(displError), "Line Displacement", $"Line #{itemID}: get displacements by load case ID has failed.");
+                            AddError(Converter.GetErrorEnumMember<EDisplacementsError>((int)displError), "Line Displacement", $"Line #{itemID}: get displacements by load case ID has failed.");
                         
                         break;
                     case EResultType.rtLoadCombination:
                         displError = (EDisplacementsError)displacements.GetLineDisplacementsByLoadCombinationId(itemID, axResCaseID, levelShapeTimeID, axAnalysisType, ELongBoolean.lbFalse, ref resultArray, ref resultposX);
 
                         if (displError <= 0)
-                            AddError(ErrorsEnum.FunctionReturn(displError), "Line Displacement", $"Line #{itemID}: get displacements by load combination ID has failed.");
+                            AddError(Converter.GetErrorEnumMember<EDisplacementsError>((int)displError), "Line Displacement", $"Line #{itemID}: get displacements by load combination ID has failed.");
                         
                         break;
                     case EResultType.rtEnvelope:
@@ -562,7 +562,7 @@ namespace GrassHopperToAxisVM
                         displError = (EDisplacementsError)displacements.GetEnvelopeLineDisplacements(itemID, axResultCase.minMaxType.t, axAnalysisType, ELongBoolean.lbFalse, displType, ref resultArray, ref resultposX);
 
                         if (displError <= 0)
-                            AddError(ErrorsEnum.FunctionReturn(displError), "Line Displacement", $"Line #{itemID}: get envelope displacements has failed.");
+                            AddError(Converter.GetErrorEnumMember<EDisplacementsError>((int)displError), "Line Displacement", $"Line #{itemID}: get envelope displacements has failed.");
                         
                         break;
                     case EResultType.rtCritical:
@@ -575,7 +575,7 @@ namespace GrassHopperToAxisVM
                                                                             ELongBoolean.lbFalse, displType, ref resultArray, ref resultposX);
 
                         if (displError <= 0)
-                            AddError(ErrorsEnum.FunctionReturn(displError), "Line Displacement", $"Line #{itemID}: get displacements for critical combination has failed.");
+                            AddError(Converter.GetErrorEnumMember<EDisplacementsError>((int)displError), "Line Displacement", $"Line #{itemID}: get displacements for critical combination has failed.");
 
                         break;
                 }
@@ -765,7 +765,7 @@ namespace GrassHopperToAxisVM
                         displError = (EDisplacementsError)displacements.GetEnvelopeLineDisplacement(itemID, secID, axResultCase.minMaxType.t, axAnalysisType, ELongBoolean.lbFalse, displType, ref resultValues, ref resulposX, ref comb);
 
                         if (displError <= 0)
-                            AddError(ErrorsEnum.FunctionReturn(displError), "Line Displacement", $"Line #{itemID}: get envelope displacements has failed.");
+                            AddError(Converter.GetErrorEnumMember<EDisplacementsError>((int)displError), "Line Displacement", $"Line #{itemID}: get envelope displacements has failed.");
                         
                         break;
                     case EResultType.rtCritical:
@@ -778,7 +778,7 @@ namespace GrassHopperToAxisVM
                                                                 axAnalysisType, ELongBoolean.lbFalse, displType, ref resultValues, ref resulposX, ref comb);
 
                         if (displError <= 0)
-                            AddError(ErrorsEnum.FunctionReturn(displError), "Line Displacement", $"Line #{itemID}: get displacements for critical combination has failed.");
+                            AddError(Converter.GetErrorEnumMember<EDisplacementsError>((int)displError), "Line Displacement", $"Line #{itemID}: get displacements for critical combination has failed.");
 
                         break;
                 }

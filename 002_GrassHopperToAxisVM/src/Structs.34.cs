@@ -564,7 +564,7 @@ namespace GrassHopperToAxisVM
             public AxReleases end_release = AxReleases.Default;
             public AxReference reference = null;
             public AxLineEccentricity eccentricity = null;
-            public ENUM_LineNonLinearity trussType = new ENUM_LineNonLinearity(AxisVM.ELineTrussType.LINETRUSS_BIDIRECTIONAL);
+            public ENUM_LineNonLinearity trussType = new ENUM_LineNonLinearity(AxisVM.ELineNonLinearity.lnlTensionAndCompression);
             public double resistance;
             public int serviceClass;
             public double kdef;
@@ -575,7 +575,7 @@ namespace GrassHopperToAxisVM
             public int materialcolor;
             public int contourcolor;
 
-            public ENUM_GapType gapType = new ENUM_GapType(AxisVM.EGapLineSubType.GAP_NORMAL);
+            public ENUM_GapType gapType = new ENUM_GapType(AxisVM.EGapType.EGT_GapOnly);
 
             public double activeStiffness,
                          inactiveStiffness,
@@ -708,7 +708,7 @@ namespace GrassHopperToAxisVM
                 {
                     // Spline lines are selected as springs, gap lines as gaps, and every other
                     // line type as a member.
-                    if (lineType.t == AxisVM.ELineType.AXIS_LINE_SPLINE) return GHAxSelectItemType.sitSpring;
+                    if (lineType.t == AxisVM.ELineType.LT_SPRING) return GHAxSelectItemType.sitSpring;
                     else if (lineType.t == AxisVM.ELineType.LT_GAP) return GHAxSelectItemType.sitGap;
                     else return GHAxSelectItemType.sitMember;
                 }

@@ -81,7 +81,7 @@ namespace GrassHopperToAxisVM
                             else //arc
                             {
                                 Vector3d dirAtStart;
-                                if (item.ArcAngleOrientation == EArcAngleOrientation.aaoCCW)
+                                if (item.ArcAngleOrientation == EArcAngleOrientation.EAAO_COUNTERCLOCK)
                                 {
                                     // For a CCW arc this is the radius vector (center minus start)
                                     // turned a quarter turn clockwise. Example: start (1,0),

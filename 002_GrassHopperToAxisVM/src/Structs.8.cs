@@ -257,13 +257,13 @@ namespace GrassHopperToAxisVM
         }
 
         /// <summary>
-        /// Wraps a min/max selection; the default is tMaxSymMinusPlus.
+        /// Wraps a min/max selection; the default is mtMinMax.
         /// </summary>
         public class ENUM_MinMaxType
         {
             public AxisVM.EMinMaxType t;
 
-            public ENUM_MinMaxType(int t = (int)AxisVM.EMinMaxType.tMaxSymMinusPlus)
+            public ENUM_MinMaxType(int t = (int)AxisVM.EMinMaxType.mtMinMax)
             {
                 this.t = (AxisVM.EMinMaxType)t;
             }
@@ -274,7 +274,7 @@ namespace GrassHopperToAxisVM
             /// <summary>
             /// Shared default; Clone before editing.
             /// </summary>
-            public static ENUM_MinMaxType Default { get; } = new ENUM_MinMaxType(AxisVM.EMinMaxType.tMaxSymMinusPlus);
+            public static ENUM_MinMaxType Default { get; } = new ENUM_MinMaxType(AxisVM.EMinMaxType.mtMinMax);
 
             public override bool Equals(object obj)
             {
@@ -472,13 +472,13 @@ namespace GrassHopperToAxisVM
         }
 
         /// <summary>
-        /// Wraps a result type; default is tResult.
+        /// Wraps a result type; default is rtLoadCase.
         /// </summary>
         public class ENUM_ResultType
         {
             public AxisVM.EResultType t;
 
-            public ENUM_ResultType(int t = (int)AxisVM.EResultType.tResult)
+            public ENUM_ResultType(int t = (int)AxisVM.EResultType.rtLoadCase)
             {
                 this.t = (AxisVM.EResultType)t;
             }
@@ -486,7 +486,7 @@ namespace GrassHopperToAxisVM
             {
                 this.t = t;
             }
-            public static ENUM_ResultType Default { get; } = new ENUM_ResultType(AxisVM.EResultType.tResult);
+            public static ENUM_ResultType Default { get; } = new ENUM_ResultType(AxisVM.EResultType.rtLoadCase);
 
             public override bool Equals(object obj)
             {

@@ -298,5 +298,46 @@ namespace GrassHopperToAxisVM
 
             public override string ToString() => CamelCaseStringTools.GetWordWithoutPrefix(t);
         }
+
+        /// <summary>
+        /// Wraps which masses the vibration analysis takes into account (the label is in
+        /// Structs.11.cs); the default takes all masses into account.
+        /// </summary>
+        public partial class ENUM_MassesTakenIntoAccount
+        {
+            public AxisVM.EMassesTakenIntoAccount t;
+
+            public ENUM_MassesTakenIntoAccount(int t = 0)
+            {
+                this.t = (AxisVM.EMassesTakenIntoAccount)t;
+            }
+            public ENUM_MassesTakenIntoAccount(AxisVM.EMassesTakenIntoAccount t)
+            {
+                this.t = t;
+            }
+            /// <summary>
+            /// Shared default; do not assign to its field directly.
+            /// </summary>
+            public static ENUM_MassesTakenIntoAccount Default { get; } = new ENUM_MassesTakenIntoAccount(AxisVM.EMassesTakenIntoAccount.GMTIA_All);
+
+            public override bool Equals(object obj)
+            {
+                if (obj == null || GetType() != obj.GetType())
+                {
+                    return false;
+                }
+                ENUM_MassesTakenIntoAccount o = (ENUM_MassesTakenIntoAccount)obj;
+                return t == o.t;
+            }
+            public override int GetHashCode()
+            {
+                return (int)t;
+            }
+
+            public Structs.ENUM_MassesTakenIntoAccount Clone()
+            {
+                return new ENUM_MassesTakenIntoAccount(this.t);
+            }
+        }
     }
 }

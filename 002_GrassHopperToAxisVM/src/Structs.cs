@@ -260,42 +260,42 @@ namespace GrassHopperToAxisVM
                 // The start alignment point is printed for both the align-type and the coordinate
                 // eccentricity types, while the end alignment point is printed only for
                 // align-type.
-                if (startEccentricityType.t == (ELEEccType)LineEccentricityTypes.AlignType ||
-                    startEccentricityType.t == (ELEEccType)LineEccentricityTypes.Coordinates)
+                if (startEccentricityType.t == ELEEccType.ELEET_AlignmentPoint ||
+                    startEccentricityType.t == ELEEccType.ELEET_Group)
                     b.Append(" Start alignment point: ").Append(startAlignmentPoint).Append("\n");
 
                 // The group index is printed only when the start type is coordinates; the end type
                 // is not checked for this.
-                if (startEccentricityType.t == (ELEEccType)LineEccentricityTypes.Coordinates)
+                if (startEccentricityType.t == ELEEccType.ELEET_Group)
                     b.Append(" GroupID: ").Append(eccGroupIndex).Append("\n");
 
-                if (endEccentricityType.t == (ELEEccType)LineEccentricityTypes.AlignType)
+                if (endEccentricityType.t == ELEEccType.ELEET_AlignmentPoint)
                     b.Append(" End alignment point: ").Append(endAlignmentPoint).Append("\n");
 
                 // The rib auto type is printed only when both ends are automatic.
-                if (startEccentricityType.t == (ELEEccType)LineEccentricityTypes.Automatic &&
-                    endEccentricityType.t == (ELEEccType)LineEccentricityTypes.Automatic)
+                if (startEccentricityType.t == ELEEccType.ELEET_Auto &&
+                    endEccentricityType.t == ELEEccType.ELEET_Auto)
                     b.Append(" Rib auto ecc. type: ").Append(aeType).Append("\n");
 
                 // Free auto type prints both the start and the end offsets, whatever each end's
                 // own type is.
-                if (aeType.t == (EAutoExcentricityType)AxisEnums.AutoExcentricityType.Free ||
-                    startEccentricityType.t == (ELEEccType)LineEccentricityTypes.FreeCoordinates)
+                if (aeType.t == EAutoExcentricityType.AET_Custom ||
+                    startEccentricityType.t == ELEEccType.ELEET_Custom)
                     b.Append(" Start ecc. Y: ").Append(startEccentricity_Y).Append("\n")
                      .Append(" Start ecc. Z: ").Append(startEccentricity_Z).Append("\n");
 
-                if (aeType.t == (EAutoExcentricityType)AxisEnums.AutoExcentricityType.Free ||
-                    endEccentricityType.t == (ELEEccType)LineEccentricityTypes.FreeCoordinates)
+                if (aeType.t == EAutoExcentricityType.AET_Custom ||
+                    endEccentricityType.t == ELEEccType.ELEET_Custom)
                     b.Append(" End ecc. Y: ").Append(endEccentricity_Y).Append("\n")
                      .Append(" End ecc. Z: ").Append(endEccentricity_Z).Append("\n");
 
                 // Reference line details are read from startRefLine, so it must be non-null
                 // whenever the start type is a reference line.
-                if (startEccentricityType.t == (ELEEccType)LineEccentricityTypes.ReferenceLine)
+                if (startEccentricityType.t == ELEEccType.ELEET_Ref)
                     b.Append(" Ref. start alignment point: ").Append(refStartAlignmentPoint).Append("\n")
                      .Append(" Start ref. line type: ").Append(startRefLine.lineType).Append(", material: ").Append(startRefLine.material).Append(", crossSec: ").Append(startRefLine.crs_start).Append("\n");
 
-                if (endEccentricityType.t == (ELEEccType)LineEccentricityTypes.ReferenceLine)
+                if (endEccentricityType.t == ELEEccType.ELEET_Ref)
                     b.Append(" Ref. end alignment point: ").Append(refEndAlignmentPoint).Append("\n")
                      .Append(" End ref. line type: ").Append(endRefLine.lineType).Append(", material: ").Append(endRefLine.material).Append(", crossSec: ").Append(endRefLine.crs_start).Append("\n");
 
@@ -432,7 +432,7 @@ namespace GrassHopperToAxisVM
             /// <summary>
             /// New instances default to the cuts process type.
             /// </summary>
-            public ENUM_CrossSectionProcess prType = new ENUM_CrossSectionProcess((int)ProcessType.Cuts);
+            public ENUM_CrossSectionProcess prType = new ENUM_CrossSectionProcess(0);
 
             /// <summary>
             /// Constructor with all parameters.
@@ -451,7 +451,7 @@ namespace GrassHopperToAxisVM
             /// <summary>
             /// Returns the Default data data
             /// </summary>
-            public static AxCrossSectionDrawn_OBSOLETE_V5p0 Default { get; } = new AxCrossSectionDrawn_OBSOLETE_V5p0("Default", new List<Polyline>(), new ENUM_CrossSectionProcess((int)ProcessType.Cuts));
+            public static AxCrossSectionDrawn_OBSOLETE_V5p0 Default { get; } = new AxCrossSectionDrawn_OBSOLETE_V5p0("Default", new List<Polyline>(), new ENUM_CrossSectionProcess(0));
 
             public override bool Equals(object obj)
             {
@@ -513,7 +513,7 @@ namespace GrassHopperToAxisVM
             public XYZ moments = new XYZ();
             public Point3d positions;
             public int referenceid = 0;
-            public ENUM_System type = new ENUM_System((int)AxisEnums.System.Global);
+            public ENUM_System type = new ENUM_System(ESystem.S_GLOBAL);
 
             /// <summary>
             /// Constructor with all parameters.
@@ -533,7 +533,7 @@ namespace GrassHopperToAxisVM
             /// <summary>
             /// Returns the Default data data
             /// </summary>
-            public static AxDomainConcentratedLoad_OBSOLETE_V5p0 Default { get; } = new AxDomainConcentratedLoad_OBSOLETE_V5p0(AxisMesh_OBSOLETE_V5p0.Default, AxisDomain_OBSOLETE_V5p0.Default, XYZ.Default, XYZ.Default, Point3d.Unset, 0, new ENUM_System((int)AxisEnums.System.Global), -1);
+            public static AxDomainConcentratedLoad_OBSOLETE_V5p0 Default { get; } = new AxDomainConcentratedLoad_OBSOLETE_V5p0(AxisMesh_OBSOLETE_V5p0.Default, AxisDomain_OBSOLETE_V5p0.Default, XYZ.Default, XYZ.Default, Point3d.Unset, 0, new ENUM_System(ESystem.S_GLOBAL), -1);
 
             public override bool Equals(object obj)
             {
@@ -583,7 +583,7 @@ namespace GrassHopperToAxisVM
                     .Append("Coord. system: ").Append(type).Append("\n");
                 // The reference id is printed only for the node coordinate system, the only case
                 // where it is used in this summary.
-                if (type.t == (ESystem)AxisEnums.System.Node)
+                if (type.t == ESystem.S_GLOBAL_MEMBER)
                     b.Append("Ref. ID: ").Append(referenceid);
 
                 return b.ToString();
@@ -817,7 +817,7 @@ namespace GrassHopperToAxisVM
             public XYZXXYYZZ forcemoment2 = new XYZXXYYZZ();
             public bool trapezoid = false;
 
-            public ENUM_BeamRibDistributionType dtype = new ENUM_BeamRibDistributionType((int)BeamRibDistributionType.Beam);
+            public ENUM_BeamRibDistributionType dtype = new ENUM_BeamRibDistributionType(0);
 
 
             /// <summary>

@@ -460,7 +460,7 @@ namespace GrassHopperToAxisVM
         //The GH_Component to be upgraded to
         //i.e. The upgraded object's GUID
         //(We are upgrading to an updated GH_sec component)
-        public Guid UpgradeTo => new GH_sec().ComponentGuid;
+        public Guid UpgradeTo => new GH_sec_Text().ComponentGuid;
 
         public IGH_DocumentObject Upgrade(IGH_DocumentObject target, Grasshopper.Kernel.GH_Document document)
         {            
@@ -478,7 +478,7 @@ namespace GrassHopperToAxisVM
             GH_DataMapping dataMappingOutput = source.Params.Output[0].DataMapping;
 
             //Define the new component
-            GH_sec target_cmpnt_GH_Spring = new GH_sec();
+            GH_sec_Text target_cmpnt_GH_Spring = new GH_sec_Text();
             // Inputs are not migrated or replaced here. The saved values are moved through CSName,
             // TableFileName and CSShape instead, so incoming wires are not carried across.
             GH_UpgradeUtil.MigrateRecipients(source.Params.Output[0], target_cmpnt_GH_Spring.Params.Output[0]);
@@ -489,12 +489,11 @@ namespace GrassHopperToAxisVM
             //Write input data transfer back
             if (csnames.Count > 0)
             {
-                GH_sec swappedComponent_GH_Spring = swappedComponent as GH_sec;
+                GH_sec_Text swappedComponent_GH_Spring = swappedComponent as GH_sec_Text;
                 // ConvertAll(x => x) builds a new list, so the upgraded component does not share
                 // its CSName list with the old instance.
-                swappedComponent_GH_Spring.CSName = csnames.ConvertAll(x => x);
-                swappedComponent_GH_Spring.TableFileName = tf_name;
-                swappedComponent_GH_Spring.CSShape = csshape;
+                ((Grasshopper.Kernel.Parameters.Param_String)swappedComponent_GH_Spring.Params.Input[2]).SetPersistentData(csnames.ConvertAll(x => x));
+                ((Grasshopper.Kernel.Parameters.Param_String)swappedComponent_GH_Spring.Params.Input[0]).SetPersistentData(csshape.GetWordWithoutPrefix());
                 swappedComponent_GH_Spring.Params.Output[0].DataMapping = dataMappingOutput;
             }
 

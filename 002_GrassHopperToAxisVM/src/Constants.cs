@@ -1,0 +1,11 @@
+// Written from its caller (GH_Mat_Custom): the plug-in's own constants.
+namespace GrassHopperToAxisVM
+{
+    public static class Constants
+    {
+        /// <summary>
+        /// National design code that the custom material's design code input starts from.
+        /// </summary>
+        public const AxisVM.ENationalDesignCode ndc_custom = AxisVM.ENationalDesignCode.EC;
+    }
+}
