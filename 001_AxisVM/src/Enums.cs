@@ -46,14 +46,8 @@ namespace AxisVM
 
     public enum EBeamRibDistributionType
     {
-        Projected = 0,
-        LENGTH = 1,
-        ebrLength_Ratio_Relative = 2,
-        DT_TYPE_CONSTANT = 3,
-        BRDT_UNIFORM = 4,
-        EBRDT_FORCE = 5,
-        brConstant = 6,
-        BR_DT_CONSTANT_TYPE = 7,
+        LENGTH = 0,
+        Projected = 1,
     }
 
     public enum ECalculationUserInteraction
@@ -184,7 +178,6 @@ namespace AxisVM
     {
         EDT_Uniform = 0,
         DY_GLOBAL = 1,
-        eDISTRIBUTION_TYPE_Global = 2,
         DT_LOCAL = 3,
     }
 
@@ -256,13 +249,8 @@ namespace AxisVM
 
     public enum EHollowHoleType
     {
-        htRELIEF = 0,
-        EHHT_Use = 1,
-        EHHTCircle = 2,
-        EHHTRectangle = 3,
-        HH_DIAMETER = 4,
-        HS_CIRCULAR = 5,
-        HS_RECTANGULAR = 6,
+        EHHTCircle = 0,
+        EHHTRectangle = 1,
     }
 
     public enum EItemStageChange
@@ -310,14 +298,8 @@ namespace AxisVM
 
     public enum ELine3dType
     {
-        l3dtLine = 0,
-        l3dLINE = 1,
-        l3dARC = 2,
-        ELI3T_ARC = 3,
-        L3D_BEGIN = 4,
-        L3D_LINE = 5,
-        I3LT_Linear = 6,
-        LT_CIRCULAR = 7,
+        l3dLINE = 0,
+        l3dARC = 1,
     }
 
     public enum ELineGeomType
@@ -371,10 +353,8 @@ namespace AxisVM
         ELINE_BARRIER = 16,
         ELINE_EDGE = 17,
         ELINE_OPENING = 18,
-        LT_CONTINUOUS = 19,
         LT_ARC = 21,
         LT_FICTIVE = 22,
-        SCISSORS = 23,
         AXIS_LINE_FRICTION = 24,
         AXIS_LINE_KELVIN = 25,
         AXIS_LINE_SPIRAL = 26,
@@ -385,26 +365,13 @@ namespace AxisVM
         TLL_MASSLINE = 32,
         Line_3NodesBeam = 33,
         Line_4NodesBeam = 34,
-        LT_NONE_NODE = 35,
-        ELineType_EdgeBeam = 36,
-        elt_MultiPointLoad = 37,
-        elt_Coupling = 38,
-        LineTypeRelWall = 39,
-        LT_Centric = 40,
-        LT_Excentric = 41,
-        LT_NoOffset = 42,
         eLTShellEdge = 43,
-        HINGED_LINK = 44,
-        LineContinuous = 45,
-        LineHinge = 46,
-        LineSecondarySection = 47,
     }
 
     public enum ELinkElementType
     {
         leLL = 0,
         leNN = 1,
-        LE_LINE_LINE = 2,
     }
 
     public enum ELoadCaseType
@@ -451,7 +418,6 @@ namespace AxisVM
     {
         LDT_CONSTANT = 0,
         LDT_LINEAR = 1,
-        POLY_AREA_LOAD = 2,
     }
 
     public enum ELoadGroupType
@@ -506,10 +472,8 @@ namespace AxisVM
 
     public enum ELoadType
     {
-        ML_CONCENTRATED = 0,
-        ML_DISTRIBUTED = 1,
-        ltConcentratedLoad = 2,
-        ltDistributedLoad = 3,
+        ltConcentratedLoad = 0,
+        ltDistributedLoad = 1,
     }
 
     public enum ELongBoolean
@@ -533,16 +497,9 @@ namespace AxisVM
 
     public enum EMassesTakenIntoAccount
     {
-        eMTIAAboveHeight = 0,
-        eMTIAAboveLevel = 1,
-        eMTIAAll = 2,
-        GMTIA_All = 3,
-        EMassesTakenIntoAccount_AboveHeight = 4,
-        EMassesTakenIntoAccount_AboveStoreyLevel = 5,
-        GMTIA_ZHeightAbove = 6,
-        GMTIA_StoreyLevelsAbove = 7,
-        ABOVE_HEIGHT = 8,
-        ABOVE_STORY = 9,
+        GMTIA_All = 0,
+        GMTIA_ZHeightAbove = 1,
+        GMTIA_StoreyLevelsAbove = 2,
     }
 
     public enum EMaterialType
@@ -639,15 +596,10 @@ namespace AxisVM
         National01 = 0,
         EC = 1,
         ITA = 2,
-        SIA = 3,
         ECHU = 4,
         ECNL = 5,
         ASCE = 6,
-        EURODE = 7,
         IBC = 8,
-        CH = 9,
-        RO = 10,
-        NO = 11,
         ENDC_SIA_26x = 12,
         ENDC_EN = 13,
         ENDC_NTC08 = 14,
@@ -665,19 +617,9 @@ namespace AxisVM
         NDC_SIA_261_2003 = 26,
         ENDC_EC_EN = 27,
         NATIONAL_DESIGN_CODE_USER = 28,
-        EUR_2005 = 29,
-        NOR_2010 = 30,
         GRE_1993 = 31,
-        SK_2011 = 32,
-        POL_2002 = 33,
-        CSN_2006 = 34,
-        ECN_EUROCODE_NA = 35,
         ECN_EN1998_1_NA = 36,
         ECN_EUROCODE = 37,
-        ECN_ROYALDECREE_99_2005 = 38,
-        ENC_RO_P100_1_2006 = 39,
-        ENC_NO_NS3491_12 = 40,
-        EPO_SIA_261 = 41,
     }
 
     public enum ENodalSupportType
@@ -721,7 +663,6 @@ namespace AxisVM
         RT_NONE = 0,
         ERT_Local = 1,
         ERT_ZID = 2,
-        RFT_ALL = 3,
         CYLIND = 4,
         P1_P1P2 = 5,
         P1_P2 = 6,
@@ -731,20 +672,13 @@ namespace AxisVM
         REFERENCE_TYPE_MEMBER = 10,
         REFERENCE_TYPE_POINT = 11,
         RT_ANGLE = 12,
-        REF_PT = 13,
         RT_AXIS = 14,
         RT_PLANE = 15,
         REF_VEC = 16,
         RT_GLOBAL_CS = 17,
         RT_POINT = 18,
-        RT_VECTOR = 19,
-        RT_DEFBETA = 20,
         RT_NEW = 21,
         RT_OLD_XZ = 22,
-        RT_DIRECTION = 23,
-        RFT_BETA = 24,
-        REF_CARTESIAN = 25,
-        RE_UNKNOWN = 26,
     }
 
     public enum EReleasePosType
@@ -760,9 +694,6 @@ namespace AxisVM
         ERT_HINGED = 1,
         ERT_RIGID = 2,
         ERT_SEMIRIGID = 3,
-        RT_FIXED = 4,
-        RELT_Function = 5,
-        E_RT_ELASTIC = 6,
     }
 
     public enum ERoofFrictionEffect
@@ -848,8 +779,6 @@ namespace AxisVM
         SCIncrementalNodeDisplacement = 3,
         eSCDisplacement = 4,
         eSCForce = 5,
-        ForceControlled = 6,
-        DisplacementControlled = 7,
     }
 
     public enum ESpringDirection
@@ -882,22 +811,9 @@ namespace AxisVM
     public enum ESpringParIsolatorType
     {
         ESPIT_NotDefined = 0,
-        ESPIT_ELASTOMER = 1,
-        ESPIT_FRICTION = 2,
-        ESPIT_FRICTIONPENDULUM = 3,
         eSpringRUBBER = 4,
         eSpringSLIDER = 5,
         eSpringCUSTOM = 6,
-        SIS_COIL = 7,
-        SIS_LEAD = 8,
-        SIS_ELASTOMERIC = 9,
-        S_UNIDIRECTIONAL = 10,
-        S_SPHERICAL = 11,
-        SPIT_LRB = 12,
-        SPIT_FP = 13,
-        SPIT_ERP = 14,
-        ESP_ELASTOPLASTIC = 15,
-        ESP_FRICTIONAL = 16,
     }
 
     public enum ESpringParMatrixType
@@ -910,33 +826,14 @@ namespace AxisVM
         eSpringPNL_FUNC = 0,
         ESPDT_Symmetrical = 1,
         eSpringPNL_PAR = 2,
-        PN_CURVE = 3,
-        S_NLD_FUNCTIONPOINTS = 4,
-        SPHYST_YIELD_FUNCTION = 5,
-        ESPNNT_TabularReaction = 6,
-        ESP_FUNCTION = 7,
     }
 
     public enum ESpringParNNType
     {
         ESPNT_OnlyPositive = 0,
-        SpringParLinearTensionCompression = 1,
-        SPNNT_NONE = 2,
-        PAR_UNKNOWN = 3,
         eSpringNL = 4,
         eSpringLIN = 5,
         eSpringNLP = 6,
-        SPNN_LINEAR = 7,
-        ESPNN_NONLINEAR_ELASTIC = 8,
-        ESPNN_BILINEAR_HYSTERETIC = 9,
-        S_NN_Type_APPROX_L = 10,
-        S_NN_Type_NON_L_FUNC_BY_STRESS = 11,
-        S_NN_Type_NON_L_FUNC_BY_STRESS_HARDENING = 12,
-        SPNN_NONLINEAR = 13,
-        SPNN_PLASTIC = 14,
-        ESPNNT_ElasticNonlinear = 15,
-        ESPNNT_ElastoPlasticSimplified = 16,
-        ESP_HYSTERETIC = 17,
     }
 
     public enum ESpringParNonLinearity
@@ -947,31 +844,11 @@ namespace AxisVM
 
     public enum ESpringParType
     {
-        SPT_LINEAR = 0,
-        SPT_ISOLATOR = 1,
+        eSpringUSER = 0,
+        eSpringISOL = 1,
         SPT_WARPING = 2,
         SPT_NONLINNODAL = 3,
-        SPT_NORMAL = 4,
-        SPT_SEISMIC_ISOLATOR = 5,
-        SPT_PROBABILISTIC = 6,
-        SPT_SPRING = 7,
-        SPT_MULTILINEAR = 8,
-        SpringParLinear = 9,
-        SpringParIsolator = 10,
-        SpringParFriction = 11,
         SpringParSeismicKern = 12,
-        eSpringISOL = 13,
-        PAR_LINK = 14,
-        eSpringUSER = 15,
-        ESPT_NODAL = 16,
-        ESPT_GENERALIZED = 17,
-        S_T_NN = 18,
-        S_T_ISOLATOR = 19,
-        S_T_TMD = 20,
-        ESPT_NONLINEARITY = 21,
-        ESPT_USER_DEFINED = 22,
-        ESP_GENERAL = 23,
-        ESP_CONTACT = 24,
     }
 
     public enum ESteelBucklingCurves
@@ -1072,13 +949,17 @@ namespace AxisVM
 
     public enum ESubsoilClass
     {
+        SSC_A = 1,
+        SSC_B = 2,
+        SSC_C = 3,
+        SSC_D = 4,
+        SSC_E = 5,
     }
 
     public enum ESurfaceDomainDistributionType
     {
         SDDT_UNIFORM = 0,
         SDDT_PROJECTED = 1,
-        ESDT_MESH = 2,
     }
 
     public enum ESurfaceType
@@ -1121,10 +1002,6 @@ namespace AxisVM
         S_REFERENCE = 0,
         S_GLOBAL = 1,
         S_LOCAL = 2,
-        S_GLOBAL_MEMBER = 3,
-        E_LCS_OBJ = 4,
-        E_CS_ALLOCATABLE = 5,
-        I_E_GLOBAL_LOCAL = 6,
     }
 
     public enum ETerrainCategory
@@ -1150,6 +1027,10 @@ namespace AxisVM
 
     public enum ETopographicCategory
     {
+        TC_T1 = 1,
+        TC_T2 = 2,
+        TC_T3 = 3,
+        TC_T4 = 4,
     }
 
     public enum EVBDomainsDuplicateMode
@@ -1164,8 +1045,6 @@ namespace AxisVM
     {
         vtFirstOrder = 0,
         vtSecondOrder = 1,
-        eVTIndependent = 2,
-        eVTShapeDependent = 3,
     }
 
     public enum EVirtualBeamType

@@ -45,7 +45,6 @@ namespace AxisVM
     {
         DS_Global = 0,
         DS_LOCAL = 1,
-        E_DS_GLOBAL = 2,
     }
 
     public enum EDisplay
@@ -70,7 +69,6 @@ namespace AxisVM
     {
         dsDeformed = 0,
         dsUndeformed = 1,
-        DISPLAY_SHAPE_NONE = 2,
     }
 
     public enum EDisplayedEnvelopes

@@ -129,9 +129,9 @@ namespace GrassHopperToAxisVM
                  .Append("Coord. system: ").Append($"{system}")
                  .Append("\n");
 
-                // reference is dereferenced only for E_LCS_OBJ, so it must be non-null whenever
-                // system is E_LCS_OBJ. system must always be non-null here.
-                if (system.t == AxisVM.ESystem.E_LCS_OBJ)
+                // reference is dereferenced only for S_REFERENCE, so it must be non-null whenever
+                // system is S_REFERENCE. system must always be non-null here.
+                if (system.t == AxisVM.ESystem.S_REFERENCE)
                     b.Append("Ref. ID: ").Append(reference.axisid);
 
                 return b.ToString();

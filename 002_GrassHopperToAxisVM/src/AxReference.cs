@@ -44,13 +44,13 @@ namespace GrassHopperToAxisVM
                 if ( axisid > 0 )
                 {
                     this.axisid = axisid;
-                    this.refType = new ENUM_ReferenceType(EReferenceType.RFT_ALL);
+                    this.refType = new ENUM_ReferenceType(EReferenceType.RT_GLOBAL_CS);
                 }
             }
 
             static AxReference()
             {
-                Default = new AxReference(new ENUM_ReferenceType(EReferenceType.RFT_ALL), Point3d.Origin, Point3d.Origin, Point3d.Origin, 0);
+                Default = new AxReference(new ENUM_ReferenceType(EReferenceType.RT_GLOBAL_CS), Point3d.Origin, Point3d.Origin, Point3d.Origin, 0);
             }
 
             // Inherited members
@@ -96,7 +96,7 @@ namespace GrassHopperToAxisVM
             {
                 StringBuilder str = new StringBuilder();
 
-                if ( refType.t == EReferenceType.RFT_ALL )
+                if ( refType.t == EReferenceType.RT_GLOBAL_CS )
                 {
                     str.Append("No reference type selected.\n");
                     return str.ToString();

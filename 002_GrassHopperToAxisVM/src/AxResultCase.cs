@@ -217,7 +217,7 @@ namespace GrassHopperToAxisVM
                 AxisVM.IAxisVMResults axResults = axModel.Results;
                 int lvlShapeTimeCount = 0;
 
-                // Only nonlinear, vibration, modal pushover and pushover analyses have a count;
+                // Only nonlinear, vibration, buckling, modal pushover and pushover analyses have a count;
                 // every other type stores 0.
                 switch (axAnalysType)
                 {
@@ -226,6 +226,7 @@ namespace GrassHopperToAxisVM
                         break;
 
                     case AxisVM.EAnalysisType.EAT_Vibration:
+                    case AxisVM.EAnalysisType.EAT_BUCKLING_ANALYSIS:
                     case AxisVM.EAnalysisType.EAT_ModalPush:
                     case AxisVM.EAnalysisType.EAT_PushOver:
                         lvlShapeTimeCount = axResults.get_ModeShapeCount(axAnalysType, resultCaseID);

@@ -271,7 +271,7 @@ namespace GrassHopperToAxisVM
             sParams.LoadCaseLoadCombination = lcID;
             // Second-order settings map to shape-dependent vibration, and all other settings map
             // to independent vibration.
-            sParams.VibrType = secondOrder? EVibrationType.eVTShapeDependent : EVibrationType.eVTIndependent;
+            sParams.VibrType = secondOrder? EVibrationType.vtSecondOrder : EVibrationType.vtFirstOrder;
             sParams.SeismicCombType = seismicCombType.t;
             sParams.qd = qd;
             sParams.ksiV = ksiV;

@@ -32,6 +32,8 @@ namespace GrassHopperToAxisVM
                 // passed by value. string.Copy throws on a null filePath, so filePath must be set
                 // on the source.
                 this.Value = new Structs.AxSpringCharacteristics(source.Value.name != null ? string.Copy(source.Value.name) : null, source.Value.springType != null ? source.Value.springType.Clone() : null, source.Value.nnType != null ? source.Value.nnType.Clone() : null, source.Value.springDOFType != null ? source.Value.springDOFType.Clone() : null, source.Value.nleSimplified, source.Value.k, source.Value.kVib, source.Value.springDampingType != null ? source.Value.springDampingType.Clone() : null, source.Value.c, source.Value.springNonlinearity != null ? source.Value.springNonlinearity.Clone() : null, source.Value.springNLDefType != null ? source.Value.springNLDefType.Clone() : null, source.Value.k_T, source.Value.k_C, source.Value.resistanceDef_T, source.Value.resistanceDef_C, source.Value.tangentStiffness_T, source.Value.tangentStiffness_C, source.Value.resistance_T, source.Value.resistance_C, source.Value.springHardeningRule != null ? source.Value.springHardeningRule.Clone() : null, source.Value.springStiffnessType != null ? source.Value.springStiffnessType.Clone() : null, source.Value.c_T, source.Value.c_C, source.Value.verticalStiffness, source.Value.isolatorType != null ? source.Value.isolatorType.Clone() : null, source.Value.k1, source.Value.kT, source.Value.f1, source.Value.mu, source.Value.r, source.Value.horizontalStiffness, source.Value.ksi, source.Value.wF, funcUS, funcFS, pointsXS, pointsYS, string.Copy(source.Value.filePath));
+                // The model id and uid go with the copy, so a characteristic given by its id keeps it.
+                this.Value.axisid = source.Value.axisid; this.Value.uid = source.Value.uid;
             }
             else
             {
@@ -189,11 +191,11 @@ namespace GrassHopperToAxisVM
             List<IGH_Goo> gooList = new List<IGH_Goo>();
 
             ESpringParType parSpringType = Value.springType.t;
-            if (parSpringType == ESpringParType.SpringParLinear)
+            if (parSpringType == ESpringParType.eSpringUSER)
             {
                 // Linear tension-compression uses a six-slot layout; any other tension/compression
                 // type uses the 22-slot nonlinear layout below.
-                if (Value.nnType.t == ESpringParNNType.SpringParLinearTensionCompression)
+                if (Value.nnType.t == ESpringParNNType.eSpringLIN)
                 {
                     //Input function parameters
                     if (index == 0) gooList.Add(new GH_String(Value.name)); //Name
@@ -247,7 +249,7 @@ namespace GrassHopperToAxisVM
                     else if(index == 21)  gooList.Add(new GH_Number(Value.c_C));
                 }
             }
-            else if (parSpringType == ESpringParType.SpringParIsolator)
+            else if (parSpringType == ESpringParType.eSpringISOL)
             {
                 // Isolator layout: slots 0 to 9, with vertical stiffness last.
                 if (index == 0) gooList.Add(new GH_String(Value.name)); //Name
@@ -262,7 +264,7 @@ namespace GrassHopperToAxisVM
                 else if (index == 9) gooList.Add(new GH_Number(Value.verticalStiffness)); //Vertical stiffness
 
             }
-            else if (parSpringType == ESpringParType.SpringParFriction)
+            else if (parSpringType == ESpringParType.SPT_WARPING)
             {
                 // Friction layout: the name and wF only.
                 if (index == 0) gooList.Add(new GH_String(Value.name)); //Name

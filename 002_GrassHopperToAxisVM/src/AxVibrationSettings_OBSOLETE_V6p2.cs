@@ -36,12 +36,12 @@ namespace GrassHopperToAxisVM
         public bool mZ = true;
         public bool consistentMassMatrix = false;
         /// <summary>
-        /// The mode selected here decides which of heightZ and storey is read. With ABOVE_HEIGHT
-        /// only heightZ is used, and with ABOVE_STORY only storey is used.
+        /// The mode selected here decides which of heightZ and storey is read. With GMTIA_ZHeightAbove
+        /// only heightZ is used, and with GMTIA_StoreyLevelsAbove only storey is used.
         /// </summary>
-        public Structs.ENUM_MassesTakenIntoAccount massesTakenIntoAccount = new Structs.ENUM_MassesTakenIntoAccount(EMassesTakenIntoAccount.GMTIA_All); // has to be set for EMassesTakenIntoAccount.ABOVE_HEIGHT
+        public Structs.ENUM_MassesTakenIntoAccount massesTakenIntoAccount = new Structs.ENUM_MassesTakenIntoAccount(EMassesTakenIntoAccount.GMTIA_All); // has to be set for EMassesTakenIntoAccount.GMTIA_ZHeightAbove
         public double heightZ = 0;
-        public Structs.AxStorey storey = null; // has to be set for EMassesTakenIntoAccount.ABOVE_STORY
+        public Structs.AxStorey storey = null; // has to be set for EMassesTakenIntoAccount.GMTIA_StoreyLevelsAbove
 
         public AxVibrationSettings_OBSOLETE_V6p2()
         {

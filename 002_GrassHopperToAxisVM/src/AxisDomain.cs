@@ -423,7 +423,7 @@ namespace GrassHopperToAxisVM
 
                     // Relief holes are described by a diameter, and every other hole type by width
                     // and height.
-                    if (this.holeType.t == EHollowHoleType.htRELIEF)
+                    if (this.holeType.t == EHollowHoleType.EHHTCircle)
                         sb.Append("d: ").Append(Fi_diameter).Append("\n");
                     else
                         sb.Append("b: ").Append(this.b_width).Append("\n").Append("h: ").Append(this.h_height).Append("\n");

@@ -721,7 +721,7 @@ namespace GrassHopperToAxisVM
         {
                 var startPoint = new Point3d(data.P1.x, data.P1.y, data.P1.z);
                 var endPoint = new Point3d(data.P2.x, data.P2.y, data.P2.z);
-                if (data.LineType == ELine3dType.l3dtLine)
+                if (data.LineType == ELine3dType.l3dLINE)
                 {
                     return new Line(startPoint, endPoint).ToNurbsCurve();
                 }

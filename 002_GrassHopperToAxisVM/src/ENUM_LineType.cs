@@ -9,7 +9,7 @@ namespace GrassHopperToAxisVM
             public ELineType t;
 
             /// <summary>
-            /// With no argument this stores LT_NORMAL, while Default below holds LT_CONTINUOUS, so
+            /// With no argument this stores LT_TRUSS, while Default below holds LT_SIMPLELINE, so
             /// new ENUM_LineType() and Default differ.
             /// </summary>
             public ENUM_LineType(int t = (int)ELineType.LT_TRUSS)
@@ -19,7 +19,7 @@ namespace GrassHopperToAxisVM
             /// <summary>
             /// A shared instance is returned, so it should be cloned before any change.
             /// </summary>
-            public static ENUM_LineType Default { get; } = new ENUM_LineType(ELineType.LT_CONTINUOUS);
+            public static ENUM_LineType Default { get; } = new ENUM_LineType(ELineType.LT_SIMPLELINE);
 
             /// <summary>
             /// Line type of a surface (shell) edge, which results treat as a surface, not a section.

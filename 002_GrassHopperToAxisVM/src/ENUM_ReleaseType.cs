@@ -11,14 +11,14 @@ namespace GrassHopperToAxisVM
             /// <summary>
             /// The integer is cast without a range check, so an undefined release value is kept.
             /// </summary>
-            public ENUM_ReleaseType(int t = (int)EReleaseType.RT_FIXED) 
+            public ENUM_ReleaseType(int t = (int)EReleaseType.ERT_RIGID) 
             { this.t = (EReleaseType)t; }
             public ENUM_ReleaseType(EReleaseType t) { this.t = t; }
 
             /// <summary>
             /// Default is shared across callers, so it should be cloned before it is changed.
             /// </summary>
-            public static ENUM_ReleaseType Default { get; } = new ENUM_ReleaseType(EReleaseType.RT_FIXED);
+            public static ENUM_ReleaseType Default { get; } = new ENUM_ReleaseType(EReleaseType.ERT_RIGID);
 
             /// <summary>
             /// Null or a different runtime type always gives false.

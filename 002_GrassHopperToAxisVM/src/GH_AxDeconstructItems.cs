@@ -230,9 +230,9 @@ namespace GrassHopperToAxisVM
                         // linear springs, they must also agree on whether the nonlinear type is
                         // none, because linear and nonlinear linear springs are reported as
                         // different subtypes below.
-                        mixedSpringChType = currentValueList.Any(x => x.springType.t != sprCh.springType.t || (sprCh.springType.t == ESpringParType.SPT_LINEAR &&
-                            ((sprCh.nnType.t == ESpringParNNType.SPNNT_NONE && x.nnType.t != ESpringParNNType.SPNNT_NONE) ||
-                            (sprCh.nnType.t != ESpringParNNType.SPNNT_NONE && x.nnType.t == ESpringParNNType.SPNNT_NONE))));    // everything outside linear nodal type should match by spr.type
+                        mixedSpringChType = currentValueList.Any(x => x.springType.t != sprCh.springType.t || (sprCh.springType.t == ESpringParType.eSpringUSER &&
+                            ((sprCh.nnType.t == ESpringParNNType.eSpringLIN && x.nnType.t != ESpringParNNType.eSpringLIN) ||
+                            (sprCh.nnType.t != ESpringParNNType.eSpringLIN && x.nnType.t == ESpringParNNType.eSpringLIN))));    // everything outside linear nodal type should match by spr.type
                     }
 
                     // THIS CODE PART IS CROSS-SECTION SPECIFIC
@@ -328,13 +328,13 @@ namespace GrassHopperToAxisVM
                     Structs.AxSpringCharacteristics sprCh = referenceItem as Structs.AxSpringCharacteristics;
                     switch (sprCh.springType.t)
                     {
-                        case ESpringParType.SPT_LINEAR:
-                            if (sprCh.nnType.t == ESpringParNNType.SPNNT_NONE)
+                        case ESpringParType.eSpringUSER:
+                            if (sprCh.nnType.t == ESpringParNNType.eSpringLIN)
                                 subTypeStr = " (Linear)";
                             else
                                 subTypeStr = " (Nonlin.)";
                             break;
-                        case ESpringParType.SPT_ISOLATOR:
+                        case ESpringParType.eSpringISOL:
                             subTypeStr = " (Isolator)";
                             break;
                         case ESpringParType.SPT_WARPING:

@@ -128,16 +128,16 @@ namespace GrassHopperToAxisVM
 
             // GetData runs first for every hole type, so fiDiameter is read even for rectangular
             // holes, where it is simply carried along.
-            if (!DA.GetData(10, ref fiDiameter) && ht.Value.t == AxisVM.EHollowHoleType.HS_CIRCULAR) {
+            if (!DA.GetData(10, ref fiDiameter) && ht.Value.t == AxisVM.EHollowHoleType.EHHTCircle) {
 
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Fi_diameter input is required for circular hole type.");
                 return;
             }
             // This branch only adds an error and does not return, so the height check that follows
             // still runs.
-            if (!DA.GetData(11, ref width) && ht.Value.t == AxisVM.EHollowHoleType.HS_RECTANGULAR)
+            if (!DA.GetData(11, ref width) && ht.Value.t == AxisVM.EHollowHoleType.EHHTRectangle)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "b_width input is required for rectangular hole type.");
-            if (!DA.GetData(12, ref height) && ht.Value.t == AxisVM.EHollowHoleType.HS_RECTANGULAR) {
+            if (!DA.GetData(12, ref height) && ht.Value.t == AxisVM.EHollowHoleType.EHHTRectangle) {
                 
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "h_height input is required for rectangular hole type.");
                 return;

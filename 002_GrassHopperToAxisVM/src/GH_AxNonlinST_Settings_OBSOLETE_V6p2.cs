@@ -133,8 +133,8 @@ namespace GrassHopperToAxisVM
             // Only force and displacement control are accepted, so pushover leaves both flags
             // false. That case raises an error but does not return, and the settings object is
             // still built and output.
-            bool isForceControlled = solutionControlIn.Value.t == ESolutionControl.ForceControlled;
-            bool isDispControlled = solutionControlIn.Value.t == ESolutionControl.DisplacementControlled;
+            bool isForceControlled = solutionControlIn.Value.t == ESolutionControl.eSCForce;
+            bool isDispControlled = solutionControlIn.Value.t == ESolutionControl.eSCDisplacement;
             if (!isForceControlled && !isDispControlled) AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Currently only force and displacement control are valid inputs for Solution Control.");
 
             int followNode = 0;

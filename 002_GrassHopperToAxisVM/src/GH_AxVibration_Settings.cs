@@ -156,9 +156,9 @@ namespace GrassHopperToAxisVM
 
                 // At most one of cond, cond2 and cond3 is true; each one selects which of HeightZ
                 // and Storey is required.
-                bool cond = MassesConsidered.Value.t == AxisVM.EMassesTakenIntoAccount.eMTIAAboveHeight;
-                bool cond2 = MassesConsidered.Value.t == AxisVM.EMassesTakenIntoAccount.eMTIAAboveLevel;
-                bool cond3 = MassesConsidered.Value.t == AxisVM.EMassesTakenIntoAccount.eMTIAAll;
+                bool cond = MassesConsidered.Value.t == AxisVM.EMassesTakenIntoAccount.GMTIA_ZHeightAbove;
+                bool cond2 = MassesConsidered.Value.t == AxisVM.EMassesTakenIntoAccount.GMTIA_StoreyLevelsAbove;
+                bool cond3 = MassesConsidered.Value.t == AxisVM.EMassesTakenIntoAccount.GMTIA_All;
 
                 // Non-short-circuit & makes GetData run even when the mode does not need Z, so Z
                 // or Storey is always read if connected.

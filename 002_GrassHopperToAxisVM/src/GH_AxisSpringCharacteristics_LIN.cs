@@ -113,7 +113,7 @@ namespace GrassHopperToAxisVM
 
 
             // Spring type is always PAR_LINK, with the nonlinear type set to PAR_UNKNOWN.
-            DA.SetData(0, new AxSpringCharacteristics(name, new Structs.ENUM_SpringParType(ESpringParType.PAR_LINK), new Structs.ENUM_SpringParNNType(ESpringParNNType.PAR_UNKNOWN), dof.Value, initStiff, vibrStiff, dampType.Value, dynDamping));
+            DA.SetData(0, new AxSpringCharacteristics(name, new Structs.ENUM_SpringParType(ESpringParType.eSpringUSER), new Structs.ENUM_SpringParNNType(ESpringParNNType.eSpringLIN), dof.Value, initStiff, vibrStiff, dampType.Value, dynDamping));
         }
         public override GH_Exposure Exposure
         {

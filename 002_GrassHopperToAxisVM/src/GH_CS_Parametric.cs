@@ -113,7 +113,7 @@ namespace GrassHopperToAxisVM
                     // and the full enum name is kept as the item Name so the click handler can
                     // parse it back.
                     ToolStripMenuItem menuItem = new ToolStripMenuItem(
-                        name.Substring(4, name.Length - 4),
+                        CamelCaseStringTools.GetWordWithoutPrefix(name),
                         null,
                         MenuItemClickedEventHandler,
                         name);

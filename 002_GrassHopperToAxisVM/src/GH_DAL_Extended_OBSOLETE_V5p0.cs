@@ -126,7 +126,7 @@ namespace GrassHopperToAxisVM
             // DistrType, LoadDistrType and Direction are marked required, so these fallbacks only
             // matter if GetData still returns false.
             if (!DA.GetData(3, ref distributionType))
-            { distributionType = new ENUM_DistributionType(AxisVM.EDistributionType.eDISTRIBUTION_TYPE_Global); }
+            { distributionType = new ENUM_DistributionType(AxisVM.EDistributionType.DY_GLOBAL); }
 
             if (!DA.GetData(4, ref loadDistrType))
             { loadDistrType = new ENUM_LoadDistributionType(AxisVM.ELoadDistributionType.LDT_CONSTANT); }

@@ -109,7 +109,7 @@ namespace GrassHopperToAxisVM
             // reported but the solve still goes on.
             if (DA.GetData<ENUM_System>(2, ref cSys))
             {
-                if (cSys.Value.t == AxisVM.ESystem.I_E_GLOBAL_LOCAL) AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "This CSys is not valid for this component. Select Global or Local.");
+                if (cSys.Value.t == AxisVM.ESystem.S_REFERENCE) AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "This CSys is not valid for this component. Select Global or Local.");
             }
 
             if (!DA.GetData<ENUM_Axis>(3, ref dir)) { }

@@ -71,7 +71,7 @@ namespace GrassHopperToAxisVM
             {
                 // The combined global/local system is refused with an error, but the load is still
                 // output.
-                if (cSys.Value.t == AxisVM.ESystem.I_E_GLOBAL_LOCAL) AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "This CSys is not valid for this component. Select Global or Local.");
+                if (cSys.Value.t == AxisVM.ESystem.S_REFERENCE) AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "This CSys is not valid for this component. Select Global or Local.");
             }
 
             if (!DA.GetData<ENUM_Axis>(2, ref dir)) { }

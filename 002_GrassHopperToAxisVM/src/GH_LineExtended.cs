@@ -336,8 +336,8 @@ namespace GrassHopperToAxisVM
             // Determine warning message for Warping releases
             
             if (!beam7DOF &&
-                (startLineRelease.Value.ew.release.t != EReleaseType.ERT_NORELEASE ||
-                 endLineRelease.Value.ew.release.t != EReleaseType.ERT_NORELEASE))
+                (startLineRelease.Value.ew.release.t != EReleaseType.ERT_RIGID ||
+                 endLineRelease.Value.ew.release.t != EReleaseType.ERT_RIGID))
             {
                 //Give a warning message in the command line if wrong line type
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning,

@@ -74,7 +74,7 @@ namespace GrassHopperToAxisVM
         {
             // The first argument is the input index that the generated value list is wired to.
             Converter.AddItem(0, new GH_ENUM_SteelBucklingLengthMode_ValueList(), menu, "Buckling length calculation modes for y", "buckling length calculation modes related to y-y axis");
-            Converter.AddItem(2, new GH_ENUM_SteelBucklingLengthMode_ValueList(), menu, "Buckling length calculation modes for z", "buckling length calculation modes related to z-z axis");
+            Converter.AddItem(4, new GH_ENUM_SteelBucklingLengthMode_ValueList(), menu, "Buckling length calculation modes for z", "buckling length calculation modes related to z-z axis");
             Converter.AddItem(3, new GH_ENUM_SteelBucklingCurves_ValueList(), menu, "Buckling curves for y", "buckling curves for y");
             Converter.AddItem(7, new GH_ENUM_SteelBucklingCurves_ValueList(), menu, "Buckling curves for z", "buckling curves for z");
 

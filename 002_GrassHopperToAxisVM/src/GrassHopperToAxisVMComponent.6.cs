@@ -1958,7 +1958,7 @@ namespace GrassHopperToAxisVM
                                 };
                                 RMovingLoadOnBeamItem_V181 item181 = new RMovingLoadOnBeamItem_V181
                                 {
-                                    ItemType = ELoadType.ML_CONCENTRATED,
+                                    ItemType = ELoadType.ltConcentratedLoad,
                                     Concentrated = conc,
                                 };
                                 int tee = loadWave.AddItem_V181(ref item181);
@@ -1983,7 +1983,7 @@ namespace GrassHopperToAxisVM
                                 };
                                 RMovingLoadOnBeamItem_V181 item181 = new RMovingLoadOnBeamItem_V181
                                 {
-                                    ItemType = ELoadType.ML_DISTRIBUTED,
+                                    ItemType = ELoadType.ltDistributedLoad,
                                     Distributed = conc,
                                 };
                                 int tee = loadWave.AddItem_V181(ref item181);

@@ -62,7 +62,7 @@ namespace GrassHopperToAxisVM
                 }
                 else if (c.IsArc() || c.IsCircle())
                 {
-                    line.LineType = ELine3dType.ELI3T_ARC;
+                    line.LineType = ELine3dType.l3dARC;
                     // If TryGetArc fails, the record stays an arc type but keeps its default
                     // centre, normal and orientation.
                     if (c.TryGetArc(out Arc arc))
@@ -316,7 +316,7 @@ namespace GrassHopperToAxisVM
 
                 //First we must know the spring type
                 //Than we can check the other properties.
-                if (p.SpringType == ESpringParType.ESPT_NODAL)
+                if (p.SpringType == ESpringParType.eSpringUSER)
                 {
                     // Which fields are filled depends on the spring type and then on the linearity
                     // type; fields for other branches keep their struct defaults.
@@ -325,12 +325,12 @@ namespace GrassHopperToAxisVM
                     p.KVib = sch.kVib;
                     p.DampingType = sch.springDampingType.t;
 
-                    if (p.NNType == ESpringParNNType.SPNN_LINEAR)
+                    if (p.NNType == ESpringParNNType.eSpringLIN)
                     {
                         p.K = sch.k;
                         p.C = sch.c;
                     }
-                    else if (p.NNType == ESpringParNNType.ESPNN_NONLINEAR_ELASTIC)
+                    else if (p.NNType == ESpringParNNType.eSpringNL)
                     {
                         p.NLESimplified = sch.nleSimplified ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                         p.NonLinearity = sch.springNonlinearity.t;
@@ -340,7 +340,7 @@ namespace GrassHopperToAxisVM
                         // When the nonlinear behaviour is defined by a curve, stiffness and
                         // resistance values are not sent. The curve points are set after the
                         // characteristic is created.
-                        if (!(p.NLDefType == ESpringParNLDefType.PN_CURVE))
+                        if (!(p.NLDefType == ESpringParNLDefType.eSpringPNL_FUNC))
                         {
                             p.K_T = sch.k_T;
                             p.K_C = sch.k_C;
@@ -354,7 +354,7 @@ namespace GrassHopperToAxisVM
                             p.C_C = sch.c_C;
                         }
                     }
-                    else if (p.NNType == ESpringParNNType.ESPNN_BILINEAR_HYSTERETIC)
+                    else if (p.NNType == ESpringParNNType.eSpringNLP)
                     {
                         p.NLESimplified = ELongBoolean.lbFalse;
                         p.NonLinearity = sch.springNonlinearity.t;
@@ -362,7 +362,7 @@ namespace GrassHopperToAxisVM
                         p.MatrixType = sch.springStiffnessType.t;
                         p.HardeningRule = sch.springHardeningRule.t;
 
-                        if (!(p.NLDefType == ESpringParNLDefType.PN_CURVE))
+                        if (!(p.NLDefType == ESpringParNLDefType.eSpringPNL_FUNC))
                         {
                             p.K_T = sch.k_T;
                             // Compression stiffness is taken from the tension value k_T, and both
@@ -379,7 +379,7 @@ namespace GrassHopperToAxisVM
                         }
                     }
                 }
-                else if (p.SpringType == ESpringParType.SPT_ISOLATOR)
+                else if (p.SpringType == ESpringParType.eSpringISOL)
                 {
                     p.IsolatorType = sch.isolatorType.t;
                     p.VerticalStiffness = sch.verticalStiffness;
@@ -388,24 +388,24 @@ namespace GrassHopperToAxisVM
                     // vertical stiffness.
                     switch (p.IsolatorType)
                     {
-                        case ESpringParIsolatorType.SIS_COIL:
+                        case ESpringParIsolatorType.eSpringRUBBER:
                             p.K1 = sch.k1;
                             p.kt = sch.kT;
                             p.F1 = sch.f1;
                             break;
 
-                        case ESpringParIsolatorType.SIS_LEAD:
+                        case ESpringParIsolatorType.eSpringSLIDER:
                             p.Mu = sch.mu;
                             p.R = sch.r;
                             break;
 
-                        case ESpringParIsolatorType.SIS_ELASTOMERIC:
+                        case ESpringParIsolatorType.eSpringCUSTOM:
                             p.HorizontalStiffness = sch.horizontalStiffness;
                             p.Ksi = sch.ksi;
                             break;
                     }
                 }
-                else if (p.SpringType == ESpringParType.ESPT_GENERALIZED)
+                else if (p.SpringType == ESpringParType.SPT_WARPING)
                 {
                     p.WF = sch.wF;
                 }
@@ -423,7 +423,7 @@ namespace GrassHopperToAxisVM
                 else
                 {
                     //If type is curve, points have to be added after spring characteristics creation.
-                    if (p.NLDefType == ESpringParNLDefType.PN_CURVE)
+                    if (p.NLDefType == ESpringParNLDefType.eSpringPNL_FUNC)
                     {
                         List<RPoint2d> fPoints = new List<RPoint2d>();
                         // funcF is indexed by the same i as funcU, so it must have at least as
@@ -610,7 +610,7 @@ namespace GrassHopperToAxisVM
                             axRef.Value.P1 = RPoint3dToPoint3d(rRefData.Point.P);
                             break;
 
-                        case EReferenceType.RT_VECTOR:
+                        case EReferenceType.REF_VEC:
                             axRef.Value.P1 = RPoint3dToPoint3d(rRefData.Vector.P1);
                             axRef.Value.P2 = RPoint3dToPoint3d(rRefData.Vector.P2);
                             break;
@@ -626,7 +626,7 @@ namespace GrassHopperToAxisVM
                             axRef.Value.P3 = RPoint3dToPoint3d(rRefData.Plane.P3);
                             break;
 
-                        case EReferenceType.RT_DEFBETA:
+                        case EReferenceType.RT_ANGLE:
                             axRef.Value.beta = rRefData.Beta.Beta;
                             break;
                         case EReferenceType.RT_GLOBAL_CS:
@@ -637,7 +637,7 @@ namespace GrassHopperToAxisVM
                 }
 
                 //Set data to Axis.
-                if (gem_ref.ReferenceType == EReferenceType.RT_DEFBETA)
+                if (gem_ref.ReferenceType == EReferenceType.RT_ANGLE)
                 {
                     RRefBeta _rRefBeta = new RRefBeta { Beta = axRef.Value.beta };
                     rRefData.Beta = _rRefBeta;
@@ -649,7 +649,7 @@ namespace GrassHopperToAxisVM
                     rRefData.Point = _rRefPoint;
                 }
 
-                if (gem_ref.ReferenceType == EReferenceType.RT_VECTOR)
+                if (gem_ref.ReferenceType == EReferenceType.REF_VEC)
                 {
                     RRefVector _rRefVector = new RRefVector { P1 = Point3dToRPoint3d(axRef.Value.P1), P2 = Point3dToRPoint3d(axRef.Value.P2) };
                     rRefData.Vector = _rRefVector;

@@ -373,7 +373,7 @@ namespace GrassHopperToAxisVM
 
                 // A reference of type RFT_ALL with no model id has nothing to fetch or create, so
                 // it passes through unchanged.
-                if (reference.Value.axisid <= 0 && reference.Value.refType.t == EReferenceType.RFT_ALL)
+                if (reference.Value.axisid <= 0 && reference.Value.refType.t == EReferenceType.RT_GLOBAL_CS)
                 {
                     newRef.Add(reference.Value.Clone());
                     continue;
@@ -384,7 +384,7 @@ namespace GrassHopperToAxisVM
                 RRefData refTypeData = new RRefData();
                 // A positive id combined with RFT_ALL means "read back from the model": the stored
                 // type and coordinates replace the local values.
-                if (reference.Value.axisid > 0 && reference.Value.refType.t == EReferenceType.RFT_ALL)
+                if (reference.Value.axisid > 0 && reference.Value.refType.t == EReferenceType.RT_GLOBAL_CS)
                 {
                     //Get reference
                     axReferences.GetItem(reference.Value.axisid, ref refdata);
@@ -397,7 +397,7 @@ namespace GrassHopperToAxisVM
                         case EReferenceType.RT_POINT:
                             reference.Value.P1 = RPoint3dToPoint3d(refTypeData.Point.P);
                             break;
-                        case EReferenceType.RT_VECTOR:
+                        case EReferenceType.REF_VEC:
                             reference.Value.P1 = RPoint3dToPoint3d(refTypeData.Vector.P1);
                             reference.Value.P2 = RPoint3dToPoint3d(refTypeData.Vector.P2);
                             break;
@@ -410,10 +410,10 @@ namespace GrassHopperToAxisVM
                             reference.Value.P2 = RPoint3dToPoint3d(refTypeData.Plane.P2);
                             reference.Value.P3 = RPoint3dToPoint3d(refTypeData.Plane.P3);
                             break;
-                        case EReferenceType.RFT_BETA:
+                        case EReferenceType.RT_ANGLE:
                             reference.Value.beta = refTypeData.Beta.Beta;
                             break;
-                        case EReferenceType.RFT_ALL:
+                        case EReferenceType.RT_GLOBAL_CS:
                             break;
                         default:
                             break;
@@ -426,7 +426,7 @@ namespace GrassHopperToAxisVM
 
                     // Only the field that matches the reference type is filled in; the other
                     // RRefData members keep their defaults.
-                    if (refdata.ReferenceType == EReferenceType.RFT_BETA)
+                    if (refdata.ReferenceType == EReferenceType.RT_ANGLE)
                     {
                         RRefBeta refbeta = new RRefBeta();
                         refbeta.Beta = reference.Value.beta;
@@ -441,7 +441,7 @@ namespace GrassHopperToAxisVM
                         refTypeData.Point = refpoint;
                     }
 
-                    if (refdata.ReferenceType == EReferenceType.RT_VECTOR)
+                    if (refdata.ReferenceType == EReferenceType.REF_VEC)
                     {
                         RRefVector refvector = new RRefVector();
                         refvector.P1 = Point3dToRPoint3d(reference.Value.P1);

@@ -96,11 +96,11 @@ namespace GrassHopperToAxisVM
                     // Line Attributes
                     AxisVM.RLineAttr_V161 lineAttr = new AxisVM.RLineAttr_V161();
 
-                    // The negated conjunction reads as: the type is RIGID_LINK, SCISSORS or
-                    // NORMAL, or it is CABLE. These four types get extended line attributes and
+                    // The negated conjunction reads as: the type is LT_BEAM, LT_RIB or
+                    // LT_TRUSS, or it is LT_CABLE. These four types get extended line attributes and
                     // structural members.
-                    if (!(lineToSend.Value.lineType.t != AxisVM.ELineType.LT_RIGIDLINK
-                        && lineToSend.Value.lineType.t != AxisVM.ELineType.SCISSORS
+                    if (!(lineToSend.Value.lineType.t != AxisVM.ELineType.LT_BEAM
+                        && lineToSend.Value.lineType.t != AxisVM.ELineType.LT_RIB
                         && lineToSend.Value.lineType.t != AxisVM.ELineType.LT_TRUSS)
                         || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_CABLE)
                     {
@@ -316,7 +316,7 @@ namespace GrassHopperToAxisVM
                     lineToSend.Value.ClearMemberUIDs();
                     AxisVM.RLineAttr_V161 lineAttr = default(AxisVM.RLineAttr_V161);
                     AxisVM.ELineType lineType = lineToSend.Value.lineType.t;
-                    if (lineType == AxisVM.ELineType.LT_RIGIDLINK || lineType == AxisVM.ELineType.SCISSORS || lineType == AxisVM.ELineType.LT_TRUSS || lineType == AxisVM.ELineType.LT_CABLE)
+                    if (lineType == AxisVM.ELineType.LT_BEAM || lineType == AxisVM.ELineType.LT_RIB || lineType == AxisVM.ELineType.LT_TRUSS || lineType == AxisVM.ELineType.LT_CABLE)
                     {
                         SetLineExtended(lineToSend.Value, ref lineAttr);
 
@@ -347,7 +347,7 @@ namespace GrassHopperToAxisVM
                     }
                     else if (lineType == AxisVM.ELineType.LT_SPRING) SetLineSpring(lineToSend.Value, ref lineAttr);
                     else if (lineType == AxisVM.ELineType.LT_GAP) SetLineGap(lineToSend.Value, ref lineAttr);
-                    else if (lineType == AxisVM.ELineType.LT_RIGIDLINK || lineType == AxisVM.ELineType.LT_RIGIDLINK)
+                    else if (lineType == AxisVM.ELineType.LT_RIGIDLINK || lineType == AxisVM.ELineType.LT_SIMPLELINE)
                     {
                     }
                     else AddError(null, "Line", "The selected Line Type is invalid for this operation.");

@@ -270,7 +270,7 @@ namespace GrassHopperToAxisVM
                         // none type, so they stop being beams, ribs or trusses.
                         for (int i = 0; i < found.axisid_line.Count(); i++)
                         {
-                            lineAttrs[i].LineType = ELineType.LT_NONE_NODE;
+                            lineAttrs[i].LineType = ELineType.LT_SIMPLELINE;
                         }
                         int redx = AxLines.BulkSetAttr(found.axisid_line.ToArray(), lineAttrs);
                     }
@@ -901,7 +901,7 @@ namespace GrassHopperToAxisVM
                     {
                         for (int i = 0; i < found.axisid_edge.Count(); i++)
                         {
-                            tempRloneattrs[i].LineType = ELineType.LT_NONE_NODE;
+                            tempRloneattrs[i].LineType = ELineType.LT_SIMPLELINE;
                         }
                         int redx = AxLines.BulkSetAttr(found.axisid_edge.ToArray(), tempRloneattrs);
                     }
@@ -1742,7 +1742,7 @@ namespace GrassHopperToAxisVM
                             if (dll.lines.num == 0)
                             {
                                 AxisVM.RLoadBeamDistributed _dll = new AxisVM.RLoadBeamDistributed();
-                                _dll.DistributionType = AxisVM.EBeamRibDistributionType.DT_TYPE_CONSTANT;
+                                _dll.DistributionType = AxisVM.EBeamRibDistributionType.LENGTH;
 
                                 _dll.Position1 = dll.start;
                                 _dll.Position2 = dll.end;
@@ -1784,7 +1784,7 @@ namespace GrassHopperToAxisVM
                             {
                                 //RibDistributed
                                 AxisVM.RLoadRibDistributed _dll = new AxisVM.RLoadRibDistributed();
-                                _dll.DistributionType = AxisVM.EBeamRibDistributionType.DT_TYPE_CONSTANT;
+                                _dll.DistributionType = AxisVM.EBeamRibDistributionType.LENGTH;
 
                                 _dll.Position1 = dll.start;
                                 _dll.Position2 = dll.end;
@@ -1895,7 +1895,7 @@ namespace GrassHopperToAxisVM
                                 else
                                     polyArea.Component = AxisVM.EAxis.A_Z;
                                 polyArea.P1 = dal.intensity;
-                                polyArea.LoadDistributionType = AxisVM.ELoadDistributionType.POLY_AREA_LOAD;
+                                polyArea.LoadDistributionType = AxisVM.ELoadDistributionType.LDT_CONSTANT;
 
                                 // Each polygon segment is added as its own begin-type 3D line for
                                 // the polygon area load.
@@ -1914,7 +1914,7 @@ namespace GrassHopperToAxisVM
                                     dir.y = lpf.ToY;
                                     dir.z = lpf.ToZ;
 
-                                    tbn123.LineType = AxisVM.ELine3dType.L3D_BEGIN;
+                                    tbn123.LineType = AxisVM.ELine3dType.l3dLINE;
                                     tbn123.P1 = from;
                                     tbn123.P2 = dir;
 
@@ -1944,7 +1944,7 @@ namespace GrassHopperToAxisVM
                                 else
                                     polyArea.Component = AxisVM.EAxis.A_Z;
                                 polyArea.P1 = dal.intensity;
-                                polyArea.LoadDistributionType = AxisVM.ELoadDistributionType.POLY_AREA_LOAD;
+                                polyArea.LoadDistributionType = AxisVM.ELoadDistributionType.LDT_CONSTANT;
 
                                 Rhino.Geometry.Line[] sep = dal.polygon.GetSegments();
 
@@ -1961,7 +1961,7 @@ namespace GrassHopperToAxisVM
                                     dir.y = lpf.ToY;
                                     dir.z = lpf.ToZ;
 
-                                    tbn123.LineType = AxisVM.ELine3dType.L3D_BEGIN;
+                                    tbn123.LineType = AxisVM.ELine3dType.l3dLINE;
                                     tbn123.P1 = from;
                                     tbn123.P2 = dir;
 

@@ -52,7 +52,7 @@ namespace GrassHopperToAxisVM
                             }
                             else
                             {
-                                lineattrs[k].LineType = ELineType.ELineType_EdgeBeam;
+                                lineattrs[k].LineType = ELineType.LT_SIMPLELINE;
                             }
                         }
                     }
@@ -60,7 +60,7 @@ namespace GrassHopperToAxisVM
                     {
                         for (int k = 0; k < aMesh_First.axisid_line.Count(); k++) // number of lines são lines de 2 nodes  
                         {
-                            lineattrs[k].LineType = ELineType.ELineType_EdgeBeam;
+                            lineattrs[k].LineType = ELineType.LT_SIMPLELINE;
                         }
                     }
 
@@ -185,13 +185,13 @@ namespace GrassHopperToAxisVM
                             }
                             else
                             {
-                                lineattrs[k].LineType = ELineType.ELineType_EdgeBeam;
+                                lineattrs[k].LineType = ELineType.LT_SIMPLELINE;
                             }
                         }
                     }
                     else
                     {
-                        for (int k = 0; k < facelines.Count; k++) lineattrs[k].LineType = ELineType.ELineType_EdgeBeam; // number of lines são lines de 2 nodes  
+                        for (int k = 0; k < facelines.Count; k++) lineattrs[k].LineType = ELineType.LT_SIMPLELINE; // number of lines são lines de 2 nodes  
                     }
                     int ñg = axLines.BulkSetAttr_V161(olineids, lineattrs);
 

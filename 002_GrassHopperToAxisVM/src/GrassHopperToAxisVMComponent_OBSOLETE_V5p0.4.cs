@@ -94,7 +94,7 @@ namespace GrassHopperToAxisVM
             {
                 DisplayMode = EDisplayMode.DISPLAY_MODE_RESULTS,
                 WriteValuesTo = writeOptions,
-                DisplayShape = EDisplayShape.DISPLAY_SHAPE_NONE,
+                DisplayShape = EDisplayShape.dsUndeformed,
                 ResultComponent = EResultComponent.RESULT_COMPONENT_DZ,
                 Scale = 1
             };

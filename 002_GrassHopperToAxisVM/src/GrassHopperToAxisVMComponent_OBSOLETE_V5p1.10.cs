@@ -194,7 +194,7 @@ namespace GrassHopperToAxisVM
                                     // Without it they go out unchanged.
                                     RLoadBeamDistributed data = new RLoadBeamDistributed()
                                     {
-                                        DistributionType = EBeamRibDistributionType.BRDT_UNIFORM,
+                                        DistributionType = EBeamRibDistributionType.LENGTH,
 
                                         Position1 = axddl_.byRatio ? -1 * axddl_.start : axddl_.start,
                                         Position2 = axddl_.byRatio ? -1 * axddl_.end : axddl_.end,
@@ -251,7 +251,7 @@ namespace GrassHopperToAxisVM
                                     // error. The same holds for the edge loops below.
                                     RLoadRibDistributed data = new RLoadRibDistributed()
                                     {
-                                        DistributionType = EBeamRibDistributionType.BRDT_UNIFORM,
+                                        DistributionType = EBeamRibDistributionType.LENGTH,
 
                                         Position1 = axddl_.byRatio ? -1 * axddl_.start : axddl_.start,
                                         Position2 = axddl_.byRatio ? -1 * axddl_.end : axddl_.end,
@@ -308,7 +308,7 @@ namespace GrassHopperToAxisVM
                                 {
                                     RLoadBeamDistributed data = new RLoadBeamDistributed()
                                     {
-                                        DistributionType = EBeamRibDistributionType.BRDT_UNIFORM,
+                                        DistributionType = EBeamRibDistributionType.LENGTH,
 
                                         Position1 = axddl_.byRatio ? -1 * axddl_.start : axddl_.start,
                                         Position2 = axddl_.byRatio ? -1 * axddl_.end : axddl_.end,
@@ -360,7 +360,7 @@ namespace GrassHopperToAxisVM
                                 {
                                     RLoadRibDistributed data = new RLoadRibDistributed()
                                     {
-                                        DistributionType = EBeamRibDistributionType.BRDT_UNIFORM,
+                                        DistributionType = EBeamRibDistributionType.LENGTH,
 
                                         Position1 = axddl_.byRatio ? -1 * axddl_.start : axddl_.start,
                                         Position2 = axddl_.byRatio ? -1 * axddl_.end : axddl_.end,
@@ -635,7 +635,7 @@ namespace GrassHopperToAxisVM
                                 RPoint3d rstart = new RPoint3d() { x = start.X, y = start.Y, z = start.Z };
                                 RPoint3d rend = new RPoint3d() { x = end.X, y = end.Y, z = end.Z };
 
-                                RLine3d rline3d = new RLine3d() { LineType = ELine3dType.L3D_LINE, P1 = rstart, P2 = rend };
+                                RLine3d rline3d = new RLine3d() { LineType = ELine3dType.l3dLINE, P1 = rstart, P2 = rend };
 
                                 axlines3d.Add(rline3d);
                             }
@@ -1168,7 +1168,7 @@ namespace GrassHopperToAxisVM
                                 RPoint3d rstart = new RPoint3d() { x = start.X, y = start.Y, z = start.Z };
                                 RPoint3d rend = new RPoint3d() { x = end.X, y = end.Y, z = end.Z };
 
-                                RLine3d rline3d = new RLine3d() { LineType = ELine3dType.L3D_LINE, P1 = rstart, P2 = rend };
+                                RLine3d rline3d = new RLine3d() { LineType = ELine3dType.l3dLINE, P1 = rstart, P2 = rend };
 
                                 axlines3d.Add(rline3d);
                             }
@@ -1278,7 +1278,7 @@ namespace GrassHopperToAxisVM
                                     rend.y = segment.ToY;
                                     rend.z = segment.ToZ;
                                 };
-                                rline3d.LineType = ELine3dType.L3D_LINE;
+                                rline3d.LineType = ELine3dType.l3dLINE;
                                 rline3d.P1 = rstart;
                                 rline3d.P2 = rend;
                             };
@@ -1372,7 +1372,7 @@ namespace GrassHopperToAxisVM
                                     rend.y = segment.ToY;
                                     rend.z = segment.ToZ;
                                 };
-                                rline3d.LineType = ELine3dType.L3D_LINE;
+                                rline3d.LineType = ELine3dType.l3dLINE;
                                 rline3d.P1 = rstart;
                                 rline3d.P2 = rend;
                             };

@@ -82,9 +82,9 @@ namespace GrassHopperToAxisVM
 
                     // SetAttr
                     AxisVM.RLineAttr_V161 LineAttr = new AxisVM.RLineAttr_V161();
-                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SIMPLELINE
-                        || lineToSend.Value.lineType.t == ELineType.elt_MultiPointLoad
-                        || lineToSend.Value.lineType.t == ELineType.LT_SIMPLELINE)
+                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_BEAM
+                        || lineToSend.Value.lineType.t == ELineType.LT_RIB
+                        || lineToSend.Value.lineType.t == ELineType.LT_TRUSS)
                     {
                         SetLineExtended(lineToSend.Value, ref LineAttr);
 
@@ -145,11 +145,11 @@ namespace GrassHopperToAxisVM
                     {
                         SetLineGap(lineToSend.Value, ref LineAttr);
                     }
-                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.elt_Coupling)
+                    else if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_CABLE)
                     {
                         // Coupling lines carry no extra settings, so only the type is written
                         // before the shared attribute call below.
-                        LineAttr.LineType = ELineType.elt_Coupling;
+                        LineAttr.LineType = ELineType.LT_CABLE;
                     }
                     else
                     {
@@ -160,7 +160,7 @@ namespace GrassHopperToAxisVM
                     // spring, gap, coupling
                     if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SPRING
                     || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_GAP
-                    || lineToSend.Value.lineType.t == ELineType.elt_Coupling)
+                    || lineToSend.Value.lineType.t == ELineType.LT_CABLE)
                     {
                         // SetAttr
                         List<AxisVM.RLineAttr_V161> lla1_2 = new List<AxisVM.RLineAttr_V161>();
@@ -278,9 +278,9 @@ namespace GrassHopperToAxisVM
 
                     // SetAttr
                     AxisVM.RLineAttr_V161 LineAttr = new AxisVM.RLineAttr_V161();
-                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SIMPLELINE
-                        || lineToSend.Value.lineType.t == ELineType.elt_MultiPointLoad
-                        || lineToSend.Value.lineType.t == ELineType.LT_SIMPLELINE)
+                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_BEAM
+                        || lineToSend.Value.lineType.t == ELineType.LT_RIB
+                        || lineToSend.Value.lineType.t == ELineType.LT_TRUSS)
                     {
                         SetLineExtended(lineToSend.Value, ref LineAttr);
 
@@ -330,7 +330,7 @@ namespace GrassHopperToAxisVM
                     {
                         SetLineGap(lineToSend.Value, ref LineAttr);
                     }
-                    else if (lineToSend.Value.lineType.t == ELineType.elt_Coupling)
+                    else if (lineToSend.Value.lineType.t == ELineType.LT_CABLE)
                     {
                     }
                     else

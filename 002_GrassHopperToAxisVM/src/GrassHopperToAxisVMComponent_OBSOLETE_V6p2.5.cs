@@ -1618,7 +1618,7 @@ namespace GrassHopperToAxisVM
                             ENationalDesignCode ndc = axModel.Settings.NationalDesignCode;
                             // Under these codes, a zero s_Ad only adds a notice. Creation still
                             // continues.
-                            if ((ndc == ENationalDesignCode.EUR_2005 || ndc == ENationalDesignCode.NOR_2010 || ndc == ENationalDesignCode.GRE_1993) && slc.s_Ad == 0) AddError(null, "Snow Load", $"Exceptional snow loadcases has not been defined in lack of user input for s_Ad (design value of exceptional snow load on the ground).");
+                            if ((ndc == ENationalDesignCode.NDC_EN_1991_1_3_2003_SBA || ndc == ENationalDesignCode.NDC_NTA_8800_2012_NSL || ndc == ENationalDesignCode.GRE_1993) && slc.s_Ad == 0) AddError(null, "Snow Load", $"Exceptional snow loadcases has not been defined in lack of user input for s_Ad (design value of exceptional snow load on the ground).");
                             // Base parameters from user input.
                             RSnowLoadParams_V171 slp = new RSnowLoadParams_V171
                             {
@@ -1635,7 +1635,7 @@ namespace GrassHopperToAxisVM
                             };
 
                             //Conditional fit
-                            if (ndc == ENationalDesignCode.SK_2011)
+                            if (ndc == ENationalDesignCode.NDC_Indian_IS_875_1987)
                             {
                                 // Under this code, a, C_e and C_t are forced to fixed values,
                                 // overriding user input.
@@ -1649,10 +1649,10 @@ namespace GrassHopperToAxisVM
                             if (slc.extraParams != null)
                             {
                                 // Single extra for this code.
-                                if (axModel.Settings.NationalDesignCode == ENationalDesignCode.POL_2002)
+                                if (axModel.Settings.NationalDesignCode == ENationalDesignCode.NDC_CP5_2012_NP)
                                     slp.Iw = slc.extraParams.iw_RO;
                                 // Location-based parameters for this code.
-                                if (axModel.Settings.NationalDesignCode == ENationalDesignCode.NOR_2010)
+                                if (axModel.Settings.NationalDesignCode == ENationalDesignCode.NDC_NTA_8800_2012_NSL)
                                 {
                                     // County.
                                     slp.CountyName_NO = slc.extraParams.countyName_NO;
@@ -1668,7 +1668,7 @@ namespace GrassHopperToAxisVM
                                     slp.sk_maks = slc.extraParams.sk_maks_NO;
                                 }
                                 // Large-roof options for this code.
-                                if (axModel.Settings.NationalDesignCode == ENationalDesignCode.CSN_2006)
+                                if (axModel.Settings.NationalDesignCode == ENationalDesignCode.NDC_SIA_261_2003)
                                 {
                                     // Flag.
                                     slp.LargeRoofSIA = slc.extraParams.largeRoof_SIA ? ELongBoolean.lbTrue:ELongBoolean.lbFalse;
@@ -1685,7 +1685,7 @@ namespace GrassHopperToAxisVM
                             {
                                 // These codes need extras. A notice is issued, but creation
                                 // continues without them.
-                                if (ndc == ENationalDesignCode.POL_2002 || ndc == ENationalDesignCode.NOR_2010 || ndc == ENationalDesignCode.CSN_2006)
+                                if (ndc == ENationalDesignCode.NDC_CP5_2012_NP || ndc == ENationalDesignCode.NDC_NTA_8800_2012_NSL || ndc == ENationalDesignCode.NDC_SIA_261_2003)
                                 { if (slc.extraParams == null) AddError(null, "Snow Load", $"NDC specific parameters need to be defined for snow load in case of the current national design code."); }
                             }
 

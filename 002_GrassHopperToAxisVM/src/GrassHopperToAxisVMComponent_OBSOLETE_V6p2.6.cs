@@ -27,7 +27,7 @@ namespace GrassHopperToAxisVM
                 RPoint3d p2 = new RPoint3d() { x = line.ToX, y = line.ToY, z = line.ToZ };
 
                 RLine3d rLine3d = new RLine3d();
-                rLine3d.LineType = ELine3dType.I3LT_Linear;
+                rLine3d.LineType = ELine3dType.l3dLINE;
                 rLine3d.P1 = p1;
                 rLine3d.P2 = p2;
 
@@ -55,11 +55,11 @@ namespace GrassHopperToAxisVM
 
                 if(curve.IsLinear())
                 {
-                    rLine3d.LineType = ELine3dType.I3LT_Linear;
+                    rLine3d.LineType = ELine3dType.l3dLINE;
                 }
                 else if(curve.IsArc() || curve.IsCircle())
                 {
-                    rLine3d.LineType = ELine3dType.ELI3T_ARC;
+                    rLine3d.LineType = ELine3dType.l3dARC;
                     Arc arc;
                     if(curve.TryGetArc(out arc))
                     {
@@ -341,7 +341,7 @@ namespace GrassHopperToAxisVM
                                     reference.Value.P1 = RPoint3dToPoint3d(_data.Point.P);
                                 }
                                 break;
-                            case EReferenceType.RT_VECTOR:
+                            case EReferenceType.REF_VEC:
                                 {
                                     reference.Value.P1 = RPoint3dToPoint3d(_data.Vector.P1);
                                     reference.Value.P2 = RPoint3dToPoint3d(_data.Vector.P2);
@@ -360,7 +360,7 @@ namespace GrassHopperToAxisVM
                                     reference.Value.P3 = RPoint3dToPoint3d(_data.Plane.P3);
                                 }
                                 break;
-                            case EReferenceType.RFT_BETA:
+                            case EReferenceType.RT_ANGLE:
                                 {
                                     reference.Value.beta = _data.Beta.Beta;
                                 }
@@ -375,7 +375,7 @@ namespace GrassHopperToAxisVM
                     else
                     {
                         // set up reference type & data
-                        if(_reference.ReferenceType == EReferenceType.RFT_BETA)
+                        if(_reference.ReferenceType == EReferenceType.RT_ANGLE)
                         {
                             RRefBeta refBeta = new RRefBeta() { Beta = reference.Value.beta };
                             _data.Beta = refBeta;
@@ -387,7 +387,7 @@ namespace GrassHopperToAxisVM
                             _data.Point = refPoint;
                         }
 
-                        if(_reference.ReferenceType == EReferenceType.RT_VECTOR)
+                        if(_reference.ReferenceType == EReferenceType.REF_VEC)
                         {
                             RRefVector refVector = new RRefVector() { P1 = Point3dToRPoint3d(reference.Value.P1), P2 = Point3dToRPoint3d(reference.Value.P2) };
                             _data.Vector = refVector;

@@ -426,7 +426,7 @@ namespace GrassHopperToAxisVM
                 //Create Spring Char in AxisVM
                 RSpringParam_V161 newSpringParam = new RSpringParam_V161() { SpringType = axSpringChar.springType.t };
 
-                if (newSpringParam.SpringType == ESpringParType.S_T_NN)
+                if (newSpringParam.SpringType == ESpringParType.eSpringUSER)
                 {
                     newSpringParam.NNType = axSpringChar.nnType.t;
                     newSpringParam.DOFType = axSpringChar.springDOFType.t;
@@ -436,21 +436,21 @@ namespace GrassHopperToAxisVM
 
 
                     //linear behaviour
-                    if (newSpringParam.NNType == ESpringParNNType.S_NN_Type_APPROX_L)
+                    if (newSpringParam.NNType == ESpringParNNType.eSpringLIN)
                     {
                         newSpringParam.K = axSpringChar.k;
                         newSpringParam.C = axSpringChar.c;
                     }
 
                     //non-linear behaviour
-                    else if (newSpringParam.NNType == ESpringParNNType.S_NN_Type_NON_L_FUNC_BY_STRESS)
+                    else if (newSpringParam.NNType == ESpringParNNType.eSpringNL)
                     {
                         newSpringParam.NLESimplified = (axSpringChar.nleSimplified) ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                         newSpringParam.NonLinearity = axSpringChar.springNonlinearity.t;
                         newSpringParam.NLDefType = axSpringChar.springNLDefType.t;
                         newSpringParam.MatrixType = axSpringChar.springStiffnessType.t;
 
-                        if (newSpringParam.NLDefType != ESpringParNLDefType.S_NLD_FUNCTIONPOINTS)
+                        if (newSpringParam.NLDefType != ESpringParNLDefType.eSpringPNL_FUNC)
                         {
                             newSpringParam.K_T = axSpringChar.k_T;
                             newSpringParam.K_C = axSpringChar.k_C;
@@ -466,7 +466,7 @@ namespace GrassHopperToAxisVM
                     }
 
                     //non-linear with hardening rule behaviour 
-                    else if (newSpringParam.NNType == ESpringParNNType.S_NN_Type_NON_L_FUNC_BY_STRESS_HARDENING)
+                    else if (newSpringParam.NNType == ESpringParNNType.eSpringNLP)
                     {
                         newSpringParam.NLESimplified = ELongBoolean.lbFalse;
                         newSpringParam.NonLinearity = axSpringChar.springNonlinearity.t;
@@ -474,7 +474,7 @@ namespace GrassHopperToAxisVM
                         newSpringParam.MatrixType = axSpringChar.springStiffnessType.t;
                         newSpringParam.HardeningRule = axSpringChar.springHardeningRule.t;
 
-                        if (newSpringParam.NLDefType != ESpringParNLDefType.S_NLD_FUNCTIONPOINTS)
+                        if (newSpringParam.NLDefType != ESpringParNLDefType.eSpringPNL_FUNC)
                         {
                             newSpringParam.K_T = axSpringChar.k_T;
                             // In the hardening branch both K_T and K_C are taken from k_T, and
@@ -491,24 +491,24 @@ namespace GrassHopperToAxisVM
                         }
                     }
                 }
-                else if (newSpringParam.SpringType == ESpringParType.S_T_ISOLATOR)
+                else if (newSpringParam.SpringType == ESpringParType.eSpringISOL)
                 {
                     newSpringParam.IsolatorType = axSpringChar.isolatorType.t;
                     newSpringParam.VerticalStiffness = axSpringChar.verticalStiffness;
                     switch (newSpringParam.IsolatorType)
                     {
-                        case ESpringParIsolatorType.S_UNIDIRECTIONAL:
+                        case ESpringParIsolatorType.eSpringRUBBER:
                             newSpringParam.K1 = axSpringChar.k1;
                             newSpringParam.kt = axSpringChar.kT;
                             newSpringParam.F1 = axSpringChar.f1;
                             break;
 
-                        case ESpringParIsolatorType.ESPIT_FRICTION:
+                        case ESpringParIsolatorType.eSpringSLIDER:
                             newSpringParam.Mu = axSpringChar.mu;
                             newSpringParam.R = axSpringChar.r;
                             break;
 
-                        case ESpringParIsolatorType.S_SPHERICAL:
+                        case ESpringParIsolatorType.eSpringCUSTOM:
                             newSpringParam.HorizontalStiffness = axSpringChar.horizontalStiffness;
                             newSpringParam.Ksi = axSpringChar.ksi;
                             break;
@@ -516,7 +516,7 @@ namespace GrassHopperToAxisVM
                     }
 
                 }
-                else if (newSpringParam.SpringType == ESpringParType.S_T_TMD)
+                else if (newSpringParam.SpringType == ESpringParType.SPT_WARPING)
                 {
                     newSpringParam.WF = axSpringChar.wF;
                 }
@@ -539,7 +539,7 @@ namespace GrassHopperToAxisVM
 
                 }
                 //set function points
-                if (newSpringParam.NLDefType == ESpringParNLDefType.S_NLD_FUNCTIONPOINTS)
+                if (newSpringParam.NLDefType == ESpringParNLDefType.eSpringPNL_FUNC)
                 {
                     var functionPoints = new List<RPoint2d>();
                     // funcU and funcF are read pairwise; funcF needs at least as many items as

@@ -249,7 +249,7 @@ namespace GrassHopperToAxisVM
                         {
                             // Only centric, excentric and no-offset line types carry beam
                             // attributes. Any other type is sent as LT_Undefined.
-                            if (mesh.Value.lineType.t == AxisVM.ELineType.LT_Centric || mesh.Value.lineType.t == AxisVM.ELineType.LT_Excentric || mesh.Value.lineType.t == AxisVM.ELineType.LT_NoOffset)
+                            if (mesh.Value.lineType.t == AxisVM.ELineType.LT_BEAM || mesh.Value.lineType.t == AxisVM.ELineType.LT_RIB || mesh.Value.lineType.t == AxisVM.ELineType.LT_TRUSS)
                             {
                                 lineAttrs[i].LineType = mesh.Value.lineType.t;
                                 lineAttrs[i].MaterialIndex = mat;
@@ -353,7 +353,7 @@ namespace GrassHopperToAxisVM
                         int crs = mesh.Value.crs.GenCrs(this);
                         for (int i = 0; i < edges.Count; i++)
                         {
-                            if (mesh.Value.lineType.t == AxisVM.ELineType.LT_Centric || mesh.Value.lineType.t == AxisVM.ELineType.LT_Excentric || mesh.Value.lineType.t == AxisVM.ELineType.LT_NoOffset)
+                            if (mesh.Value.lineType.t == AxisVM.ELineType.LT_BEAM || mesh.Value.lineType.t == AxisVM.ELineType.LT_RIB || mesh.Value.lineType.t == AxisVM.ELineType.LT_TRUSS)
                             {
                                 lineAttrs[i].LineType = mesh.Value.lineType.t;
                                 lineAttrs[i].MaterialIndex = mat;

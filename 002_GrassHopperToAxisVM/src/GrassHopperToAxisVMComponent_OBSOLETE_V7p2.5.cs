@@ -266,7 +266,7 @@ namespace GrassHopperToAxisVM
                             // The simple form always sends a force distribution that is not
                             // trapezoidal. Only the one component that matches dir carries int1
                             // and int2 as start and end values.
-                            qLMD.DistributionType = EBeamRibDistributionType.EBRDT_FORCE;
+                            qLMD.DistributionType = EBeamRibDistributionType.LENGTH;
                             // As with concentrated loads, a ratio start or end is sent as a
                             // negative number. For example, a ratio range from 0 to 1 is sent as 0
                             // and -1.
@@ -320,7 +320,7 @@ namespace GrassHopperToAxisVM
                             if (dLL.edges.lineType.t == AxisVM.ELineType.LT_BEAM)
                             {
                                 RLoadBeamDistributed qLBD = new RLoadBeamDistributed();
-                                qLBD.DistributionType = EBeamRibDistributionType.EBRDT_FORCE;
+                                qLBD.DistributionType = EBeamRibDistributionType.LENGTH;
                                 qLBD.Position1 = (dLL.byRatio ? -1 * dLL.start : dLL.start);
                                 qLBD.Position2 = (dLL.byRatio ? -1 * dLL.end : dLL.end);
                                 qLBD.LineId = line;
@@ -367,7 +367,7 @@ namespace GrassHopperToAxisVM
                             else if (dLL.edges.lineType.t == AxisVM.ELineType.LT_RIB)
                             {
                                 RLoadRibDistributed qLBD = new RLoadRibDistributed();
-                                qLBD.DistributionType = EBeamRibDistributionType.EBRDT_FORCE;
+                                qLBD.DistributionType = EBeamRibDistributionType.LENGTH;
                                 qLBD.Position1 = (dLL.byRatio ? -1 * dLL.start : dLL.start);
                                 qLBD.Position2 = (dLL.byRatio ? -1 * dLL.end : dLL.end);
                                 qLBD.LineId = line;
@@ -519,7 +519,7 @@ namespace GrassHopperToAxisVM
                         foreach (int surface in dSL.mesh.axisid_meshSurface)
                         {
                             RLoadSurfaceDistributed qSd = new RLoadSurfaceDistributed();
-                            qSd.DistributionType = ESurfaceDomainDistributionType.ESDT_MESH;
+                            qSd.DistributionType = ESurfaceDomainDistributionType.SDDT_UNIFORM;
                             qSd.SurfaceId = surface;
                             qSd.LoadCaseId = axLoadCaseID;
                             qSd.SystemGLR = dSL.typ.t;
@@ -1455,7 +1455,7 @@ namespace GrassHopperToAxisVM
                     ENationalDesignCode axNDC = axModel.Settings.NationalDesignCode;
                     // Under these codes, s_Ad = 0 is only reported as a warning. The snow cases
                     // are still created.
-                    if (axNDC == ENationalDesignCode.EURODE || axNDC == ENationalDesignCode.ASCE || axNDC == ENationalDesignCode.IBC)
+                    if (axNDC == ENationalDesignCode.NDC_EN_1991_1_3_2003_SBA || axNDC == ENationalDesignCode.ASCE || axNDC == ENationalDesignCode.IBC)
                     {
                         if (axs.s_Ad == 0) AddError(null, "Snow Load", "Exceptional snow loadcases has not been defined in lack of user input for s_Ad (design value of exceptional snow load on the ground).");
                     }
@@ -1475,7 +1475,7 @@ namespace GrassHopperToAxisVM
                     };
                     // Under CH, a, C_e and C_t are fixed, and any user values for them are
                     // overwritten.
-                    if (axNDC == ENationalDesignCode.CH)
+                    if (axNDC == ENationalDesignCode.NDC_Indian_IS_875_1987)
                     {
                         sArgs.a = 200;
                         sArgs.C_e = 1;
@@ -1483,8 +1483,8 @@ namespace GrassHopperToAxisVM
                     }
                     if (axs.extraParams != null)
                     {
-                        if (axModel.Settings.NationalDesignCode == ENationalDesignCode.RO) sArgs.Iw = axs.extraParams.iw_RO;
-                        if (axModel.Settings.NationalDesignCode == ENationalDesignCode.NO)
+                        if (axModel.Settings.NationalDesignCode == ENationalDesignCode.NDC_CP5_2012_NP) sArgs.Iw = axs.extraParams.iw_RO;
+                        if (axModel.Settings.NationalDesignCode == ENationalDesignCode.NDC_NTA_8800_2012_NSL)
                         {
                             sArgs.CountyName_NO = axs.extraParams.countyName_NO;
                             sArgs.MunicipalityName_NO = axs.extraParams.municipalityName_NO;
@@ -1493,7 +1493,7 @@ namespace GrassHopperToAxisVM
                             sArgs.Deltask = axs.extraParams.deltask_NO;
                             sArgs.sk_maks = axs.extraParams.sk_maks_NO;
                         }
-                        if (axModel.Settings.NationalDesignCode == ENationalDesignCode.SIA)
+                        if (axModel.Settings.NationalDesignCode == ENationalDesignCode.NDC_SIA_261_2003)
                         {
                             sArgs.LargeRoofSIA = (axs.extraParams.largeRoof_SIA ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
                             sArgs.LargeRoofModeSIA = (axs.extraParams.customMaxSize_SIA ? ELargeRoofModeSIA.LR_Custom : ELargeRoofModeSIA.ELRMS_AUTO);
@@ -1504,9 +1504,9 @@ namespace GrassHopperToAxisVM
                     {
                         // Missing extra parameters are reported only for the codes that need them.
                         // Creation still goes ahead afterwards.
-                        if (axNDC == ENationalDesignCode.RO ||
-                            axNDC == ENationalDesignCode.NO ||
-                            axNDC == ENationalDesignCode.SIA)
+                        if (axNDC == ENationalDesignCode.NDC_CP5_2012_NP ||
+                            axNDC == ENationalDesignCode.NDC_NTA_8800_2012_NSL ||
+                            axNDC == ENationalDesignCode.NDC_SIA_261_2003)
                             if (axs.extraParams == null) AddError(null, "Snow Load", "NDC specific parameters need to be defined for snow load in case of the current national design code.");
                     }
 

@@ -43,7 +43,7 @@ namespace GrassHopperToAxisVM
                 };
                 RLine3d rline3d = new RLine3d()
                 {
-                    LineType = ELine3dType.L3D_LINE,
+                    LineType = ELine3dType.l3dLINE,
                     P1 = rPoint3DFrom,
                     P2 = rPoint3DTo
                 };
@@ -83,12 +83,12 @@ namespace GrassHopperToAxisVM
                 //LineCurve is simple linear curve
                 if (curve.IsLinear())
                 {
-                    rline3d.LineType = ELine3dType.L3D_LINE;
+                    rline3d.LineType = ELine3dType.l3dLINE;
                 }
                 //If circle or arc
                 else if (curve.IsArc() || curve.IsCircle())
                 {
-                    rline3d.LineType = ELine3dType.ELI3T_ARC;
+                    rline3d.LineType = ELine3dType.l3dARC;
 
                     Arc arc;
                     // If TryGetArc fails the line is still added as an arc, with ArcCenter and
@@ -395,10 +395,10 @@ namespace GrassHopperToAxisVM
 
                         switch (reference.ReferenceType)
                         {
-                            case EReferenceType.REF_CARTESIAN:
+                            case EReferenceType.RT_POINT:
                                 r.Value.P1 = RPoint3dToPoint3d(refData.Point.P);
                                 break;
-                            case EReferenceType.RT_VECTOR:
+                            case EReferenceType.REF_VEC:
                                 r.Value.P1 = RPoint3dToPoint3d(refData.Vector.P1);
                                 r.Value.P2 = RPoint3dToPoint3d(refData.Vector.P2);
                                 break;
@@ -411,7 +411,7 @@ namespace GrassHopperToAxisVM
                                 r.Value.P2 = RPoint3dToPoint3d(refData.Plane.P2);
                                 r.Value.P3 = RPoint3dToPoint3d(refData.Plane.P3);
                                 break;
-                            case EReferenceType.RFT_BETA:
+                            case EReferenceType.RT_ANGLE:
                                 r.Value.beta = refData.Beta.Beta;
                                 break;
                             case EReferenceType.RT_NONE:
@@ -426,7 +426,7 @@ namespace GrassHopperToAxisVM
                     {
                         // Otherwise a new reference is built from the given type, setting only the
                         // data part that type uses.
-                        if (reference.ReferenceType == EReferenceType.RFT_BETA)
+                        if (reference.ReferenceType == EReferenceType.RT_ANGLE)
                         {
                             RRefBeta val = new RRefBeta();
                             val.Beta = r.Value.beta;
@@ -434,7 +434,7 @@ namespace GrassHopperToAxisVM
                             refData.Beta = val;
                         }
 
-                        if (reference.ReferenceType == EReferenceType.REF_CARTESIAN)
+                        if (reference.ReferenceType == EReferenceType.RT_POINT)
                         {
                             RRefPoint val = new RRefPoint()
                             {
@@ -445,7 +445,7 @@ namespace GrassHopperToAxisVM
 
                         }
 
-                        if (reference.ReferenceType == EReferenceType.RT_VECTOR)
+                        if (reference.ReferenceType == EReferenceType.REF_VEC)
                         {
                             RRefVector val = new RRefVector()
                             {

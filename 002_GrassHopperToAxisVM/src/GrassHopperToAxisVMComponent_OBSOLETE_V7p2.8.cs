@@ -431,7 +431,7 @@ namespace GrassHopperToAxisVM
                     SpringType = data.springType.t
                 };
 
-                if (sp.SpringType == ESpringParType.SPT_NORMAL)
+                if (sp.SpringType == ESpringParType.eSpringUSER)
                 {
 
                     sp.NNType = data.nnType.t;
@@ -439,18 +439,18 @@ namespace GrassHopperToAxisVM
                     sp.KVib = data.kVib;
                     sp.DampingType = data.springDampingType.t;
 
-                    if (sp.NNType == ESpringParNNType.SPNN_LINEAR)
+                    if (sp.NNType == ESpringParNNType.eSpringLIN)
                     {
                         sp.K = data.k;
                         sp.C = data.c;
                     }
-                    else if (sp.NNType == ESpringParNNType.SPNN_NONLINEAR)
+                    else if (sp.NNType == ESpringParNNType.eSpringNL)
                     {
                         sp.NLESimplified = data.nleSimplified ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                         sp.NonLinearity = data.springNonlinearity.t;
                         sp.NLDefType = data.springNLDefType.t;
                         sp.MatrixType = data.springStiffnessType.t;
-                        if (sp.NLDefType != ESpringParNLDefType.SPHYST_YIELD_FUNCTION)
+                        if (sp.NLDefType != ESpringParNLDefType.eSpringPNL_FUNC)
                         {
                             sp.K_T = data.k_T;
                             sp.K_C = data.k_C;
@@ -464,7 +464,7 @@ namespace GrassHopperToAxisVM
                             sp.C_C = data.c_C;
                         }
                     }
-                    else if (sp.NNType == ESpringParNNType.SPNN_PLASTIC)
+                    else if (sp.NNType == ESpringParNNType.eSpringNLP)
                     {
                         // Simplified nonlinear behaviour is always switched off for plastic
                         // springs.
@@ -473,7 +473,7 @@ namespace GrassHopperToAxisVM
                         sp.NLDefType = data.springNLDefType.t;
                         sp.MatrixType = data.springStiffnessType.t;
                         sp.HardeningRule = data.springHardeningRule.t;
-                        if (sp.NLDefType != ESpringParNLDefType.SPHYST_YIELD_FUNCTION)
+                        if (sp.NLDefType != ESpringParNLDefType.eSpringPNL_FUNC)
                         {
                             sp.K_T = data.k_T;
                             // The plastic model uses the tension stiffness for compression as
@@ -490,31 +490,31 @@ namespace GrassHopperToAxisVM
                         }
                     }
                 }
-                else if (sp.SpringType == ESpringParType.SPT_SEISMIC_ISOLATOR)
+                else if (sp.SpringType == ESpringParType.eSpringISOL)
                 {
                     sp.IsolatorType = data.isolatorType.t;
                     sp.VerticalStiffness = data.verticalStiffness;
 
                     switch (sp.IsolatorType)
                     {
-                        case ESpringParIsolatorType.SPIT_LRB:
+                        case ESpringParIsolatorType.eSpringRUBBER:
                             sp.K1 = data.k1;
                             sp.kt = data.kT;
                             sp.F1 = data.f1;
                             break;
 
-                        case ESpringParIsolatorType.SPIT_FP:
+                        case ESpringParIsolatorType.eSpringSLIDER:
                             sp.Mu = data.mu;
                             sp.R = data.r;
                             break;
 
-                        case ESpringParIsolatorType.SPIT_ERP:
+                        case ESpringParIsolatorType.eSpringCUSTOM:
                             sp.HorizontalStiffness = data.horizontalStiffness;
                             sp.Ksi = data.ksi;
                             break;
                     }
                 }
-                else if (sp.SpringType == ESpringParType.SPT_PROBABILISTIC)
+                else if (sp.SpringType == ESpringParType.SPT_WARPING)
                 {
                     sp.WF = data.wF;
                 }
@@ -524,7 +524,7 @@ namespace GrassHopperToAxisVM
                 if (err <= 0) AddError(Converter.GetErrorEnumMember<ESpringParError>(err), "Spring Characteristics", $"Spring characteristics (name: {data.name}, type: {data.springType.ToString()}) have not been sent.", ""); //spring char
                 else
                 {
-                    if (sp.NLDefType == ESpringParNLDefType.SPHYST_YIELD_FUNCTION)
+                    if (sp.NLDefType == ESpringParNLDefType.eSpringPNL_FUNC)
                     {
                         List<RPoint2d> point2d = new List<RPoint2d>();
                         // funcU and funcF are read pairwise by index, so funcF must hold at least

@@ -235,8 +235,8 @@ namespace GrassHopperToAxisVM
                     // plain springs the linear and nonlinear variants must also not mix, while
                     // other nonlinear subtypes may.
                     springCharTypeAlreadyExists = chList.Any(x => x.springType.t != sprCh.springType.t
-                    || sprCh.springType.t == ESpringParType.SPT_SPRING && ((sprCh.nnType.t == ESpringParNNType.SPNN_LINEAR && x.nnType.t != ESpringParNNType.SPNN_LINEAR) ||
-                    (sprCh.nnType.t != ESpringParNNType.SPNN_LINEAR && x.nnType.t == ESpringParNNType.SPNN_LINEAR)));
+                    || sprCh.springType.t == ESpringParType.eSpringUSER && ((sprCh.nnType.t == ESpringParNNType.eSpringLIN && x.nnType.t != ESpringParNNType.eSpringLIN) ||
+                    (sprCh.nnType.t != ESpringParNNType.eSpringLIN && x.nnType.t == ESpringParNNType.eSpringLIN)));
                 }
                 else if (!warpSectionTypeAlreadyExists && referenceItem.SelectItemType == GHAxSelectItemType.sitCrossSection)
                 {
@@ -315,18 +315,18 @@ namespace GrassHopperToAxisVM
                 var sprCh = referenceItem as Structs.AxSpringCharacteristics;
                 switch (sprCh.springType.t)
                 {
-                    case ESpringParType.SPT_SPRING:
-                        if (sprCh.nnType.t == ESpringParNNType.SPNN_LINEAR)
+                    case ESpringParType.eSpringUSER:
+                        if (sprCh.nnType.t == ESpringParNNType.eSpringLIN)
                             suffix = " (Linear)";
                         else suffix = " (Nonlin.)";
                         break;
-                    case ESpringParType.SPT_ISOLATOR:
+                    case ESpringParType.eSpringISOL:
                         suffix = " (Isolator)";
                         break;
                     case ESpringParType.SPT_WARPING:
                         suffix = " (Warping)";
                         break;
-                    case ESpringParType.SPT_MULTILINEAR:
+                    case ESpringParType.SPT_NONLINNODAL:
                         break;
                 }
             }

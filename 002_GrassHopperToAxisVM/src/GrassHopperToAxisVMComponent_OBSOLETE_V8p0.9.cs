@@ -216,18 +216,18 @@ namespace GrassHopperToAxisVM
                 sp.SpringType = i.springType.t;
                 // Only the fields that belong to the chosen spring type and subtype are copied,
                 // and the rest keep their default values.
-                if (sp.SpringType == ESpringParType.ESPT_NONLINEARITY)
+                if (sp.SpringType == ESpringParType.eSpringUSER)
                 {
                     sp.NNType = i.nnType.t;
                     sp.DOFType = i.springDOFType.t;
                     sp.KVib = i.kVib;
                     sp.DampingType = i.springDampingType.t;
-                    if (sp.NNType == ESpringParNNType.ESPNNT_ElasticNonlinear)
+                    if (sp.NNType == ESpringParNNType.eSpringLIN)
                     {
                         sp.K = i.k;
                         sp.C = i.c;
                     }
-                    else if (sp.NNType == ESpringParNNType.ESPNNT_ElastoPlasticSimplified)
+                    else if (sp.NNType == ESpringParNNType.eSpringNL)
                     {
                         sp.NLESimplified = i.nleSimplified ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                         sp.NonLinearity = i.springNonlinearity.t;
@@ -236,7 +236,7 @@ namespace GrassHopperToAxisVM
                         // With a tabular reaction definition the curve is given by function points
                         // after the add, so the scalar stiffness, resistance and limit values are
                         // not set here.
-                        if (sp.NLDefType != ESpringParNLDefType.ESPNNT_TabularReaction)
+                        if (sp.NLDefType != ESpringParNLDefType.eSpringPNL_FUNC)
                         {
                             sp.K_T = i.k_T;
                             sp.K_C = i.k_C;
@@ -250,7 +250,7 @@ namespace GrassHopperToAxisVM
                             sp.C_C = i.c_C;
                         }
                     }
-                    else if (sp.NNType == ESpringParNNType.SPNN_PLASTIC)
+                    else if (sp.NNType == ESpringParNNType.eSpringNLP)
                     {
                         // The kinematic model is never sent as simplified, whatever the input flag
                         // says.
@@ -260,7 +260,7 @@ namespace GrassHopperToAxisVM
                         sp.MatrixType = i.springStiffnessType.t;
                         sp.HardeningRule = i.springHardeningRule.t;
                         
-                        if (sp.NLDefType != ESpringParNLDefType.ESPNNT_TabularReaction) {
+                        if (sp.NLDefType != ESpringParNLDefType.eSpringPNL_FUNC) {
                             // Both directions take the tension stiffness, and resistance is always
                             // defined on both sides for the kinematic model.
                             sp.K_T = i.k_T;
@@ -276,22 +276,22 @@ namespace GrassHopperToAxisVM
                         }
                     }
                 }
-                else if (sp.SpringType == ESpringParType.SPT_ISOLATOR)
+                else if (sp.SpringType == ESpringParType.eSpringISOL)
                 {
                     sp.IsolatorType = i.isolatorType.t;
                     sp.VerticalStiffness = i.verticalStiffness;
                     switch (sp.IsolatorType)
                     {
-                        case ESpringParIsolatorType.ESPIT_ELASTOMER:
+                        case ESpringParIsolatorType.eSpringRUBBER:
                             sp.K1 = i.k1;
                             sp.kt = i.kT;
                             sp.F1 = i.f1;
                             break;
-                        case ESpringParIsolatorType.ESPIT_FRICTION:
+                        case ESpringParIsolatorType.eSpringSLIDER:
                             sp.Mu = i.mu;
                             sp.R = i.r;
                             break;
-                        case ESpringParIsolatorType.ESPIT_FRICTIONPENDULUM:
+                        case ESpringParIsolatorType.eSpringCUSTOM:
                             sp.HorizontalStiffness = i.horizontalStiffness;
                             sp.Ksi = i.ksi;
                             break;
@@ -299,7 +299,7 @@ namespace GrassHopperToAxisVM
                             break;
                     }
                 }
-                else if (sp.SpringType == ESpringParType.ESPT_USER_DEFINED)
+                else if (sp.SpringType == ESpringParType.SPT_WARPING)
                 {
                     sp.WF = i.wF;
                 }
@@ -316,7 +316,7 @@ namespace GrassHopperToAxisVM
                     // The function points can only be attached once the entry exists and has an
                     // index. funcU and funcF are paired by position, so funcF must hold at least
                     // as many values as funcU.
-                    if (sp.NLDefType == ESpringParNLDefType.ESPNNT_TabularReaction) 
+                    if (sp.NLDefType == ESpringParNLDefType.eSpringPNL_FUNC) 
                     {
                         List<RPoint2d> points = new List<RPoint2d>();
                         for (int j = 0; j < i.funcU.Count; j++)

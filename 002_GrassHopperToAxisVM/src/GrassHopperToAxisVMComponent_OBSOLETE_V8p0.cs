@@ -115,7 +115,7 @@ namespace GrassHopperToAxisVM
                     if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_BEAM
                         || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_CABLE
                         || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_TRUSS
-                        || lineToSend.Value.lineType.t == AxisVM.ELineType.eLTShellEdge)
+                        || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_RIB)
                     {
                         SetLineExtended(lineToSend.Value, ref currLineAttr);
                         int[] axisId_lineArray = new int[] { 0 };
@@ -208,7 +208,7 @@ namespace GrassHopperToAxisVM
 
                     // Line attributes are written here only for springs, gaps and shell edges. For
                     // beams, cables and trusses the attributes are carried by the members.
-                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SPRING || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_GAP || lineToSend.Value.lineType.t == AxisVM.ELineType.eLTShellEdge)
+                    if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SPRING || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_GAP || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_CABLE)
                     {
                         List<AxisVM.RLineAttr_V161> lineAttrList = new List<AxisVM.RLineAttr_V161> { };
                         // The attribute array holds one copy per line because BulkSetAttr_V161
@@ -348,7 +348,7 @@ namespace GrassHopperToAxisVM
                     case AxisVM.ELineType.LT_BEAM:
                     case AxisVM.ELineType.LT_CABLE:
                     case AxisVM.ELineType.LT_TRUSS:
-                    case AxisVM.ELineType.eLTShellEdge:
+                    case AxisVM.ELineType.LT_RIB:
                         SetLineExtended(lineToSend.Value, ref attributes);
                         Array linesArray = new Array[] { };
                         List<int> newMemberlist = new List<int> { };
@@ -384,7 +384,7 @@ namespace GrassHopperToAxisVM
                     // Rigid bodies and diaphragms need no extra attributes here. They are accepted
                     // without an error.
                     case AxisVM.ELineType.LT_RIGIDLINK:
-                    case AxisVM.ELineType.HINGED_LINK:
+                    case AxisVM.ELineType.LT_SIMPLELINE:
                         break;
                     default:
                         AddError(null, "Line", "The selected Line Type is invalid for this operation.", "");

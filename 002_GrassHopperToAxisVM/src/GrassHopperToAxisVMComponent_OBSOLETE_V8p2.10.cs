@@ -55,19 +55,19 @@ namespace GrassHopperToAxisVM
                     // Only the fields that belong to the chosen spring type, nonlinearity type and
                     // isolator type are filled in. All other fields keep their defaults.
                     var rsp = new RSpringParam_V161() { SpringType = spCharVal1.springType.t };
-					if (rsp.SpringType == ESpringParType.ESP_GENERAL)
+					if (rsp.SpringType == ESpringParType.eSpringUSER)
                     {
                         rsp.NNType = spCharVal1.nnType.t;
                         rsp.DOFType = spCharVal1.springDOFType.t;
                         rsp.KVib = spCharVal1.kVib;
 						rsp.DampingType = spCharVal1.springDampingType.t;
-						if (rsp.NNType == ESpringParNNType.SPNN_LINEAR)
+						if (rsp.NNType == ESpringParNNType.eSpringLIN)
                         {
                             rsp.K = spCharVal1.k;
                             rsp.C = spCharVal1.c;
 						}
 						
-						else if (rsp.NNType == ESpringParNNType.SPNN_NONLINEAR)
+						else if (rsp.NNType == ESpringParNNType.eSpringNL)
                         {
                             rsp.NLESimplified = spCharVal1.nleSimplified ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                             rsp.NonLinearity = spCharVal1.springNonlinearity.t;
@@ -76,7 +76,7 @@ namespace GrassHopperToAxisVM
                             // For function-defined nonlinearity the stiffness and resistance
                             // values are not set here. The curve is given as function points after
                             // the characteristic has been added.
-                            if (rsp.NLDefType != ESpringParNLDefType.ESP_FUNCTION)
+                            if (rsp.NLDefType != ESpringParNLDefType.eSpringPNL_FUNC)
 							{
                                 rsp.K_T = spCharVal1.k_T;
                                 rsp.K_C = spCharVal1.k_C;
@@ -90,7 +90,7 @@ namespace GrassHopperToAxisVM
                                 rsp.C_C = spCharVal1.c_C;
                             }
                         }
-						else if (rsp.NNType == ESpringParNNType.ESP_HYSTERETIC)
+						else if (rsp.NNType == ESpringParNNType.eSpringNLP)
                         {
                             // Hysteretic springs are always sent as not simplified, with
                             // resistance defined on both the tension and compression side.
@@ -100,7 +100,7 @@ namespace GrassHopperToAxisVM
                             rsp.MatrixType = spCharVal1.springStiffnessType.t;
                             rsp.HardeningRule = spCharVal1.springHardeningRule.t;
 
-                            if (rsp.NLDefType != ESpringParNLDefType.ESP_FUNCTION)
+                            if (rsp.NLDefType != ESpringParNLDefType.eSpringPNL_FUNC)
                             {
                                 rsp.K_T = spCharVal1.k_T;
                                 rsp.K_C = spCharVal1.k_T;
@@ -115,26 +115,26 @@ namespace GrassHopperToAxisVM
                             }
                         }
                     }
-                    else if (rsp.SpringType == ESpringParType.SPT_ISOLATOR)
+                    else if (rsp.SpringType == ESpringParType.eSpringISOL)
                     {
                         rsp.IsolatorType = spCharVal1.isolatorType.t;
                         rsp.VerticalStiffness = spCharVal1.verticalStiffness;
                         switch (rsp.IsolatorType)
                         {
-                            case ESpringParIsolatorType.ESP_ELASTOPLASTIC:
+                            case ESpringParIsolatorType.eSpringRUBBER:
                                 {
                                     rsp.K1 = spCharVal1.k1;
                                     rsp.kt = spCharVal1.kT;
                                     rsp.F1 = spCharVal1.f1;
                                 }
                                 break;
-                            case ESpringParIsolatorType.ESP_FRICTIONAL:
+                            case ESpringParIsolatorType.eSpringSLIDER:
                                 {
                                     rsp.Mu = spCharVal1.mu;
                                     rsp.R = spCharVal1.r;
                                 }
                                 break;
-                            case ESpringParIsolatorType.SIS_ELASTOMERIC:
+                            case ESpringParIsolatorType.eSpringCUSTOM:
                                 {
                                     rsp.HorizontalStiffness = spCharVal1.horizontalStiffness;
                                     rsp.Ksi = spCharVal1.ksi;
@@ -142,7 +142,7 @@ namespace GrassHopperToAxisVM
                                 break;
                         }
                     }
-                    else if (rsp.SpringType == ESpringParType.ESP_CONTACT) {
+                    else if (rsp.SpringType == ESpringParType.SPT_WARPING) {
                         rsp.WF = spCharVal1.wF;
                     }
 
@@ -157,7 +157,7 @@ namespace GrassHopperToAxisVM
                         // Function points can only be attached after the add succeeds, because
                         // they are set through the returned index. Every index of funcU must also
                         // exist in funcF.
-                        if (rsp.NLDefType == ESpringParNLDefType.ESP_FUNCTION)
+                        if (rsp.NLDefType == ESpringParNLDefType.eSpringPNL_FUNC)
                         {
                             List<RPoint2d> funcPoints = new List<RPoint2d>();
                             for (int funcCount = 0; funcCount < spCharVal1.funcU.Count; funcCount++)

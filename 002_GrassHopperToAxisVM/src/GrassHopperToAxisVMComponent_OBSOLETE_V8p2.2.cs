@@ -261,7 +261,7 @@ namespace GrassHopperToAxisVM
                         {
                             // Only the Continuous, Hinge and None line types carry material and
                             // cross-section. Any other type is sent as a secondary section.
-                            if (item.Value.lineType.t == ELineType.LineContinuous || item.Value.lineType.t == ELineType.LineHinge || item.Value.lineType.t == ELineType.LT_SIMPLELINE)
+                            if (item.Value.lineType.t == ELineType.LT_BEAM || item.Value.lineType.t == ELineType.LT_RIB || item.Value.lineType.t == ELineType.LT_TRUSS)
                             {
                                 attr[i].LineType = item.Value.lineType.t;
                                 attr[i].MaterialIndex = material;
@@ -274,14 +274,14 @@ namespace GrassHopperToAxisVM
                                 // present, not the default, and with a non-zero axis ID.
                                 if (refZ != null && !(refZ.Equals(Structs.AxReference.Default)) && refZ.axisid != 0) attr[i].Reference = refZ.axisid;
                             }
-                            else attr[i].LineType = ELineType.LineSecondarySection;
+                            else attr[i].LineType = ELineType.LT_SIMPLELINE;
                         }
                     }
                     else
                     {
                         for (int i = 0; i < ff.axisid_line.Count(); i++)
                         {
-                            attr[i].LineType = ELineType.LineSecondarySection;
+                            attr[i].LineType = ELineType.LT_SIMPLELINE;
                         }
                     }
                     int retBulk = axLines.BulkSetAttr_V161(ff.axisid_line.ToArray(), attr);
@@ -363,7 +363,7 @@ namespace GrassHopperToAxisVM
                         int crs = item.Value.crs.GenCrs(this);
                         for (int i = 0; i < mesh_topology_edges.Count; i++)
                         {
-                            if (item.Value.lineType.t == ELineType.LineContinuous || item.Value.lineType.t == ELineType.LineHinge || item.Value.lineType.t == ELineType.LT_SIMPLELINE)
+                            if (item.Value.lineType.t == ELineType.LT_BEAM || item.Value.lineType.t == ELineType.LT_RIB || item.Value.lineType.t == ELineType.LT_TRUSS)
                             {
                                 attr[i].LineType = item.Value.lineType.t;
                                 attr[i].MaterialIndex = material;
@@ -372,11 +372,11 @@ namespace GrassHopperToAxisVM
                                 Structs.AxReference refZ = item.Value.refZ;
                                 if (refZ != null && !(refZ.Equals(Structs.AxReference.Default)) && refZ.axisid != 0) attr[i].Reference = refZ.axisid;
                             }
-                            else attr[i].LineType = ELineType.LineSecondarySection;
+                            else attr[i].LineType = ELineType.LT_SIMPLELINE;
                         }
                     } else
                     {
-                        for(int i = 0;i< mesh_topology_edges.Count; i++) attr[i].LineType = ELineType.LineSecondarySection;
+                        for(int i = 0;i< mesh_topology_edges.Count; i++) attr[i].LineType = ELineType.LT_SIMPLELINE;
                     }
                     // Attributes are set on the newly created lines before their IDs are stored on
                     // the item.

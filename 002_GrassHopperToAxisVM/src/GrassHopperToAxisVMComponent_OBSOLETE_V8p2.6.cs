@@ -409,7 +409,7 @@ namespace GrassHopperToAxisVM
                                     Position2 = dll.byRatio ? -1 * dll.end : dll.end,
                                     MemberID = clm,
                                     LoadCaseId = lc_axisid_created,
-                                    DistributionType = EBeamRibDistributionType.brConstant,
+                                    DistributionType = EBeamRibDistributionType.LENGTH,
                                     Trapezoid = ELongBoolean.lbFalse
                                 };
                                 RLoadMemberDistributed kkl = dllf;
@@ -466,7 +466,7 @@ namespace GrassHopperToAxisVM
                                         Position2 = dll.byRatio ? -1 * dll.end : dll.end,
                                         LineId = cll,
                                         LoadCaseId = lc_axisid_created,
-                                        DistributionType = EBeamRibDistributionType.brConstant,
+                                        DistributionType = EBeamRibDistributionType.LENGTH,
                                         Trapezoid = ELongBoolean.lbFalse
                                     };
                                     RLoadBeamDistributed kkl = dllf;
@@ -516,7 +516,7 @@ namespace GrassHopperToAxisVM
                                         Position2 = dll.byRatio ? -1 * dll.end : dll.end,
                                         LineId = cll,
                                         LoadCaseId = lc_axisid_created,
-                                        DistributionType = EBeamRibDistributionType.brConstant,
+                                        DistributionType = EBeamRibDistributionType.LENGTH,
                                         Trapezoid = ELongBoolean.lbFalse
                                     };
                                     RLoadRibDistributed kkl = dllf;
@@ -2059,7 +2059,7 @@ namespace GrassHopperToAxisVM
                     {
                         // For these codes no exceptional snow case can be made without s_Ad. A
                         // zero value is reported, but creation still goes ahead.
-                        if (axModel.Settings.NationalDesignCode == ENationalDesignCode.ECN_EUROCODE_NA || axModel.Settings.NationalDesignCode == ENationalDesignCode.ECN_EN1998_1_NA || axModel.Settings.NationalDesignCode == ENationalDesignCode.ECN_EUROCODE) //NO ANNEX FOR EXCEPTIONAL SNOW LOAD
+                        if (axModel.Settings.NationalDesignCode == ENationalDesignCode.NDC_EN_1991_1_3_2003_SBA || axModel.Settings.NationalDesignCode == ENationalDesignCode.ECN_EN1998_1_NA || axModel.Settings.NationalDesignCode == ENationalDesignCode.ECN_EUROCODE) //NO ANNEX FOR EXCEPTIONAL SNOW LOAD
                             if (sl.s_Ad == 0)
                                 AddError(null, "Snow Load", $@"Exceptional snow loadcases has not been defined in lack of user input for s_Ad (design value of exceptional snow load on the ground).");
 
@@ -2080,7 +2080,7 @@ namespace GrassHopperToAxisVM
 
                         // The GB code uses fixed values here: a = 200, C_e = 1, C_t = 1, replacing
                         // the input.
-                        if (axModel.Settings.NationalDesignCode == ENationalDesignCode.ECN_ROYALDECREE_99_2005) //Chinese NDC has no Zone and Height input field in UI
+                        if (axModel.Settings.NationalDesignCode == ENationalDesignCode.NDC_Indian_IS_875_1987) //Chinese NDC has no Zone and Height input field in UI
                         {
                             exampleSnowParams.a = 200;
                             exampleSnowParams.C_e = 1;
@@ -2089,9 +2089,9 @@ namespace GrassHopperToAxisVM
 
                         if (sl.extraParams != null) //ND-specific parameters
                         {
-                            if (axModel.Settings.NationalDesignCode == ENationalDesignCode.ENC_RO_P100_1_2006) exampleSnowParams.Iw = sl.extraParams.iw_RO;
+                            if (axModel.Settings.NationalDesignCode == ENationalDesignCode.NDC_CP5_2012_NP) exampleSnowParams.Iw = sl.extraParams.iw_RO;
 
-                            if (axModel.Settings.NationalDesignCode == ENationalDesignCode.ENC_NO_NS3491_12)
+                            if (axModel.Settings.NationalDesignCode == ENationalDesignCode.NDC_NTA_8800_2012_NSL)
                             {
                                 exampleSnowParams.CountyName_NO = sl.extraParams.countyName_NO;
                                 exampleSnowParams.MunicipalityName_NO = sl.extraParams.municipalityName_NO;
@@ -2101,14 +2101,14 @@ namespace GrassHopperToAxisVM
                                 exampleSnowParams.sk_maks = sl.extraParams.sk_maks_NO;
                             }
 
-                            if (axModel.Settings.NationalDesignCode == ENationalDesignCode.EPO_SIA_261)
+                            if (axModel.Settings.NationalDesignCode == ENationalDesignCode.NDC_SIA_261_2003)
                             {
                                 exampleSnowParams.LargeRoofSIA = sl.extraParams.largeRoof_SIA ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 exampleSnowParams.LargeRoofModeSIA = sl.extraParams.customMaxSize_SIA ? ELargeRoofModeSIA.smCustomSize : ELargeRoofModeSIA.smMaxSize3m2zk;
                                 exampleSnowParams.MaxSizeSIA = sl.extraParams.maxSize_SIA;
                             }
                         }
-                        else if (axModel.Settings.NationalDesignCode == ENationalDesignCode.ENC_RO_P100_1_2006 || axModel.Settings.NationalDesignCode == ENationalDesignCode.ENC_NO_NS3491_12 || axModel.Settings.NationalDesignCode == ENationalDesignCode.EPO_SIA_261)
+                        else if (axModel.Settings.NationalDesignCode == ENationalDesignCode.NDC_CP5_2012_NP || axModel.Settings.NationalDesignCode == ENationalDesignCode.NDC_NTA_8800_2012_NSL || axModel.Settings.NationalDesignCode == ENationalDesignCode.NDC_SIA_261_2003)
                             AddError(null, "Snow Load", $@"NDC specific parameters need to be defined for snow load in case of the current national design code.");
 
 

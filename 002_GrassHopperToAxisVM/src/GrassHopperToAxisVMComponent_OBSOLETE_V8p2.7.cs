@@ -66,7 +66,7 @@ namespace GrassHopperToAxisVM
                 else if (crv.IsArc() || crv.IsCircle())
                 {
 
-                    rline.LineType = ELine3dType.LT_CIRCULAR;
+                    rline.LineType = ELine3dType.l3dARC;
                     // If the arc cannot be extracted, the line stays circular but keeps its
                     // default center, normal and orientation.
                     bool converted = crv.TryGetArc(out Arc arc);
@@ -454,7 +454,7 @@ namespace GrassHopperToAxisVM
                 if (refe == null)
                 { }
                 //Ignore if reference is not bound and has not been set
-                else if (refe.Value.axisid <= 0 && refe.Value.refType.t == EReferenceType.RE_UNKNOWN)
+                else if (refe.Value.axisid <= 0 && refe.Value.refType.t == EReferenceType.RT_GLOBAL_CS)
                 {
                     drawedRefs.Add(refe.Value.Clone());
                 }
@@ -469,7 +469,7 @@ namespace GrassHopperToAxisVM
 
 
                     //Modify existing reference
-                    if (refe.Value.axisid > 0 && refe.Value.refType.t == EReferenceType.RE_UNKNOWN)
+                    if (refe.Value.axisid > 0 && refe.Value.refType.t == EReferenceType.RT_GLOBAL_CS)
                     {
                         //Get reference data from [axisid]
                         axReferences.GetItem(refe.Value.axisid, ref refData);
@@ -486,7 +486,7 @@ namespace GrassHopperToAxisVM
                             case EReferenceType.RT_POINT:
                                 refe.Value.P1 = RPoint3dToPoint3d(refRefData.Point.P);
                                 break;
-                            case EReferenceType.RT_VECTOR:
+                            case EReferenceType.REF_VEC:
                                 refe.Value.P1 = RPoint3dToPoint3d(refRefData.Vector.P1);
                                 refe.Value.P2 = RPoint3dToPoint3d(refRefData.Vector.P2);
                                 break;
@@ -499,10 +499,10 @@ namespace GrassHopperToAxisVM
                                 refe.Value.P2 = RPoint3dToPoint3d(refRefData.Plane.P2);
                                 refe.Value.P3 = RPoint3dToPoint3d(refRefData.Plane.P3);
                                 break;
-                            case EReferenceType.RFT_BETA:
+                            case EReferenceType.RT_ANGLE:
                                 refe.Value.beta = refRefData.Beta.Beta;
                                 break;
-                            case EReferenceType.RE_UNKNOWN:
+                            case EReferenceType.RT_GLOBAL_CS:
                                 break;
                         }
 
@@ -516,7 +516,7 @@ namespace GrassHopperToAxisVM
 
                         // Only the data block matching the requested type is filled. A type
                         // outside these five is sent with empty data.
-                        if (refData.ReferenceType == EReferenceType.RFT_BETA)
+                        if (refData.ReferenceType == EReferenceType.RT_ANGLE)
                         {
                             RRefBeta RBeta = new RRefBeta { Beta = refe.Value.beta };
                             refRefData.Beta = RBeta;
@@ -526,7 +526,7 @@ namespace GrassHopperToAxisVM
                             RRefPoint RPoint = new RRefPoint { P = Point3dToRPoint3d(refe.Value.P1) };
                             refRefData.Point = RPoint;
                         }
-                        if (refData.ReferenceType == EReferenceType.RT_VECTOR)
+                        if (refData.ReferenceType == EReferenceType.REF_VEC)
                         {
                             RRefVector RVector = new RRefVector { P1 = Point3dToRPoint3d(refe.Value.P1), P2 = Point3dToRPoint3d(refe.Value.P2) };
                             refRefData.Vector = RVector;

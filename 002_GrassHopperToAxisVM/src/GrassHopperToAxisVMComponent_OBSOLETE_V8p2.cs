@@ -111,7 +111,7 @@ namespace GrassHopperToAxisVM
                     if (lineToSend.Value.lineType.t == ELineType.LT_CABLE
                         || lineToSend.Value.lineType.t == ELineType.LT_BEAM
                         || lineToSend.Value.lineType.t == ELineType.LT_TRUSS
-                        || lineToSend.Value.lineType.t == ELineType.eLTShellEdge) // normal, force load, uniform load and extended line types can get attributes
+                        || lineToSend.Value.lineType.t == ELineType.LT_RIB) // normal, force load, uniform load and extended line types can get attributes
                     {
 
                         ////// ATTRIBUTES //////
@@ -216,7 +216,7 @@ namespace GrassHopperToAxisVM
                     // SEND TO AXISVM // Member attributes remain unaffected
                     if (lineToSend.Value.lineType.t == ELineType.LT_SPRING
                         || lineToSend.Value.lineType.t == ELineType.LT_GAP
-                        || lineToSend.Value.lineType.t == ELineType.eLTShellEdge)
+                        || lineToSend.Value.lineType.t == ELineType.LT_CABLE)
                     {
 
                         List<RLineAttr_V161> attrs = new List<RLineAttr_V161>();
@@ -356,7 +356,7 @@ namespace GrassHopperToAxisVM
                         case ELineType.LT_BEAM:
                         case ELineType.LT_CABLE:
                         case ELineType.LT_TRUSS:
-                        case ELineType.eLTShellEdge:
+                        case ELineType.LT_RIB:
                             SetLineExtended(lineToSend.Value, ref lineAttr);
 
                             Array lineIDArray = null;
@@ -395,7 +395,7 @@ namespace GrassHopperToAxisVM
 
                         // Welded and hinged links get no attributes here.
                         case ELineType.LT_RIGIDLINK:
-                        case ELineType.HINGED_LINK:
+                        case ELineType.LT_SIMPLELINE:
                             break;
                         default:
                             AddError(null,"Line","The selected Line Type is invalid for this operation.","");

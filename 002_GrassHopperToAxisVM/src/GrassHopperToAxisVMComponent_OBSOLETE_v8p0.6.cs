@@ -387,7 +387,7 @@ namespace GrassHopperToAxisVM
                             {
                                 RLoadMemberDistributed distributedLoad = new RLoadMemberDistributed
                                 {
-                                    DistributionType = EBeamRibDistributionType.BR_DT_CONSTANT_TYPE,
+                                    DistributionType = EBeamRibDistributionType.LENGTH,
                                     Position1 = DLL_i.byRatio ? -1 * DLL_i.start : DLL_i.start,
                                     Position2 = DLL_i.byRatio ? -1 * DLL_i.end : DLL_i.end,
 
@@ -447,7 +447,7 @@ namespace GrassHopperToAxisVM
                                 {
                                     RLoadBeamDistributed distributedLoad = new RLoadBeamDistributed
                                     {
-                                        DistributionType = EBeamRibDistributionType.BR_DT_CONSTANT_TYPE,
+                                        DistributionType = EBeamRibDistributionType.LENGTH,
                                         Position1 = DLL_i.byRatio ? -1 * DLL_i.start : DLL_i.start,
                                         Position2 = DLL_i.byRatio ? -1 * DLL_i.end : DLL_i.end,
 
@@ -502,7 +502,7 @@ namespace GrassHopperToAxisVM
                                 {
                                     RLoadRibDistributed distributedLoad = new RLoadRibDistributed
                                     {
-                                        DistributionType = EBeamRibDistributionType.BR_DT_CONSTANT_TYPE,
+                                        DistributionType = EBeamRibDistributionType.LENGTH,
                                         Position1 = DLL_i.byRatio ? -1 * DLL_i.start : DLL_i.start,
                                         Position2 = DLL_i.byRatio ? -1 * DLL_i.end : DLL_i.end,
 
@@ -1982,7 +1982,7 @@ namespace GrassHopperToAxisVM
                         ENationalDesignCode NDC_snow = axModel.Settings.NationalDesignCode;
                         // This is only a message; creation still goes ahead with s_Ad = 0 for
                         // these codes.
-                        if ((NDC_snow == ENationalDesignCode.ECN_EUROCODE_NA ||
+                        if ((NDC_snow == ENationalDesignCode.NDC_EN_1991_1_3_2003_SBA ||
                             NDC_snow == ENationalDesignCode.ECN_EN1998_1_NA ||
                             NDC_snow == ENationalDesignCode.ECN_EUROCODE) &&
                             SL_i.s_Ad == 0)
@@ -2006,7 +2006,7 @@ namespace GrassHopperToAxisVM
 
                         // For this code, a, C_e and C_t are fixed at 200.0, 1 and 1, whatever the
                         // input says.
-                        if (NDC_snow == ENationalDesignCode.ECN_ROYALDECREE_99_2005)
+                        if (NDC_snow == ENationalDesignCode.NDC_Indian_IS_875_1987)
                         {
                             snowPars.a = 200.0;
                             snowPars.C_e = 1;
@@ -2015,10 +2015,10 @@ namespace GrassHopperToAxisVM
 
                         if (SL_i.extraParams != null)
                         {
-                            if (axModel.Settings.NationalDesignCode == ENationalDesignCode.ENC_RO_P100_1_2006)
+                            if (axModel.Settings.NationalDesignCode == ENationalDesignCode.NDC_CP5_2012_NP)
                                 snowPars.Iw = SL_i.extraParams.iw_RO;
 
-                            if (axModel.Settings.NationalDesignCode == ENationalDesignCode.ENC_NO_NS3491_12)
+                            if (axModel.Settings.NationalDesignCode == ENationalDesignCode.NDC_NTA_8800_2012_NSL)
                             {
                                 snowPars.CountyName_NO = SL_i.extraParams.countyName_NO;
                                 snowPars.MunicipalityName_NO = SL_i.extraParams.municipalityName_NO;
@@ -2028,7 +2028,7 @@ namespace GrassHopperToAxisVM
                                 snowPars.sk_maks = SL_i.extraParams.sk_maks_NO;
                             }
 
-                            if (axModel.Settings.NationalDesignCode == ENationalDesignCode.EPO_SIA_261)
+                            if (axModel.Settings.NationalDesignCode == ENationalDesignCode.NDC_SIA_261_2003)
                             {
                                 snowPars.LargeRoofSIA = SL_i.extraParams.largeRoof_SIA ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 snowPars.LargeRoofModeSIA = SL_i.extraParams.customMaxSize_SIA ? ELargeRoofModeSIA.LRM_CUSTOM_MAX_SIZE : ELargeRoofModeSIA.LRM_SIZE_FORMULA;
@@ -2039,9 +2039,9 @@ namespace GrassHopperToAxisVM
                         {
                             // Missing code-specific parameters give a message, but the snow cases
                             // are still requested without them.
-                            if (NDC_snow == ENationalDesignCode.ENC_RO_P100_1_2006 ||
-                                NDC_snow == ENationalDesignCode.ENC_NO_NS3491_12 ||
-                                NDC_snow == ENationalDesignCode.EPO_SIA_261)
+                            if (NDC_snow == ENationalDesignCode.NDC_CP5_2012_NP ||
+                                NDC_snow == ENationalDesignCode.NDC_NTA_8800_2012_NSL ||
+                                NDC_snow == ENationalDesignCode.NDC_SIA_261_2003)
 
                                 AddError(null, "Snow Load", $"NDC specific parameters need to be defined for snow load in case of the current national design code.");
                         }
@@ -2266,7 +2266,7 @@ namespace GrassHopperToAxisVM
 
                                 RMovingLoadOnBeamItem_V181 movLoadOnBeamItem = new RMovingLoadOnBeamItem_V181() 
                                 { 
-                                    ItemType = ELoadType.ML_CONCENTRATED, 
+                                    ItemType = ELoadType.ltConcentratedLoad, 
                                     Concentrated = rConcMovLoadOnBeamItem 
                                 };
 
@@ -2295,7 +2295,7 @@ namespace GrassHopperToAxisVM
 
                                 RMovingLoadOnBeamItem_V181 movLoadOnBeamItem = new RMovingLoadOnBeamItem_V181()
                                 {
-                                    ItemType = ELoadType.ML_DISTRIBUTED,
+                                    ItemType = ELoadType.ltDistributedLoad,
                                     Distributed = rDMLOB
                                 };
 

@@ -884,7 +884,7 @@ namespace GrassHopperToAxisVM
         {
             public EHollowHoleType t;
             /// <summary>
-            /// Integer default 1, paired with the named Default EHHT_Use.
+            /// Integer default 1, paired with the named Default EHHTRectangle.
             /// </summary>
             public ENUM_HollowHoleType(int t = 1)
             {
@@ -894,7 +894,7 @@ namespace GrassHopperToAxisVM
             {
                 this.t = t;
             }
-            public static ENUM_HollowHoleType Default { get; } = new ENUM_HollowHoleType(EHollowHoleType.EHHT_Use);
+            public static ENUM_HollowHoleType Default { get; } = new ENUM_HollowHoleType(EHollowHoleType.EHHTRectangle);
             public override bool Equals(object obj)
             {
                 if (obj == null || GetType() != obj.GetType()) return false;

@@ -199,7 +199,7 @@ namespace GrassHopperToAxisVM
             }
 
             // Output data
-            public Axis.EDisplacementSystem displSystem = Axis.EDisplacementSystem.E_DS_GLOBAL;
+            public Axis.EDisplacementSystem displSystem = Axis.EDisplacementSystem.DS_Global;
 
             List<int> memberSectionCountList = new List<int>();
             List<int> nonnullMemberSecCountList = new List<int>();

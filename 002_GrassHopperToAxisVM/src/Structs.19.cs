@@ -588,7 +588,7 @@ namespace GrassHopperToAxisVM
 
                 // fill results up
                 // Link elements can be Local Line, Surface-Surface or Line-Surface elements
-                if (lef.lefLinkElementType != AxisVM.ELinkElementType.LE_LINE_LINE)
+                if (lef.lefLinkElementType != AxisVM.ELinkElementType.leLL)
                 {
                     AddError(null,
                         "Link Element Force",

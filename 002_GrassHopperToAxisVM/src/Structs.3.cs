@@ -92,7 +92,7 @@ namespace GrassHopperToAxisVM
                         .Append("Hole type: ").Append(holeType.ToString()).Append("\n");
                     // A diameter hole is described by its diameter alone. Every other hole type is
                     // described by width and height.
-                    if (holeType.t == interop.EHollowHoleType.HH_DIAMETER) sb.Append("d: ").Append(Fi_diameter).Append("\n");
+                    if (holeType.t == interop.EHollowHoleType.EHHTCircle) sb.Append("d: ").Append(Fi_diameter).Append("\n");
                     else sb.Append("b: ").Append(b_width).Append("\n").Append("h: ").Append(h_height).Append("\n");
                 }
                 else if (TYPE == DomainType.TRAPEZOID)

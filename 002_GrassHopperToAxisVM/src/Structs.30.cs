@@ -321,7 +321,7 @@ namespace GrassHopperToAxisVM
 
         /// <summary>
         /// One degree-of-freedom release. The function is used only when the release type is
-        /// RELT_Function.
+        /// ERT_SEMIRIGID.
         /// </summary>
         public class AxRelease
         {
@@ -371,12 +371,12 @@ namespace GrassHopperToAxisVM
 
             public override string ToString()
             {
-                // The function is shown only for RELT_Function releases. Its name is shown when it
+                // The function is shown only for ERT_SEMIRIGID releases. Its name is shown when it
                 // is non-empty; otherwise its id is shown when the id is positive. In all other
                 // cases only the release type is printed.
-                if (release.t == AxisVM.EReleaseType.RELT_Function && func != null && func.name != "")
+                if (release.t == AxisVM.EReleaseType.ERT_SEMIRIGID && func != null && func.name != "")
                     return String.Format("{0}, Function: {1}", release, func.name);
-                else if (release.t == AxisVM.EReleaseType.RELT_Function && func != null && func.axisid > 0)
+                else if (release.t == AxisVM.EReleaseType.ERT_SEMIRIGID && func != null && func.axisid > 0)
                     return String.Format("{0}, ID: {1}", release, func.axisid);
                 return release.ToString();
             }

@@ -240,7 +240,7 @@ namespace GrassHopperToAxisVM
                     .Append("\n")
                     .Append("Position: ")
                     .Append(position)
-                    .Append((positionType.t == AxisVM.EBeamRibDistributionType.ebrLength_Ratio_Relative ? " m\n" : "\n"));
+                    .Append((positionType.t == AxisVM.EBeamRibDistributionType.LENGTH ? " m\n" : "\n"));
 
                     output.Append("Stiffnesses: ")
                     .Append(stiffnesses)
@@ -314,7 +314,7 @@ namespace GrassHopperToAxisVM
                             .Append("\n");
                         output_ll.Append("Position: ")
                             .Append(position)
-                            .Append(positionType.t == AxisVM.EBeamRibDistributionType.ebrLength_Ratio_Relative ? " m\n" : "\n");
+                            .Append(positionType.t == AxisVM.EBeamRibDistributionType.LENGTH ? " m\n" : "\n");
 
                         output_ll.Append("Stiffnesses: ")
                             .Append(stiffnesses)

@@ -90,7 +90,7 @@ namespace GrassHopperToAxisVM
             public Point3d positions;
 
             public ENUM_System system;
-            public int refID; // only when system == AxisVM.ESystem.E_CS_ALLOCATABLE
+            public int refID; // only when system == AxisVM.ESystem.S_REFERENCE
 
 
             // IDs represent EXPECTED ID in AxisVM:
@@ -169,7 +169,7 @@ namespace GrassHopperToAxisVM
                 sb.Append("Coord. system: ").Append(this.system).Append("\n");
                 // Ref. ID is appended only for the allocatable system. It is the last line and
                 // carries no trailing newline.
-                if (this.system.t == AxisVM.ESystem.E_CS_ALLOCATABLE) sb.Append("Ref. ID: ").Append(this.refID);
+                if (this.system.t == AxisVM.ESystem.S_REFERENCE) sb.Append("Ref. ID: ").Append(this.refID);
 
                 return sb.ToString();
             }
@@ -403,7 +403,7 @@ namespace GrassHopperToAxisVM
             {
                 // Only the elastic type prints its function ID. Other types print just the release
                 // type.
-                if (this.release.t == AxisVM.EReleaseType.E_RT_ELASTIC) return string.Format("{0}, ID: {1}", this.release, this.func);
+                if (this.release.t == AxisVM.EReleaseType.ERT_SEMIRIGID) return string.Format("{0}, ID: {1}", this.release, this.func);
                 else return this.release.ToString();
             }
         }

@@ -747,7 +747,7 @@ namespace GrassHopperToAxisVM
                             paramSpectrumDataEquals = paramSpectrumDataEquals && ita.qx.Equals(this.qX);
                             paramSpectrumDataEquals = paramSpectrumDataEquals && ita.qy.Equals(this.qFactorDifferent ? this.qY : this.qX);
                             break;
-                        case ENationalDesignCode.SIA:
+                        case ENationalDesignCode.NDC_SIA_261_2003:
                             sia = spData.SpectrumData_SIA;
                             paramSpectrumDataEquals = paramSpectrumDataEquals && sia.SubsoilClass.Equals(this.subsoilClass.t);
                             paramSpectrumDataEquals = paramSpectrumDataEquals && sia.agr.Equals(this.agr);

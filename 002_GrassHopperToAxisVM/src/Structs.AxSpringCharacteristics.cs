@@ -231,9 +231,9 @@ namespace GrassHopperToAxisVM
             {
                 GH_Component comp;
                 ESpringParType type = springType?.t ?? default;
-                if (type == ESpringParType.SpringParIsolator) comp = new GH_AxisIsolator();
-                else if (type == ESpringParType.SpringParFriction) comp = new GH_WarpingChar();
-                else if (type == ESpringParType.SpringParLinear && nnType?.t != ESpringParNNType.SpringParLinearTensionCompression) comp = new GH_AxisSpringCharacteristics_NONLIN();
+                if (type == ESpringParType.eSpringISOL) comp = new GH_AxisIsolator();
+                else if (type == ESpringParType.SPT_WARPING) comp = new GH_WarpingChar();
+                else if (type == ESpringParType.eSpringUSER && nnType?.t != ESpringParNNType.eSpringLIN) comp = new GH_AxisSpringCharacteristics_NONLIN();
                 else comp = new GH_AxisSpringCharacteristics_LIN();
                 // The list comes from a new component instance each call, so the parameters do not
                 // belong to any component on the canvas.
@@ -347,15 +347,15 @@ namespace GrassHopperToAxisVM
                 if (name != o.name || !Same(springType, o.springType)) return false;
 
                 ESpringParType type = springType?.t ?? default;
-                if (type == ESpringParType.ESPT_NODAL)
+                if (type == ESpringParType.eSpringUSER)
                 {
                     if (!Same(nnType, o.nnType) || !Same(springDOFType, o.springDOFType) || kVib != o.kVib || !Same(springDampingType, o.springDampingType))
                         return false;
                     ESpringParNNType nn = nnType?.t ?? default;
-                    bool curve = springNLDefType?.t == ESpringParNLDefType.PN_CURVE;
-                    if (nn == ESpringParNNType.SPNN_LINEAR)
+                    bool curve = springNLDefType?.t == ESpringParNLDefType.eSpringPNL_FUNC;
+                    if (nn == ESpringParNNType.eSpringLIN)
                         return k == o.k && c == o.c;
-                    if (nn == ESpringParNNType.ESPNN_NONLINEAR_ELASTIC)
+                    if (nn == ESpringParNNType.eSpringNL)
                     {
                         bool same = nleSimplified == o.nleSimplified && Same(springNonlinearity, o.springNonlinearity)
                             && Same(springNLDefType, o.springNLDefType) && Same(springStiffnessType, o.springStiffnessType);
@@ -364,7 +364,7 @@ namespace GrassHopperToAxisVM
                             && tangentStiffness_T == o.tangentStiffness_T && tangentStiffness_C == o.tangentStiffness_C
                             && resistance_T == o.resistance_T && resistance_C == o.resistance_C && c_T == o.c_T && c_C == o.c_C;
                     }
-                    if (nn == ESpringParNNType.ESPNN_BILINEAR_HYSTERETIC)
+                    if (nn == ESpringParNNType.eSpringNLP)
                     {
                         bool same = Same(springNonlinearity, o.springNonlinearity) && Same(springNLDefType, o.springNLDefType)
                             && Same(springStiffnessType, o.springStiffnessType) && Same(springHardeningRule, o.springHardeningRule);
@@ -375,18 +375,18 @@ namespace GrassHopperToAxisVM
                     }
                     return AllValuesEqual(o);
                 }
-                if (type == ESpringParType.SPT_ISOLATOR)
+                if (type == ESpringParType.eSpringISOL)
                 {
                     if (!Same(isolatorType, o.isolatorType) || verticalStiffness != o.verticalStiffness) return false;
                     switch (isolatorType?.t ?? default)
                     {
-                        case ESpringParIsolatorType.SIS_COIL: return k1 == o.k1 && kT == o.kT && f1 == o.f1;
-                        case ESpringParIsolatorType.SIS_LEAD: return mu == o.mu && r == o.r;
-                        case ESpringParIsolatorType.SIS_ELASTOMERIC: return horizontalStiffness == o.horizontalStiffness && ksi == o.ksi;
+                        case ESpringParIsolatorType.eSpringRUBBER: return k1 == o.k1 && kT == o.kT && f1 == o.f1;
+                        case ESpringParIsolatorType.eSpringSLIDER: return mu == o.mu && r == o.r;
+                        case ESpringParIsolatorType.eSpringCUSTOM: return horizontalStiffness == o.horizontalStiffness && ksi == o.ksi;
                         default: return true;
                     }
                 }
-                if (type == ESpringParType.ESPT_GENERALIZED)
+                if (type == ESpringParType.SPT_WARPING)
                     return wF == o.wF;
                 return AllValuesEqual(o);
             }
@@ -446,12 +446,12 @@ namespace GrassHopperToAxisVM
                 sb.Append("Name: ").Append(name).Append(" \n");
                 sb.Append("Type: ").Append(springType?.ToString()).Append(" \n");
                 ESpringParType type = springType?.t ?? default;
-                if (type == ESpringParType.SPT_ISOLATOR || type == ESpringParType.SpringParIsolator)
+                if (type == ESpringParType.eSpringISOL || type == ESpringParType.eSpringISOL)
                 {
                     sb.Append("Isolator type: ").Append(isolatorType?.ToString()).Append(" \n");
                     sb.Append("Vertical stiffness: ").Append(verticalStiffness).Append(" \n");
                 }
-                else if (type == ESpringParType.ESPT_GENERALIZED || type == ESpringParType.SpringParFriction)
+                else if (type == ESpringParType.SPT_WARPING || type == ESpringParType.SPT_WARPING)
                 {
                     sb.Append("wF: ").Append(wF).Append(" \n");
                 }

@@ -583,7 +583,7 @@ namespace GrassHopperToAxisVM
                     .Append("Coord. system: ").Append(type).Append("\n");
                 // The reference id is printed only for the node coordinate system, the only case
                 // where it is used in this summary.
-                if (type.t == ESystem.S_GLOBAL_MEMBER)
+                if (type.t == ESystem.S_REFERENCE)
                     b.Append("Ref. ID: ").Append(referenceid);
 
                 return b.ToString();

@@ -8,7 +8,7 @@ namespace GrassHopperToAxisVM
     public partial class Structs
     {
         /// <summary>
-        /// Point force and moment on a domain at one position; when the system is S_GLOBAL_MEMBER,
+        /// Point force and moment on a domain at one position; when the system is S_REFERENCE,
         /// a reference gives the member axes.
         /// </summary>
         public class AxDomainConcentratedLoad : AxisLoad
@@ -77,8 +77,8 @@ namespace GrassHopperToAxisVM
                 sb.Append("Moments: ").Append(this.moments).Append('\n');
                 sb.Append("Coord. system: ").Append(this.type).Append("\n");
                 // type must be non-null here, and reference must be set when the system is
-                // S_GLOBAL_MEMBER, since only then is its axisid printed.
-                if (this.type.t == AxisVM.ESystem.S_GLOBAL_MEMBER)
+                // S_REFERENCE, since only then is its axisid printed.
+                if (this.type.t == AxisVM.ESystem.S_REFERENCE)
                     sb.Append("Ref. ID: ").Append(this.reference.axisid);
                 return sb.ToString();
             }

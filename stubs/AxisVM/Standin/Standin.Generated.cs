@@ -1589,7 +1589,7 @@ namespace AxisVM.Standin
         public virtual int Add_V161(string Name, ref global::AxisVM.RSpringParam_V161 SpringParam) { return StdAddChild("Add_V161", () => new global::AxisVM.Standin.StandinSpringParam(), Name, null, Name, SpringParam); }
         public virtual int Delete(int Index) { return StdDelete(Index); }
         public virtual int IndexOfName(string Name) { return 0; }
-        public virtual int IndexOfUID(int UID) { return 0; }
+        public virtual int IndexOfUID(int UID) { return StdIndexOfUid(UID); }
         public virtual int get_UID(int Index) { return StdUid(Index); }
         public virtual string get_Name(int Index) { return StdItemName(Index); }
     }

@@ -7,7 +7,7 @@ namespace AxisVM.Standin
 {
     /// <summary>
     /// A small plain catalog: the same few material grades under every national design code, and
-    /// one table of I sections. A material or cross-section asked for by name comes back as a
+    /// one table of I sections, and two CLT panels under each of two manufacturers. A material or cross-section asked for by name comes back as a
     /// plain object with that name, its design code or shape and its type; the numbers it reports
     /// are plain (a section's height is read from its name, all else is zero).
     /// </summary>
@@ -92,6 +92,21 @@ namespace AxisVM.Standin
         {
             CrossSection = Section(CrossSectionName, CrossSectionShape);
             return 1;
+        }
+
+        static readonly string[] XLAMManufacturers = { "KLH", "X-Lam Dolomiti" };
+        static readonly string[] XLAMNames = { "3(60)sTT", "5(100)sTT" };
+
+        public override int GetXLAMmanufacturers(out Array Manufacturers)
+        {
+            Manufacturers = XLAMManufacturers.ToArray();
+            return Manufacturers.Length;
+        }
+
+        public override int GetXLAMnamesByManufacturers(string Manufacturer, ref Array XLAMNames)
+        {
+            XLAMNames = Array.IndexOf(XLAMManufacturers, Manufacturer) >= 0 ? StandinCatalog.XLAMNames.ToArray() : new string[0];
+            return XLAMNames.Length;
         }
     }
 

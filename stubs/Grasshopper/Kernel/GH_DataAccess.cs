@@ -177,7 +177,8 @@ namespace Grasshopper.Kernel
         {
             if (paramIndex < 0 || paramIndex >= m_outputs.Count) return false;
             m_setThisIteration[paramIndex] = true;
-            (m_outputs[paramIndex] as IGH_ParamWiring)?.AppendConverted(data, m_outPath);
+            // The item of this iteration; a data access used again after its solve sets its last one.
+            (m_outputs[paramIndex] as IGH_ParamWiring)?.SetConverted(data, m_outPath, Math.Min(m_item, m_itemsInBranch - 1));
             return true;
         }
 

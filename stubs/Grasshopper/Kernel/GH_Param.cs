@@ -42,7 +42,9 @@ namespace Grasshopper.Kernel
         public override GH_Document OnPingDocument() => m_owner != null ? m_owner.OnPingDocument() : base.OnPingDocument();
 
         public Type Type => typeof(T);
-        public virtual string TypeName => typeof(T).Name;
+        /// <summary>The TypeName of the goo it holds (e.g. "Number"), or the type's name when T cannot be made.</summary>
+        public virtual string TypeName => (!typeof(T).IsAbstract && typeof(T).GetConstructor(Type.EmptyTypes) != null
+            ? ((T)Activator.CreateInstance(typeof(T), true)).TypeName : null) ?? typeof(T).Name;
         public GH_ParamKind Kind => m_kind;
         public GH_ParamAccess Access { get; set; }
         public bool Optional { get; set; }
@@ -56,7 +58,7 @@ namespace Grasshopper.Kernel
 
         #region wires
         public IList<IGH_Param> Sources => m_sources.AsReadOnly();
-        public IList<IGH_Param> Recipients => m_recipients.AsReadOnly();
+        public IList<IGH_Param> Recipients => m_recipients;
         public int SourceCount => m_sources.Count;
 
         public void AddSource(IGH_Param source)
@@ -130,6 +132,19 @@ namespace Grasshopper.Kernel
             if (m_owner != null && m_kind == GH_ParamKind.output) m_owner.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, message);
             else AddRuntimeMessage(GH_RuntimeMessageLevel.Error, message);
             m_data.Append(null, path);
+        }
+
+        /// <summary>Puts the converted value at an index of the branch: it replaces what stands there (a gap's null).</summary>
+        void IGH_ParamWiring.SetConverted(object data, GH_Path path, int index)
+        {
+            var branch = m_data.EnsurePath(path);
+            while (branch.Count < index) branch.Add(default(T));
+            AppendConverted(data, path);
+            if (index < branch.Count - 1)
+            {
+                branch[index] = branch[branch.Count - 1];
+                branch.RemoveAt(branch.Count - 1);
+            }
         }
 
         void IGH_ParamWiring.EnsureVolatilePath(GH_Path path) => m_data.EnsurePath(path);
@@ -258,6 +273,7 @@ namespace Grasshopper.Kernel
         IGH_Component OwnerComponent { get; }
         void SetOwner(IGH_Component owner, GH_ParamKind kind);
         void AppendConverted(object data, GH_Path path);
+        void SetConverted(object data, GH_Path path, int index);
         void EnsureVolatilePath(GH_Path path);
     }
 

@@ -1,0 +1,424 @@
+// The jobs of the inputs left to test, the mesh settings, the import/send helpers (custom parts,
+// storeys, selecting and deconstructing items) and the FEA settings with the Analysis Control.
+using System.Linq;
+using AxisVM;
+using Grasshopper.Kernel;
+using Rhino.Geometry;
+using Xunit;
+
+namespace GrassHopperToAxisVM.Tests
+{
+    public class AnalysisTests
+    {
+        [Fact]
+        public void XYZXXYYZZ_SC_groups_six_spring_characteristics_in_their_directions()
+        {
+            var doc = Host.NewDocument();
+            var six = doc.Add<GH_XYZXXYYZZ_SC>();
+            for (int i = 0; i < 6; i++) six.Set(i, i + 1);
+            doc.Solve();
+
+            var sc = six.Value<Structs.XYZXXYYZZ_SC>();
+            Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, new[] { sc.scX, sc.scY, sc.scZ, sc.scXX, sc.scYY, sc.scZZ }.Select(s => s.axisid));
+        }
+
+        /// <summary>A beam line, sent by the sender of <paramref name="doc"/>.</summary>
+        static GH_AxLine Beam(GH_Document doc, GrassHopperToAxisVMComponent sender)
+        {
+            var material = doc.Add<GH_mat_Text>();
+            material.Set(1, "S 235");
+            var section = doc.Add<GH_sec_Text>();
+            section.Set(2, "I 120");
+            var line = doc.Add<GH_AxLine>();
+            line.Set(0, new LineCurve(new Line(new Point3d(0, 0, 0), new Point3d(6, 0, 0))));
+            material.Wire(0, line, 1);
+            section.Wire(0, line, 2);
+            doc.WireList(new GH_ENUM_LineType_ValueList(), line, 3, "LT_BEAM");
+            line.Wire(0, sender, 2);
+            return line;
+        }
+
+        /// <summary>A 4 x 3 m plate domain of C25/30, sent by the sender of <paramref name="doc"/>.</summary>
+        static GH_AxDomain Plate(GH_Document doc, GrassHopperToAxisVMComponent sender)
+        {
+            var material = doc.Add<GH_mat_Text>();
+            material.Set(1, "C25/30");
+            var domain = doc.Add<GH_AxDomain>();
+            domain.Set(0, new PolylineCurve(new[] { new Point3d(0, 0, 0), new Point3d(4, 0, 0), new Point3d(4, 3, 0), new Point3d(0, 3, 0), new Point3d(0, 0, 0) }));
+            domain.Set(1, "ST_PLATE");
+            domain.Set(2, 0.2);
+            material.Wire(0, domain, 3);
+            domain.Wire(0, sender, 6);
+            return domain;
+        }
+
+        [Fact]
+        public void Domain_and_Member_Mesh_under_Mesh_Control_mesh_the_sent_items_in_AxisVM()
+        {
+            var (doc, sender) = SendTests.Sender();
+            var beam = Beam(doc, sender);
+            var plate = Plate(doc, sender);
+            var domainMesh = doc.Add<GH_AxisMeshDomain>();
+            plate.Wire(0, domainMesh, 0);
+            domainMesh.Set(1, "mgtQuad");
+            domainMesh.Set(2, 0.5);
+            domainMesh.Set(10, "mtAdaptive");
+            var memberMesh = doc.Add<GH_AxisMeshMember>();
+            beam.Wire(0, memberMesh, 0);
+            memberMesh.Set(1, "M_NumSegments");
+            memberMesh.Set(2, 4.0);
+            var control = doc.Add<GH_AxisMeshControl>();
+            domainMesh.Wire(0, control, 0);
+            memberMesh.Wire(0, control, 0);
+            control.Set(1, true);
+            control.Wire(0, sender, 16);
+
+            var model = doc.Send(sender);
+
+            var domainSettings = (AxDomainMeshSettings)domainMesh.Value<Structs.AxMeshSettings>();
+            Assert.Equal((EMeshGeometryType.mgtQuad, 0.5, EMeshType.mtAdaptive), (domainSettings.meshType.t, domainSettings.elementSize, domainSettings.contourDivision.t));
+            var memberSettings = (AxMemberMeshSettings)memberMesh.Value<Structs.AxMeshSettings>();
+            Assert.Equal((EMemberMeshType.M_NumSegments, 4.0), (memberSettings.meshType.t, memberSettings.meshParam));
+            Assert.All(control.Values<Structs.AxMeshSettings>(), s => Assert.True(s.startMeshing));
+            // The sender meshed both: each settings item found its item in the model.
+            var sent = sender.Out<AxisAppData>(1).Value.meshSettings_sent;
+            Assert.Equal("member,domain", string.Join(",", sent.Select(s => s.Type)));
+            Assert.All(sent, s => Assert.Single(s.IdList));
+            Assert.Equal(ELongBoolean.lbTrue, model.Domains.get_Selected(sent.Single(s => s.Type.ToString() == "domain").IdList.Single()));
+        }
+
+        [Fact]
+        public void Mesh_settings_without_Start_meshing_are_not_sent_and_a_segment_count_below_two_makes_none()
+        {
+            var (doc, sender) = SendTests.Sender();
+            var beam = Beam(doc, sender);
+            var memberMesh = doc.Add<GH_AxisMeshMember>();
+            beam.Wire(0, memberMesh, 0);
+            memberMesh.Set(1, "M_NumSegments");
+            memberMesh.Set(2, 4.0);
+            var control = doc.Add<GH_AxisMeshControl>();
+            memberMesh.Wire(0, control, 0);
+            control.Wire(0, sender, 16);
+
+            doc.Send(sender);
+            Assert.False(control.Value<Structs.AxMeshSettings>().startMeshing);
+            Assert.Empty(sender.Out<AxisAppData>(1).Value.meshSettings_sent);
+
+            memberMesh.Set(2, 1.0);
+            memberMesh.ExpireSolution(false);
+            doc.Solve();
+            Assert.Empty(memberMesh.Out(0));
+            Assert.Contains("User-defined number of segments is less than two. Mesh cannot be created.", memberMesh.RuntimeMessages(GH_RuntimeMessageLevel.Warning));
+        }
+
+        [Fact]
+        public void Storey_is_created_in_AxisVM_at_its_height()
+        {
+            var (doc, sender) = SendTests.Sender();
+            var storey = doc.Add<GH_AxStorey>();
+            storey.Set(0, "First floor");
+            storey.Set(1, 3.5);
+            storey.Wire(0, sender, 17);
+
+            var model = doc.Send(sender);
+
+            Assert.Equal(("First floor", 3.5), (storey.Value<Structs.AxStorey>().name, storey.Value<Structs.AxStorey>().z));
+            Assert.Equal(1, model.Storeys.Count);
+            string name = null; int id = 0; double height = 0, z = 0;
+            model.Storeys.GetItem(1, ref name, ref id, ref height, ref z);
+            Assert.Equal(("First floor", 3.5), (name, z));
+        }
+
+        [Fact]
+        public void Custom_Part_in_a_Custom_Part_Folder_is_created_in_AxisVM()
+        {
+            var (doc, sender) = SendTests.Sender();
+            var points = doc.Add<GH_AxPoint>();
+            points.Set(0, new Point3d(0, 0, 0), new Point3d(1, 0, 0));
+            points.Wire(0, sender, 1);
+            var part = doc.Add<GH_CustomPart>();
+            part.Set(0, "Supports");
+            points.Wire(0, part, 1);
+            var folder = doc.Add<GH_CustomPartFolder>();
+            folder.Set(0, "Level 1");
+            part.Wire(0, folder, 2);
+            folder.Wire(0, sender, 18);
+
+            var model = doc.Send(sender);
+
+            var axPart = part.Value<Structs.AxisPart>();
+            Assert.Equal("Supports", axPart.name);
+            Assert.Single(axPart.axItems);
+            var axFolder = folder.Value<Structs.AxisPartFolder>();
+            Assert.Equal(("Level 1", axPart), (axFolder.name, axFolder.parts.Single()));
+            var root = model.CustomParts.RootFolder;
+            Assert.Equal(1, root.SubFolderCount);
+            Assert.Equal(("\tLevel 1", 1), (root.get_SubFolder(1).Name, root.get_SubFolder(1).PartCount));
+            System.Array items = null;
+            root.get_SubFolder(1).GetPart(1, ref items);
+            Assert.Equal(new[] { 1, 2 }, items.Cast<RPartItem>().Select(i => i.Id));
+        }
+
+        [Fact]
+        public void Custom_Part_refuses_an_empty_name_and_items_of_other_types()
+        {
+            var doc = Host.NewDocument();
+            var part = doc.Add<GH_CustomPart>();
+            part.Set(0, "");
+            var xyz = doc.Add<GH_XYZ>();
+            xyz.Wire(0, part, 1);
+            doc.Solve();
+            Assert.Empty(part.Out(0));
+            Assert.Contains("Null or empty name is not accepted.", part.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+            Assert.Contains("The AxItems may be AXISVM Point, Line, Mesh, Domain, Spring, Gap, Link, Rigid Element, Diaphragm. Remove other types of inputs from the list.", part.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+        }
+
+        [Fact]
+        public void Select_Items_selects_lines_by_their_ids_in_AxisVM()
+        {
+            var (doc, sender) = SendTests.Sender();
+            var line = doc.Add<GH_AxLine>();
+            line.Set(0, new LineCurve(new Line(new Point3d(0, 0, 0), new Point3d(2, 0, 0))));
+            doc.WireList(new GH_ENUM_LineType_ValueList(), line, 3, "LT_SIMPLELINE");
+            line.Wire(0, sender, 2);
+            var select = doc.Add<GH_AxSelectItems>();
+            sender.Wire(1, select, 0);
+            select.Set(1, "sitLine");
+            var id = doc.Add(new Grasshopper.Kernel.Parameters.Param_Integer());
+            id.SetPersistentData(1);
+            select.Params.Input[2].AddSource(id);
+
+            var model = doc.Send(sender);
+            doc.Solve(() => select.Out(0).OfType<Grasshopper.Kernel.Types.GH_Boolean>().Any(b => b.Value));
+
+            Assert.True(model.Lines.get_Selected(1) == ELongBoolean.lbTrue, string.Join("; ", select.Problems()));
+        }
+
+        [Fact]
+        public void Deconstruct_Items_gives_back_the_inputs_an_item_was_made_of()
+        {
+            var doc = Host.NewDocument();
+            var point = doc.Add<GH_AxPoint>();
+            point.Set(0, new Point3d(1, 2, 3));
+            point.Set(1, "DOF_PLATEXY");
+            var deconstruct = doc.Add<GH_AxDeconstructItems>();
+            point.Wire(0, deconstruct, 0);
+            doc.Solve();
+
+            Assert.Equal(new[] { "Points", "DOF" }, deconstruct.Params.Output.Take(2).Select(o => o.Name));
+            Assert.Equal(new Point3d(1, 2, 3), ((Grasshopper.Kernel.Types.GH_Point)deconstruct.Out(0).Single()).Value);
+            Assert.Equal(EDegreeOfFreedom.DOF_PLATEXY, ((ENUM_DegreeOfFreedom)deconstruct.Out(1).Single()).Value.t);
+        }
+
+        /// <summary>A concentrated load on the line in a load case of this name.</summary>
+        static GH_LC LoadCase(GH_Document doc, string name, GH_AxLine line = null)
+        {
+            if (line == null)
+            {
+                line = doc.Add<GH_AxLine>();
+                line.Set(0, new LineCurve(new Line(new Point3d(0, 0, 0), new Point3d(4, 0, 0))));
+                doc.WireList(new GH_ENUM_LineType_ValueList(), line, 3, "LT_SIMPLELINE");
+            }
+            var force = doc.Add<GH_XYZ>();
+            force.Set(2, -10.0);
+            var load = doc.Add<GH_CLL>();
+            line.Wire(0, load, 0);
+            doc.WireList(new GH_ENUM_System_ValueList(), load, 2, "S_GLOBAL");
+            load.Set(3, 0.5);
+            force.Wire(0, load, 4);
+            var loadCase = doc.Add<GH_LC>();
+            loadCase.Set(0, name);
+            doc.WireList(new GH_ENUM_LoadCaseType_ValueList(), loadCase, 1);
+            load.Wire(0, loadCase, 6);
+            return loadCase;
+        }
+
+        /// <summary>A beam loaded in the load case Dead, wired to the sender of a new document.</summary>
+        static (GH_Document doc, GrassHopperToAxisVMComponent sender, GH_LC loadCase) LoadedBeam()
+        {
+            var (doc, sender) = SendTests.Sender();
+            var loadCase = LoadCase(doc, "Dead", Beam(doc, sender));
+            loadCase.Wire(0, sender, 7);
+            return (doc, sender, loadCase);
+        }
+
+        /// <summary>Wires a file path into an Analysis Control, as a panel would.</summary>
+        static void FilePath(GH_Document doc, GH_AxFEA_Control control)
+        {
+            var path = doc.Add(new Grasshopper.Kernel.Parameters.Param_String());
+            path.SetPersistentData(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "analysis-tests-" + System.Guid.NewGuid().ToString("N") + ".axs"));
+            control.Params.Input[1].AddSource(path);
+        }
+
+        /// <summary>Wires an Analysis Control to the sender and the settings, starts it and waits until it is done.</summary>
+        static GH_AxFEA_Control Analyse(GH_Document doc, GrassHopperToAxisVMComponent sender, IGH_Component first, IGH_Component second)
+        {
+            var control = doc.Add<GH_AxFEA_Control>();
+            sender.Wire(1, control, 0);
+            FilePath(doc, control);
+            control.Set(2, true);
+            first.Wire(0, control, 3);
+            second.Wire(0, control, 4);
+            doc.Solve(() => control.Values<bool>(2).Contains(true), 120);
+            Assert.True(control.Values<bool>(2).Contains(true), "Analysis Control not done: " + string.Join("; ", control.Problems()) + string.Join("; ", sender.Problems()));
+            Assert.True(control.Out(1).Count == 0, "Analysis errors: " + string.Join("; ", control.Out(1)));
+            return control;
+        }
+
+        /// <summary>What the AxisVM stand-in keeps of a model: its calculation and the parameters of the analyses it ran.</summary>
+        static System.Collections.Generic.Dictionary<string, object> Kept(AxisVMModel model) => ((AxisVM.Standin.StandinObject)model).StdValues;
+
+        [Fact]
+        public void Analysis_Control_runs_linear_static_and_buckling_in_AxisVM_and_puts_out_their_result_cases()
+        {
+            var (doc, sender, loadCase) = LoadedBeam();
+            var linear = doc.Add<GH_AxLinST_Settings>();
+            var criteria = doc.Add<GH_AxConvergenceCriteria_VB>();
+            criteria.Set(0, 30);
+            var buckling = doc.Add<GH_AxBuckling_Settings>();
+            loadCase.Wire(0, buckling, 0);
+            buckling.Set(2, 4);
+            criteria.Wire(0, buckling, 4);
+
+            var control = Analyse(doc, sender, linear, buckling);
+
+            var model = sender.Out<AxisAppData>(1).Value.axApp.Models[1];
+            Assert.True(Kept(model).ContainsKey("Calculated"));
+            var run = (RBuckling_V162)Kept(model)["Buckling_V162"];
+            Assert.Equal((4, 30, 1e-10, 1), (run.ModeShapes, run.Iterations, run.EigenValueConvergence, run.LoadCase));
+            Assert.Equal(GHAxAnalysisType.linearStatic, control.Values<Structs.AxResultCase>(3).First().axAnalysisSettings.Type);
+            Assert.Contains(control.Values<Structs.AxResultCase>(3), rc => rc.loadCaseName == "Dead");
+            var bucklingCase = control.Values<Structs.AxResultCase>(4).Single();
+            Assert.Equal(("Dead", GHAxAnalysisType.buckling), (bucklingCase.loadCaseName, bucklingCase.axAnalysisSettings.Type));
+        }
+
+        /// <summary>First-order vibration settings on the masses only (mX, mY, mZ, all of them), default criteria.</summary>
+        static GH_AxVibration_Settings Vibration(GH_Document doc, int modeShapes)
+        {
+            var vibration = doc.Add<GH_AxVibration_Settings>();
+            vibration.Set(2, false); vibration.Set(3, modeShapes); vibration.Set(4, false);
+            doc.Add<GH_AxConvergenceCriteria_VB>().Wire(0, vibration, 9);
+            for (int i = 10; i <= 14; i++) vibration.Set(i, i >= 12);   // no stiffer supports, no diaphragms; mX, mY, mZ
+            vibration.Set(16, "GMTIA_All");
+            return vibration;
+        }
+
+        [Fact]
+        public void Analysis_Control_runs_vibration_and_nonlinear_static_analyses_with_their_criteria_and_iteration_control()
+        {
+            var (doc, sender, loadCase) = LoadedBeam();
+            var vibration = Vibration(doc, 6);
+            var criteria = doc.Add<GH_AxConvergenceCriteria_NLST>();
+            criteria.Set(0, 50); criteria.Set(3, true); criteria.Set(4, 0.01);
+            var iteration = doc.Add<GH_AxIterationControl>();
+            iteration.Set(1, true); iteration.Set(2, 0.002);
+            var nonlinear = doc.Add<GH_AxNonlinST_Settings>();
+            loadCase.Wire(0, nonlinear, 0);
+            nonlinear.Set(2, "eSCForce"); nonlinear.Set(6, 10);
+            criteria.Wire(0, nonlinear, 8);
+            nonlinear.Set(9, false);
+            iteration.Wire(0, nonlinear, 10);
+            nonlinear.Set(16, true);
+
+            Analyse(doc, sender, vibration, nonlinear);
+
+            var model = sender.Out<AxisAppData>(1).Value.axApp.Models[1];
+            var vib = (RVibration_V162)Kept(model)["Vibration_V162"];
+            Assert.Equal((6, 20, EMassControl.EMassControl_Masses), (vib.ModeShapes, vib.Iterations, vib.MassControl));
+            var nl = (RNonLinearAnalysis_V162)Kept(model)["NonLinearAnalysis_V162"];
+            Assert.Equal((ESolutionControl.eSCForce, 10, ELongBoolean.lbTrue), (nl.SolutionControl, nl.Increments, nl.GeometricNonLinearity));
+            Assert.Equal((50, ELongBoolean.lbTrue, 0.01), (nl.Iterations, nl.EnableForceConvergence, nl.ForceConvergenceValue));
+            Assert.Equal((ELongBoolean.lbTrue, 0.002), (nl.DisplacemetIncConstraint, nl.DIC_Displacement));
+        }
+
+        [Fact]
+        public void Analysis_Control_asks_for_a_file_path_and_refuses_seismic_settings_without_the_process()
+        {
+            var (doc2, sender, loadCase) = LoadedBeam();
+            var control = doc2.Add<GH_AxFEA_Control>();
+            sender.Wire(1, control, 0);
+            Seismic(doc2, loadCase).Wire(0, control, 3);
+            doc2.Send(sender);
+            Assert.Contains("File path must be defined to be able to save the model before and after FEA.", control.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+
+            FilePath(doc2, control);
+            control.ExpireSolution(false);
+            doc2.Solve();
+            Assert.Contains("Seismic Analysis Settings need to be connected to the AXISVM Seismic Analysis Process component, not directly to the Analysis Control component.", control.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+        }
+
+        /// <summary>Seismic Load Settings for a load case, with a parametric spectrum.</summary>
+        static GH_AxSeismic_Settings Seismic(GH_Document doc, GH_LC loadCase)
+        {
+            var spectrum = doc.Add<GH_AxSeismic_Spectrum_Parametric>();
+            spectrum.Set(1, "SSC_B"); spectrum.Set(2, 2.5); spectrum.Set(4, 1.5); spectrum.Set(6, 1.2); spectrum.Set(8, 0.5);
+            var seismic = doc.Add<GH_AxSeismic_Settings>();
+            seismic.Set(0, "EQ");
+            loadCase.Wire(0, seismic, 1);
+            spectrum.Wire(0, seismic, 3);
+            seismic.Set(6, 1.5);
+            seismic.Set(10, "mctCQC");
+            seismic.Set(12, "sctQuadratic");
+            return seismic;
+        }
+
+        [Fact]
+        public void Seismic_Analysis_Process_joins_vibration_storeys_seismic_loads_and_linear_static_settings()
+        {
+            var doc = Host.NewDocument();
+            var loadCase = LoadCase(doc, "Masses");
+            var seismic = Seismic(doc, loadCase);
+            var custom = doc.Add<GH_AxSeismic_Spectrum_Custom>();
+            custom.Set(0, 0.0, 0.5, 2.0); custom.Set(1, 1.0, 2.5, 0.8);
+            seismic.Set(4, true);
+            custom.Wire(0, seismic, 5);
+            var vibration = Vibration(doc, 12);
+            var storey = doc.Add<GH_AxSeismicStorey>();
+            storey.Set(0, "Roof"); storey.Set(1, 6.0);
+            var process = doc.Add<GH_AxAssySeismic>();
+            vibration.Wire(0, process, 0);
+            storey.Wire(0, process, 1);
+            seismic.Wire(0, process, 2);
+            doc.Add<GH_AxLinST_Settings>().Wire(0, process, 3);
+            doc.Solve();
+
+            Assert.True(process.Out(0).Count == 1, string.Join("; ", process.Problems().Concat(seismic.Problems())));
+            var assy = (AxSeismicAssy)process.Value<Structs.AxAnalysisSettings>();
+            Assert.Equal(12, assy.vibrationSettings.modeShapes);
+            Assert.Equal(("Roof", 6.0), (assy.seismicStoreys.Single().name, assy.seismicStoreys.Single().z));
+            var load = assy.seismicSettings.Single();
+            Assert.Equal(("EQ", "Masses", 1.5, EModalCombType.mctCQC), (load.prefix, load.loadCase.lcName, load.qd, load.modalCombType.t));
+            Assert.Equal((ESubsoilClass.SSC_B, 2.5, 1.5, 1.2, 0.5), (load.horizontalSpectrum.subsoilClass.t, load.horizontalSpectrum.agr, load.horizontalSpectrum.qX, load.horizontalSpectrum.s, load.horizontalSpectrum.tC));
+            Assert.True(load.enableVerticalSpectrum && load.verticalSpectrum.isVerticalSpectrum);
+            Assert.Equal(new[] { 0.0, 0.5, 2.0 }, load.verticalSpectrum.pointsX);
+            Assert.Equal(new[] { 1.0, 2.5, 0.8 }, load.verticalSpectrum.pointsY);
+            Assert.Equal(GHAxAnalysisType.linearStatic, assy.linST_Settings.Type);
+        }
+
+        [Fact]
+        public void Analysis_settings_without_load_cases_or_with_the_wrong_criteria_give_no_settings()
+        {
+            var doc = Host.NewDocument();
+            var buckling = doc.Add<GH_AxBuckling_Settings>();
+            doc.Add<GH_AxConvergenceCriteria_VB>().Wire(0, buckling, 4);
+            var loadCase = LoadCase(doc, "Dead");
+            var nonlinear = doc.Add<GH_AxNonlinST_Settings>();
+            loadCase.Wire(0, nonlinear, 0);
+            nonlinear.Set(2, "eSCForce"); nonlinear.Set(6, 10); nonlinear.Set(9, false); nonlinear.Set(16, true);
+            doc.Add<GH_AxConvergenceCriteria_VB>().Wire(0, nonlinear, 8);
+            doc.Add<GH_AxIterationControl>().Wire(0, nonlinear, 10);
+            var process = doc.Add<GH_AxAssySeismic>();
+            doc.Add<GH_AxLinST_Settings>().Wire(0, process, 0);
+            Seismic(doc, loadCase).Wire(0, process, 2);
+            doc.Add<GH_AxLinST_Settings>().Wire(0, process, 3);
+            doc.Solve();
+
+            Assert.Empty(buckling.Out(0));
+            Assert.Contains("Define loadcases or load combinations to be analysed.", buckling.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+            Assert.Empty(nonlinear.Out(0));
+            Assert.Contains("Invalid convergence criteria; criteria belong to another analysis type.", nonlinear.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+            Assert.Empty(process.Out(0));
+            Assert.Contains("Input is not vibration setting.", process.RuntimeMessages(GH_RuntimeMessageLevel.Warning));
+        }
+    }
+}

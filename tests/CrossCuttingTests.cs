@@ -1,0 +1,180 @@
+// The jobs that cut across the components: the start, saving (GH_IO), value lists, upgrades, the
+// type library check, the canvas and the preview.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using AxisVM;
+using GH_IO.Serialization;
+using Grasshopper;
+using Grasshopper.GUI;
+using Grasshopper.GUI.Canvas;
+using Grasshopper.Kernel;
+using Grasshopper.Kernel.Parameters;
+using Grasshopper.Kernel.Special;
+using Grasshopper.Kernel.Types;
+using Rhino.Geometry;
+using Xunit;
+
+namespace GrassHopperToAxisVM.Tests
+{
+    public class CrossCuttingTests
+    {
+        static readonly int KnownExposures = Enum.GetValues(typeof(GH_Exposure)).Cast<int>().Aggregate(0, (a, b) => a | b);
+
+        [Fact]
+        public void Start_registers_the_tab_and_every_object_creates_with_name_icon_and_exposure()
+        {
+            var types = Host.ObjectTypes.ToList();
+            Assert.NotNull(Instances.ComponentServer.GetCategoryIcon("AXISVM"));
+            Assert.Equal('A', Instances.ComponentServer.GetCategorySymbolName("AXISVM"));
+
+            var faults = new List<string>();
+            var guids = new Dictionary<Guid, string>();
+            foreach (var type in types)
+            {
+                IGH_DocumentObject obj;
+                try { obj = (IGH_DocumentObject)Activator.CreateInstance(type); }
+                catch (Exception ex) { faults.Add($"{type.Name}: {(ex.InnerException ?? ex).Message}"); continue; }
+                if (string.IsNullOrWhiteSpace(obj.Name)) faults.Add($"{type.Name}: no name");
+                if (obj.Icon_24x24 == null) faults.Add($"{type.Name}: no icon");
+                if (((int)obj.Exposure & ~KnownExposures) != 0) faults.Add($"{type.Name}: exposure {(int)obj.Exposure}");
+                if (guids.TryGetValue(obj.ComponentGuid, out var other)) faults.Add($"{type.Name}: same ComponentGuid as {other}");
+                else guids[obj.ComponentGuid] = type.Name;
+            }
+            Assert.True(guids.Count > 500, $"only {guids.Count} objects created");
+            Assert.True(faults.Count == 0, string.Join("\n", faults));
+        }
+
+        [Fact]
+        public void Value_lists_list_their_enum_and_feed_it_to_an_input()
+        {
+            var axes = new GH_ENUM_Axis_ValueList();
+            var values = Enum.GetValues(typeof(EAxis)).Cast<EAxis>().ToList();
+            Assert.Equal(values.Select(v => ((int)v).ToString()), axes.ListItems.Select(i => i.Expression));
+            Assert.All(axes.ListItems.Zip(values, (item, v) => (item, v)), p => Assert.EndsWith(p.item.Name, p.v.ToString()));
+
+            var doc = Host.NewDocument();
+            var input = doc.Add(new ENUM_AxisParameter());
+            doc.Add(axes);
+            axes.SelectItem(values.Count - 1);
+            input.AddSource(axes);
+            doc.Solve();
+            Assert.Equal(values.Last(), ((ENUM_Axis)input.VolatileData.AllData(true).Single()).Value.t);
+
+            // The same input takes the value's name as text too.
+            var panel = doc.Add(new GH_Panel());
+            panel.SetUserText(values.First().ToString().ToLowerInvariant());
+            input.RemoveAllSources();
+            input.AddSource(panel);
+            input.ExpireSolution(false);
+            doc.Solve();
+            Assert.Equal(values.First(), ((ENUM_Axis)input.VolatileData.AllData(true).Single()).Value.t);
+        }
+
+        [Fact]
+        public void Upgrades_replace_an_old_component_by_its_twin_with_its_wires()
+        {
+            var doc = Host.NewDocument();
+            var points = doc.Add(new Param_Point());
+            points.SetPersistentData(new Point3d(1, 0, 0));
+            var old = doc.Add<GH_AxPoint_OBSOLETE_V5p0>();
+            old.Params.Input[0].AddSource(points);
+            var support = doc.Add<GH_NS>();
+            old.Wire(0, support, 0);
+
+            var upgraded = new AxisPoint_Upgrader_from_V5p0_to_V6p2().Upgrade(old, doc) as GH_AxPoint;
+
+            Assert.NotNull(upgraded);
+            Assert.DoesNotContain(old, doc.Objects);
+            Assert.Contains(upgraded, doc.Objects);
+            Assert.Same(points, upgraded.Params.Input[0].Sources.Single());
+            Assert.Same(upgraded.Params.Output[0], support.Params.Input[0].Sources.Single());
+
+            // Every upgrader whose old object is in the assembly leads to an object that the server can make.
+            var broken = new List<string>();
+            foreach (var t in Host.Plugin.GetTypes().Where(t => !t.IsAbstract && typeof(IGH_UpgradeObject).IsAssignableFrom(t)))
+            {
+                var up = (IGH_UpgradeObject)Activator.CreateInstance(t);
+                if (Instances.ComponentServer.EmitObject(up.UpgradeFrom) != null && Instances.ComponentServer.EmitObject(up.UpgradeTo) == null)
+                    broken.Add($"{t.Name}: upgrades to nothing");
+            }
+            Assert.True(broken.Count == 0, string.Join("\n", broken));
+        }
+
+        [Fact]
+        public void The_type_library_check_finds_the_registered_AxisVM_and_reports_it_missing_before()
+        {
+            AxisVMApplicationClass.Unregister();
+            Host.ResetTypeLibraryCheck();
+            Assert.True(CheckAPIVersion.ToCloseAtAPIMismatch());
+            Assert.Empty(CheckAPIVersion.apiVersions);
+
+            Host.RegisterAxisVM();
+            Assert.False(CheckAPIVersion.ToCloseAtAPIMismatch());
+            Assert.Equal(new[] { CheckAPIVersion.referenceVersionShort }, CheckAPIVersion.apiVersions);
+            Assert.StartsWith("18.", CheckAPIVersion.referenceVersionShort);
+        }
+
+        [Fact]
+        public void Custom_attributes_lay_out_draw_and_answer_a_click()
+        {
+            var doc = Host.NewDocument();
+            var section = doc.Add<GH_CS_Parametric>();
+            section.Attributes.Pivot = new PointF(100, 100);
+            section.Attributes.ExpireLayout();
+            using (var bitmap = new Bitmap(400, 400))
+            using (var graphics = Graphics.FromImage(bitmap))
+            {
+                Host.Canvas.Render(graphics);
+                var attributes = (Attributes_Custom)section.Attributes;
+                var button = (Rectangle)typeof(Attributes_Custom).GetProperty("ImageButtonBounds", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(attributes);
+                Assert.True(attributes.Bounds.Contains(button), "the image button lies outside the component");
+                var before = attributes.ImageButtonText;
+                var height = attributes.Bounds.Height;
+
+                var center = new PointF(button.X + button.Width / 2f, button.Y + button.Height / 2f);
+                var response = Host.Canvas.RespondToMouseDown(new GH_CanvasMouseEvent(Point.Round(center), center, MouseButtons.Left, 1));
+                Assert.Equal(GH_ObjectResponse.Handled, response);
+                Assert.NotEqual(before, attributes.ImageButtonText);
+                attributes.ExpireLayout();
+                Host.Canvas.Render(graphics);
+                Assert.NotEqual(height, attributes.Bounds.Height);
+            }
+        }
+
+        [Fact]
+        public void A_context_menu_item_puts_a_value_list_beside_the_input_and_wires_it()
+        {
+            var doc = Host.NewDocument();
+            var settings = doc.Add<GH_AxisSettings>();
+            settings.Attributes.PerformLayout();
+            settings.Attributes.Selected = true;
+            var menu = new ToolStripDropDownMenu();
+            settings.AppendAdditionalMenuItems(menu);
+            var item = menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Create list of National design codes");
+
+            item.PerformClick();
+
+            var list = doc.Objects.OfType<GH_ENUM_NationalDesignCode_ValueList>().Single();
+            Assert.Same(list, settings.Params.Input[3].Sources.Single());
+            list.Attributes.PerformLayout();
+            Assert.True(list.Attributes.Bounds.Right < settings.Params.Input[3].Attributes.Bounds.Left);
+        }
+
+        [Fact]
+        public void A_preview_computes_the_clipping_box_of_what_it_draws()
+        {
+            var doc = Host.NewDocument();
+            var line = doc.Add<GH_AxLine>();
+            line.Set(0, new LineCurve(new Line(new Point3d(-1, 2, 0), new Point3d(5, 2, 3))));
+            doc.WireList(new GH_ENUM_LineType_ValueList(), line, 3, "LT_SIMPLELINE");
+            doc.Solve();
+            var box = line.ClippingBox;
+            Assert.True(box.IsValid, $"empty clipping box; {line.Out(0).Count} lines put out; {string.Join("; ", line.Problems())}");
+            Assert.True(box.Contains(new Point3d(-1, 2, 0)) && box.Contains(new Point3d(5, 2, 3)), $"box {box.Min} - {box.Max}");
+            Assert.True(box.Diagonal.Length < 10, $"box {box.Min} - {box.Max} is larger than the line");
+        }
+    }
+}

@@ -1,0 +1,612 @@
+// 1. Elements: releases, spring characteristics, CLT panels, cross-sections, diaphragm, domains and
+// their thickness and eccentricity, edge hinges and gaps; inputs set or wired as a user would.
+using System.Collections.Generic;
+using System.Linq;
+using AxisVM;
+using Grasshopper.Kernel;
+using Rhino.Geometry;
+using Xunit;
+
+namespace GrassHopperToAxisVM.Tests
+{
+    public class ElementsTests
+    {
+        static readonly Polyline Square = new Polyline(new[] { new Point3d(0, 0, 0), new Point3d(4, 0, 0), new Point3d(4, 3, 0), new Point3d(0, 3, 0), new Point3d(0, 0, 0) });
+
+        static Material Concrete => new Material("Eurocode", "C25/30");
+
+        static List<string> Errors(IGH_ActiveObject c) => c.RuntimeMessages(GH_RuntimeMessageLevel.Error).ToList();
+
+        /// <summary>Puts the component on the canvas and lays it out, as the canvas does when it draws it.</summary>
+        static T Placed<T>(GH_Document doc) where T : IGH_Component, new()
+        {
+            var c = doc.Add<T>();
+            c.Attributes.PerformLayout();
+            return c;
+        }
+
+        /// <summary>A parametric I section: h, b, tw, tf.</summary>
+        static GH_CS_Parametric ISection(GH_Document doc, string name, params double[] dims)
+        {
+            var cs = Placed<GH_CS_Parametric>(doc);
+            cs.Set(0, name);
+            for (int i = 0; i < dims.Length; i++) cs.Set(i + 1, dims[i]);
+            cs.ExpireSolution(false);
+            return cs;
+        }
+
+        // ---- releases and spring characteristics ----
+
+        [Fact]
+        public void Beam_end_release_goes_to_its_DOF_in_Beam_End_Releases()
+        {
+            var doc = Host.NewDocument();
+            var hinge = doc.Add<GH_AxRelease>();
+            doc.WireList(new GH_ENUM_ReleaseType_ValueList(), hinge, 0, "ERT_HINGED");
+            var releases = doc.Add<GH_AxReleases>();
+            hinge.Wire(0, releases, 4);
+            doc.Solve();
+
+            Assert.Equal(EReleaseType.ERT_HINGED, hinge.Value<Structs.AxRelease>().release.t);
+            var rs = releases.Value<Structs.AxReleases>();
+            Assert.Equal(EReleaseType.ERT_HINGED, rs.yy.release.t);
+            Assert.All(new[] { rs.x, rs.y, rs.z, rs.xx, rs.zz, rs.ew }, r => Assert.Equal(Structs.AxRelease.Default.release.t, r.release.t));
+            Assert.Empty(releases.Problems());
+        }
+
+        [Fact]
+        public void Linear_spring_characteristic_makes_a_semi_rigid_release()
+        {
+            var doc = Host.NewDocument();
+            var spring = doc.Add<GH_AxisSpringCharacteristics_LIN>();
+            spring.Set(0, "K1");
+            doc.WireList(new GH_ENUM_SpringParDOFType_ValueList(), spring, 1, "SpringDOFRotDeg");
+            spring.Set(2, 5000.0);
+            doc.WireList(new GH_ENUM_SpringParDampingType_ValueList(), spring, 5);
+            var release = doc.Add<GH_AxRelease>();
+            doc.WireList(new GH_ENUM_ReleaseType_ValueList(), release, 0, "ERT_SEMIRIGID");
+            spring.Wire(0, release, 1);
+            doc.Solve();
+
+            var sc = spring.Value<Structs.AxSpringCharacteristics>();
+            Assert.Equal(("K1", ESpringParDOFType.eSpringDOFRotDeg, 5000.0), (sc.name, sc.springDOFType.t, sc.k));
+            Assert.Equal(5000.0, sc.kVib);   // Kvib follows K when nothing is wired to it
+            var r = release.Value<Structs.AxRelease>();
+            Assert.Equal(EReleaseType.ERT_SEMIRIGID, r.release.t);
+            Assert.Equal("K1", r.func.name);
+        }
+
+        [Fact]
+        public void Release_needs_a_valid_type_and_a_function_only_when_semi_rigid()
+        {
+            var doc = Host.NewDocument();
+            var semi = doc.Add<GH_AxRelease>();
+            doc.WireList(new GH_ENUM_ReleaseType_ValueList(), semi, 0, "ERT_SEMIRIGID");
+            var other = doc.Add<GH_AxRelease>();
+            doc.WireList(new GH_ENUM_ReleaseType_ValueList(), other, 0, "ERT_NORELEASE");
+            doc.Solve();
+
+            Assert.Empty(semi.Out(0));
+            Assert.Contains("Define the spring characteristic or its function index for the selected release type.", Errors(semi));
+            Assert.Empty(other.Out(0));
+            Assert.Contains("Invalid release type. Select Rigid, Hinged or Semi-Rigid.", Errors(other));
+        }
+
+        [Fact]
+        public void Linear_spring_characteristic_refuses_all_zero_and_warping()
+        {
+            var doc = Host.NewDocument();
+            var zero = doc.Add<GH_AxisSpringCharacteristics_LIN>();
+            zero.Set(0, "Z");
+            doc.WireList(new GH_ENUM_SpringParDOFType_ValueList(), zero, 1, "SpringDOFTrans");
+            zero.Set(2, 0.0);
+            doc.WireList(new GH_ENUM_SpringParDampingType_ValueList(), zero, 5);
+            var warping = doc.Add<GH_AxisSpringCharacteristics_LIN>();
+            warping.Set(0, "W");
+            doc.WireList(new GH_ENUM_SpringParDOFType_ValueList(), warping, 1, "SpringDOFRotWarp");
+            warping.Set(2, 10.0);
+            doc.WireList(new GH_ENUM_SpringParDampingType_ValueList(), warping, 5);
+            doc.Solve();
+
+            Assert.Empty(zero.Out(0));
+            Assert.Contains("K, Kvib and Cu inputs are zero. Define at least one non-zero input.", Errors(zero));
+            Assert.Empty(warping.Out(0));
+            Assert.Contains("This component is not applicable for warping characteristics.", Errors(warping));
+        }
+
+        // ---- CLT panels ----
+
+        [Fact]
+        public void CLT_panel_from_layers_takes_an_odd_count_of_at_least_three_layers()
+        {
+            var doc = Host.NewDocument();
+            var panel = doc.Add<GH_XLAMFromLayers>();
+            panel.Set(0, "My CLT");
+            panel.Set(1, 0.04, 0.02, 0.04);
+            var even = doc.Add<GH_XLAMFromLayers>();
+            even.Set(0, "Even");
+            even.Set(1, 0.04, 0.02, 0.02, 0.04);
+            var two = doc.Add<GH_XLAMFromLayers>();
+            two.Set(0, "Two");
+            two.Set(1, 0.04, 0.04);
+            doc.Solve();
+
+            var p = panel.Value<Structs.AxXLAMPanel>();
+            Assert.Equal("My CLT", p.name);
+            Assert.Equal(new[] { 0.04, 0.02, 0.04 }, p.layerThicknesses);
+            Assert.Empty(even.Out(0));
+            Assert.Contains("Number of layers must be an odd number.", Errors(even));
+            Assert.Empty(two.Out(0));
+            Assert.Contains("At least 3 layer thickness value is required.", Errors(two));
+        }
+
+        [Fact]
+        public void CLT_panel_from_text_finds_the_panel_and_checks_its_manufacturer()
+        {
+            Host.RegisterAxisVM();
+            var doc = Host.NewDocument();
+            var first = doc.Add<GH_XLAMFromText>();
+            first.Set(1, "5(100)sTT");
+            var given = doc.Add<GH_XLAMFromText>();
+            given.Set(0, "X-Lam|Dolomiti");
+            given.Set(1, "3(60)sTT");
+            var wrong = doc.Add<GH_XLAMFromText>();
+            wrong.Set(0, "Nobody");
+            wrong.Set(1, "3(60)sTT");
+            var unknown = doc.Add<GH_XLAMFromText>();
+            unknown.Set(1, "3(60)STT");
+            doc.Solve(() => first.Out(0).Count + given.Out(0).Count == 2);
+
+            var p = first.Value<Structs.AxXLAMPanel>();
+            Assert.Equal(("KLH", "5(100)sTT"), (p.manufacturer, p.name));
+            p = given.Value<Structs.AxXLAMPanel>();
+            Assert.Equal(("X-Lam Dolomiti", "3(60)sTT"), (p.manufacturer, p.name));
+            Assert.Empty(wrong.Out(0));
+            Assert.Contains("The manufacturer does not match the CLT panel name.", Errors(wrong));
+            Assert.Empty(unknown.Out(0));
+            Assert.Contains("CLT panel name is not found in the catalog.", Errors(unknown));
+        }
+
+        [Fact]
+        public void CLT_panel_chosen_and_saved_comes_back_when_the_document_is_opened()
+        {
+            Host.RegisterAxisVM();
+            var saved = new GH_XLAMPanel { Manufacturer = "X-Lam|Dolomiti", PanelName = "3(60)sTT" };
+            var chunk = new GH_IO.Serialization.GH_Chunk("panel");
+            saved.Write(chunk);
+
+            var doc = Host.NewDocument();
+            var panel = doc.Add<GH_XLAMPanel>();
+            panel.Read(chunk);
+            doc.Solve(() => panel.Out(0).Count == 1);
+
+            var p = panel.Value<Structs.AxXLAMPanel>();
+            Assert.Equal(("X-Lam Dolomiti", "3(60)sTT"), (p.manufacturer, p.name));
+            Assert.Equal("3(60)sTT", panel.Message);
+        }
+
+        // ---- cross-sections ----
+
+        [Fact]
+        public void Parametric_cross_section_takes_the_dimensions_of_its_shape()
+        {
+            var doc = Host.NewDocument();
+            var cs = ISection(doc, "I 300", 0.3, 0.15, 0.008, 0.012);
+            doc.Solve();
+
+            Assert.Equal(new[] { "Name", "h", "b", "tw", "tf" }, cs.Params.Input.Take(5).Select(p => p.Name));
+            var section = cs.Value<Structs.CrossSection>();
+            Assert.Equal("I 300", section.csName);
+            Assert.Equal(ECrossSectionShapeEx.cssI, section.crs_param.Shape);
+            Assert.Equal(new[] { 0.3, 0.15, 0.008, 0.012 }, section.crs_param.CSParameterList.Take(4).Select(p => p.DoubleValue));
+        }
+
+        [Fact]
+        public void Deconstruct_cross_section_gives_back_the_dimensions_under_their_names()
+        {
+            var doc = Host.NewDocument();
+            var cs = ISection(doc, "I 300", 0.3, 0.15, 0.008, 0.012);
+            var parts = doc.Add<GH_AxDeconstructCS>();
+            cs.Wire(0, parts, 0);
+            doc.Solve();
+
+            Assert.Equal(new[] { "h", "b", "tw", "tf" }, parts.Params.Output.Select(p => p.Name));
+            Assert.Equal(new[] { 0.3, 0.15, 0.008, 0.012 }, Enumerable.Range(0, 4).Select(i => parts.Values<double>(i).Single()));
+            Assert.Equal("I-Shape", parts.Message);
+        }
+
+        [Fact]
+        public void Thick_polygon_cross_section_holds_its_contours_and_cannot_be_deconstructed()
+        {
+            var doc = Host.NewDocument();
+            var polygon = doc.Add<GH_CRS_D>();
+            polygon.Set(0, "Plate");
+            polygon.Set(1, new PolylineCurve(new[] { new Point3d(0, 0, 0), new Point3d(0.2, 0, 0), new Point3d(0.2, 0.1, 0), new Point3d(0, 0.1, 0), new Point3d(0, 0, 0) }));
+            doc.WireList(new GH_ENUM_CrossSectionProcess_ValueList(), polygon, 2, "ECSP_Welded");
+            var open = doc.Add<GH_CRS_D>();
+            open.Set(0, "Open");
+            open.Set(1, new PolylineCurve(new[] { new Point3d(0, 0, 0), new Point3d(0.2, 0, 0), new Point3d(0.2, 0.1, 0) }));
+            var parts = doc.Add<GH_AxDeconstructCS>();
+            polygon.Wire(0, parts, 0);
+            doc.Solve();
+
+            var drawn = polygon.Value<Structs.AxCrossSectionDrawn>();
+            Assert.Equal("Plate", drawn.name);
+            Assert.Equal(5, drawn.polylines.Single().Count);
+            Assert.Equal(ECrossSectionProcess.ECSP_Welded, drawn.prType.t);
+            Assert.Contains("Polyline must be closed.", open.RuntimeMessages(GH_RuntimeMessageLevel.Warning));
+            Assert.Contains("This component does not work for cross-sections created with the 'AXISVM Cross-Section - Thick Polygon' component.", parts.RuntimeMessages(GH_RuntimeMessageLevel.Warning));
+            Assert.Empty(parts.Out(0));
+        }
+
+        [Fact]
+        public void Cross_section_from_text_refuses_a_name_not_in_the_catalog_and_a_table_that_does_not_fit()
+        {
+            // Its found section is tested in ComponentTests; here the lookups that fail.
+            Host.RegisterAxisVM();
+            var doc = Host.NewDocument();
+            var unknown = doc.Add<GH_sec_Text>();
+            unknown.Set(2, "I 999");
+            var wrongTable = doc.Add<GH_sec_Text>();
+            wrongTable.Set(1, "NoSuchTable");
+            wrongTable.Set(2, "I 120");
+            doc.Solve(() => Errors(unknown).Concat(Errors(wrongTable)).All(e => e != "AXISVM Catalog is loading..."));
+
+            Assert.Empty(unknown.Out(0));
+            Assert.Contains("Cross-section is not found in the catalog.", Errors(unknown));
+            Assert.Contains("Table name and/or CS shape does not fit to other inputs.", Errors(wrongTable));
+        }
+
+        // ---- diaphragm, edge hinge, gap ----
+
+        static GH_AxLine Edge(GH_Document doc)
+        {
+            var line = doc.Add<GH_AxLine>();
+            line.Set(0, new LineCurve(new Line(new Point3d(0, 0, 0), new Point3d(4, 0, 0))));
+            doc.WireList(new GH_ENUM_LineType_ValueList(), line, 3, "LT_SIMPLELINE");
+            return line;
+        }
+
+        [Fact]
+        public void Diaphragm_holds_its_lines_and_takes_only_a_plate_working_plane()
+        {
+            var doc = Host.NewDocument();
+            var line = Edge(doc);
+            var diaphragm = doc.Add<GH_Diaphragm>();
+            line.Wire(0, diaphragm, 0);
+            doc.WireList(new GH_ENUM_DegreeOfFreedom_ValueList(), diaphragm, 1, "DOF_PLATEXZ");
+            var wrong = doc.Add<GH_Diaphragm>();
+            line.Wire(0, wrong, 0);
+            doc.WireList(new GH_ENUM_DegreeOfFreedom_ValueList(), wrong, 1, "eDegreeOfFreedom_LX");
+            doc.Solve();
+
+            var d = diaphragm.Value<Structs.AxDiaphragm>();
+            Assert.Equal(EDegreeOfFreedom.DOF_PLATEXZ, d.degreeOfFreedom.t);
+            Assert.Same(line.Value<Structs.AxisLine>(), d.lines);
+            Assert.Empty(wrong.Out(0));
+            Assert.Contains("Invalid working plane is selected. Choose PlateXY, PlateXZ or PlateYZ.", Errors(wrong));
+        }
+
+        [Fact]
+        public void Edge_hinge_joins_a_line_and_a_domain_with_its_stiffnesses()
+        {
+            var doc = Host.NewDocument();
+            var line = Edge(doc);
+            var domain = Domain(doc);
+            var stiffness = doc.Add<GH_XYZXXYYZZ>();
+            stiffness.Set(0, 1e7); stiffness.Set(3, 250.0);
+            var hinge = doc.Add<GH_EC>();
+            line.Wire(0, hinge, 0);
+            domain.Wire(0, hinge, 1);
+            stiffness.Wire(0, hinge, 2);
+            doc.Solve();
+
+            var eh = hinge.Value<Structs.AxEdgeConnection>();
+            Assert.Same(line.Value<Structs.AxisLine>(), eh.line);
+            Assert.Same(domain.Value<Structs.AxisDomain>(), eh.domain);
+            Assert.Equal((1e7, 250.0), (eh.stiffnesses.x, eh.stiffnesses.xx));
+        }
+
+        [Fact]
+        public void Gap_is_a_gap_line_with_its_stiffnesses_and_opening()
+        {
+            var doc = Host.NewDocument();
+            var gap = doc.Add<GH_Gap>();
+            gap.Set(0, new Line(new Point3d(0, 0, 0), new Point3d(0, 0, 0.5)));
+            doc.WireList(new GH_ENUM_MemberLocXOrientation_ValueList(), gap, 1, "MLXO_START_TO_END");
+            doc.WireList(new GH_ENUM_GapType_ValueList(), gap, 2, "EGT_GapOnly");
+            gap.Set(5, 0.002);
+            doc.Solve();
+
+            var l = gap.Value<Structs.AxisLine>();
+            Assert.Equal(ELineType.LT_GAP, l.lineType.t);
+            Assert.Equal(new Point3d(0, 0, 0.5), l.line.Single().PointAtEnd);
+            Assert.Equal((1e8, 1.0, 0.002), (l.activeStiffness, l.inactiveStiffness, l.initialOpening));
+        }
+
+        // ---- domains ----
+
+        static GH_AxDomain Domain(GH_Document doc)
+        {
+            var domain = doc.Add<GH_AxDomain>();
+            domain.Set(0, new PolylineCurve(Square));
+            doc.WireList(new GH_ENUM_SurfaceType_ValueList(), domain, 1, "ST_SHELL");
+            domain.Set(2, 0.2);
+            domain.Set(3, Concrete);
+            return domain;
+        }
+
+        [Fact]
+        public void Domain_takes_its_contour_thickness_material_and_holes()
+        {
+            var doc = Host.NewDocument();
+            var domain = Domain(doc);
+            domain.Set(5, new Circle(new Point3d(2, 1.5, 0), 0.5).ToNurbsCurve());
+            doc.Solve();
+
+            var d = domain.Value<Structs.AxisDomain>();
+            Assert.Equal(Structs.DomainType.SIMPLE, d.TYPE);
+            Assert.Equal(4, d.polyline.Count);   // the contour's four edges
+            Assert.Equal(ESurfaceType.ST_SHELL, d.surfaceType.t);
+            Assert.Equal(0.2, d.thickness.thicknesses.x);
+            Assert.Equal("C25/30", d.material.name);
+            Assert.Single(d.holes);
+            Assert.Empty(domain.Problems());
+        }
+
+        [Fact]
+        public void Domain_refuses_an_open_contour_and_a_hole_outside_it()
+        {
+            var doc = Host.NewDocument();
+            var open = Domain(doc);
+            open.Set(0, new PolylineCurve(Square.Take(4)));
+            var outside = Domain(doc);
+            outside.Set(5, new Circle(new Point3d(10, 10, 0), 0.5).ToNurbsCurve());
+            doc.Solve();
+
+            Assert.Empty(open.Out(0));
+            Assert.Contains("Polyline: input is missing / not closed.", open.RuntimeMessages(GH_RuntimeMessageLevel.Warning));
+            Assert.Empty(outside.Value<Structs.AxisDomain>().holes);
+            Assert.Contains(outside.RuntimeMessages(GH_RuntimeMessageLevel.Warning), m => m.StartsWith("Hole is out of domain contour"));
+        }
+
+        [Fact]
+        public void Domain_is_sent_to_AxisVM_with_its_edges_surface_attributes_and_material()
+        {
+            // The material is looked up in the catalog first: a domain whose material comes on a
+            // later solution is sent again (see the report).
+            Host.RegisterAxisVM();
+            var doc = Host.NewDocument();
+            var material = doc.Add<GH_mat_Text>();
+            material.Set(1, "C25/30");
+            doc.Solve(() => material.Out(0).Count == 1);
+            var domain = Domain(doc);
+            domain.Set(3);
+            material.Wire(0, domain, 3);
+            var settings = doc.Add<GH_AxisSettings>();
+            settings.Set(0, true);
+            var sender = doc.Add<GrassHopperToAxisVMComponent>();
+            settings.Wire(0, sender, 0);
+            domain.Wire(0, sender, 6);
+
+            var model = doc.Send(sender);
+
+            Assert.Equal(1, model.Domains.Count);
+            Assert.Equal(4, model.Lines.Count);
+            var attr = (RSurfaceAttr)Host.Held(model.Domains).Single().Args[1];
+            Assert.Equal((ESurfaceType.ST_SHELL, 0.2), (attr.SurfaceType, attr.Thickness));
+            Assert.Equal("C25/30", Host.Held(model.Materials)[attr.MaterialId - 1].Name);
+        }
+
+        [Fact]
+        public void Variable_thickness_needs_its_reference_points_and_feeds_a_domain()
+        {
+            var doc = Host.NewDocument();
+            var thicknesses = doc.Add<GH_XYZ>();
+            thicknesses.Set(0, 0.2); thicknesses.Set(1, 0.3);
+            var oneWay = doc.Add<GH_DomainThickness>();
+            doc.WireList(new GH_ENUM_DomainVariableThicknessType_ValueList(), oneWay, 0, "DVTT_OneWay");
+            oneWay.Set(1, new Point3d(0, 0, 0));
+            oneWay.Set(2, new Point3d(4, 0, 0));
+            thicknesses.Wire(0, oneWay, 4);
+            var domain = Domain(doc);
+            domain.Set(2);
+            oneWay.Wire(0, domain, 2);
+            var missing = doc.Add<GH_DomainThickness>();
+            doc.WireList(new GH_ENUM_DomainVariableThicknessType_ValueList(), missing, 0, "DVTT_TwoWay");
+            missing.Set(1, new Point3d(0, 0, 0));
+            missing.Set(2, new Point3d(4, 0, 0));
+            thicknesses.Wire(0, missing, 4);
+            doc.Solve();
+
+            var t = oneWay.Value<Structs.AxDomainThickness>();
+            Assert.Equal((EDomainVariableThicknessType.DVTT_OneWay, 0.2, 0.3), (t.type.t, t.thicknesses.x, t.thicknesses.y));
+            Assert.Equal((new Point3d(0, 0, 0), new Point3d(4, 0, 0)), (t.P1, t.P2));
+            Assert.Same(t, domain.Value<Structs.AxisDomain>().thickness);
+            Assert.Empty(missing.Out(0));
+            Assert.Contains("Point 3 input is required for this thickness type.", Errors(missing));
+        }
+
+        [Fact]
+        public void Domain_eccentricity_needs_its_points_for_a_varying_type_and_a_group_for_same_domains()
+        {
+            var doc = Host.NewDocument();
+            var values = doc.Add<GH_XYZ>();
+            values.Set(0, 0.05); values.Set(1, -0.05);
+            var ecc = doc.Add<GH_DomainEccentricity>();
+            doc.WireList(new GH_ENUM_DomainExcentricityType_ValueList(), ecc, 0, "DET_Unidirectional");
+            ecc.Set(1, new Point3d(0, 0, 0));
+            ecc.Set(2, new Point3d(0, 3, 0));
+            values.Wire(0, ecc, 4);
+            var noPoint = doc.Add<GH_DomainEccentricity>();
+            doc.WireList(new GH_ENUM_DomainExcentricityType_ValueList(), noPoint, 0, "DET_Unidirectional");
+            noPoint.Set(1, new Point3d(0, 0, 0));
+            values.Wire(0, noPoint, 4);
+            var noGroup = doc.Add<GH_DomainEccentricity>();
+            doc.WireList(new GH_ENUM_DomainExcentricityType_ValueList(), noGroup, 0, "DET_SameDomains");
+            doc.Solve();
+
+            var e = ecc.Value<Structs.AxDomainEccentricity>();
+            Assert.Equal((EDomainExcentricityType.DET_Unidirectional, 0.05, -0.05), (e.type.t, e.eccentricities.x, e.eccentricities.y));
+            Assert.Equal(new Point3d(0, 3, 0), e.P2);
+            Assert.Empty(noPoint.Out(0));
+            Assert.Contains("Point 2 input is required for this ecc. type.", noPoint.Problems());
+            Assert.Empty(noGroup.Out(0));
+            Assert.Contains("GroupID is required for this ecc. type.", noGroup.Problems());
+        }
+
+        [Fact]
+        public void CLT_domain_holds_its_panel_and_timber_settings()
+        {
+            var doc = Host.NewDocument();
+            var panel = doc.Add<GH_XLAMFromLayers>();
+            panel.Set(0, "My CLT");
+            panel.Set(1, 0.04, 0.02, 0.04);
+            var domain = doc.Add<GH_AxDomainXLAM>();
+            domain.Set(0, new PolylineCurve(Square));
+            doc.WireList(new GH_ENUM_SurfaceType_ValueList(), domain, 1, "ST_SHELL");
+            domain.Set(2, new Material("Eurocode", "GL24h"));
+            panel.Wire(0, domain, 5);
+            doc.WireList(new GH_ENUM_XLAMTopLayerDirection_ValueList(), domain, 6);
+            doc.WireList(new GH_ENUM_XLAMServiceClass_ValueList(), domain, 7, "EXLAMServiceClass_Class2");
+            domain.Set(9, true);
+            doc.Solve();
+
+            var d = domain.Value<Structs.AxisDomain>();
+            Assert.Equal(Structs.DomainType.XLAM, d.TYPE);
+            Assert.Equal("My CLT", d.xlamPanel.name);
+            Assert.Equal(EXLAMServiceClass.EXLAMServiceClass_Class2, d.serviceClass.t);
+            Assert.Equal((0.8, true, false), (d.k_def, d.k_sys, d.k_fin));
+            Assert.Equal("GL24h", d.material.name);
+        }
+
+        [Fact]
+        public void Composite_rib_domain_holds_its_ribs()
+        {
+            var doc = Host.NewDocument();
+            var rib = ISection(doc, "Rib", 0.3, 0.15, 0.008, 0.012);
+            var domain = doc.Add<GH_AxDomainCompositeRib>();
+            domain.Set(0, new PolylineCurve(Square));
+            doc.WireList(new GH_ENUM_SurfaceType_ValueList(), domain, 1, "ST_SHELL");
+            domain.Set(2, 0.12);
+            domain.Set(3, Concrete);
+            doc.WireList(new GH_ENUM_XYDirection_ValueList(), domain, 7, "XY_Y");
+            domain.Set(8, 1.5);
+            domain.Set(9, new Material("Eurocode", "S 235"));
+            rib.Wire(0, domain, 10);
+            doc.WireList(new GH_ENUM_DomainCompRibEccType_ValueList(), domain, 11);
+            domain.Set(13, true);
+            doc.Solve();
+
+            var d = domain.Value<Structs.AxisDomain>();
+            Assert.Equal(Structs.DomainType.COMPOSITE, d.TYPE);
+            Assert.Equal((EXYDirection.XY_Y, 1.5, true), (d.dir.t, d.d_DIST, d.actualRibs));
+            Assert.Equal(("S 235", "Rib"), (d.ribMaterial.name, d.ribCRS.csName));
+            Assert.Equal("C25/30", d.material.name);
+        }
+
+        [Fact]
+        public void Custom_stiffness_domain_holds_its_matrices_and_asks_for_those_its_element_type_needs()
+        {
+            var doc = Host.NewDocument();
+            var a = new Matrix(3, 3); a[0, 0] = 1e6;
+            var d3 = new Matrix(3, 3); d3[1, 1] = 2e3;
+            var s = new Matrix(2, 2); s[0, 0] = 5e5;
+            var plate = doc.Add<GH_AxDomainStiff>();
+            plate.Set(0, new PolylineCurve(Square));
+            doc.WireList(new GH_ENUM_SurfaceType_ValueList(), plate, 1, "ST_PLATE");
+            plate.Set(3, Concrete);
+            plate.Set(6, a); plate.Set(8, d3); plate.Set(9, s);
+            var shell = doc.Add<GH_AxDomainStiff>();
+            shell.Set(0, new PolylineCurve(Square));
+            doc.WireList(new GH_ENUM_SurfaceType_ValueList(), shell, 1, "ST_SHELL");
+            shell.Set(3, Concrete);
+            shell.Set(6, a); shell.Set(8, d3); shell.Set(9, s);
+            doc.Solve();
+
+            var d = plate.Value<Structs.AxisDomain>();
+            Assert.Equal(Structs.DomainType.CUSTOM, d.TYPE);
+            Assert.Equal((1e6, 2e3, 5e5), (d.A[0, 0], d.D[1, 1], d.S[0, 0]));
+            Assert.Empty(shell.Out(0));
+            Assert.Equal(new[] { "Matrix B input is required for this surface element type." }, Errors(shell));
+        }
+
+        [Fact]
+        public void Hollow_core_domain_holds_its_holes_and_needs_the_diameter_of_circular_ones()
+        {
+            var doc = Host.NewDocument();
+            var domain = doc.Add<GH_AxDomainHollowCore>();
+            domain.Set(0, new PolylineCurve(Square));
+            doc.WireList(new GH_ENUM_SurfaceType_ValueList(), domain, 1, "ST_PLATE");
+            domain.Set(2, 0.32);
+            domain.Set(3, Concrete);
+            doc.WireList(new GH_ENUM_XYDirection_ValueList(), domain, 7, "XYD_X");
+            domain.Set(8, 0.3);
+            doc.WireList(new GH_ENUM_HollowHoleType_ValueList(), domain, 9, "EHHTCircle");
+            domain.Set(10, 0.2);
+            var noDiameter = doc.Add<GH_AxDomainHollowCore>();
+            noDiameter.Set(0, new PolylineCurve(Square));
+            doc.WireList(new GH_ENUM_SurfaceType_ValueList(), noDiameter, 1, "ST_PLATE");
+            noDiameter.Set(3, Concrete);
+            noDiameter.Set(8, 0.3);
+            doc.WireList(new GH_ENUM_HollowHoleType_ValueList(), noDiameter, 9, "EHHTCircle");
+            doc.Solve();
+
+            var d = domain.Value<Structs.AxisDomain>();
+            Assert.Equal(Structs.DomainType.HOLLOW, d.TYPE);
+            Assert.Equal((0.32, 0.3, EHollowHoleType.EHHTCircle, 0.2), (d.thickness.thicknesses.x, d.d_DIST, d.holeType.t, d.Fi_diameter));
+            Assert.Empty(noDiameter.Out(0));
+            Assert.Contains("Fi_diameter input is required for circular hole type.", Errors(noDiameter));
+        }
+
+        [Fact]
+        public void Ribbed_domain_holds_its_ribs_in_both_directions_and_refuses_a_membrane()
+        {
+            var doc = Host.NewDocument();
+            var domain = doc.Add<GH_AxDomainRibbed>();
+            domain.Set(0, new PolylineCurve(Square));
+            doc.WireList(new GH_ENUM_SurfaceType_ValueList(), domain, 1, "ST_SHELL");
+            domain.Set(2, 0.1);
+            domain.Set(3, Concrete);
+            domain.Set(7, 0.4); domain.Set(8, 0.2); domain.Set(9, 1.2);
+            doc.WireList(new GH_ENUM_AutoEccentricityType_ValueList(), domain, 10, "LINE");
+            domain.Set(12, 0.5); domain.Set(13, 0.25); domain.Set(14, 1.5);
+            doc.WireList(new GH_ENUM_AutoEccentricityType_ValueList(), domain, 15, "LINE");
+            var membrane = doc.Add<GH_AxDomainRibbed>();
+            membrane.Set(0, new PolylineCurve(Square));
+            doc.WireList(new GH_ENUM_SurfaceType_ValueList(), membrane, 1, "ST_MEMBRANE");
+            membrane.Set(3, Concrete);
+            doc.Solve();
+
+            var d = domain.Value<Structs.AxisDomain>();
+            Assert.Equal(Structs.DomainType.RIBBED, d.TYPE);
+            Assert.Equal((0.4, 0.2, 1.2), (d.xh, d.xw, d.xd));
+            Assert.Equal((0.5, 0.25, 1.5), (d.yh, d.yw, d.yd));
+            Assert.Contains("Surface element type is invalid for this domain type.", membrane.Problems());
+        }
+
+        [Fact]
+        public void Trapezoid_domain_holds_its_deck_and_materials_and_refuses_a_membrane()
+        {
+            var doc = Host.NewDocument();
+            var domain = doc.Add<GH_AxDomainTrapezoid>();
+            domain.Set(0, new PolylineCurve(Square));
+            doc.WireList(new GH_ENUM_SurfaceType_ValueList(), domain, 1, "ST_SHELL");
+            domain.Set(2, Concrete);
+            domain.Set(3, new Material("Eurocode", "S 355"));
+            doc.WireList(new GH_ENUM_XYDirection_ValueList(), domain, 7, "XYD_X");
+            domain.Set(8, 0.16);
+            var membrane = doc.Add<GH_AxDomainTrapezoid>();
+            membrane.Set(0, new PolylineCurve(Square));
+            doc.WireList(new GH_ENUM_SurfaceType_ValueList(), membrane, 1, "ST_MembraneStress");
+            doc.Solve();
+
+            var d = domain.Value<Structs.AxisDomain>();
+            Assert.Equal(Structs.DomainType.TRAPEZOID, d.TYPE);
+            Assert.Equal(("C25/30", "S 355"), (d.infillMaterial.name, d.plateMaterial.name));
+            Assert.Equal((0.16, 0.04, 0.005, 0.2), (d.trap_h, d.trap_t, d.trap_v, d.trap_d));
+            Assert.Empty(membrane.Out(0));
+            Assert.Contains("Surface element type is invalid for this domain type.", Errors(membrane));
+        }
+    }
+}

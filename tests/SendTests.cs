@@ -1,0 +1,112 @@
+// GrasshopperToAXISVM: a small model wired as a user would, sent, and checked in the AxisVM stand-in.
+using System.Linq;
+using AxisVM;
+using Grasshopper.Kernel.Parameters;
+using Rhino.Geometry;
+using Xunit;
+
+namespace GrassHopperToAxisVM.Tests
+{
+    public class SendTests
+    {
+        /// <summary>Settings with Start on, and the sender wired to them.</summary>
+        internal static (Grasshopper.Kernel.GH_Document doc, GrassHopperToAxisVMComponent sender) Sender()
+        {
+            Host.RegisterAxisVM();
+            var doc = Host.NewDocument();
+            var settings = doc.Add<GH_AxisSettings>();
+            settings.Set(0, true);
+            var sender = doc.Add<GrassHopperToAxisVMComponent>();
+            settings.Wire(0, sender, 0);
+            return (doc, sender);
+        }
+
+        [Fact]
+        public void Sends_points_a_beam_with_material_and_section_a_support_and_a_load()
+        {
+            var (doc, sender) = Sender();
+            var points = doc.Add<GH_AxPoint>();
+            points.Set(0, new Point3d(0, 0, 0), new Point3d(6, 0, 0));
+            var material = doc.Add<GH_mat_Text>();
+            material.Set(1, "S 235");
+            var section = doc.Add<GH_sec_Text>();
+            section.Set(2, "I 120");
+            var line = doc.Add<GH_AxLine>();
+            line.Set(0, new LineCurve(new Line(new Point3d(0, 0, 0), new Point3d(6, 0, 0))));
+            material.Wire(0, line, 1);
+            section.Wire(0, line, 2);
+            doc.WireList(new GH_ENUM_LineType_ValueList(), line, 3, "LT_BEAM");
+            var stiffness = doc.Add<GH_XYZXXYYZZ>();
+            for (int i = 0; i < 6; i++) stiffness.Set(i, 1e10);
+            var support = doc.Add<GH_NS>();
+            points.Wire(0, support, 0);
+            stiffness.Wire(0, support, 1);
+            var supports = doc.Add<GH_Supports>();
+            support.Wire(0, supports, 0);
+            var force = doc.Add<GH_XYZ>();
+            force.Set(2, -10.0);
+            var load = doc.Add<GH_CLL>();
+            line.Wire(0, load, 0);
+            doc.WireList(new GH_ENUM_System_ValueList(), load, 2, "S_GLOBAL");
+            load.Set(3, 0.5);
+            force.Wire(0, load, 4);
+            var loadCase = doc.Add<GH_LC>();
+            loadCase.Set(0, "Dead");
+            doc.WireList(new GH_ENUM_LoadCaseType_ValueList(), loadCase, 1);
+            load.Wire(0, loadCase, 6);
+            points.Wire(0, sender, 1);
+            line.Wire(0, sender, 2);
+            loadCase.Wire(0, sender, 7);
+            supports.Wire(0, sender, 10);
+
+            var model = doc.Send(sender);
+            string held = Host.Describe(model) + " | errors: " + string.Join("; ", sender.Out(0));
+
+            var a = new RPoint3d(); var b = new RPoint3d();
+            model.Nodes.GetNodeCoord(1, ref a);
+            model.Nodes.GetNodeCoord(2, ref b);
+            Assert.True(model.Nodes.Count == 2 && b.x - a.x == 6, held);
+            Assert.True(model.Lines.Count == 1, held);
+            Assert.True(Host.Held(model.NodalSupports).Count == 2, held);   // the support stands on each point of the AxPoint
+            Assert.True(model.LoadCases.Count == 1 && model.LoadCases.get_Name(1) == "Dead", held);
+            Assert.True(model.LoadCases.get_LoadCount(1) == 1 && Host.Held(model.Loads).Single().Kind.Contains("Concentrated"), held);
+            Assert.True(Host.Held(model.Materials).Select(i => i.Name).SequenceEqual(new[] { "S 235" }), held);
+            Assert.True(Host.Held(model.CrossSections).Select(i => i.Name).SequenceEqual(new[] { "I 120" }), held);
+        }
+
+        [Fact]
+        public void Settings_complete_a_path_without_extension_and_refuse_a_file_that_is_not_axs()
+        {
+            var doc = Host.NewDocument();
+            var settings = doc.Add<GH_AxisSettings>();
+            settings.Set(0, true);
+            settings.Set(1, System.IO.Path.Combine(System.IO.Path.GetTempPath(), "beam"));
+            doc.Solve();
+            Assert.Equal(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "beam.axs"), settings.Value<Structs.AxisData>().filePath);
+
+            settings.Set(1, System.IO.Path.Combine(System.IO.Path.GetTempPath(), "beam.txt"));
+            settings.ExpireSolution(false);
+            doc.Solve();
+            Assert.Empty(settings.Out(0));
+            Assert.Contains("The specified file is not valid, it is not an *.axs file.", settings.RuntimeMessages(Grasshopper.Kernel.GH_RuntimeMessageLevel.Error));
+        }
+
+        [Fact]
+        public void Sends_to_the_file_given_in_the_settings_and_saves_it_there()
+        {
+            var (doc, sender) = Sender();
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "start-tests-" + System.Guid.NewGuid().ToString("N") + ".axs");
+            doc.Objects.OfType<GH_AxisSettings>().Single().Set(1, path);
+            var points = doc.Add<GH_AxPoint>();
+            points.Set(0, new Point3d(1, 2, 3));
+            points.Wire(0, sender, 1);
+
+            var model = doc.Send(sender);
+
+            Assert.Equal(1, model.Nodes.Count);
+            Assert.True(System.IO.File.Exists(path), "no file saved at " + path);
+            Assert.Equal(path, model.FileName);
+            System.IO.File.Delete(path);
+        }
+    }
+}
