@@ -54,6 +54,8 @@ namespace GrassHopperToAxisVM.Tests
             loadCase.Set(0, "Dead");
             doc.WireList(new GH_ENUM_LoadCaseType_ValueList(), loadCase, 1);
             load.Wire(0, loadCase, 6);
+            // The catalog lookups of material and section come back first, as they do before a user sends.
+            doc.Solve(() => line.Out(0).Count > 0);
             points.Wire(0, sender, 1);
             line.Wire(0, sender, 2);
             loadCase.Wire(0, sender, 7);

@@ -136,6 +136,8 @@ namespace GrassHopperToAxisVM.Tests
         /// <summary>Solves a document whose last step is the sender, and gives back the AxisVM model it filled (null if none).</summary>
         public static AxisVMModel Send(this GH_Document doc, GrassHopperToAxisVMComponent sender)
         {
+            // Wires drawn since the last solution expire the sender, as on the canvas.
+            sender.ExpireSolution(false);
             doc.Solve(() => sender.Out(0).Count + sender.Out(1).Count > 0);
             var app = sender.Out<GrassHopperToAxisVM.AxisAppData>(1)?.Value?.axApp;
             Assert.True(app != null, "The sender gave no AxisVM application back. Errors: " + string.Join("; ", sender.Out(0)) + " " + string.Join("; ", sender.Problems()));
