@@ -74,6 +74,34 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
+        public void Deconstruct_results_splits_the_nodal_displacements_into_the_case_node_ids_and_values()
+        {
+            var (doc, sender, _, control) = AnalysedBeam();
+            var get = doc.Add<GH_AxGetResults>();
+            sender.Wire(1, get, 0);
+            control.Wire(3, get, 1);
+            doc.WireList(new GH_ENUM_ResultTypeGet_ValueList(), get, 2, "NodeDisplacement");
+            var all = doc.Add(new Grasshopper.Kernel.Special.GH_Panel());
+            all.SetUserText("-1");
+            get.Params.Input[3].AddSource(all);
+            get.Set(8, true);
+            var deconstruct = doc.Add<GH_AxDeconstructResults>();
+            get.Wire(3, deconstruct, 0);
+
+            SolveUntilDone(doc, get, 1);
+
+            var headers = deconstruct.Values<string>(0);
+            Assert.True(headers.Count > 2, "headers: " + string.Join("; ", deconstruct.Problems()));
+            Assert.Equal(new[] { "ResultCase", "NodeID" }, headers.Take(2));
+            Assert.Equal(headers[1], deconstruct.Params.Output[2].Name);
+            Assert.Equal(headers[2], deconstruct.Params.Output[3].Name);
+            Assert.Contains("Dead", deconstruct.Out(1).Single().ToString());
+            Assert.Equal(new[] { 1.0, 2.0 }, deconstruct.Values<double>(2));
+            var result = get.Value<Structs.AxResultValue>(3);
+            Assert.Equal(result.axResultList.Select(r => ((Structs.AxResultDisplacementNode)r).resultValues.Values.First()), deconstruct.Values<double>(3));
+        }
+
+        [Fact]
         public void Get_results_asks_for_an_application_a_result_case_and_items()
         {
             var doc = Host.NewDocument();

@@ -632,8 +632,8 @@ namespace GrassHopperToAxisVM
       {
         if (resultValues.Count == 0) return new GH_Structure<IGH_Goo>();
 
-        // if the itemType is differnet than the storing itemType (i.e. if we want to combine all results to eg. one
-        if (itemType.t != this.itemType.t)
+        // if the itemType is the storing itemType (nodes); inside a line/member, the line/member writes the result case
+        if (itemType.t == this.itemType.t)
         {
           var parentPath = path.CullElement();
           // The result case label is written only once per parent branch, however many nodes are

@@ -73,6 +73,18 @@ namespace AxisVM.Standin
         public override int StartNode { get => Data.NodeId1; }
         public override int EndNode { get => Data.NodeId2; }
         public override string Name { get => Lines?.StdItemName(Index) ?? ""; }
+
+        /// <summary>The type set on the line (BulkSetAttr_V161), else on the member that holds it (BulkSetMembers_V161).</summary>
+        public override ELineType LineType
+        {
+            get
+            {
+                var members = Lines?.StdModel?.Members as StandinMembers;
+                object[] attr = Lines?.StdFetch("Attr_V161", new object[] { Index })
+                    ?? members?.StdFetch("Members_V161", new object[] { members.MemberOfLine(Index) });
+                return StdPick(attr, 0, default(RLineAttr_V161)).LineType;
+            }
+        }
     }
 
     /// <summary>A member of the collection: the lines it is made of.</summary>

@@ -83,7 +83,7 @@ namespace Grasshopper.Kernel
                 foreach (var p in m_inputs.Where(p => p.Access == GH_ParamAccess.item))
                     m_itemsInBranch = Math.Max(m_itemsInBranch, Branch(p).Count);
 
-                foreach (var output in m_outputs) (output as IGH_ParamWiring)?.EnsureVolatilePath(m_outPath);
+                foreach (var output in m_outputs.Where(o => o.Access != GH_ParamAccess.tree)) (output as IGH_ParamWiring)?.EnsureVolatilePath(m_outPath);
 
                 for (m_item = 0; m_item < m_itemsInBranch && !m_aborted; m_item++)
                 {
