@@ -328,7 +328,7 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         /// <summary>A beam sent to AxisVM: the sender (its output 1 is the AxisVM application) and the line component.</summary>
-        static (GH_Document doc, GrassHopperToAxisVMComponent sender, GH_AxLine line) SentBeam()
+        internal static (GH_Document doc, GrassHopperToAxisVMComponent sender, GH_AxLine line) SentBeam()
         {
             var (doc, sender) = SendTests.Sender();
             var line = doc.Add<GH_AxLine>();
@@ -540,6 +540,83 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal((0.9, true, false, true, true), (g.maxUtilization, g.optimizeFlexuralBuckling, g.optimizeLateralBuckling, g.optimizeWebShearBuckling, g.optimizeSLS));
             var l = limits.Value<Structs.AxOptParameterLimits>();
             Assert.Equal((false, 0.2, 0.6, 0.05), (l.isFixed, l.min, l.max, l.delta));
+        }
+
+        /// <summary>The analysed beam with a steel design member in parametric optimization settings of each group named, and the Cross-Section Optimization component fed by them and the Analysis Control's result case; the group "Beams" is held by AxisVM as the user defined it there.</summary>
+        static (GH_Document doc, GH_AxisCSOptimization opt, AxisVM.Standin.StandinObject groups, Structs.AxResultCase rc) Optimization(params string[] groupNames)
+        {
+            var (doc, sender, line, control) = AnalysedBeam();
+            var sd = SteelMember(doc, sender, line);
+            var general = doc.Add<GH_AxisGeneralOptimizationSettings>();
+            doc.WireList(new GH_ENUM_CSOptimizationObjective_ValueList(), general, 0);
+            general.Set(1, 0.9);
+            var opt = doc.Add<GH_AxisCSOptimization>();
+            foreach (string groupName in groupNames)
+            {
+                var settings = doc.Add<GH_AxisOptSettings_Parametric>();
+                settings.Set(0, groupName);
+                sd.Wire(3, settings, 1);
+                general.Wire(0, settings, 2);
+                settings.Wire(0, opt, 1);
+            }
+            var groups = (AxisVM.Standin.StandinObject)sender.Out<AxisAppData>(1).Value.axApp.Models[1].SteelCrossSectionOptimization;
+            groups.StdValues["GroupCount"] = 1;
+            groups.StdValues["GroupName|1"] = "Beams";
+            groups.StdValues["OptimizationType|1"] = ECrossSectionOptimizationType.POLC_CO_PARAMETER_ANALYSIS;
+            sender.Wire(1, opt, 0);
+            control.Wire(3, opt, 2);
+            opt.Set(3, true);
+            return (doc, opt, groups, control.Value<Structs.AxResultCase>(3));
+        }
+
+        [Fact]
+        public void Cross_section_optimization_puts_out_the_parametric_result_AxisVM_gives_for_the_group()
+        {
+            var (doc, opt, groups, rc) = Optimization("Beams");
+            var record = new RCSOptimizationResultsParametric { OptimizationEfficiency = 0.85, Efficiency = 0.8, M = 21.5, DeltaM = 1, h = 0.2, b = 0.1, tw = 0.006, tf = 0.009 };
+            groups.StdValues[AxisVM.Standin.StandinObject.StdKey("#ParametricShapeOptimizationResultsByLoadCaseId", new object[] { 1, rc.lcOrEnvID, 1, rc.GetAnalysisType().t })] = new object[] { record };
+
+            SolveUntilDone(doc, opt, 2);
+
+            Assert.True(opt.Values<bool>(2).Contains(true), "not done: " + string.Join("", opt.Values<string>(0)));
+            Assert.Contains("LC: 'Dead', group 'Beams' (POLC_CO_PARAMETER_ANALYSIS): optimized.", string.Join("", opt.Values<string>(0)));
+            Assert.Empty(opt.Out(1));
+            var branch = opt.Params.Output[3].VolatileData.get_Branch(new Grasshopper.Kernel.Data.GH_Path(0, 0));
+            var result = Assert.IsType<Structs.AxResultCSOpt_Par>(((AxResultValue)branch[0]).Value);
+            var values = ((Structs.AxResultLocal)result.axResultList.Single()).resultValues;
+            Assert.Equal((0.85, 0.9, 0.8, 21.5, 100.0), ((double)values[GHAxCSOptResults.opt_OptUtilization], (double)values[GHAxCSOptResults.opt_AllUtilization], (double)values[GHAxCSOptResults.opt_Utilization], (double)values[GHAxCSOptResults.opt_Mass], Convert.ToDouble(values[GHAxCSOptResults.opt_DeltaM])));
+            Assert.Equal((0.2, 0.1, 0.006, 0.009), ((double)values[GHAxCSOptResults.opt_h], (double)values[GHAxCSOptResults.opt_b], (double)values[GHAxCSOptResults.opt_tw], (double)values[GHAxCSOptResults.opt_tf]));
+        }
+
+        [Fact]
+        public void Cross_section_optimization_reports_a_group_AxisVM_lacks_or_holds_as_another_type_and_refuses_mixed_steel_and_timber()
+        {
+            var (doc, opt, groups, _) = Optimization("Columns", "Beams");
+            groups.StdValues["OptimizationType|1"] = ECrossSectionOptimizationType.POLC_CO_PREDEFINED_CROSS_SECTION;
+
+            SolveUntilDone(doc, opt, 2);
+
+            Assert.Equal(new[] { "CS Opt. parameter error: LC: 'Dead', Group 'Columns' [Par] - Optimization group is not available.\n", "CS Opt. parameter error: LC: 'Dead', Group 'Beams' [Par] - Optimization type is not 'parametric' or the group does not exist.\n" },
+                opt.Values<string>(1));
+            Assert.Contains("group 'Columns' (POLC_CO_PARAMETER_ANALYSIS): failed.", string.Join("", opt.Values<string>(0)));
+            Assert.Empty(opt.Out(3));
+
+            var td = doc.Add<GH_TD1>();
+            doc.Objects.OfType<GrassHopperToAxisVMComponent>().Single().Wire(1, td, 0);
+            doc.Objects.OfType<GH_AxLine>().Single().Wire(0, td, 1);
+            doc.Add<GH_TD_ULS_Settings>().Wire(0, td, 3);
+            doc.Add<GH_TD_SLS_Settings>().Wire(0, td, 5);
+            td.Set(6, true);
+            SolveUntilDone(doc, td, 2);
+            var timber = doc.Add<GH_AxisOptSettings_Parametric>();
+            timber.Set(0, "Purlins");
+            td.Wire(3, timber, 1);
+            doc.Objects.OfType<GH_AxisGeneralOptimizationSettings>().Single().Wire(0, timber, 2);
+            timber.Wire(0, opt, 1);
+            opt.ExpireSolution(false);
+            doc.Solve(() => opt.RuntimeMessages(GH_RuntimeMessageLevel.Warning).Count > 0, 10);
+            Assert.Contains("Design member type must be consistent (either steel or timber, same type is required for all investigated design members.", opt.RuntimeMessages(GH_RuntimeMessageLevel.Warning));
+            Assert.Empty(opt.Out(3));
         }
 
         // ---- 6. Results: the display inputs ----

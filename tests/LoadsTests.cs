@@ -778,9 +778,8 @@ namespace GrassHopperToAxisVM.Tests
 
             Assert.Equal("Mixed", model.LoadCases.get_Name(1));
             var loads = Host.Held(model.Loads);
-            // A send again (when the catalog lookups come back) adds the masses again: they belong to no load case.
             var masses = loads.Where(l => l.Kind == "AddNodalMass").Select(l => l.Args.OfType<RNodalMass>().Single()).ToList();
-            Assert.Equal(new[] { 1, 2 }, masses.Select(m => m.Node).Distinct().OrderBy(n => n));
+            Assert.Equal(new[] { 1, 2 }, masses.Select(m => m.Node).OrderBy(n => n));
             Assert.All(masses, m => Assert.Equal(30.0, m.Mz));
             Assert.Equal(new[] { "AddBeamFault", "AddBeamThermal" }, loads.Where(l => l.Kind != "AddNodalMass").Select(l => l.Kind));
             Assert.Equal(2, model.LoadCases.get_LoadCount(1));

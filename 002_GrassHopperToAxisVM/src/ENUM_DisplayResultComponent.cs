@@ -27,9 +27,9 @@ namespace GrassHopperToAxisVM
 
         public ENUM_DisplayResultComponent()
         {
-            // Unlike the sibling types, this constructor only sets the default and does not touch
-            // the table.
             this.Value = Structs.ENUM_DisplayResultComponent.Default;
+            // As in the sibling types, the first instance fills the table that CastFrom reads names from.
+            if (DictionaryForCasting.Count == 0) DictionaryForCasting = DictionariesFromEnums.FillDictionaryForCasting(typeof(AxisVM.EResultComponent));
         }
         public ENUM_DisplayResultComponent(ENUM_DisplayResultComponent z) : this()
         {

@@ -319,6 +319,7 @@ namespace GrassHopperToAxisVM
             if (axCSOptimization == null)
             {
                 AddError(null, "CS Opt.", "Cross-section optimization is unavailable in AXISVM.");
+                done = true;
                 return;
             }
             int pairCount = axResultCaseList.Count * optSettings.Count;

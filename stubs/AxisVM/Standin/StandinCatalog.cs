@@ -58,7 +58,7 @@ namespace AxisVM.Standin
             var tables = new StandinCrossSectionTables { StdOwner = this };
             int index = tables.StdAdd("Add");
             tables.StdItems[index - 1].Tag = SectionTable();
-            tables.StdSet("FileName", "I.sec", index);
+            tables.StdSet("FileName", "I", index);   // upper case and without ".sec", as the plug-in compares table file names
             tables.StdSet("PrgTableName", "I", index);
             Tables = tables;
             return tables.StdItems.Count;

@@ -52,6 +52,14 @@ namespace AxisVM.Standin
             return k;
         }
 
+        /// <summary>Deletes the selected lines, and the members made of them alone.</summary>
+        public override int DeleteSelected()
+        {
+            List<int> gone = StdDeleteSelected();
+            (StdModel?.Members as StandinMembers)?.StdItems.RemoveAll(m => m.Args?[0] is int[] lines && lines.All(gone.Contains));
+            return Math.Max(gone.Count, 1);
+        }
+
         /// <summary>For each line, the member that holds it (0 if none).</summary>
         public override int BulkGetMemberIds(Array LineIds, out Array MemberIds)
         {

@@ -110,6 +110,20 @@ namespace AxisVM.Standin
             return n;
         }
 
+        public override int BulkSelect(Array Indexes, ELongBoolean Value)
+        {
+            if (Indexes != null) foreach (object i in Indexes) set_Selected(Convert.ToInt32(i), Value);
+            return Indexes == null ? 0 : Indexes.Length;
+        }
+
+        /// <summary>Deletes the selected nodes, and the nodal masses on them.</summary>
+        public override int DeleteSelected()
+        {
+            List<int> gone = StdDeleteSelected();
+            (StdModel?.Loads as StandinObject)?.StdItems.RemoveAll(l => l.Kind == "AddNodalMass" && l.Args?[0] is RNodalMass m && gone.Contains(m.Node));
+            return Math.Max(gone.Count, 1);
+        }
+
         public override int GetConnectedLines(int Index, ref Array LineIdxList)
         {
             var lines = StdModel?.Lines as StandinLines;

@@ -194,6 +194,15 @@ namespace AxisVM.Standin
             return 1;
         }
 
+        /// <summary>Deletes the items marked Selected (set_Selected), from the highest index down, and forgets the marks; gives back their indices.</summary>
+        protected internal List<int> StdDeleteSelected()
+        {
+            var selected = Enumerable.Range(1, StdItems.Count).Where(i => StdGet<ELongBoolean>("Selected", i) != StdFalse).Reverse().ToList();
+            foreach (int i in selected) StdDelete(i);
+            foreach (string key in StdValues.Keys.Where(k => k.StartsWith("Selected|")).ToList()) StdValues.Remove(key);
+            return selected;
+        }
+
         protected internal int StdClear()
         {
             int n = StdItems.Count;
