@@ -50,8 +50,8 @@ namespace GrassHopperToAxisVM.Tests
             return (doc, sender, line, control);
         }
 
-        [Fact]
-        public void Get_results_reads_the_nodal_displacements_of_every_node_of_the_analysed_model()
+        /// <summary>Get Results on the analysed beam, asking for the displacements of all (-1) nodes; not solved yet.</summary>
+        static (GH_Document doc, GH_AxGetResults get) NodeDisplacements()
         {
             var (doc, sender, _, control) = AnalysedBeam();
             var get = doc.Add<GH_AxGetResults>();
@@ -62,6 +62,13 @@ namespace GrassHopperToAxisVM.Tests
             all.SetUserText("-1");
             get.Params.Input[3].AddSource(all);
             get.Set(8, true);
+            return (doc, get);
+        }
+
+        [Fact]
+        public void Get_results_reads_the_nodal_displacements_of_every_node_of_the_analysed_model()
+        {
+            var (doc, get) = NodeDisplacements();
 
             SolveUntilDone(doc, get, 1);
 
@@ -76,15 +83,7 @@ namespace GrassHopperToAxisVM.Tests
         [Fact]
         public void Deconstruct_results_splits_the_nodal_displacements_into_the_case_node_ids_and_values()
         {
-            var (doc, sender, _, control) = AnalysedBeam();
-            var get = doc.Add<GH_AxGetResults>();
-            sender.Wire(1, get, 0);
-            control.Wire(3, get, 1);
-            doc.WireList(new GH_ENUM_ResultTypeGet_ValueList(), get, 2, "NodeDisplacement");
-            var all = doc.Add(new Grasshopper.Kernel.Special.GH_Panel());
-            all.SetUserText("-1");
-            get.Params.Input[3].AddSource(all);
-            get.Set(8, true);
+            var (doc, get) = NodeDisplacements();
             var deconstruct = doc.Add<GH_AxDeconstructResults>();
             get.Wire(3, deconstruct, 0);
 
