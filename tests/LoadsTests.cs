@@ -702,7 +702,7 @@ namespace GrassHopperToAxisVM.Tests
             var sub = doc.Add<GH_WindLoadSubstructure>();
             sub.Set(0, "Hall");
             panel.Wire(0, sub, 1);
-            Pick(doc, new GH_ENUM_WindStructureRoofType_ValueList(), sub, 2, EWindStructureRoofType.wsrtFlat);
+            Pick(doc, new GH_ENUM_WindStructureRoofType_ValueList(), sub, 2, EWindStructureRoofType.FLAT_ROOF);
             Pick(doc, new GH_ENUM_FlatRoofEdgeType_ValueList(), sub, 3, EFlatRoofEdgeType.RES_SHARP);
             Pick(doc, new GH_ENUM_RoofInternalPressure_ValueList(), sub, 5, ERoofInternalPressure.RIP_INTERNALCOEFFICIENTS);
             WireNumber(doc, 0.2, sub, 6); WireNumber(doc, -0.3, sub, 7); WireNumber(doc, 0.2, sub, 8); WireNumber(doc, -0.3, sub, 9);
@@ -715,7 +715,7 @@ namespace GrassHopperToAxisVM.Tests
 
             Assert.True(sub.Problems().Count == 0, Problems(sub));
             var ws = sub.Value<Structs.AxWindSubstructure>();
-            Assert.Equal(("Hall", EWindStructureRoofType.wsrtFlat, ERoofInternalPressure.RIP_INTERNALCOEFFICIENTS, -0.3), (ws.name, ws.roofType.t, ws.internalPressure.t, ws.mu_cpi_blockage_Xminus));
+            Assert.Equal(("Hall", EWindStructureRoofType.FLAT_ROOF, ERoofInternalPressure.RIP_INTERNALCOEFFICIENTS, -0.3), (ws.name, ws.roofType.t, ws.internalPressure.t, ws.mu_cpi_blockage_Xminus));
             Assert.Same(panel.Value<Structs.AxLoadPanel>(), ws.loadpanelList.Single());
             var wl = wind.Value<Structs.AxWindLoad>();
             Assert.Equal((23.6, 1.0, 1.0, 3, false), (wl.v_b0, wl.c_season, wl.c_o, wl.terrainCategory_plusX, wl.separateLCsForSubstructs));

@@ -15,8 +15,6 @@ namespace AxisVM
         EAT_TimeHistory_Linear = 8,
         EAT_TimeHistory_PostBuckling = 9,
         ALL = 10,
-        atVibrationToLoad = 11,
-        atSRSS = 12,
         atLoadModel = 13,
     }
 
@@ -110,8 +108,6 @@ namespace AxisVM
         ECSS_SFB = 3,
         ICST_DLC = 4,
         ICST_WD = 5,
-        LIPCSECTYPEIDD_REVERSE_LAPPED_IDD = 6,
-        cxsSteelChannel = 7,
         TrapezoidalDuctTubeWith2CorrugatedWeb = 8,
         TrapezoidalDuctTubeWith3CorrugatedWeb = 9,
         IshapedRectJoint = 10,
@@ -151,7 +147,6 @@ namespace AxisVM
         ECSS_UShape = 44,
         ECSS_WedgedI = 45,
         ECSS_ZSection = 46,
-        cseCUSTOM = 47,
         cseUSER_DEFINED = 48,
     }
 
@@ -280,15 +275,8 @@ namespace AxisVM
 
     public enum ELargeRoofModeSIA
     {
-        LRM_NATIONAL_CLAUSE = 0,
-        LRM_NATIONAL_CLAUSE_IGNORED = 1,
         LRM_CUSTOM_MAX_SIZE = 2,
         LRM_SIZE_FORMULA = 3,
-        LR_Custom = 4,
-        LR_Model = 5,
-        ELRMS_AUTO = 6,
-        smCustomSize = 7,
-        smMaxSize3m2zk = 8,
     }
 
     public enum ELine2dType
@@ -377,29 +365,17 @@ namespace AxisVM
     public enum ELoadCaseType
     {
         PF = 0,
-        eLCTSeismic = 1,
-        LC_TYPE_SEISMIC = 2,
         LC_TYPE_VIBRATION = 3,
         LC_TYPE_DYNAMIC = 4,
         LC_TYPE_MANUAL_PRESTRESS = 5,
         LC_TYPE_FIRE = 6,
         LC_TYPE_CFD = 7,
         LC_TYPE_SELF_WEIGHT = 8,
-        LC_TYPE_INFLUENCE = 9,
         LC_TYPE_MOVING = 10,
-        LCT_IL = 11,
         lctSeismic = 12,
-        LCV_DYNAMIC = 13,
         LCV_SEISMIC_MANUAL = 14,
-        LCV_PRESTRESS_MANUAL = 15,
-        LCV_FIRE = 16,
-        LCV_CFD = 17,
-        LCV_SELF_WEIGHT = 18,
         LCV_IMPORTED = 19,
-        LC_DEAD = 20,
-        LC_USER = 21,
         lctInfluenceLine = 22,
-        LCT_INFLUENCE = 23,
     }
 
     public enum ELoadCoordinateSystem
@@ -423,7 +399,6 @@ namespace AxisVM
     public enum ELoadGroupType
     {
         LGT_LOADING_DIAGRAM_ON = 0,
-        LGT_MOVING = 1,
         LGT_COMB_ENVELOPE = 2,
         LGT_COMB_LCASE = 3,
         LGT_WIND = 4,
@@ -709,16 +684,6 @@ namespace AxisVM
         RIP_INTERNALCOEFFICIENTS = 1,
         RIP_OPENING = 2,
         RIP_UNDEFINED = 3,
-        RIP_MU_ViaInputForXandRoof = 4,
-        RIP_CPI_ViaInput = 5,
-        INDEPENDENT_FORMULA = 6,
-        CUSTOM_VALUES = 7,
-        ERIP_COMPONENT_MUNDEPENDENT = 8,
-        ERIP_TOTAL_CPIDEPENDENT = 9,
-        rfpMappedCoeffs = 10,
-        rfpDefinedCoeffs = 11,
-        RIP_MU = 12,
-        RIP_CPE = 13,
     }
 
     public enum ERoofMultiSpanDir
@@ -1053,56 +1018,16 @@ namespace AxisVM
 
     public enum EWindStructureRoofType
     {
-        wsrtFlat = 0,
-        wsrtFlatRoof = 1,
-        wsrtMonoPitchRoof = 2,
-        wsrtMonoPitchPlus = 3,
-        wsrtMonoPitchPlusVertWall = 4,
-        wsrtDualSlopeRoof = 5,
-        wsrtCylindricalExt = 6,
-        wsrtOpenStructureADF = 7,
-        wsrtMeastedRoof = 8,
-        wsrtTroughedRoof = 9,
-        wsrtScaffoldingCanopy = 10,
-        CANOPY_DUOPITCH = 11,
-        CANOPY_MONOPITCH = 12,
-        WST_CANOPY = 13,
-        WST_FREESTANDINGWALL = 14,
-        WSRT_ReversePitchRoof = 15,
-        WSRT_DuopitchRoof = 16,
-        WSRT_TripitchRoof = 17,
-        WSRT_FlatRoofSharpEdge = 18,
-        WSRT_Other = 19,
-        WSRT_UnClosedSpecialRoofs = 20,
-        WSRT_MultiSpanRoof = 21,
-        WSRT_SawtoothRoof = 22,
-        WSRT_RoofWithParapet = 23,
-        DUAL_PITCH_SHIFTED = 24,
-        DUAL_PITCH_SIMETRIC = 25,
-        FLAT_ROOF = 26,
-        MONOPITCH_NEG_SLOPE = 27,
-        CYLINDRICAL_AXIS_PARALLEL = 28,
-        CYLINDRICAL_AXIS_VERTICAL = 29,
-        FREE_STRUCTURE = 30,
-        EWSRT_MONO = 31,
-        EWSRT_DUAL = 32,
-        EWSRT_MONO_TILTED = 33,
-        EWSRT_DUAL_TILTED = 34,
-        EWSRT_ARBITRARY_SLOPING = 35,
-        EWSRT_FREESTANDING = 36,
-        EWSRT_DOUBLE_SKIN_CANOPY = 37,
-        EWSRT_WALL_BLOCKAGE = 38,
-        EWSRT_GRID = 39,
-        RT_FLAT_LOWINGEDROOF = 40,
-        RT_SINGLE = 41,
-        RT_DOUBLE = 42,
-        RT_WALLED_TOWER = 43,
-        RT_PORTAL = 44,
-        RT_FREEROOF = 45,
-        RT_FREESTANDING_WALLS_LENGTH = 46,
-        RT_OPEN_LOWINGEDROOF = 47,
-        RT_OPENROOF_WALLS = 48,
-        RT_FRAME = 49,
+        FLAT_ROOF = 0,
+        WSRT_MonoPitchRoof = 1,
+        WSRT_ReversePitchRoof = 2,
+        WSRT_DuopitchRoof = 3,
+        WSRT_TripitchRoof = 4,
+        WST_CANOPY = 5,
+        WSRT_UnClosedSpecialRoofs = 6,
+        CANOPY_MONOPITCH = 7,
+        CANOPY_DUOPITCH = 8,
+        WST_FREESTANDINGWALL = 9,
     }
 
     public enum EXLAMServiceClass

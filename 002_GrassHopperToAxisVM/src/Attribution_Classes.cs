@@ -599,7 +599,7 @@ namespace GrassHopperToAxisVM
 
                 if (owner.ParametricCS == null) return;
                 // Manage bool input depending on CS shape selected
-                if (owner.ParametricCS.Shape == ECrossSectionShapeEx.LIPCSECTYPEIDD_REVERSE_LAPPED_IDD)
+                if (owner.ParametricCS.Shape == ECrossSectionShapeEx.ECSS_T)
                 {
                     // This assumes the reversed-lapped shape always carries an IsReversed
                     // parameter. If Find returns null, the Nickname read throws.

@@ -194,7 +194,7 @@ namespace GrassHopperToAxisVM
                 // case together with its group shrinks the load case list. The loop bound
                 // therefore follows the current model rather than the count taken at the start.
                 for (int i = axLoadCases.Count, j = 1; j <= i; j++)
-                    if (axLoadCases.get_LoadCaseType(j) == AxisVM.ELoadCaseType.eLCTSeismic)
+                    if (axLoadCases.get_LoadCaseType(j) == AxisVM.ELoadCaseType.lctSeismic)
                     {
                         // Negative results are error codes and are logged. Positive results count
                         // as a deleted group.

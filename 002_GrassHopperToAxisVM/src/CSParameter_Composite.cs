@@ -345,7 +345,7 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public override double GetValueFromDatabase(AxisVMCrossSection axCS)
         {
-            if (axCS.CrossSectionShapeEx == ECrossSectionShapeEx.cxsSteelChannel)
+            if (axCS.CrossSectionShapeEx == ECrossSectionShapeEx.ECSS_TWallHaunched)
                 DoubleValue = axCS.tw2;
             else DoubleValue = axCS.tw;
             return DoubleValue;

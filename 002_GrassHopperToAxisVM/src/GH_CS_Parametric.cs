@@ -101,7 +101,8 @@ namespace GrassHopperToAxisVM
             ECrossSectionShapeEx.CylinderEx.ToString(),
             ECrossSectionShapeEx.TrapezisheetOpen.ToString(),
             ECrossSectionShapeEx.TrapezisheetClosed.ToString(),
-            ECrossSectionShapeEx.TrapezisheetOpenClosed.ToString()
+            ECrossSectionShapeEx.TrapezisheetOpenClosed.ToString(),
+            ECrossSectionShapeEx.cseUSER_DEFINED.ToString()
             };
 
             int itemIndex = 0;
@@ -109,11 +110,11 @@ namespace GrassHopperToAxisVM
             {
                 if (!excludedItems.Contains(name))
                 {
-                    // The first four characters of the enum name are left out of the menu text,
-                    // and the full enum name is kept as the item Name so the click handler can
-                    // parse it back.
+                    // The prefix of the enum name ("css", "ECSS_", "ICST_") is left out of the
+                    // menu text, and the full enum name is kept as the item Name so the click
+                    // handler can parse it back.
                     ToolStripMenuItem menuItem = new ToolStripMenuItem(
-                        CamelCaseStringTools.GetWordWithoutPrefix(name),
+                        name.StartsWith("ECSS_") || name.StartsWith("ICST_") ? name.Substring(5) : CamelCaseStringTools.GetWordWithoutPrefix(name),
                         null,
                         MenuItemClickedEventHandler,
                         name);

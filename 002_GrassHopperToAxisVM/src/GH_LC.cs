@@ -245,7 +245,7 @@ namespace GrassHopperToAxisVM
             {
                 // The listed types produce a warning only. WarningFlag is not set, so the load
                 // case is still built with the rejected type.
-                List<AxisVM.ELoadCaseType> NotAcceptedLCTypes = new List<AxisVM.ELoadCaseType>()   {   ELoadCaseType.LC_TYPE_SEISMIC,
+                List<AxisVM.ELoadCaseType> NotAcceptedLCTypes = new List<AxisVM.ELoadCaseType>()   {   ELoadCaseType.lctSeismic,
                                                                                                         ELoadCaseType.LC_TYPE_VIBRATION,
                                                                                                         ELoadCaseType.LC_TYPE_DYNAMIC,
                                                                                                         ELoadCaseType.LC_TYPE_MANUAL_PRESTRESS,
@@ -558,7 +558,7 @@ namespace GrassHopperToAxisVM
                     WarningFlag = true;
                 }
 
-                if (AxInfluenceLine != null && loadCaseType != ELoadCaseType.LC_TYPE_INFLUENCE)
+                if (AxInfluenceLine != null && loadCaseType != ELoadCaseType.lctInfluenceLine)
                 {
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, $"Influence line loads can be applied if load case type is set to InfluenceLine.");
                     WarningFlag = true;
@@ -566,7 +566,7 @@ namespace GrassHopperToAxisVM
                 // The test is loadcount > 1 because the influence line itself counts as one. For
                 // example, one influence line plus two nodal loads gives 3 and triggers the
                 // warning.
-                if (loadCaseType == ELoadCaseType.LC_TYPE_INFLUENCE
+                if (loadCaseType == ELoadCaseType.lctInfluenceLine
                          && AxInfluenceLine != null
                          && AxInfluenceLine.Value != null
                          && loadcount > 1)

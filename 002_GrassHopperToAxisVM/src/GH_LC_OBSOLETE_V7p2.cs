@@ -172,12 +172,12 @@ namespace GrassHopperToAxisVM
             // type.
             var invalidLCTypesFromInput = new List<AxisVM.ELoadCaseType>()
             {
-                AxisVM.ELoadCaseType.LCV_DYNAMIC,
+                AxisVM.ELoadCaseType.LC_TYPE_DYNAMIC,
                 AxisVM.ELoadCaseType.LCV_SEISMIC_MANUAL,
-                AxisVM.ELoadCaseType.LCV_PRESTRESS_MANUAL,
-                AxisVM.ELoadCaseType.LCV_FIRE,
-                AxisVM.ELoadCaseType.LCV_CFD,
-                AxisVM.ELoadCaseType.LCV_SELF_WEIGHT,
+                AxisVM.ELoadCaseType.LC_TYPE_MANUAL_PRESTRESS,
+                AxisVM.ELoadCaseType.LC_TYPE_FIRE,
+                AxisVM.ELoadCaseType.LC_TYPE_CFD,
+                AxisVM.ELoadCaseType.LC_TYPE_SELF_WEIGHT,
                 AxisVM.ELoadCaseType.LCV_IMPORTED
             };
 
@@ -194,7 +194,7 @@ namespace GrassHopperToAxisVM
             // Moving, combination, wind and snow groups are rejected. Like the type check, this
             // only adds an error and does not stop the output.
             var invalidLGTypes = new List<AxisVM.ELoadGroupType>() {
-                AxisVM.ELoadGroupType.LGT_MOVING,
+                AxisVM.ELoadGroupType.LG_TYPE_MOVING,
                 AxisVM.ELoadGroupType.LGT_COMB_ENVELOPE,
                 AxisVM.ELoadGroupType.LGT_COMB_LCASE,
                 AxisVM.ELoadGroupType.LGT_WIND,

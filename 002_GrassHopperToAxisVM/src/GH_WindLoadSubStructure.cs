@@ -174,7 +174,7 @@ namespace GrassHopperToAxisVM
 
             // Each flag reads the wrapped enum's Value.t, so the checks and relevance rules below
             // depend on these inputs even when they are unconnected and still hold their default.
-            var isFlatRoof = roofType.Value.t == AxisVM.EWindStructureRoofType.wsrtFlat;
+            var isFlatRoof = roofType.Value.t == AxisVM.EWindStructureRoofType.FLAT_ROOF;
             var isSlopedRoof = roofType.Value.t == AxisVM.EWindStructureRoofType.CANOPY_MONOPITCH || roofType.Value.t == AxisVM.EWindStructureRoofType.CANOPY_DUOPITCH;
             var canopyOrSignBoard = roofType.Value.t == AxisVM.EWindStructureRoofType.WST_CANOPY;
             var freeStandingWall = roofType.Value.t == AxisVM.EWindStructureRoofType.WST_FREESTANDINGWALL;

@@ -81,7 +81,7 @@ namespace GrassHopperToAxisVM
                     // Counts entries with this name whose type is influence line. With two or more
                     // such entries the note is raised once and never again for this call. The
                     // check only runs for reused cases, not for newly created ones.
-                    if (!influence_exists && loadlist.Count(x => x.Value.lcName == item.Value.lcName && x.Value.lcType.t == ELoadCaseType.LCT_IL && item.Value.lcType.t == ELoadCaseType.LCT_IL) > 1)
+                    if (!influence_exists && loadlist.Count(x => x.Value.lcName == item.Value.lcName && x.Value.lcType.t == ELoadCaseType.lctInfluenceLine && item.Value.lcType.t == ELoadCaseType.lctInfluenceLine) > 1)
                     {
                         AddError(null, "", "Note: it seems that more than one influence line loads are given for load case " + item.Value.lcName + ". " +
                             "AXISVM model is going to contain only the last influence line load. Others are automatically deleted.");
@@ -1747,7 +1747,7 @@ namespace GrassHopperToAxisVM
                             if (axModel.Settings.NationalDesignCode == ENationalDesignCode.NDC_SIA_261_2003)
                             {
                                 rslpv171.LargeRoofSIA = snowl.extraParams.largeRoof_SIA ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
-                                rslpv171.LargeRoofModeSIA = snowl.extraParams.customMaxSize_SIA ? ELargeRoofModeSIA.LR_Custom : ELargeRoofModeSIA.LR_Model;
+                                rslpv171.LargeRoofModeSIA = snowl.extraParams.customMaxSize_SIA ? ELargeRoofModeSIA.LRM_CUSTOM_MAX_SIZE : ELargeRoofModeSIA.LRM_SIZE_FORMULA;
                                 rslpv171.MaxSizeSIA = snowl.extraParams.maxSize_SIA;
                             }
                         }
@@ -1847,16 +1847,16 @@ namespace GrassHopperToAxisVM
                             rws.IsRelativeElevation = substr.isRelativeElevation ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                             //set blockage, cpi or mucpi
                             if (substr.roofType.t == EWindStructureRoofType.WSRT_ReversePitchRoof ||
-                                substr.roofType.t == EWindStructureRoofType.wsrtMonoPitchRoof ||
+                                substr.roofType.t == EWindStructureRoofType.WSRT_MonoPitchRoof ||
                                 substr.roofType.t == EWindStructureRoofType.WSRT_DuopitchRoof ||
                                 substr.roofType.t == EWindStructureRoofType.WSRT_TripitchRoof ||
-                                substr.roofType.t == EWindStructureRoofType.WSRT_FlatRoofSharpEdge)
+                                substr.roofType.t == EWindStructureRoofType.FLAT_ROOF)
                             {
                                 rws.InternalPressure = substr.internalPressure.t;
                             }
 
                             //sets torsional effect and friction effects
-                            if (substr.roofType.t != EWindStructureRoofType.WSRT_Other && substr.roofType.t != EWindStructureRoofType.WSRT_UnClosedSpecialRoofs)
+                            if (substr.roofType.t != EWindStructureRoofType.WST_CANOPY && substr.roofType.t != EWindStructureRoofType.WSRT_UnClosedSpecialRoofs)
                             {
                                 rws.TorsionalEffect = substr.torsionalEffect ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 rws.FricionEffect = substr.frictionEffect.t;
@@ -1867,7 +1867,7 @@ namespace GrassHopperToAxisVM
                             if (substr.isRelativeElevation) rws.RelativeElevation = substr.relativeElevation;
 
                             //sets product-type-specific params
-                            if (substr.roofType.t == EWindStructureRoofType.WSRT_MultiSpanRoof || substr.roofType.t == EWindStructureRoofType.WSRT_SawtoothRoof)
+                            if (substr.roofType.t == EWindStructureRoofType.CANOPY_MONOPITCH || substr.roofType.t == EWindStructureRoofType.CANOPY_DUOPITCH)
                             {
                                 rws.IsMultiSpan = substr.isMultiSpan ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 if (substr.isMultiSpan)
@@ -1879,17 +1879,17 @@ namespace GrassHopperToAxisVM
                                 }
                             }
 
-                            if (substr.roofType.t == EWindStructureRoofType.WSRT_FlatRoofSharpEdge)
+                            if (substr.roofType.t == EWindStructureRoofType.FLAT_ROOF)
                             {
                                 rws.FlatRoofEdgeType = substr.flatRoofEdgeType.t;
                                 rws.FlatRoofEdgeParam = substr.flatRoofEdgeParam;
                             }
-                            if (substr.roofType.t == EWindStructureRoofType.WSRT_RoofWithParapet) rws.Solidity = substr.solidity;
+                            if (substr.roofType.t == EWindStructureRoofType.WST_FREESTANDINGWALL) rws.Solidity = substr.solidity;
 
                             //force internal pressure settings
-                            if (substr.roofType.t == EWindStructureRoofType.WSRT_MultiSpanRoof ||
-                                substr.roofType.t == EWindStructureRoofType.WSRT_SawtoothRoof ||
-                                substr.roofType.t == EWindStructureRoofType.WSRT_RoofWithParapet)
+                            if (substr.roofType.t == EWindStructureRoofType.CANOPY_MONOPITCH ||
+                                substr.roofType.t == EWindStructureRoofType.CANOPY_DUOPITCH ||
+                                substr.roofType.t == EWindStructureRoofType.WST_FREESTANDINGWALL)
                             {
                                 rws.Blockage_Xp = substr.mu_cpi_blockage_Xplus;
                                 rws.Blockage_Xm = substr.mu_cpi_blockage_Xminus;
@@ -1898,14 +1898,14 @@ namespace GrassHopperToAxisVM
                             }
                             else
                             {
-                                if (rws.InternalPressure == ERoofInternalPressure.RIP_MU_ViaInputForXandRoof)
+                                if (rws.InternalPressure == ERoofInternalPressure.RIP_OPENING)
                                 {
                                     rws.Mu_Xp = substr.mu_cpi_blockage_Xplus;
                                     rws.Mu_Xm = substr.mu_cpi_blockage_Xminus;
                                     rws.Mu_Yp = substr.mu_cpi_blockage_Yplus;
                                     rws.Mu_Ym = substr.mu_cpi_blockage_Yminus;
                                 }
-                                else if (rws.InternalPressure == ERoofInternalPressure.RIP_CPI_ViaInput)
+                                else if (rws.InternalPressure == ERoofInternalPressure.RIP_INTERNALCOEFFICIENTS)
                                 {
                                     rws.cpi_Xp = substr.mu_cpi_blockage_Xplus;
                                     rws.cpi_Xm = substr.mu_cpi_blockage_Xminus;

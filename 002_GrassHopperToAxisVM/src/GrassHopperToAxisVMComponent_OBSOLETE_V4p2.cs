@@ -1618,7 +1618,7 @@ namespace GrassHopperToAxisVM
                 }
                 if (!(i < 1 + axcloads.Count))
                 {
-                    currentloadCase = axcloads.Add(x.Value.nameID, AxisVM.ELoadCaseType.LC_DEAD);
+                    currentloadCase = axcloads.Add(x.Value.nameID, AxisVM.ELoadCaseType.PF);
                 }
                 else
                 {

@@ -44,9 +44,9 @@ namespace GrassHopperToAxisVM
                     if (loadcase >= 1 + axLoadcases.Count)
                     {
                         if (axlc_.Value.axLG != null)
-                            axlc_.Value.axisid = axLoadcases.AddWithGroup(axlc_.Value.lcName, ELoadCaseType.LC_USER, axlc_.Value.axLG.axisid);
+                            axlc_.Value.axisid = axLoadcases.AddWithGroup(axlc_.Value.lcName, ELoadCaseType.PF, axlc_.Value.axLG.axisid);
                         else
-                            axlc_.Value.axisid = axLoadcases.Add(axlc_.Value.lcName, ELoadCaseType.LC_USER);
+                            axlc_.Value.axisid = axLoadcases.Add(axlc_.Value.lcName, ELoadCaseType.PF);
                     }
                     else
                     {

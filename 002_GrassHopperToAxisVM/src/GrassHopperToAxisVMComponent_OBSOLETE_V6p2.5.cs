@@ -1672,9 +1672,9 @@ namespace GrassHopperToAxisVM
                                 {
                                     // Flag.
                                     slp.LargeRoofSIA = slc.extraParams.largeRoof_SIA ? ELongBoolean.lbTrue:ELongBoolean.lbFalse;
-                                    // The custom max size switches the mode between honouring and
-                                    // ignoring the national clause.
-                                    slp.LargeRoofModeSIA = slc.extraParams.customMaxSize_SIA ? ELargeRoofModeSIA.LRM_NATIONAL_CLAUSE : ELargeRoofModeSIA.LRM_NATIONAL_CLAUSE_IGNORED;
+                                    // The custom max size switches the mode between the custom
+                                    // maximum size and the size formula.
+                                    slp.LargeRoofModeSIA = slc.extraParams.customMaxSize_SIA ? ELargeRoofModeSIA.LRM_CUSTOM_MAX_SIZE : ELargeRoofModeSIA.LRM_SIZE_FORMULA;
                                     // Size.
                                     slp.MaxSizeSIA = slc.extraParams.maxSize_SIA;
                                 }
@@ -1785,11 +1785,11 @@ namespace GrassHopperToAxisVM
                                         IsRelativeElevation = subs.isRelativeElevation ? ELongBoolean.lbTrue : ELongBoolean.lbFalse
                                     };
                                     // Internal pressure is set only for these roof types.
-                                    if (subs.roofType.t == EWindStructureRoofType.FLAT_ROOF || subs.roofType.t == EWindStructureRoofType.CANOPY_MONOPITCH || subs.roofType.t == EWindStructureRoofType.MONOPITCH_NEG_SLOPE || subs.roofType.t == EWindStructureRoofType.DUAL_PITCH_SIMETRIC || subs.roofType.t == EWindStructureRoofType.DUAL_PITCH_SHIFTED) //ERoofInternalPressure unknown (0) at canopy roofs and free structure
+                                    if (subs.roofType.t == EWindStructureRoofType.FLAT_ROOF || subs.roofType.t == EWindStructureRoofType.WSRT_MonoPitchRoof || subs.roofType.t == EWindStructureRoofType.WSRT_ReversePitchRoof || subs.roofType.t == EWindStructureRoofType.WSRT_DuopitchRoof || subs.roofType.t == EWindStructureRoofType.WSRT_TripitchRoof) //ERoofInternalPressure unknown (0) at canopy roofs and free structure
                                     { winpars.InternalPressure = subs.internalPressure.t; }
 
                                     // Torsion and friction are skipped for cylindrical types.
-                                    if (subs.roofType.t != EWindStructureRoofType.CYLINDRICAL_AXIS_VERTICAL && subs.roofType.t != EWindStructureRoofType.CYLINDRICAL_AXIS_PARALLEL)//ERoofFrictionEffect unknown (0)
+                                    if (subs.roofType.t != EWindStructureRoofType.WST_CANOPY && subs.roofType.t != EWindStructureRoofType.WSRT_UnClosedSpecialRoofs)//ERoofFrictionEffect unknown (0)
                                     {
                                         // Torsion.
                                         winpars.TorsionalEffect = subs.torsionalEffect ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
@@ -1829,12 +1829,12 @@ namespace GrassHopperToAxisVM
                                     }
 
                                     // Solidity is for free structures only.
-                                    if (subs.roofType.t == EWindStructureRoofType.FREE_STRUCTURE) winpars.Solidity = subs.solidity;//free trusswork
+                                    if (subs.roofType.t == EWindStructureRoofType.WST_FREESTANDINGWALL) winpars.Solidity = subs.solidity;//free trusswork
 
                                     // The four mu_cpi_blockage values are sent as blockage, mu or
                                     // cpi depending on the roof type and the internal pressure
                                     // mode.
-                                    if (subs.roofType.t == EWindStructureRoofType.CANOPY_MONOPITCH || subs.roofType.t == EWindStructureRoofType.CANOPY_DUOPITCH || subs.roofType.t == EWindStructureRoofType.FREE_STRUCTURE)
+                                    if (subs.roofType.t == EWindStructureRoofType.CANOPY_MONOPITCH || subs.roofType.t == EWindStructureRoofType.CANOPY_DUOPITCH || subs.roofType.t == EWindStructureRoofType.WST_FREESTANDINGWALL)
                                     {
                                         // +X.
                                         winpars.Blockage_Xp = subs.mu_cpi_blockage_Xplus;
@@ -1845,7 +1845,7 @@ namespace GrassHopperToAxisVM
                                         // -Y.
                                         winpars.Blockage_Ym = subs.mu_cpi_blockage_Yminus;
                                     }
-                                    else if (winpars.InternalPressure == ERoofInternalPressure.INDEPENDENT_FORMULA)
+                                    else if (winpars.InternalPressure == ERoofInternalPressure.RIP_OPENING)
                                     {
                                         // Formula mode uses them as mu.
                                         winpars.Mu_Xp = subs.mu_cpi_blockage_Xplus;
@@ -1856,7 +1856,7 @@ namespace GrassHopperToAxisVM
                                         // -Y.
                                         winpars.Mu_Ym = subs.mu_cpi_blockage_Yminus;
                                     }
-                                    else if (winpars.InternalPressure == ERoofInternalPressure.CUSTOM_VALUES)
+                                    else if (winpars.InternalPressure == ERoofInternalPressure.RIP_INTERNALCOEFFICIENTS)
                                     {
                                         // Custom mode uses them as cpi.
                                         winpars.cpi_Xp = subs.mu_cpi_blockage_Xplus;

@@ -1496,7 +1496,7 @@ namespace GrassHopperToAxisVM
                         if (axModel.Settings.NationalDesignCode == ENationalDesignCode.NDC_SIA_261_2003)
                         {
                             sArgs.LargeRoofSIA = (axs.extraParams.largeRoof_SIA ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
-                            sArgs.LargeRoofModeSIA = (axs.extraParams.customMaxSize_SIA ? ELargeRoofModeSIA.LR_Custom : ELargeRoofModeSIA.ELRMS_AUTO);
+                            sArgs.LargeRoofModeSIA = (axs.extraParams.customMaxSize_SIA ? ELargeRoofModeSIA.LRM_CUSTOM_MAX_SIZE : ELargeRoofModeSIA.LRM_SIZE_FORMULA);
                             sArgs.MaxSizeSIA = axs.extraParams.maxSize_SIA;
                         }
                     }
@@ -1605,17 +1605,17 @@ namespace GrassHopperToAxisVM
 
                         // Internal pressure applies only to these roof types. For the others it
                         // keeps its default value.
-                        if (axwsubstruct.roofType.t == EWindStructureRoofType.wsrtFlat ||
-                            axwsubstruct.roofType.t == EWindStructureRoofType.EWSRT_MONO ||
-                            axwsubstruct.roofType.t == EWindStructureRoofType.EWSRT_DUAL ||
-                            axwsubstruct.roofType.t == EWindStructureRoofType.EWSRT_MONO_TILTED ||
-                            axwsubstruct.roofType.t == EWindStructureRoofType.EWSRT_DUAL_TILTED)
+                        if (axwsubstruct.roofType.t == EWindStructureRoofType.FLAT_ROOF ||
+                            axwsubstruct.roofType.t == EWindStructureRoofType.WSRT_MonoPitchRoof ||
+                            axwsubstruct.roofType.t == EWindStructureRoofType.WSRT_DuopitchRoof ||
+                            axwsubstruct.roofType.t == EWindStructureRoofType.WSRT_ReversePitchRoof ||
+                            axwsubstruct.roofType.t == EWindStructureRoofType.WSRT_TripitchRoof)
                         {
                             axsargs.InternalPressure = axwsubstruct.internalPressure.t;
                         }
 
-                        if (axwsubstruct.roofType.t != EWindStructureRoofType.EWSRT_ARBITRARY_SLOPING &&
-                            axwsubstruct.roofType.t != EWindStructureRoofType.EWSRT_FREESTANDING)
+                        if (axwsubstruct.roofType.t != EWindStructureRoofType.WST_CANOPY &&
+                            axwsubstruct.roofType.t != EWindStructureRoofType.WSRT_UnClosedSpecialRoofs)
                         {
                             axsargs.TorsionalEffect = (axwsubstruct.torsionalEffect ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
                             axsargs.FricionEffect = axwsubstruct.frictionEffect.t;
@@ -1625,8 +1625,8 @@ namespace GrassHopperToAxisVM
                         if (axwsubstruct.isRelativeElevation)
                             axsargs.RelativeElevation = axwsubstruct.relativeElevation;
 
-                        if (axwsubstruct.roofType.t == EWindStructureRoofType.EWSRT_DOUBLE_SKIN_CANOPY ||
-                            axwsubstruct.roofType.t == EWindStructureRoofType.EWSRT_WALL_BLOCKAGE)
+                        if (axwsubstruct.roofType.t == EWindStructureRoofType.CANOPY_MONOPITCH ||
+                            axwsubstruct.roofType.t == EWindStructureRoofType.CANOPY_DUOPITCH)
                         {
                             axsargs.IsMultiSpan = axwsubstruct.isMultiSpan ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                             if (axwsubstruct.isMultiSpan)
@@ -1635,35 +1635,35 @@ namespace GrassHopperToAxisVM
                                 axsargs.MultiSpanDir = axwsubstruct.xyDirection.t == EXYDirection.XYD_X ? ERoofMultiSpanDir.rmdX : ERoofMultiSpanDir.rmdY;
                             }
                         }
-                        if (axwsubstruct.roofType.t == EWindStructureRoofType.wsrtFlat)
+                        if (axwsubstruct.roofType.t == EWindStructureRoofType.FLAT_ROOF)
                         {
                             axsargs.FlatRoofEdgeType = axwsubstruct.flatRoofEdgeType.t;
                             axsargs.FlatRoofEdgeParam = axwsubstruct.flatRoofEdgeParam;
                         }
 
 
-                        if (axwsubstruct.roofType.t == EWindStructureRoofType.EWSRT_GRID)
+                        if (axwsubstruct.roofType.t == EWindStructureRoofType.WST_FREESTANDINGWALL)
                             axsargs.Solidity = axwsubstruct.solidity;
 
                         // The same four input values are used as blockage, mu or cpi, depending on
                         // the roof type and the internal pressure mode.
-                        if (axwsubstruct.roofType.t == EWindStructureRoofType.EWSRT_DOUBLE_SKIN_CANOPY ||
-                            axwsubstruct.roofType.t == EWindStructureRoofType.EWSRT_WALL_BLOCKAGE ||
-                            axwsubstruct.roofType.t == EWindStructureRoofType.EWSRT_GRID)
+                        if (axwsubstruct.roofType.t == EWindStructureRoofType.CANOPY_MONOPITCH ||
+                            axwsubstruct.roofType.t == EWindStructureRoofType.CANOPY_DUOPITCH ||
+                            axwsubstruct.roofType.t == EWindStructureRoofType.WST_FREESTANDINGWALL)
                         {
                             axsargs.Blockage_Xp = axwsubstruct.mu_cpi_blockage_Xplus;
                             axsargs.Blockage_Xm = axwsubstruct.mu_cpi_blockage_Xminus;
                             axsargs.Blockage_Yp = axwsubstruct.mu_cpi_blockage_Yplus;
                             axsargs.Blockage_Ym = axwsubstruct.mu_cpi_blockage_Yminus;
                         }
-                        else if (axsargs.InternalPressure == ERoofInternalPressure.ERIP_COMPONENT_MUNDEPENDENT)
+                        else if (axsargs.InternalPressure == ERoofInternalPressure.RIP_OPENING)
                         {
                             axsargs.Mu_Xp = axwsubstruct.mu_cpi_blockage_Xplus;
                             axsargs.Mu_Xm = axwsubstruct.mu_cpi_blockage_Xminus;
                             axsargs.Mu_Yp = axwsubstruct.mu_cpi_blockage_Yplus;
                             axsargs.Mu_Ym = axwsubstruct.mu_cpi_blockage_Yminus;
                         }
-                        else if (axsargs.InternalPressure == ERoofInternalPressure.ERIP_TOTAL_CPIDEPENDENT)
+                        else if (axsargs.InternalPressure == ERoofInternalPressure.RIP_INTERNALCOEFFICIENTS)
                         {
                             axsargs.cpi_Xp = axwsubstruct.mu_cpi_blockage_Xplus;
                             axsargs.cpi_Xm = axwsubstruct.mu_cpi_blockage_Xminus;

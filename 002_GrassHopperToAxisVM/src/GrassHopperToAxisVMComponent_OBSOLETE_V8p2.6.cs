@@ -2104,7 +2104,7 @@ namespace GrassHopperToAxisVM
                             if (axModel.Settings.NationalDesignCode == ENationalDesignCode.NDC_SIA_261_2003)
                             {
                                 exampleSnowParams.LargeRoofSIA = sl.extraParams.largeRoof_SIA ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
-                                exampleSnowParams.LargeRoofModeSIA = sl.extraParams.customMaxSize_SIA ? ELargeRoofModeSIA.smCustomSize : ELargeRoofModeSIA.smMaxSize3m2zk;
+                                exampleSnowParams.LargeRoofModeSIA = sl.extraParams.customMaxSize_SIA ? ELargeRoofModeSIA.LRM_CUSTOM_MAX_SIZE : ELargeRoofModeSIA.LRM_SIZE_FORMULA;
                                 exampleSnowParams.MaxSizeSIA = sl.extraParams.maxSize_SIA;
                             }
                         }
@@ -2216,11 +2216,11 @@ namespace GrassHopperToAxisVM
                             };
 
                             // this Internal Pressure type applies only to signle sided and dual sided roofs in general (but not sawtooth and some other ones)
-                            if (tleStruct.roofType.t == EWindStructureRoofType.wsrtFlatRoof ||
-                                tleStruct.roofType.t == EWindStructureRoofType.wsrtMonoPitchRoof ||
-                                tleStruct.roofType.t == EWindStructureRoofType.wsrtMonoPitchPlus ||
-                                tleStruct.roofType.t == EWindStructureRoofType.wsrtMonoPitchPlusVertWall ||
-                                tleStruct.roofType.t == EWindStructureRoofType.wsrtDualSlopeRoof)
+                            if (tleStruct.roofType.t == EWindStructureRoofType.FLAT_ROOF ||
+                                tleStruct.roofType.t == EWindStructureRoofType.WSRT_MonoPitchRoof ||
+                                tleStruct.roofType.t == EWindStructureRoofType.WSRT_ReversePitchRoof ||
+                                tleStruct.roofType.t == EWindStructureRoofType.WSRT_TripitchRoof ||
+                                tleStruct.roofType.t == EWindStructureRoofType.WSRT_DuopitchRoof)
                             {
                                 // Internal pressure applies only to these roof types. For the
                                 // others it keeps its default, which also decides the coefficient
@@ -2229,7 +2229,7 @@ namespace GrassHopperToAxisVM
                             }
 
                             //torsion, coefficents for closed structure types have dedicated parameters
-                            if (tleStruct.roofType.t != EWindStructureRoofType.wsrtOpenStructureADF && tleStruct.roofType.t != EWindStructureRoofType.wsrtCylindricalExt)
+                            if (tleStruct.roofType.t != EWindStructureRoofType.WST_CANOPY && tleStruct.roofType.t != EWindStructureRoofType.WSRT_UnClosedSpecialRoofs)
                             {
                                 tleStructParams.TorsionalEffect = tleStruct.torsionalEffect ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
 
@@ -2242,7 +2242,7 @@ namespace GrassHopperToAxisVM
                             if (tleStruct.isRelativeElevation)
                                 tleStructParams.RelativeElevation = tleStruct.relativeElevation;
 
-                            if (tleStruct.roofType.t == EWindStructureRoofType.wsrtMeastedRoof || tleStruct.roofType.t == EWindStructureRoofType.wsrtTroughedRoof)
+                            if (tleStruct.roofType.t == EWindStructureRoofType.CANOPY_MONOPITCH || tleStruct.roofType.t == EWindStructureRoofType.CANOPY_DUOPITCH)
                             {
                                 tleStructParams.IsMultiSpan = tleStruct.isMultiSpan ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 if (tleStruct.isMultiSpan)
@@ -2255,19 +2255,19 @@ namespace GrassHopperToAxisVM
                                 }
                             }
 
-                            if (tleStruct.roofType.t == EWindStructureRoofType.wsrtFlatRoof)
+                            if (tleStruct.roofType.t == EWindStructureRoofType.FLAT_ROOF)
                             {
                                 tleStructParams.FlatRoofEdgeType = tleStruct.flatRoofEdgeType.t;
                                 tleStructParams.FlatRoofEdgeParam = tleStruct.flatRoofEdgeParam;
                             }
 
-                            if (tleStruct.roofType.t == EWindStructureRoofType.wsrtScaffoldingCanopy)
+                            if (tleStruct.roofType.t == EWindStructureRoofType.WST_FREESTANDINGWALL)
                                 tleStructParams.Solidity = tleStruct.solidity;
 
                             // The four mu/cpi/blockage inputs are read by roof type and internal
                             // pressure: blockage for these roofs, otherwise mu or cpi.
-                            if (tleStruct.roofType.t == EWindStructureRoofType.wsrtMeastedRoof || tleStruct.roofType.t == EWindStructureRoofType.wsrtTroughedRoof ||
-                                tleStruct.roofType.t == EWindStructureRoofType.wsrtScaffoldingCanopy)
+                            if (tleStruct.roofType.t == EWindStructureRoofType.CANOPY_MONOPITCH || tleStruct.roofType.t == EWindStructureRoofType.CANOPY_DUOPITCH ||
+                                tleStruct.roofType.t == EWindStructureRoofType.WST_FREESTANDINGWALL)
                             {
                                 tleStructParams.Blockage_Xp = tleStruct.mu_cpi_blockage_Xplus;
                                 tleStructParams.Blockage_Xm = tleStruct.mu_cpi_blockage_Xminus;
@@ -2275,14 +2275,14 @@ namespace GrassHopperToAxisVM
                                 tleStructParams.Blockage_Ym = tleStruct.mu_cpi_blockage_Yminus;
                             }
                             //more => the approach for the rest of the roof types:
-                            else if (tleStructParams.InternalPressure == ERoofInternalPressure.rfpMappedCoeffs)
+                            else if (tleStructParams.InternalPressure == ERoofInternalPressure.RIP_OPENING)
                             {
                                 tleStructParams.Mu_Xp = tleStruct.mu_cpi_blockage_Xplus;
                                 tleStructParams.Mu_Xm = tleStruct.mu_cpi_blockage_Xminus;
                                 tleStructParams.Mu_Yp = tleStruct.mu_cpi_blockage_Yplus;
                                 tleStructParams.Mu_Ym = tleStruct.mu_cpi_blockage_Yminus;
                             }
-                            else if (tleStructParams.InternalPressure == ERoofInternalPressure.rfpDefinedCoeffs)
+                            else if (tleStructParams.InternalPressure == ERoofInternalPressure.RIP_INTERNALCOEFFICIENTS)
                             {
                                 tleStructParams.cpi_Xp = tleStruct.mu_cpi_blockage_Xplus;
                                 tleStructParams.cpi_Xm = tleStruct.mu_cpi_blockage_Xminus;

@@ -72,7 +72,7 @@ namespace GrassHopperToAxisVM
                     // however many names repeat. Because this check sits in the reuse branch, the
                     // first entry with a given name creates the case, and a later entry with the
                     // same name gets here.
-                    if (!firstInfLineWarningGiven && loadlist.Count(x => x.Value.lcName == loadCase.Value.lcName && x.Value.lcType.t == ELoadCaseType.LCT_INFLUENCE && loadCase.Value.lcType.t == ELoadCaseType.LCT_INFLUENCE) > 1)
+                    if (!firstInfLineWarningGiven && loadlist.Count(x => x.Value.lcName == loadCase.Value.lcName && x.Value.lcType.t == ELoadCaseType.lctInfluenceLine && loadCase.Value.lcType.t == ELoadCaseType.lctInfluenceLine) > 1)
                     {
                         AddError(null, "", $"Note: it seems that more than one influence line loads are given for load case {loadCase.Value.lcName}. AXISVM model is going to contain only the last influence line load. Others are automatically deleted.");
                         firstInfLineWarningGiven = true;
@@ -2142,18 +2142,18 @@ namespace GrassHopperToAxisVM
                             // Internal pressure is set only for these roof types. For the others
                             // it keeps the record's default, and that value decides the Mu/cpi
                             // choice further down.
-                            if (WS_i.roofType.t == EWindStructureRoofType.RT_FLAT_LOWINGEDROOF
-                                || WS_i.roofType.t == EWindStructureRoofType.RT_SINGLE
-                                || WS_i.roofType.t == EWindStructureRoofType.RT_DOUBLE
-                                || WS_i.roofType.t == EWindStructureRoofType.RT_WALLED_TOWER
-                                || WS_i.roofType.t == EWindStructureRoofType.RT_PORTAL)
+                            if (WS_i.roofType.t == EWindStructureRoofType.FLAT_ROOF
+                                || WS_i.roofType.t == EWindStructureRoofType.WSRT_MonoPitchRoof
+                                || WS_i.roofType.t == EWindStructureRoofType.WSRT_DuopitchRoof
+                                || WS_i.roofType.t == EWindStructureRoofType.WSRT_ReversePitchRoof
+                                || WS_i.roofType.t == EWindStructureRoofType.WSRT_TripitchRoof)
                             {
                                 windSubstPars.InternalPressure = WS_i.internalPressure.t;
                             }
                             // Torsion and friction are not set for free roofs or freestanding
                             // walls. The custom friction value is used only in user-defined mode.
-                            if (WS_i.roofType.t != EWindStructureRoofType.RT_FREEROOF &&
-                                WS_i.roofType.t != EWindStructureRoofType.RT_FREESTANDING_WALLS_LENGTH)
+                            if (WS_i.roofType.t != EWindStructureRoofType.WST_CANOPY &&
+                                WS_i.roofType.t != EWindStructureRoofType.WSRT_UnClosedSpecialRoofs)
                             {
                                 windSubstPars.TorsionalEffect = WS_i.torsionalEffect ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 windSubstPars.FricionEffect = WS_i.frictionEffect.t;
@@ -2164,8 +2164,8 @@ namespace GrassHopperToAxisVM
                             {
                                 windSubstPars.RelativeElevation = WS_i.relativeElevation;
                             }
-                            if (WS_i.roofType.t == EWindStructureRoofType.RT_OPEN_LOWINGEDROOF ||
-                                WS_i.roofType.t == EWindStructureRoofType.RT_OPENROOF_WALLS)
+                            if (WS_i.roofType.t == EWindStructureRoofType.CANOPY_MONOPITCH ||
+                                WS_i.roofType.t == EWindStructureRoofType.CANOPY_DUOPITCH)
                             {
                                 windSubstPars.IsMultiSpan = WS_i.isMultiSpan ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 if (WS_i.isMultiSpan)
@@ -2176,21 +2176,21 @@ namespace GrassHopperToAxisVM
                                     windSubstPars.MultiSpanDir = WS_i.xyDirection.t == EXYDirection.XYD_X ? ERoofMultiSpanDir.rmdX : ERoofMultiSpanDir.rmdY;
                                 }
                             }
-                            if (WS_i.roofType.t == EWindStructureRoofType.RT_FLAT_LOWINGEDROOF)
+                            if (WS_i.roofType.t == EWindStructureRoofType.FLAT_ROOF)
                             {
                                 windSubstPars.FlatRoofEdgeType = WS_i.flatRoofEdgeType.t;
                                 windSubstPars.FlatRoofEdgeParam = WS_i.flatRoofEdgeParam;
                             }
-                            if (WS_i.roofType.t == EWindStructureRoofType.RT_FRAME)
+                            if (WS_i.roofType.t == EWindStructureRoofType.WST_FREESTANDINGWALL)
                             {
                                 windSubstPars.Solidity = WS_i.solidity;
                             }
                             // The same four inputs are reused. They are blockage for open roofs
                             // and frames, and otherwise Mu or cpi depending on the internal
                             // pressure mode. In any other mode they are not sent.
-                            if (WS_i.roofType.t == EWindStructureRoofType.RT_OPEN_LOWINGEDROOF ||
-                                WS_i.roofType.t == EWindStructureRoofType.RT_OPENROOF_WALLS ||
-                                WS_i.roofType.t == EWindStructureRoofType.RT_FRAME)
+                            if (WS_i.roofType.t == EWindStructureRoofType.CANOPY_MONOPITCH ||
+                                WS_i.roofType.t == EWindStructureRoofType.CANOPY_DUOPITCH ||
+                                WS_i.roofType.t == EWindStructureRoofType.WST_FREESTANDINGWALL)
                             {
                                 windSubstPars.Blockage_Xp = WS_i.mu_cpi_blockage_Xplus;
                                 windSubstPars.Blockage_Xm = WS_i.mu_cpi_blockage_Xminus;
@@ -2199,14 +2199,14 @@ namespace GrassHopperToAxisVM
                             }
                             else
                             {
-                                if (windSubstPars.InternalPressure == ERoofInternalPressure.RIP_MU)
+                                if (windSubstPars.InternalPressure == ERoofInternalPressure.RIP_OPENING)
                                 {
                                     windSubstPars.Mu_Xp = WS_i.mu_cpi_blockage_Xplus;
                                     windSubstPars.Mu_Xm = WS_i.mu_cpi_blockage_Xminus;
                                     windSubstPars.Mu_Yp = WS_i.mu_cpi_blockage_Yplus;
                                     windSubstPars.Mu_Ym = WS_i.mu_cpi_blockage_Yminus;
                                 }
-                                else if (windSubstPars.InternalPressure == ERoofInternalPressure.RIP_CPE)
+                                else if (windSubstPars.InternalPressure == ERoofInternalPressure.RIP_INTERNALCOEFFICIENTS)
                                 {
                                     windSubstPars.cpi_Xp = WS_i.mu_cpi_blockage_Xplus;
                                     windSubstPars.cpi_Xm = WS_i.mu_cpi_blockage_Xminus;

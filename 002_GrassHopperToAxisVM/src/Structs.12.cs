@@ -251,7 +251,7 @@ namespace GrassHopperToAxisVM
 
                             //VIBRATION
                             case EAnalysisType.EAT_Vibration:
-                            case EAnalysisType.atVibrationToLoad:
+                            case EAnalysisType.VIBRATION_2ND_ORDER:
                                 // Vibration results that do not convert loads to masses are also
                                 // shown with case ID 1, overriding the chosen case ID.
                                 if (isFourierAnalysis) resCaseIDForDisplay = 1;
@@ -265,7 +265,7 @@ namespace GrassHopperToAxisVM
 
                             //SRSS
                             //LM-
-                            case EAnalysisType.atSRSS:
+                            case EAnalysisType.eATSeismic:
                             // SRSS and load-model results set no display parameters, so setResult
                             // stays 0 and no error is reported.
                             case EAnalysisType.atLoadModel:

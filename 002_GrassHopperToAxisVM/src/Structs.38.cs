@@ -157,7 +157,7 @@ namespace GrassHopperToAxisVM
                     if (this.csShape.Equals("")) return -1;
                     if (!this.sendAsParametric)
                     {
-                        ECrossSectionShapeEx shape = ECrossSectionShapeEx.cseCUSTOM;
+                        ECrossSectionShapeEx shape = ECrossSectionShapeEx.cseUSER_DEFINED;
                         try
                         {
                             shape = (ECrossSectionShapeEx)Enum.Parse(typeof(ECrossSectionShapeEx), this.csShape);

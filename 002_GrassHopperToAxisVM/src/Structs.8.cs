@@ -1156,7 +1156,7 @@ namespace GrassHopperToAxisVM
         {
             public AxisVM.EWindStructureRoofType t;
 
-            public ENUM_WindStructureRoofType(int t = (int)AxisVM.EWindStructureRoofType.wsrtFlat)
+            public ENUM_WindStructureRoofType(int t = (int)AxisVM.EWindStructureRoofType.FLAT_ROOF)
             {
                 this.t = (AxisVM.EWindStructureRoofType)t;
             }
@@ -1164,7 +1164,7 @@ namespace GrassHopperToAxisVM
             {
                 this.t = t;
             }
-            public static ENUM_WindStructureRoofType Default { get; } = new ENUM_WindStructureRoofType(AxisVM.EWindStructureRoofType.wsrtFlat);
+            public static ENUM_WindStructureRoofType Default { get; } = new ENUM_WindStructureRoofType(AxisVM.EWindStructureRoofType.FLAT_ROOF);
 
             public override bool Equals(object obj)
             {
