@@ -118,6 +118,29 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
+        public void Value_lists_and_the_parametric_shape_menu_offer_one_item_per_choice()
+        {
+            Func<GH_ValueList, string> names = l => string.Join(",", l.ListItems.Select(i => i.Name));
+            Assert.Equal("PF,LC_TYPE_VIBRATION,LC_TYPE_DYNAMIC,LC_TYPE_MANUAL_PRESTRESS,LC_TYPE_FIRE,LC_TYPE_CFD,LC_TYPE_SELF_WEIGHT,LC_TYPE_MOVING,lctSeismic,LCV_SEISMIC_MANUAL,LCV_IMPORTED,lctInfluenceLine",
+                names(new GH_ENUM_LoadCaseType_ValueList()));
+            Assert.Equal(11, new GH_ENUM_LoadGroupType_ValueList().ListItems.Count);
+            Assert.Equal(12, new GH_ENUM_AnalysisType_ValueList().ListItems.Count);
+            Assert.Equal("FLAT_ROOF,WSRT_MonoPitchRoof,WSRT_ReversePitchRoof,WSRT_DuopitchRoof,WSRT_TripitchRoof,WST_CANOPY,WSRT_UnClosedSpecialRoofs,CANOPY_MONOPITCH,CANOPY_DUOPITCH,WST_FREESTANDINGWALL",
+                names(new GH_ENUM_WindStructureRoofType_ValueList()));
+            Assert.Equal("RoofInternalPressure_AgainstEdge,RIP_INTERNALCOEFFICIENTS,RIP_OPENING,RIP_UNDEFINED", names(new GH_ENUM_RoofInternalPressure_ValueList()));
+
+            // The menu is built as the component is first drawn.
+            var section = Host.NewDocument().Add<GH_CS_Parametric>();
+            section.SetUpParamCSMenu();
+            var items = section.Menu.Items.OfType<ToolStripMenuItem>().ToList();
+            Assert.Equal(ParametricCSHandler.ParametricCSList.Count, items.Count);
+            Assert.All(items, i => Assert.NotNull(ParametricCSHandler.GetByShape((ECrossSectionShapeEx)Enum.Parse(typeof(ECrossSectionShapeEx), i.Name))));
+            var shapes = items.Select(i => i.Text).ToList();
+            Assert.Contains("Rect", shapes); Assert.Contains("2I", shapes); Assert.Contains("I", shapes);
+            Assert.DoesNotContain(shapes, s => s.StartsWith("ECSS_") || s.StartsWith("ICST_"));
+        }
+
+        [Fact]
         public void Custom_attributes_lay_out_draw_and_answer_a_click()
         {
             var doc = Host.NewDocument();
