@@ -74,13 +74,13 @@ namespace GrassHopperToAxisVM.Tests
         {
             var doc = Host.NewDocument();
             var ecc = doc.Add<GH_AxLineExcentricity>();
-            doc.WireList(new GH_ENUM_LEccType_ValueList(), ecc, 0, "ELEET_Custom");
-            doc.WireList(new GH_ENUM_LEccType_ValueList(), ecc, 1, "ELEET_Custom");
+            doc.WireList(new GH_ENUM_LEccType_ValueList(), ecc, 0, "EccentricityType_CustomOffset");
+            doc.WireList(new GH_ENUM_LEccType_ValueList(), ecc, 1, "EccentricityType_CustomOffset");
             ecc.Set(5, 0.1); ecc.Set(8, -0.2);
             doc.Solve();
 
             var e = ecc.Value<Structs.AxLineEccentricity>();
-            Assert.Equal((ELEEccType.ELEET_Custom, ELEEccType.ELEET_Custom), (e.startEccentricityType.t, e.endEccentricityType.t));
+            Assert.Equal((ELEEccType.EccentricityType_CustomOffset, ELEEccType.EccentricityType_CustomOffset), (e.startEccentricityType.t, e.endEccentricityType.t));
             Assert.Equal((0.1, 0.0, 0.0, -0.2), (e.startEccentricity_Y, e.startEccentricity_Z, e.endEccentricity_Y, e.endEccentricity_Z));
             Assert.Empty(ecc.Problems());
         }
@@ -90,8 +90,8 @@ namespace GrassHopperToAxisVM.Tests
         {
             var doc = Host.NewDocument();
             var ecc = doc.Add<GH_AxLineExcentricity>();
-            doc.WireList(new GH_ENUM_LEccType_ValueList(), ecc, 0, "ELEET_Auto");
-            doc.WireList(new GH_ENUM_LEccType_ValueList(), ecc, 1, "ELEET_Custom");
+            doc.WireList(new GH_ENUM_LEccType_ValueList(), ecc, 0, "EccentricityType_Rib");
+            doc.WireList(new GH_ENUM_LEccType_ValueList(), ecc, 1, "EccentricityType_CustomOffset");
             doc.Solve();
 
             var warnings = ecc.RuntimeMessages(GH_RuntimeMessageLevel.Warning);
@@ -583,8 +583,8 @@ namespace GrassHopperToAxisVM.Tests
             doc.WireList(new GH_ENUM_LineType_ValueList(), beam, 6, "LT_BEAM");
             doc.WireList(new GH_ENUM_MemberLocXOrientation_ValueList(), beam, 9);
             var ecc = doc.Add<GH_AxLineExcentricity>();
-            doc.WireList(new GH_ENUM_LEccType_ValueList(), ecc, 0, "ELEET_Custom");
-            doc.WireList(new GH_ENUM_LEccType_ValueList(), ecc, 1, "ELEET_Custom");
+            doc.WireList(new GH_ENUM_LEccType_ValueList(), ecc, 0, "EccentricityType_CustomOffset");
+            doc.WireList(new GH_ENUM_LEccType_ValueList(), ecc, 1, "EccentricityType_CustomOffset");
             ecc.Set(6, 0.1); ecc.Set(8, 0.2);
             ecc.Wire(0, beam, 13);
             var foundation = doc.Add<GH_LS>();
@@ -603,7 +603,7 @@ namespace GrassHopperToAxisVM.Tests
             System.Array attrs = null;
             model.Members.BulkGetMembers_V161(new[] { member }, ref attrs);
             var attr = (RLineAttr_V161)attrs.GetValue(0);
-            Assert.Equal((ELineType.LT_BEAM, ELEEccType.ELEET_Custom, 0.1, 0.2), (attr.LineType, attr.StartEccentricityType, attr.StartEccentricity.z, attr.EndEccentricity.z));
+            Assert.Equal((ELineType.LT_BEAM, ELEEccType.EccentricityType_CustomOffset, 0.1, 0.2), (attr.LineType, attr.StartEccentricityType, attr.StartEccentricity.z, attr.EndEccentricity.z));
             Assert.True(attr.MaterialIndex > 0 && attr.StartCrossSectionIndex > 0, "material and section indices: " + attr.MaterialIndex + ", " + attr.StartCrossSectionIndex);
             var bed = (RBulkMemberWSSupport)Host.Held(model.MembersSupports).Single().Args[0];
             Assert.Equal((member, ELineSupportType.LST_PASTERNAK_BEAM, 2000.0, 150.0), (bed.MemberID, bed.SupportType, bed.Stiffnesses.z, bed.ShearStiffness));

@@ -265,17 +265,11 @@ namespace AxisVM
 
     public enum ELEEccType
     {
-        ELEET_AlignmentPoint = 0,
-        ELEET_Group = 1,
-        ELEET_Auto = 2,
-        ELEET_Custom = 3,
-        ELEET_Ref = 4,
-        MIDDLE = 5,
-        ELET_RIB_DOMAIN = 6,
-        EccentricityType_Rib = 7,
-        USER = 8,
-        REF_LINE = 9,
-        EccentricityType_CustomOffset = 10,
+        EccentricityType_AlignmentPoint = 0,
+        EccentricityType_Group = 1,
+        EccentricityType_Rib = 2,
+        EccentricityType_CustomOffset = 3,
+        EccentricityType_Ref = 4,
     }
 
     public enum ELargeRoofModeSIA
@@ -325,10 +319,6 @@ namespace AxisVM
         LST_PASTERNAK_RIB = 2,
         LST_EDGE_GLOB = 3,
         LST_REFERENCE = 4,
-        ELASTIC_FOUNDATION_BEAM = 5,
-        ELASTIC_FOUNDATION_RIB = 6,
-        ELASTIC_FOUNDATION_GLOBAL_EDGE = 7,
-        ELASTIC_FOUNDATION_REFERENCE = 8,
     }
 
     public enum ELineTrussType
@@ -451,18 +441,6 @@ namespace AxisVM
         E_LPET_CANOPYREF = 3,
         E_LPET_AIRFOIL = 4,
         E_LPET_AIRCONE = 5,
-        LPET_STANDARD = 6,
-        LPET_GREY_FACE = 7,
-        LPET_GREY_FACE_FULL_CONTOUR = 8,
-        unknown = 9,
-        FREE = 10,
-        ARC = 11,
-        EPET_NORMAL = 12,
-        EPET_SIMPLY_SUPPORTED = 13,
-        EPET_SIMPLY_SUPPORTED_INCLINED = 14,
-        LDET_NONE = 15,
-        LDET_INACTIVE = 16,
-        LDET_BAY_CUTTED = 17,
     }
 
     public enum ELoadPositionType
@@ -517,17 +495,12 @@ namespace AxisVM
 
     public enum EMcrMethod
     {
-        Mcr_Simple = 0,
-        Mcr_AutoSimple = 1,
-        Mcr_User = 2,
-        Mcr_SimpleLS = 3,
-        Mcr_Advanced = 4,
+        S_MCR_ByUserAllow = 0,
+        S_MCR_User = 1,
+        S_MCR_AutoLS = 2,
+        S_MCR_UniformBM = 3,
+        S_MCR_Hildidch = 4,
         EMCR_AutomaticOneTwoTwentyNine = 5,
-        S_MCR_User = 6,
-        S_MCR_AutoLS = 7,
-        S_MCR_UniformBM = 8,
-        S_MCR_Hildidch = 9,
-        S_MCR_ByUserAllow = 10,
     }
 
     public enum EMemberLocX
@@ -647,11 +620,6 @@ namespace AxisVM
         epitline = 1,
         epitmeshsurface = 2,
         epitdomain = 3,
-        IT_POINT = 4,
-        IT_LINE = 5,
-        IT_SURFACE = 6,
-        IT_SOLID = 7,
-        PIT_DOMAIN = 8,
     }
 
     public enum EPointCSDirection
@@ -964,37 +932,18 @@ namespace AxisVM
 
     public enum ESurfaceType
     {
-        ST_MEMBRANE = 0,
+        ST_Unknown = 0,
         ST_MembraneStress = 1,
         ST_MembraneStrain = 2,
         ST_PLATE = 3,
         ST_SHELL = 4,
-        ESTConst = 5,
-        ESTNotUsed = 6,
-        ESTVar = 7,
-        ST_R_CONTINOUS_SUPP = 8,
-        ST_Unknown = 9,
-        ST_Hole = 10,
-        ST_Wall = 11,
-        ESurfaceType_Slab = 12,
-        ST_Stiff = 13,
-        Universal = 14,
     }
 
     public enum ESurfaceVertexType
     {
-        svStart = 0,
-        svCenterPoint = 1,
-        svContourPoint = 2,
-        svtEdgeCenter = 3,
-        svtCenter = 4,
-        svtCorner = 5,
-        svtCenterNode = 6,
-        svtCornerNode = 7,
-        SVT_SURFACE = 8,
-        svtContour = 9,
-        xslvtInside = 10,
-        xslvtEdge = 11,
+        svContourPoint = 0,
+        svContourLineMidPoint = 1,
+        svCenterPoint = 2,
     }
 
     public enum ESystem

@@ -150,9 +150,6 @@ namespace AxisVM
         MFT_DETERMINATIONVIBRATION = 5,
         MFT_STEELDESIGN = 6,
         EMFTBUKLING = 7,
-        emftFinalEl = 8,
-        MFT_ALL = 9,
-        MainFormTab_StartScreen = 10,
     }
 
     public enum EMinMaxType

@@ -268,7 +268,7 @@ namespace GrassHopperToAxisVM
             }
 
             // ===== SEISMIC STOREYS =====
-            axApp.MainFormTab = EMainFormTab.emftFinalEl;
+            axApp.MainFormTab = EMainFormTab.MFT_LOAD;
             AxisVMSeismicStoreys stores = axModel.SeismicStoreys;
             // clear all seismic storeys
             int deleted = stores.Clear();
@@ -354,7 +354,7 @@ namespace GrassHopperToAxisVM
         public AxSeismicSettings_OBSOLETE_V6p2()
         {
             this._type = GHAxAnalysisType.seismic;
-            this._mainFormTab = EMainFormTab.emftFinalEl;
+            this._mainFormTab = EMainFormTab.MFT_LOAD;
             // -100 marks that no seismic group has been created yet; it is replaced by the ID from
             // CreateStandardSeismicCases.
             SeismicGroupID = -100;

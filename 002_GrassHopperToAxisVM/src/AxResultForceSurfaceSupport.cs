@@ -218,10 +218,10 @@ namespace GrassHopperToAxisVM
                 vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
                 vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
                 vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
 
                 // The centre point has no node, so 0 fills its ID slot to keep the lists aligned.
                 idList.Add(0);
@@ -427,7 +427,7 @@ namespace GrassHopperToAxisVM
                 int vertexID = axResultLocal.itemID;
                 // Midpoint entries store a node ID, but the API query wants the line, so it is
                 // mapped back; other vertex types pass the node ID as is.
-                int lineID = (axResultLocal.vertexType.t == ESurfaceVertexType.svtEdgeCenter) ? axLines.get_LineByMidPoint(vertexID) : vertexID;
+                int lineID = (axResultLocal.vertexType.t == ESurfaceVertexType.svContourLineMidPoint) ? axLines.get_LineByMidPoint(vertexID) : vertexID;
 
                 ESurfaceSupportForce ssForce;
                 switch (axResultCaseType.t)

@@ -180,15 +180,15 @@ namespace GrassHopperToAxisVM
                 #endregion
 
                 #region Create a list of surfaces vertex/midpoint type names and identifier numbers
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCorner));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCorner));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCorner));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCorner));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svCenterPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
 
                 // The centre point gets ID 0 because it has no model node of its own.
                 idList.Add(0);

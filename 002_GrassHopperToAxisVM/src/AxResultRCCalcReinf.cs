@@ -195,15 +195,15 @@ namespace GrassHopperToAxisVM
                 surfPtReinfValues.Add(reinf.rvContourLineMidPoint3);
                 surfPtReinfValues.Add(reinf.rvContourLineMidPoint4);
 
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCorner));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCorner));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCorner));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCorner));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svCenterPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
 
                 // The center point has no node, so it gets ID 0, which ToString shows as "Center
                 // point".

@@ -213,15 +213,15 @@ namespace GrassHopperToAxisVM
                 #endregion
 
                 #region Create a list of surfaces vertex/midpoint type names and identifier numbers
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCorner));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCorner));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCorner));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCorner));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svCenterPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
 
                 // The centre has no node ID, so 0 is stored in its place.
                 idList.Add(0);

@@ -39,15 +39,15 @@ namespace GrassHopperToAxisVM
                 surfPtResults.Add(xlamStresses.xssvContourLineMidPoint3);
                 surfPtResults.Add(xlamStresses.xssvContourLineMidPoint4);
 
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCenterNode));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCornerNode));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCornerNode));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCornerNode));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtCornerNode));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svCenterPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
 
                 // The centre has no node ID of its own, so 0 stands for it; ToString relies on 0
                 // to print "Center point".
@@ -219,7 +219,7 @@ namespace GrassHopperToAxisVM
                 int newID = temp.itemID;
                 // Midpoint nodes are passed to the API as their contour line ID, while other nodes
                 // are passed by their own ID.
-                int midLineId = temp.vertexType.t == ESurfaceVertexType.svtEdgeCenter ? axLines.get_LineByMidPoint(newID) : newID;
+                int midLineId = temp.vertexType.t == ESurfaceVertexType.svContourLineMidPoint ? axLines.get_LineByMidPoint(newID) : newID;
 
                 switch (resultType.t)
                 {

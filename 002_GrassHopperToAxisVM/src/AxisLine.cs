@@ -189,7 +189,7 @@ namespace GrassHopperToAxisVM
                             // index still advances so that it keeps pointing at the matching entry
                             // in memberCurves, axLinePointsID, pointIDs and the other per-member
                             // lists.
-                            if (lineType == ELineType.LT_RIB && memberAttr.StartEccentricityType == ELEEccType.MIDDLE && axModel.Domains.get_IsCompositeRib(memberAttr.Domain1) == ELongBoolean.lbTrue)
+                            if (lineType == ELineType.LT_RIB && memberAttr.StartEccentricityType == ELEEccType.EccentricityType_Rib && axModel.Domains.get_IsCompositeRib(memberAttr.Domain1) == ELongBoolean.lbTrue)
                             {
                                 index++;
                                 continue;

@@ -399,13 +399,13 @@ namespace GrassHopperToAxisVM
 
             // The Simple method is refused with no output, so a definition still using it produces
             // nothing until the method is changed.
-            if (_McrMethod_.Value.t == EMcrMethod.Mcr_Simple)
+            if (_McrMethod_.Value.t == EMcrMethod.S_MCR_ByUserAllow)
             { this.AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "The selected Mcr method is obsolete (was used up to AXISVM v13 R2). Choose the update version called AutoLS that is able to consider lateral supports."); return; }
 
-            bool modeAutoLS = _McrMethod_.Value.t == EMcrMethod.Mcr_AutoSimple;
-            bool modeUserDef = _McrMethod_.Value.t == EMcrMethod.Mcr_User;
-            bool modeSimpleLS = _McrMethod_.Value.t == EMcrMethod.Mcr_SimpleLS;
-            bool modeAdvanced = _McrMethod_.Value.t == EMcrMethod.Mcr_Advanced;
+            bool modeAutoLS = _McrMethod_.Value.t == EMcrMethod.S_MCR_AutoLS;
+            bool modeUserDef = _McrMethod_.Value.t == EMcrMethod.S_MCR_User;
+            bool modeSimpleLS = _McrMethod_.Value.t == EMcrMethod.S_MCR_UniformBM;
+            bool modeAdvanced = _McrMethod_.Value.t == EMcrMethod.S_MCR_Hildidch;
             bool mode_LS_Manual = _LS_.Value.t == ESteelLateralSupports.LS_UserDefManual;
 
             // C1 is relevant only when none of the four listed methods is chosen. C2 and C3 are
@@ -414,15 +414,13 @@ namespace GrassHopperToAxisVM
             SetToIrrelevantIf("C1", modeAutoLS | modeUserDef | modeSimpleLS | modeAdvanced);
             SetToIrrelevantIf("C2", modeAutoLS | modeUserDef | modeAdvanced);
             SetToIrrelevantIf("C3", modeAutoLS | modeUserDef);
-            // In user-defined mode, Kw stays relevant only while lateral supports are entered
-            // manually.
-            SetToIrrelevantIf("Kw", modeAutoLS | (modeUserDef && !mode_LS_Manual));
-            // Mcr is relevant only for AutoLS (Mcr_AutoSimple), and the lateral support inputs
-            // below only for Mcr_User. As written, these two mappings cross the modes that the
-            // enum names suggest.
-            SetToIrrelevantIf("Mcr", !modeAutoLS);
-            SetToIrrelevantIf("LateralSupportType", !modeUserDef);
-            SetToIrrelevantIf("LateralSupports", !modeUserDef);
+            // In AutoLS mode, Kw stays relevant only while lateral supports are entered manually.
+            SetToIrrelevantIf("Kw", modeUserDef | (modeAutoLS && !mode_LS_Manual));
+            // Mcr is relevant only for the User method, and the lateral support inputs below only
+            // for AutoLS.
+            SetToIrrelevantIf("Mcr", !modeUserDef);
+            SetToIrrelevantIf("LateralSupportType", !modeAutoLS);
+            SetToIrrelevantIf("LateralSupports", !modeAutoLS);
             SetToIrrelevantIf("Cantilever", !mode_LS_Manual);
             // The fixed end only matters for a cantilever, and cantilevers are only offered with
             // manual lateral supports.

@@ -137,10 +137,10 @@ namespace GrassHopperToAxisVM
             }
             else
             {
-                // Only plate and shell are accepted here; membrane, wall and hole types are
+                // Only plate and shell are accepted here; membrane and unknown types are
                 // rejected before any other input is read. A missing surface type is not rejected
                 // here and falls through with the default enum value.
-                if (DA.GetData(1, ref surfaceType) && (surfaceType.Value.t == AxisVM.ESurfaceType.ST_MEMBRANE || surfaceType.Value.t == AxisVM.ESurfaceType.ST_Wall || surfaceType.Value.t == AxisVM.ESurfaceType.ST_Hole))
+                if (DA.GetData(1, ref surfaceType) && (surfaceType.Value.t == AxisVM.ESurfaceType.ST_MembraneStrain || surfaceType.Value.t == AxisVM.ESurfaceType.ST_MembraneStress || surfaceType.Value.t == AxisVM.ESurfaceType.ST_Unknown))
                 {
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Surface element type is invalid for this domain type.");
                     return;

@@ -108,7 +108,7 @@ namespace GrassHopperToAxisVM
             // receives the one curve of the current branch item.
             if (!DA.GetDataList<GH_Curve>(0, contourCurves)) { }
             if (!DA.GetData<ENUM_SurfaceType>(1, ref surfaceType)) { }
-            else if (!(surfaceType.Value.t != AxisVM.ESurfaceType.ESTConst && surfaceType.Value.t != AxisVM.ESurfaceType.ESTVar) || surfaceType.Value.t == AxisVM.ESurfaceType.ESTNotUsed)
+            else if (!(surfaceType.Value.t != AxisVM.ESurfaceType.ST_MembraneStrain && surfaceType.Value.t != AxisVM.ESurfaceType.ST_MembraneStress) || surfaceType.Value.t == AxisVM.ESurfaceType.ST_Unknown)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Surface element type is invalid for this domain type.");
                 return;

@@ -109,9 +109,9 @@ namespace GrassHopperToAxisVM
                 return;
             }
 
-            // Only Shell or Membrane pass this check; Plate, Unknown or any other type is
-            // rejected. When the input fails to read, the check is skipped.
-            if (DA.GetData(1, ref st) && (!(st.Value.t != AxisVM.ESurfaceType.ST_SHELL && st.Value.t != AxisVM.ESurfaceType.ST_MEMBRANE) || st.Value.t == AxisVM.ESurfaceType.ST_Unknown)) {
+            // Only plate or shell pass this check; the membranes and Unknown are rejected. When
+            // the input fails to read, the check is skipped.
+            if (DA.GetData(1, ref st) && (!(st.Value.t != AxisVM.ESurfaceType.ST_MembraneStrain && st.Value.t != AxisVM.ESurfaceType.ST_MembraneStress) || st.Value.t == AxisVM.ESurfaceType.ST_Unknown)) {
 
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Surface element type is invalid for this domain type.");
                 return; 

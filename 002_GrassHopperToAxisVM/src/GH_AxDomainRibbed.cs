@@ -178,10 +178,10 @@ namespace GrassHopperToAxisVM
             // 1. Surface Type
             if (DA.GetData(1, ref surfaceType))
             {
-                // Membrane, plate and continuous-support surface types are rejected before any
-                // other input is read, so the component returns with no output for them.
-                if (surfaceType.Value.t == AxisVM.ESurfaceType.ST_MEMBRANE || surfaceType.Value.t == AxisVM.ESurfaceType.ST_PLATE
-                    || surfaceType.Value.t == AxisVM.ESurfaceType.ST_R_CONTINOUS_SUPP)
+                // Membrane and unknown surface types are rejected before any other input is read,
+                // so the component returns with no output for them.
+                if (surfaceType.Value.t == AxisVM.ESurfaceType.ST_MembraneStrain || surfaceType.Value.t == AxisVM.ESurfaceType.ST_MembraneStress
+                    || surfaceType.Value.t == AxisVM.ESurfaceType.ST_Unknown)
                 {
                     this.AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Surface element type is invalid for this domain type.");
                     return;

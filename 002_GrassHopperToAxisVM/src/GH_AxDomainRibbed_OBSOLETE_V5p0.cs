@@ -131,12 +131,11 @@ namespace GrassHopperToAxisVM
             }
 
             // A missing surface type is not an error and keeps the default-constructed value. Only
-            // a connected type other than plate, shell or slab is rejected.
+            // a connected type other than plate or shell is rejected.
             if (!DA.GetData(1, ref surfaceType))//domain surface type
             { }
             else if (surfaceType.Value.t != ESurfaceType.ST_PLATE &&
-                     surfaceType.Value.t != ESurfaceType.ST_SHELL &&
-                     surfaceType.Value.t != ESurfaceType.ESurfaceType_Slab  )
+                     surfaceType.Value.t != ESurfaceType.ST_SHELL)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning,"Surface element type is invalid for this domain type.");
                 return;

@@ -90,9 +90,9 @@ namespace GrassHopperToAxisVM
         {
             Curve polyline = null;
             List<Curve> holes = new List<Curve>();
-            // The surface type defaults to ST_Stiff, so if no type is supplied all four matrices
+            // The surface type defaults to ST_SHELL, so if no type is supplied all four matrices
             // are required.
-            ENUM_SurfaceType surfaceType = new ENUM_SurfaceType(AxisVM.ESurfaceType.ST_Stiff);
+            ENUM_SurfaceType surfaceType = new ENUM_SurfaceType(AxisVM.ESurfaceType.ST_SHELL);
             double surfaceThickness = 0.0;
             double constantEcc = 0.0;
             Material_OBSOLETE_V5p0 material = new Material_OBSOLETE_V5p0();
@@ -112,9 +112,9 @@ namespace GrassHopperToAxisVM
             }
             else
             {
-                // Only the hole type is rejected; membrane, wall, plate, shell and stiff are all
-                // allowed here.
-                if (DA.GetData(1, ref surfaceType) && surfaceType.Value.t == AxisVM.ESurfaceType.ST_Hole)
+                // Only the unknown type is rejected; the membranes, plate and shell are all allowed
+                // here.
+                if (DA.GetData(1, ref surfaceType) && surfaceType.Value.t == AxisVM.ESurfaceType.ST_Unknown)
                 {
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Surface element type is invalid for this domain type.");
                     return;
@@ -132,9 +132,9 @@ namespace GrassHopperToAxisVM
                 // at once rather than only the first.
                 bool hasErrorInMatrixInput = false;
 
-                // A is required for membrane, wall and stiff types; B only for stiff; D and S for
-                // plate and stiff.
-                if (!DA.GetData(6, ref A) && (surfaceType.Value.t == AxisVM.ESurfaceType.ST_MEMBRANE || surfaceType.Value.t == AxisVM.ESurfaceType.ST_Wall || surfaceType.Value.t == AxisVM.ESurfaceType.ST_Stiff))
+                // A is required for the membrane and shell types; B only for shell; D and S for
+                // plate and shell.
+                if (!DA.GetData(6, ref A) && (surfaceType.Value.t == AxisVM.ESurfaceType.ST_MembraneStrain || surfaceType.Value.t == AxisVM.ESurfaceType.ST_MembraneStress || surfaceType.Value.t == AxisVM.ESurfaceType.ST_SHELL))
                 {
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Matrix A input is required for this surface element type.");
                     hasErrorInMatrixInput = true;
@@ -142,19 +142,19 @@ namespace GrassHopperToAxisVM
 
                 // Optional matrices that are not supplied keep the zero-filled matrices created
                 // above and are still passed to the domain.
-                if (!DA.GetData(7, ref B) && surfaceType.Value.t == AxisVM.ESurfaceType.ST_Stiff)
+                if (!DA.GetData(7, ref B) && surfaceType.Value.t == AxisVM.ESurfaceType.ST_SHELL)
                 {
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Matrix B input is required for this surface element type.");
                     hasErrorInMatrixInput = true;
                 }
 
-                if (!DA.GetData(8, ref D) && (surfaceType.Value.t == AxisVM.ESurfaceType.ST_PLATE || surfaceType.Value.t == AxisVM.ESurfaceType.ST_Stiff))
+                if (!DA.GetData(8, ref D) && (surfaceType.Value.t == AxisVM.ESurfaceType.ST_PLATE || surfaceType.Value.t == AxisVM.ESurfaceType.ST_SHELL))
                 {
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Matrix D input is required for this surface element type.");
                     hasErrorInMatrixInput = true;
                 }
 
-                if (!DA.GetData(9, ref S) && (surfaceType.Value.t == AxisVM.ESurfaceType.ST_PLATE || surfaceType.Value.t == AxisVM.ESurfaceType.ST_Stiff))
+                if (!DA.GetData(9, ref S) && (surfaceType.Value.t == AxisVM.ESurfaceType.ST_PLATE || surfaceType.Value.t == AxisVM.ESurfaceType.ST_SHELL))
                 {
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Matrix S input is required for this surface element type.");
                     hasErrorInMatrixInput = true;

@@ -149,7 +149,7 @@ namespace GrassHopperToAxisVM
                 // A missing surface type is not reported; the default ENUM_SurfaceType goes on to
                 // the domain.
                 if (!DA.GetData(1, ref surType)) { }
-                else if (!(surType.Value.t != AxisVM.ESurfaceType.ST_SHELL && surType.Value.t != AxisVM.ESurfaceType.ST_PLATE) || surType.Value.t == AxisVM.ESurfaceType.ST_MEMBRANE)
+                else if (!(surType.Value.t != AxisVM.ESurfaceType.ST_MembraneStrain && surType.Value.t != AxisVM.ESurfaceType.ST_MembraneStress) || surType.Value.t == AxisVM.ESurfaceType.ST_Unknown)
                 {
                     // Only shell and plate reach the domain; membrane and any other type are
                     // rejected.

@@ -59,7 +59,7 @@ namespace GrassHopperToAxisVM
             //Set Default inputs
             Curve AxCurve = null;
             // Universal is the surface type used when input 1 gives no value.
-            ENUM_SurfaceType SurfaceType = new ENUM_SurfaceType(AxisVM.ESurfaceType.Universal);
+            ENUM_SurfaceType SurfaceType = new ENUM_SurfaceType(AxisVM.ESurfaceType.ST_PLATE);
             Material_OBSOLETE_V5p0 axMaterial = null;
             AxDomainThickness AxThickness = new AxDomainThickness();
             AxDomainEccentricity AxEccentricity = new AxDomainEccentricity();

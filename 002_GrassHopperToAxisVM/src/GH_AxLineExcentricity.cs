@@ -148,39 +148,39 @@ namespace GrassHopperToAxisVM
 
             // Each check below only warns and never returns, so the output is built even from
             // inconsistent settings.
-            if (leEccType.Value.t == AxisVM.ELEEccType.ELEET_AlignmentPoint && leStartAlignmentPoint.Value.t == AxisVM.ELEEccAlignementPoint.ELEECC_None)
+            if (leEccType.Value.t == AxisVM.ELEEccType.EccentricityType_AlignmentPoint && leStartAlignmentPoint.Value.t == AxisVM.ELEEccAlignementPoint.ELEECC_None)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Start alignment point has not been chosen.");
-            if (leEccTypeEnd.Value.t == AxisVM.ELEEccType.ELEET_AlignmentPoint && leEndAlignmentPoint.Value.t == AxisVM.ELEEccAlignementPoint.ELEECC_None)
+            if (leEccTypeEnd.Value.t == AxisVM.ELEEccType.EccentricityType_AlignmentPoint && leEndAlignmentPoint.Value.t == AxisVM.ELEEccAlignementPoint.ELEECC_None)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "End alignment point has not been chosen.");
             // For Group only the start alignment point is checked, because the end point settings
             // are not considered for that type.
-            if (leEccType.Value.t == AxisVM.ELEEccType.ELEET_Group && leStartAlignmentPoint.Value.t == AxisVM.ELEEccAlignementPoint.ELEECC_None)
+            if (leEccType.Value.t == AxisVM.ELEEccType.EccentricityType_Group && leStartAlignmentPoint.Value.t == AxisVM.ELEEccAlignementPoint.ELEECC_None)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Start alignment point is not specified for eccentricity type Group. Note: the settings of end point are not considered for this type of eccentricity.");
             // RibDomain maps to ELEET_Auto and must be chosen at both ends. The warning fires when
             // exactly one end is Auto.
-            if ((leEccType.Value.t == AxisVM.ELEEccType.ELEET_Auto || leEccTypeEnd.Value.t == AxisVM.ELEEccType.ELEET_Auto) && leEccType.Value.t != leEccTypeEnd.Value.t)
+            if ((leEccType.Value.t == AxisVM.ELEEccType.EccentricityType_Rib || leEccTypeEnd.Value.t == AxisVM.ELEEccType.EccentricityType_Rib) && leEccType.Value.t != leEccTypeEnd.Value.t)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Both the start and end eccentricity type must be RibDomain.");
             // A custom rib eccentricity with all four offsets at zero warns. A single nonzero
             // value, such as EccY2 = 0.1, silences it.
-            if (leEccType.Value.t == AxisVM.ELEEccType.ELEET_Auto && leEccTypeEnd.Value.t == AxisVM.ELEEccType.ELEET_Auto && autoExcentricityScriptVariable.Value.t == AxisVM.EAutoExcentricityType.AET_Custom && (ribYExcCustom == 0 && ribZExcCustom == 0 && ribYExcCustomEnd == 0 && ribZExcCustomEnd == 0))
+            if (leEccType.Value.t == AxisVM.ELEEccType.EccentricityType_Rib && leEccTypeEnd.Value.t == AxisVM.ELEEccType.EccentricityType_Rib && autoExcentricityScriptVariable.Value.t == AxisVM.EAutoExcentricityType.AET_Custom && (ribYExcCustom == 0 && ribZExcCustom == 0 && ribYExcCustomEnd == 0 && ribZExcCustomEnd == 0))
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Set the y, z eccentricity values to specifiy the custom RibDomain eccentricity.");
             // Zero is also the value an unconnected number input keeps, so this warning cannot
             // tell a deliberate zero from a missing value.
-            if (leEccType.Value.t == AxisVM.ELEEccType.ELEET_Custom && (ribYExcCustom == 0 && ribZExcCustom == 0))
+            if (leEccType.Value.t == AxisVM.ELEEccType.EccentricityType_CustomOffset && (ribYExcCustom == 0 && ribZExcCustom == 0))
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Start eccentricity type is custom, but the y, z eccentricity values are both zero.");
-            if (leEccTypeEnd.Value.t == AxisVM.ELEEccType.ELEET_Custom && (ribYExcCustomEnd == 0 && ribZExcCustomEnd == 0))
+            if (leEccTypeEnd.Value.t == AxisVM.ELEEccType.EccentricityType_CustomOffset && (ribYExcCustomEnd == 0 && ribZExcCustomEnd == 0))
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "End eccentricity type is custom, but the y, z eccentricity values are both zero.");
             // SourceCount guards against warning about the default release when nothing is wired.
             // The warning only applies to a connected release whose position type is Auto.
-            if (leEccType.Value.t != AxisVM.ELEEccType.ELEET_Ref && leStartRelease.Value.posType.t == AxisVM.EReleasePosType.RPT_Auto && Params.Input[14].SourceCount != 0)
+            if (leEccType.Value.t != AxisVM.ELEEccType.EccentricityType_Ref && leStartRelease.Value.posType.t == AxisVM.EReleasePosType.RPT_Auto && Params.Input[14].SourceCount != 0)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "The start eccentricity release can have Auto release position type only if start ecc. type is Ref.");
-            if (leEccTypeEnd.Value.t != AxisVM.ELEEccType.ELEET_Ref && leEndRelease.Value.posType.t == AxisVM.EReleasePosType.RPT_Auto && Params.Input[15].SourceCount != 0)
+            if (leEccTypeEnd.Value.t != AxisVM.ELEEccType.EccentricityType_Ref && leEndRelease.Value.posType.t == AxisVM.EReleasePosType.RPT_Auto && Params.Input[15].SourceCount != 0)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "The end eccentricity release can have Auto release position type only if end ecc. type is Ref.");
             // The wire count is tested instead of the read result, because an unread reference
             // line still holds a default AxisLine.
-            if (leEccType.Value.t == AxisVM.ELEEccType.ELEET_Ref && Params.Input[10].SourceCount == 0)
+            if (leEccType.Value.t == AxisVM.ELEEccType.EccentricityType_Ref && Params.Input[10].SourceCount == 0)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Define the start reference line for the selected ecc. type.");
-            if (leEccTypeEnd.Value.t == AxisVM.ELEEccType.ELEET_Ref && Params.Input[11].SourceCount == 0)
+            if (leEccTypeEnd.Value.t == AxisVM.ELEEccType.EccentricityType_Ref && Params.Input[11].SourceCount == 0)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Define the end reference line for the selected ecc. type.");
 
 

@@ -131,12 +131,12 @@ namespace GrassHopperToAxisVM
 
             // AlignmentPoint without a chosen point only raises a warning. The None point is still
             // passed on.
-            if (startEccType.Value.t == ELEEccType.ELEET_AlignmentPoint && startAlignmentPoint.Value.t == ELEEccAlignementPoint.ELEECC_None) AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Start alignment point has not been chosen.");
-            if (endEccType.Value.t == ELEEccType.ELEET_AlignmentPoint && endAlignmentPoint.Value.t == ELEEccAlignementPoint.ELEECC_None) AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "End alignment point has not been chosen.");
+            if (startEccType.Value.t == ELEEccType.EccentricityType_AlignmentPoint && startAlignmentPoint.Value.t == ELEEccAlignementPoint.ELEECC_None) AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Start alignment point has not been chosen.");
+            if (endEccType.Value.t == ELEEccType.EccentricityType_AlignmentPoint && endAlignmentPoint.Value.t == ELEEccAlignementPoint.ELEECC_None) AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "End alignment point has not been chosen.");
 
             // For Group only the start alignment point counts, so the end point is not checked
             // here.
-            if (startEccType.Value.t == ELEEccType.ELEET_Group && startAlignmentPoint.Value.t == ELEEccAlignementPoint.ELEECC_None) AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Start alignment point is not specified for eccentricity type Group. Note: the settings of end point are not considered for this type of eccentricity.");
+            if (startEccType.Value.t == ELEEccType.EccentricityType_Group && startAlignmentPoint.Value.t == ELEEccAlignementPoint.ELEECC_None) AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Start alignment point is not specified for eccentricity type Group. Note: the settings of end point are not considered for this type of eccentricity.");
 
             // RibDomain must be set at both ends. A mismatch is only warned about and sent
             // unchanged.
@@ -150,19 +150,19 @@ namespace GrassHopperToAxisVM
 
             // SourceCount is tested so that the default release object on an unconnected input
             // does not trigger the warning. Only a wired release with Auto position is flagged.
-            if (startEccType.Value.t != ELEEccType.ELEET_Ref
+            if (startEccType.Value.t != ELEEccType.EccentricityType_Ref
                 && starEccRelease.Value.posType.t == EReleasePosType.RPT_Auto
                 && base.Params.Input[14].SourceCount != 0)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "The start eccentricity release can have Auto release position type only if start ecc. type is Ref.");
-            if (endEccType.Value.t != ELEEccType.ELEET_Ref
+            if (endEccType.Value.t != ELEEccType.EccentricityType_Ref
                 && endEccRelease.Value.posType.t == EReleasePosType.RPT_Auto
                 && base.Params.Input[15].SourceCount != 0)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "The end eccentricity release can have Auto release position type only if end ecc. type is Ref.");
 
             // Ref needs a wired reference line. This tests the connection, not whether the line
             // holds data.
-            if (startEccType.Value.t == ELEEccType.ELEET_Ref && base.Params.Input[10].SourceCount == 0) AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Define the start reference line for the selected ecc. type.");
-            if (endEccType.Value.t == ELEEccType.ELEET_Ref && base.Params.Input[11].SourceCount == 0) AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Define the end reference line for the selected ecc. type.");
+            if (startEccType.Value.t == ELEEccType.EccentricityType_Ref && base.Params.Input[10].SourceCount == 0) AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Define the start reference line for the selected ecc. type.");
+            if (endEccType.Value.t == ELEEccType.EccentricityType_Ref && base.Params.Input[11].SourceCount == 0) AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Define the end reference line for the selected ecc. type.");
 
             AxLineEccentricity_OBSOLETE_V5p0 Ecc = new AxLineEccentricity_OBSOLETE_V5p0(autoEccentricityType.Value, startEccType.Value, startEccCustomY, startEccCustomZ, endEccType.Value, endEccCustomY, endEccCustomZ, startAlignmentPoint.Value, endAlignmentPoint.Value, groupIndex, startRefLine.Value, endRefLine.Value, refStartAlignmentPoint.Value, refEndAlignmentPoint.Value, starEccRelease.Value, endEccRelease.Value);
 

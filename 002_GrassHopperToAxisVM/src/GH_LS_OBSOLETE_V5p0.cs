@@ -89,17 +89,17 @@ namespace GrassHopperToAxisVM
             if (!DA.GetData(3, ref type) || Params.Input[3].SourceCount == 0)
             {
                 if (line.Value.lineType.t == ELineType.LT_BEAM)
-                    type.Value.t = ELineSupportType.ELASTIC_FOUNDATION_BEAM;
+                    type.Value.t = ELineSupportType.LST_PASTERNAK_BEAM;
                 if (line.Value.lineType.t == ELineType.LT_RIB)
-                    type.Value.t = ELineSupportType.ELASTIC_FOUNDATION_RIB;
+                    type.Value.t = ELineSupportType.LST_PASTERNAK_RIB;
                 if (line.Value.lineType.t == ELineType.LT_SIMPLELINE)
-                    type.Value.t = ELineSupportType.ELASTIC_FOUNDATION_GLOBAL_EDGE;
+                    type.Value.t = ELineSupportType.LST_EDGE_GLOB;
             }
             // Only beam and rib foundations can exist without a domain. Every edge type needs
             // AxDomain1.
             if (!DA.GetData(1, ref dom1))
             {
-                if(type.Value.t != ELineSupportType.ELASTIC_FOUNDATION_BEAM && type.Value.t != ELineSupportType.ELASTIC_FOUNDATION_RIB)
+                if(type.Value.t != ELineSupportType.LST_PASTERNAK_BEAM && type.Value.t != ELineSupportType.LST_PASTERNAK_RIB)
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Domain(s) need to be defined for the selected line support type.");
             }
             if (!DA.GetData(2, ref dom2)) { }
@@ -115,15 +115,15 @@ namespace GrassHopperToAxisVM
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Define the resistance for nonlinear components.");
             }
             // The reference ID is required only for the reference edge type. Elsewhere it stays 0.
-            if (!DA.GetData(9, ref referenceIndex) && type.Value.t == ELineSupportType.ELASTIC_FOUNDATION_REFERENCE)
+            if (!DA.GetData(9, ref referenceIndex) && type.Value.t == ELineSupportType.LST_REFERENCE)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Reference ID must be defined for Reference type.");
             }
             // These checks run after the type has been inferred, so an inferred type always
             // matches its line. They only catch an explicit type that conflicts with the line.
-            if (type.Value.t == ELineSupportType.ELASTIC_FOUNDATION_BEAM && line.Value.lineType.t != ELineType.LT_BEAM)
+            if (type.Value.t == ELineSupportType.LST_PASTERNAK_BEAM && line.Value.lineType.t != ELineType.LT_BEAM)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Line type must be beam for the selected line support type.");
-            if (type.Value.t == ELineSupportType.ELASTIC_FOUNDATION_RIB && line.Value.lineType.t != ELineType.LT_RIB)
+            if (type.Value.t == ELineSupportType.LST_PASTERNAK_RIB && line.Value.lineType.t != ELineType.LT_RIB)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Line type must be rib for the selected line support type.");
 
             // Errors above do not block construction. The support is always built and output,

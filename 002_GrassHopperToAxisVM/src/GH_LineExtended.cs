@@ -271,7 +271,7 @@ namespace GrassHopperToAxisVM
             //Getting the rest of the parameters - Line Eccentricity
             // Warning for wrong eccentricity type
             if (DA.GetData(13, ref lineEccentricity) &&
-                lineEccentricity.Value.startEccentricityType.t == ELEEccType.ELET_RIB_DOMAIN && lineType.Value.t != ELineType.LT_RIB)
+                lineEccentricity.Value.startEccentricityType.t == ELEEccType.EccentricityType_Rib && lineType.Value.t != ELineType.LT_RIB)
             {
                 //Give a warning message in the command line if wrong eccentricity type
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning,

@@ -193,7 +193,7 @@ namespace GrassHopperToAxisVM
                 // that to a null value. Only the start eccentricity type is checked against the
                 // rib-domain rule.
                 if (!DA.GetData(12, ref Eccentricity)) { }
-                else if (Eccentricity.Value.startEccentricityType.t == ELEEccType.ELET_RIB_DOMAIN && LineType.Value.t != ELineType.LT_RIB)
+                else if (Eccentricity.Value.startEccentricityType.t == ELEEccType.EccentricityType_Rib && LineType.Value.t != ELineType.LT_RIB)
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Eccentricity type RibDomain is valid only for Rib line type.");
                 if (!DA.GetData(13, ref dom1)) { }
                 if (!DA.GetData(14, ref dom2)) { }

@@ -1257,7 +1257,7 @@ namespace GrassHopperToAxisVM
                         }
 
                         //Edge Load Panel Param Assign
-                        if (axlp.axisid.Count > 0 && axlp.specEdgeType.t != ELoadPanelEdgeType.LPET_STANDARD)
+                        if (axlp.axisid.Count > 0 && axlp.specEdgeType.t != ELoadPanelEdgeType.lpUndefined)
                         {
                             foreach (int bonn in axlp.axisid)
                             {
@@ -1268,10 +1268,10 @@ namespace GrassHopperToAxisVM
                                 Param.LoadPanelEdgeType = axlp.specEdgeType.t;
                                 // This test is always true inside this block, so h is always taken
                                 // from the input.
-                                if (axlp.specEdgeType.t != ELoadPanelEdgeType.LPET_STANDARD)
+                                if (axlp.specEdgeType.t != ELoadPanelEdgeType.lpUndefined)
                                     Param.h = axlp.specEdgeHeight;
                                 // Angle and width are set only for the grey-face types.
-                                if (axlp.specEdgeType.t == ELoadPanelEdgeType.LPET_GREY_FACE || axlp.specEdgeType.t == ELoadPanelEdgeType.LPET_GREY_FACE_FULL_CONTOUR)
+                                if (axlp.specEdgeType.t == ELoadPanelEdgeType.E_LPET_CANOPYREF || axlp.specEdgeType.t == ELoadPanelEdgeType.E_LPET_AIRFOIL)
                                 {
                                     Param.Alpha = axlp.specEdgeAngle;
                                     Param.b_1 = axlp.specEdgeWidth;

@@ -241,7 +241,7 @@ namespace GrassHopperToAxisVM
                             {
                                 RPartItem axPoint = new RPartItem
                                 {
-                                    ItemType = EPartItemType.IT_POINT,
+                                    ItemType = EPartItemType.epitpoint,
                                     Id = id
                                 };
 
@@ -254,7 +254,7 @@ namespace GrassHopperToAxisVM
                             {
                                 RPartItem axLine = new RPartItem
                                 {
-                                    ItemType = EPartItemType.IT_LINE,
+                                    ItemType = EPartItemType.epitline,
                                     Id = id
                                 };
 
@@ -269,7 +269,7 @@ namespace GrassHopperToAxisVM
                             {
                                 RPartItem axMeshLine = new RPartItem
                                 {
-                                    ItemType = EPartItemType.IT_LINE,
+                                    ItemType = EPartItemType.epitline,
                                     Id = id
                                 };
 
@@ -279,7 +279,7 @@ namespace GrassHopperToAxisVM
                             {
                                 RPartItem axMeshSurface = new RPartItem
                                 {
-                                    ItemType = EPartItemType.IT_SURFACE,
+                                    ItemType = EPartItemType.epitmeshsurface,
                                     Id = id
                                 };
 
@@ -289,7 +289,7 @@ namespace GrassHopperToAxisVM
                             {
                                 RPartItem axMeshSolid = new RPartItem
                                 {
-                                    ItemType = EPartItemType.IT_SOLID,
+                                    ItemType = EPartItemType.epitdomain,
                                     Id = id
                                 };
 
@@ -302,7 +302,7 @@ namespace GrassHopperToAxisVM
                             {
                                 RPartItem axDomainSolid = new RPartItem
                                 {
-                                    ItemType = EPartItemType.IT_SOLID,
+                                    ItemType = EPartItemType.epitdomain,
                                     Id = id
                                 };
 
@@ -319,7 +319,7 @@ namespace GrassHopperToAxisVM
                                 {
                                     RPartItem axLine = new RPartItem()
                                     {
-                                        ItemType = EPartItemType.IT_LINE,
+                                        ItemType = EPartItemType.epitline,
                                         Id = id
                                     };
 
@@ -329,7 +329,7 @@ namespace GrassHopperToAxisVM
                                 {
                                     RPartItem axPoint = new RPartItem()
                                     {
-                                        ItemType = EPartItemType.IT_POINT,
+                                        ItemType = EPartItemType.epitpoint,
                                         Id = id
                                     };
 
@@ -344,7 +344,7 @@ namespace GrassHopperToAxisVM
                                 {
                                     RPartItem axMasterLine = new RPartItem()
                                     {
-                                        ItemType = EPartItemType.IT_LINE,
+                                        ItemType = EPartItemType.epitline,
                                         Id = id
                                     };
 
@@ -354,7 +354,7 @@ namespace GrassHopperToAxisVM
                                 {
                                     RPartItem axSlaveLine = new RPartItem()
                                     {
-                                        ItemType = EPartItemType.IT_LINE,
+                                        ItemType = EPartItemType.epitline,
                                         Id = id
                                     };
 
@@ -364,7 +364,7 @@ namespace GrassHopperToAxisVM
                                 {
                                     RPartItem axStartLink = new RPartItem()
                                     {
-                                        ItemType = EPartItemType.IT_LINE,
+                                        ItemType = EPartItemType.epitline,
                                         Id = id
                                     };
 
@@ -374,7 +374,7 @@ namespace GrassHopperToAxisVM
                                 {
                                     RPartItem axEndLink = new RPartItem()
                                     {
-                                        ItemType = EPartItemType.IT_LINE,
+                                        ItemType = EPartItemType.epitline,
                                         Id = id
                                     };
 
@@ -388,7 +388,7 @@ namespace GrassHopperToAxisVM
                             {
                                 RPartItem axLine = new RPartItem()
                                 {
-                                    ItemType = EPartItemType.IT_LINE,
+                                    ItemType = EPartItemType.epitline,
                                     Id = id
                                 };
 
@@ -401,7 +401,7 @@ namespace GrassHopperToAxisVM
                             {
                                 RPartItem axLine = new RPartItem()
                                 {
-                                    ItemType = EPartItemType.IT_LINE,
+                                    ItemType = EPartItemType.epitline,
                                     Id = id
                                 };
 

@@ -427,8 +427,8 @@ namespace GrassHopperToAxisVM
                         tempsurfattr.Thickness = 0.05;
                     }
 
-                    // Every surface is sent as a membrane.
-                    tempsurfattr.SurfaceType = ESurfaceType.ST_MEMBRANE;
+                    // Every surface is sent as a plate.
+                    tempsurfattr.SurfaceType = ESurfaceType.ST_PLATE;
 
 
                     RSurface[] rsurf = found.rSurfaceDataList;
@@ -465,7 +465,7 @@ namespace GrassHopperToAxisVM
                         newMeshAttr.Thickness = 0.05;
                     }
 
-                    newMeshAttr.SurfaceType = ESurfaceType.ST_MEMBRANE;
+                    newMeshAttr.SurfaceType = ESurfaceType.ST_PLATE;
 
                     #region verticies transform
 
@@ -661,7 +661,7 @@ namespace GrassHopperToAxisVM
                         tempsurfattr.Thickness = 0.05;
                     }
 
-                    tempsurfattr.SurfaceType = ESurfaceType.ST_MEMBRANE;
+                    tempsurfattr.SurfaceType = ESurfaceType.ST_PLATE;
 
                     RSurfaceAttr[] rsurfAttr = new RSurfaceAttr[found.axisid_dom.Count];
                     for (int i = 0; i < rsurfAttr.Length; i++)
@@ -696,7 +696,7 @@ namespace GrassHopperToAxisVM
                         newMeshAttr.Thickness = 0.05;
                     }
 
-                    newMeshAttr.SurfaceType = ESurfaceType.ST_MEMBRANE;
+                    newMeshAttr.SurfaceType = ESurfaceType.ST_PLATE;
 
                     #region verticies transform
 
@@ -1272,7 +1272,7 @@ namespace GrassHopperToAxisVM
                     tempsurfattr.Thickness = 0.05;
                 }
 
-                tempsurfattr.SurfaceType = ESurfaceType.ST_MEMBRANE;
+                tempsurfattr.SurfaceType = ESurfaceType.ST_PLATE;
 
 
 

@@ -397,8 +397,8 @@ namespace GrassHopperToAxisVM
                         rSurfAttr.Thickness = Structs.AxisMesh_OBSOLETE_V5p0.Default.thickness;
                     }
 
-                    // Every surface is sent as a membrane, whatever the input.
-                    rSurfAttr.SurfaceType = ESurfaceType.ST_MEMBRANE;
+                    // Every surface is sent as a plate, whatever the input.
+                    rSurfAttr.SurfaceType = ESurfaceType.ST_PLATE;
                     #endregion
 
                     #region Set attribute
@@ -438,7 +438,7 @@ namespace GrassHopperToAxisVM
                         rSurfAttr.Thickness = Structs.AxisMesh_OBSOLETE_V5p0.Default.thickness;
                     }
 
-                    rSurfAttr.SurfaceType = ESurfaceType.ST_MEMBRANE;
+                    rSurfAttr.SurfaceType = ESurfaceType.ST_PLATE;
                     #endregion
 
                     #region send Points of MeshSurface
@@ -685,7 +685,7 @@ namespace GrassHopperToAxisVM
                         rSurfAttr.Thickness = Structs.AxisMesh_OBSOLETE_V5p0.Default.thickness;
                     }
 
-                    rSurfAttr.SurfaceType = ESurfaceType.ST_MEMBRANE;
+                    rSurfAttr.SurfaceType = ESurfaceType.ST_PLATE;
                     #endregion
 
                     #region Set attribute
@@ -727,7 +727,7 @@ namespace GrassHopperToAxisVM
                         rSurfAttr.Thickness = Structs.AxisMesh_OBSOLETE_V5p0.Default.thickness;
                     }
 
-                    rSurfAttr.SurfaceType = ESurfaceType.ST_MEMBRANE;
+                    rSurfAttr.SurfaceType = ESurfaceType.ST_PLATE;
                     #endregion
 
                     #region send Points of MeshSurface

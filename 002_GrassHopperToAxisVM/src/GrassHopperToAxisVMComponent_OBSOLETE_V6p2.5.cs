@@ -1301,7 +1301,7 @@ namespace GrassHopperToAxisVM
                         }
 
                         //special edges
-                        if (lp_axisid > 0 && axlp.specEdgeType.t!= ELoadPanelEdgeType.unknown)
+                        if (lp_axisid > 0 && axlp.specEdgeType.t!= ELoadPanelEdgeType.lpUndefined)
                             {
                                 //Get number of edges
                                 AxisVMLoadPanel lp = axLoadPanels[lp_axisid];
@@ -1313,9 +1313,9 @@ namespace GrassHopperToAxisVM
                                 // The same parameter record is applied to every listed edge.
                                 paramToSet.LoadPanelEdgeType = axlp.specEdgeType.t;
                                 // Height is set for every edge type except FREE.
-                                if (axlp.specEdgeType.t!=ELoadPanelEdgeType.FREE) paramToSet.h=axlp.specEdgeHeight;
+                                if (axlp.specEdgeType.t!=ELoadPanelEdgeType.E_LPET_FREEEDGE) paramToSet.h=axlp.specEdgeHeight;
                                 // Only ARC edges carry an angle and a width.
-                                if (axlp.specEdgeType.t == ELoadPanelEdgeType.ARC)
+                                if (axlp.specEdgeType.t == ELoadPanelEdgeType.E_LPET_CANOPYREF)
                                     {
                                         // Arc angle.
                                         paramToSet.Alpha=axlp.specEdgeAngle;

@@ -686,7 +686,7 @@ namespace GrassHopperToAxisVM
                         axModel.BeginUpdate();
                         // The visible main tab is switched to match each group of edits. It is
                         // switched back to Model for the next group.
-                        axApp.MainFormTab = AxisVM.EMainFormTab.MFT_GEOMETRY;
+                        axApp.MainFormTab = AxisVM.EMainFormTab.mftElements;
 
                         foreach (Structs.AxisSupports sentSupport in supports_sent)
                         {
@@ -809,7 +809,7 @@ namespace GrassHopperToAxisVM
                         lp_sent.Clear();
 
                         //DELETE RIGIDBODIES,EDGECONNECTIONS, DIAPHRAGMS, REFERENCES, LINKS, STOREYS
-                        axApp.MainFormTab = AxisVM.EMainFormTab.MFT_GEOMETRY;
+                        axApp.MainFormTab = AxisVM.EMainFormTab.mftElements;
                         //Delete Rigidbodies
                         if (rigidbodies_sent.Count > 0) axRigidBodies.Clear();
 
@@ -915,7 +915,7 @@ namespace GrassHopperToAxisVM
 
 
                         //DELETE NODES
-                        axApp.MainFormTab = AxisVM.EMainFormTab.MFT_GEOMETRY;
+                        axApp.MainFormTab = AxisVM.EMainFormTab.mftElements;
                         // Nodes of sent members are removed by index first. Anything still left,
                         // including nodes this component did not send, is then removed by
                         // selecting all and deleting.
@@ -1060,7 +1060,7 @@ namespace GrassHopperToAxisVM
                         {
                             lco_sent.AddRange(LoadCombinationFill(loadCombis2));
                         }
-                        axApp.MainFormTab = AxisVM.EMainFormTab.MFT_GEOMETRY;
+                        axApp.MainFormTab = AxisVM.EMainFormTab.mftElements;
                         //Draw RB EC D
                         if (DA1.GetDataList(11, diaphragms2))
                         {
@@ -1082,7 +1082,7 @@ namespace GrassHopperToAxisVM
                             axApp.MainFormTab = AxisVM.EMainFormTab.MFT_LOAD;
                             ReviewLoadCaseList();
                         }
-                        axApp.MainFormTab = AxisVM.EMainFormTab.MFT_GEOMETRY;
+                        axApp.MainFormTab = AxisVM.EMainFormTab.mftElements;
 
                         ReviewCSLists();
 
@@ -1205,7 +1205,7 @@ namespace GrassHopperToAxisVM
                             }
                         }
                         else
-                            axApp.MainFormTab = AxisVM.EMainFormTab.MFT_GEOMETRY;
+                            axApp.MainFormTab = AxisVM.EMainFormTab.mftElements;
 
                         //optional save
                         if (appData.ModelFilePath != null && appData.ModelFilePath != "")

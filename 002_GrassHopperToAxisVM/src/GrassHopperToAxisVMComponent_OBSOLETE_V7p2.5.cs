@@ -1100,7 +1100,7 @@ namespace GrassHopperToAxisVM
 
                     // Only the last panel created for the item gets the special edge settings.
                     // Normal edges need no call.
-                    if (axLoadpanelID > 0 && axlp.specEdgeType.t != AxisVM.ELoadPanelEdgeType.EPET_NORMAL)
+                    if (axLoadpanelID > 0 && axlp.specEdgeType.t != AxisVM.ELoadPanelEdgeType.lpUndefined)
                     {
                         AxisVMLoadPanel axLP = axLoadPanels[axLoadpanelID];
                         int edgeCount = axLP.EdgeCount;
@@ -1109,8 +1109,8 @@ namespace GrassHopperToAxisVM
                         edgeParams.LoadPanelEdgeType = axlp.specEdgeType.t;
                         // Every edge type other than simply supported takes a height. The inclined
                         // type also takes an angle and a width.
-                        if (axlp.specEdgeType.t != AxisVM.ELoadPanelEdgeType.EPET_SIMPLY_SUPPORTED) edgeParams.h = axlp.specEdgeHeight;
-                        if (axlp.specEdgeType.t == AxisVM.ELoadPanelEdgeType.EPET_SIMPLY_SUPPORTED_INCLINED)
+                        if (axlp.specEdgeType.t != AxisVM.ELoadPanelEdgeType.E_LPET_FREEEDGE) edgeParams.h = axlp.specEdgeHeight;
+                        if (axlp.specEdgeType.t == AxisVM.ELoadPanelEdgeType.E_LPET_CANOPYREF)
                         {
                             edgeParams.Alpha = axlp.specEdgeAngle;
                             edgeParams.b_1 = axlp.specEdgeWidth;

@@ -591,7 +591,7 @@ namespace GrassHopperToAxisVM
             // Switching to the geometry tab and then to the load tab puts the program on the load
             // tab before the load deletions; the tab switches around each phase are kept in step
             // with the kind of data being edited.
-            axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
+            axApp.MainFormTab = EMainFormTab.mftElements;
             axApp.MainFormTab = EMainFormTab.MFT_LOAD;
 
 
@@ -659,7 +659,7 @@ namespace GrassHopperToAxisVM
             lco_sent.Clear();
             lp_sent.Clear();
 
-            axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
+            axApp.MainFormTab = EMainFormTab.mftElements;
 
             if (rigidbodies_sent.Count > 0)
               axRigidBodies.Clear();
@@ -846,7 +846,7 @@ namespace GrassHopperToAxisVM
 
             meshSettings_sent.Clear();
 
-            axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
+            axApp.MainFormTab = EMainFormTab.mftElements;
             // Deleting the collected nodes removes all geometry built on them in one call.
             axNodes.BulkDelete(nodeIDs.ToArray());
 
@@ -983,7 +983,7 @@ namespace GrassHopperToAxisVM
             }
 
 
-            axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
+            axApp.MainFormTab = EMainFormTab.mftElements;
 
             if (DA.GetDataList(11, diaphragms))
             {
@@ -1009,7 +1009,7 @@ namespace GrassHopperToAxisVM
               ReviewLoadCaseList();
             }
 
-            axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
+            axApp.MainFormTab = EMainFormTab.mftElements;
 
             ReviewCSLists();
             ReviewXLAMLists();
@@ -1026,7 +1026,7 @@ namespace GrassHopperToAxisVM
               CollectAllLineIDs();
               try
               {
-                axApp.MainFormTab = EMainFormTab.MFT_ALL;
+                axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
                 var error = axLines.CrossLines(lineIDsAll.ToArray());
                 if (error < 0) AddError(Converter.GetErrorEnumMember<ELineError>(error), "Cross lines", "Intersect Lines command failed.");
                 else
@@ -1093,7 +1093,7 @@ namespace GrassHopperToAxisVM
 
             if (axData.Value.checkDouble)
             {
-              axApp.MainFormTab = EMainFormTab.MFT_ALL;
+              axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
               try
               {
                 // Node merging also renumbers nodes, so all recorded node ids are rebuilt right
@@ -1108,7 +1108,7 @@ namespace GrassHopperToAxisVM
               }
             }
 
-            axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
+            axApp.MainFormTab = EMainFormTab.mftElements;
 
             UpdateIDsInMeshedMembers();
 

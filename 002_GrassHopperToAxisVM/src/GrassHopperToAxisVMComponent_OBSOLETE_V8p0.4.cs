@@ -277,12 +277,12 @@ namespace GrassHopperToAxisVM
 
             // A Ref eccentricity needs an ID of 1 or more. An ID below 1 means the referred line
             // has not been created yet, so the referred lines have to come earlier in the input.
-            if (attr.StartEccentricityType == AxisVM.ELEEccType.ELEET_Ref && attr.StartRefLine < 1)
+            if (attr.StartEccentricityType == AxisVM.ELEEccType.EccentricityType_Ref && attr.StartRefLine < 1)
             {
                 AddError(null, "Line Eccentricity", "Start ecc. type is Ref, but the given StartRefLine is not found in the model. " +
                     "Cross-check the order of AxLines in the input list. The referred lines/members must be sent before those refer to it.", "");
             }
-            if (attr.EndEccentricityType == AxisVM.ELEEccType.ELEET_Ref && attr.EndRefLine < 1)
+            if (attr.EndEccentricityType == AxisVM.ELEEccType.EccentricityType_Ref && attr.EndRefLine < 1)
             {
                 AddError(null, "Line Eccentricity", "End ecc. type is Ref, but the given EndRefLine is not found in the model. " +
                     "Cross-check the order of AxLines in the input list. The referred lines/members must be sent before those refer to it.", "");

@@ -297,7 +297,7 @@ namespace GrassHopperToAxisVM
                         {
                             foreach (int points in axPt.axisid_point)
                             {
-                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_POINT, Id = points };
+                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.epitpoint, Id = points };
                                 partItems.Add(partItem);
                             }
                             continue;
@@ -308,7 +308,7 @@ namespace GrassHopperToAxisVM
                         {
                             foreach (int lines in axLn.axisid_line)
                             {
-                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_LINE, Id = lines };
+                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.epitline, Id = lines };
                                 partItems.Add(partItem);
                             }
                             continue;
@@ -320,19 +320,19 @@ namespace GrassHopperToAxisVM
                         {
                             foreach (int lines in axMs.axisid_line)
                             {
-                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_LINE, Id = lines };
+                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.epitline, Id = lines };
                                 partItems.Add(partItem);
                             }
 
                             foreach (int surfaces in axMs.axisid_meshSurface)
                             {
-                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_SURFACE, Id = surfaces };
+                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.epitmeshsurface, Id = surfaces };
                                 partItems.Add(partItem);
                             }
 
                             foreach (int domains in axMs.axisid_domain)
                             {
-                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.PIT_DOMAIN, Id = domains };
+                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.epitdomain, Id = domains };
                                 partItems.Add(partItem);
                             }
                             continue;
@@ -344,7 +344,7 @@ namespace GrassHopperToAxisVM
 
                             foreach (int domains in axDm.axisid_domain)
                             {
-                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.PIT_DOMAIN, Id = domains };
+                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.epitdomain, Id = domains };
                                 partItems.Add(partItem);
                             }
                             continue;
@@ -362,12 +362,12 @@ namespace GrassHopperToAxisVM
                             {
                                 foreach (int lines in link.line.axisid_line)
                                 {
-                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_LINE, Id = lines };
+                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.epitline, Id = lines };
                                     partItems.Add(partItem);
                                 }
                                 foreach (int points in link.line.axisid_point)
                                 {
-                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_POINT, Id = points };
+                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.epitpoint, Id = points };
                                     partItems.Add(partItem);
                                 }
                             }
@@ -375,25 +375,25 @@ namespace GrassHopperToAxisVM
                             {
                                 foreach (int lines in link.line.axisid_line)
                                 {
-                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_LINE, Id = lines };
+                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.epitline, Id = lines };
                                     partItems.Add(partItem);
                                 }
 
                                 foreach (int lines in link.slaveLine.axisid_line)
                                 {
-                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_LINE, Id = lines };
+                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.epitline, Id = lines };
                                     partItems.Add(partItem);
                                 }
 
                                 foreach (int lines in link.masterStartLink.axisid_line)
                                 {
-                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_LINE, Id = lines };
+                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.epitline, Id = lines };
                                     partItems.Add(partItem);
                                 }
 
                                 foreach (int lines in link.masterEndLink.axisid_line)
                                 {
-                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_LINE, Id = lines };
+                                    RPartItem partItem = new RPartItem { ItemType = EPartItemType.epitline, Id = lines };
                                     partItems.Add(partItem);
                                 }
                             }
@@ -405,7 +405,7 @@ namespace GrassHopperToAxisVM
                         {
                             foreach (int lines in axDiaph.lines.axisid_line)
                             {
-                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_LINE, Id = lines };
+                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.epitline, Id = lines };
                                 partItems.Add(partItem);
                             }
                             continue;
@@ -416,7 +416,7 @@ namespace GrassHopperToAxisVM
                         {
                             foreach (int lines in axRigid.lines.axisid_line)
                             {
-                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.IT_LINE, Id = lines };
+                                RPartItem partItem = new RPartItem { ItemType = EPartItemType.epitline, Id = lines };
                                 partItems.Add(partItem);
                             }
                             continue;

@@ -485,7 +485,7 @@ namespace GrassHopperToAxisVM
 						axModel.BeginUpdate(); // To prevent irrelevant dialog boxes
 						// Switching to the Modeling tab and then to the Loading tab puts AxisVM in
 						// the Loading context before the load entities are deleted.
-						axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
+						axApp.MainFormTab = EMainFormTab.mftElements;
 						axApp.MainFormTab = EMainFormTab.MFT_LOAD;
 						// Release load combination entities so that the issues with maximal counts of entities are prevented
 						List<int> combIDs = new List<int>();
@@ -540,7 +540,7 @@ namespace GrassHopperToAxisVM
 						lco_sent.ForEach(x => appData.lco_sent.Remove(x));
 						lp_sent.ForEach(x => appData.lp_sent.Remove(x));
 						lg_sent.Clear(); lc_sent.Clear(); lco_sent.Clear(); lp_sent.Clear();
-						axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
+						axApp.MainFormTab = EMainFormTab.mftElements;
 						// Remove the AxPartFolder and AxParts that created by custom parts
 						for (int i = partFolders_sent.Count - 1; i >= 0; i--)
 						{
@@ -748,7 +748,7 @@ namespace GrassHopperToAxisVM
 						// Cleans the nodes related to the structural parts sent from Rhino side and regenerated (remember they are cleaned above to release space from the node entities) above
 						axNodes.DeleteSelected();
 						
-						axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
+						axApp.MainFormTab = EMainFormTab.mftElements;
 						// The removeAllNodes option wipes every node in the model, including nodes
 						// Grasshopper never sent.
 						if (deleteAllNodes && axNodes.Count > 0)
@@ -829,7 +829,7 @@ namespace GrassHopperToAxisVM
 						if (DA.GetDataList(8, newLoadGroups)) { lg_sent.AddRange(LoadGroupFill(newLoadGroups)); }
 						if (DA.GetDataList(7, newLoadCases)) { lc_sent.AddRange(LoadFill(newLoadCases)); }
 						if (DA.GetDataList(9, newLoadCombination)) { lco_sent.AddRange(LoadCombinationFill(newLoadCombination)); }
-						axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
+						axApp.MainFormTab = EMainFormTab.mftElements;
 						if (DA.GetDataList(11, newDiaphragms)) { rigidbodies_sent.AddRange(DrawRigidBodies(GetRigidBodies(newDiaphragms))); diaphragms_sent.AddRange(DrawDiaphragms(GetDiaphragms(newDiaphragms))); }
 						if (DA.GetDataList(12, newEdgeConnections)) { edgeconnections_sent.AddRange(DrawEdgeConnections(newEdgeConnections)); }
 						if (DA.GetDataList(13, newLinks)) { links_sent.AddRange(DrawLinkElements(newLinks)); }
@@ -847,7 +847,7 @@ namespace GrassHopperToAxisVM
 							axApp.MainFormTab = EMainFormTab.MFT_LOAD;
 							ReviewLoadCaseList();
 						}
-						axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
+						axApp.MainFormTab = EMainFormTab.mftElements;
 						ReviewMaterialLists(); ReviewCSLists(); ReviewXLAMLists();
 						// Intersect lines. This should executed before Check Double to prevent the errors that are created due to updating the wrong nodes.
 						// Therefore meshing should be after 
@@ -859,7 +859,7 @@ namespace GrassHopperToAxisVM
 							CollectAllLineUIDs(); CollectAllLineIDs();
 							try
 							{
-								axApp.MainFormTab = EMainFormTab.MainFormTab_StartScreen;
+								axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
 								int cl = axLines.CrossLines(lineIDsAll.ToArray());
 								if (cl < 0) AddError(Converter.GetErrorEnumMember<ELineError>(cl), "Cross lines", "Intersect Lines command failed.", "");
 								else
@@ -910,7 +910,7 @@ namespace GrassHopperToAxisVM
 						if (DA.GetDataList(16, newMeshSettings)) { axApp.MainFormTab = EMainFormTab.MFT_MESHING; meshSettings_sent.AddRange(DrawMeshOnMembersDomains(newMeshSettings)); }
 						if (newAxisDataWrapper.Value.checkDouble)
 						{
-							axApp.MainFormTab = EMainFormTab.MainFormTab_StartScreen;
+							axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
 							try
 							{
 								// Merging duplicate nodes renumbers them. UpdateAllNodeIDs runs
@@ -921,7 +921,7 @@ namespace GrassHopperToAxisVM
 								AddError(null, "", $"Note: Check Double feature returned an exception: {msg}\n", "");
 							}
 						}
-						axApp.MainFormTab = EMainFormTab.MFT_GEOMETRY;
+						axApp.MainFormTab = EMainFormTab.mftElements;
 						// Member IDs are refreshed once more after the intersection and the node
 						// merge.
 						UpdateIDsInMeshedMembers();

@@ -289,12 +289,12 @@ namespace GrassHopperToAxisVM
             FillEccReleaseData(ecc.endEccRelease, ref attr.EndEccRelease);
             // Ref-type eccentricity needs a reference line index of at least 1. Referred lines
             // must appear earlier in the input list than the lines that refer to them.
-            if (attr.StartEccentricityType == ELEEccType.ELEET_Ref && attr.StartRefLine < 1)
+            if (attr.StartEccentricityType == ELEEccType.EccentricityType_Ref && attr.StartRefLine < 1)
             {
                 AddError(null, "Line Eccentricity", "Start ecc. type is Ref, but the given StartRefLine is not found in the model. " +
                     "Cross-check the order of AxLines in the input list. The referred lines/members must be sent before those refer to it.");
             }
-            if (attr.EndEccentricityType == ELEEccType.ELEET_Ref && attr.EndRefLine < 1)
+            if (attr.EndEccentricityType == ELEEccType.EccentricityType_Ref && attr.EndRefLine < 1)
             {
                 AddError(null, "Line Eccentricity", "End ecc. type is Ref, but the given EndRefLine is not found in the model. " +
                     "Cross-check the order of AxLines in the input list. The referred lines/members must be sent before those refer to it.");

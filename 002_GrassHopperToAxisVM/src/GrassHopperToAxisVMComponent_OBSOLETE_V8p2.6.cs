@@ -1490,7 +1490,7 @@ namespace GrassHopperToAxisVM
                         }
 
                         //ADDITIONAL ATTRIBUTES
-                        if (lplod.axisid.Count > 0 && (lplod.specEdgeType.t != ELoadPanelEdgeType.LDET_NONE))
+                        if (lplod.axisid.Count > 0 && (lplod.specEdgeType.t != ELoadPanelEdgeType.lpUndefined))
                         {
                             foreach (var panelid in lplod.axisid)
                             {
@@ -1506,10 +1506,10 @@ namespace GrassHopperToAxisVM
 
                                 // Three-sided edges take no height, and only arc edges take an
                                 // angle and a width.
-                                if (lplod.specEdgeType.t != ELoadPanelEdgeType.LDET_INACTIVE)
+                                if (lplod.specEdgeType.t != ELoadPanelEdgeType.E_LPET_FREEEDGE)
                                     edgeParam.h = lplod.specEdgeHeight;
 
-                                if (lplod.specEdgeType.t == ELoadPanelEdgeType.LDET_BAY_CUTTED)
+                                if (lplod.specEdgeType.t == ELoadPanelEdgeType.E_LPET_CANOPYREF)
                                 {
                                     edgeParam.Alpha = lplod.specEdgeAngle;
                                     edgeParam.b_1 = lplod.specEdgeWidth;

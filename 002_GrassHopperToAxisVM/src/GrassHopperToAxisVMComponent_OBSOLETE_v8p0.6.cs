@@ -1463,7 +1463,7 @@ namespace GrassHopperToAxisVM
 
                         // Special edges apply to every model panel owned by this item, using one
                         // shared set of parameters.
-                        if (axlp.axisid.Count > 0 && (axlp.specEdgeType.t != ELoadPanelEdgeType.LDET_NONE))
+                        if (axlp.axisid.Count > 0 && (axlp.specEdgeType.t != ELoadPanelEdgeType.lpUndefined))
                         {
                             foreach (int axId in axlp.axisid)
                             {
@@ -1475,9 +1475,9 @@ namespace GrassHopperToAxisVM
                                 edgeParams.LoadPanelEdgeType = axlp.specEdgeType.t;
                                 // Height is set for every edge type except inactive. Angle and
                                 // width are set only for the bay-cut type.
-                                if (axlp.specEdgeType.t != ELoadPanelEdgeType.LDET_INACTIVE)
+                                if (axlp.specEdgeType.t != ELoadPanelEdgeType.E_LPET_FREEEDGE)
                                     edgeParams.h = axlp.specEdgeHeight;
-                                if (axlp.specEdgeType.t == ELoadPanelEdgeType.LDET_BAY_CUTTED)      // bay cutted edge
+                                if (axlp.specEdgeType.t == ELoadPanelEdgeType.E_LPET_CANOPYREF)      // bay cutted edge
                                 {
                                     edgeParams.Alpha = axlp.specEdgeAngle;
                                     edgeParams.b_1 = axlp.specEdgeWidth;

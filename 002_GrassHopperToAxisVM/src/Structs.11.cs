@@ -684,7 +684,7 @@ namespace GrassHopperToAxisVM
             {
                 this.t = t;
             }
-            public static ENUM_SurfaceType Default { get; } = new ENUM_SurfaceType(ESurfaceType.ST_MEMBRANE);
+            public static ENUM_SurfaceType Default { get; } = new ENUM_SurfaceType(ESurfaceType.ST_MembraneStress);
             public override bool Equals(object obj)
             {
                 if (obj == null || GetType() != obj.GetType()) return false;

@@ -422,15 +422,15 @@ namespace GrassHopperToAxisVM
 
                 
                 //VERTEX TYPE
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.SVT_SURFACE));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtContour));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtContour));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtContour));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtContour));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svCenterPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourLineMidPoint));
 
                 //ITEM IDS
                 //Felület

@@ -18,9 +18,9 @@ namespace GrassHopperToAxisVM
             /// </summary>
             public override bool FillDictWithResults(Object record)
             {
-                ESurfaceVertexType vtpCenter = ESurfaceVertexType.xslvtInside;
-                ESurfaceVertexType vtpContour = ESurfaceVertexType.svtContour;
-                ESurfaceVertexType vtpEdge = ESurfaceVertexType.xslvtEdge;
+                ESurfaceVertexType vtpCenter = ESurfaceVertexType.svCenterPoint;
+                ESurfaceVertexType vtpContour = ESurfaceVertexType.svContourPoint;
+                ESurfaceVertexType vtpEdge = ESurfaceVertexType.svContourLineMidPoint;
 
                 RXLAMSurfaceEfficiencies surfaceEfficiencies;
                 if (record is RXLAMSurfaceEfficiencies)
@@ -203,7 +203,7 @@ namespace GrassHopperToAxisVM
                 int surfaceId = ares.itemID; // nodeId, surfaceId or lineId
                 // For edge points the API expects the ID of the contour line, so the midpoint node
                 // is mapped back to its line. All other points pass the stored ID as it is.
-                int setID = ares.vertexType.t == ESurfaceVertexType.xslvtEdge ? axLines.LineByMidPoint[surfaceId] : surfaceId;
+                int setID = ares.vertexType.t == ESurfaceVertexType.svContourLineMidPoint ? axLines.LineByMidPoint[surfaceId] : surfaceId;
                 switch (rtp.t)
                 {
                     // For a plain load case or combination, the label is the case or combination
@@ -448,9 +448,9 @@ namespace GrassHopperToAxisVM
 
             public override bool FillDictWithResults(Object record)
             {
-                ESurfaceVertexType vtpCenter = ESurfaceVertexType.xslvtInside;
-                ESurfaceVertexType vtpContour = ESurfaceVertexType.svtContour;
-                ESurfaceVertexType vtpEdge = ESurfaceVertexType.xslvtEdge;
+                ESurfaceVertexType vtpCenter = ESurfaceVertexType.svCenterPoint;
+                ESurfaceVertexType vtpContour = ESurfaceVertexType.svContourPoint;
+                ESurfaceVertexType vtpEdge = ESurfaceVertexType.svContourLineMidPoint;
 
                 RSurfaceForces surfaceForces;
                 if (record is RSurfaceForces)
@@ -622,7 +622,7 @@ namespace GrassHopperToAxisVM
                 int surfaceId = ares.itemID; // nodeId, surfaceId or lineId
                 // Edge points are queried by contour line, so the midpoint node ID is mapped back
                 // to its line.
-                int setID = ares.vertexType.t == ESurfaceVertexType.xslvtEdge ? axLines.LineByMidPoint[surfaceId] : surfaceId;
+                int setID = ares.vertexType.t == ESurfaceVertexType.svContourLineMidPoint ? axLines.LineByMidPoint[surfaceId] : surfaceId;
                 switch (rtp.t)
                 {
                     case EResultType.rtLoadCase:

@@ -226,15 +226,15 @@ namespace GrassHopperToAxisVM
                 surfPtResults.Add(axRecord.ssvtmbContourLineMidPoint3);
                 surfPtResults.Add(axRecord.ssvtmbContourLineMidPoint4);
 
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svtCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svtContour));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svtContour));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svtContour));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svtContour));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svtEdgeCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svtEdgeCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svtEdgeCenter));
-                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svtEdgeCenter));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svCenterPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svContourPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svContourLineMidPoint));
+                vertexTypeList.Add(new ENUM_SurfaceVertexType(AxisVM.ESurfaceVertexType.svContourLineMidPoint));
 
                 // The center point has no node ID, so 0 is stored; ToString of a point relies on 0
                 // to print "Center point" in place of a node number.
@@ -390,7 +390,7 @@ namespace GrassHopperToAxisVM
                 AxResultLocal axResultLoc = surfPt.axResultList[0] as AxResultLocal;
                 // Mid points are addressed in the query by their line ID, while other points use
                 // their node ID.
-                int surfPtID = surfPt.vertexType.t == AxisVM.ESurfaceVertexType.svtEdgeCenter ? 
+                int surfPtID = surfPt.vertexType.t == AxisVM.ESurfaceVertexType.svContourLineMidPoint ? 
                                axLines.get_LineByMidPoint(surfPt.itemID) : 
                                surfPt.itemID;
                 

@@ -589,12 +589,12 @@ namespace GrassHopperToAxisVM
 
                 // The start alignment point applies to AUTO and AUTO_GROUP. The group index
                 // applies only to AUTO_GROUP. The end alignment point applies only to AUTO.
-                if (startEccentricityType.t == AxisVM.ELEEccType.ELEET_Auto ||
-                    startEccentricityType.t == AxisVM.ELEEccType.ELEET_Group)
+                if (startEccentricityType.t == AxisVM.ELEEccType.EccentricityType_AlignmentPoint ||
+                    startEccentricityType.t == AxisVM.ELEEccType.EccentricityType_Group)
                     sb.Append(" Start alignment point: ").Append(startAlignmentPoint).Append("\n");
-                if (startEccentricityType.t == AxisVM.ELEEccType.ELEET_Group)
+                if (startEccentricityType.t == AxisVM.ELEEccType.EccentricityType_Group)
                     sb.Append(" GroupID: ").Append(eccGroupIndex).Append("\n");
-                if (endEccentricityType.t == AxisVM.ELEEccType.ELEET_Auto)
+                if (endEccentricityType.t == AxisVM.ELEEccType.EccentricityType_AlignmentPoint)
                     sb.Append(" End alignment point: ").Append(endAlignmentPoint).Append("\n");
 
                 // The rib auto-eccentricity type is shown only when both ends are RIB.
@@ -604,25 +604,25 @@ namespace GrassHopperToAxisVM
 
                 // A LINE auto-eccentricity shows both offsets even when the end type is not USER.
                 if (aeType.t == AxisVM.EAutoExcentricityType.LINE ||
-                    startEccentricityType.t == AxisVM.ELEEccType.USER)
+                    startEccentricityType.t == AxisVM.ELEEccType.EccentricityType_CustomOffset)
                     sb.Append(" Start ecc. Y: ").Append(startEccentricity_Y).Append("\n")
                         .Append(" Start ecc. Z: ").Append(startEccentricity_Z).Append("\n");
 
                 if (aeType.t == AxisVM.EAutoExcentricityType.LINE ||
-                    endEccentricityType.t == AxisVM.ELEEccType.USER)
+                    endEccentricityType.t == AxisVM.ELEEccType.EccentricityType_CustomOffset)
                     sb.Append(" End ecc. Y: ").Append(endEccentricity_Y).Append("\n")
                         .Append(" End ecc. Z: ").Append(endEccentricity_Z).Append("\n");
 
                 // Reference line details are read without a null check, so a REF_LINE end needs a
                 // non-null reference line here.
-                if (startEccentricityType.t == AxisVM.ELEEccType.REF_LINE)
+                if (startEccentricityType.t == AxisVM.ELEEccType.EccentricityType_Ref)
                     sb.Append(" Ref. start alignment point: ").Append(refStartAlignmentPoint).Append("\n")
                             .Append(" Start ref. line type: ").Append(startRefLine.lineType)
                             .Append(", material: ").Append(startRefLine.material)
                             .Append(", crossSec: ").Append(startRefLine.crs_start)
                             .Append("\n");
 
-                if (endEccentricityType.t == AxisVM.ELEEccType.REF_LINE)
+                if (endEccentricityType.t == AxisVM.ELEEccType.EccentricityType_Ref)
                     sb.Append(" Ref. end alignment point: ").Append(refEndAlignmentPoint).Append("\n")
                             .Append(" End ref. line type: ").Append(endRefLine.lineType)
                             .Append(", material: ").Append(endRefLine.material)
@@ -651,15 +651,15 @@ namespace GrassHopperToAxisVM
                     BoundingBox box = new BoundingBox();
                     // When there is no reference line, this returns BoundingBox.Empty rather than
                     // the default-constructed box.
-                    if (startEccentricityType.t != ELEEccType.REF_LINE &&
-                        endEccentricityType.t != ELEEccType.REF_LINE)
+                    if (startEccentricityType.t != ELEEccType.EccentricityType_Ref &&
+                        endEccentricityType.t != ELEEccType.EccentricityType_Ref)
                         return BoundingBox.Empty;
-                    if (startEccentricityType.t == ELEEccType.REF_LINE)
+                    if (startEccentricityType.t == ELEEccType.EccentricityType_Ref)
                     {
                         if (startRefLine != null && startRefLine.line.Count > 0)
                             box.Union(startRefLine.ClippingBox);
                     }
-                    if (endEccentricityType.t == ELEEccType.REF_LINE)
+                    if (endEccentricityType.t == ELEEccType.EccentricityType_Ref)
                     {
                         if (endRefLine != null && endRefLine.line.Count > 0)
                             box.Union(endRefLine.ClippingBox);
@@ -674,15 +674,15 @@ namespace GrassHopperToAxisVM
             /// </summary>
             public void DrawViewportWires(GH_PreviewWireArgs args)
             {
-                if (startEccentricityType.t != ELEEccType.REF_LINE &&
-                        endEccentricityType.t != ELEEccType.REF_LINE)
+                if (startEccentricityType.t != ELEEccType.EccentricityType_Ref &&
+                        endEccentricityType.t != ELEEccType.EccentricityType_Ref)
                     return;
-                if (startEccentricityType.t == ELEEccType.REF_LINE)
+                if (startEccentricityType.t == ELEEccType.EccentricityType_Ref)
                 {
                     if (startRefLine != null && startRefLine.line.Count > 0)
                         startRefLine.DrawViewportWires(args);
                 }
-                if (endEccentricityType.t == ELEEccType.REF_LINE)
+                if (endEccentricityType.t == ELEEccType.EccentricityType_Ref)
                 {
                     if (endRefLine != null && endRefLine.line.Count > 0)
                         endRefLine.DrawViewportWires(args);

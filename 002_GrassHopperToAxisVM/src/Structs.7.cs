@@ -606,7 +606,7 @@ namespace GrassHopperToAxisVM
             public ESurfaceVertexType t;
             public ENUM_SurfaceVertexType(int t = 0) { this.t = (ESurfaceVertexType)t; }
             public ENUM_SurfaceVertexType(ESurfaceVertexType t) { this.t = t; }
-            public static ENUM_SurfaceVertexType Default { get; } = new ENUM_SurfaceVertexType(ESurfaceVertexType.svStart);
+            public static ENUM_SurfaceVertexType Default { get; } = new ENUM_SurfaceVertexType(ESurfaceVertexType.svContourPoint);
 
             // GetHashCode
             public override int GetHashCode() { return (int)this.t; }

@@ -260,42 +260,42 @@ namespace GrassHopperToAxisVM
                 // The start alignment point is printed for both the align-type and the coordinate
                 // eccentricity types, while the end alignment point is printed only for
                 // align-type.
-                if (startEccentricityType.t == ELEEccType.ELEET_AlignmentPoint ||
-                    startEccentricityType.t == ELEEccType.ELEET_Group)
+                if (startEccentricityType.t == ELEEccType.EccentricityType_AlignmentPoint ||
+                    startEccentricityType.t == ELEEccType.EccentricityType_Group)
                     b.Append(" Start alignment point: ").Append(startAlignmentPoint).Append("\n");
 
                 // The group index is printed only when the start type is coordinates; the end type
                 // is not checked for this.
-                if (startEccentricityType.t == ELEEccType.ELEET_Group)
+                if (startEccentricityType.t == ELEEccType.EccentricityType_Group)
                     b.Append(" GroupID: ").Append(eccGroupIndex).Append("\n");
 
-                if (endEccentricityType.t == ELEEccType.ELEET_AlignmentPoint)
+                if (endEccentricityType.t == ELEEccType.EccentricityType_AlignmentPoint)
                     b.Append(" End alignment point: ").Append(endAlignmentPoint).Append("\n");
 
                 // The rib auto type is printed only when both ends are automatic.
-                if (startEccentricityType.t == ELEEccType.ELEET_Auto &&
-                    endEccentricityType.t == ELEEccType.ELEET_Auto)
+                if (startEccentricityType.t == ELEEccType.EccentricityType_Rib &&
+                    endEccentricityType.t == ELEEccType.EccentricityType_Rib)
                     b.Append(" Rib auto ecc. type: ").Append(aeType).Append("\n");
 
                 // Free auto type prints both the start and the end offsets, whatever each end's
                 // own type is.
                 if (aeType.t == EAutoExcentricityType.AET_Custom ||
-                    startEccentricityType.t == ELEEccType.ELEET_Custom)
+                    startEccentricityType.t == ELEEccType.EccentricityType_CustomOffset)
                     b.Append(" Start ecc. Y: ").Append(startEccentricity_Y).Append("\n")
                      .Append(" Start ecc. Z: ").Append(startEccentricity_Z).Append("\n");
 
                 if (aeType.t == EAutoExcentricityType.AET_Custom ||
-                    endEccentricityType.t == ELEEccType.ELEET_Custom)
+                    endEccentricityType.t == ELEEccType.EccentricityType_CustomOffset)
                     b.Append(" End ecc. Y: ").Append(endEccentricity_Y).Append("\n")
                      .Append(" End ecc. Z: ").Append(endEccentricity_Z).Append("\n");
 
                 // Reference line details are read from startRefLine, so it must be non-null
                 // whenever the start type is a reference line.
-                if (startEccentricityType.t == ELEEccType.ELEET_Ref)
+                if (startEccentricityType.t == ELEEccType.EccentricityType_Ref)
                     b.Append(" Ref. start alignment point: ").Append(refStartAlignmentPoint).Append("\n")
                      .Append(" Start ref. line type: ").Append(startRefLine.lineType).Append(", material: ").Append(startRefLine.material).Append(", crossSec: ").Append(startRefLine.crs_start).Append("\n");
 
-                if (endEccentricityType.t == ELEEccType.ELEET_Ref)
+                if (endEccentricityType.t == ELEEccType.EccentricityType_Ref)
                     b.Append(" Ref. end alignment point: ").Append(refEndAlignmentPoint).Append("\n")
                      .Append(" End ref. line type: ").Append(endRefLine.lineType).Append(", material: ").Append(endRefLine.material).Append(", crossSec: ").Append(endRefLine.crs_start).Append("\n");
 
