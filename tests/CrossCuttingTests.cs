@@ -48,6 +48,23 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
+        public void Value_lists_and_pickers_offer_one_item_per_choice()
+        {
+            string Items(GH_ValueList list) => string.Join(", ", list.ListItems.Select(i => i.Name));
+            Assert.Equal("Undefined, LPET_FREEEDGE, LPET_PARAPET, LPET_CANOPYREF, LPET_AIRFOIL, LPET_AIRCONE", Items(new GH_ENUM_LoadPanelEdgeType_ValueList()));
+            var surfaces = new GH_ENUM_SurfaceType_ValueList();
+            Assert.Equal("ST_Unknown, ST_MembraneStress, ST_MembraneStrain, ST_PLATE, ST_SHELL", Items(surfaces));
+            Assert.Equal("ST_SHELL", surfaces.ListItems.Single(i => i.Selected).Name);
+            Assert.Equal("ContourPoint, ContourLineMidPoint, CenterPoint", Items(new GH_ENUM_SurfaceVertexType_ValueList()));
+            Assert.Equal("EccentricityType_AlignmentPoint, EccentricityType_Group, EccentricityType_Rib, EccentricityType_CustomOffset, EccentricityType_Ref", Items(new GH_ENUM_LEccType_ValueList()));
+            Assert.Equal("S_MCR_ByUserAllow, S_MCR_User, S_MCR_AutoLS, S_MCR_UniformBM, S_MCR_Hildidch, EMCR_AutomaticOneTwoTwentyNine", Items(new GH_ENUM_SteelMcrMethod_ValueList()));
+            Assert.Equal("LST_NORMAL, LST_PASTERNAK_BEAM, LST_PASTERNAK_RIB, LST_EDGE_GLOB, LST_REFERENCE", Items(new GH_ENUM_LineSupportType_ValueList()));
+            var menu = new ToolStripDropDown();
+            new GH_ENUM_LineSupportType().AppendAdditionalMenuItems(menu);
+            Assert.Equal(5, menu.Items.Count);
+        }
+
+        [Fact]
         public void Value_lists_list_their_enum_and_feed_it_to_an_input()
         {
             var axes = new GH_ENUM_Axis_ValueList();

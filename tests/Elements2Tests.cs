@@ -56,17 +56,23 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
-        public void Line_Extended_beam_without_a_cross_section_gives_nothing()
+        public void Line_Extended_beam_without_a_cross_section_gives_nothing_and_warns_of_a_rib_domain_eccentricity()
         {
             var doc = Host.NewDocument();
             var line = doc.Add<GH_LineExtended>();
             line.Set(0, new LineCurve(new Line(new Point3d(0, 0, 0), new Point3d(1, 0, 0))));
             doc.WireList(new GH_ENUM_LineType_ValueList(), line, 6, "LT_BEAM");
             doc.WireList(new GH_ENUM_MemberLocXOrientation_ValueList(), line, 9);
+            var ecc = doc.Add<GH_AxLineExcentricity>();
+            doc.WireList(new GH_ENUM_LEccType_ValueList(), ecc, 0, "EccentricityType_Rib");
+            doc.WireList(new GH_ENUM_LEccType_ValueList(), ecc, 1, "EccentricityType_Rib");
+            ecc.Wire(0, line, 13);
             doc.Solve();
 
             Assert.Empty(line.Out(0));
-            Assert.Contains("Cross-Section input is required for the selected line type.", line.RuntimeMessages(GH_RuntimeMessageLevel.Warning));
+            var warnings = line.RuntimeMessages(GH_RuntimeMessageLevel.Warning);
+            Assert.Contains("Cross-Section input is required for the selected line type.", warnings);
+            Assert.Contains("Eccentricity type RibDomain is valid only for Rib line type.", warnings);
         }
 
         [Fact]
@@ -98,6 +104,7 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Contains("Both the start and end eccentricity type must be RibDomain.", warnings);
             Assert.Contains("End eccentricity type is custom, but the y, z eccentricity values are both zero.", warnings);
             Assert.Single(ecc.Out(0));   // the checks only warn
+            Assert.DoesNotContain("alignment point", ecc.Value<Structs.AxLineEccentricity>().ToString());
         }
 
         [Fact]
@@ -127,6 +134,21 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         // ---- Supports ----
+
+        [Fact]
+        public void Old_line_support_reads_the_type_its_value_list_sets()
+        {
+            var doc = Host.NewDocument();
+            var line = doc.Add<GH_AxLine_OBSOLETE_V5p0>();
+            line.Set(0, new Line(new Point3d(0, 0, 0), new Point3d(5, 0, 0)));
+            var support = doc.Add<GH_LS_OBSOLETE_V5p0>();
+            line.Wire(0, support, 0);
+            doc.WireList(new GH_ENUM_LineSupportType_ValueList(), support, 3, "LST_PASTERNAK_BEAM");
+            Six(doc, 1000).Wire(0, support, 4);
+            doc.Solve();
+
+            Assert.DoesNotContain("Domain(s) need to be defined for the selected line support type.", support.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+        }
 
         [Fact]
         public void Line_Support_checks_the_line_type_the_domain_and_the_resistances()

@@ -532,7 +532,7 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
-        public void Hollow_core_domain_holds_its_holes_and_needs_the_diameter_of_circular_ones()
+        public void Hollow_core_domain_holds_its_holes_needs_the_diameter_of_circular_ones_and_refuses_a_membrane()
         {
             var doc = Host.NewDocument();
             var domain = doc.Add<GH_AxDomainHollowCore>();
@@ -550,6 +550,12 @@ namespace GrassHopperToAxisVM.Tests
             noDiameter.Set(3, Concrete);
             noDiameter.Set(8, 0.3);
             doc.WireList(new GH_ENUM_HollowHoleType_ValueList(), noDiameter, 9, "EHHTCircle");
+            var membrane = doc.Add<GH_AxDomainHollowCore>();
+            membrane.Set(0, new PolylineCurve(Square));
+            doc.WireList(new GH_ENUM_SurfaceType_ValueList(), membrane, 1, "ST_MembraneStress");
+            membrane.Set(3, Concrete);
+            membrane.Set(8, 0.3);
+            doc.WireList(new GH_ENUM_HollowHoleType_ValueList(), membrane, 9, "EHHTCircle");
             doc.Solve();
 
             var d = domain.Value<Structs.AxisDomain>();
@@ -557,10 +563,11 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal((0.32, 0.3, EHollowHoleType.EHHTCircle, 0.2), (d.thickness.thicknesses.x, d.d_DIST, d.holeType.t, d.Fi_diameter));
             Assert.Empty(noDiameter.Out(0));
             Assert.Contains("Fi_diameter input is required for circular hole type.", Errors(noDiameter));
+            Assert.Contains("Surface element type is invalid for this domain type.", Errors(membrane));
         }
 
         [Fact]
-        public void Ribbed_domain_holds_its_ribs_in_both_directions_and_refuses_a_membrane()
+        public void Ribbed_domain_holds_its_ribs_in_both_directions_takes_a_plate_and_refuses_a_membrane()
         {
             var doc = Host.NewDocument();
             var domain = doc.Add<GH_AxDomainRibbed>();
@@ -574,8 +581,12 @@ namespace GrassHopperToAxisVM.Tests
             doc.WireList(new GH_ENUM_AutoEccentricityType_ValueList(), domain, 15, "LINE");
             var membrane = doc.Add<GH_AxDomainRibbed>();
             membrane.Set(0, new PolylineCurve(Square));
-            doc.WireList(new GH_ENUM_SurfaceType_ValueList(), membrane, 1, "ST_MEMBRANE");
+            doc.WireList(new GH_ENUM_SurfaceType_ValueList(), membrane, 1, "ST_MembraneStrain");
             membrane.Set(3, Concrete);
+            var plate = doc.Add<GH_AxDomainRibbed>();
+            plate.Set(0, new PolylineCurve(Square));
+            doc.WireList(new GH_ENUM_SurfaceType_ValueList(), plate, 1, "ST_PLATE");
+            plate.Set(3, Concrete);
             doc.Solve();
 
             var d = domain.Value<Structs.AxisDomain>();
@@ -583,6 +594,7 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal((0.4, 0.2, 1.2), (d.xh, d.xw, d.xd));
             Assert.Equal((0.5, 0.25, 1.5), (d.yh, d.yw, d.yd));
             Assert.Contains("Surface element type is invalid for this domain type.", membrane.Problems());
+            Assert.DoesNotContain("Surface element type is invalid for this domain type.", plate.Problems());
         }
 
         [Fact]

@@ -1270,7 +1270,7 @@ namespace GrassHopperToAxisVM
                                 // from the input.
                                 if (axlp.specEdgeType.t != ELoadPanelEdgeType.lpUndefined)
                                     Param.h = axlp.specEdgeHeight;
-                                // Angle and width are set only for the grey-face types.
+                                // Angle and width are set only for the canopy and airfoil types.
                                 if (axlp.specEdgeType.t == ELoadPanelEdgeType.E_LPET_CANOPYREF || axlp.specEdgeType.t == ELoadPanelEdgeType.E_LPET_AIRFOIL)
                                 {
                                     Param.Alpha = axlp.specEdgeAngle;

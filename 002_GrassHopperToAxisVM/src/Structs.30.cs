@@ -587,8 +587,8 @@ namespace GrassHopperToAxisVM
                     .Append(" Start ecc. type: ").Append(startEccentricityType).Append("\n")
                     .Append(" End ecc. type: ").Append(endEccentricityType).Append("\n");
 
-                // The start alignment point applies to AUTO and AUTO_GROUP. The group index
-                // applies only to AUTO_GROUP. The end alignment point applies only to AUTO.
+                // The start alignment point applies to AlignmentPoint and Group. The group index
+                // applies only to Group. The end alignment point applies only to AlignmentPoint.
                 if (startEccentricityType.t == AxisVM.ELEEccType.EccentricityType_AlignmentPoint ||
                     startEccentricityType.t == AxisVM.ELEEccType.EccentricityType_Group)
                     sb.Append(" Start alignment point: ").Append(startAlignmentPoint).Append("\n");
