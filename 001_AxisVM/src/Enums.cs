@@ -354,7 +354,6 @@ namespace AxisVM
         ELINE_EDGE = 17,
         ELINE_OPENING = 18,
         LT_ARC = 21,
-        LT_FICTIVE = 22,
         AXIS_LINE_FRICTION = 24,
         AXIS_LINE_KELVIN = 25,
         AXIS_LINE_SPIRAL = 26,
@@ -363,9 +362,6 @@ namespace AxisVM
         TLL_CIRCLE = 30,
         TLL_MEASURE = 31,
         TLL_MASSLINE = 32,
-        Line_3NodesBeam = 33,
-        Line_4NodesBeam = 34,
-        eLTShellEdge = 43,
     }
 
     public enum ELinkElementType

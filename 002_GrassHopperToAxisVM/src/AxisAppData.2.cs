@@ -104,7 +104,7 @@ namespace GrassHopperToAxisVM
                             // Surface and mesh-surface requests both return the mesh surface
                             // identifiers of the matched domains.
                             case GHAxItemType.itSurface:
-                            result.AddRange(doms.SelectMany(x => x.axisid_meshSurface)); break;
+                            case GHAxItemType.itMeshSurface: result.AddRange(doms.SelectMany(x => x.axisid_meshSurface)); break;
                         }
                     }
                     else if ((axObjects[0] is AxisNodalSupport || axObjects[0] is GH_Goo<AxisNodalSupport>) && nodalSupports_sent.Count > 0)
@@ -252,7 +252,7 @@ namespace GrassHopperToAxisVM
                         {
                             case GHAxItemType.itNode: result.AddRange(edgeconns.SelectMany(x => x.line.axisid_point)); break;
                             case GHAxItemType.itLine: 
-                            result.AddRange(edgeconns.SelectMany(x => x.line.axisid_line)); break;
+                            case GHAxItemType.itLLConnection: result.AddRange(edgeconns.SelectMany(x => x.line.axisid_line)); break;
                             // Edge hinges report the connection's own identifier, one per match,
                             // rather than the identifiers of its line.
                             case GHAxItemType.itEdgeHinge: result.AddRange(edgeconns.Select(x=>x.axis_id)); break;
@@ -266,12 +266,12 @@ namespace GrassHopperToAxisVM
                         {
                             AxLink link = value is AxLink ? value as AxLink : (value as GH_Goo<AxLink>).Value;
                             // Links of any other type are skipped and add nothing.
-                            if (link.linkType.t == ELineType.LT_RIGIDLINK)
+                            if (link.linkType.t == ELineType.LT_NN_LINK)
                             {
                                 // clinks builds up across all inputs while results are added for
-                                // every input. With two rigid links A then B, the output holds A's
-                                // identifiers, then A's and B's, so earlier matches repeat once
-                                // for each later rigid link.
+                                // every input. With two node-to-node links A then B, the output
+                                // holds A's identifiers, then A's and B's, so earlier matches
+                                // repeat once for each later node-to-node link.
                                 clinks.AddRange(links_sent.FindAll(x => link.line.GeometryEquals(x.line)));
                                 switch (itemType.t)
                                 {

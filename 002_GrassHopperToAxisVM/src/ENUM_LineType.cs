@@ -22,9 +22,10 @@ namespace GrassHopperToAxisVM
             public static ENUM_LineType Default { get; } = new ENUM_LineType(ELineType.LT_SIMPLELINE);
 
             /// <summary>
-            /// Line type of a surface (shell) edge, which results treat as a surface, not a section.
+            /// Line type of a shell edge (eLTShellEdge of the older senders, which stands for the
+            /// cable there), which results treat as a surface, not a section.
             /// </summary>
-            public static ENUM_LineType Surface { get; } = new ENUM_LineType(ELineType.eLTShellEdge);
+            public static ENUM_LineType Surface { get; } = new ENUM_LineType(ELineType.LT_CABLE);
 
             public override bool Equals(System.Object obj)
             {

@@ -132,6 +132,8 @@ namespace GrassHopperToAxisVM
         itDiaphragm = 123457,
         itMemberSupport = 123462,
         itDomainSupport = 123463,
+        itMeshSurface,
+        itLLConnection,
     }
     public enum GHAxLineStressSCP
     {

@@ -53,24 +53,24 @@ namespace GrassHopperToAxisVM
 
             if (!DA.GetDataList(0, GHLines)) { }
 
-            // With no line type given, Line_2NodesBeam is used. This is the type that needs
+            // With no line type given, a simple line is used. This is the type that needs
             // neither material nor cross-section.
             if (!DA.GetData(3, ref GHLineType))
             {
-                GHLineType = new ENUM_LineType(ELineType.LT_BEAM);
+                GHLineType = new ENUM_LineType(ELineType.LT_SIMPLELINE);
             }
-            else if (GHLineType.Value.t != ELineType.Line_4NodesBeam && GHLineType.Value.t != ELineType.LT_TRUSS && GHLineType.Value.t != ELineType.Line_3NodesBeam && GHLineType.Value.t != ELineType.LT_BEAM) AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Selected line type is not valid for this component. Choose truss, rib, beam or simple line.");
+            else if (GHLineType.Value.t != ELineType.LT_BEAM && GHLineType.Value.t != ELineType.LT_TRUSS && GHLineType.Value.t != ELineType.LT_RIB && GHLineType.Value.t != ELineType.LT_SIMPLELINE) AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Selected line type is not valid for this component. Choose truss, rib, beam or simple line.");
 
-            // Material and cross-section are only required for types other than Line_2NodesBeam. A
+            // Material and cross-section are only required for types other than simple line. A
             // missing material only warns, and the default-constructed material is still used.
-            if (!DA.GetData(1, ref GHMaterial) && GHLineType.Value.t != ELineType.LT_BEAM)
+            if (!DA.GetData(1, ref GHMaterial) && GHLineType.Value.t != ELineType.LT_SIMPLELINE)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Material input is required for the selected line type.");
             }
 
             // A missing cross-section for a type that needs one leaves the output empty. In every
             // other case the line is emitted, including with an unsupported line type.
-            if (!DA.GetData(2, ref GHCrosSection) && GHLineType.Value.t != ELineType.LT_BEAM)
+            if (!DA.GetData(2, ref GHCrosSection) && GHLineType.Value.t != ELineType.LT_SIMPLELINE)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Cross-Section input is required for the selected line type.");
             }

@@ -61,7 +61,7 @@ namespace GrassHopperToAxisVM
             // An unsupported edge line type only produces a warning. The value is still used for
             // the output.
             if (!DA.GetData(4, ref GHLineType)) { }
-            else if (GHLineType.Value.t != ELineType.Line_4NodesBeam && GHLineType.Value.t != ELineType.LT_TRUSS && GHLineType.Value.t != ELineType.Line_3NodesBeam && GHLineType.Value.t != ELineType.LT_BEAM) AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Selected line type is not valid for this component. Choose truss, rib, beam or simple line.");
+            else if (GHLineType.Value.t != ELineType.LT_BEAM && GHLineType.Value.t != ELineType.LT_TRUSS && GHLineType.Value.t != ELineType.LT_RIB && GHLineType.Value.t != ELineType.LT_SIMPLELINE) AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Selected line type is not valid for this component. Choose truss, rib, beam or simple line.");
 
             DA.SetData(0, new AxisMesh_OBSOLETE_V5p0(GHMesh, GHThickness, new Material_OBSOLETE_V5p0(GHMaterial).Value, new CrossSection_OBSOLETE_V5p0(GHCrossSection).Value, GHLineType.Value));
         }

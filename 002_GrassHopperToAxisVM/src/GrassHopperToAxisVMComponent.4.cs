@@ -77,8 +77,8 @@ namespace GrassHopperToAxisVM
                 // stay -1 when neither was generated.
                 if (startIndex <= 0) startIndex = endIndex;
                 if (endIndex <= 0) endIndex = startIndex;
-                if (lista_x.lineType.t == ELineType.LT_FICTIVE)
-                    attr.LineType = ELineType.LT_FICTIVE;
+                if (lista_x.lineType.t == ELineType.LT_CABLE)
+                    attr.LineType = ELineType.LT_CABLE;
                 else if (matIndex > 0 && startIndex > 0)
                 {
                     attr.LineType = lista_x.lineType.t;

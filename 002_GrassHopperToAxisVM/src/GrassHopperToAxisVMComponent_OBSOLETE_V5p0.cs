@@ -119,7 +119,7 @@ namespace GrassHopperToAxisVM
 
                     if (lineToSend.Value.lineType.t == ELineType.LT_TRUSS ||
                         lineToSend.Value.lineType.t == ELineType.LT_BEAM ||
-                        lineToSend.Value.lineType.t == ELineType.LT_SIMPLELINE)
+                        lineToSend.Value.lineType.t == ELineType.LT_RIB)
                     {
                         SetLineExtended(lineToSend.Value, ref rAttr);
 
@@ -289,7 +289,7 @@ namespace GrassHopperToAxisVM
                     var geoAttr = new RLineAttr_V161();
                     if (lineToSend.Value.lineType.t == ELineType.LT_TRUSS ||
                         lineToSend.Value.lineType.t == ELineType.LT_BEAM ||
-                        lineToSend.Value.lineType.t == ELineType.LT_SIMPLELINE)
+                        lineToSend.Value.lineType.t == ELineType.LT_RIB)
                     {
                         SetLineExtended(lineToSend.Value, ref geoAttr);
 
@@ -330,7 +330,7 @@ namespace GrassHopperToAxisVM
                         AddError(null, "Line", "The selected Line Type is invalid for this operation.");
                     }
 
-                    // Bar, beam and undefined types get their attributes through members above.
+                    // Truss, beam and rib types get their attributes through members above.
                     // Only spring and gap types have their attributes written to the lines
                     // directly.
                     if (lineToSend.Value.lineType.t == ELineType.LT_SPRING ||

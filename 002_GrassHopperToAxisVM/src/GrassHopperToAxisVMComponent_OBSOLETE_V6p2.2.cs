@@ -283,7 +283,7 @@ namespace GrassHopperToAxisVM
                     RLineAttr_V161[] r1 = new RLineAttr_V161[mm.axisid_line.Count];
 
                     // Material and cross-section are applied only when both are present. Otherwise
-                    // every edge becomes a rigid line.
+                    // every edge becomes a simple line.
                     if (!(m.Value.crs is null) && !(m.Value.material is null))
                     {
                         int matid = m.Value.material.GenMat(this);
@@ -292,11 +292,11 @@ namespace GrassHopperToAxisVM
 
                         for (int i = 0; i < mm.axisid_line.Count; i++)
                         {
-                            // Only beam, rib and default line types carry material and section.
-                            // Any other requested type is sent as rigid.
+                            // Only beam, rib and truss line types carry material and section.
+                            // Any other requested type is sent as a simple line.
                             if (m.Value.lineType.t == ELineType.LT_BEAM ||
                                 m.Value.lineType.t == ELineType.LT_RIB ||
-                                m.Value.lineType.t == ELineType.LT_SIMPLELINE)
+                                m.Value.lineType.t == ELineType.LT_TRUSS)
                             {
                                 r1[i].LineType = m.Value.lineType.t;
                                 r1[i].MaterialIndex = matid;
@@ -309,14 +309,14 @@ namespace GrassHopperToAxisVM
                                 if (!(refZ is null) && !refZ.Equals(Structs.AxReference.Default) && refZ.axisid != 0) r1[i].Reference = refZ.axisid;
                             }
                             else
-                                r1[i].LineType = ELineType.LT_RIGIDLINK;
+                                r1[i].LineType = ELineType.LT_SIMPLELINE;
                         }
                     }
                     else
                     {
                         for (int i = 0; i < mm.axisid_line.Count(); i++)
                         {
-                            r1[i].LineType = ELineType.LT_RIGIDLINK;
+                            r1[i].LineType = ELineType.LT_SIMPLELINE;
 
                         }
                     }
@@ -409,7 +409,7 @@ namespace GrassHopperToAxisVM
                         {
                             if (m.Value.lineType.t == ELineType.LT_BEAM ||
                                 m.Value.lineType.t == ELineType.LT_RIB ||
-                                m.Value.lineType.t == ELineType.LT_SIMPLELINE)
+                                m.Value.lineType.t == ELineType.LT_TRUSS)
                             {
                                 r1[i].LineType = m.Value.lineType.t;
                                 r1[i].MaterialIndex = matid;
@@ -420,14 +420,14 @@ namespace GrassHopperToAxisVM
                                 if (!(refZ is null) && !refZ.Equals(Structs.AxReference.Default) && refZ.axisid != 0) r1[i].Reference = refZ.axisid;
                             }
                             else
-                                r1[i].LineType = ELineType.LT_RIGIDLINK;
+                                r1[i].LineType = ELineType.LT_SIMPLELINE;
                         }
                     }
                     else
                     {
                         for (int i = 0; i < mtel.Count; i++)
                         {
-                            r1[i].LineType = ELineType.LT_RIGIDLINK;
+                            r1[i].LineType = ELineType.LT_SIMPLELINE;
 
                         }
                     }

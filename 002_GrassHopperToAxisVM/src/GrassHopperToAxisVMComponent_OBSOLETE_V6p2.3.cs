@@ -454,8 +454,8 @@ namespace GrassHopperToAxisVM
             // gives 5 and 5.
             if (startCrs <= 0) startCrs = endCrs; //only first set
             if (endCrs <= 0) endCrs = startCrs; //only second set
-            if (lista_x.lineType.t == ELineType.LT_FICTIVE)
-                attr.LineType = ELineType.LT_FICTIVE;
+            if (lista_x.lineType.t == ELineType.LT_CABLE)
+                attr.LineType = ELineType.LT_CABLE;
             else if (mat > 0 && startCrs > 0) {
                 attr.LineType = lista_x.lineType.t;
                 attr.MaterialIndex = mat;

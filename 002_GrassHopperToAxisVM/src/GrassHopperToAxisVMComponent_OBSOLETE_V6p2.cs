@@ -114,9 +114,9 @@ namespace GrassHopperToAxisVM
                     lineToSend.Value.axisUID_line = sendLine.axisUID_line;
 
                     var lineAttr = new AxisVM.RLineAttr_V161();
-                    // This is true for beam, rib and truss lines, and also for lines of unknown
-                    // type. All of these go down the member path.
-                    if (!(lineToSend.Value.lineType.t != AxisVM.ELineType.LT_BEAM && lineToSend.Value.lineType.t != AxisVM.ELineType.LT_RIB && lineToSend.Value.lineType.t != AxisVM.ELineType.LT_TRUSS) || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SIMPLELINE)
+                    // This is true for beam, rib and truss lines, and also for cable lines. All
+                    // of these go down the member path.
+                    if (!(lineToSend.Value.lineType.t != AxisVM.ELineType.LT_BEAM && lineToSend.Value.lineType.t != AxisVM.ELineType.LT_RIB && lineToSend.Value.lineType.t != AxisVM.ELineType.LT_TRUSS) || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_CABLE)
                     {
                         SetLineExtended(lineToSend.Value, ref lineAttr);
                         Array memberIDArray = null;
@@ -214,9 +214,9 @@ namespace GrassHopperToAxisVM
                     {
                         AddError(null, "Line", "the selected Line Type is invalid for this operation.");
                     }
-                    // Unknown types also reach this point, so they get the line attributes as well
+                    // Cables also reach this point, so they get the line attributes as well
                     // as the member attributes.
-                    if ((lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SPRING || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_GAP) || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SIMPLELINE)
+                    if ((lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SPRING || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_GAP) || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_CABLE)
                     {
                         var tempAttrList = new List<AxisVM.RLineAttr_V161>();
                         // One attribute record is needed per AxisVM line, because the bulk setter
@@ -348,8 +348,8 @@ namespace GrassHopperToAxisVM
                     var lineAttr = new AxisVM.RLineAttr_V161();
 
                     // This is the same type test as for already-sent lines. Beam, rib, truss and
-                    // unknown all get member attributes.
-                    if (!(lineToSend.Value.lineType.t != AxisVM.ELineType.LT_BEAM && lineToSend.Value.lineType.t != AxisVM.ELineType.LT_RIB && lineToSend.Value.lineType.t != AxisVM.ELineType.LT_TRUSS) || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SIMPLELINE)
+                    // cable all get member attributes.
+                    if (!(lineToSend.Value.lineType.t != AxisVM.ELineType.LT_BEAM && lineToSend.Value.lineType.t != AxisVM.ELineType.LT_RIB && lineToSend.Value.lineType.t != AxisVM.ELineType.LT_TRUSS) || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_CABLE)
                     {
                         SetLineExtended(lineToSend.Value, ref lineAttr);
                         Array memberIDArray = null;
@@ -387,7 +387,7 @@ namespace GrassHopperToAxisVM
                         AddError(null, "Line", "The selected Line Type is invalid for this operation.");
                     }
 
-                    // Unlike the update path, unknown types are left out here, so they get member
+                    // Unlike the update path, cables are left out here, so they get member
                     // attributes only.
                     if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SPRING || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_GAP)
                     {

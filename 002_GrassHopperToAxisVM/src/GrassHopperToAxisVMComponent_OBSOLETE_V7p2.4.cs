@@ -99,10 +99,10 @@ namespace GrassHopperToAxisVM
       if (!(crsEnd > 0)) crsEnd = crsStart;//No end cross-section, use start
       #endregion
 
-      // A gap line needs no material or section, so only its type is set here.
-      if (lista_x.lineType.t == ELineType.LT_GAP)
+      // A cable needs no material or section, so only its type is set here.
+      if (lista_x.lineType.t == ELineType.LT_CABLE)
       {
-        attr.LineType = ELineType.LT_GAP;
+        attr.LineType = ELineType.LT_CABLE;
       }
       else if (matko > 0 && crsStart > 0)
       {

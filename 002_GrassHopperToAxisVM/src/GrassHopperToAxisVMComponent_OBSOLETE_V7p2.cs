@@ -118,7 +118,7 @@ namespace GrassHopperToAxisVM
                     lineToSend.Value.axisUID_point = foundLine.axisUID_point;
                     lineToSend.Value.axisUID_line = foundLine.axisUID_line;
                     RLineAttr_V161 lineAttr = new RLineAttr_V161();
-                    if (lineToSend.Value.lineType.t == ELineType.LT_BEAM || lineToSend.Value.lineType.t == ELineType.LT_TRUSS || lineToSend.Value.lineType.t == ELineType.LT_CABLE || lineToSend.Value.lineType.t == ELineType.LT_CABLE)
+                    if (lineToSend.Value.lineType.t == ELineType.LT_BEAM || lineToSend.Value.lineType.t == ELineType.LT_RIB || lineToSend.Value.lineType.t == ELineType.LT_TRUSS || lineToSend.Value.lineType.t == ELineType.LT_CABLE)
                     {
                         SetLineExtended(lineToSend.Value, ref lineAttr);
                         Array memberArray = null, allIDs;
@@ -127,9 +127,9 @@ namespace GrassHopperToAxisVM
                         Array newMemberIds = null;
                         List<int> memberIds = new List<int>();
                         List<int> ids = new List<int>();
-                        // Cables, and lines without createMember, get one member per line. Other
+                        // Trusses, and lines without createMember, get one member per line. Other
                         // beam-like types are joined into one member over all their lines.
-                        if (lineToSend.Value.createMember && lineToSend.Value.lineType.t != ELineType.LT_CABLE)
+                        if (lineToSend.Value.createMember && lineToSend.Value.lineType.t != ELineType.LT_TRUSS)
                         {
                             memberArray = lineToSend.Value.axisid_line.ToArray();
 
@@ -146,10 +146,10 @@ namespace GrassHopperToAxisVM
                                 else if (!memberIds.Contains(i))
                                     memberIds.Add(i);
                             }
-                            // A line previously sent as a cable got one member per line. Switching
+                            // A line previously sent as a truss got one member per line. Switching
                             // it to a merged member therefore recreates members instead of reusing
                             // the old IDs.
-                            if(wasZero || foundLine.lineType.t == ELineType.LT_CABLE)
+                            if(wasZero || foundLine.lineType.t == ELineType.LT_TRUSS)
                             {
                                 lineToSend.Value.ClearMemberIDs();
                                 lineToSend.Value.ClearMemberUIDs();
@@ -320,14 +320,14 @@ namespace GrassHopperToAxisVM
                     lineToSend.Value.ClearMemberIDs();
                     lineToSend.Value.ClearMemberUIDs();
                     RLineAttr_V161 lineAttr = new RLineAttr_V161();
-                    if (lineToSend.Value.lineType.t == ELineType.LT_BEAM || lineToSend.Value.lineType.t == ELineType.LT_TRUSS || lineToSend.Value.lineType.t == ELineType.LT_CABLE || lineToSend.Value.lineType.t == ELineType.LT_CABLE )
+                    if (lineToSend.Value.lineType.t == ELineType.LT_BEAM || lineToSend.Value.lineType.t == ELineType.LT_RIB || lineToSend.Value.lineType.t == ELineType.LT_TRUSS || lineToSend.Value.lineType.t == ELineType.LT_CABLE )
                     {
                         SetLineExtended(lineToSend.Value, ref lineAttr);
                         Array memberArray = null;
                         List<int> ids = new List<int>();
-                        // Same rule as for resent lines: cables are never merged, so each cable
+                        // Same rule as for resent lines: trusses are never merged, so each truss
                         // line becomes its own member.
-                        if(lineToSend.Value.createMember && lineToSend.Value.lineType.t != ELineType.LT_CABLE)
+                        if(lineToSend.Value.createMember && lineToSend.Value.lineType.t != ELineType.LT_TRUSS)
                         {
                             memberArray = lineToSend.Value.axisid_line.ToArray();
                             ids = SetUpStructuralMembers(memberArray, lineAttr);

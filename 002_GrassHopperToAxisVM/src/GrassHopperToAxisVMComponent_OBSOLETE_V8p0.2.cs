@@ -254,7 +254,7 @@ namespace GrassHopperToAxisVM
                     // those defaults.
                     RLineAttr_V161[] attributes = new RLineAttr_V161[toUpdate.axisid_line.Count];
                     // Material and cross-section are only used when both are set. Otherwise every
-                    // edge becomes a spring line.
+                    // edge becomes a simple line.
                     if (member.Value.crs != null && member.Value.material != null)
                     {
                         int mind = member.Value.material.GenMat(this);
@@ -262,10 +262,10 @@ namespace GrassHopperToAxisVM
                         for (int cnt = 0; cnt < toUpdate.axisid_line.Count; cnt++)
                         {
 
-                            // Only beam, cable and undefined types take the material, the
+                            // Only beam, rib and truss types take the material, the
                             // cross-section and the reference. Any other line type is stored as a
-                            // spring.
-                            if (member.Value.lineType.t == ELineType.LT_BEAM || member.Value.lineType.t == ELineType.LT_CABLE || member.Value.lineType.t == ELineType.LT_SIMPLELINE)
+                            // simple line.
+                            if (member.Value.lineType.t == ELineType.LT_BEAM || member.Value.lineType.t == ELineType.LT_RIB || member.Value.lineType.t == ELineType.LT_TRUSS)
                             {
                                 attributes[cnt].LineType = member.Value.lineType.t;
                                 attributes[cnt].MaterialIndex = mind;
@@ -276,12 +276,12 @@ namespace GrassHopperToAxisVM
                                 if (refZ != null && !refZ.Equals(Structs.AxReference.Default) && refZ.axisid != 0)
                                     attributes[cnt].Reference = refZ.axisid;
                             }
-                            else attributes[cnt].LineType = ELineType.LT_SPRING;
+                            else attributes[cnt].LineType = ELineType.LT_SIMPLELINE;
                         }
                     }
                     else
                         for (int cnt = 0; cnt < toUpdate.axisid_line.Count(); cnt++)
-                            attributes[cnt].LineType = ELineType.LT_SPRING;
+                            attributes[cnt].LineType = ELineType.LT_SIMPLELINE;
 
                     // Attributes are set again on the stored line ids only, so no new geometry is
                     // made.
@@ -375,7 +375,7 @@ namespace GrassHopperToAxisVM
                         for (int cnt3 = 0; cnt3 < edges.Count; cnt3++)
                         {
 
-                            if (member.Value.lineType.t == ELineType.LT_BEAM || member.Value.lineType.t == ELineType.LT_CABLE || member.Value.lineType.t == ELineType.LT_SIMPLELINE)
+                            if (member.Value.lineType.t == ELineType.LT_BEAM || member.Value.lineType.t == ELineType.LT_RIB || member.Value.lineType.t == ELineType.LT_TRUSS)
                             {
                                 attributes[cnt3].LineType = member.Value.lineType.t;
                                 attributes[cnt3].MaterialIndex = mind;
@@ -387,11 +387,11 @@ namespace GrassHopperToAxisVM
                                 if (refZ != null && !refZ.Equals(Structs.AxReference.Default) && refZ.axisid != 0)
                                     attributes[cnt3].Reference = refZ.axisid;
                             }
-                            else attributes[cnt3].LineType = ELineType.LT_SPRING;
+                            else attributes[cnt3].LineType = ELineType.LT_SIMPLELINE;
                         }
                     }
                     else
-                        for (int cnt3 = 0; cnt3 < edges.Count; attributes[cnt3++].LineType = ELineType.LT_SPRING) ;
+                        for (int cnt3 = 0; cnt3 < edges.Count; attributes[cnt3++].LineType = ELineType.LT_SIMPLELINE) ;
 
                     // Must run after the lines BulkAdd, since it takes the line ids that call
                     // returned.

@@ -113,9 +113,9 @@ namespace GrassHopperToAxisVM
                     AxisVM.RLineAttr_V161 currLineAttr = new AxisVM.RLineAttr_V161();
 
                     if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_BEAM
-                        || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_CABLE
+                        || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_RIB
                         || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_TRUSS
-                        || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_RIB)
+                        || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_CABLE)
                     {
                         SetLineExtended(lineToSend.Value, ref currLineAttr);
                         int[] axisId_lineArray = new int[] { 0 };
@@ -346,9 +346,9 @@ namespace GrassHopperToAxisVM
                 switch (lineToSend.Value.lineType.t)
                 {
                     case AxisVM.ELineType.LT_BEAM:
-                    case AxisVM.ELineType.LT_CABLE:
-                    case AxisVM.ELineType.LT_TRUSS:
                     case AxisVM.ELineType.LT_RIB:
+                    case AxisVM.ELineType.LT_TRUSS:
+                    case AxisVM.ELineType.LT_CABLE:
                         SetLineExtended(lineToSend.Value, ref attributes);
                         Array linesArray = new Array[] { };
                         List<int> newMemberlist = new List<int> { };

@@ -97,10 +97,10 @@ namespace GrassHopperToAxisVM
             if (crsIndex_start <= 0) crsIndex_start = crsIndex_end;
             if (crsIndex_end <= 0) crsIndex_end = crsIndex_start;
 
-            // A rigid link needs no material or section, so only its type is set.
-            if (lista_x.lineType.t == ELineType.LT_RIGIDLINK)
+            // A cable needs no material or section, so only its type is set.
+            if (lista_x.lineType.t == ELineType.LT_CABLE)
             {
-                attr.LineType = ELineType.LT_RIGIDLINK;
+                attr.LineType = ELineType.LT_CABLE;
             }
             else if (materialIndex > 0 && crsIndex_start > 0)
             {

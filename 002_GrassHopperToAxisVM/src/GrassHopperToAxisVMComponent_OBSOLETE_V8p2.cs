@@ -108,10 +108,10 @@ namespace GrassHopperToAxisVM
 
                     // modify attributes and....
                     RLineAttr_V161 lineAttr = new RLineAttr_V161();
-                    if (lineToSend.Value.lineType.t == ELineType.LT_CABLE
+                    if (lineToSend.Value.lineType.t == ELineType.LT_RIB
                         || lineToSend.Value.lineType.t == ELineType.LT_BEAM
                         || lineToSend.Value.lineType.t == ELineType.LT_TRUSS
-                        || lineToSend.Value.lineType.t == ELineType.LT_RIB) // normal, force load, uniform load and extended line types can get attributes
+                        || lineToSend.Value.lineType.t == ELineType.LT_CABLE) // normal, force load, uniform load and extended line types can get attributes
                     {
 
                         ////// ATTRIBUTES //////
@@ -124,7 +124,7 @@ namespace GrassHopperToAxisVM
                         List<int> temp = new List<int>(); // colleact the axisid_members of AxisMember
                         List<int> alreadyListed_axisid_members = new List<int>(); // collect already existing Members to secure there are no replicates
 
-                        if (lineToSend.Value.createMember && lineToSend.Value.lineType.t != ELineType.LT_SIMPLELINE) // member creatiuonn
+                        if (lineToSend.Value.createMember && lineToSend.Value.lineType.t != ELineType.LT_TRUSS) // member creatiuonn
                         {
 
                             lineIDArray = lineToSend.Value.axisid_line.ToArray();
@@ -148,7 +148,7 @@ namespace GrassHopperToAxisVM
 
 
                             // if ANY of the members is not exist OR change is necessary, delete e creare new members
-                            if (lineHasMember || line_sent.lineType.t == ELineType.LT_SIMPLELINE) // from none to something example...
+                            if (lineHasMember || line_sent.lineType.t == ELineType.LT_TRUSS) // from none to something example...
                             {
 
                                 // remove prievous member ids and uids
@@ -354,9 +354,9 @@ namespace GrassHopperToAxisVM
                     switch (lineToSend.Value.lineType.t)
                     {
                         case ELineType.LT_BEAM:
-                        case ELineType.LT_CABLE:
-                        case ELineType.LT_TRUSS:
                         case ELineType.LT_RIB:
+                        case ELineType.LT_TRUSS:
+                        case ELineType.LT_CABLE:
                             SetLineExtended(lineToSend.Value, ref lineAttr);
 
                             Array lineIDArray = null;
@@ -365,7 +365,7 @@ namespace GrassHopperToAxisVM
                             List<int> temp = new List<int>(); // colleact the axisid_members of AxisMember
                             // When member creation is on, all lines of this value form one member.
                             // Otherwise each line gets its own member.
-                            if (lineToSend.Value.createMember && lineToSend.Value.lineType.t != ELineType.LT_SIMPLELINE) // if member creation is checked and the type of line is extended !! spring, gap etc not needed !!
+                            if (lineToSend.Value.createMember && lineToSend.Value.lineType.t != ELineType.LT_TRUSS) // if member creation is checked and the type of line is extended !! spring, gap etc not needed !!
                             {
                                 // Create one structural member per line --- the selected one!!
                                 lineIDArray = lineToSend.Value.axisid_line.ToArray();
