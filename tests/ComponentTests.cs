@@ -93,6 +93,28 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
+        public void Old_line_defaults_to_a_simple_line_and_old_line_and_mesh_accept_the_four_types_of_their_twins()
+        {
+            var doc = Host.NewDocument();
+            var line = doc.Add<GH_AxLine_OBSOLETE_V5p0>();
+            line.Set(0, new Line(new Point3d(0, 0, 0), new Point3d(1, 0, 0)));
+            doc.Solve();
+            Assert.Equal(ELineType.LT_SIMPLELINE, line.Value<Structs.AxisLine_OBSOLETE_V5p0>().lineType.t);
+            Assert.Empty(line.Problems());
+
+            var mesh = doc.Add<GH_AxMesh_OBSOLETE_V5p0>();
+            foreach (var type in new[] { "LT_TRUSS", "LT_RIB", "LT_BEAM", "LT_SIMPLELINE" })
+            {
+                doc.WireList(new GH_ENUM_LineType_ValueList(), line, 3, type);
+                doc.WireList(new GH_ENUM_LineType_ValueList(), mesh, 4, type);
+                doc.Solve();
+                Assert.DoesNotContain("Selected line type is not valid for this component. Choose truss, rib, beam or simple line.", line.Problems().Concat(mesh.Problems()));
+                line.Params.Input[3].RemoveAllSources();
+                mesh.Params.Input[4].RemoveAllSources();
+            }
+        }
+
+        [Fact]
         public void Nodal_support_holds_its_point_and_stiffness_and_Supports_collects_it()
         {
             var doc = Host.NewDocument();

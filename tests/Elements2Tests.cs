@@ -497,8 +497,15 @@ namespace GrassHopperToAxisVM.Tests
             nn.Wire(0, sender, 13);
             ll.Wire(0, sender, 13);
             rigid.Wire(0, sender, 11);
+            // Select Items finds the node-to-node link sent by its id.
+            var select = doc.Add<GH_AxSelectItems>();
+            sender.Wire(1, select, 0);
+            nn.Wire(0, select, 2);
 
             var model = doc.Send(sender);
+            doc.Solve(() => select.Out(0).OfType<Grasshopper.Kernel.Types.GH_Boolean>().Any(b => b.Value));
+            int nnId = nn.Value<Structs.AxLink>().axisid;
+            Assert.True(nnId > 0 && model.LinkElements.get_Selected(nnId) == ELongBoolean.lbTrue, "link " + nnId + " not selected; " + string.Join("; ", select.Problems()));
 
             var links = Host.Held(model.LinkElements);
             var nnRec = (RNNLinkElementRec)links.Single(i => i.Kind == "AddNN").Args[0];

@@ -76,6 +76,62 @@ namespace GrassHopperToAxisVM.Tests
             Assert.True(Host.Held(model.CrossSections).Select(i => i.Name).SequenceEqual(new[] { "I 120" }), held);
         }
 
+        /// <summary>
+        /// The older senders of V6p2 and V7p2, each with its own settings, send a beam, a rib, a
+        /// truss and a cable (from the line components) as lines of those types, as the current
+        /// sender does.
+        /// </summary>
+        [Fact]
+        public void Older_senders_send_beams_ribs_trusses_and_cables_as_their_types()
+        {
+            Host.RegisterAxisVM();
+            var types = new[] { ELineType.LT_BEAM, ELineType.LT_RIB, ELineType.LT_TRUSS, ELineType.LT_CABLE };
+            foreach (var (settings, sender) in new (Grasshopper.Kernel.GH_Component, Grasshopper.Kernel.GH_Component)[] {
+                (new GH_AxisSettings_OBSOLETE_V7p0(), new GrassHopperToAxisVMComponent_OBSOLETE_V6p2()),
+                (new GH_AxisSettings_OBSOLETE_V7p2(), new GrassHopperToAxisVMComponent_OBSOLETE_V7p2()) })
+            {
+                var doc = Host.NewDocument();
+                doc.Add(settings).Set(0, true);
+                var material = doc.Add<GH_mat_Text>();
+                material.Set(1, "S 235");
+                var section = doc.Add<GH_sec_Text>();
+                section.Set(2, "I 120");
+                var lines = types.Select((type, i) =>
+                {
+                    // The line component refuses a cable; the extended line only warns and passes it on.
+                    Grasshopper.Kernel.GH_Component line = type == ELineType.LT_CABLE ? (Grasshopper.Kernel.GH_Component)new GH_LineExtended() : new GH_AxLine();
+                    doc.Add(line).Set(0, new LineCurve(new Line(new Point3d(0, 3 * i, 0), new Point3d(6, 3 * i, 0))));
+                    material.Wire(0, line, 1);
+                    section.Wire(0, line, line is GH_AxLine ? 2 : 4);
+                    doc.WireList(new GH_ENUM_LineType_ValueList(), line, line is GH_AxLine ? 3 : 6, type.ToString());
+                    return line;
+                }).ToList();
+                // A mesh whose edges are trusses, as its line type says.
+                var mesh = doc.Add<GH_AxMesh>();
+                material.Wire(0, mesh, 3);
+                section.Wire(0, mesh, 6);
+                doc.WireList(new GH_ENUM_LineType_ValueList(), mesh, 7, "LT_TRUSS");
+                var square = new Mesh();
+                square.Vertices.Add(0.0, 20.0, 0.0); square.Vertices.Add(1.0, 20.0, 0.0); square.Vertices.Add(1.0, 21.0, 0.0); square.Vertices.Add(0.0, 21.0, 0.0);
+                square.Faces.AddFace(0, 1, 2, 3);
+                mesh.Set(0, square);
+                doc.Solve(() => lines.All(l => l.Out(0).Count > 0) && mesh.Out(0).Count > 0);
+                doc.Add(sender);
+                settings.Wire(0, sender, 0);
+                foreach (var line in lines) line.Wire(0, sender, 2);
+                mesh.Wire(0, sender, 3);
+
+                sender.ExpireSolution(false);
+                doc.Solve(() => sender.Out(1).Count > 0);
+                var model = sender.Out<AxisAppData>(1).Value.axApp.Models[1];
+
+                var sent = lines.Select(l => model.Lines[l.Value<Structs.AxisLine>().axisid_line.Single()].LineType);
+                Assert.True(types.SequenceEqual(sent), sender.Name + " sent " + string.Join(", ", sent) + " | errors: " + string.Join("; ", sender.Out(0)));
+                var edges = mesh.Value<Structs.AxisMesh>().axisid_line.Select(id => model.Lines[id].LineType).ToList();
+                Assert.True(edges.Count == 4 && edges.All(t => t == ELineType.LT_TRUSS), sender.Name + " sent the mesh edges as " + string.Join(", ", edges));
+            }
+        }
+
         [Fact]
         public void Settings_complete_a_path_without_extension_and_refuse_a_file_that_is_not_axs()
         {
