@@ -394,13 +394,13 @@ namespace GrassHopperToAxisVM.Tests
         {
             var doc = Host.NewDocument();
             var reference = doc.Add<GH_AxisReference>();
-            doc.WireList(new GH_ENUM_ReferenceType_ValueList(), reference, 0, "REF_VEC");
+            doc.WireList(new GH_ENUM_ReferenceType_ValueList(), reference, 0, "RT_VECTOR");
             reference.Set(1, new Point3d(0, 0, 0));
             reference.Set(2, new Point3d(0, 1, 0));
             doc.Solve();
 
             var r = reference.Value<Structs.AxReference>();
-            Assert.Equal((EReferenceType.REF_VEC, new Point3d(0, 0, 0), new Point3d(0, 1, 0)), (r.refType.t, r.P1, r.P2));
+            Assert.Equal((EReferenceType.RT_VECTOR, new Point3d(0, 0, 0), new Point3d(0, 1, 0)), (r.refType.t, r.P1, r.P2));
         }
 
         [Fact]
@@ -438,12 +438,12 @@ namespace GrassHopperToAxisVM.Tests
             var mat = doc.Add<GH_Mat_Custom>();
             mat.Attributes.PerformLayout();   // the canvas lays the component out: its button selects Steel
             mat.Set(0, "S 500 custom");
-            doc.WireList(new GH_ENUM_NationalDesignCode_ValueList(), mat, 1, "ENDC_EN");
+            doc.WireList(new GH_ENUM_NationalDesignCode_ValueList(), mat, 1, "ndcEuroCode");
             Fill(mat, ("E_x", 205000.0), ("f_y", 500.0));
             doc.Solve();
 
             var m = mat.Value<Structs.Material>();
-            Assert.Equal(("S 500 custom", "ENDC_EN", EMaterialType.mtSteel), (m.name, m.designCode, m.matProps.MatType));
+            Assert.Equal(("S 500 custom", "ndcEuroCode", EMaterialType.mtSteel), (m.name, m.designCode, m.matProps.MatType));
             var values = m.matProps.MatParameterList.ToDictionary(p => p.Nickname, p => p.DoubleValue);
             Assert.Equal((205000.0, 500.0, 1.0), (values["E_x"], values["f_y"], values["f_u"]));
 
@@ -555,7 +555,7 @@ namespace GrassHopperToAxisVM.Tests
             doc.WireList(new GH_ENUM_SpringParDampingType_ValueList(), nonlinear, 3);
             nonlinear.Set(10, 500.0);
             var reference = doc.Add<GH_AxisReference>();
-            doc.WireList(new GH_ENUM_ReferenceType_ValueList(), reference, 0, "REF_VEC");
+            doc.WireList(new GH_ENUM_ReferenceType_ValueList(), reference, 0, "RT_VECTOR");
             reference.Set(1, new Point3d(0, 0, 0));
             reference.Set(2, new Point3d(0, 1, 0));
             warping.Wire(0, sender, 15); isolator.Wire(0, sender, 15); nonlinear.Wire(0, sender, 15);
@@ -565,7 +565,7 @@ namespace GrassHopperToAxisVM.Tests
 
             Assert.Equal(new[] { "Fork", "LRB", "NL" }, Host.Held(model.SpringParams).Select(i => i.Name));
             Assert.DoesNotContain(sender.Out(0), e => e.ToString().Contains("Spring"));
-            Assert.Equal(EReferenceType.REF_VEC, ((RReference)Host.Held(model.References).Single().Args[0]).ReferenceType);
+            Assert.Equal(EReferenceType.RT_VECTOR, ((RReference)Host.Held(model.References).Single().Args[0]).ReferenceType);
             Assert.True(reference.Value<Structs.AxReference>().axisid > 0);
         }
             [Fact]

@@ -188,41 +188,19 @@ namespace AxisVM
 
     public enum EDomainExcentricityType
     {
-        EDET_Automatic = 0,
-        DEXT_NONE = 1,
-        DET_XYZ = 2,
-        DEXC_CONSTANT = 3,
-        DEXC_UNIFIED = 4,
-        DET_Bidirectional = 5,
-        DET_Unidirectional = 6,
-        DET_NotDefined = 7,
-        DET_RibDomain = 8,
-        DET_SameDomains = 9,
-        _UNKNOWN = 10,
-        AREA_XY = 11,
-        DomainExcentricityUndefined = 12,
-        E_DOMEXCT_0 = 13,
+        DET_NotDefined = 0,
+        DEXC_CONSTANT = 1,
+        DET_Unidirectional = 2,
+        DET_Bidirectional = 3,
+        DET_SameDomains = 4,
+        DET_RibDomain = 5,
     }
 
     public enum EDomainVariableThicknessType
     {
-        EDVTT_WeightedAverage = 0,
-        DVTT_LINEAR = 1,
-        DVTT_BILINEAR = 2,
-        DVTT_QUADRATIC = 3,
-        DVTT_NONE = 4,
-        DVTT_OneWay = 5,
-        DVTT_TwoWay = 6,
-        _UNKNOWN = 7,
-        _3POINTS = 8,
-        DVTT_Triangular = 9,
-        DVTT_Constant = 10,
-        DomainVariableThicknessUndefined = 11,
-        DomainVariableThicknessType3 = 12,
-        DVTT_LinearThreePoints = 13,
-        VTT_LINEAR_3_POINT = 14,
-        E_DVTT_CONST = 15,
-        E_DVTT_SURFACE = 16,
+        DVTT_Constant = 0,
+        DVTT_OneWay = 1,
+        DVTT_TwoWay = 2,
     }
 
     public enum EFlatRoofEdgeType
@@ -510,7 +488,6 @@ namespace AxisVM
         mtAluminium = 3,
         mtOther = 4,
         mtBrick = 5,
-        EMaterialType_Orthotropic = 6,
         mtNone = 7,
         mtSteelZ = 8,
     }
@@ -593,32 +570,23 @@ namespace AxisVM
 
     public enum ENationalDesignCode
     {
-        National01 = 0,
-        EC = 1,
-        ITA = 2,
+        NATIONAL_DESIGN_CODE_USER = 0,
+        ndcEuroCode = 1,
+        ENDC_NTC08 = 2,
         ECHU = 4,
         ECNL = 5,
-        ASCE = 6,
-        IBC = 8,
-        ENDC_SIA_26x = 12,
-        ENDC_EN = 13,
-        ENDC_NTC08 = 14,
+        ECN_EN1998_1_NA = 6,
         ndcAlu = 15,
         ndcFinn = 16,
         ndcFrench = 17,
         ndcSlovenia = 18,
         ndcTimber = 19,
-        ndcKSZ = 20,
+        NDC_SIA_261_2003 = 20,
         NDC_EN_1991_1_3_2003_SBA = 21,
         NDC_EN_1991_1_3_2003_STR_A = 22,
         NDC_Indian_IS_875_1987 = 23,
         NDC_CP5_2012_NP = 24,
         NDC_NTA_8800_2012_NSL = 25,
-        NDC_SIA_261_2003 = 26,
-        ENDC_EC_EN = 27,
-        NATIONAL_DESIGN_CODE_USER = 28,
-        GRE_1993 = 31,
-        ECN_EN1998_1_NA = 36,
         ECN_EUROCODE = 37,
     }
 
@@ -661,24 +629,11 @@ namespace AxisVM
     public enum EReferenceType
     {
         RT_NONE = 0,
-        ERT_Local = 1,
-        ERT_ZID = 2,
-        CYLIND = 4,
-        P1_P1P2 = 5,
-        P1_P2 = 6,
-        P3 = 7,
-        P1 = 8,
-        COORDINATESYSTEM_GLOBAL = 9,
-        REFERENCE_TYPE_MEMBER = 10,
-        REFERENCE_TYPE_POINT = 11,
-        RT_ANGLE = 12,
-        RT_AXIS = 14,
-        RT_PLANE = 15,
-        REF_VEC = 16,
-        RT_GLOBAL_CS = 17,
-        RT_POINT = 18,
-        RT_NEW = 21,
-        RT_OLD_XZ = 22,
+        RT_POINT = 1,
+        RT_VECTOR = 2,
+        RT_AXIS = 3,
+        RT_PLANE = 4,
+        RT_ANGLE = 5,
     }
 
     public enum EReleasePosType

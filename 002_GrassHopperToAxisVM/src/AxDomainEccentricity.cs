@@ -67,7 +67,7 @@ namespace GrassHopperToAxisVM
 
             if (GH_Convert.ToDouble(source, out double val, GH_Conversion.Both) == true)
             {
-                Value = new Structs.AxDomainEccentricity(new Point3d(), new Point3d(), new Point3d(), new Structs.XYZ(val, 0, 0), val==0? new Structs.ENUM_DomainExcentricityType(0) : new Structs.ENUM_DomainExcentricityType(EDomainExcentricityType.DET_XYZ), 0);
+                Value = new Structs.AxDomainEccentricity(new Point3d(), new Point3d(), new Point3d(), new Structs.XYZ(val, 0, 0), val==0? new Structs.ENUM_DomainExcentricityType(0) : new Structs.ENUM_DomainExcentricityType(EDomainExcentricityType.DEXC_CONSTANT), 0);
                 return true;
             }
         

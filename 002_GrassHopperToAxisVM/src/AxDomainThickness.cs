@@ -84,20 +84,20 @@ namespace GrassHopperToAxisVM
                 s.Append($"Var. thickness type: {type}");
                 // Each variation type lists only the thicknesses it uses: linear shows x, bilinear
                 // shows x and y, quadratic also shows z.
-                if (type.t == AxisVM.EDomainVariableThicknessType.DVTT_LINEAR) s.Append($", Thickness: {thicknesses.x}");
-                if (type.t == AxisVM.EDomainVariableThicknessType.DVTT_BILINEAR || type.t == AxisVM.EDomainVariableThicknessType.DVTT_QUADRATIC) s.Append($", Thicknesses:  {thicknesses.x}, {thicknesses.y}");
-                if (type.t == AxisVM.EDomainVariableThicknessType.DVTT_QUADRATIC) s.Append($", {thicknesses.z}");
+                if (type.t == AxisVM.EDomainVariableThicknessType.DVTT_Constant) s.Append($", Thickness: {thicknesses.x}");
+                if (type.t == AxisVM.EDomainVariableThicknessType.DVTT_OneWay || type.t == AxisVM.EDomainVariableThicknessType.DVTT_TwoWay) s.Append($", Thicknesses:  {thicknesses.x}, {thicknesses.y}");
+                if (type.t == AxisVM.EDomainVariableThicknessType.DVTT_TwoWay) s.Append($", {thicknesses.z}");
                 // Points are listed only for bilinear and quadratic types; P3 is added for
                 // quadratic only.
-                if (type.t == AxisVM.EDomainVariableThicknessType.DVTT_BILINEAR ||
-                    type.t == AxisVM.EDomainVariableThicknessType.DVTT_QUADRATIC)
+                if (type.t == AxisVM.EDomainVariableThicknessType.DVTT_OneWay ||
+                    type.t == AxisVM.EDomainVariableThicknessType.DVTT_TwoWay)
                 {
                     // The "Points:" label is written only with P1, so if P1 is Unset while P2 is
                     // set, P2 appears with no label.
                     if (!P1.Equals(Point3d.Unset)) s.Append($", Points: ({P1.X},{P1.Y},{P1.Z}) ");
                     if (!P2.Equals(Point3d.Unset)) s.Append($"({P2.X},{P2.Y},{P2.Z}) ");
                 }
-                if (type.t == AxisVM.EDomainVariableThicknessType.DVTT_QUADRATIC)
+                if (type.t == AxisVM.EDomainVariableThicknessType.DVTT_TwoWay)
                 { 
                     if (!P3.Equals(Point3d.Unset)) s.Append($"({P3.X},{P3.Y},{P3.Z})");
                 }

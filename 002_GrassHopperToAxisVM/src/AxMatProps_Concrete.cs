@@ -64,7 +64,7 @@ namespace GrassHopperToAxisVM
             {
                 AxMatParameter param = MatParameterList[i];
                 if (!(param.IsOptional && param.DoubleValue == 0) &&
-                    !(ndc == AxisVM.ENationalDesignCode.ENDC_SIA_26x && param.DefaultName == MatParam.alpha_cc))
+                    !(ndc == AxisVM.ENationalDesignCode.NDC_SIA_261_2003 && param.DefaultName == MatParam.alpha_cc))
                 {
                     sb.Append(param.ToString());
                 }
@@ -113,7 +113,7 @@ namespace GrassHopperToAxisVM
 
             // Contains rather than equality, so any code whose name includes the EN code's name
             // goes through the Eurocode call.
-            if (designCode.Contains(AxisVM.ENationalDesignCode.ENDC_EN.ToString()))
+            if (designCode.Contains(AxisVM.ENationalDesignCode.ndcEuroCode.ToString()))
             {
                 matId = axMats.AddConcrete_EuroCode(baseText, designTableCode, name, color, filler, e_x, e_y, e_z, nu_x,
                 nu_xy, nu_xz, alpha_t, alpha_ty, alpha_tz, rho, f_ck, gamma_c, alpha_cc, fit);
@@ -131,7 +131,7 @@ namespace GrassHopperToAxisVM
                 matId = axMats.AddConcrete_Italian(baseText, designTableCode, name, color, filler, e_x, e_y, e_z, nu_x,
                 nu_xy, nu_xz, alpha_t, alpha_ty, alpha_tz, rho, f_ck, gamma_c, alpha_cc, fit);
             }
-            else if (designCode == AxisVM.ENationalDesignCode.ENDC_SIA_26x.ToString())
+            else if (designCode == AxisVM.ENationalDesignCode.NDC_SIA_261_2003.ToString())
             {
                 // The Swiss call omits alpha_cc.
                 matId = axMats.AddConcrete_Swiss_SIA26x(baseText, designTableCode, name, color, filler, e_x, e_y, e_z, nu_x,

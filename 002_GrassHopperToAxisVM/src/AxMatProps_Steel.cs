@@ -90,7 +90,7 @@ namespace GrassHopperToAxisVM
 
             // A substring match on the EN code's name, so every code containing it uses the
             // Eurocode call.
-            if (designCode.Contains(AxisVM.ENationalDesignCode.ENDC_EN.ToString()))
+            if (designCode.Contains(AxisVM.ENationalDesignCode.ndcEuroCode.ToString()))
             {
                 matId = axMats.AddSteel_EuroCode(baseText, designTableCode, name, color, filler, e_x, e_y, e_z, nu_x, nu_xy, nu_xz, alpha_t, alpha_ty, alpha_tz, rho, f_y, f_u, f_y40, f_u40);
                 // The national variant is set only for a positive id.
@@ -103,7 +103,7 @@ namespace GrassHopperToAxisVM
             {
                 matId = axMats.AddSteel_Italian(baseText, designTableCode, name, color, filler, e_x, e_y, e_z, nu_x, nu_xy, nu_xz, alpha_t, alpha_ty, alpha_tz, rho, f_y, f_u, f_y40, f_u40);
             }
-            else if (designCode == AxisVM.ENationalDesignCode.ENDC_SIA_26x.ToString())
+            else if (designCode == AxisVM.ENationalDesignCode.NDC_SIA_261_2003.ToString())
             {
                 matId = axMats.AddSteel_Swiss_SIA26x(baseText, designTableCode, name, color, filler, e_x, e_y, e_z, nu_x, nu_xy, nu_xz, alpha_t, alpha_ty, alpha_tz, rho, f_y, f_u, f_y40, f_u40);
             }

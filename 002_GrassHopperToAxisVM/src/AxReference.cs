@@ -44,13 +44,13 @@ namespace GrassHopperToAxisVM
                 if ( axisid > 0 )
                 {
                     this.axisid = axisid;
-                    this.refType = new ENUM_ReferenceType(EReferenceType.RT_GLOBAL_CS);
+                    this.refType = new ENUM_ReferenceType(EReferenceType.RT_NONE);
                 }
             }
 
             static AxReference()
             {
-                Default = new AxReference(new ENUM_ReferenceType(EReferenceType.RT_GLOBAL_CS), Point3d.Origin, Point3d.Origin, Point3d.Origin, 0);
+                Default = new AxReference(new ENUM_ReferenceType(EReferenceType.RT_NONE), Point3d.Origin, Point3d.Origin, Point3d.Origin, 0);
             }
 
             // Inherited members
@@ -96,7 +96,7 @@ namespace GrassHopperToAxisVM
             {
                 StringBuilder str = new StringBuilder();
 
-                if ( refType.t == EReferenceType.RT_GLOBAL_CS )
+                if ( refType.t == EReferenceType.RT_NONE )
                 {
                     str.Append("No reference type selected.\n");
                     return str.ToString();
@@ -104,7 +104,7 @@ namespace GrassHopperToAxisVM
 
                 str.Append("Reference ");
 
-                if ( refType.t == EReferenceType.CYLIND )
+                if ( refType.t == EReferenceType.RT_ANGLE )
                 {
                     str.Append("Angle: ").Append(beta).Append(" rad \n");
                     return str.ToString();
@@ -115,11 +115,11 @@ namespace GrassHopperToAxisVM
 
                 // P2 is shown only for the types that use it. P1 uses one point and P3 uses all
                 // three.
-                if ( refType.t == EReferenceType.P1_P1P2 || refType.t == EReferenceType.P1_P2 || refType.t == EReferenceType.P3 )
+                if ( refType.t == EReferenceType.RT_AXIS || refType.t == EReferenceType.RT_VECTOR || refType.t == EReferenceType.RT_PLANE )
                     str.Append("\n").Append("P2: ")
                         .Append(string.Format("{0},{1},{2}", Math.Round(P2.X, 3), Math.Round(P2.Y, 3), Math.Round(P2.Z, 3)));
 
-                if ( refType.t == EReferenceType.P3 )
+                if ( refType.t == EReferenceType.RT_PLANE )
                     str.Append("\n").Append("P3: ").Append(string.Format("{0},{1},{2}", Math.Round(P3.X, 3), Math.Round(P3.Y, 3), Math.Round(P3.Z, 3)));
 
                 return str.ToString();
@@ -132,17 +132,17 @@ namespace GrassHopperToAxisVM
                     Rhino.Geometry.BoundingBox box = new Rhino.Geometry.BoundingBox();
                     switch ( refType.t )
                     {
-                        case EReferenceType.P1:
+                        case EReferenceType.RT_POINT:
                             box = new Rhino.Geometry.BoundingBox(P1, P1);
                             // A single point has a zero-size box, so it is grown by 1 in each
                             // direction to keep it visible in the viewport.
                             box.Inflate(1);
                             break;
-                        case EReferenceType.P1_P2:
+                        case EReferenceType.RT_VECTOR:
                             Rhino.Geometry.Line ln0 = new Rhino.Geometry.Line(P1, P2);
                             box = ln0.BoundingBox;
                             break;
-                        case EReferenceType.P1_P1P2:
+                        case EReferenceType.RT_AXIS:
                             // The line is extended by its own length at both ends, for example P1
                             // (0,0,0) and P2 (1,0,0) give a box from -1 to 2 in x.
                             Rhino.Geometry.Point3d start = P1 - (P2 - P1);
@@ -155,7 +155,7 @@ namespace GrassHopperToAxisVM
                             box.Union(ln1.BoundingBox);
                             box.Union(ln2.BoundingBox);
                             break;
-                        case EReferenceType.P3:
+                        case EReferenceType.RT_PLANE:
                             Rhino.Geometry.Polyline plline = new Rhino.Geometry.Polyline(
                                 new List<Rhino.Geometry.Point3d> { P1, P2, P3, P1 });
                             box = plline.BoundingBox;

@@ -41,7 +41,7 @@ namespace GrassHopperToAxisVM
                 this.trap_eta = trap_eta;
 
                 // Eccentricity is derived from the scalar here rather than stored as given. Zero
-                // means unified, not constant.
+                // means no eccentricity, not constant.
                 SetDomainConstantEccentricity(domConstEcc);
                 this.materialColor = materialColor;
                 this.contourColor = contourColor;
@@ -473,17 +473,17 @@ namespace GrassHopperToAxisVM
 
             private void SetDomainConstantEccentricity(double domConstEcc)
             {
-                // The eccentricity value goes in X only. Zero selects the unified type, and any
+                // The eccentricity value goes in X only. Zero selects no eccentricity, and any
                 // non-zero value selects the constant type. For example, 0.05 gives a constant
-                // offset of 0.05, and 0 gives a unified domain with no offset.
-                this.eccentricity = new AxDomainEccentricity(default(Point3d), default(Point3d), default(Point3d), new XYZ(domConstEcc, 0, 0), domConstEcc != 0 ? new ENUM_DomainExcentricityType(EDomainExcentricityType.DEXC_CONSTANT) : new ENUM_DomainExcentricityType(EDomainExcentricityType.DEXC_UNIFIED), 0);
+                // offset of 0.05, and 0 gives a domain with no eccentricity.
+                this.eccentricity = new AxDomainEccentricity(default(Point3d), default(Point3d), default(Point3d), new XYZ(domConstEcc, 0, 0), domConstEcc != 0 ? new ENUM_DomainExcentricityType(EDomainExcentricityType.DEXC_CONSTANT) : new ENUM_DomainExcentricityType(EDomainExcentricityType.DET_NotDefined), 0);
             }
 
             private void SetDomainConstantThickness(double constThickness)
             {
                 // The thickness value is stored in X, with variable thickness turned off. ToString
                 // reads it back through thicknesses.x.
-                this.thickness = new AxDomainThickness(new XYZ(constThickness, 0, 0), default(Point3d), default(Point3d), default(Point3d), new ENUM_DomainVariableThicknessType(EDomainVariableThicknessType.DVTT_NONE)); // Constant thickness
+                this.thickness = new AxDomainThickness(new XYZ(constThickness, 0, 0), default(Point3d), default(Point3d), default(Point3d), new ENUM_DomainVariableThicknessType(EDomainVariableThicknessType.DVTT_Constant)); // Constant thickness
             }
 
             public override BoundingBox ClippingBox
@@ -510,10 +510,10 @@ namespace GrassHopperToAxisVM
                         retval.Union(p_bbox);
                     }
 
-                    // References of type none or global have no local geometry to include in the
+                    // References of type none or angle have no local geometry to include in the
                     // box.
-                    if (this.refX != null && this.refX.refType.t != EReferenceType.RT_NONE && this.refX.refType.t != EReferenceType.COORDINATESYSTEM_GLOBAL) retval.Union(this.refX.ClippingBox);
-                    if (this.refZ != null && this.refZ.refType.t != EReferenceType.RT_NONE && this.refZ.refType.t != EReferenceType.COORDINATESYSTEM_GLOBAL) retval.Union(this.refZ.ClippingBox);
+                    if (this.refX != null && this.refX.refType.t != EReferenceType.RT_NONE && this.refX.refType.t != EReferenceType.RT_ANGLE) retval.Union(this.refX.ClippingBox);
+                    if (this.refZ != null && this.refZ.refType.t != EReferenceType.RT_NONE && this.refZ.refType.t != EReferenceType.RT_ANGLE) retval.Union(this.refZ.ClippingBox);
 
                     return retval;
                 }
@@ -546,8 +546,8 @@ namespace GrassHopperToAxisVM
                     args.Pipeline.DrawPoint(p1_origin_ref, PointStyle.ActivePoint, args.Color, args.Color, 3, -1, 1.5f, 0, true, true);
                 }
 
-                if (this.refX != null && this.refX.refType.t != EReferenceType.RT_NONE && this.refX.refType.t != EReferenceType.COORDINATESYSTEM_GLOBAL) this.refX.DrawViewportWires(args);
-                if (this.refZ != null && this.refZ.refType.t != EReferenceType.RT_NONE && this.refZ.refType.t != EReferenceType.COORDINATESYSTEM_GLOBAL) this.refZ.DrawViewportWires(args);
+                if (this.refX != null && this.refX.refType.t != EReferenceType.RT_NONE && this.refX.refType.t != EReferenceType.RT_ANGLE) this.refX.DrawViewportWires(args);
+                if (this.refZ != null && this.refZ.refType.t != EReferenceType.RT_NONE && this.refZ.refType.t != EReferenceType.RT_ANGLE) this.refZ.DrawViewportWires(args);
 
                 // Thickness and eccentricity are drawn only when they differ from their defaults,
                 // which avoids drawing markers for a plain domain.

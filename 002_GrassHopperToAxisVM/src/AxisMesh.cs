@@ -190,11 +190,11 @@ namespace GrassHopperToAxisVM
                             return Rhino.Geometry.BoundingBox.Empty;
                         }
                         box.Union(mesh.GetBoundingBox(true));
-                        // ALL means no reference, and CYLIND has no points. Neither adds anything
+                        // RT_NONE means no reference, and RT_ANGLE has no points. Neither adds anything
                         // to the box, and both are skipped again when drawing.
-                        if ( refX != null && refX.refType.t != EReferenceType.RT_GLOBAL_CS && !(refX.refType.t == EReferenceType.CYLIND) )
+                        if ( refX != null && refX.refType.t != EReferenceType.RT_NONE && !(refX.refType.t == EReferenceType.RT_ANGLE) )
                             box.Union(refX.ClippingBox);
-                        if ( refZ != null && refZ.refType.t != EReferenceType.RT_GLOBAL_CS && !(refZ.refType.t == EReferenceType.CYLIND) )
+                        if ( refZ != null && refZ.refType.t != EReferenceType.RT_NONE && !(refZ.refType.t == EReferenceType.RT_ANGLE) )
                             box.Union(refZ.ClippingBox);
 
                         return box;
@@ -209,9 +209,9 @@ namespace GrassHopperToAxisVM
                     }
 
                     args.Pipeline.DrawMeshWires(mesh, args.Color, 2);
-                    if ( refX != null && refX.refType.t != EReferenceType.RT_GLOBAL_CS && !(refX.refType.t == EReferenceType.CYLIND) )
+                    if ( refX != null && refX.refType.t != EReferenceType.RT_NONE && !(refX.refType.t == EReferenceType.RT_ANGLE) )
                         refX.DrawViewportWires(args);
-                    if ( refZ != null && refZ.refType.t != EReferenceType.RT_GLOBAL_CS && !(refZ.refType.t == EReferenceType.CYLIND) )
+                    if ( refZ != null && refZ.refType.t != EReferenceType.RT_NONE && !(refZ.refType.t == EReferenceType.RT_ANGLE) )
                         refZ.DrawViewportWires(args);
                 }
             }

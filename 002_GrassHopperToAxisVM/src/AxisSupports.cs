@@ -291,9 +291,9 @@ namespace GrassHopperToAxisVM
                     if (line != null) bbox.Union(line.ClippingBox);
                     if (domain1 != null) bbox.Union(domain1.ClippingBox);
                     if (domain2 != null) bbox.Union(domain2.ClippingBox);
-                    // Member and point references are not drawn or boxed. Only other reference
+                    // None and angle references are not drawn or boxed. Only other reference
                     // types add their own geometry.
-                    if (reference != null && reference.refType.t != AxisVM.EReferenceType.REFERENCE_TYPE_MEMBER && reference.refType.t != AxisVM.EReferenceType.REFERENCE_TYPE_POINT) bbox.Union(reference.ClippingBox);
+                    if (reference != null && reference.refType.t != AxisVM.EReferenceType.RT_NONE && reference.refType.t != AxisVM.EReferenceType.RT_ANGLE) bbox.Union(reference.ClippingBox);
 
                     return bbox;
                 }
@@ -327,7 +327,7 @@ namespace GrassHopperToAxisVM
                     domain2.DrawViewportWires(args);
                 }
 
-                if (reference != null && reference.refType.t != AxisVM.EReferenceType.REFERENCE_TYPE_MEMBER && reference.refType.t != AxisVM.EReferenceType.REFERENCE_TYPE_POINT)
+                if (reference != null && reference.refType.t != AxisVM.EReferenceType.RT_NONE && reference.refType.t != AxisVM.EReferenceType.RT_ANGLE)
                 {
                     reference.DrawViewportWires(args);
                 }

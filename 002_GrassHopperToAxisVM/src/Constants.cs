@@ -6,6 +6,6 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// National design code that the custom material's design code input starts from.
         /// </summary>
-        public const AxisVM.ENationalDesignCode ndc_custom = AxisVM.ENationalDesignCode.EC;
+        public const AxisVM.ENationalDesignCode ndc_custom = AxisVM.ENationalDesignCode.ndcEuroCode;
     }
 }

@@ -148,7 +148,7 @@ namespace GrassHopperToAxisVM {
 
             /* SET UP */
 
-            if (material?.Value?.matProps != null && material.Value.matProps.MatType != AxisVM.EMaterialType.EMaterialType_Orthotropic)
+            if (material?.Value?.matProps != null && material.Value.matProps.MatType != AxisVM.EMaterialType.mtTimber)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Timber material is required.");
             }

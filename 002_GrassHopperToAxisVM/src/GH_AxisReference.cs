@@ -73,7 +73,7 @@ namespace GrassHopperToAxisVM
             }
             // Vector, axis and plane need a second point; plane also needs the third point checked
             // below.
-            if (!DA.GetData(2, ref Point2) && (Enum_RefType.Value.t == EReferenceType.RT_AXIS || Enum_RefType.Value.t == EReferenceType.REF_VEC || Enum_RefType.Value.t == EReferenceType.RT_PLANE))
+            if (!DA.GetData(2, ref Point2) && (Enum_RefType.Value.t == EReferenceType.RT_AXIS || Enum_RefType.Value.t == EReferenceType.RT_VECTOR || Enum_RefType.Value.t == EReferenceType.RT_PLANE))
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Point 2 input is required for this reference type.");
                 flag = true;
@@ -85,7 +85,7 @@ namespace GrassHopperToAxisVM
             }
             // Point3d.Equals is exact component equality, so points that are nearly the same still
             // pass this check.
-            if (((Enum_RefType.Value.t == EReferenceType.REF_VEC || Enum_RefType.Value.t == EReferenceType.RT_AXIS) && Point1.Equals(Point2)) || (Enum_RefType.Value.t == EReferenceType.RT_PLANE && (Point1.Equals(Point2) || Point2.Equals(Point3) || Point1.Equals(Point3))))
+            if (((Enum_RefType.Value.t == EReferenceType.RT_VECTOR || Enum_RefType.Value.t == EReferenceType.RT_AXIS) && Point1.Equals(Point2)) || (Enum_RefType.Value.t == EReferenceType.RT_PLANE && (Point1.Equals(Point2) || Point2.Equals(Point3) || Point1.Equals(Point3))))
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Coincident points are not acceptable as input.");
             }

@@ -264,12 +264,12 @@ namespace GrassHopperToAxisVM
                         return;
                     }
                     // SpecialCase one double parameter relevancy change //
-                    // //Alpha_CC diapears if concrete and ndcKSZ
+                    // //Alpha_CC diapears if concrete and NDC_SIA_261_2003
                     string matTypeToString = matType;
                     string alphaCcNickname = new AxMatParameter_alpha_cc().Nickname;
-                    // Alpha_cc is irrelevant only for concrete under the ndcKSZ design code. It is
+                    // Alpha_cc is irrelevant only for concrete under the NDC_SIA_261_2003 design code. It is
                     // relevant again in every other case.
-                    bool toSetAlphaToIrrelevantToTrue = matTypeToString == "Concrete" && inputNationalDesignCode.Value?.t == AxisVM.ENationalDesignCode.ndcKSZ;
+                    bool toSetAlphaToIrrelevantToTrue = matTypeToString == "Concrete" && inputNationalDesignCode.Value?.t == AxisVM.ENationalDesignCode.NDC_SIA_261_2003;
                     SetToIrrelevantIf(alphaCcNickname, toSetAlphaToIrrelevantToTrue);
                     // Set solution properties
                     designCode = inputNationalDesignCode.Value.t.ToString();

@@ -278,7 +278,7 @@ namespace GrassHopperToAxisVM
                     axdom.Value.AddDomainUIDs(GetDomainUIDs(domain_id));
 
                     // VARIABLE THICKNESS
-                    if (axdom.Value.thickness != null && axdom.Value.thickness.type.t != EDomainVariableThicknessType._UNKNOWN)
+                    if (axdom.Value.thickness != null && axdom.Value.thickness.type.t != EDomainVariableThicknessType.DVTT_Constant)
                     {
                         Structs.AxDomainThickness th = axdom.Value.thickness;
                         RDomainVariableThickness v_thick = new RDomainVariableThickness
@@ -291,7 +291,7 @@ namespace GrassHopperToAxisVM
                         };
                         // P3 and t3 are filled only for the three-point type. The two-point types
                         // leave them at their default values.
-                        if (v_thick.VariableThicknessType == EDomainVariableThicknessType._3POINTS)
+                        if (v_thick.VariableThicknessType == EDomainVariableThicknessType.DVTT_TwoWay)
                         {
                             v_thick.t3 = th.thicknesses.z;
                             v_thick.P3.x = th.P3.X;
@@ -403,7 +403,7 @@ namespace GrassHopperToAxisVM
                     }
 
                     // SET ECCENTRICITY DOMAIN PROPERTIES
-                    if (axdom.Value.eccentricity != null && axdom.Value.eccentricity.type.t != EDomainExcentricityType._UNKNOWN)
+                    if (axdom.Value.eccentricity != null && axdom.Value.eccentricity.type.t != EDomainExcentricityType.DET_NotDefined)
                     {
                         RDomainExcentricity e_excentricity = new RDomainExcentricity
                         {

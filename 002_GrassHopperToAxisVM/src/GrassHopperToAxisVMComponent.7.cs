@@ -578,7 +578,7 @@ namespace GrassHopperToAxisVM
         }
 
         /// <summary>
-        /// Global-coordinate-system references that are not yet in the model are returned as they
+        /// References of type RT_NONE that are not yet in the model are returned as they
         /// are. Those that already have an id are read back from the model. All other references
         /// are created.
         /// </summary>
@@ -589,7 +589,7 @@ namespace GrassHopperToAxisVM
             {
                 if (axRef == null) continue;
 
-                if (axRef.Value.axisid <= 0 && axRef.Value.refType.t == EReferenceType.RT_GLOBAL_CS)
+                if (axRef.Value.axisid <= 0 && axRef.Value.refType.t == EReferenceType.RT_NONE)
                 {
                     returnable.Add(axRef.Value.Clone());
                     continue;
@@ -599,7 +599,7 @@ namespace GrassHopperToAxisVM
                 gem_ref.ReferenceType = axRef.Value.refType.t;
                 RRefData rRefData = new RRefData();
                 //Get data from Axis.
-                if (axRef.Value.axisid > 0 && axRef.Value.refType.t == EReferenceType.RT_GLOBAL_CS)
+                if (axRef.Value.axisid > 0 && axRef.Value.refType.t == EReferenceType.RT_NONE)
                 {
                     axReferences.GetItem(axRef.Value.axisid, ref gem_ref);
                     rRefData = gem_ref.ReferenceData;
@@ -610,7 +610,7 @@ namespace GrassHopperToAxisVM
                             axRef.Value.P1 = RPoint3dToPoint3d(rRefData.Point.P);
                             break;
 
-                        case EReferenceType.REF_VEC:
+                        case EReferenceType.RT_VECTOR:
                             axRef.Value.P1 = RPoint3dToPoint3d(rRefData.Vector.P1);
                             axRef.Value.P2 = RPoint3dToPoint3d(rRefData.Vector.P2);
                             break;
@@ -629,7 +629,7 @@ namespace GrassHopperToAxisVM
                         case EReferenceType.RT_ANGLE:
                             axRef.Value.beta = rRefData.Beta.Beta;
                             break;
-                        case EReferenceType.RT_GLOBAL_CS:
+                        case EReferenceType.RT_NONE:
                             break;
                     }
                     returnable.Add(axRef.Value.Clone());
@@ -649,7 +649,7 @@ namespace GrassHopperToAxisVM
                     rRefData.Point = _rRefPoint;
                 }
 
-                if (gem_ref.ReferenceType == EReferenceType.REF_VEC)
+                if (gem_ref.ReferenceType == EReferenceType.RT_VECTOR)
                 {
                     RRefVector _rRefVector = new RRefVector { P1 = Point3dToRPoint3d(axRef.Value.P1), P2 = Point3dToRPoint3d(axRef.Value.P2) };
                     rRefData.Vector = _rRefVector;

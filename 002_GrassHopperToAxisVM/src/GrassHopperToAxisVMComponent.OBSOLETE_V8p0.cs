@@ -371,9 +371,9 @@ namespace GrassHopperToAxisVM
                 if (reference == null)
                     continue;
 
-                // A reference of type RFT_ALL with no model id has nothing to fetch or create, so
+                // A reference of type RT_NONE with no model id has nothing to fetch or create, so
                 // it passes through unchanged.
-                if (reference.Value.axisid <= 0 && reference.Value.refType.t == EReferenceType.RT_GLOBAL_CS)
+                if (reference.Value.axisid <= 0 && reference.Value.refType.t == EReferenceType.RT_NONE)
                 {
                     newRef.Add(reference.Value.Clone());
                     continue;
@@ -382,9 +382,9 @@ namespace GrassHopperToAxisVM
                 RReference refdata = new RReference();
                 refdata.ReferenceType = reference.Value.refType.t;
                 RRefData refTypeData = new RRefData();
-                // A positive id combined with RFT_ALL means "read back from the model": the stored
+                // A positive id combined with RT_NONE means "read back from the model": the stored
                 // type and coordinates replace the local values.
-                if (reference.Value.axisid > 0 && reference.Value.refType.t == EReferenceType.RT_GLOBAL_CS)
+                if (reference.Value.axisid > 0 && reference.Value.refType.t == EReferenceType.RT_NONE)
                 {
                     //Get reference
                     axReferences.GetItem(reference.Value.axisid, ref refdata);
@@ -397,7 +397,7 @@ namespace GrassHopperToAxisVM
                         case EReferenceType.RT_POINT:
                             reference.Value.P1 = RPoint3dToPoint3d(refTypeData.Point.P);
                             break;
-                        case EReferenceType.REF_VEC:
+                        case EReferenceType.RT_VECTOR:
                             reference.Value.P1 = RPoint3dToPoint3d(refTypeData.Vector.P1);
                             reference.Value.P2 = RPoint3dToPoint3d(refTypeData.Vector.P2);
                             break;
@@ -413,7 +413,7 @@ namespace GrassHopperToAxisVM
                         case EReferenceType.RT_ANGLE:
                             reference.Value.beta = refTypeData.Beta.Beta;
                             break;
-                        case EReferenceType.RT_GLOBAL_CS:
+                        case EReferenceType.RT_NONE:
                             break;
                         default:
                             break;
@@ -441,7 +441,7 @@ namespace GrassHopperToAxisVM
                         refTypeData.Point = refpoint;
                     }
 
-                    if (refdata.ReferenceType == EReferenceType.REF_VEC)
+                    if (refdata.ReferenceType == EReferenceType.RT_VECTOR)
                     {
                         RRefVector refvector = new RRefVector();
                         refvector.P1 = Point3dToRPoint3d(reference.Value.P1);

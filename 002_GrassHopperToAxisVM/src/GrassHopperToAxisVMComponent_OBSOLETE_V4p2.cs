@@ -414,7 +414,7 @@ namespace GrassHopperToAxisVM
                     {
                         // A mesh without a material falls back to the catalog entry "S 235" under
                         // the EC EN code.
-                        tempsurfattr.MaterialId = genMat(ENationalDesignCode.ENDC_EC_EN, "S 235");
+                        tempsurfattr.MaterialId = genMat(ENationalDesignCode.ndcEuroCode, "S 235");
                     }
 
                     // A thickness of exactly zero means unset and is replaced by 0.05.
@@ -452,7 +452,7 @@ namespace GrassHopperToAxisVM
                     }
                     else
                     {
-                        newMeshAttr.MaterialId = genMat(ENationalDesignCode.ENDC_EC_EN, "S 235");
+                        newMeshAttr.MaterialId = genMat(ENationalDesignCode.ndcEuroCode, "S 235");
 
                     }
 
@@ -649,7 +649,7 @@ namespace GrassHopperToAxisVM
                     }
                     else
                     {
-                        tempsurfattr.MaterialId = genMat(ENationalDesignCode.ENDC_EC_EN, "S 235");
+                        tempsurfattr.MaterialId = genMat(ENationalDesignCode.ndcEuroCode, "S 235");
                     }
 
                     if (x.Value.thickness != 0)
@@ -684,7 +684,7 @@ namespace GrassHopperToAxisVM
                     }
                     else
                     {
-                        newMeshAttr.MaterialId = genMat(ENationalDesignCode.ENDC_EC_EN, "S 235");
+                        newMeshAttr.MaterialId = genMat(ENationalDesignCode.ndcEuroCode, "S 235");
                     }
 
                     if (x.Value.thickness != 0)
@@ -1260,7 +1260,7 @@ namespace GrassHopperToAxisVM
                 }
                 else
                 {
-                    tempsurfattr.MaterialId = genMat(ENationalDesignCode.ENDC_EC_EN, "S 235");
+                    tempsurfattr.MaterialId = genMat(ENationalDesignCode.ndcEuroCode, "S 235");
                 }
 
                 if (x.Value.thickness != 0)

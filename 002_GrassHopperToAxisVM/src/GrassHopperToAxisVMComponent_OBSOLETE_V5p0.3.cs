@@ -232,7 +232,7 @@ namespace GrassHopperToAxisVM
 
                 // Variable thickness is applied on top of the uniform thickness set above. P1/P2
                 // and t1/t2 define a linear variation.
-                if (struc.Value.thickness != null && struc.Value.thickness.type.t != EDomainVariableThicknessType.DVTT_NONE)
+                if (struc.Value.thickness != null && struc.Value.thickness.type.t != EDomainVariableThicknessType.DVTT_Constant)
                 {
                     Structs.AxDomainThickness axThik = struc.Value.thickness;
 
@@ -248,7 +248,7 @@ namespace GrassHopperToAxisVM
 
                     // Only the triangular type uses a third point and thickness, which come from
                     // thicknesses.z and P3.
-                    if (rDomainVariableThickness.VariableThicknessType == EDomainVariableThicknessType.DVTT_Triangular)
+                    if (rDomainVariableThickness.VariableThicknessType == EDomainVariableThicknessType.DVTT_TwoWay)
                     {
                         rDomainVariableThickness.t3 = axThik.thicknesses.z;
                         rDomainVariableThickness.P3.x = axThik.P3.X; rDomainVariableThickness.P3.y = axThik.P3.Y; rDomainVariableThickness.P3.z = axThik.P3.Z;
@@ -429,7 +429,7 @@ namespace GrassHopperToAxisVM
 
                 #region Eccentricity
 
-                if (struc.Value.eccentricity != null && struc.Value.eccentricity.type.t != EDomainExcentricityType.DEXT_NONE)
+                if (struc.Value.eccentricity != null && struc.Value.eccentricity.type.t != EDomainExcentricityType.DET_NotDefined)
                 {
                     AxisVM.RDomainExcentricity rde = new AxisVM.RDomainExcentricity()
                     {

@@ -255,7 +255,7 @@ namespace GrassHopperToAxisVM
                             z = thick.P2.Z
                         }
                     };
-                    if (ax_thick.VariableThicknessType == EDomainVariableThicknessType.DVTT_Triangular)
+                    if (ax_thick.VariableThicknessType == EDomainVariableThicknessType.DVTT_TwoWay)
                     {
                         ax_thick.t3 = thick.thicknesses.z;
                         ax_thick.P3.x = thick.P3.X;
@@ -463,7 +463,7 @@ namespace GrassHopperToAxisVM
                 }
                 // Eccentricity is sent only when it is present and its type is not "no
                 // eccentricity".
-                if (_lista.Value.eccentricity != null && _lista.Value.eccentricity.type.t != EDomainExcentricityType.DEXT_NONE) {
+                if (_lista.Value.eccentricity != null && _lista.Value.eccentricity.type.t != EDomainExcentricityType.DET_NotDefined) {
                     RDomainExcentricity att = new RDomainExcentricity() {
                         exc1 = _lista.Value.eccentricity.eccentricities.x,
                         exc2 = _lista.Value.eccentricity.eccentricities.y,

@@ -219,7 +219,7 @@ namespace GrassHopperToAxisVM
                     x.Value.AddDomainUIDs(GetDomainUIDs(domID));
 
                     //Variable Thickness
-                    if (x.Value.thickness != null && x.Value.thickness.type.t != EDomainVariableThicknessType.DomainVariableThicknessUndefined) {
+                    if (x.Value.thickness != null && x.Value.thickness.type.t != EDomainVariableThicknessType.DVTT_Constant) {
                         Structs.AxDomainThickness thickness = x.Value.thickness;
                         RDomainVariableThickness rvrtik = new RDomainVariableThickness() {
                             VariableThicknessType = thickness.type.t,
@@ -230,7 +230,7 @@ namespace GrassHopperToAxisVM
                         };
                         // Only the three-point type reads t3 and P3. For the other types those
                         // fields keep their default values.
-                        if (rvrtik.VariableThicknessType == EDomainVariableThicknessType.DomainVariableThicknessType3) {
+                        if (rvrtik.VariableThicknessType == EDomainVariableThicknessType.DVTT_TwoWay) {
                             rvrtik.t3 = thickness.thicknesses.z;
                             rvrtik.P3.x = thickness.P3.X;
                             rvrtik.P3.y = thickness.P3.Y;
@@ -403,7 +403,7 @@ namespace GrassHopperToAxisVM
                     }
 
                     //Eccentricity Groups
-                    if (x.Value.eccentricity != null && x.Value.eccentricity.type.t != EDomainExcentricityType.DomainExcentricityUndefined) {
+                    if (x.Value.eccentricity != null && x.Value.eccentricity.type.t != EDomainExcentricityType.DET_NotDefined) {
                         RDomainExcentricity domainEcc = new RDomainExcentricity() {
                             exc1 = x.Value.eccentricity.eccentricities.x,
                             exc2 = x.Value.eccentricity.eccentricities.y,

@@ -1618,7 +1618,7 @@ namespace GrassHopperToAxisVM
                             ENationalDesignCode ndc = axModel.Settings.NationalDesignCode;
                             // Under these codes, a zero s_Ad only adds a notice. Creation still
                             // continues.
-                            if ((ndc == ENationalDesignCode.NDC_EN_1991_1_3_2003_SBA || ndc == ENationalDesignCode.NDC_NTA_8800_2012_NSL || ndc == ENationalDesignCode.GRE_1993) && slc.s_Ad == 0) AddError(null, "Snow Load", $"Exceptional snow loadcases has not been defined in lack of user input for s_Ad (design value of exceptional snow load on the ground).");
+                            if ((ndc == ENationalDesignCode.NDC_EN_1991_1_3_2003_SBA || ndc == ENationalDesignCode.ECN_EN1998_1_NA || ndc == ENationalDesignCode.ECN_EUROCODE) && slc.s_Ad == 0) AddError(null, "Snow Load", $"Exceptional snow loadcases has not been defined in lack of user input for s_Ad (design value of exceptional snow load on the ground).");
                             // Base parameters from user input.
                             RSnowLoadParams_V171 slp = new RSnowLoadParams_V171
                             {

@@ -341,7 +341,7 @@ namespace GrassHopperToAxisVM
                                     reference.Value.P1 = RPoint3dToPoint3d(_data.Point.P);
                                 }
                                 break;
-                            case EReferenceType.REF_VEC:
+                            case EReferenceType.RT_VECTOR:
                                 {
                                     reference.Value.P1 = RPoint3dToPoint3d(_data.Vector.P1);
                                     reference.Value.P2 = RPoint3dToPoint3d(_data.Vector.P2);
@@ -387,7 +387,7 @@ namespace GrassHopperToAxisVM
                             _data.Point = refPoint;
                         }
 
-                        if(_reference.ReferenceType == EReferenceType.REF_VEC)
+                        if(_reference.ReferenceType == EReferenceType.RT_VECTOR)
                         {
                             RRefVector refVector = new RRefVector() { P1 = Point3dToRPoint3d(reference.Value.P1), P2 = Point3dToRPoint3d(reference.Value.P2) };
                             _data.Vector = refVector;

@@ -284,7 +284,7 @@ namespace GrassHopperToAxisVM
                         };
                         // The third thickness and point are filled only for the three-point linear
                         // type. The other types use just t1/t2 and P1/P2.
-                        if (rdvt.VariableThicknessType == EDomainVariableThicknessType.DVTT_LinearThreePoints)
+                        if (rdvt.VariableThicknessType == EDomainVariableThicknessType.DVTT_TwoWay)
                         {
                             rdvt.t3 = dvt.thicknesses.z;
                             rdvt.P3.x = dvt.P3.X;
@@ -514,7 +514,7 @@ namespace GrassHopperToAxisVM
                     }
 
                     //zapis Eccentricity parameters
-                    if (domain.Value.eccentricity != null && domain.Value.eccentricity.type.t != EDomainExcentricityType.DEXT_NONE)
+                    if (domain.Value.eccentricity != null && domain.Value.eccentricity.type.t != EDomainExcentricityType.DET_NotDefined)
                     {
                         RDomainExcentricity excParams = new RDomainExcentricity
                         {

@@ -1455,7 +1455,7 @@ namespace GrassHopperToAxisVM
                     ENationalDesignCode axNDC = axModel.Settings.NationalDesignCode;
                     // Under these codes, s_Ad = 0 is only reported as a warning. The snow cases
                     // are still created.
-                    if (axNDC == ENationalDesignCode.NDC_EN_1991_1_3_2003_SBA || axNDC == ENationalDesignCode.ASCE || axNDC == ENationalDesignCode.IBC)
+                    if (axNDC == ENationalDesignCode.NDC_EN_1991_1_3_2003_SBA || axNDC == ENationalDesignCode.ECN_EN1998_1_NA || axNDC == ENationalDesignCode.ECN_EUROCODE)
                     {
                         if (axs.s_Ad == 0) AddError(null, "Snow Load", "Exceptional snow loadcases has not been defined in lack of user input for s_Ad (design value of exceptional snow load on the ground).");
                     }

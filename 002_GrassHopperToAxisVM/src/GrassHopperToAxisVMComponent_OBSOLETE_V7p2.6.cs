@@ -387,7 +387,7 @@ namespace GrassHopperToAxisVM
                     //If reference is found in the model
                     if (r.Value.axisid > 0 && r.Value.refType.t == EReferenceType.RT_NONE)
                     {
-                        // The type stored in the model replaces REF_NONE on the item so later runs
+                        // The type stored in the model replaces RT_NONE on the item so later runs
                         // see the real type.
                         axReferences.GetItem(r.Value.axisid, ref reference);
                         refData = reference.ReferenceData;
@@ -398,7 +398,7 @@ namespace GrassHopperToAxisVM
                             case EReferenceType.RT_POINT:
                                 r.Value.P1 = RPoint3dToPoint3d(refData.Point.P);
                                 break;
-                            case EReferenceType.REF_VEC:
+                            case EReferenceType.RT_VECTOR:
                                 r.Value.P1 = RPoint3dToPoint3d(refData.Vector.P1);
                                 r.Value.P2 = RPoint3dToPoint3d(refData.Vector.P2);
                                 break;
@@ -445,7 +445,7 @@ namespace GrassHopperToAxisVM
 
                         }
 
-                        if (reference.ReferenceType == EReferenceType.REF_VEC)
+                        if (reference.ReferenceType == EReferenceType.RT_VECTOR)
                         {
                             RRefVector val = new RRefVector()
                             {

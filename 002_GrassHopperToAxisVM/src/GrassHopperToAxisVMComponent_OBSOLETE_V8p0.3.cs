@@ -288,7 +288,7 @@ namespace GrassHopperToAxisVM
                         };
                         // The third thickness and point are used only by the three-point linear
                         // type. Other types send only t1/P1 and t2/P2.
-                        if (ri.VariableThicknessType == EDomainVariableThicknessType.VTT_LINEAR_3_POINT)
+                        if (ri.VariableThicknessType == EDomainVariableThicknessType.DVTT_TwoWay)
                         {
                             ri.t3 = dt.thicknesses.z;
                             ri.P3.x = dt.P3.X;

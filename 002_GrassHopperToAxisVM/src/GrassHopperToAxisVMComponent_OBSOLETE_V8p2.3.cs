@@ -285,7 +285,7 @@ namespace GrassHopperToAxisVM
                     d.Value.AddDomainUIDs(GetDomainUIDs(new[] { returnCode }));
 
                     // Set variable thickness
-                    if (d.Value.thickness != null && d.Value.thickness.type.t != EDomainVariableThicknessType.E_DVTT_CONST)
+                    if (d.Value.thickness != null && d.Value.thickness.type.t != EDomainVariableThicknessType.DVTT_Constant)
                     {
                         Structs.AxDomainThickness vThickness = d.Value.thickness;
                         RDomainVariableThickness varThick = new RDomainVariableThickness();
@@ -296,7 +296,7 @@ namespace GrassHopperToAxisVM
                         varThick.P2 = new RPoint3d { x = vThickness.P2.X, y = vThickness.P2.Y, z = vThickness.P2.Z };
                         // Only the surface type uses a third thickness and a third point. For the
                         // other variable types, P3 and t3 keep their default values.
-                        if (varThick.VariableThicknessType == EDomainVariableThicknessType.E_DVTT_SURFACE)
+                        if (varThick.VariableThicknessType == EDomainVariableThicknessType.DVTT_TwoWay)
                         {
                             varThick.t3 = vThickness.thicknesses.z;
                             varThick.P3.x = vThickness.P3.X;
@@ -438,7 +438,7 @@ namespace GrassHopperToAxisVM
                     }
                     // The zero eccentricity type is skipped, so no eccentricity group is created
                     // for domains that have no offset.
-                    if (d.Value.eccentricity != null && d.Value.eccentricity.type.t != EDomainExcentricityType.E_DOMEXCT_0)
+                    if (d.Value.eccentricity != null && d.Value.eccentricity.type.t != EDomainExcentricityType.DET_NotDefined)
                     {
                         RDomainExcentricity eData = new RDomainExcentricity();
                         eData.exc1 = d.Value.eccentricity.eccentricities.x;

@@ -454,7 +454,7 @@ namespace GrassHopperToAxisVM
                 if (refe == null)
                 { }
                 //Ignore if reference is not bound and has not been set
-                else if (refe.Value.axisid <= 0 && refe.Value.refType.t == EReferenceType.RT_GLOBAL_CS)
+                else if (refe.Value.axisid <= 0 && refe.Value.refType.t == EReferenceType.RT_NONE)
                 {
                     drawedRefs.Add(refe.Value.Clone());
                 }
@@ -469,7 +469,7 @@ namespace GrassHopperToAxisVM
 
 
                     //Modify existing reference
-                    if (refe.Value.axisid > 0 && refe.Value.refType.t == EReferenceType.RT_GLOBAL_CS)
+                    if (refe.Value.axisid > 0 && refe.Value.refType.t == EReferenceType.RT_NONE)
                     {
                         //Get reference data from [axisid]
                         axReferences.GetItem(refe.Value.axisid, ref refData);
@@ -486,7 +486,7 @@ namespace GrassHopperToAxisVM
                             case EReferenceType.RT_POINT:
                                 refe.Value.P1 = RPoint3dToPoint3d(refRefData.Point.P);
                                 break;
-                            case EReferenceType.REF_VEC:
+                            case EReferenceType.RT_VECTOR:
                                 refe.Value.P1 = RPoint3dToPoint3d(refRefData.Vector.P1);
                                 refe.Value.P2 = RPoint3dToPoint3d(refRefData.Vector.P2);
                                 break;
@@ -502,7 +502,7 @@ namespace GrassHopperToAxisVM
                             case EReferenceType.RT_ANGLE:
                                 refe.Value.beta = refRefData.Beta.Beta;
                                 break;
-                            case EReferenceType.RT_GLOBAL_CS:
+                            case EReferenceType.RT_NONE:
                                 break;
                         }
 
@@ -526,7 +526,7 @@ namespace GrassHopperToAxisVM
                             RRefPoint RPoint = new RRefPoint { P = Point3dToRPoint3d(refe.Value.P1) };
                             refRefData.Point = RPoint;
                         }
-                        if (refData.ReferenceType == EReferenceType.REF_VEC)
+                        if (refData.ReferenceType == EReferenceType.RT_VECTOR)
                         {
                             RRefVector RVector = new RRefVector { P1 = Point3dToRPoint3d(refe.Value.P1), P2 = Point3dToRPoint3d(refe.Value.P2) };
                             refRefData.Vector = RVector;

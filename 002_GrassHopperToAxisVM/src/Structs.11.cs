@@ -138,7 +138,7 @@ namespace GrassHopperToAxisVM
             {
                 this.t = t;
             }
-            public static ENUM_ReferenceType Default { get; } = new ENUM_ReferenceType(EReferenceType.ERT_Local);
+            public static ENUM_ReferenceType Default { get; } = new ENUM_ReferenceType(EReferenceType.RT_POINT);
             public override bool Equals(object obj)
             {
                 if (obj == null || GetType() != obj.GetType()) return false;
@@ -775,7 +775,7 @@ namespace GrassHopperToAxisVM
             {
                 this.t = t;
             }
-            public static ENUM_DomainExcentricityType Default { get; } = new ENUM_DomainExcentricityType(EDomainExcentricityType.EDET_Automatic);
+            public static ENUM_DomainExcentricityType Default { get; } = new ENUM_DomainExcentricityType(EDomainExcentricityType.DET_NotDefined);
             public override bool Equals(object obj)
             {
                 if (obj == null || GetType() != obj.GetType()) return false;
@@ -804,7 +804,7 @@ namespace GrassHopperToAxisVM
             {
                 this.t = t;
             }
-            public static ENUM_DomainVariableThicknessType Default { get; } = new ENUM_DomainVariableThicknessType(EDomainVariableThicknessType.EDVTT_WeightedAverage);
+            public static ENUM_DomainVariableThicknessType Default { get; } = new ENUM_DomainVariableThicknessType(EDomainVariableThicknessType.DVTT_Constant);
             public override bool Equals(object obj)
             {
                 if (obj == null || GetType() != obj.GetType()) return false;

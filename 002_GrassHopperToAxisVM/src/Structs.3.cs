@@ -129,7 +129,7 @@ namespace GrassHopperToAxisVM
 
             /// <summary>
             /// Stores a constant eccentricity in the x component of the offset vector. Zero maps to
-            /// DEXT_NONE and any other value, negative included, to DEXT_CONSTANT. For example,
+            /// DET_NotDefined and any other value, negative included, to DEXC_CONSTANT. For example,
             /// 0.05 gives a constant eccentricity of 0.05, and 0 gives no eccentricity. The
             /// reference points stay at their defaults.
             /// </summary>
@@ -140,7 +140,7 @@ namespace GrassHopperToAxisVM
                         default(Point3d),
                         default(Point3d),
                         new XYZ(domConstEcc, 0, 0),
-                        domConstEcc == 0 ? new ENUM_DomainExcentricityType(interop.EDomainExcentricityType.DEXT_NONE) : new ENUM_DomainExcentricityType(interop.EDomainExcentricityType.DEXC_CONSTANT), 0);
+                        domConstEcc == 0 ? new ENUM_DomainExcentricityType(interop.EDomainExcentricityType.DET_NotDefined) : new ENUM_DomainExcentricityType(interop.EDomainExcentricityType.DEXC_CONSTANT), 0);
             }
             /// <summary>
             /// Stores a constant thickness in the x component with variable thickness switched off.
@@ -154,7 +154,7 @@ namespace GrassHopperToAxisVM
                     default(Point3d),
                     default(Point3d),
                     default(Point3d),
-                    new ENUM_DomainVariableThicknessType(interop.EDomainVariableThicknessType.DVTT_NONE)
+                    new ENUM_DomainVariableThicknessType(interop.EDomainVariableThicknessType.DVTT_Constant)
                     );
             }
         }

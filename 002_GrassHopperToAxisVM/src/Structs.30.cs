@@ -769,19 +769,20 @@ namespace GrassHopperToAxisVM
                 System.Text.StringBuilder sb = new System.Text.StringBuilder("");
                 sb.Append(String.Format("Ecc. type: {0}", type));
 
-                // AUTO_XY shows only x, AREA_XY shows x and y, and AREA_XYZ adds z.
-                if (type.t == EDomainExcentricityType.AREA_XY)
+                // A constant eccentricity shows only x, a unidirectional one x and y, and a
+                // bidirectional one adds z.
+                if (type.t == EDomainExcentricityType.DEXC_CONSTANT)
                     sb.Append(String.Format(", Ecc.: {0}", eccentricities.x));
-                if(type.t == EDomainExcentricityType.AREA_XY || type.t == EDomainExcentricityType.DET_XYZ)
+                if(type.t == EDomainExcentricityType.DET_Unidirectional || type.t == EDomainExcentricityType.DET_Bidirectional)
                     sb.Append(String.Format(", Ecc.: {0}, {1}", eccentricities.x, eccentricities.y));
 
-                if (type.t == EDomainExcentricityType.DET_XYZ)
+                if (type.t == EDomainExcentricityType.DET_Bidirectional)
                     sb.Append(String.Format(", {0}", eccentricities.z));
                 sb.Append("\n");
-                // Points are listed only for AREA types, and P3 only for AREA_XYZ. An unset point
+                // Points are listed only for the varying types, and P3 only for bidirectional. An unset point
                 // prints a notice in its place.
-                if (type.t == EDomainExcentricityType.AREA_XY ||
-                    type.t == EDomainExcentricityType.DET_XYZ)
+                if (type.t == EDomainExcentricityType.DET_Unidirectional ||
+                    type.t == EDomainExcentricityType.DET_Bidirectional)
                 {
                     if(P1 != Point3d.Unset)
                         sb.Append(String.Format(", Points: ({0},{1},{2}) ", P1.X, P1.Y, P1.Z));
@@ -792,7 +793,7 @@ namespace GrassHopperToAxisVM
                     else
                         sb.Append("Point 2 is unset\n");
                 }
-                    if (type.t == EDomainExcentricityType.DET_XYZ)
+                    if (type.t == EDomainExcentricityType.DET_Bidirectional)
                 {
 
                     if (P3 != Point3d.Unset)

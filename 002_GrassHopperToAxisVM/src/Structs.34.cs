@@ -763,10 +763,10 @@ namespace GrassHopperToAxisVM
                             body.Union(l.GetBoundingBox(true));
                         }
 
-                        // Global and local references add no extent of their own. Any other
+                        // None and angle references add no extent of their own. Any other
                         // reference type makes the box grow to include the reference's geometry.
-                        if (reference != null && reference.refType.t != AxisVM.EReferenceType.COORDINATESYSTEM_GLOBAL
-                            && reference.refType.t != AxisVM.EReferenceType.ERT_Local)
+                        if (reference != null && reference.refType.t != AxisVM.EReferenceType.RT_NONE
+                            && reference.refType.t != AxisVM.EReferenceType.RT_ANGLE)
                             body.Union(reference.ClippingBox);
 
                         return body;

@@ -457,8 +457,8 @@ namespace GrassHopperToAxisVM
                 foreach (Curve c in line)
                     args.Pipeline.DrawCurve(c, args.Color, 2);
                 // The reference has its own preview drawn only when it exists and its type is
-                // neither RT_OLD_XZ nor RT_NEW.
-                if (!(reference == null || reference.refType.t == EReferenceType.RT_OLD_XZ || reference.refType.t == EReferenceType.RT_NEW))
+                // neither RT_NONE nor RT_ANGLE.
+                if (!(reference == null || reference.refType.t == EReferenceType.RT_NONE || reference.refType.t == EReferenceType.RT_ANGLE))
                     reference.DrawViewportWires(args);
             }
 

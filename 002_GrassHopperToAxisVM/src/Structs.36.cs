@@ -368,8 +368,8 @@ namespace GrassHopperToAxisVM
                         nodalBBox.Inflate(1);
                         output.Union(nodalBBox);
 
-                        // References of type NONE or ZID have no geometry of their own to frame.
-                        if (reference != null && (reference.refType.t != AxisVM.EReferenceType.RT_NONE && reference.refType.t != AxisVM.EReferenceType.ERT_ZID))
+                        // References of type NONE or ANGLE have no geometry of their own to frame.
+                        if (reference != null && (reference.refType.t != AxisVM.EReferenceType.RT_NONE && reference.refType.t != AxisVM.EReferenceType.RT_ANGLE))
                             output.Union(reference.ClippingBox);
                     }
                     else if (linkType.t == AxisVM.ELineType.LT_LL_LINK)
@@ -410,7 +410,7 @@ namespace GrassHopperToAxisVM
 
                     args.Pipeline.DrawPoint(masterPt, Rhino.Display.PointStyle.RoundSimple, 3, args.Color);
 
-                    if (reference != null && (reference.refType.t != AxisVM.EReferenceType.RT_NONE && reference.refType.t != AxisVM.EReferenceType.ERT_ZID))
+                    if (reference != null && (reference.refType.t != AxisVM.EReferenceType.RT_NONE && reference.refType.t != AxisVM.EReferenceType.RT_ANGLE))
                         reference.DrawViewportWires(args);
                 }
                 else if (linkType.t == AxisVM.ELineType.LT_LL_LINK)

@@ -37,7 +37,7 @@ namespace GrassHopperToAxisVM {
                     case EReferenceType.RT_POINT:
                         args.Pipeline.DrawPoint(P1, PointStyle.X, 3, args.Color);
                         break;
-                    case EReferenceType.REF_VEC:
+                    case EReferenceType.RT_VECTOR:
                         // The arrow tip stops at 95% of the P1→P2 segment, so the arrowhead ends
                         // just short of P2. For P1=(0,0,0) and P2=(10,0,0) the tip is at
                         // (9.5,0,0).
@@ -122,7 +122,7 @@ namespace GrassHopperToAxisVM {
                             rPoint = refData.Point.P;
                             axref.P1 = new Point3d(rPoint.x, rPoint.y, rPoint.z);
                             break;
-                        case EReferenceType.REF_VEC:
+                        case EReferenceType.RT_VECTOR:
                             rPoint = refData.Vector.P1;
                             axref.P1 = new Point3d(rPoint.x, rPoint.y, rPoint.z);
                             rPoint = refData.Vector.P2;

@@ -299,7 +299,7 @@ namespace GrassHopperToAxisVM
         }
 
         /// <summary>
-        /// Wraps a national design code. The parameterless constructor yields National01.
+        /// Wraps a national design code. The parameterless constructor yields NATIONAL_DESIGN_CODE_USER.
         /// </summary>
         public class ENUM_NationalDesignCode
         {
@@ -308,7 +308,7 @@ namespace GrassHopperToAxisVM
             /// <summary>
             /// A plain integer is cast directly, so any number is accepted.
             /// </summary>
-            public ENUM_NationalDesignCode(int t = (int)AxisVM.ENationalDesignCode.National01)
+            public ENUM_NationalDesignCode(int t = (int)AxisVM.ENationalDesignCode.NATIONAL_DESIGN_CODE_USER)
             {
                 this.t = (AxisVM.ENationalDesignCode)t;
             }

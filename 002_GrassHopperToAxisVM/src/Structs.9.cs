@@ -721,7 +721,7 @@ namespace GrassHopperToAxisVM
                     RSpectrumData_ECNL ecnl;
                     switch (code)
                     {
-                        case ENationalDesignCode.EC:
+                        case ENationalDesignCode.ndcEuroCode:
                             ec = spData.SpectrumData_EC;
                             paramSpectrumDataEquals = paramSpectrumDataEquals && ec.SubsoilClass.Equals(this.subsoilClass.t);
                             paramSpectrumDataEquals = paramSpectrumDataEquals && ec.agr.Equals(this.agr);
@@ -737,7 +737,7 @@ namespace GrassHopperToAxisVM
                             // it does not cause a false mismatch.
                             paramSpectrumDataEquals = paramSpectrumDataEquals && ec.qy.Equals(this.qFactorDifferent ? this.qY : this.qX);
                             break;
-                        case ENationalDesignCode.ITA:
+                        case ENationalDesignCode.ENDC_NTC08:
                             ita = spData.SpectrumData_ITA;
                             paramSpectrumDataEquals = paramSpectrumDataEquals && ita.SubsoilClass.Equals(this.subsoilClass.t);
                             paramSpectrumDataEquals = paramSpectrumDataEquals && ita.agr.Equals(this.agr);
