@@ -533,6 +533,7 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(4, model.Nodes.Count);
             var surface = (RSurface)Host.Held(model.Surfaces).Single().Args[0];
             Assert.Equal((ESurfaceType.ST_PLATE, 0.25, 4), (surface.Attr.SurfaceType, surface.Attr.Thickness, surface.N));
+            Assert.Equal("S 235", Host.Held(model.Materials)[surface.Attr.MaterialId - 1].Name);
             var support = Host.Held(model.SurfaceSupports).Single();
             Assert.Equal(1, support.Args[0]);
             Assert.Equal(5000.0, ((RStiffnessesXYZ)support.Args[1]).z);

@@ -396,14 +396,16 @@ namespace GrassHopperToAxisVM.Tests
             var attr = (RSurfaceAttr)Host.Held(model.Domains).Single().Args[1];
             Assert.Equal((ESurfaceType.ST_SHELL, 0.2), (attr.SurfaceType, attr.Thickness));
             Assert.Equal("C25/30", Host.Held(model.Materials)[attr.MaterialId - 1].Name);
+            // Its constant thickness and zero eccentricity send no variable thickness or eccentricity.
+            Assert.DoesNotContain(((AxisVM.Standin.StandinObject)model.Domains).StdValues.Keys, k => k.StartsWith("#VariableThickness") || k.StartsWith("#Excentricity"));
         }
 
         [Fact]
         public void Variable_thickness_needs_its_reference_points_and_feeds_a_domain()
         {
-            var doc = Host.NewDocument();
+            var (doc, sender) = SendTests.Sender();
             var thicknesses = doc.Add<GH_XYZ>();
-            thicknesses.Set(0, 0.2); thicknesses.Set(1, 0.3);
+            thicknesses.Set(0, 0.2); thicknesses.Set(1, 0.3); thicknesses.Set(2, 0.4);
             var oneWay = doc.Add<GH_DomainThickness>();
             doc.WireList(new GH_ENUM_DomainVariableThicknessType_ValueList(), oneWay, 0, "DVTT_OneWay");
             oneWay.Set(1, new Point3d(0, 0, 0));
@@ -417,7 +419,17 @@ namespace GrassHopperToAxisVM.Tests
             missing.Set(1, new Point3d(0, 0, 0));
             missing.Set(2, new Point3d(4, 0, 0));
             thicknesses.Wire(0, missing, 4);
-            doc.Solve();
+            var twoWay = doc.Add<GH_DomainThickness>();
+            doc.WireList(new GH_ENUM_DomainVariableThicknessType_ValueList(), twoWay, 0, "DVTT_TwoWay");
+            twoWay.Set(1, new Point3d(0, 0, 0));
+            twoWay.Set(2, new Point3d(4, 0, 0));
+            twoWay.Set(3, new Point3d(0, 3, 0));
+            thicknesses.Wire(0, twoWay, 4);
+            var sent = Domain(doc);
+            sent.Set(2);
+            twoWay.Wire(0, sent, 2);
+            sent.Wire(0, sender, 6);
+            var model = doc.Send(sender);
 
             var t = oneWay.Value<Structs.AxDomainThickness>();
             Assert.Equal((EDomainVariableThicknessType.DVTT_OneWay, 0.2, 0.3), (t.type.t, t.thicknesses.x, t.thicknesses.y));
@@ -425,6 +437,9 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Same(t, domain.Value<Structs.AxisDomain>().thickness);
             Assert.Empty(missing.Out(0));
             Assert.Contains("Point 3 input is required for this thickness type.", Errors(missing));
+            // A two-way thickness reaches AxisVM with its third point and thickness.
+            var v = (RDomainVariableThickness)((object[])((AxisVM.Standin.StandinObject)model.Domains).StdValues["#VariableThickness|1"])[0];
+            Assert.Equal((EDomainVariableThicknessType.DVTT_TwoWay, 0.4, 3.0), (v.VariableThicknessType, v.t3, v.P3.y));
         }
 
         [Fact]
@@ -444,6 +459,9 @@ namespace GrassHopperToAxisVM.Tests
             values.Wire(0, noPoint, 4);
             var noGroup = doc.Add<GH_DomainEccentricity>();
             doc.WireList(new GH_ENUM_DomainExcentricityType_ValueList(), noGroup, 0, "DET_SameDomains");
+            var constant = doc.Add<GH_DomainEccentricity>();
+            doc.WireList(new GH_ENUM_DomainExcentricityType_ValueList(), constant, 0, "DEXC_CONSTANT");
+            values.Wire(0, constant, 4);
             doc.Solve();
 
             var e = ecc.Value<Structs.AxDomainEccentricity>();
@@ -453,19 +471,22 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Contains("Point 2 input is required for this ecc. type.", noPoint.Problems());
             Assert.Empty(noGroup.Out(0));
             Assert.Contains("GroupID is required for this ecc. type.", noGroup.Problems());
+            // A constant eccentricity shows its one value, a unidirectional one its two.
+            Assert.Equal(("Ecc. type: DEXC_CONSTANT, Ecc.: 0.05", "Ecc. type: DET_Unidirectional, Ecc.: 0.05, -0.05"),
+                (constant.Value<Structs.AxDomainEccentricity>().ToString().Split('\n')[0], e.ToString().Split('\n')[0]));
         }
 
         [Fact]
         public void CLT_domain_holds_its_panel_and_timber_settings()
         {
-            var doc = Host.NewDocument();
+            var (doc, sender) = SendTests.Sender();
             var panel = doc.Add<GH_XLAMFromLayers>();
             panel.Set(0, "My CLT");
             panel.Set(1, 0.04, 0.02, 0.04);
             var domain = doc.Add<GH_AxDomainXLAM>();
             domain.Set(0, new PolylineCurve(Square));
             doc.WireList(new GH_ENUM_SurfaceType_ValueList(), domain, 1, "ST_SHELL");
-            domain.Set(2, new Material("Eurocode", "GL24h"));
+            domain.Set(2, new Material("ndcEuroCode", "GL24h", new AxMatProps_Timber()));
             panel.Wire(0, domain, 5);
             doc.WireList(new GH_ENUM_XLAMTopLayerDirection_ValueList(), domain, 6);
             doc.WireList(new GH_ENUM_XLAMServiceClass_ValueList(), domain, 7, "EXLAMServiceClass_Class2");
@@ -478,6 +499,10 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(EXLAMServiceClass.EXLAMServiceClass_Class2, d.serviceClass.t);
             Assert.Equal((0.8, true, false), (d.k_def, d.k_sys, d.k_fin));
             Assert.Equal("GL24h", d.material.name);
+            // A timber material passes, and the panel's CLT settings reach AxisVM.
+            Assert.DoesNotContain("Timber material is required.", Errors(domain));
+            domain.Wire(0, sender, 6);
+            Assert.Contains("#XLAMParameters_V161|1", ((AxisVM.Standin.StandinObject)doc.Send(sender).Domains).StdValues.Keys);
         }
 
         [Fact]
@@ -588,7 +613,7 @@ namespace GrassHopperToAxisVM.Tests
         [Fact]
         public void Trapezoid_domain_holds_its_deck_and_materials_and_refuses_a_membrane()
         {
-            var doc = Host.NewDocument();
+            var (doc, sender) = SendTests.Sender();
             var domain = doc.Add<GH_AxDomainTrapezoid>();
             domain.Set(0, new PolylineCurve(Square));
             doc.WireList(new GH_ENUM_SurfaceType_ValueList(), domain, 1, "ST_SHELL");
@@ -607,6 +632,11 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal((0.16, 0.04, 0.005, 0.2), (d.trap_h, d.trap_t, d.trap_v, d.trap_d));
             Assert.Empty(membrane.Out(0));
             Assert.Contains("Surface element type is invalid for this domain type.", Errors(membrane));
+            // Sent, its surface takes the default material.
+            domain.Wire(0, sender, 6);
+            var model = doc.Send(sender);
+            var attr = (RSurfaceAttr)Host.Held(model.Domains).Single().Args[1];
+            Assert.Equal("S 235", Host.Held(model.Materials)[attr.MaterialId - 1].Name);
         }
     }
 }
