@@ -272,6 +272,13 @@ namespace GrassHopperToAxisVM.Tests
         public void Analysis_Control_runs_linear_static_and_buckling_in_AxisVM_and_puts_out_their_result_cases()
         {
             var (doc, sender, loadCase) = LoadedBeam();
+            LoadCase(doc, "Live", doc.Objects.OfType<GH_AxLine>().Single()).Wire(0, sender, 7);
+            var combination = doc.Add<GH_LCO>();
+            combination.Set(0, "ULS");
+            doc.WireList(new GH_ENUM_CombinationType_ValueList(), combination, 1);
+            loadCase.Wire(0, combination, 2);
+            combination.Set(3, 1.35);
+            combination.Wire(0, sender, 9);
             var linear = doc.Add<GH_AxLinST_Settings>();
             var criteria = doc.Add<GH_AxConvergenceCriteria_VB>();
             criteria.Set(0, 30);
@@ -287,8 +294,9 @@ namespace GrassHopperToAxisVM.Tests
             var run = (RBuckling_V162)Kept(model)["Buckling_V162"];
             Assert.Equal((4, 30, 1e-10, 1), (run.ModeShapes, run.Iterations, run.EigenValueConvergence, run.LoadCase));
             Assert.Equal(GHAxAnalysisType.linearStatic, control.Values<Structs.AxResultCase>(3).First().axAnalysisSettings.Type);
-            Assert.Contains(control.Values<Structs.AxResultCase>(3), rc => rc.loadCaseName == "Dead");
-            var bucklingCase = control.Values<Structs.AxResultCase>(4).Single();
+            // Each result case is named after its own load case or combination.
+            Assert.Equal(new[] { "Dead", "Live", "ULS" }, control.Values<Structs.AxResultCase>(3).Select(rc => rc.loadCaseName + rc.loadCombName));
+            var bucklingCase = control.Values<Structs.AxResultCase>(4).First();
             Assert.Equal(("Dead", GHAxAnalysisType.buckling), (bucklingCase.loadCaseName, bucklingCase.axAnalysisSettings.Type));
         }
 

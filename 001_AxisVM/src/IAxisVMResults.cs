@@ -33,8 +33,9 @@ namespace AxisVM
         int get_ResultCaseCount([In] EAnalysisType AnalysisType);
 
         /// <summary>
-        /// Gives the load case of a result case in LoadCaseId; the result is not 0 when it is a
-        /// load case.
+        /// Gives the load case of a result case, both as the result and in LoadCaseId; when the
+        /// result case is not a load case, the result is -100003 (ask get_LoadCombinationId) and
+        /// LoadCaseId is 0.
         /// </summary>
         [SpecialName]
         int get_LoadCaseId([In] EAnalysisType AnalysisType, [In] int ResultCase, out int LoadCaseId);

@@ -48,7 +48,7 @@ namespace AxisVM.Standin
         {
             bool isCase = Calculated && ResultCase >= 1 && ResultCase <= CountOf("LoadCases");
             LoadCaseId = isCase ? ResultCase : 0;
-            return isCase ? 1 : 0;
+            return isCase ? ResultCase : -100003;
         }
 
         public override int get_LoadCombinationId(EAnalysisType AnalysisType, int ResultCase)
