@@ -44,6 +44,7 @@ namespace GrassHopperToAxisVM.Tests
             var again = doc.Send(sender);
 
             Assert.Same(model, again);
+            Assert.Empty(sender.Out(0));
             Assert.Equal(first, Snapshot(again));
         }
     }

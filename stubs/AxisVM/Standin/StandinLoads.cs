@@ -35,7 +35,7 @@ namespace AxisVM.Standin
         public override int DeleteAllLoadsFromLoadCase(int Index)
         {
             StandinObject loads = Loads;
-            return loads == null ? 0 : loads.StdItems.RemoveAll(x => LoadCaseOf(x) == Index);
+            return Math.Max(loads == null ? 0 : loads.StdItems.RemoveAll(x => LoadCaseOf(x) == Index), 1);
         }
 
         public override int get_LoadCount(int Index)
