@@ -458,19 +458,28 @@ namespace GrassHopperToAxisVM.Tests
         [Fact]
         public void CLT_domain_holds_its_panel_and_timber_settings()
         {
-            var doc = Host.NewDocument();
+            var (doc, sender) = SendTests.Sender();
             var panel = doc.Add<GH_XLAMFromLayers>();
             panel.Set(0, "My CLT");
             panel.Set(1, 0.04, 0.02, 0.04);
             var domain = doc.Add<GH_AxDomainXLAM>();
             domain.Set(0, new PolylineCurve(Square));
             doc.WireList(new GH_ENUM_SurfaceType_ValueList(), domain, 1, "ST_SHELL");
-            domain.Set(2, new Material("Eurocode", "GL24h"));
+            var timber = doc.Add<GH_mat_Text>();
+            timber.Set(1, "GL24h");
+            timber.Wire(0, domain, 2);
             panel.Wire(0, domain, 5);
             doc.WireList(new GH_ENUM_XLAMTopLayerDirection_ValueList(), domain, 6);
             doc.WireList(new GH_ENUM_XLAMServiceClass_ValueList(), domain, 7, "EXLAMServiceClass_Class2");
             domain.Set(9, true);
-            doc.Solve();
+            var catalogPanel = doc.Add<GH_XLAMFromText>();
+            catalogPanel.Set(1, "5(100)sTT");
+            var catalogDomain = doc.Add<GH_AxDomainXLAM>();
+            catalogDomain.Set(0, new PolylineCurve(new Polyline(Square.Select(p => p + new Vector3d(0, 0, 3)))));
+            doc.WireList(new GH_ENUM_SurfaceType_ValueList(), catalogDomain, 1, "ST_SHELL");
+            timber.Wire(0, catalogDomain, 2);
+            catalogPanel.Wire(0, catalogDomain, 5);
+            doc.Solve(() => catalogDomain.Out(0).Count == 1);
 
             var d = domain.Value<Structs.AxisDomain>();
             Assert.Equal(Structs.DomainType.XLAM, d.TYPE);
@@ -478,6 +487,23 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(EXLAMServiceClass.EXLAMServiceClass_Class2, d.serviceClass.t);
             Assert.Equal((0.8, true, false), (d.k_def, d.k_sys, d.k_fin));
             Assert.Equal("GL24h", d.material.name);
+
+            domain.Wire(0, sender, 6);
+            catalogDomain.Wire(0, sender, 6);
+            var model = doc.Send(sender);
+
+            // Both panels are held in AxisVM, by their names, and each domain is a CLT domain of its panel.
+            Assert.Empty(sender.Out(0));
+            var panels = Host.Held(model.XLAMpanels);
+            Assert.Equal(new[] { "My CLT", "KLH 5(100)sTT" }, panels.Select(i => i.Name));
+            Assert.Equal(new[] { 0.04, 0.02, 0.04 }, (System.Array)panels[0].Args[1]);
+            foreach (var (sent, index) in new[] { (domain, 1), (catalogDomain, 2) })
+            {
+                int id = sent.Value<Structs.AxisDomain>().axisid_domain.Single();
+                var clt = new RXLAMParams();
+                model.Domains.GetXLAMParameters_V161(id, ref clt);
+                Assert.Equal((ELongBoolean.lbTrue, index), (model.Domains.get_IsXLAM(id), clt.XLAMindex));
+            }
         }
 
         [Fact]
