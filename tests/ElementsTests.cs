@@ -588,27 +588,41 @@ namespace GrassHopperToAxisVM.Tests
         [Fact]
         public void Ribbed_domain_holds_its_ribs_in_both_directions_and_refuses_a_membrane()
         {
-            var doc = Host.NewDocument();
+            var (doc, sender) = SendTests.Sender();
             var domain = doc.Add<GH_AxDomainRibbed>();
             domain.Set(0, new PolylineCurve(Square));
             doc.WireList(new GH_ENUM_SurfaceType_ValueList(), domain, 1, "ST_SHELL");
             domain.Set(2, 0.1);
-            domain.Set(3, Concrete);
+            var concrete = doc.Add<GH_mat_Text>();
+            concrete.Set(1, "C25/30");
+            concrete.Wire(0, domain, 3);
+            domain.Set(4, 0.05);
             domain.Set(7, 0.4); domain.Set(8, 0.2); domain.Set(9, 1.2);
             doc.WireList(new GH_ENUM_AutoEccentricityType_ValueList(), domain, 10, "LINE");
             domain.Set(12, 0.5); domain.Set(13, 0.25); domain.Set(14, 1.5);
             doc.WireList(new GH_ENUM_AutoEccentricityType_ValueList(), domain, 15, "LINE");
+            domain.Set(17, true);
             var membrane = doc.Add<GH_AxDomainRibbed>();
             membrane.Set(0, new PolylineCurve(Square));
             doc.WireList(new GH_ENUM_SurfaceType_ValueList(), membrane, 1, "ST_MEMBRANE");
             membrane.Set(3, Concrete);
-            doc.Solve();
+            doc.Solve(() => domain.Out(0).Count == 1);
 
             var d = domain.Value<Structs.AxisDomain>();
             Assert.Equal(Structs.DomainType.RIBBED, d.TYPE);
             Assert.Equal((0.4, 0.2, 1.2), (d.xh, d.xw, d.xd));
             Assert.Equal((0.5, 0.25, 1.5), (d.yh, d.yw, d.yd));
             Assert.Contains("Surface element type is invalid for this domain type.", membrane.Problems());
+
+            domain.Wire(0, sender, 6);
+            var model = doc.Send(sender);
+
+            // Sent as a ribbed, eccentric domain with actual ribs.
+            Assert.Empty(sender.Out(0));
+            int id = domain.Value<Structs.AxisDomain>().axisid_domain.Single();
+            var actual = ELongBoolean.lbFalse;
+            model.Domains.GetRibbedDomainActual(id, ref actual);
+            Assert.Equal((ELongBoolean.lbTrue, ELongBoolean.lbTrue, ELongBoolean.lbTrue), (model.Domains.get_IsRibbed(id), model.Domains.get_IsExcentic(id), actual));
         }
 
         [Fact]
