@@ -27,6 +27,22 @@ namespace GrassHopperToAxisVM.Tests
             return six;
         }
 
+        /// <summary>A 6 m Line - Extended beam of S 235 and I 120 along X from the origin.</summary>
+        static GH_LineExtended Beam(GH_Document doc)
+        {
+            var material = doc.Add<GH_mat_Text>();
+            material.Set(1, "S 235");
+            var section = doc.Add<GH_sec_Text>();
+            section.Set(2, "I 120");
+            var beam = doc.Add<GH_LineExtended>();
+            beam.Set(0, new LineCurve(new Line(new Point3d(0, 0, 0), new Point3d(6, 0, 0))));
+            material.Wire(0, beam, 1);
+            section.Wire(0, beam, 4);
+            doc.WireList(new GH_ENUM_LineType_ValueList(), beam, 6, "LT_BEAM");
+            doc.WireList(new GH_ENUM_MemberLocXOrientation_ValueList(), beam, 9);
+            return beam;
+        }
+
         static Mesh Square()
         {
             var mesh = new Mesh();
@@ -558,13 +574,37 @@ namespace GrassHopperToAxisVM.Tests
             doc.WireList(new GH_ENUM_ReferenceType_ValueList(), reference, 0, "REF_VEC");
             reference.Set(1, new Point3d(0, 0, 0));
             reference.Set(2, new Point3d(0, 1, 0));
-            warping.Wire(0, sender, 15); isolator.Wire(0, sender, 15); nonlinear.Wire(0, sender, 15);
+            // A line spring on NL in X, and a beam whose start is released semi-rigidly about YY on the rotational K1.
+            var chars = doc.Add<GH_XYZXXYYZZ_SC>();
+            nonlinear.Wire(0, chars, 0);
+            var spring = doc.Add<GH_Spring>();
+            spring.Set(0, new Line(new Point3d(0, 0, 0), new Point3d(0, 0, -1)));
+            doc.WireList(new GH_ENUM_SpringDirection_ValueList(), spring, 1, "ESD_GLOBAL");
+            chars.Wire(0, spring, 2);
+            var k1 = doc.Add<GH_AxisSpringCharacteristics_LIN>();
+            k1.Set(0, "K1");
+            doc.WireList(new GH_ENUM_SpringParDOFType_ValueList(), k1, 1, "SpringDOFRotDeg");
+            k1.Set(2, 5000.0);
+            doc.WireList(new GH_ENUM_SpringParDampingType_ValueList(), k1, 5);
+            var release = doc.Add<GH_AxRelease>();
+            doc.WireList(new GH_ENUM_ReleaseType_ValueList(), release, 0, "ERT_SEMIRIGID");
+            k1.Wire(0, release, 1);
+            var releases = doc.Add<GH_AxReleases>();
+            release.Wire(0, releases, 4);
+            var beam = Beam(doc);
+            releases.Wire(0, beam, 17);
+            doc.Solve(() => beam.Out(0).Count > 0);
+            warping.Wire(0, sender, 15); isolator.Wire(0, sender, 15); nonlinear.Wire(0, sender, 15); k1.Wire(0, sender, 15);
             reference.Wire(0, sender, 14);
+            spring.Wire(0, sender, 2); beam.Wire(0, sender, 2);
 
             var model = doc.Send(sender);
 
-            Assert.Equal(new[] { "Fork", "LRB", "NL" }, Host.Held(model.SpringParams).Select(i => i.Name));
-            Assert.DoesNotContain(sender.Out(0), e => e.ToString().Contains("Spring"));
+            Assert.Equal(new[] { "Fork", "LRB", "NL", "K1" }, Host.Held(model.SpringParams).Select(i => i.Name));
+            Assert.Empty(sender.Out(0));
+            System.Array attrs = null;
+            model.Lines.BulkGetAttr_V161(spring.Value<Structs.AxisLine>().axisid_line.ToArray(), ref attrs);
+            Assert.Equal(3, ((RLineAttr_V161)attrs.GetValue(0)).SpringCharacteristics.x);
             Assert.Equal(EReferenceType.REF_VEC, ((RReference)Host.Held(model.References).Single().Args[0]).ReferenceType);
             Assert.True(reference.Value<Structs.AxReference>().axisid > 0);
         }
@@ -572,16 +612,7 @@ namespace GrassHopperToAxisVM.Tests
         public void Sends_an_eccentric_beam_on_elastic_foundation()
         {
             var (doc, sender) = SendTests.Sender();
-            var material = doc.Add<GH_mat_Text>();
-            material.Set(1, "S 235");
-            var section = doc.Add<GH_sec_Text>();
-            section.Set(2, "I 120");
-            var beam = doc.Add<GH_LineExtended>();
-            beam.Set(0, new LineCurve(new Line(new Point3d(0, 0, 0), new Point3d(6, 0, 0))));
-            material.Wire(0, beam, 1);
-            section.Wire(0, beam, 4);
-            doc.WireList(new GH_ENUM_LineType_ValueList(), beam, 6, "LT_BEAM");
-            doc.WireList(new GH_ENUM_MemberLocXOrientation_ValueList(), beam, 9);
+            var beam = Beam(doc);
             var ecc = doc.Add<GH_AxLineExcentricity>();
             doc.WireList(new GH_ENUM_LEccType_ValueList(), ecc, 0, "ELEET_Custom");
             doc.WireList(new GH_ENUM_LEccType_ValueList(), ecc, 1, "ELEET_Custom");
