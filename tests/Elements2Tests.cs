@@ -581,14 +581,7 @@ namespace GrassHopperToAxisVM.Tests
             spring.Set(0, new Line(new Point3d(0, 0, 0), new Point3d(0, 0, -1)));
             doc.WireList(new GH_ENUM_SpringDirection_ValueList(), spring, 1, "ESD_GLOBAL");
             chars.Wire(0, spring, 2);
-            var k1 = doc.Add<GH_AxisSpringCharacteristics_LIN>();
-            k1.Set(0, "K1");
-            doc.WireList(new GH_ENUM_SpringParDOFType_ValueList(), k1, 1, "SpringDOFRotDeg");
-            k1.Set(2, 5000.0);
-            doc.WireList(new GH_ENUM_SpringParDampingType_ValueList(), k1, 5);
-            var release = doc.Add<GH_AxRelease>();
-            doc.WireList(new GH_ENUM_ReleaseType_ValueList(), release, 0, "ERT_SEMIRIGID");
-            k1.Wire(0, release, 1);
+            var (k1, release) = ElementsTests.SemiRigid(doc);
             var releases = doc.Add<GH_AxReleases>();
             release.Wire(0, releases, 4);
             var beam = Beam(doc);

@@ -54,10 +54,9 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Empty(releases.Problems());
         }
 
-        [Fact]
-        public void Linear_spring_characteristic_makes_a_semi_rigid_release()
+        /// <summary>The rotational linear spring characteristic K1 (K = 5000) and a semi-rigid release on it.</summary>
+        internal static (GH_AxisSpringCharacteristics_LIN spring, GH_AxRelease release) SemiRigid(GH_Document doc)
         {
-            var doc = Host.NewDocument();
             var spring = doc.Add<GH_AxisSpringCharacteristics_LIN>();
             spring.Set(0, "K1");
             doc.WireList(new GH_ENUM_SpringParDOFType_ValueList(), spring, 1, "SpringDOFRotDeg");
@@ -66,6 +65,14 @@ namespace GrassHopperToAxisVM.Tests
             var release = doc.Add<GH_AxRelease>();
             doc.WireList(new GH_ENUM_ReleaseType_ValueList(), release, 0, "ERT_SEMIRIGID");
             spring.Wire(0, release, 1);
+            return (spring, release);
+        }
+
+        [Fact]
+        public void Linear_spring_characteristic_makes_a_semi_rigid_release()
+        {
+            var doc = Host.NewDocument();
+            var (spring, release) = SemiRigid(doc);
             doc.Solve();
 
             var sc = spring.Value<Structs.AxSpringCharacteristics>();
