@@ -697,7 +697,7 @@ namespace GrassHopperToAxisVM.Tests
         [Fact]
         public void Wind_load_on_a_substructure_of_load_panels()
         {
-            var doc = Host.NewDocument();
+            var (doc, sender) = SendTests.Sender();
             var panel = Panel(doc);
             var sub = doc.Add<GH_WindLoadSubstructure>();
             sub.Set(0, "Hall");
@@ -720,6 +720,18 @@ namespace GrassHopperToAxisVM.Tests
             var wl = wind.Value<Structs.AxWindLoad>();
             Assert.Equal((23.6, 1.0, 1.0, 3, false), (wl.v_b0, wl.c_season, wl.c_o, wl.terrainCategory_plusX, wl.separateLCsForSubstructs));
             Assert.Same(ws, wl.substructures.Single());
+
+            var lc = LoadCase(doc, "Wind");
+            panel.Wire(0, lc, 17); wind.Wire(0, lc, 22);
+            lc.Wire(0, sender, 7);
+            var model = doc.Send(sender);
+
+            // The wind parameters and the substructure on its load panel are sent, and the wind cases made without an error.
+            Assert.Empty(sender.Out(0));
+            Assert.Equal(23.6, model.WindLoad.Params_V171.v_b0);
+            var held = Host.Held(model.WindLoad).Single();
+            Assert.Equal("Hall", ((RWindSubStructParams)held.Args[0]).Name);
+            Assert.Equal(panel.Value<Structs.AxLoadPanel>().axisid, (int[])held.Args[1]);
         }
 
         [Fact]
