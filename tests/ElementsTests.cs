@@ -54,10 +54,9 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Empty(releases.Problems());
         }
 
-        [Fact]
-        public void Linear_spring_characteristic_makes_a_semi_rigid_release()
+        /// <summary>The rotational linear spring characteristic K1 (K = 5000) and a semi-rigid release on it.</summary>
+        internal static (GH_AxisSpringCharacteristics_LIN spring, GH_AxRelease release) SemiRigid(GH_Document doc)
         {
-            var doc = Host.NewDocument();
             var spring = doc.Add<GH_AxisSpringCharacteristics_LIN>();
             spring.Set(0, "K1");
             doc.WireList(new GH_ENUM_SpringParDOFType_ValueList(), spring, 1, "SpringDOFRotDeg");
@@ -66,6 +65,14 @@ namespace GrassHopperToAxisVM.Tests
             var release = doc.Add<GH_AxRelease>();
             doc.WireList(new GH_ENUM_ReleaseType_ValueList(), release, 0, "ERT_SEMIRIGID");
             spring.Wire(0, release, 1);
+            return (spring, release);
+        }
+
+        [Fact]
+        public void Linear_spring_characteristic_makes_a_semi_rigid_release()
+        {
+            var doc = Host.NewDocument();
+            var (spring, release) = SemiRigid(doc);
             doc.Solve();
 
             var sc = spring.Value<Structs.AxSpringCharacteristics>();
@@ -486,12 +493,21 @@ namespace GrassHopperToAxisVM.Tests
             var domain = doc.Add<GH_AxDomainXLAM>();
             domain.Set(0, new PolylineCurve(Square));
             doc.WireList(new GH_ENUM_SurfaceType_ValueList(), domain, 1, "ST_SHELL");
-            domain.Set(2, new Material("ndcEuroCode", "GL24h", new AxMatProps_Timber()));
+            var timber = doc.Add<GH_mat_Text>();
+            timber.Set(1, "GL24h");
+            timber.Wire(0, domain, 2);
             panel.Wire(0, domain, 5);
             doc.WireList(new GH_ENUM_XLAMTopLayerDirection_ValueList(), domain, 6);
             doc.WireList(new GH_ENUM_XLAMServiceClass_ValueList(), domain, 7, "EXLAMServiceClass_Class2");
             domain.Set(9, true);
-            doc.Solve();
+            var catalogPanel = doc.Add<GH_XLAMFromText>();
+            catalogPanel.Set(1, "5(100)sTT");
+            var catalogDomain = doc.Add<GH_AxDomainXLAM>();
+            catalogDomain.Set(0, new PolylineCurve(new Polyline(Square.Select(p => p + new Vector3d(0, 0, 3)))));
+            doc.WireList(new GH_ENUM_SurfaceType_ValueList(), catalogDomain, 1, "ST_SHELL");
+            timber.Wire(0, catalogDomain, 2);
+            catalogPanel.Wire(0, catalogDomain, 5);
+            doc.Solve(() => catalogDomain.Out(0).Count == 1);
 
             var d = domain.Value<Structs.AxisDomain>();
             Assert.Equal(Structs.DomainType.XLAM, d.TYPE);
@@ -501,8 +517,23 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal("GL24h", d.material.name);
             // A timber material passes, and the panel's CLT settings reach AxisVM.
             Assert.DoesNotContain("Timber material is required.", Errors(domain));
+
             domain.Wire(0, sender, 6);
-            Assert.Contains("#XLAMParameters_V161|1", ((AxisVM.Standin.StandinObject)doc.Send(sender).Domains).StdValues.Keys);
+            catalogDomain.Wire(0, sender, 6);
+            var model = doc.Send(sender);
+
+            // Both panels are held in AxisVM, by their names, and each domain is a CLT domain of its panel.
+            Assert.Empty(sender.Out(0));
+            var panels = Host.Held(model.XLAMpanels);
+            Assert.Equal(new[] { "My CLT", "KLH 5(100)sTT" }, panels.Select(i => i.Name));
+            Assert.Equal(new[] { 0.04, 0.02, 0.04 }, (System.Array)panels[0].Args[1]);
+            foreach (var (sent, index) in new[] { (domain, 1), (catalogDomain, 2) })
+            {
+                int id = sent.Value<Structs.AxisDomain>().axisid_domain.Single();
+                var clt = new RXLAMParams();
+                model.Domains.GetXLAMParameters_V161(id, ref clt);
+                Assert.Equal((ELongBoolean.lbTrue, index), (model.Domains.get_IsXLAM(id), clt.XLAMindex));
+            }
         }
 
         [Fact]
@@ -594,16 +625,20 @@ namespace GrassHopperToAxisVM.Tests
         [Fact]
         public void Ribbed_domain_holds_its_ribs_in_both_directions_takes_a_plate_and_refuses_a_membrane()
         {
-            var doc = Host.NewDocument();
+            var (doc, sender) = SendTests.Sender();
             var domain = doc.Add<GH_AxDomainRibbed>();
             domain.Set(0, new PolylineCurve(Square));
             doc.WireList(new GH_ENUM_SurfaceType_ValueList(), domain, 1, "ST_SHELL");
             domain.Set(2, 0.1);
-            domain.Set(3, Concrete);
+            var concrete = doc.Add<GH_mat_Text>();
+            concrete.Set(1, "C25/30");
+            concrete.Wire(0, domain, 3);
+            domain.Set(4, 0.05);
             domain.Set(7, 0.4); domain.Set(8, 0.2); domain.Set(9, 1.2);
             doc.WireList(new GH_ENUM_AutoEccentricityType_ValueList(), domain, 10, "LINE");
             domain.Set(12, 0.5); domain.Set(13, 0.25); domain.Set(14, 1.5);
             doc.WireList(new GH_ENUM_AutoEccentricityType_ValueList(), domain, 15, "LINE");
+            domain.Set(17, true);
             var membrane = doc.Add<GH_AxDomainRibbed>();
             membrane.Set(0, new PolylineCurve(Square));
             doc.WireList(new GH_ENUM_SurfaceType_ValueList(), membrane, 1, "ST_MembraneStrain");
@@ -612,7 +647,7 @@ namespace GrassHopperToAxisVM.Tests
             plate.Set(0, new PolylineCurve(Square));
             doc.WireList(new GH_ENUM_SurfaceType_ValueList(), plate, 1, "ST_PLATE");
             plate.Set(3, Concrete);
-            doc.Solve();
+            doc.Solve(() => domain.Out(0).Count == 1);
 
             var d = domain.Value<Structs.AxisDomain>();
             Assert.Equal(Structs.DomainType.RIBBED, d.TYPE);
@@ -620,6 +655,16 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal((0.5, 0.25, 1.5), (d.yh, d.yw, d.yd));
             Assert.Contains("Surface element type is invalid for this domain type.", membrane.Problems());
             Assert.DoesNotContain("Surface element type is invalid for this domain type.", plate.Problems());
+
+            domain.Wire(0, sender, 6);
+            var model = doc.Send(sender);
+
+            // Sent as a ribbed, eccentric domain with actual ribs.
+            Assert.Empty(sender.Out(0));
+            int id = domain.Value<Structs.AxisDomain>().axisid_domain.Single();
+            var actual = ELongBoolean.lbFalse;
+            model.Domains.GetRibbedDomainActual(id, ref actual);
+            Assert.Equal((ELongBoolean.lbTrue, ELongBoolean.lbTrue, ELongBoolean.lbTrue), (model.Domains.get_IsRibbed(id), model.Domains.get_IsExcentic(id), actual));
         }
 
         [Fact]
