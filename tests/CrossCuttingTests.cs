@@ -21,7 +21,7 @@ namespace GrassHopperToAxisVM.Tests
 {
     public class CrossCuttingTests
     {
-        static readonly int KnownExposures = Enum.GetValues(typeof(GH_Exposure)).Cast<int>().Aggregate(0, (a, b) => a | b);
+        static readonly int KnownExposures = Enum.GetValues(typeof(GH_Exposure)).Cast<int>().Where(e => e > 0).Aggregate(0, (a, b) => a | b);
 
         [Fact]
         public void Start_registers_the_tab_and_every_object_creates_with_name_icon_and_exposure()
@@ -39,7 +39,9 @@ namespace GrassHopperToAxisVM.Tests
                 catch (Exception ex) { faults.Add($"{type.Name}: {(ex.InnerException ?? ex).Message}"); continue; }
                 if (string.IsNullOrWhiteSpace(obj.Name)) faults.Add($"{type.Name}: no name");
                 if (obj.Icon_24x24 == null) faults.Add($"{type.Name}: no icon");
-                if (((int)obj.Exposure & ~KnownExposures) != 0) faults.Add($"{type.Name}: exposure {(int)obj.Exposure}");
+                bool shown = obj.Exposure != GH_Exposure.hidden;
+                if (shown && ((int)obj.Exposure & ~KnownExposures) != 0) faults.Add($"{type.Name}: exposure {(int)obj.Exposure}");
+                if (shown && System.Text.RegularExpressions.Regex.IsMatch(type.Name, @"_V\d+p\d+$")) faults.Add($"{type.Name}: an older version shows on the tab");
                 if (guids.TryGetValue(obj.ComponentGuid, out var other)) faults.Add($"{type.Name}: same ComponentGuid as {other}");
                 else guids[obj.ComponentGuid] = type.Name;
             }

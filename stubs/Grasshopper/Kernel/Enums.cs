@@ -15,7 +15,7 @@ namespace Grasshopper.Kernel
     [Flags]
     public enum GH_Exposure
     {
-        hidden = 0,
+        hidden = -1,
         primary = 2,
         secondary = 4,
         tertiary = 8,
