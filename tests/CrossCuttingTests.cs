@@ -178,5 +178,34 @@ namespace GrassHopperToAxisVM.Tests
             Assert.True(box.Contains(new Point3d(-1, 2, 0)) && box.Contains(new Point3d(5, 2, 3)), $"box {box.Min} - {box.Max}");
             Assert.True(box.Diagonal.Length < 10, $"box {box.Min} - {box.Max} is larger than the line");
         }
+
+        [Fact]
+        public void Internalised_points_and_curves_reopen_and_their_points_and_curves_preview()
+        {
+            var doc = Host.NewDocument();
+            var points = doc.Add<GH_AxPoint>();
+            points.Set(0, new Point3d(1, 2, 3), new Point3d(-4, 5, 6));
+            var path = doc.Add<GH_ML_Dom_PathDef>();
+            path.Set(3, new PolylineCurve(new[] { new Point3d(-1, 2, 0), new Point3d(3, 2, 0), new Point3d(8, 3, 0) }));
+            var reopened = new IGH_Component[] { points, path }.Select(saved =>
+            {
+                var chunk = new GH_Chunk("component");
+                saved.Write(chunk);
+                var opened = doc.Add((IGH_Component)Activator.CreateInstance(saved.GetType()));
+                opened.Read(chunk);
+                return opened;
+            }).ToList();
+            var panel = doc.Add<GH_LP>();
+            panel.Set(3, new PolylineCurve(new[] { new Point3d(0, 0, 0), new Point3d(6, 0, 0), new Point3d(6, 4, 0), new Point3d(0, 4, 0), new Point3d(0, 0, 0) }));
+            doc.WireList(new GH_ENUM_LoadPanelEdgeType_ValueList(), panel, 7);
+            panel.Wire(0, reopened[1], 2);
+            doc.Solve();
+
+            Assert.Equal(new[] { new Point3d(1, 2, 3), new Point3d(-4, 5, 6) }, reopened[0].Value<Structs.AxisPoint>().point);
+            Assert.Equal(new[] { new Point3d(-1, 2, 0), new Point3d(3, 2, 0), new Point3d(8, 3, 0) }, reopened[1].Values<Point3d>(0));
+            // The path's points and the panel edges it meets (its Curves output) are in its clipping box.
+            var box = reopened[1].ClippingBox;
+            Assert.True(box.Contains(new Point3d(-1, 2, 0)) && box.Contains(new Point3d(8, 3, 0)) && box.Contains(new Point3d(6, 4, 0)), $"box {box.Min} - {box.Max}");
+        }
     }
 }

@@ -1,10 +1,14 @@
 // Stand-in for Grasshopper: goo for Rhino geometry (points, vectors, lines, curves, meshes, planes, rectangles, circles, arcs, matrices).
+using System;
 using System.Globalization;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using GH_IO.Serialization;
 using Rhino.Geometry;
 
 namespace Grasshopper.Kernel.Types
 {
-    public class GH_Point : GH_Goo<Point3d>
+    public class GH_Point : GH_Goo<Point3d>, IGH_PreviewData
     {
         public GH_Point() { m_value = Point3d.Origin; }
         public GH_Point(Point3d internal_data) : base(internal_data) { }
@@ -23,6 +27,13 @@ namespace Grasshopper.Kernel.Types
         }
 
         public override bool CastTo<Q>(ref Q target) => GH_Convert.CastGeometryTo(Value, ref target) || base.CastTo(ref target);
+
+        public override bool Write(GH_IWriter writer) { writer.SetDoubleArray("point", new[] { Value.X, Value.Y, Value.Z }); return true; }
+        public override bool Read(GH_IReader reader) { var p = reader.GetDoubleArray("point"); Value = new Point3d(p[0], p[1], p[2]); return true; }
+
+        public BoundingBox ClippingBox => new BoundingBox(Value, Value);
+        public void DrawViewportWires(GH_PreviewWireArgs args) => args.Pipeline.DrawPoint(Value, Rhino.Display.PointStyle.X, 2, args.Color);
+        public void DrawViewportMeshes(GH_PreviewMeshArgs args) { }
     }
 
     public class GH_Vector : GH_Goo<Vector3d>
@@ -71,7 +82,7 @@ namespace Grasshopper.Kernel.Types
         public void DrawViewportMeshes(GH_PreviewMeshArgs args) { }
     }
 
-    public class GH_Curve : GH_Goo<Curve>
+    public class GH_Curve : GH_Goo<Curve>, IGH_PreviewData
     {
         public GH_Curve() { }
         public GH_Curve(Curve internal_data) : base(internal_data) { }
@@ -91,6 +102,22 @@ namespace Grasshopper.Kernel.Types
         }
 
         public override bool CastTo<Q>(ref Q target) => GH_Convert.CastGeometryTo(Value, ref target) || base.CastTo(ref target);
+
+        /// <summary>The curve as it is, its type and all, written as text (Grasshopper writes the curve's bytes).</summary>
+        public override bool Write(GH_IWriter writer)
+        {
+            if (Value != null) using (var stream = new MemoryStream()) { new BinaryFormatter().Serialize(stream, Value); writer.SetString("curve", Convert.ToBase64String(stream.ToArray())); }
+            return true;
+        }
+        public override bool Read(GH_IReader reader)
+        {
+            if (reader.ItemExists("curve")) using (var stream = new MemoryStream(Convert.FromBase64String(reader.GetString("curve")))) Value = (Curve)new BinaryFormatter().Deserialize(stream);
+            return true;
+        }
+
+        public BoundingBox ClippingBox => Value?.GetBoundingBox(true) ?? BoundingBox.Empty;
+        public void DrawViewportWires(GH_PreviewWireArgs args) => args.Pipeline.DrawCurve(Value, args.Color, args.Thickness);
+        public void DrawViewportMeshes(GH_PreviewMeshArgs args) { }
     }
 
     public class GH_Mesh : GH_Goo<Mesh>
