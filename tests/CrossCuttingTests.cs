@@ -147,6 +147,26 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
+        public void Material_Custom_is_laid_out_and_painted_and_its_drop_down_answers_a_click()
+        {
+            var doc = Host.NewDocument();
+            var mat = doc.Add<GH_Mat_Custom>();
+            mat.Attributes.Pivot = new PointF(100, 100);
+            using (var bitmap = new Bitmap(400, 400))
+            using (var graphics = Graphics.FromImage(bitmap))
+            {
+                Host.Canvas.Render(graphics);
+                Assert.Equal("Steel", mat.currentAttributes.ButtonText);
+                var button = (Rectangle)typeof(Mat_Attributes_Custom).GetProperty("ButtonBounds", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(mat.Attributes);
+                Assert.True(mat.Attributes.Bounds.Contains(button), "the drop-down lies outside the component");
+                var center = new PointF(button.X + button.Width / 2f, button.Y + button.Height / 2f);
+                Assert.Equal(GH_ObjectResponse.Handled, Host.Canvas.RespondToMouseDown(new GH_CanvasMouseEvent(Point.Round(center), center, MouseButtons.Left, 1)));
+                Assert.True(mat.Menu.Visible);
+                mat.Menu.Close();
+            }
+        }
+
+        [Fact]
         public void A_context_menu_item_puts_a_value_list_beside_the_input_and_wires_it()
         {
             var doc = Host.NewDocument();

@@ -53,8 +53,9 @@ namespace GrassHopperToAxisVM
             RectangleF rec0 = Bounds;
             Rectangle rec1 = GH_Convert.ToRectangle(rec0);
             // The component is widened evenly on both sides to fit the selected text plus the 20
-            // px drop-down arrow. The font is null until the first Render stores one.
-            int capWidth = TextRenderer.MeasureText(ButtonText, font).Width + 20;
+            // px drop-down arrow. Until the first Render stores the capsule font, the text is
+            // measured with the default font.
+            int capWidth = TextRenderer.MeasureText(ButtonText, font ?? SystemFonts.DefaultFont).Width + 20;
             if (rec1.Width < capWidth) rec1.Inflate((capWidth - rec1.Width) / 2, 0);
             // 22 px are added under the base component for the drop-down strip. The strip is then
             // shrunk 2 px on every side, leaving an 18 px high control.
@@ -499,7 +500,7 @@ namespace GrassHopperToAxisVM
             //Rectangle to create space for button and text
             RectangleF rec0 = Bounds;
             Rectangle rec1 = GH_Convert.ToRectangle(rec0);
-            int capWidth = TextRenderer.MeasureText(ButtonText, font).Width + 20;
+            int capWidth = TextRenderer.MeasureText(ButtonText, font ?? SystemFonts.DefaultFont).Width + 20;
             if (rec1.Width < capWidth) rec1.Inflate((capWidth - rec1.Width) / 2, 0);
             rec1.Height += 22;
 

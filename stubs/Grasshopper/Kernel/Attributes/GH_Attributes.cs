@@ -41,8 +41,8 @@ namespace Grasshopper.Kernel.Attributes
 
         public void PerformLayout()
         {
-            Layout();
             m_layoutExpired = false;
+            Layout();
         }
 
         protected virtual void Render(GH_Canvas canvas, Graphics graphics, GH_CanvasChannel channel) { }
