@@ -16,9 +16,6 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public static Dictionary<string, Enum> FillDictionaryForCasting(Type enumType)
         {
-            if (enumType == null) throw new ArgumentNullException(nameof(enumType));
-            if (!enumType.IsEnum) throw new ArgumentException("Type must be an enum.", nameof(enumType));
-
             Dictionary<string, Enum> dictionary = new Dictionary<string, Enum>();
             // Full names first, so a full name never loses its key to another member's short name.
             foreach (string name in Enum.GetNames(enumType))

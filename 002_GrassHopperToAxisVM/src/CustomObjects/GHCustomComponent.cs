@@ -35,7 +35,6 @@ namespace CustomObjects
         /// </summary>
         public void AddCustomControl(GHControl control)
         {
-            if (control == null) throw new ArgumentNullException(nameof(control));
             control.Owner = this;
             customControls.Add(control);
         }

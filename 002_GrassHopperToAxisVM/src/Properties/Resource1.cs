@@ -65,7 +65,6 @@ namespace GrassHopperToAxisVM.Properties
 
             public override object GetObject(string name, CultureInfo culture)
             {
-                if (name == null) throw new ArgumentNullException(nameof(name));
                 PropertyInfo property = typeof(Resource1).GetProperty(name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
                 if (property == null || property.PropertyType != typeof(Bitmap) || property.Name == nameof(Placeholder))
                     return null;
