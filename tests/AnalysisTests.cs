@@ -1,4 +1,4 @@
-// The jobs of the inputs left to test, the mesh settings, the import/send helpers (custom parts,
+// The jobs of the mesh settings, the import/send helpers (custom parts,
 // storeys, selecting and deconstructing items) and the FEA settings with the Analysis Control.
 using System.Linq;
 using AxisVM;
@@ -10,18 +10,6 @@ namespace GrassHopperToAxisVM.Tests
 {
     public class AnalysisTests
     {
-        [Fact]
-        public void XYZXXYYZZ_SC_groups_six_spring_characteristics_in_their_directions()
-        {
-            var doc = Host.NewDocument();
-            var six = doc.Add<GH_XYZXXYYZZ_SC>();
-            for (int i = 0; i < 6; i++) six.Set(i, i + 1);
-            doc.Solve();
-
-            var sc = six.Value<Structs.XYZXXYYZZ_SC>();
-            Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, new[] { sc.scX, sc.scY, sc.scZ, sc.scXX, sc.scYY, sc.scZZ }.Select(s => s.axisid));
-        }
-
         /// <summary>A beam line, sent by the sender of <paramref name="doc"/>.</summary>
         static GH_AxLine Beam(GH_Document doc, GrassHopperToAxisVMComponent sender)
         {

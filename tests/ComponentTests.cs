@@ -13,19 +13,23 @@ namespace GrassHopperToAxisVM.Tests
     public class InputTests
     {
         [Fact]
-        public void XYZ_and_XYZXXYYZZ_group_their_numbers()
+        public void XYZ_XYZXXYYZZ_and_XYZXXYYZZ_SC_group_their_numbers()
         {
             var doc = Host.NewDocument();
             var xyz = doc.Add<GH_XYZ>();
             xyz.Set(0, 1.0); xyz.Set(2, 3.0);
             var six = doc.Add<GH_XYZXXYYZZ>();
             for (int i = 0; i < 6; i++) six.Set(i, i + 1.0);
+            var springs = doc.Add<GH_XYZXXYYZZ_SC>();
+            for (int i = 0; i < 6; i++) springs.Set(i, i + 1);
             doc.Solve();
 
             var v = xyz.Value<Structs.XYZ>();
             Assert.Equal((1.0, 0.0, 3.0), (v.x, v.y, v.z));
             var w = six.Value<Structs.XYZXXYYZZ>();
             Assert.Equal((1.0, 2.0, 3.0, 4.0, 5.0, 6.0), (w.x, w.y, w.z, w.xx, w.yy, w.zz));
+            var sc = springs.Value<Structs.XYZXXYYZZ_SC>();
+            Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, new[] { sc.scX, sc.scY, sc.scZ, sc.scXX, sc.scYY, sc.scZZ }.Select(s => s.axisid));
         }
 
         public static IEnumerable<object[]> Pickers => Host.ObjectTypes

@@ -166,7 +166,7 @@ namespace GrassHopperToAxisVM.Tests
             doc.WireList(new GH_ENUM_Display_ValueList(), display, 3);
             display.Set(6, 2.5);
             var write = doc.Add<GH_WriteValuesTo>();
-            write.Set(3, false);
+            write.Set(1, false); write.Set(3, false);
             write.Wire(0, display, 9);
             display.Set(14, true);
 
@@ -178,6 +178,7 @@ namespace GrassHopperToAxisVM.Tests
             Assert.True(shown.Count == 1, "window holds: " + string.Join(", ", window.StdValues.Keys));
             Assert.Equal(2.5, shown[0].BasicDispParams.Scale);
             Assert.Equal((ELongBoolean.lbTrue, ELongBoolean.lbFalse), (shown[0].BasicDispParams.WriteValuesTo.Nodes, shown[0].BasicDispParams.WriteValuesTo.MinMaxOnly));
+            Assert.Equal("WriteValuesTo{nodes=True lines=False surfaces=True minMaxOnly=False}", Host.Fingerprint(write.Value<Structs.WriteValuesTo>()));
         }
 
         // ---- 7. Steel Design: the settings ----
@@ -313,19 +314,6 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal((true, 0.03, true, 45.0), (v.xHorizDisplActive, v.xHorizDispl, v.horizDisplGlobal, v.inclinedMemberAngle));
         }
 
-        [Fact]
-        public void Fire_settings_hold_the_fire_factors()
-        {
-            var doc = Host.NewDocument();
-            var fire = doc.Add<GH_SD_FireSettings>();
-            fire.Set(0, 0.5); fire.Set(1, 0.6); fire.Set(2, 1.1); fire.Set(5, 0.9); fire.Set(7, true); fire.Set(8, 1.3); fire.Set(11, true);
-            doc.Solve();
-
-            var v = fire.Value<Structs.AxSDFireSettings>();
-            Assert.Equal((0.5, 0.6, 1.1, 0.9), (v.ky_ly, v.kz_lz, v.c1, v.kw));
-            Assert.Equal((true, 1.3, true), (v.userDefinedBeta, v.betaMy, v.onlyPrescribed));
-        }
-
         /// <summary>A beam sent to AxisVM: the sender (its output 1 is the AxisVM application) and the line component.</summary>
         internal static (GH_Document doc, GrassHopperToAxisVMComponent sender, GH_AxLine line) SentBeam()
         {
@@ -363,7 +351,7 @@ namespace GrassHopperToAxisVM.Tests
             doc.WireList(new GH_ENUM_SLSEMethod_ValueList(), sls, 4, "SteelSLSE_Both");
             doc.WireList(new GH_ENUM_SLSLMethod_ValueList(), sls, 11, "SteelSLSL_Custom");
             var fire = doc.Add<GH_SD_FireSettings>();
-            fire.Set(0, 0.5); fire.Set(1, 0.6);
+            fire.Set(0, 0.5); fire.Set(1, 0.6); fire.Set(2, 1.1); fire.Set(5, 0.9); fire.Set(7, true); fire.Set(8, 1.3); fire.Set(11, true);
             var sd = doc.Add<GH_SD1>();
             sender.Wire(1, sd, 0);
             line.Wire(0, sd, 1);
@@ -382,25 +370,13 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal((ELongBoolean.lbTrue, ELongBoolean.lbFalse), (p.EC_SIA_ITA.FlexuralBuckling, p.EC_SIA_ITA.LateralTorsionalBuckling));
             Assert.Equal((ELongBoolean.lbTrue, 0.02), (p.EC_SIA_ITA.slsEyLimitDef, p.EC_SIA_ITA.slsEyLimit));
             Assert.Equal((ELongBoolean.lbTrue, 0.5, 0.6), (p.EC_SIA_ITA.FireResistDef, p.EC_SIA_ITA.fpKy, p.EC_SIA_ITA.fpKz));
+            var f = fire.Value<Structs.AxSDFireSettings>();
+            Assert.Equal((1.1, 0.9, true, 1.3, true), (f.c1, f.kw, f.userDefinedBeta, f.betaMy, f.onlyPrescribed));
             var member = sd.Value<Structs.AxSDMember>(3);
             Assert.Equal(new[] { 1 }, member.axisIDList);
         }
 
         // ---- 8. Timber Design: the settings ----
-
-        [Fact]
-        public void Timber_ULS_settings_hold_the_buckling_factors()
-        {
-            var doc = Host.NewDocument();
-            var uls = doc.Add<GH_TD_ULS_Settings>();
-            uls.Set(uls.Params.IndexOfInputParam("Kyy"), 0.7);
-            uls.Set(uls.Params.IndexOfInputParam("KLT"), 0.9);
-            uls.Set(uls.Params.IndexOfInputParam("AssyMembers"), true);
-            doc.Solve(() => uls.Out(0).Count > 0, 5);
-
-            var v = uls.Value<Structs.AxTD_ULSSettings>();
-            Assert.Equal((0.7, 1.0, 0.9, true), (v.ky, v.kz, v.klt, v.assembleMembers));
-        }
 
         [Fact]
         public void Timber_SLS_settings_hold_the_deflection_limits_and_refuse_no_check_at_all()
@@ -422,27 +398,21 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
-        public void Timber_fire_settings_hold_the_fire_factors()
-        {
-            var doc = Host.NewDocument();
-            var fire = doc.Add<GH_TD_FireSettings>();
-            fire.Set(0, 0.8); fire.Set(2, 0.6);
-            doc.Solve();
-
-            var v = fire.Value<Structs.AxTDFireSettings>();
-            Assert.Equal((0.8, 1.0, 0.6), (v.ky, v.kz, v.klt));
-        }
-
-        [Fact]
         public void Timber_design_member_is_made_in_AxisVM_from_the_lines_of_a_sent_beam()
         {
             var (doc, sender, line) = SentBeam();
             var uls = doc.Add<GH_TD_ULS_Settings>();
+            uls.Set(uls.Params.IndexOfInputParam("Kyy"), 0.7);
+            uls.Set(uls.Params.IndexOfInputParam("KLT"), 0.9);
+            uls.Set(uls.Params.IndexOfInputParam("AssyMembers"), true);
+            var fire = doc.Add<GH_TD_FireSettings>();
+            fire.Set(0, 0.8); fire.Set(2, 0.6);
             var sls = doc.Add<GH_TD_SLS_Settings>();
             var td = doc.Add<GH_TD1>();
             sender.Wire(1, td, 0);
             line.Wire(0, td, 1);
             uls.Wire(0, td, 3);
+            fire.Wire(0, td, 4);
             sls.Wire(0, td, 5);
             td.Set(6, true);
 
@@ -455,6 +425,10 @@ namespace GrassHopperToAxisVM.Tests
             model.Members[1].GetLines(ref lines);
             Assert.Equal(lines.Cast<int>(), ((Array)held.Single().Args[0]).Cast<int>());
             Assert.Equal(new[] { 1 }, td.Value<Structs.AxTDMember>(3).axisIDList);
+            var u = uls.Value<Structs.AxTD_ULSSettings>();
+            Assert.Equal((0.7, 1.0, 0.9, true), (u.ky, u.kz, u.klt, u.assembleMembers));
+            var f = fire.Value<Structs.AxTDFireSettings>();
+            Assert.Equal((0.8, 1.0, 0.6), (f.ky, f.kz, f.klt));
         }
 
         // ---- 9. Optimization: the settings ----
@@ -619,16 +593,6 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         // ---- 6. Results: the display inputs ----
-
-        [Fact]
-        public void WriteValuesTo_groups_its_four_switches()
-        {
-            var doc = Host.NewDocument();
-            var write = doc.Add<GH_WriteValuesTo>();
-            write.Set(1, false);
-            doc.Solve();
-            Assert.Equal("WriteValuesTo{nodes=True lines=False surfaces=True minMaxOnly=True}", Host.Fingerprint(write.Value<Structs.WriteValuesTo>()));
-        }
 
         [Fact]
         public void Color_legend_takes_custom_levels_as_a_manual_legend_and_needs_levels_of_some_kind()

@@ -363,19 +363,6 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Contains("Invalid DOF type for this component. Select translational or rotational DOF. Nonlinear characteristics are not available for warping DOF.", warping.RuntimeMessages(GH_RuntimeMessageLevel.Warning));
         }
 
-        [Fact]
-        public void Warping_Characteristics_hold_name_and_factor()
-        {
-            var doc = Host.NewDocument();
-            var warping = doc.Add<GH_WarpingChar>();
-            warping.Set(0, "Fork");
-            warping.Set(1, 0.5);
-            doc.Solve();
-
-            var sc = warping.Value<Structs.AxSpringCharacteristics>();
-            Assert.Equal(("Fork", ESpringParType.SPT_WARPING, 0.5), (sc.name, sc.springType.t, sc.wF));
-        }
-
         // ---- Mesh, reference, custom material ----
 
         [Fact]
@@ -387,20 +374,6 @@ namespace GrassHopperToAxisVM.Tests
             doc.WireList(new GH_ENUM_LineType_ValueList(), mesh, 7, "LT_SPRING");
             doc.Solve();
             Assert.Contains("Selected line type is not valid for this component. Choose truss, rib, beam or simple line.", mesh.RuntimeMessages(GH_RuntimeMessageLevel.Error));
-        }
-
-        [Fact]
-        public void Reference_vector_holds_its_points()
-        {
-            var doc = Host.NewDocument();
-            var reference = doc.Add<GH_AxisReference>();
-            doc.WireList(new GH_ENUM_ReferenceType_ValueList(), reference, 0, "REF_VEC");
-            reference.Set(1, new Point3d(0, 0, 0));
-            reference.Set(2, new Point3d(0, 1, 0));
-            doc.Solve();
-
-            var r = reference.Value<Structs.AxReference>();
-            Assert.Equal((EReferenceType.REF_VEC, new Point3d(0, 0, 0), new Point3d(0, 1, 0)), (r.refType.t, r.P1, r.P2));
         }
 
         [Fact]
@@ -567,6 +540,10 @@ namespace GrassHopperToAxisVM.Tests
             Assert.DoesNotContain(sender.Out(0), e => e.ToString().Contains("Spring"));
             Assert.Equal(EReferenceType.REF_VEC, ((RReference)Host.Held(model.References).Single().Args[0]).ReferenceType);
             Assert.True(reference.Value<Structs.AxReference>().axisid > 0);
+            var sc = warping.Value<Structs.AxSpringCharacteristics>();
+            Assert.Equal((ESpringParType.SPT_WARPING, 0.5), (sc.springType.t, sc.wF));
+            var r = reference.Value<Structs.AxReference>();
+            Assert.Equal((new Point3d(0, 0, 0), new Point3d(0, 1, 0)), (r.P1, r.P2));
         }
             [Fact]
         public void Sends_an_eccentric_beam_on_elastic_foundation()
