@@ -21,7 +21,7 @@ namespace GrassHopperToAxisVM.Tests
 {
     public class CrossCuttingTests
     {
-        static readonly int KnownExposures = Enum.GetValues(typeof(GH_Exposure)).Cast<int>().Aggregate(0, (a, b) => a | b);
+        static readonly int KnownExposures = Enum.GetValues(typeof(GH_Exposure)).Cast<int>().Where(e => e > 0).Aggregate(0, (a, b) => a | b);
 
         [Fact]
         public void Start_registers_the_tab_and_every_object_creates_with_name_icon_and_exposure()
@@ -39,7 +39,9 @@ namespace GrassHopperToAxisVM.Tests
                 catch (Exception ex) { faults.Add($"{type.Name}: {(ex.InnerException ?? ex).Message}"); continue; }
                 if (string.IsNullOrWhiteSpace(obj.Name)) faults.Add($"{type.Name}: no name");
                 if (obj.Icon_24x24 == null) faults.Add($"{type.Name}: no icon");
-                if (((int)obj.Exposure & ~KnownExposures) != 0) faults.Add($"{type.Name}: exposure {(int)obj.Exposure}");
+                bool shown = obj.Exposure != GH_Exposure.hidden;
+                if (shown && ((int)obj.Exposure & ~KnownExposures) != 0) faults.Add($"{type.Name}: exposure {(int)obj.Exposure}");
+                if (shown && System.Text.RegularExpressions.Regex.IsMatch(type.Name, @"_V\d+p\d+$")) faults.Add($"{type.Name}: an older version shows on the tab");
                 if (guids.TryGetValue(obj.ComponentGuid, out var other)) faults.Add($"{type.Name}: same ComponentGuid as {other}");
                 else guids[obj.ComponentGuid] = type.Name;
             }
@@ -185,6 +187,26 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
+        public void Material_Custom_is_laid_out_and_painted_and_its_drop_down_answers_a_click()
+        {
+            var doc = Host.NewDocument();
+            var mat = doc.Add<GH_Mat_Custom>();
+            mat.Attributes.Pivot = new PointF(100, 100);
+            using (var bitmap = new Bitmap(400, 400))
+            using (var graphics = Graphics.FromImage(bitmap))
+            {
+                Host.Canvas.Render(graphics);
+                Assert.Equal("Steel", mat.currentAttributes.ButtonText);
+                var button = (Rectangle)typeof(Mat_Attributes_Custom).GetProperty("ButtonBounds", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(mat.Attributes);
+                Assert.True(mat.Attributes.Bounds.Contains(button), "the drop-down lies outside the component");
+                var center = new PointF(button.X + button.Width / 2f, button.Y + button.Height / 2f);
+                Assert.Equal(GH_ObjectResponse.Handled, Host.Canvas.RespondToMouseDown(new GH_CanvasMouseEvent(Point.Round(center), center, MouseButtons.Left, 1)));
+                Assert.True(mat.Menu.Visible);
+                mat.Menu.Close();
+            }
+        }
+
+        [Fact]
         public void A_context_menu_item_puts_a_value_list_beside_the_input_and_wires_it()
         {
             var doc = Host.NewDocument();
@@ -215,6 +237,35 @@ namespace GrassHopperToAxisVM.Tests
             Assert.True(box.IsValid, $"empty clipping box; {line.Out(0).Count} lines put out; {string.Join("; ", line.Problems())}");
             Assert.True(box.Contains(new Point3d(-1, 2, 0)) && box.Contains(new Point3d(5, 2, 3)), $"box {box.Min} - {box.Max}");
             Assert.True(box.Diagonal.Length < 10, $"box {box.Min} - {box.Max} is larger than the line");
+        }
+
+        [Fact]
+        public void Internalised_points_and_curves_reopen_and_their_points_and_curves_preview()
+        {
+            var doc = Host.NewDocument();
+            var points = doc.Add<GH_AxPoint>();
+            points.Set(0, new Point3d(1, 2, 3), new Point3d(-4, 5, 6));
+            var path = doc.Add<GH_ML_Dom_PathDef>();
+            path.Set(3, new PolylineCurve(new[] { new Point3d(-1, 2, 0), new Point3d(3, 2, 0), new Point3d(8, 3, 0) }));
+            var reopened = new IGH_Component[] { points, path }.Select(saved =>
+            {
+                var chunk = new GH_Chunk("component");
+                saved.Write(chunk);
+                var opened = doc.Add((IGH_Component)Activator.CreateInstance(saved.GetType()));
+                opened.Read(chunk);
+                return opened;
+            }).ToList();
+            var panel = doc.Add<GH_LP>();
+            panel.Set(3, new PolylineCurve(new[] { new Point3d(0, 0, 0), new Point3d(6, 0, 0), new Point3d(6, 4, 0), new Point3d(0, 4, 0), new Point3d(0, 0, 0) }));
+            doc.WireList(new GH_ENUM_LoadPanelEdgeType_ValueList(), panel, 7);
+            panel.Wire(0, reopened[1], 2);
+            doc.Solve();
+
+            Assert.Equal(new[] { new Point3d(1, 2, 3), new Point3d(-4, 5, 6) }, reopened[0].Value<Structs.AxisPoint>().point);
+            Assert.Equal(new[] { new Point3d(-1, 2, 0), new Point3d(3, 2, 0), new Point3d(8, 3, 0) }, reopened[1].Values<Point3d>(0));
+            // The path's points and the panel edges it meets (its Curves output) are in its clipping box.
+            var box = reopened[1].ClippingBox;
+            Assert.True(box.Contains(new Point3d(-1, 2, 0)) && box.Contains(new Point3d(8, 3, 0)) && box.Contains(new Point3d(6, 4, 0)), $"box {box.Min} - {box.Max}");
         }
     }
 }
