@@ -802,6 +802,9 @@ namespace GrassHopperToAxisVM.Tests
             dcl.Set(3, new Point3d(1, 1, 0));
             Xyz(doc, 0, 0, -12).Wire(0, dcl, 4);
             var panel = Panel(doc);
+            var corner = doc.Add<GH_AxPoint>();
+            corner.Set(0, new Point3d(6, 4, 0));
+            corner.Wire(0, panel, 11); plate.Wire(0, panel, 11);
             var pal = doc.Add<GH_PAL>();
             panel.Wire(0, pal, 0);
             Pick(doc, new GH_ENUM_DistributionType_ValueList(), pal, 2, EDistributionType.DY_GLOBAL);
@@ -811,6 +814,7 @@ namespace GrassHopperToAxisVM.Tests
             var lc = LoadCase(doc, "Surface");
             dcl.Wire(0, lc, 11); panel.Wire(0, lc, 17); pal.Wire(0, lc, 18);
             plate.Wire(0, sender, 5);
+            corner.Wire(0, sender, 1);
             lc.Wire(0, sender, 7);
 
             var model = doc.Send(sender);
@@ -823,6 +827,13 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal((plate.Value<Structs.AxisMesh>().axisid_domain[0], 1.0, 1.0, -12.0, ESystem.S_GLOBAL), (point.DomainId, point.x, point.y, point.Fz, point.SystemGLR));
             var area = loads[1].Args.OfType<RLoadPanelLinear_V162>().Single();
             Assert.Equal((panel.Value<Structs.AxLoadPanel>().axisid.Single(), -1.0), (area.LoadPanelId, area.P3));
+            // The panel loads the point's node, the plate's lines and its domain.
+            var loadsOn = (AxisVM.Standin.StandinObject)model.LoadPanels[area.LoadPanelId];
+            var mesh = plate.Value<Structs.AxisMesh>();
+            Assert.Equal(corner.Value<Structs.AxisPoint>().axisid_point, ((object[])loadsOn.StdValues["#Nodes"])[0]);
+            Assert.Equal(mesh.axisid_line, ((object[])loadsOn.StdValues["#Lines"])[0]);
+            Assert.Equal(mesh.axisid_domain, ((object[])loadsOn.StdValues["#Domains"])[0]);
+            Assert.Equal(ELongBoolean.lbFalse, model.LoadPanels[area.LoadPanelId].Auto);
         }
     }
 }

@@ -1347,20 +1347,20 @@ namespace GrassHopperToAxisVM
                             {
                                 // Points supply nodes, lines supply lines, meshes supply lines and
                                 // domains, and domains supply domains. Any other type is ignored.
-                                if (gigglemails is AxisPoint)
+                                if (gigglemails is Structs.AxisPoint)
                                 {
                                     alls.AddRange(gigglemails.axisid_point);
                                 }
-                                else if (gigglemails is AxisLine)
+                                else if (gigglemails is Structs.AxisLine)
                                 {
                                     lines.AddRange(gigglemails.axisid_line);
                                 }
-                                else if (gigglemails is AxisMesh)
+                                else if (gigglemails is Structs.AxisMesh)
                                 {
                                     lines.AddRange(gigglemails.axisid_line);
                                     maeth.AddRange(gigglemails.axisid_domain);
                                 }
-                                else if (gigglemails is AxisDomain)
+                                else if (gigglemails is Structs.AxisDomain)
                                 {
                                     maeth.AddRange(gigglemails.axisid_domain);
                                 }

@@ -1617,20 +1617,20 @@ namespace GrassHopperToAxisVM
                             // are not used as load targets.
                             foreach (Structs.AxisMember am in lplod.applyLoadOn)
                             {
-                                if (am is AxisPoint)
+                                if (am is Structs.AxisPoint)
                                 {
                                     axids_point.AddRange(am.axisid_point);
                                 }
-                                else if (am is AxisLine)
+                                else if (am is Structs.AxisLine)
                                 {
                                     axids_edge_mem_stuff.AddRange(am.axisid_line);
                                 }
-                                else if (am is AxisMesh)
+                                else if (am is Structs.AxisMesh)
                                 {
                                     axids_edge_mem_stuff.AddRange(am.axisid_line);
                                     axids_domain.AddRange(am.axisid_domain);
                                 }
-                                else if (am is AxisDomain)
+                                else if (am is Structs.AxisDomain)
                                 {
                                     axids_domain.AddRange(am.axisid_domain);
                                 }

@@ -1554,16 +1554,16 @@ namespace GrassHopperToAxisVM
                             {
                                 // Type tests run in order. A mesh gives both lines and domains;
                                 // its nodes are not used.
-                                if (apply_i is AxisPoint)
+                                if (apply_i is Structs.AxisPoint)
                                     applyNode.AddRange(apply_i.axisid_point);
-                                else if (apply_i is AxisLine)
+                                else if (apply_i is Structs.AxisLine)
                                     applyLine.AddRange(apply_i.axisid_line);
-                                else if (apply_i is AxisMesh)
+                                else if (apply_i is Structs.AxisMesh)
                                 {
                                     applyLine.AddRange(apply_i.axisid_line);
                                     applyDomain.AddRange(apply_i.axisid_domain);
                                 }
-                                else if (apply_i is AxisDomain)
+                                else if (apply_i is Structs.AxisDomain)
                                     applyDomain.AddRange(apply_i.axisid_domain);
                             }
                             int applyOn = applyNode.Count + applyLine.Count + applyDomain.Count;
