@@ -469,8 +469,19 @@ namespace GrassHopperToAxisVM.Tests
             poly.Set(1, new PolylineCurve(new[] { new Point3d(1, 1, 0), new Point3d(5, 1, 0) }));
             Pick(doc, new GH_ENUM_DistributionType_ValueList(), poly, 3, EDistributionType.DY_GLOBAL);
             Xyz(doc, 0, 0, -2).Wire(0, poly, 4);
+            // The V5p0 concentrated load takes the V5p0 load panel.
+            var oldLine = doc.Add<GH_AxLine_OBSOLETE_V5p0>();
+            oldLine.Set(0, new Line(new Point3d(0, 0, 0), new Point3d(6, 0, 0)));
+            var oldPanel = doc.Add<GH_LP_OBSOLETE_V5p0>();
+            oldLine.Wire(0, oldPanel, 0);
+            var oldConc = doc.Add<GH_PanelConcentratedLoad_OBSOLETE_V5p0>();
+            oldPanel.Wire(0, oldConc, 0);
+            Pick(doc, new GH_ENUM_System_ValueList(), oldConc, 1, ESystem.S_GLOBAL);
+            oldConc.Set(2, new Point3d(3, 2, 0));
+            Xyz(doc, 0, 0, -7).Wire(0, oldConc, 3);
             doc.Solve();
 
+            Assert.Same(oldPanel.Value<Structs.AxLoadPanel_OBSOLETE_V5p0>(), oldConc.Value<Structs.AxPanelConncentratedLoad_OBSOLETE_V5p0>().loadpanel);
             var lp = panel.Value<Structs.AxLoadPanel>();
             var pal = area.Value<Structs.AxDomainPanelAreaLoad>();
             Assert.Same(lp, pal.loadPanel);

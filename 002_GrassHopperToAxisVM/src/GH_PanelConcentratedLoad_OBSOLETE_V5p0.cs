@@ -23,7 +23,7 @@ namespace GrassHopperToAxisVM
 
         protected override void RegisterInputParams(GH_InputParamManager pManager)
         {
-            pManager.AddParameter(new AxLoadPanelParameter(), "AxLoadPanel", "AxLP",
+            pManager.AddParameter(new AxLoadPanelParameter_OBSOLETE_V5p0(), "AxLoadPanel", "AxLP",
             "AXISVM Load Panel to apply the load on (load position must lie inside this load panel).",
             GH_ParamAccess.item);
             pManager[0].Optional = false;
