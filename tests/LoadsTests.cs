@@ -220,6 +220,14 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Same(beam.Value<Structs.AxisLine>(), tl.line);
             Assert.Empty(onTruss.Out(0));
             Assert.Contains("T0 input is required for truss elements.", onTruss.Problems());
+
+            // Its menu's list of directions goes to the Direction input.
+            onBeam.Attributes.PerformLayout();
+            onBeam.Attributes.Selected = true;
+            var menu = new System.Windows.Forms.ToolStripDropDownMenu();
+            onBeam.AppendAdditionalMenuItems(menu);
+            menu.Items.OfType<System.Windows.Forms.ToolStripMenuItem>().Single(i => i.Text == "Create list of Directions").PerformClick();
+            Assert.Equal((0, 2), (onBeam.Params.Input[6].SourceCount, onBeam.Params.Input[7].SourceCount));
         }
 
         // ---- Loads on points and supports ----

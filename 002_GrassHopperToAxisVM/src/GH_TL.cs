@@ -47,7 +47,7 @@ namespace GrassHopperToAxisVM
 
         public override void AppendAdditionalMenuItems(System.Windows.Forms.ToolStripDropDown menu)
         {
-            Converter.AddItem(6, new GH_ENUM_Axis_ValueList(), menu, "Directions", "directions (X,Y... axis)");
+            Converter.AddItem(7, new GH_ENUM_Axis_ValueList(), menu, "Directions", "directions (X,Y... axis)");
             base.AppendAdditionalMenuItems(menu);
         }
 
