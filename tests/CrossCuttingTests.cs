@@ -92,6 +92,13 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Same(points, upgraded.Params.Input[0].Sources.Single());
             Assert.Same(upgraded.Params.Output[0], support.Params.Input[0].Sources.Single());
 
+            // The V7p1 load panel keeps the wire of its last input, the width.
+            var width = doc.Add(new Param_Number());
+            var oldPanel = doc.Add<GH_LP_OBSOLETE_V7p1>();
+            oldPanel.Params.Input[8].AddSource(width);
+            var panel = (IGH_Component)new LP_Upgrader_from_V7p1_to_V7p2().Upgrade(oldPanel, doc);
+            Assert.Same(width, panel.Params.Input[8].Sources.Single());
+
             // Every upgrader whose old object is in the assembly leads to an object that the server can make.
             var broken = new List<string>();
             foreach (var t in Host.Plugin.GetTypes().Where(t => !t.IsAbstract && typeof(IGH_UpgradeObject).IsAssignableFrom(t)))

@@ -124,9 +124,7 @@ namespace GrassHopperToAxisVM
         // Method to migrate the parameter sources from the old component to the new one
         static void MigrateSources(IGH_Component source, IGH_Component target)
         {
-            // The "- 1" leaves the last old input unmigrated, so any wires into it are not carried
-            // over, while its data mapping is still restored above.
-            for (int i = 0; i < source.Params.Input.Count - 1; i++)
+            for (int i = 0; i < source.Params.Input.Count; i++)
             {
                 GH_UpgradeUtil.MigrateSources(source.Params.Input[i], target.Params.Input[i]);
             }
