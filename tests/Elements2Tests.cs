@@ -404,7 +404,7 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
-        public void Reference_plane_needs_three_distinct_points()
+        public void Reference_needs_the_points_of_its_type_a_plane_three_distinct_ones_an_angle_none()
         {
             var doc = Host.NewDocument();
             var missing = doc.Add<GH_AxisReference>();
@@ -416,7 +416,12 @@ namespace GrassHopperToAxisVM.Tests
             coincident.Set(1, new Point3d(0, 0, 0));
             coincident.Set(2, new Point3d(1, 0, 0));
             coincident.Set(3, new Point3d(1, 0, 0));
+            var angle = doc.Add<GH_AxisReference>();
+            doc.WireList(new GH_ENUM_ReferenceType_ValueList(), angle, 0, "RT_ANGLE");
+            angle.Set(4, 0.5);
             doc.Solve();
+
+            Assert.Equal((EReferenceType.RT_ANGLE, 0.5), (angle.Value<Structs.AxReference>().refType.t, angle.Value<Structs.AxReference>().beta));
 
             Assert.Empty(missing.Out(0));
             Assert.Contains("Point 3 input is required for this reference type.", missing.RuntimeMessages(GH_RuntimeMessageLevel.Error));

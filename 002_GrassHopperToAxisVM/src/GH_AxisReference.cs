@@ -66,7 +66,7 @@ namespace GrassHopperToAxisVM
                 Enum_RefType = new ENUM_ReferenceType();
             }
 
-            if (!DA.GetData(1, ref Point1) && (Enum_RefType.Value.t != EReferenceType.RT_ANGLE || Enum_RefType.Value.t != EReferenceType.RT_POINT))
+            if (!DA.GetData(1, ref Point1) && Enum_RefType.Value.t != EReferenceType.RT_ANGLE)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Point 1 input is required for this reference type.");
                 flag = true;
