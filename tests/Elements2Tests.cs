@@ -161,12 +161,17 @@ namespace GrassHopperToAxisVM.Tests
             point.Wire(0, support, 0);
             doc.WireList(new GH_ENUM_NodalSupportType_ValueList(), support, 1, "ENST_General");
             Six(doc, 2, 2, 2, 4, 4, 3).Wire(0, support, 7);
+            var plain = doc.Add<GH_NS_Extended>();
+            point.Wire(0, plain, 0);
+            doc.WireList(new GH_ENUM_NodalSupportType_ValueList(), plain, 1, "ENST_General");
             doc.Solve();
 
             var ns = support.Value<Structs.AxisNodalSupport>();
             Assert.Equal(ENodalSupportType.ENST_General, ns.supportType.t);
             Assert.Equal(new Point3d(1, 1, 0), ns.point.point.Single());
             Assert.Equal((2, 4, 3), (ns.springChars.scZ.axisid, ns.springChars.scXX.axisid, ns.springChars.scZZ.axisid));
+            // A support given no characteristics keeps the defaults, not those of another one.
+            Assert.Equal(Structs.AxSpringCharacteristics.Default.axisid, plain.Value<Structs.AxisNodalSupport>().springChars.scZ.axisid);
         }
 
         [Fact]

@@ -31,7 +31,7 @@ namespace GrassHopperToAxisVM
             this.Value = new Structs.XYZXXYYZZ_SC(scX, scY, scZ, scXX, scYY, scZZ);
         }
 
-        public XYZXXYYZZ_SC() => this.Value = Structs.XYZXXYYZZ_SC.Default;
+        public XYZXXYYZZ_SC() => this.Value = Structs.XYZXXYYZZ_SC.Default.Clone();
 
         #endregion
 
