@@ -152,7 +152,7 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
-        public void Nodal_Support_Extended_takes_spring_characteristic_indices()
+        public void Nodal_Support_Extended_takes_spring_characteristic_indices_and_a_reference_id()
         {
             var doc = Host.NewDocument();
             var point = doc.Add<GH_AxPoint>();
@@ -164,14 +164,17 @@ namespace GrassHopperToAxisVM.Tests
             var plain = doc.Add<GH_NS_Extended>();
             point.Wire(0, plain, 0);
             doc.WireList(new GH_ENUM_NodalSupportType_ValueList(), plain, 1, "ENST_General");
+            plain.Set(8, 3);
             doc.Solve();
 
             var ns = support.Value<Structs.AxisNodalSupport>();
             Assert.Equal(ENodalSupportType.ENST_General, ns.supportType.t);
             Assert.Equal(new Point3d(1, 1, 0), ns.point.point.Single());
             Assert.Equal((2, 4, 3), (ns.springChars.scZ.axisid, ns.springChars.scXX.axisid, ns.springChars.scZZ.axisid));
-            // A support given no characteristics keeps the defaults, not those of another one.
-            Assert.Equal(Structs.AxSpringCharacteristics.Default.axisid, plain.Value<Structs.AxisNodalSupport>().springChars.scZ.axisid);
+            // A support given no characteristics keeps the defaults, not those of another one;
+            // a reference given by its id keeps the id.
+            var other = plain.Value<Structs.AxisNodalSupport>();
+            Assert.Equal((Structs.AxSpringCharacteristics.Default.axisid, 3), (other.springChars.scZ.axisid, other.reference.axisid));
         }
 
         [Fact]

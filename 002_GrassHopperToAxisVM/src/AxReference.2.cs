@@ -21,10 +21,7 @@ namespace GrassHopperToAxisVM
     public class AxReference : GH_Goo<Structs.AxReference>, IGH_PreviewData, IAXISVMImport
     {
         public AxReference(AxReference source) : base() {
-            // refType is cloned when present so the copy does not share it; points and beta are
-            // values.
-            Value = new Structs.AxReference(source.Value.refType == null ? null : source.Value.refType.Clone(), 
-                source.Value.P1, source.Value.P2, source.Value.P3, source.Value.beta);
+            Value = source.Value.Clone();
         }
 
         public AxReference(Structs.ENUM_ReferenceType refType, Point3d P1, Point3d P2, Point3d P3, double beta) : base() {
