@@ -342,6 +342,8 @@ namespace GrassHopperToAxisVM.Tests
             var doc = Host.NewDocument();
             var domain = Domain(doc);
             domain.Set(5, new Circle(new Point3d(2, 1.5, 0), 0.5).ToNurbsCurve());
+            var asMesh = doc.Add(new AxisMeshParameter());
+            asMesh.AddSource(domain.Params.Output[0]);
             doc.Solve();
 
             var d = domain.Value<Structs.AxisDomain>();
@@ -352,6 +354,9 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal("C25/30", d.material.name);
             Assert.Single(d.holes);
             Assert.Empty(domain.Problems());
+            // Wired into a mesh input, the domain casts to a mesh of its one quad.
+            var m = ((AxisMesh)asMesh.VolatileData.AllData(true).Single()).Value;
+            Assert.Equal((4, 1, 0.2), (m.mesh.Vertices.Count, m.mesh.Faces.Count, m.thickness));
         }
 
         [Fact]

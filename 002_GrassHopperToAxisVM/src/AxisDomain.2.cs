@@ -832,13 +832,9 @@ namespace GrassHopperToAxisVM
         }
 
 
-        /// <summary>
-        /// The first branch tests the runtime object in target, not T. A null target, such as
-        /// default(T), never reaches the mesh conversion.
-        /// </summary>
         public override bool CastTo<T>(ref T target)
         {
-            if (target is AxisMesh)
+            if (typeof(T) == typeof(AxisMesh))
             {
                 // A domain without an outline cannot become a mesh, so the cast fails rather than
                 // producing an empty mesh.
@@ -871,7 +867,7 @@ namespace GrassHopperToAxisVM
                 }
 
 
-                var tar = target as AxisMesh;
+                var tar = new AxisMesh();
                 // The mesh takes only the x thickness of the domain. It also takes the material
                 // and the references as the same objects, not clones.
                 tar.Value = new Structs.AxisMesh(m, Value.thickness.thicknesses.x, Value.material, Value.refX, Value.refZ)
@@ -881,6 +877,7 @@ namespace GrassHopperToAxisVM
                     axisid_meshSurface = Value.axisid_meshSurface,
                     axisid_domain = Value.axisid_domain,
                 };
+                target = (T)(object)tar;
 
                 return true;
             }

@@ -119,7 +119,7 @@ namespace GrassHopperToAxisVM
         public override bool CastTo<T>(ref T target)
         {
             // The only cast offered is to a mesh, and only for a closed triangle or quad outline.
-            if (target is AxisMesh_OBSOLETE_V5p0)
+            if (typeof(T) == typeof(AxisMesh_OBSOLETE_V5p0))
             {
                 if (Value.polyline == null || !Value.polyline.IsClosed)
                     return false;
@@ -148,10 +148,11 @@ namespace GrassHopperToAxisVM
                     return false;
                 }
 
-                var target2 = target as AxisMesh_OBSOLETE_V5p0;
+                var target2 = new AxisMesh_OBSOLETE_V5p0();
                 // The mesh takes the first thickness value (thicknesses.x) and carries the
                 // domain's ids over, so the link to existing model items is kept.
                 target2.Value = new Structs.AxisMesh_OBSOLETE_V5p0(mesh, Value.thickness.thicknesses.x, Value.material) { axisid_point = Value.axisid_point, axisid_line = Value.axisid_line, axisid_meshSurface = Value.axisid_meshSurface, axisid_domain = Value.axisid_domain };
+                target = (T)(object)target2;
 
                 return true;
             }
