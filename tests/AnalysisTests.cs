@@ -332,6 +332,20 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
+        public void Analysis_Control_finds_the_result_cases_of_a_second_order_vibration_with_masses_from_loads()
+        {
+            var (doc, sender, loadCase) = LoadedBeam();
+            var vibration = Vibration(doc, 3);
+            loadCase.Wire(0, vibration, 0);
+            vibration.Set(2, true); vibration.Set(4, true); vibration.Set(7, true);   // second order, masses from loads, element masses
+
+            var control = Analyse(doc, sender, doc.Add<GH_AxLinST_Settings>(), vibration);
+
+            var vibrationCase = control.Values<Structs.AxResultCase>(4).Single();
+            Assert.Equal(("Dead", GHAxAnalysisType.vibration, 1), (vibrationCase.loadCaseName, vibrationCase.axAnalysisSettings.Type, vibrationCase.levelShapeOrTimeCount));
+        }
+
+        [Fact]
         public void Analysis_Control_asks_for_a_file_path_and_refuses_seismic_settings_without_the_process()
         {
             var (doc2, sender, loadCase) = LoadedBeam();

@@ -233,7 +233,7 @@ namespace GrassHopperToAxisVM
             // Concentrated masses are compared only when the stored result built masses from
             // loads. RunAnalysis always writes false for them in the other mode.
             if (R_Vibration.MassControl == EMassControl.MC_FROM_LOADS) rcMatches = rcMatches && (R_Vibration.ConcentratedMasses == ELongBoolean.lbTrue).Equals(concentratedMasses);
-            rcMatches = rcMatches && (R_Vibration.ElementMasses == ELongBoolean.lbTrue).Equals(elementMasses);
+            rcMatches = rcMatches && (R_Vibration.ElementMasses == ELongBoolean.lbTrue).Equals(elementMasses && !loadsToMasses);
             rcMatches = rcMatches && (R_Vibration.MassComponentX == ELongBoolean.lbTrue).Equals(mX);
             rcMatches = rcMatches && (R_Vibration.MassComponentY == ELongBoolean.lbTrue).Equals(mY);
             rcMatches = rcMatches && (R_Vibration.MassComponentZ == ELongBoolean.lbTrue).Equals(mZ);
