@@ -217,8 +217,8 @@ namespace GrassHopperToAxisVM
                 AxisVM.IAxisVMResults axResults = axModel.Results;
                 int lvlShapeTimeCount = 0;
 
-                // Only nonlinear, vibration, buckling, modal pushover and pushover analyses have a count;
-                // every other type stores 0.
+                // Only nonlinear, vibration (first and second order), buckling, modal pushover and
+                // pushover analyses have a count; every other type stores 0.
                 switch (axAnalysType)
                 {
                     case AxisVM.EAnalysisType.EAT_NonLinear:
@@ -226,6 +226,7 @@ namespace GrassHopperToAxisVM
                         break;
 
                     case AxisVM.EAnalysisType.EAT_Vibration:
+                    case AxisVM.EAnalysisType.VIBRATION_2ND_ORDER:
                     case AxisVM.EAnalysisType.EAT_BUCKLING_ANALYSIS:
                     case AxisVM.EAnalysisType.EAT_ModalPush:
                     case AxisVM.EAnalysisType.EAT_PushOver:
