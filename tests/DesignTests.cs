@@ -354,8 +354,8 @@ namespace GrassHopperToAxisVM.Tests
             var fb = doc.Add<GH_SD_FlexuralBuckling>();
             doc.WireList(new GH_ENUM_SteelBucklingLengthMode_ValueList(), fb, 0, "SB_CALCULATED");
             fb.Set(1, 0.7);
-            doc.WireList(new GH_ENUM_SteelBucklingLengthMode_ValueList(), fb, 4, "SB_CALCULATED");
-            fb.Set(5, 0.8);
+            doc.WireList(new GH_ENUM_SteelBucklingLengthMode_ValueList(), fb, 4, "SB_CUSTOM");
+            fb.Set(5, 4.0);
             var uls = doc.Add<GH_SD_ULS_Settings>();
             fb.Wire(0, uls, 6);
             var sls = doc.Add<GH_SD_SLS_Settings>();
@@ -378,10 +378,11 @@ namespace GrassHopperToAxisVM.Tests
             var held = Host.Held(model.SteelDesignMembers);
             Assert.True(held.Count == 1, $"{held.Count} steel design members; {string.Join("; ", sd.Out(1))} {string.Join("; ", sd.Problems())} {string.Join("; ", sls.Problems())} progress {string.Join("; ", sd.Out(0))} members {line.Value<Structs.AxisLine>().axisid_member.Count} model members {model.Members.Count} sender {sender.Out(0).Count}");
             var p = (RSteelDesignParameters_V172)held.Single().Args[0];
-            Assert.Equal((0.7, 0.8, ESteelBucklingLengthMode.SB_CALCULATED), (p.EC_SIA_ITA.Ky, p.EC_SIA_ITA.Kz, p.EC_SIA_ITA.BucklingLengthModeY));
+            Assert.Equal((0.7, 0.0, 4.0, ESteelBucklingLengthMode.SB_CALCULATED), (p.EC_SIA_ITA.Ky, p.EC_SIA_ITA.Kz, p.EC_SIA_ITA.Lz, p.EC_SIA_ITA.BucklingLengthModeY));
             Assert.Equal((ELongBoolean.lbTrue, ELongBoolean.lbFalse), (p.EC_SIA_ITA.FlexuralBuckling, p.EC_SIA_ITA.LateralTorsionalBuckling));
             Assert.Equal((ELongBoolean.lbTrue, 0.02), (p.EC_SIA_ITA.slsEyLimitDef, p.EC_SIA_ITA.slsEyLimit));
-            Assert.Equal((ELongBoolean.lbTrue, 0.5, 0.6), (p.EC_SIA_ITA.FireResistDef, p.EC_SIA_ITA.fpKy, p.EC_SIA_ITA.fpKz));
+            // Each fire value goes by the mode of its own axis: y is a factor, z a length.
+            Assert.Equal((ELongBoolean.lbTrue, 0.5, 0.0, 0.6), (p.EC_SIA_ITA.FireResistDef, p.EC_SIA_ITA.fpKy, p.EC_SIA_ITA.fpKz, p.EC_SIA_ITA.fpLz));
             var member = sd.Value<Structs.AxSDMember>(3);
             Assert.Equal(new[] { 1 }, member.axisIDList);
         }

@@ -511,20 +511,12 @@ namespace GrassHopperToAxisVM
                 ec_sia_ita.fpC2 = inFire.c2;
                 ec_sia_ita.fpC3 = inFire.c3;
 
-                // Fire buckling values are routed by the y-axis mode only. The z value follows the
-                // y mode even when the z mode differs, and with flexural buckling off neither
-                // branch runs.
-                if (inUS.flexuralBuckling?.yBucklingLengthMode.t == ESteelBucklingLengthMode.SB_CALCULATED)
-                {
-                    ec_sia_ita.fpKy = inFire.ky_ly;
-                    ec_sia_ita.fpKz = inFire.kz_lz;
-                }
-
-                if (inUS.flexuralBuckling?.yBucklingLengthMode.t == ESteelBucklingLengthMode.SB_CUSTOM)
-                {
-                    ec_sia_ita.fpLy = inFire.ky_ly;
-                    ec_sia_ita.fpLz = inFire.kz_lz;
-                }
+                // Fire buckling values are routed by the mode of their own axis; with flexural
+                // buckling off none of them is set.
+                if (inUS.flexuralBuckling?.yBucklingLengthMode.t == ESteelBucklingLengthMode.SB_CALCULATED) ec_sia_ita.fpKy = inFire.ky_ly;
+                if (inUS.flexuralBuckling?.zBucklingLengthMode.t == ESteelBucklingLengthMode.SB_CALCULATED) ec_sia_ita.fpKz = inFire.kz_lz;
+                if (inUS.flexuralBuckling?.yBucklingLengthMode.t == ESteelBucklingLengthMode.SB_CUSTOM) ec_sia_ita.fpLy = inFire.ky_ly;
+                if (inUS.flexuralBuckling?.zBucklingLengthMode.t == ESteelBucklingLengthMode.SB_CUSTOM) ec_sia_ita.fpLz = inFire.kz_lz;
 
                 ec_sia_ita.fpMcr = inFire.mcr;
 

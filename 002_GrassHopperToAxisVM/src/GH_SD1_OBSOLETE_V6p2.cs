@@ -401,21 +401,12 @@ namespace GrassHopperToAxisVM
                 ecParam.fpC3 = fs.c3;
                 if (uls.flexuralBuckling != null)
                 {
-                    // Both fire buckling factors follow the y-direction mode only; ky_ly and kz_lz
-                    // are read as factors or as absolute lengths depending on that mode.
-                    if (uls.flexuralBuckling.yBucklingLengthMode.t == ESteelBucklingLengthMode.SBLM_YBUCKLING)
-                    {
-                        ecParam.fpKy = fs.ky_ly;
-                        ecParam.fpKz = fs.kz_lz;
-                    }
-                }
-                if (uls.flexuralBuckling != null)
-                {
-                    if (uls.flexuralBuckling.yBucklingLengthMode.t == ESteelBucklingLengthMode.SBLM_ABSOLUTELENGTH)
-                    {
-                        ecParam.fpLy = fs.ky_ly;
-                        ecParam.fpLz = fs.kz_lz;
-                    }
+                    // Each fire buckling value follows the mode of its own direction; ky_ly and
+                    // kz_lz are read as factors or as absolute lengths depending on that mode.
+                    if (uls.flexuralBuckling.yBucklingLengthMode.t == ESteelBucklingLengthMode.SBLM_YBUCKLING) ecParam.fpKy = fs.ky_ly;
+                    if (uls.flexuralBuckling.zBucklingLengthMode.t == ESteelBucklingLengthMode.SBLM_YBUCKLING) ecParam.fpKz = fs.kz_lz;
+                    if (uls.flexuralBuckling.yBucklingLengthMode.t == ESteelBucklingLengthMode.SBLM_ABSOLUTELENGTH) ecParam.fpLy = fs.ky_ly;
+                    if (uls.flexuralBuckling.zBucklingLengthMode.t == ESteelBucklingLengthMode.SBLM_ABSOLUTELENGTH) ecParam.fpLz = fs.kz_lz;
                 }
                 ecParam.fpMcr = fs.mcr;
                 ecParam.fpBetaMethod = fs.userDefinedBeta == true ? ESteelFireParBetaMethod.SFPBC_PRESCRIBED : ESteelFireParBetaMethod.SFPBC_ANALYZED;
