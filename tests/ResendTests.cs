@@ -33,13 +33,28 @@ namespace GrassHopperToAxisVM.Tests
             loadCase.Set(0, "Masses");
             doc.WireList(new GH_ENUM_LoadCaseType_ValueList(), loadCase, 1);
             mass.Wire(0, loadCase, 4);
+            // Two bundles of supports: one on the beam's ends, one on a point of its own.
+            var top = doc.Add<GH_AxPoint>();
+            top.Set(0, new Point3d(3, 0, 3));
+            var stiffness = doc.Add<GH_XYZXXYYZZ>();
+            for (int i = 0; i < 6; i++) stiffness.Set(i, 1e10);
+            foreach (var on in new[] { points, top })
+            {
+                var support = doc.Add<GH_NS>();
+                on.Wire(0, support, 0);
+                stiffness.Wire(0, support, 1);
+                var bundle = doc.Add<GH_Supports>();
+                support.Wire(0, bundle, 0);
+                bundle.Wire(0, sender, 10);
+            }
             doc.Solve(() => line.Out(0).Count > 0);
             points.Wire(0, sender, 1);
+            top.Wire(0, sender, 1);
             loadCase.Wire(0, sender, 7);
 
             var model = doc.Send(sender);
             string first = Snapshot(model);
-            Assert.True(model.Nodes.Count == 2 && model.Lines.Count == 1 && model.Members.Count == 1 && Host.Held(model.Loads).Count == 2, first);
+            Assert.True(model.Nodes.Count == 3 && model.Lines.Count == 1 && model.Members.Count == 1 && Host.Held(model.Loads).Count == 2 && model.NodalSupports.Count == 3, first);
             // The user runs the sender again (or the document solves again): what was sent is deleted and sent anew.
             var again = doc.Send(sender);
 

@@ -897,12 +897,15 @@ namespace GrassHopperToAxisVM
                             axModel.Refresh();
                         }
 
-                        // Delete supports
+                        // Delete supports: the indices of every bundle are gathered first and
+                        // deleted from the highest down, as each deletion shifts those above it.
+                        var IDs1 = new List<int>();
+                        var IDs2 = new List<int>();
+                        var IDs = new List<int>();
+                        var surfIDs = new List<int>();
+                        var domIDs = new List<int>();
                         foreach (var support in supports_sent)
                         {
-                            var IDs1 = new List<int>();
-                            var IDs2 = new List<int>();
-
                             foreach (var nodalSupport in support.nodalSupports)
                             {
                                 // Nodal supports with any positive stiffness component are deleted
@@ -918,21 +921,7 @@ namespace GrassHopperToAxisVM
                                 else
                                     IDs2.AddRange(nodalSupport.axisid);
                             }
-                            IDs1.Sort();
-                            IDs2.Sort();
 
-                            var retVal5 = 0;
-                            var retVal6 = 0;
-
-                            for (int i = IDs1.Count - 1; i >= 0; --i)
-                                retVal5 = axNodalSupports.Delete(IDs1[i]);
-
-
-                            for (int i = IDs2.Count - 1; i >= 0; --i)
-                                retVal6 = axNodesSupports.Delete(IDs2[i]);
-
-
-                            var IDs = new List<int>();
                             foreach (var lineSupport in support.lineSupports)
                             {
                                 // Only positive line support IDs are deleted; zero and negative
@@ -941,32 +930,42 @@ namespace GrassHopperToAxisVM
                                     IDs.Add(lineSupport.axisid);
                                 IDs.AddRange(lineSupport.axisIDs.Where(x => x > 0));         
                             }
-                            IDs.Sort();
 
-                            var retVal7 = 0;
-                            for (int i = IDs.Count - 1; i >= 0; --i)
-                                retVal7 = axMembersSupports.Delete(IDs[i]);
-
-
-                            var surfIDs = new List<int>();
-                            var domIDs = new List<int>();
                             foreach (var surfaceSupport in support.surfaceSupports)
                             {
                                 surfIDs.AddRange(surfaceSupport.axisid_s);
                                 domIDs.AddRange(surfaceSupport.axisid_d);
                             }
-                            surfIDs.Sort();
-                            domIDs.Sort();
-
-                            var retVal8 = 0;
-                            var retVal9 = 0;
-
-                            for (int i = surfIDs.Count - 1; i >= 0; --i)
-                                    retVal8 = axSurfaceSupports.Delete(surfIDs[i]);
-
-                            for (int i = domIDs.Count - 1; i >= 0; --i)
-                                retVal9 = axDomainSupports.Delete(domIDs[i]);    
                         }
+                        IDs1.Sort();
+                        IDs2.Sort();
+
+                        var retVal6 = 0;
+
+                        for (int i = IDs1.Count - 1; i >= 0; --i)
+                            axNodalSupports.Delete(IDs1[i]);
+
+
+                        for (int i = IDs2.Count - 1; i >= 0; --i)
+                            retVal6 = axNodesSupports.Delete(IDs2[i]);
+
+                        IDs.Sort();
+
+                        var retVal7 = 0;
+                        for (int i = IDs.Count - 1; i >= 0; --i)
+                            retVal7 = axMembersSupports.Delete(IDs[i]);
+
+                        surfIDs.Sort();
+                        domIDs.Sort();
+
+                        var retVal8 = 0;
+                        var retVal9 = 0;
+
+                        for (int i = surfIDs.Count - 1; i >= 0; --i)
+                                retVal8 = axSurfaceSupports.Delete(surfIDs[i]);
+
+                        for (int i = domIDs.Count - 1; i >= 0; --i)
+                            retVal9 = axDomainSupports.Delete(domIDs[i]);    
 
 
                         // Clear support list(s)
