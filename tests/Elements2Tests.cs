@@ -190,7 +190,7 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
-        public void Nodal_Support_Extended_takes_spring_characteristic_indices()
+        public void Nodal_Support_Extended_takes_spring_characteristic_indices_and_a_reference_id()
         {
             var doc = Host.NewDocument();
             var point = doc.Add<GH_AxPoint>();
@@ -199,12 +199,20 @@ namespace GrassHopperToAxisVM.Tests
             point.Wire(0, support, 0);
             doc.WireList(new GH_ENUM_NodalSupportType_ValueList(), support, 1, "ENST_General");
             Six(doc, 2, 2, 2, 4, 4, 3).Wire(0, support, 7);
+            var plain = doc.Add<GH_NS_Extended>();
+            point.Wire(0, plain, 0);
+            doc.WireList(new GH_ENUM_NodalSupportType_ValueList(), plain, 1, "ENST_General");
+            plain.Set(8, 3);
             doc.Solve();
 
             var ns = support.Value<Structs.AxisNodalSupport>();
             Assert.Equal(ENodalSupportType.ENST_General, ns.supportType.t);
             Assert.Equal(new Point3d(1, 1, 0), ns.point.point.Single());
             Assert.Equal((2, 4, 3), (ns.springChars.scZ.axisid, ns.springChars.scXX.axisid, ns.springChars.scZZ.axisid));
+            // A support given no characteristics keeps the defaults, not those of another one;
+            // a reference given by its id keeps the id.
+            var other = plain.Value<Structs.AxisNodalSupport>();
+            Assert.Equal((Structs.AxSpringCharacteristics.Default.axisid, 3), (other.springChars.scZ.axisid, other.reference.axisid));
         }
 
         [Fact]
@@ -415,7 +423,7 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
-        public void Reference_plane_needs_three_distinct_points()
+        public void Reference_needs_the_points_of_its_type_a_plane_three_distinct_ones_an_angle_none()
         {
             var doc = Host.NewDocument();
             var missing = doc.Add<GH_AxisReference>();
@@ -427,7 +435,12 @@ namespace GrassHopperToAxisVM.Tests
             coincident.Set(1, new Point3d(0, 0, 0));
             coincident.Set(2, new Point3d(1, 0, 0));
             coincident.Set(3, new Point3d(1, 0, 0));
+            var angle = doc.Add<GH_AxisReference>();
+            doc.WireList(new GH_ENUM_ReferenceType_ValueList(), angle, 0, "RT_ANGLE");
+            angle.Set(4, 0.5);
             doc.Solve();
+
+            Assert.Equal((EReferenceType.RT_ANGLE, 0.5), (angle.Value<Structs.AxReference>().refType.t, angle.Value<Structs.AxReference>().beta));
 
             Assert.Empty(missing.Out(0));
             Assert.Contains("Point 3 input is required for this reference type.", missing.RuntimeMessages(GH_RuntimeMessageLevel.Error));

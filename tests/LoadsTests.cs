@@ -220,6 +220,14 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Same(beam.Value<Structs.AxisLine>(), tl.line);
             Assert.Empty(onTruss.Out(0));
             Assert.Contains("T0 input is required for truss elements.", onTruss.Problems());
+
+            // Its menu's list of directions goes to the Direction input.
+            onBeam.Attributes.PerformLayout();
+            onBeam.Attributes.Selected = true;
+            var menu = new System.Windows.Forms.ToolStripDropDownMenu();
+            onBeam.AppendAdditionalMenuItems(menu);
+            menu.Items.OfType<System.Windows.Forms.ToolStripMenuItem>().Single(i => i.Text == "Create list of Directions").PerformClick();
+            Assert.Equal((0, 2), (onBeam.Params.Input[6].SourceCount, onBeam.Params.Input[7].SourceCount));
         }
 
         // ---- Loads on points and supports ----
@@ -469,8 +477,19 @@ namespace GrassHopperToAxisVM.Tests
             poly.Set(1, new PolylineCurve(new[] { new Point3d(1, 1, 0), new Point3d(5, 1, 0) }));
             Pick(doc, new GH_ENUM_DistributionType_ValueList(), poly, 3, EDistributionType.DY_GLOBAL);
             Xyz(doc, 0, 0, -2).Wire(0, poly, 4);
+            // The V5p0 concentrated load takes the V5p0 load panel.
+            var oldLine = doc.Add<GH_AxLine_OBSOLETE_V5p0>();
+            oldLine.Set(0, new Line(new Point3d(0, 0, 0), new Point3d(6, 0, 0)));
+            var oldPanel = doc.Add<GH_LP_OBSOLETE_V5p0>();
+            oldLine.Wire(0, oldPanel, 0);
+            var oldConc = doc.Add<GH_PanelConcentratedLoad_OBSOLETE_V5p0>();
+            oldPanel.Wire(0, oldConc, 0);
+            Pick(doc, new GH_ENUM_System_ValueList(), oldConc, 1, ESystem.S_GLOBAL);
+            oldConc.Set(2, new Point3d(3, 2, 0));
+            Xyz(doc, 0, 0, -7).Wire(0, oldConc, 3);
             doc.Solve();
 
+            Assert.Same(oldPanel.Value<Structs.AxLoadPanel_OBSOLETE_V5p0>(), oldConc.Value<Structs.AxPanelConncentratedLoad_OBSOLETE_V5p0>().loadpanel);
             var lp = panel.Value<Structs.AxLoadPanel>();
             var pal = area.Value<Structs.AxDomainPanelAreaLoad>();
             Assert.Same(lp, pal.loadPanel);
@@ -724,9 +743,11 @@ namespace GrassHopperToAxisVM.Tests
             var lc = LoadCase(doc, "Wind");
             panel.Wire(0, lc, 17); wind.Wire(0, lc, 22);
             lc.Wire(0, sender, 7);
+            doc.Send(sender);
             var model = doc.Send(sender);
 
-            // The wind parameters and the substructure on its load panel are sent, and the wind cases made without an error.
+            // The wind parameters and the substructure on its load panel are sent, and the wind cases made without an error;
+            // sent again, the substructure replaces the first one.
             Assert.Empty(sender.Out(0));
             Assert.Equal(23.6, model.WindLoad.Params_V171.v_b0);
             var held = Host.Held(model.WindLoad).Single();
@@ -814,6 +835,9 @@ namespace GrassHopperToAxisVM.Tests
             dcl.Set(3, new Point3d(1, 1, 0));
             Xyz(doc, 0, 0, -12).Wire(0, dcl, 4);
             var panel = Panel(doc);
+            var corner = doc.Add<GH_AxPoint>();
+            corner.Set(0, new Point3d(6, 4, 0));
+            corner.Wire(0, panel, 11); plate.Wire(0, panel, 11);
             var pal = doc.Add<GH_PAL>();
             panel.Wire(0, pal, 0);
             Pick(doc, new GH_ENUM_DistributionType_ValueList(), pal, 2, EDistributionType.DY_GLOBAL);
@@ -823,6 +847,7 @@ namespace GrassHopperToAxisVM.Tests
             var lc = LoadCase(doc, "Surface");
             dcl.Wire(0, lc, 11); panel.Wire(0, lc, 17); pal.Wire(0, lc, 18);
             plate.Wire(0, sender, 5);
+            corner.Wire(0, sender, 1);
             lc.Wire(0, sender, 7);
 
             var model = doc.Send(sender);
@@ -835,6 +860,13 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal((plate.Value<Structs.AxisMesh>().axisid_domain[0], 1.0, 1.0, -12.0, ESystem.S_GLOBAL), (point.DomainId, point.x, point.y, point.Fz, point.SystemGLR));
             var area = loads[1].Args.OfType<RLoadPanelLinear_V162>().Single();
             Assert.Equal((panel.Value<Structs.AxLoadPanel>().axisid.Single(), -1.0), (area.LoadPanelId, area.P3));
+            // The panel loads the point's node, the plate's lines and its domain.
+            var loadsOn = (AxisVM.Standin.StandinObject)model.LoadPanels[area.LoadPanelId];
+            var mesh = plate.Value<Structs.AxisMesh>();
+            Assert.Equal(corner.Value<Structs.AxisPoint>().axisid_point, ((object[])loadsOn.StdValues["#Nodes"])[0]);
+            Assert.Equal(mesh.axisid_line, ((object[])loadsOn.StdValues["#Lines"])[0]);
+            Assert.Equal(mesh.axisid_domain, ((object[])loadsOn.StdValues["#Domains"])[0]);
+            Assert.Equal(ELongBoolean.lbFalse, model.LoadPanels[area.LoadPanelId].Auto);
         }
     }
 }

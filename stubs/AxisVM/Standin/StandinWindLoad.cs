@@ -5,5 +5,8 @@ namespace AxisVM.Standin
     public partial class StandinWindLoad
     {
         public override ELongBoolean CodeAllowed => StdTrue;
+
+        /// <summary>Substructures are deleted by their index from 0, as the sender counts them down from Count - 1.</summary>
+        public override int Delete(int Index) => StdDelete(Index + 1);
     }
 }
