@@ -1428,10 +1428,10 @@ namespace AxisVM.Standin
 {
     public class StandinObjectCreatorBase : global::AxisVM.Standin.StandinObject, global::AxisVM.IAxisVMObjectCreator, global::AxisVM.AxisVMObjectCreator
     {
-        public virtual global::AxisVM.AxisVMLines3d NewLines3d() { return StdGetOrCreate<global::AxisVM.AxisVMLines3d>("NewLines3d()", () => new global::AxisVM.AxisVMLines3dClass()); }
-        public virtual global::AxisVM.AxisVMPolygon2d NewPolygon2d() { return StdGetOrCreate<global::AxisVM.AxisVMPolygon2d>("NewPolygon2d()", () => new global::AxisVM.AxisVMPolygon2dClass()); }
-        public virtual global::AxisVM.AxisVMMovingLoadOnBeam NewMovingLoadOnBeam() { return StdGetOrCreate<global::AxisVM.AxisVMMovingLoadOnBeam>("NewMovingLoadOnBeam()", () => new global::AxisVM.Standin.StandinMovingLoadOnBeam()); }
-        public virtual global::AxisVM.AxisVMMovingLoadOnDomain NewMovingLoadOnDomain() { return StdGetOrCreate<global::AxisVM.AxisVMMovingLoadOnDomain>("NewMovingLoadOnDomain()", () => new global::AxisVM.Standin.StandinMovingLoadOnDomain()); }
+        public virtual global::AxisVM.AxisVMLines3d NewLines3d() { return new global::AxisVM.AxisVMLines3dClass() { StdOwner = this }; }
+        public virtual global::AxisVM.AxisVMPolygon2d NewPolygon2d() { return new global::AxisVM.AxisVMPolygon2dClass() { StdOwner = this }; }
+        public virtual global::AxisVM.AxisVMMovingLoadOnBeam NewMovingLoadOnBeam() { return new global::AxisVM.Standin.StandinMovingLoadOnBeam() { StdOwner = this }; }
+        public virtual global::AxisVM.AxisVMMovingLoadOnDomain NewMovingLoadOnDomain() { return new global::AxisVM.Standin.StandinMovingLoadOnDomain() { StdOwner = this }; }
     }
 }
 namespace AxisVM.Standin
