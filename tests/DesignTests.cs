@@ -153,6 +153,8 @@ namespace GrassHopperToAxisVM.Tests
             Assert.True(cases.Count > 0, "no LinST result cases: " + string.Join("; ", discover.Out(0)) + string.Join("; ", discover.Problems()));
             Assert.Contains(cases, rc => rc.loadCaseName == "Dead");
             Assert.All(cases, rc => Assert.Equal(GHAxAnalysisType.linearStatic, rc.axAnalysisSettings.Type));
+            // Only a linear static analysis ran: no nonlinear, buckling or vibration result cases.
+            Assert.All(new[] { 3, 4, 5, 6 }, output => Assert.Empty(discover.Out(output)));
         }
 
         [Fact]

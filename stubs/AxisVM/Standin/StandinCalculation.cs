@@ -2,38 +2,39 @@
 namespace AxisVM.Standin
 {
     /// <summary>
-    /// An analysis succeeds at once: it marks the model as calculated and keeps the parameters
-    /// it was given, which the results report back.
+    /// An analysis succeeds at once: it marks the model as calculated for its analysis type and
+    /// keeps the parameters it was given, which the results report back.
     /// </summary>
     public partial class StandinCalculation
     {
-        ELongBoolean Done(string parameterKey, object parameters)
+        ELongBoolean Done(EAnalysisType type, string parameterKey, object parameters)
         {
             StandinModel model = StdModel;
             if (model == null) return StdFalse;
             model.StdValues["Calculated"] = true;
+            model.StdSet("Calculated", true, type);
             if (parameterKey != null) model.StdValues[parameterKey] = parameters;
             return StdTrue;
         }
 
-        public override ELongBoolean LinearAnalysis(ECalculationUserInteraction UserInteraction) => Done(null, null);
+        public override ELongBoolean LinearAnalysis(ECalculationUserInteraction UserInteraction) => Done(EAnalysisType.EAT_LinearStatic, null, null);
 
         public override ELongBoolean Vibration2_V162(ref RVibration_V162 Vibration, ECalculationUserInteraction UserInteraction, ELongBoolean ShowErrors, ref string Errors)
-        { Errors = ""; return Done("Vibration_V162", Vibration); }
+        { Errors = ""; return Done(EAnalysisType.EAT_Vibration, "Vibration_V162", Vibration); }
 
         public override ELongBoolean NonLinearVibration2_V162(ref RVibration_V162 Vibration, ECalculationUserInteraction UserInteraction, ELongBoolean ShowErrors, ref string Errors)
-        { Errors = ""; return Done("NonLinearVibration_V162", Vibration); }
+        { Errors = ""; return Done(EAnalysisType.VIBRATION_2ND_ORDER, "NonLinearVibration_V162", Vibration); }
 
         public override ELongBoolean Buckling2_V162(ref RBuckling_V162 Buckling, ECalculationUserInteraction UserInteraction, ELongBoolean ShowErrors, ref string Errors)
-        { Errors = ""; return Done("Buckling_V162", Buckling); }
+        { Errors = ""; return Done(EAnalysisType.EAT_BUCKLING_ANALYSIS, "Buckling_V162", Buckling); }
 
         public override ELongBoolean NonLinearAnalysis2_V162(ref RNonLinearAnalysis_V162 NonLinearAnalysis, ECalculationUserInteraction UserInteraction, ELongBoolean ShowErrors, ref string Errors)
-        { Errors = ""; return Done("NonLinearAnalysis_V162", NonLinearAnalysis); }
+        { Errors = ""; return Done(EAnalysisType.EAT_NonLinear, "NonLinearAnalysis_V162", NonLinearAnalysis); }
     }
 
     /// <summary>
     /// Once the model is calculated there is one result case per load case and then one per load
-    /// combination, for every analysis type, each with one load level or mode shape.
+    /// combination, for each analysis type that ran, each with one load level or mode shape.
     /// </summary>
     public partial class StandinResults
     {
@@ -42,7 +43,7 @@ namespace AxisVM.Standin
         int CountOf(string key) => StdModel != null && StdModel.StdValues.TryGetValue(key, out object c) && c is StandinObject o ? o.StdItems.Count : 0;
 
         public override int get_ResultCaseCount(EAnalysisType AnalysisType)
-            => Calculated ? CountOf("LoadCases") + CountOf("LoadCombinations") : 0;
+            => StdModel?.StdHas("Calculated", AnalysisType) == true ? CountOf("LoadCases") + CountOf("LoadCombinations") : 0;
 
         public override int get_LoadCaseId(EAnalysisType AnalysisType, int ResultCase, out int LoadCaseId)
         {
