@@ -808,8 +808,13 @@ namespace GrassHopperToAxisVM.Tests
             Pick(doc, new GH_ENUM_LoadDistributionType_ValueList(), pal, 3, ELoadDistributionType.LDT_CONSTANT);
             Pick(doc, new GH_ENUM_Axis_ValueList(), pal, 4, EAxis.A_Z);
             pal.Set(10, -1.0);
+            var dpll = doc.Add<GH_DPLL>();
+            plate.Wire(0, dpll, 0);
+            dpll.Set(3, new PolylineCurve(new[] { new Point3d(0.5, 1, 0), new Point3d(2, 1, 0), new Point3d(3.5, 1.5, 0) }));
+            Pick(doc, new GH_ENUM_DistributionType_ValueList(), dpll, 5, EDistributionType.DY_GLOBAL);
+            Xyz(doc, 0, 0, -4).Wire(0, dpll, 6);
             var lc = LoadCase(doc, "Surface");
-            dcl.Wire(0, lc, 11); panel.Wire(0, lc, 17); pal.Wire(0, lc, 18);
+            dcl.Wire(0, lc, 11); dpll.Wire(0, lc, 16); panel.Wire(0, lc, 17); pal.Wire(0, lc, 18);
             plate.Wire(0, sender, 5);
             lc.Wire(0, sender, 7);
 
@@ -817,12 +822,18 @@ namespace GrassHopperToAxisVM.Tests
 
             var loads = Host.Held(model.Loads);
             Assert.Empty(sender.Out(0));
-            Assert.Equal(new[] { "AddDomainConcentrated", "AddLoadPanelLinear_V162" }, loads.Select(l => l.Kind));
-            Assert.Equal(2, model.LoadCases.get_LoadCount(1));
+            Assert.Equal(new[] { "AddDomainConcentrated", "AddLoadPanelLinear_V162", "AddDomainPolyLine" }, loads.Select(l => l.Kind));
+            Assert.Equal(3, model.LoadCases.get_LoadCount(1));
             var point = loads[0].Args.OfType<RLoadDomainConcentrated>().Single();
             Assert.Equal((plate.Value<Structs.AxisMesh>().axisid_domain[0], 1.0, 1.0, -12.0, ESystem.S_GLOBAL), (point.DomainId, point.x, point.y, point.Fz, point.SystemGLR));
             var area = loads[1].Args.OfType<RLoadPanelLinear_V162>().Single();
             Assert.Equal((panel.Value<Structs.AxLoadPanel>().axisid.Single(), -1.0), (area.LoadPanelId, area.P3));
+            // The polyline load carries the normal of the plate's domain, and its own two segments;
+            // the panel's contour keeps its four sides.
+            var poly = loads[2].Args.OfType<RLoadDomainPolyLine>().Single();
+            Assert.Equal((0.0, 0.0, 1.0), (poly.Nx, poly.Ny, Math.Abs(poly.Nz)));
+            Assert.Equal(2, Host.Held(loads[2].Args[0]).Count);
+            Assert.Equal(4, Host.Held(Host.Held(model.LoadPanels).Single().Args[0]).Count);
         }
     }
 }
