@@ -345,6 +345,18 @@ namespace GrassHopperToAxisVM.Tests
             return (doc, sender, line);
         }
 
+        /// <summary>Another beam, beside the one of <see cref="SentBeam"/> and of its material and section, wired to the sender.</summary>
+        static GH_AxLine SecondBeam(GH_Document doc, GrassHopperToAxisVMComponent sender)
+        {
+            var line = doc.Add<GH_AxLine>();
+            line.Set(0, new LineCurve(new Line(new Point3d(0, 3, 0), new Point3d(6, 3, 0))));
+            doc.Objects.OfType<GH_mat_Text>().Single().Wire(0, line, 1);
+            doc.Objects.OfType<GH_sec_Text>().Single().Wire(0, line, 2);
+            doc.WireList(new GH_ENUM_LineType_ValueList(), line, 3, "LT_BEAM");
+            line.Wire(0, sender, 2);
+            return line;
+        }
+
         /// <summary>Solves until a background component's Done output is true.</summary>
         static void SolveUntilDone(GH_Document doc, IGH_Component c, int doneOutput, int timeoutSeconds = 60)
             => doc.Solve(() => c.Values<bool>(doneOutput).Contains(true), timeoutSeconds);
@@ -369,6 +381,7 @@ namespace GrassHopperToAxisVM.Tests
             var sd = doc.Add<GH_SD1>();
             sender.Wire(1, sd, 0);
             line.Wire(0, sd, 1);
+            SecondBeam(doc, sender).Wire(0, sd, 1);
             uls.Wire(0, sd, 3);
             fire.Wire(0, sd, 4);
             sls.Wire(0, sd, 5);
@@ -378,14 +391,14 @@ namespace GrassHopperToAxisVM.Tests
 
             var model = sender.Out<AxisAppData>(1).Value.axApp.Models[1];
             var held = Host.Held(model.SteelDesignMembers);
-            Assert.True(held.Count == 1, $"{held.Count} steel design members; {string.Join("; ", sd.Out(1))} {string.Join("; ", sd.Problems())} {string.Join("; ", sls.Problems())} progress {string.Join("; ", sd.Out(0))} members {line.Value<Structs.AxisLine>().axisid_member.Count} model members {model.Members.Count} sender {sender.Out(0).Count}");
-            var p = (RSteelDesignParameters_V172)held.Single().Args[0];
+            Assert.True(held.Count == 2, $"{held.Count} steel design members; {string.Join("; ", sd.Out(1))} {string.Join("; ", sd.Problems())} {string.Join("; ", sls.Problems())} progress {string.Join("; ", sd.Out(0))} members {line.Value<Structs.AxisLine>().axisid_member.Count} model members {model.Members.Count} sender {sender.Out(0).Count}");
+            var p = (RSteelDesignParameters_V172)held[0].Args[0];
             Assert.Equal((0.7, 0.8, ESteelBucklingLengthMode.SB_CALCULATED), (p.EC_SIA_ITA.Ky, p.EC_SIA_ITA.Kz, p.EC_SIA_ITA.BucklingLengthModeY));
             Assert.Equal((ELongBoolean.lbTrue, ELongBoolean.lbFalse), (p.EC_SIA_ITA.FlexuralBuckling, p.EC_SIA_ITA.LateralTorsionalBuckling));
             Assert.Equal((ELongBoolean.lbTrue, 0.02), (p.EC_SIA_ITA.slsEyLimitDef, p.EC_SIA_ITA.slsEyLimit));
             Assert.Equal((ELongBoolean.lbTrue, 0.5, 0.6), (p.EC_SIA_ITA.FireResistDef, p.EC_SIA_ITA.fpKy, p.EC_SIA_ITA.fpKz));
-            var member = sd.Value<Structs.AxSDMember>(3);
-            Assert.Equal(new[] { 1 }, member.axisIDList);
+            // Each line's member is the design member made on it.
+            Assert.Equal(new[] { "1", "2" }, sd.Values<Structs.AxSDMember>(3).Select(m => string.Join(",", m.axisIDList)));
         }
 
         // ---- 8. Timber Design: the settings ----
@@ -444,6 +457,7 @@ namespace GrassHopperToAxisVM.Tests
             var td = doc.Add<GH_TD1>();
             sender.Wire(1, td, 0);
             line.Wire(0, td, 1);
+            SecondBeam(doc, sender).Wire(0, td, 1);
             uls.Wire(0, td, 3);
             sls.Wire(0, td, 5);
             td.Set(6, true);
@@ -452,11 +466,12 @@ namespace GrassHopperToAxisVM.Tests
 
             var model = sender.Out<AxisAppData>(1).Value.axApp.Models[1];
             var held = Host.Held(model.TimberDesignMembers);
-            Assert.True(held.Count == 1, $"{held.Count} timber design members; {string.Join("; ", td.Out(1))} {string.Join("; ", td.Problems())}");
+            Assert.True(held.Count == 2, $"{held.Count} timber design members; {string.Join("; ", td.Out(1))} {string.Join("; ", td.Problems())}");
             Array lines = null;
-            model.Members[1].GetLines(ref lines);
-            Assert.Equal(lines.Cast<int>(), ((Array)held.Single().Args[0]).Cast<int>());
-            Assert.Equal(new[] { 1 }, td.Value<Structs.AxTDMember>(3).axisIDList);
+            model.Members[2].GetLines(ref lines);
+            Assert.Equal(lines.Cast<int>(), ((Array)held[1].Args[0]).Cast<int>());
+            // Each line's member is the design member made on it.
+            Assert.Equal(new[] { "1", "2" }, td.Values<Structs.AxTDMember>(3).Select(m => string.Join(",", m.axisIDList)));
         }
 
         // ---- 9. Optimization: the settings ----
