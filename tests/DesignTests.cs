@@ -358,7 +358,7 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         /// <summary>Solves until a background component's Done output is true.</summary>
-        static void SolveUntilDone(GH_Document doc, IGH_Component c, int doneOutput, int timeoutSeconds = 60)
+        internal static void SolveUntilDone(GH_Document doc, IGH_Component c, int doneOutput, int timeoutSeconds = 60)
             => doc.Solve(() => c.Values<bool>(doneOutput).Contains(true), timeoutSeconds);
 
         [Fact]
@@ -477,7 +477,7 @@ namespace GrassHopperToAxisVM.Tests
         // ---- 9. Optimization: the settings ----
 
         /// <summary>A steel design member on the beam of the document, made in AxisVM.</summary>
-        static GH_SD1 SteelMember(GH_Document doc, GrassHopperToAxisVMComponent sender, GH_AxLine line)
+        internal static GH_SD1 SteelMember(GH_Document doc, GrassHopperToAxisVMComponent sender, GH_AxLine line)
         {
             var sls = doc.Add<GH_SD_SLS_Settings>();
             sls.Set(0, false); sls.Set(2, false); sls.Set(14, false); sls.Set(16, false);

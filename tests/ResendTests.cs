@@ -1,4 +1,5 @@
 // GrasshopperToAXISVM: a model sent again with the same inputs, as a user re-running the sender does.
+using System;
 using System.Linq;
 using AxisVM;
 using Rhino.Geometry;
@@ -12,10 +13,28 @@ namespace GrassHopperToAxisVM.Tests
         static string Snapshot(AxisVMModel model)
         {
             string Node(int id) { var p = new RPoint3d(); model.Nodes.GetNodeCoord(id, ref p); return $"({p.x},{p.y},{p.z})"; }
+            string Ids(object ids) => string.Join("-", ((Array)ids).Cast<int>());
             var lines = Host.Held(model.Lines).Select(l => (RLineData)l.Args[0]).Select(d => Node(d.NodeId1) + "-" + Node(d.NodeId2));
             var masses = Host.Held(model.Loads).Where(l => l.Kind == "AddNodalMass").Select(l => (RNodalMass)l.Args[0]).Select(m => Node(m.Node) + " " + m.Mz);
+            var moving = Host.Held(model.MovingLoads).Select(m => $"{Host.Held(m.Args[0]).Count} items in case {((AxisVMMovingLoadOnBeam)m.Args[0]).LoadCaseId}");
             return Host.Describe(model) + " | nodes: " + string.Join(",", Enumerable.Range(1, model.Nodes.Count).Select(Node))
-                + " | lines: " + string.Join(",", lines) + " | masses: " + string.Join(",", masses);
+                + " | lines: " + string.Join(",", lines) + " | masses: " + string.Join(",", masses)
+                + " | domains: " + string.Join(",", Enumerable.Range(1, model.Domains.Count).Select(i => Ids(model.Domains[i].ContourLines)))
+                + " | surfaces: " + model.Surfaces.Count + " | moving loads: " + string.Join(",", moving)
+                + " | steel design members: " + string.Join(",", Host.Held(model.SteelDesignMembers).Select(m => Ids(m.Args[1])))
+                + " | timber design members: " + string.Join(",", Host.Held(model.TimberDesignMembers).Select(m => Ids(m.Args[0])));
+        }
+
+        /// <summary>A 2 m square plate at height z as an AXISVM mesh of one quad.</summary>
+        static GH_AxMesh Plate(Grasshopper.Kernel.GH_Document doc, double z)
+        {
+            var mesh = new Mesh();
+            foreach (var (x, y) in new[] { (0, 0), (2, 0), (2, 2), (0, 2) }) mesh.Vertices.Add(x, y, z);
+            mesh.Faces.AddFace(0, 1, 2, 3);
+            var plate = doc.Add<GH_AxMesh>();
+            plate.Set(0, mesh);
+            doc.WireList(new GH_ENUM_SurfaceType_ValueList(), plate, 1, "ST_PLATE");
+            return plate;
         }
 
         [Fact]
@@ -33,18 +52,78 @@ namespace GrassHopperToAxisVM.Tests
             loadCase.Set(0, "Masses");
             doc.WireList(new GH_ENUM_LoadCaseType_ValueList(), loadCase, 1);
             mass.Wire(0, loadCase, 4);
-            doc.Solve(() => line.Out(0).Count > 0);
+            // A domain, a mesh sent as surfaces and one as domains, and a moving load on the beam in its own case.
+            var concrete = doc.Add<GH_mat_Text>();
+            concrete.Set(1, "C25/30");
+            var domain = doc.Add<GH_AxDomain>();
+            domain.Set(0, new PolylineCurve(new[] { new Point3d(0, 0, 3), new Point3d(4, 0, 3), new Point3d(4, 3, 3), new Point3d(0, 3, 3), new Point3d(0, 0, 3) }));
+            doc.WireList(new GH_ENUM_SurfaceType_ValueList(), domain, 1, "ST_SHELL");
+            domain.Set(2, 0.2);
+            concrete.Wire(0, domain, 3);
+            var axle = doc.Add<GH_ML_BEAM_CONC>();
+            doc.WireList(new GH_ENUM_System_ValueList(), axle, 0, "S_GLOBAL");
+            axle.Set(3, 0.0);
+            masses.Wire(0, axle, 4);
+            var moving = doc.Add<GH_ML_BEAM>();
+            line.Wire(0, moving, 0);
+            moving.Set(1, new Point3d(0, 0, 0));
+            moving.Set(2, new Point3d(6, 0, 0));
+            axle.Wire(0, moving, 3);
+            moving.Set(6, 4);
+            doc.WireList(new GH_ENUM_StructureMode_ValueList(), moving, 8);
+            doc.WireList(new GH_ENUM_RunningMode_ValueList(), moving, 9);
+            var movingGroup = doc.Add<GH_LG>();
+            movingGroup.Set(0, "Vehicles");
+            doc.WireList(new GH_ENUM_LoadGroupType_ValueList(), movingGroup, 1, "LG_TYPE_MOVING");
+            var movingCase = doc.Add<GH_LC>();
+            movingCase.Set(0, "Traffic");
+            doc.WireList(new GH_ENUM_LoadCaseType_ValueList(), movingCase, 1, "LC_TYPE_MOVING");
+            movingGroup.Wire(0, movingCase, 2);
+            moving.Wire(0, movingCase, 10);
+            doc.Solve(() => line.Out(0).Count > 0 && domain.Out(0).Count > 0);
             points.Wire(0, sender, 1);
             loadCase.Wire(0, sender, 7);
+            movingCase.Wire(0, sender, 7);
+            movingGroup.Wire(0, sender, 8);
+            Plate(doc, 6).Wire(0, sender, 4);
+            Plate(doc, 9).Wire(0, sender, 5);
+            domain.Wire(0, sender, 6);
 
             var model = doc.Send(sender);
+            // Steel and timber design members on the beam.
+            var sd = DesignTests.SteelMember(doc, sender, line);
+            var td = doc.Add<GH_TD1>();
+            sender.Wire(1, td, 0);
+            line.Wire(0, td, 1);
+            doc.Add<GH_TD_ULS_Settings>().Wire(0, td, 3);
+            doc.Add<GH_TD_SLS_Settings>().Wire(0, td, 5);
+            td.Set(6, true);
+            DesignTests.SolveUntilDone(doc, td, 2);
             string first = Snapshot(model);
-            Assert.True(model.Nodes.Count == 2 && model.Lines.Count == 1 && model.Members.Count == 1 && Host.Held(model.Loads).Count == 2, first);
+            Assert.True(model.Nodes.Count == 2 + 4 + 4 + 4 && model.Lines.Count == 1 + 4 + 4 + 4 && model.Members.Count == 1 && Host.Held(model.Loads).Count == 2, first);
+            Assert.True(model.Domains.Count == 2 && model.Surfaces.Count == 1 && Host.Held(model.MovingLoads).Count == 1, first);
+            Assert.True(Host.Held(model.SteelDesignMembers).Count == 1 && Host.Held(model.TimberDesignMembers).Count == 1, first);
             // The user runs the sender again (or the document solves again): what was sent is deleted and sent anew.
             var again = doc.Send(sender);
+            DesignTests.SolveUntilDone(doc, sd, 2);
+            DesignTests.SolveUntilDone(doc, td, 2);
 
             Assert.Same(model, again);
             Assert.Equal(first, Snapshot(again));
+
+            // With Remove all nodes (ClearAxs) in the settings, what was drawn in AxisVM by hand goes too.
+            var corners = new[] { model.Nodes.Add(20, 0, 0), model.Nodes.Add(22, 0, 0), model.Nodes.Add(22, 2, 0), model.Nodes.Add(20, 2, 0) };
+            var geometry = new RLineGeomData();
+            Array edges = Enumerable.Range(0, 4).Select(i => model.Lines.Add(corners[i], corners[(i + 1) % 4], ELineGeomType.lgtStraightLine, ref geometry)).ToArray();
+            var attr = new RSurfaceAttr();
+            model.Domains.Add(edges, ref attr);
+            var settings = doc.Objects.OfType<GH_AxisSettings>().Single();
+            settings.Set(7, true);
+            settings.ExpireSolution(false);
+            Assert.Same(model, doc.Send(sender));
+            DesignTests.SolveUntilDone(doc, sd, 2);
+            DesignTests.SolveUntilDone(doc, td, 2);
+            Assert.Equal(first, Snapshot(model));
         }
     }
 }

@@ -52,11 +52,29 @@ namespace AxisVM.Standin
             return k;
         }
 
-        /// <summary>Deletes the selected lines, and the members made of them alone.</summary>
+        /// <summary>
+        /// Deletes the selected lines, the members made of them alone, and the surfaces and domains
+        /// on them; the members, surfaces and domains left keep their lines, which are numbered anew.
+        /// </summary>
         public override int DeleteSelected()
         {
             List<int> gone = StdDeleteSelected();
-            (StdModel?.Members as StandinMembers)?.StdItems.RemoveAll(m => m.Args?[0] is int[] lines && lines.All(gone.Contains));
+            int Renumbered(int line) => line - gone.Count(g => g < line);
+            var members = StdModel?.Members as StandinMembers;
+            members?.StdItems.RemoveAll(m => m.Args?[0] is int[] lines && lines.All(gone.Contains));
+            foreach (StandinItem m in members?.StdItems ?? new List<StandinItem>())
+                if (m.Args?[0] is int[] lines) m.Args[0] = lines.Where(l => !gone.Contains(l)).Select(Renumbered).ToArray();
+            var surfaces = StdModel?.Surfaces as StandinObject;
+            surfaces?.StdItems.RemoveAll(s => s.Args?[0] is RSurface r && new[] { r.LineIndex1, r.LineIndex2, r.LineIndex3, r.LineIndex4 }.Take(r.N).Any(gone.Contains));
+            foreach (StandinItem s in surfaces?.StdItems ?? new List<StandinItem>())
+                if (s.Args?[0] is RSurface r)
+                {
+                    r.LineIndex1 = Renumbered(r.LineIndex1); r.LineIndex2 = Renumbered(r.LineIndex2); r.LineIndex3 = Renumbered(r.LineIndex3); r.LineIndex4 = Renumbered(r.LineIndex4);
+                    s.Args[0] = r;
+                }
+            var domains = StdModel?.Domains as StandinObject;
+            domains?.StdItems.RemoveAll(d => StandinDomains.LinesOf(d).Any(gone.Contains));
+            domains?.StdItems.ForEach(d => d.Args[0] = StandinDomains.LinesOf(d).Select(Renumbered).ToArray());
             return Math.Max(gone.Count, 1);
         }
 

@@ -29,6 +29,7 @@ namespace AxisVM.Standin
         {
             if (StdItemAt(Index) == null) return -1;
             if (DeleteLoads != StdFalse) DeleteAllLoadsFromLoadCase(Index);
+            (StdModel?.MovingLoads as StandinObject)?.StdItems.RemoveAll(m => m.Args?[0] is StandinObject load && load.StdGet<int>("LoadCaseId") == Index);
             return StdDelete(Index);
         }
 

@@ -116,11 +116,33 @@ namespace AxisVM.Standin
             return Indexes == null ? 0 : Indexes.Length;
         }
 
-        /// <summary>Deletes the selected nodes, and the nodal masses on them.</summary>
+        public override int SelectAll(ELongBoolean Select)
+        {
+            for (int i = 1; i <= StdItems.Count; i++) set_Selected(i, Select);
+            return 1;
+        }
+
+        /// <summary>
+        /// Deletes the selected nodes, the nodal masses on them, and the lines on them (with what
+        /// stands on those); the lines left keep their nodes, which are numbered anew.
+        /// </summary>
         public override int DeleteSelected()
         {
             List<int> gone = StdDeleteSelected();
             (StdModel?.Loads as StandinObject)?.StdItems.RemoveAll(l => l.Kind == "AddNodalMass" && l.Args?[0] is RNodalMass m && gone.Contains(m.Node));
+            if (StdModel?.Lines is StandinLines lines)
+            {
+                for (int i = 1; i <= lines.StdItems.Count; i++)
+                    if (gone.Contains(lines.DataOf(i).NodeId1) || gone.Contains(lines.DataOf(i).NodeId2)) lines.set_Selected(i, StdTrue);
+                lines.DeleteSelected();
+                foreach (StandinItem line in lines.StdItems)
+                    if (line.Args?[0] is RLineData d)
+                    {
+                        d.NodeId1 -= gone.Count(g => g < d.NodeId1);
+                        d.NodeId2 -= gone.Count(g => g < d.NodeId2);
+                        line.Args[0] = d;
+                    }
+            }
             return Math.Max(gone.Count, 1);
         }
 
