@@ -326,20 +326,6 @@ namespace AxisVM
         LT_SIMPLELINE = 7,
         LT_NN_LINK = 8,
         LT_LL_LINK = 9,
-        LINETYPE_ELASTIC_LINK = 14,
-        LINETYPE_GENERAL_LINK = 15,
-        ELINE_BARRIER = 16,
-        ELINE_EDGE = 17,
-        ELINE_OPENING = 18,
-        LT_ARC = 21,
-        AXIS_LINE_FRICTION = 24,
-        AXIS_LINE_KELVIN = 25,
-        AXIS_LINE_SPIRAL = 26,
-        AXIS_LINE_FRICTION_PENDULUM = 27,
-        TLL_LOADLINE = 29,
-        TLL_CIRCLE = 30,
-        TLL_MEASURE = 31,
-        TLL_MASSLINE = 32,
     }
 
     public enum ELinkElementType

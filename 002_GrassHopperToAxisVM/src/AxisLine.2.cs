@@ -121,7 +121,7 @@ namespace GrassHopperToAxisVM
             else if (Value.deconstructAsExtended || !Value.IsBasicLine) {
 
                 // Links have no extended layout here, so every index returns an empty list.
-                if (Value.lineType.t == ELineType.LINETYPE_ELASTIC_LINK || Value.lineType.t == ELineType.LINETYPE_GENERAL_LINK) {
+                if (Value.lineType.t == ELineType.LT_NN_LINK || Value.lineType.t == ELineType.LT_LL_LINK) {
                     return gooList;
                 }
 

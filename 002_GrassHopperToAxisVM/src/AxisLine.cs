@@ -140,7 +140,7 @@ namespace GrassHopperToAxisVM
                     axDomains.BulkGetDomains(idsArray, ref domainIDtabs, ref axLinesTabDomains, ref pointIDsData);
 
                     // Holds every line that bounds a domain, both the outer contours and the hole
-                    // lines. Openings made only of such lines are not reported as separate lines.
+                    // lines. Simple lines made only of such lines are not reported as separate lines.
                     bulkDomainLineIDs = new List<int>();
                     if (axLinesTabDomains != null)
                     {
@@ -332,19 +332,19 @@ namespace GrassHopperToAxisVM
                             axisLineSent.axisUID_member.Add(axMemberUIDs[index]);
 
 
-                            // Barriers and edges are stored as openings, so later code sees a
-                            // single kind for these boundary-like lines.
-                            if (axisLineSent.lineType.t == ELineType.ELINE_BARRIER || axisLineSent.lineType.t == ELineType.ELINE_EDGE)
+                            // Cables and rigid links are stored as simple lines, so later code
+                            // sees a single kind for these lines.
+                            if (axisLineSent.lineType.t == ELineType.LT_CABLE || axisLineSent.lineType.t == ELineType.LT_RIGIDLINK)
                             {
-                                axisLineSent.lineType.t = ELineType.ELINE_OPENING;
+                                axisLineSent.lineType.t = ELineType.LT_SIMPLELINE;
                             }
 
-                            // lineType here is the model's own type, read before the barrier/edge
-                            // remap above, so remapped barriers and edges always pass the opening
-                            // test. Node-node and line-line links are never kept. A real opening
-                            // is dropped only when every one of its lines is a domain boundary or
-                            // hole line.
-                            if (lineType != ELineType.LT_NN_LINK && lineType != ELineType.LT_LL_LINK && (lineType != ELineType.ELINE_OPENING || !axisid_line[index].TrueForAll(x => bulkDomainLineIDs.Contains(x))))
+                            // lineType here is the model's own type, read before the cable/rigid
+                            // link remap above, so remapped cables and rigid links always pass the
+                            // simple-line test. Node-node and line-line links are never kept. A
+                            // real simple line is dropped only when every one of its lines is a
+                            // domain boundary or hole line.
+                            if (lineType != ELineType.LT_NN_LINK && lineType != ELineType.LT_LL_LINK && (lineType != ELineType.LT_SIMPLELINE || !axisid_line[index].TrueForAll(x => bulkDomainLineIDs.Contains(x))))
                             {
                                 createdAxLines.Add(axisLineSent);
                             }
@@ -469,10 +469,10 @@ namespace GrassHopperToAxisVM
                             else
                             {
                                 AxisVMLine axLine = axLines[lineAttrTabsIndex + 1];
-                                // Only openings that bound no domain become standalone lines.
+                                // Only simple lines that bound no domain become standalone lines.
                                 // Every other line type that is neither a gap nor a spring is
                                 // skipped here.
-                                if (lineType == ELineType.ELINE_OPENING && !bulkDomainLineIDs.Contains(idListLinesMatchingWithDomain[lineAttrTabsIndex]))
+                                if (lineType == ELineType.LT_SIMPLELINE && !bulkDomainLineIDs.Contains(idListLinesMatchingWithDomain[lineAttrTabsIndex]))
                                 {
                                     lineSent = new AxisLine(
                                         line: geomAx_rLinData_matches[lineAttrTabsIndex],
@@ -548,7 +548,7 @@ namespace GrassHopperToAxisVM
                     foreach (int id in axLineUIDs_rLineData) axLinePtsIds.Add(id);
 
                     var curve = Converter.ConvertRLineDataToRhinoGeom(points_sent, axNodes, rLND);
-                    axisLineSent = new AxisLine(new List<Curve> { curve }, null, null, new ENUM_LineType(ELineType.ELINE_OPENING), -1);
+                    axisLineSent = new AxisLine(new List<Curve> { curve }, null, null, new ENUM_LineType(ELineType.LT_SIMPLELINE), -1);
                     axisLineSent.axisid_point.AddRange(nds);
                     axisLineSent.axisUID_point.AddRange(axLinePtsIds);
                     axisLineSent.axisid_line.Add(lineid);
@@ -563,13 +563,13 @@ namespace GrassHopperToAxisVM
             }
 
             /// <summary>
-            /// Merges several opening lines into one, concatenating geometry and IDs in list order.
-            /// Returns null when the list is empty or any line is not an opening.
+            /// Merges several simple lines into one, concatenating geometry and IDs in list order.
+            /// Returns null when the list is empty or any line is not a simple line.
             /// </summary>
             public static AxisLine CreateCommonSimpleAxisLine(List<AxisLine> axLines)
             {
                 AxisLine lineCombined = null; 
-                if (axLines.Count > 0 && axLines.TrueForAll(x => x.lineType.t == ELineType.ELINE_OPENING))
+                if (axLines.Count > 0 && axLines.TrueForAll(x => x.lineType.t == ELineType.LT_SIMPLELINE))
                 {
                     var combinedGeom = new List<Curve>();
                     var combinedpts = new List<int>();
@@ -585,7 +585,7 @@ namespace GrassHopperToAxisVM
                         combinedlinesIDs.AddRange(axL.axisid_line);
                         combinedlinesUIDs.AddRange(axL.axisUID_line);
                     }
-                    lineCombined = new AxisLine(combinedGeom, null, null, new ENUM_LineType(ELineType.ELINE_OPENING), -1);
+                    lineCombined = new AxisLine(combinedGeom, null, null, new ENUM_LineType(ELineType.LT_SIMPLELINE), -1);
                     // ConvertAll gives the combined line its own lists, so later edits do not
                     // affect the source lines.
                     lineCombined.axisid_point = combinedpts.ConvertAll(x => x);

@@ -211,7 +211,7 @@ namespace GrassHopperToAxisVM
                     {
                         List<Structs.AxisLine> currentValueList = bufferList.ConvertAll(x => (x as AxisLine)?.Value);
                         mixedLineElement = mixedLineElement || currentValueList.Any(x => x.IsBasicLine);
-                        mixedLineExt = mixedLineExt || currentValueList.Any(x => (x.lineType.t != ELineType.LT_BEAM && x.lineType.t != ELineType.LT_ARC && !x.IsBasicLine));
+                        mixedLineExt = mixedLineExt || currentValueList.Any(x => (x.lineType.t != ELineType.LT_SPRING && x.lineType.t != ELineType.LT_GAP && !x.IsBasicLine));
                     }
 
                     // THIS CODE PART IS DOMAIN SPECIFIC

@@ -30,9 +30,9 @@ namespace GrassHopperToAxisVM
         ENUM_SelectItemType itemType = new ENUM_SelectItemType();
         readonly List<ELineType> handleAsMember = new List<ELineType>
         {
-            ELineType.LT_ARC,
+            ELineType.LT_TRUSS,
             ELineType.LT_BEAM,
-            ELineType.LT_BEAM,
+            ELineType.LT_RIB,
         };
         readonly List<ELineType> handleAsLine = new List<ELineType>
         {

@@ -597,22 +597,22 @@ namespace GrassHopperToAxisVM
             public AxSpringCharacteristics isolatorChar = null;
 
             /// <summary>
-            /// True for cable-net, spiral and friction-pendulum lines. Rigid-body, friction and
-            /// Kelvin lines are basic only when kdef and serviceClass are both -1, the values set
-            /// by the short constructor.
+            /// True for cable, simple and rigid-link lines. Truss, beam and rib lines are basic
+            /// only when kdef and serviceClass are both -1, the values set by the short
+            /// constructor.
             /// </summary>
             public bool IsBasicLine
             {
                 get
                 {
-                    if ((((lineType.t == AxisVM.ELineType.LT_RIGIDLINK) ||
-                        (lineType.t == AxisVM.ELineType.AXIS_LINE_FRICTION) ||
-                        (lineType.t == AxisVM.ELineType.AXIS_LINE_KELVIN)) &&
+                    if ((((lineType.t == AxisVM.ELineType.LT_TRUSS) ||
+                        (lineType.t == AxisVM.ELineType.LT_BEAM) ||
+                        (lineType.t == AxisVM.ELineType.LT_RIB)) &&
                         ((kdef == -1.0) && (serviceClass == -1))) ||
 
                         ((lineType.t == AxisVM.ELineType.LT_CABLE) ||
-                        (lineType.t == AxisVM.ELineType.AXIS_LINE_SPIRAL))
-                     || (lineType.t == AxisVM.ELineType.AXIS_LINE_FRICTION_PENDULUM)
+                        (lineType.t == AxisVM.ELineType.LT_SIMPLELINE))
+                     || (lineType.t == AxisVM.ELineType.LT_RIGIDLINK)
                      )
                         return true;
                     else
@@ -729,8 +729,8 @@ namespace GrassHopperToAxisVM
                     new List<Curve>(), null, null, Structs.ENUM_LineType.Default, -1);
             }
             /// <summary>
-            /// serviceClass and kdef are set to -1 so that IsBasicLine treats rigid-body, friction
-            /// and Kelvin lines made this way as basic. Only the start cross-section is set.
+            /// serviceClass and kdef are set to -1 so that IsBasicLine treats truss, beam and rib
+            /// lines made this way as basic. Only the start cross-section is set.
             /// </summary>
             public AxisLine(List<Curve> line, Material material, CrossSection crosssection, Structs.ENUM_LineType lineType, int id = -1)
                 : base(id)

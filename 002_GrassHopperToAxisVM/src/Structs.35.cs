@@ -308,7 +308,7 @@ namespace GrassHopperToAxisVM
 
             /// <summary>
             /// Builds a readable summary. The curve block comes first, then the sections depend on
-            /// the line type: load lines stop after the type, springs and gaps print their own
+            /// the line type: rigid links stop after the type, springs and gaps print their own
             /// fields, and every other type prints member properties.
             /// </summary>
             public override string ToString()
@@ -347,7 +347,7 @@ namespace GrassHopperToAxisVM
                 }
                 // A 7DOF beam is labelled by that flag in place of its line type.
                 if (beam7DOF) sb.Append("7DOF beam\n"); else sb.Append(lineType).Append("\n");
-                if (lineType.t == ELineType.TLL_LOADLINE) return sb.ToString();
+                if (lineType.t == ELineType.LT_RIGIDLINK) return sb.ToString();
                 else if (lineType.t == ELineType.LT_SPRING)
                 {
                     sb.Append("Spring type: ").Append(springType).Append("\n");
@@ -399,9 +399,9 @@ namespace GrassHopperToAxisVM
                     // A null reference, or one whose axisid is -100, prints nothing.
                     if (!(reference == null || reference.axisid == -100))
                         sb.Append("Local Z Reference ID: ").Append(reference.axisid).Append("\n");
-                    // Truss nonlinearity and resistance are printed only for beams that are not
+                    // Truss nonlinearity and resistance are printed only for trusses that are not
                     // 7DOF and whose truss type is nonzero.
-                    if (lineType.t == ELineType.LT_BEAM && !beam7DOF && trussType.t != 0)
+                    if (lineType.t == ELineType.LT_TRUSS && !beam7DOF && trussType.t != 0)
                     {
                         sb.Append("Truss nonlin. type: ").Append(trussType).Append("\n").Append("Resistance: ").Append(resistance).Append("\n");
                     }
@@ -477,8 +477,8 @@ namespace GrassHopperToAxisVM
                 {
                     case ELineType.LT_BEAM:
                     case ELineType.LT_TRUSS:
-                    case ELineType.LT_CABLE:
-                        // Beams, struts and cables use the basic line component only when the line
+                    case ELineType.LT_RIB:
+                        // Beams, trusses and ribs use the basic line component only when the line
                         // is basic and extended output was not requested. Otherwise they use the
                         // extended component.
                         if (IsBasicLine && !deconstructAsExtended) comp = new GH_AxLine();
@@ -490,15 +490,15 @@ namespace GrassHopperToAxisVM
                     case ELineType.LT_GAP:
                         comp = new GH_Gap();
                         break;
-                    // Circle and measure lines have no matching component, so the list stays empty
-                    // for them.
-                    case ELineType.TLL_CIRCLE:
-                    case ELineType.TLL_MEASURE:
+                    // Node-to-node and line-to-line links have no matching line component, so the
+                    // list stays empty for them.
+                    case ELineType.LT_NN_LINK:
+                    case ELineType.LT_LL_LINK:
                         break;
-                    case ELineType.TLL_LOADLINE:
-                    case ELineType.TLL_MASSLINE:
+                    case ELineType.LT_RIGIDLINK:
+                    case ELineType.LT_CABLE:
                     case ELineType.LT_SIMPLELINE:
-                        // Load, mass and undefined lines skip the IsBasicLine check and choose
+                        // Rigid links, cables and simple lines skip the IsBasicLine check and choose
                         // between the two components by the flag alone.
                         if (!deconstructAsExtended) comp = new GH_AxLine();
                         else comp = new GH_LineExtended();
