@@ -59,6 +59,7 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal("EccentricityType_AlignmentPoint, EccentricityType_Group, EccentricityType_Rib, EccentricityType_CustomOffset, EccentricityType_Ref", Items(new GH_ENUM_LEccType_ValueList()));
             Assert.Equal("S_MCR_ByUserAllow, S_MCR_User, S_MCR_AutoLS, S_MCR_UniformBM, S_MCR_Hildidch, EMCR_AutomaticOneTwoTwentyNine", Items(new GH_ENUM_SteelMcrMethod_ValueList()));
             Assert.Equal("LST_NORMAL, LST_PASTERNAK_BEAM, LST_PASTERNAK_RIB, LST_EDGE_GLOB, LST_REFERENCE", Items(new GH_ENUM_LineSupportType_ValueList()));
+            Assert.Equal("LT_TRUSS, LT_BEAM, LT_RIB, LT_CABLE, LT_SPRING, LT_GAP, LT_RIGIDLINK, LT_SIMPLELINE, LT_NN_LINK, LT_LL_LINK", Items(new GH_ENUM_LineType_ValueList()));
             var menu = new ToolStripDropDown();
             new GH_ENUM_LineSupportType().AppendAdditionalMenuItems(menu);
             Assert.Equal(5, menu.Items.Count);

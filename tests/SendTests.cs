@@ -77,9 +77,10 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         /// <summary>
-        /// The older senders of V6p2 and V7p2, each with its own settings, send a beam, a rib, a
-        /// truss and a cable (from the line components) as lines of those types, as the current
-        /// sender does.
+        /// The older senders of V5p0, V6p2, V7p2, V8p0 and V8p2, each with its own settings and
+        /// (V5p0) its own line, mesh, material and section components, send a beam, a rib, a truss
+        /// and (but V5p0) a cable from the line components as lines of those types, the truss's
+        /// lines as one member each, and truss mesh edges as trusses, as the current sender does.
         /// </summary>
         [Fact]
         public void Older_senders_send_beams_ribs_trusses_and_cables_as_their_types()
@@ -87,30 +88,41 @@ namespace GrassHopperToAxisVM.Tests
             Host.RegisterAxisVM();
             var types = new[] { ELineType.LT_BEAM, ELineType.LT_RIB, ELineType.LT_TRUSS, ELineType.LT_CABLE };
             foreach (var (settings, sender) in new (Grasshopper.Kernel.GH_Component, Grasshopper.Kernel.GH_Component)[] {
+                (new GH_AxisSettings_OBSOLETE_V5p0(), new GrassHopperToAxisVMComponent_OBSOLETE_V5p0()),
                 (new GH_AxisSettings_OBSOLETE_V7p0(), new GrassHopperToAxisVMComponent_OBSOLETE_V6p2()),
-                (new GH_AxisSettings_OBSOLETE_V7p2(), new GrassHopperToAxisVMComponent_OBSOLETE_V7p2()) })
+                (new GH_AxisSettings_OBSOLETE_V7p2(), new GrassHopperToAxisVMComponent_OBSOLETE_V7p2()),
+                (new GH_AxisSettings(), new GrassHopperToAxisVMComponent_OBSOLETE_V8p0()),
+                (new GH_AxisSettings(), new GrassHopperToAxisVMComponent_OBSOLETE_V8p2()) })
             {
+                bool v5 = sender is GrassHopperToAxisVMComponent_OBSOLETE_V5p0;
+                // The V5p0 line components refuse a cable, and that sender sends one without its type.
+                var kinds = v5 ? types.Take(3).ToArray() : types;
                 var doc = Host.NewDocument();
                 doc.Add(settings).Set(0, true);
-                var material = doc.Add<GH_mat_Text>();
+                var material = doc.Add(v5 ? (Grasshopper.Kernel.GH_Component)new GH_mat_Text_OBSOLETE_V5p0() : new GH_mat_Text());
                 material.Set(1, "S 235");
-                var section = doc.Add<GH_sec_Text>();
+                var section = doc.Add(v5 ? (Grasshopper.Kernel.GH_Component)new GH_sec_Text_OBSOLETE_V5p0() : new GH_sec_Text());
                 section.Set(2, "I 120");
-                var lines = types.Select((type, i) =>
+                var lines = kinds.Select((type, i) =>
                 {
                     // The line component refuses a cable; the extended line only warns and passes it on.
-                    Grasshopper.Kernel.GH_Component line = type == ELineType.LT_CABLE ? (Grasshopper.Kernel.GH_Component)new GH_LineExtended() : new GH_AxLine();
-                    doc.Add(line).Set(0, new LineCurve(new Line(new Point3d(0, 3 * i, 0), new Point3d(6, 3 * i, 0))));
+                    bool extended = type == ELineType.LT_CABLE;
+                    var line = doc.Add(extended ? (v5 ? new GH_LineExtended_OBSOLETE_V5p0() : (Grasshopper.Kernel.GH_Component)new GH_LineExtended())
+                        : v5 ? new GH_AxLine_OBSOLETE_V5p0() : (Grasshopper.Kernel.GH_Component)new GH_AxLine());
+                    // The truss is two lines, each of its own member.
+                    var points = (type == ELineType.LT_TRUSS ? new[] { 0, 3, 6 } : new[] { 0, 6 }).Select(x => new Point3d(x, 3 * i, 0)).ToList();
+                    var segments = points.Skip(1).Select((p, k) => new Line(points[k], p)).ToList();
+                    if (v5) line.Set(0, segments.Cast<object>().ToArray()); else line.Set(0, new PolylineCurve(points));
                     material.Wire(0, line, 1);
-                    section.Wire(0, line, line is GH_AxLine ? 2 : 4);
-                    doc.WireList(new GH_ENUM_LineType_ValueList(), line, line is GH_AxLine ? 3 : 6, type.ToString());
+                    section.Wire(0, line, extended ? 4 : 2);
+                    doc.WireList(new GH_ENUM_LineType_ValueList(), line, extended ? 6 : 3, type.ToString());
                     return line;
                 }).ToList();
                 // A mesh whose edges are trusses, as its line type says.
-                var mesh = doc.Add<GH_AxMesh>();
-                material.Wire(0, mesh, 3);
-                section.Wire(0, mesh, 6);
-                doc.WireList(new GH_ENUM_LineType_ValueList(), mesh, 7, "LT_TRUSS");
+                var mesh = doc.Add(v5 ? (Grasshopper.Kernel.GH_Component)new GH_AxMesh_OBSOLETE_V5p0() : new GH_AxMesh());
+                material.Wire(0, mesh, v5 ? 2 : 3);
+                section.Wire(0, mesh, v5 ? 3 : 6);
+                doc.WireList(new GH_ENUM_LineType_ValueList(), mesh, v5 ? 4 : 7, "LT_TRUSS");
                 var square = new Mesh();
                 square.Vertices.Add(0.0, 20.0, 0.0); square.Vertices.Add(1.0, 20.0, 0.0); square.Vertices.Add(1.0, 21.0, 0.0); square.Vertices.Add(0.0, 21.0, 0.0);
                 square.Faces.AddFace(0, 1, 2, 3);
@@ -122,12 +134,18 @@ namespace GrassHopperToAxisVM.Tests
                 mesh.Wire(0, sender, 3);
 
                 sender.ExpireSolution(false);
-                doc.Solve(() => sender.Out(1).Count > 0);
-                var model = sender.Out<AxisAppData>(1).Value.axApp.Models[1];
+                // The V5p0 sender has no application output; it keeps the model it sent to.
+                doc.Solve(() => v5 ? lines.All(l => l.Value<Structs.AxisMember>().axisid_line.Count > 0) : sender.Out(1).Count > 0);
+                var model = v5 ? (AxisVMModel)sender.GetType().GetField("axModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(sender)
+                    : sender.Out<AxisAppData>(1).Value.axApp.Models[1];
 
-                var sent = lines.Select(l => model.Lines[l.Value<Structs.AxisLine>().axisid_line.Single()].LineType);
-                Assert.True(types.SequenceEqual(sent), sender.Name + " sent " + string.Join(", ", sent) + " | errors: " + string.Join("; ", sender.Out(0)));
-                var edges = mesh.Value<Structs.AxisMesh>().axisid_line.Select(id => model.Lines[id].LineType).ToList();
+                var sent = lines.Select(l => model.Lines[l.Value<Structs.AxisMember>().axisid_line.First()].LineType);
+                Assert.True(kinds.SequenceEqual(sent), sender.Name + " sent " + string.Join(", ", sent) + " | errors: " + string.Join("; ", sender.Out(0)));
+                var trussLines = lines[2].Value<Structs.AxisMember>().axisid_line;
+                model.Lines.BulkGetMemberIds(trussLines.ToArray(), out System.Array members);
+                var trussMembers = members.Cast<int>().ToList();
+                Assert.True(trussLines.Count == 2 && trussMembers.Distinct().Count(m => m > 0) == 2, sender.Name + " sent the truss's " + trussLines.Count + " lines as members " + string.Join(", ", trussMembers));
+                var edges = mesh.Value<Structs.AxisMember>().axisid_line.Select(id => model.Lines[id].LineType).ToList();
                 Assert.True(edges.Count == 4 && edges.All(t => t == ELineType.LT_TRUSS), sender.Name + " sent the mesh edges as " + string.Join(", ", edges));
             }
         }
