@@ -208,6 +208,41 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(new[] { "Points", "DOF" }, deconstruct.Params.Output.Take(2).Select(o => o.Name));
             Assert.Equal(new Point3d(1, 2, 3), ((Grasshopper.Kernel.Types.GH_Point)deconstruct.Out(0).Single()).Value);
             Assert.Equal(EDegreeOfFreedom.DOF_PLATEXY, ((ENUM_DegreeOfFreedom)deconstruct.Out(1).Single()).Value.t);
+
+            // A rib of the line component gives back that component's inputs; with a beam of the
+            // extended line beside a truss of the line component, both give back the extended ones.
+            var material = doc.Add<GH_mat_Text>();
+            material.Set(1, "S 235");
+            var section = doc.Add<GH_sec_Text>();
+            section.Set(2, "I 120");
+            GH_Component Line(GH_Component line, string type)
+            {
+                doc.Add(line).Set(0, new LineCurve(new Line(new Point3d(0, 0, 0), new Point3d(6, 0, 0))));
+                material.Wire(0, line, 1);
+                section.Wire(0, line, line is GH_AxLine ? 2 : 4);
+                doc.WireList(new GH_ENUM_LineType_ValueList(), line, line is GH_AxLine ? 3 : 6, type);
+                return line;
+            }
+            var rib = Line(new GH_AxLine(), "LT_RIB");
+            var truss = Line(new GH_AxLine(), "LT_TRUSS");
+            var beam = Line(new GH_LineExtended(), "LT_BEAM");
+            var ribParts = doc.Add<GH_AxDeconstructItems>();
+            rib.Wire(0, ribParts, 0);
+            var mixedParts = doc.Add<GH_AxDeconstructItems>();
+            truss.Wire(0, mixedParts, 0);
+            beam.Wire(0, mixedParts, 0);
+            // The catalog lookups of material and section come back first.
+            doc.Solve(() => new[] { rib, truss, beam }.All(l => l.Out(0).Count > 0));
+            foreach (var parts in new[] { ribParts, mixedParts })
+            {
+                var menu = new System.Windows.Forms.ToolStripDropDown();
+                parts.AppendAdditionalMenuItems(menu);
+                menu.Items.OfType<System.Windows.Forms.ToolStripItem>().Single(i => i.Text == "Match outputs").PerformClick();
+            }
+            doc.Solve();
+            Assert.True(new GH_AxLine().Params.Input.Select(i => i.Name).SequenceEqual(ribParts.Params.Output.Select(o => o.Name)), string.Join(", ", ribParts.Params.Output.Select(o => o.Name)) + " " + string.Join("; ", ribParts.Problems()));
+            Assert.Equal(ELineType.LT_RIB, ((ENUM_LineType)ribParts.Out(3).Single()).Value.t);
+            Assert.True(new GH_LineExtended().Params.Input.Select(i => i.Name).SequenceEqual(mixedParts.Params.Output.Select(o => o.Name)), string.Join(", ", mixedParts.Params.Output.Select(o => o.Name)));
         }
 
         /// <summary>A concentrated load on the line in a load case of this name.</summary>
