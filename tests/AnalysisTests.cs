@@ -187,11 +187,29 @@ namespace GrassHopperToAxisVM.Tests
             var id = doc.Add(new Grasshopper.Kernel.Parameters.Param_Integer());
             id.SetPersistentData(1);
             select.Params.Input[2].AddSource(id);
+            // A truss given as item is found (as its lines, as the item type says).
+            var material = doc.Add<GH_mat_Text>();
+            material.Set(1, "S 235");
+            var section = doc.Add<GH_sec_Text>();
+            section.Set(2, "I 120");
+            var truss = doc.Add<GH_AxLine>();
+            truss.Set(0, new LineCurve(new Line(new Point3d(0, 1, 0), new Point3d(2, 1, 0))));
+            material.Wire(0, truss, 1);
+            section.Wire(0, truss, 2);
+            doc.WireList(new GH_ENUM_LineType_ValueList(), truss, 3, "LT_TRUSS");
+            doc.Solve(() => truss.Out(0).Count > 0);
+            truss.Wire(0, sender, 2);
+            var selectTruss = doc.Add<GH_AxSelectItems>();
+            sender.Wire(1, selectTruss, 0);
+            selectTruss.Set(1, "sitLine");
+            truss.Wire(0, selectTruss, 2);
 
             var model = doc.Send(sender);
-            doc.Solve(() => select.Out(0).OfType<Grasshopper.Kernel.Types.GH_Boolean>().Any(b => b.Value));
+            doc.Solve(() => new[] { select, selectTruss }.All(s => s.Out(0).OfType<Grasshopper.Kernel.Types.GH_Boolean>().Any(b => b.Value)));
 
             Assert.True(model.Lines.get_Selected(1) == ELongBoolean.lbTrue, string.Join("; ", select.Problems()));
+            int trussLine = truss.Value<Structs.AxisLine>().axisid_line.Single();
+            Assert.True(model.Lines.get_Selected(trussLine) == ELongBoolean.lbTrue, "line " + trussLine + " not selected; " + string.Join("; ", selectTruss.Problems()));
         }
 
         [Fact]
