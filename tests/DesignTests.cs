@@ -126,8 +126,8 @@ namespace GrassHopperToAxisVM.Tests
             uls.Wire(0, sd, 3);
             var sls = doc.Add<GH_SD_SLS_Settings>();
             sls.Set(0, false); sls.Set(2, false); sls.Set(14, false); sls.Set(16, false);
-            doc.WireList(new GH_ENUM_SLSEMethod_ValueList(), sls, 4, "SteelSLSE_Both");
-            doc.WireList(new GH_ENUM_SLSLMethod_ValueList(), sls, 11, "SteelSLSL_Custom");
+            doc.WireList(new GH_ENUM_SLSEMethod_ValueList(), sls, 4, "S_SL_QUADRATIC_WITH_FINAL_SERVICE_SITUATION");
+            doc.WireList(new GH_ENUM_SLSLMethod_ValueList(), sls, 11, "LCustom");
             sls.Wire(0, sd, 5);
             sd.Set(6, true);
             sd.Wire(3, configure, 4);
@@ -188,16 +188,16 @@ namespace GrassHopperToAxisVM.Tests
         {
             var doc = Host.NewDocument();
             var fb = doc.Add<GH_SD_FlexuralBuckling>();
-            doc.WireList(new GH_ENUM_SteelBucklingLengthMode_ValueList(), fb, 0, "SB_CALCULATED");
+            doc.WireList(new GH_ENUM_SteelBucklingLengthMode_ValueList(), fb, 0, "ESBLM_GeometricLength");
             fb.Set(1, 0.7);
-            doc.WireList(new GH_ENUM_SteelBucklingLengthMode_ValueList(), fb, 4, "SB_CUSTOM");
+            doc.WireList(new GH_ENUM_SteelBucklingLengthMode_ValueList(), fb, 4, "SBLM_ABSOLUTELENGTH");
             fb.Set(5, 3.5);
             fb.Set(6, true);
             doc.Solve();
 
             var v = fb.Value<Structs.AxSDFlexuralBuckling>();
-            Assert.Equal((ESteelBucklingLengthMode.SB_CALCULATED, 0.7, false), (v.yBucklingLengthMode.t, v.yBuckling, v.yGeomNL));
-            Assert.Equal((ESteelBucklingLengthMode.SB_CUSTOM, 3.5, true), (v.zBucklingLengthMode.t, v.zBuckling, v.zGeomNL));
+            Assert.Equal((ESteelBucklingLengthMode.ESBLM_GeometricLength, 0.7, false), (v.yBucklingLengthMode.t, v.yBuckling, v.yGeomNL));
+            Assert.Equal((ESteelBucklingLengthMode.SBLM_ABSOLUTELENGTH, 3.5, true), (v.zBucklingLengthMode.t, v.zBuckling, v.zGeomNL));
         }
 
         [Fact]
@@ -261,8 +261,8 @@ namespace GrassHopperToAxisVM.Tests
         {
             var doc = Host.NewDocument();
             var fb = doc.Add<GH_SD_FlexuralBuckling>();
-            doc.WireList(new GH_ENUM_SteelBucklingLengthMode_ValueList(), fb, 0, "SB_CALCULATED");
-            doc.WireList(new GH_ENUM_SteelBucklingLengthMode_ValueList(), fb, 4, "SB_CALCULATED");
+            doc.WireList(new GH_ENUM_SteelBucklingLengthMode_ValueList(), fb, 0, "ESBLM_GeometricLength");
+            doc.WireList(new GH_ENUM_SteelBucklingLengthMode_ValueList(), fb, 4, "ESBLM_GeometricLength");
             var wsb = doc.Add<GH_SD_WebShearBuckling>();
             wsb.Set(0, true); wsb.Set(1, 2.5); wsb.Set(2, 1.2);
             var uls = doc.Add<GH_SD_ULS_Settings>();
@@ -299,9 +299,9 @@ namespace GrassHopperToAxisVM.Tests
             var sls = doc.Add<GH_SD_SLS_Settings>();
             sls.Set(0, true); sls.Set(1, 0.02);
             sls.Set(2, false);
-            doc.WireList(new GH_ENUM_SLSEMethod_ValueList(), sls, 4, "SteelSLSE_Both");
+            doc.WireList(new GH_ENUM_SLSEMethod_ValueList(), sls, 4, "S_SL_QUADRATIC_WITH_FINAL_SERVICE_SITUATION");
             sls.Set(5, true); sls.Set(6, 0.01);
-            doc.WireList(new GH_ENUM_SLSLMethod_ValueList(), sls, 11, "SteelSLSL_Custom");
+            doc.WireList(new GH_ENUM_SLSLMethod_ValueList(), sls, 11, "LCustom");
             sls.Set(12, 6.0);
             sls.Set(14, true); sls.Set(15, 0.03);
             sls.Set(16, false);
@@ -309,8 +309,10 @@ namespace GrassHopperToAxisVM.Tests
 
             var v = sls.Value<Structs.AxSD_SLSSettings>();
             Assert.Equal((true, 0.02, false), (v.yDeflectionAllowed, v.yDeflection, v.zDeflectionAllowed));
-            Assert.Equal((ESteelSLSEMethod.SteelSLSE_Both, true, 0.01, true), (v.deflectionMethod.t, v.yPreCamberAllowed, v.yPreCamber, v.quadPreCamberCurve));
-            Assert.Equal((ESteelSLSLMethod.SteelSLSL_Custom, 6.0), (v.lengthMethod.t, v.yLength));
+            Assert.Equal((ESteelSLSEMethod.S_SL_QUADRATIC_WITH_FINAL_SERVICE_SITUATION, true, 0.01, true), (v.deflectionMethod.t, v.yPreCamberAllowed, v.yPreCamber, v.quadPreCamberCurve));
+            Assert.Equal((ESteelSLSLMethod.slsLCustom, 6.0), (v.lengthMethod.t, v.yLength));
+            // Both sides and a custom length, as the list names them, keep xMax and Ly in play.
+            Assert.DoesNotContain(InputNecessity.irrelevant, new[] { "xMax", "Ly" }.Select(n => sls.inputNecessityList[sls.Params.IndexOfInputParam(n)]));
             Assert.Equal((true, 0.03, true, 45.0), (v.xHorizDisplActive, v.xHorizDispl, v.horizDisplGlobal, v.inclinedMemberAngle));
         }
 
@@ -340,16 +342,19 @@ namespace GrassHopperToAxisVM.Tests
         {
             var (doc, sender, line) = SentBeam();
             var fb = doc.Add<GH_SD_FlexuralBuckling>();
-            doc.WireList(new GH_ENUM_SteelBucklingLengthMode_ValueList(), fb, 0, "SB_CALCULATED");
+            doc.WireList(new GH_ENUM_SteelBucklingLengthMode_ValueList(), fb, 0, "ESBLM_GeometricLength");
             fb.Set(1, 0.7);
-            doc.WireList(new GH_ENUM_SteelBucklingLengthMode_ValueList(), fb, 4, "SB_CUSTOM");
+            doc.WireList(new GH_ENUM_SteelBucklingLengthMode_ValueList(), fb, 4, "SBLM_ABSOLUTELENGTH");
             fb.Set(5, 4.0);
             var uls = doc.Add<GH_SD_ULS_Settings>();
             fb.Wire(0, uls, 6);
+            var wsb = doc.Add<GH_SD_WebShearBuckling>();
+            wsb.Set(0, true);
+            wsb.Wire(0, uls, 8);
             var sls = doc.Add<GH_SD_SLS_Settings>();
             sls.Set(0, true); sls.Set(1, 0.02); sls.Set(2, false); sls.Set(14, false); sls.Set(16, false);
-            doc.WireList(new GH_ENUM_SLSEMethod_ValueList(), sls, 4, "SteelSLSE_Both");
-            doc.WireList(new GH_ENUM_SLSLMethod_ValueList(), sls, 11, "SteelSLSL_Custom");
+            doc.WireList(new GH_ENUM_SLSEMethod_ValueList(), sls, 4, "S_SL_QUADRATIC_WITH_FINAL_SERVICE_SITUATION");
+            doc.WireList(new GH_ENUM_SLSLMethod_ValueList(), sls, 11, "LCustom");
             var fire = doc.Add<GH_SD_FireSettings>();
             fire.Set(0, 0.5); fire.Set(1, 0.6); fire.Set(2, 1.1); fire.Set(5, 0.9); fire.Set(7, true); fire.Set(8, 1.3); fire.Set(11, true);
             var sd = doc.Add<GH_SD1>();
@@ -366,11 +371,12 @@ namespace GrassHopperToAxisVM.Tests
             var held = Host.Held(model.SteelDesignMembers);
             Assert.True(held.Count == 1, $"{held.Count} steel design members; {string.Join("; ", sd.Out(1))} {string.Join("; ", sd.Problems())} {string.Join("; ", sls.Problems())} progress {string.Join("; ", sd.Out(0))} members {line.Value<Structs.AxisLine>().axisid_member.Count} model members {model.Members.Count} sender {sender.Out(0).Count}");
             var p = (RSteelDesignParameters_V172)held.Single().Args[0];
-            Assert.Equal((0.7, 0.0, 4.0, ESteelBucklingLengthMode.SB_CALCULATED), (p.EC_SIA_ITA.Ky, p.EC_SIA_ITA.Kz, p.EC_SIA_ITA.Lz, p.EC_SIA_ITA.BucklingLengthModeY));
+            Assert.Equal((0.7, 0.0, 4.0, ESteelBucklingLengthMode.ESBLM_GeometricLength), (p.EC_SIA_ITA.Ky, p.EC_SIA_ITA.Kz, p.EC_SIA_ITA.Lz, p.EC_SIA_ITA.BucklingLengthModeY));
             Assert.Equal((ELongBoolean.lbTrue, ELongBoolean.lbFalse), (p.EC_SIA_ITA.FlexuralBuckling, p.EC_SIA_ITA.LateralTorsionalBuckling));
             Assert.Equal((ELongBoolean.lbTrue, 0.02), (p.EC_SIA_ITA.slsEyLimitDef, p.EC_SIA_ITA.slsEyLimit));
             // Each fire value goes by the mode of its own axis: y is a factor, z a length.
             Assert.Equal((ELongBoolean.lbTrue, 0.5, 0.0, 0.6), (p.EC_SIA_ITA.FireResistDef, p.EC_SIA_ITA.fpKy, p.EC_SIA_ITA.fpKz, p.EC_SIA_ITA.fpLz));
+            Assert.Equal((ESteelFireParBetaMethod.SFPBC_PRESCRIBED, EStiffeners.STF_TRANSV), (p.EC_SIA_ITA.fpBetaMethod, p.EC_SIA_ITA.Stiffeners));
             var f = fire.Value<Structs.AxSDFireSettings>();
             Assert.Equal((1.1, 0.9, true, 1.3, true), (f.c1, f.kw, f.userDefinedBeta, f.betaMy, f.onlyPrescribed));
             var member = sd.Value<Structs.AxSDMember>(3);
@@ -386,7 +392,12 @@ namespace GrassHopperToAxisVM.Tests
             var sls = doc.Add<GH_TD_SLS_Settings>();
             sls.Set(sls.Params.IndexOfInputParam("zDeflectionLimit"), 0.015);
             sls.Set(sls.Params.IndexOfInputParam("zInstaDeflLimit"), 0.01);
+            sls.Set(sls.Params.IndexOfInputParam("zPreCamberAllowed"), true);
+            doc.WireList(new GH_ENUM_SLSEMethod_ValueList(), sls, sls.Params.IndexOfInputParam("DeflMode"), "S_SL_QUADRATIC_WITH_FINAL_SERVICE_SITUATION");
+            doc.WireList(new GH_ENUM_SLSLMethod_ValueList(), sls, sls.Params.IndexOfInputParam("LengthMode"), "LCustom");
             doc.Solve();
+            Assert.DoesNotContain(InputNecessity.irrelevant, new[] { "xMax", "Lz" }.Select(n => sls.inputNecessityList[sls.Params.IndexOfInputParam(n)]));
+            Assert.Contains("Custom length: \n", sls.Value<Structs.AxTD_SLSSettings>().ToString());
 
             var v = sls.Value<Structs.AxTD_SLSSettings>();
             Assert.Equal((true, 0.015, 0.01, true, false), (v.zDeflectionAllowed, v.zDeflection, v.z_inst, v.checkFinalDeformation, v.checkInstantaneousDeformation));
@@ -439,8 +450,8 @@ namespace GrassHopperToAxisVM.Tests
         {
             var sls = doc.Add<GH_SD_SLS_Settings>();
             sls.Set(0, false); sls.Set(2, false); sls.Set(14, false); sls.Set(16, false);
-            doc.WireList(new GH_ENUM_SLSEMethod_ValueList(), sls, 4, "SteelSLSE_Both");
-            doc.WireList(new GH_ENUM_SLSLMethod_ValueList(), sls, 11, "SteelSLSL_Custom");
+            doc.WireList(new GH_ENUM_SLSEMethod_ValueList(), sls, 4, "S_SL_QUADRATIC_WITH_FINAL_SERVICE_SITUATION");
+            doc.WireList(new GH_ENUM_SLSLMethod_ValueList(), sls, 11, "LCustom");
             var sd = doc.Add<GH_SD1>();
             sender.Wire(1, sd, 0);
             line.Wire(0, sd, 1);

@@ -166,7 +166,6 @@ namespace AxisVM
     {
         EDA_ALLOWABLE_STRESS = 0,
         S_DA_Elastic = 1,
-        DA_Elastic = 2,
     }
 
     public enum EDistributionType
@@ -743,12 +742,8 @@ namespace AxisVM
     public enum ESteelBucklingLengthMode
     {
         ESBLM_GeometricLength = 0,
-        S_BLM_Auto = 1,
-        SB_CALCULATED = 2,
-        SB_CUSTOM = 3,
-        S_BL_Auto = 4,
-        SBLM_YBUCKLING = 5,
-        SBLM_ABSOLUTELENGTH = 6,
+        SBLM_ABSOLUTELENGTH = 1,
+        S_BLM_Auto = 2,
     }
 
     public enum ESteelCantileverFixedEnd
@@ -758,10 +753,8 @@ namespace AxisVM
 
     public enum ESteelFireParBetaMethod
     {
-        BM_FORMULA = 0,
-        BM_USER_DEFINED = 1,
-        SFPBC_ANALYZED = 2,
-        SFPBC_PRESCRIBED = 3,
+        SFPBC_ANALYZED = 0,
+        SFPBC_PRESCRIBED = 1,
     }
 
     public enum ESteelLTBucklingCurves
@@ -772,8 +765,7 @@ namespace AxisVM
     public enum ESteelLateralSupports
     {
         ESLS_Automatic = 0,
-        LS_UserDefManual = 1,
-        S_LS_AutoFromDiagram = 2,
+        S_LS_AutoFromDiagram = 1,
     }
 
     public enum ESteelLoadPosition
@@ -785,13 +777,9 @@ namespace AxisVM
 
     public enum ESteelSLSEMethod
     {
-        SteelSLSE_No = 0,
-        ESSEM_AxisZredux = 1,
-        SteelSLSE_Both = 2,
-        ESteelSLSEM_Conservative = 3,
-        ESteelSLSEM_Curved = 4,
-        S_SL_QUADRATIC = 5,
-        S_SL_QUADRATIC_WITH_FINAL_SERVICE_SITUATION = 6,
+        ESteelSLSEM_Conservative = 0,
+        S_SL_QUADRATIC_WITH_FINAL_SERVICE_SITUATION = 1,
+        ESSEM_AxisZredux = 2,
     }
 
     public enum ESteelSLSHMethod
@@ -802,13 +790,9 @@ namespace AxisVM
 
     public enum ESteelSLSLMethod
     {
-        ESSLM_Lamb = 0,
-        SteelSLSL_Custom = 1,
-        ESteelSLSLM_CustomLength = 2,
-        slsLDesignMember = 3,
-        slsLCustom = 4,
-        slsLDynamic = 5,
-        S_LL_CUSTOM = 6,
+        slsLDesignMember = 0,
+        slsLCustom = 1,
+        slsLDynamic = 2,
     }
 
     public enum ESteelSLSPreCamberCurve
@@ -820,10 +804,8 @@ namespace AxisVM
 
     public enum EStiffeners
     {
-        S_FALSE = 0,
-        S_TRUE = 1,
-        STF_NONE = 2,
-        STF_TRANSV = 3,
+        STF_NONE = 0,
+        STF_TRANSV = 1,
     }
 
     public enum EStructureMode

@@ -406,7 +406,7 @@ namespace GrassHopperToAxisVM
             bool modeUserDef = _McrMethod_.Value.t == EMcrMethod.S_MCR_User;
             bool modeSimpleLS = _McrMethod_.Value.t == EMcrMethod.S_MCR_UniformBM;
             bool modeAdvanced = _McrMethod_.Value.t == EMcrMethod.S_MCR_Hildidch;
-            bool mode_LS_Manual = _LS_.Value.t == ESteelLateralSupports.LS_UserDefManual;
+            bool mode_LS_Manual = _LS_.Value.t == ESteelLateralSupports.S_LS_AutoFromDiagram;
 
             // C1 is relevant only when none of the four listed methods is chosen. C2 and C3 are
             // dropped by progressively fewer methods, so each later factor stays relevant for more

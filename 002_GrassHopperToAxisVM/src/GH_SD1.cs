@@ -451,12 +451,12 @@ namespace GrassHopperToAxisVM
                 // Ky/Kz are set only for calculated buckling length and Ly/Lz only for custom
                 // length. The other pair is zero, so one input value fills whichever field its
                 // mode selects.
-                ec_sia_ita.Ky = inFB.yBucklingLengthMode.t == ESteelBucklingLengthMode.SB_CALCULATED ? inFB.yBuckling : 0.0;
-                ec_sia_ita.Kz = inFB.zBucklingLengthMode.t == ESteelBucklingLengthMode.SB_CALCULATED ? inFB.zBuckling : 0.0;
+                ec_sia_ita.Ky = inFB.yBucklingLengthMode.t == ESteelBucklingLengthMode.ESBLM_GeometricLength ? inFB.yBuckling : 0.0;
+                ec_sia_ita.Kz = inFB.zBucklingLengthMode.t == ESteelBucklingLengthMode.ESBLM_GeometricLength ? inFB.zBuckling : 0.0;
                 ec_sia_ita.BucklingLengthModeY = inFB.yBucklingLengthMode.t;
                 ec_sia_ita.BucklingLengthModeZ = inFB.zBucklingLengthMode.t;
-                ec_sia_ita.Ly = inFB.yBucklingLengthMode.t == ESteelBucklingLengthMode.SB_CUSTOM ? inFB.yBuckling : 0.0;
-                ec_sia_ita.Lz = inFB.zBucklingLengthMode.t == ESteelBucklingLengthMode.SB_CUSTOM ? inFB.zBuckling : 0.0;
+                ec_sia_ita.Ly = inFB.yBucklingLengthMode.t == ESteelBucklingLengthMode.SBLM_ABSOLUTELENGTH ? inFB.yBuckling : 0.0;
+                ec_sia_ita.Lz = inFB.zBucklingLengthMode.t == ESteelBucklingLengthMode.SBLM_ABSOLUTELENGTH ? inFB.zBuckling : 0.0;
 
                 ec_sia_ita.ConsiderN = inFB.considerN ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
 
@@ -495,7 +495,7 @@ namespace GrassHopperToAxisVM
             {
                 Structs.AxSDWebShearBuckling inWSB = inUS.webShearBuckling;
 
-                ec_sia_ita.Stiffeners = inWSB.transversalStiffeners ? EStiffeners.S_TRUE : EStiffeners.S_FALSE;
+                ec_sia_ita.Stiffeners = inWSB.transversalStiffeners ? EStiffeners.STF_TRANSV : EStiffeners.STF_NONE;
                 ec_sia_ita.a = inWSB.a;
                 ec_sia_ita.Eta = inWSB.eta;
             }
@@ -513,14 +513,14 @@ namespace GrassHopperToAxisVM
 
                 // Fire buckling values are routed by the mode of their own axis; with flexural
                 // buckling off none of them is set.
-                if (inUS.flexuralBuckling?.yBucklingLengthMode.t == ESteelBucklingLengthMode.SB_CALCULATED) ec_sia_ita.fpKy = inFire.ky_ly;
-                if (inUS.flexuralBuckling?.zBucklingLengthMode.t == ESteelBucklingLengthMode.SB_CALCULATED) ec_sia_ita.fpKz = inFire.kz_lz;
-                if (inUS.flexuralBuckling?.yBucklingLengthMode.t == ESteelBucklingLengthMode.SB_CUSTOM) ec_sia_ita.fpLy = inFire.ky_ly;
-                if (inUS.flexuralBuckling?.zBucklingLengthMode.t == ESteelBucklingLengthMode.SB_CUSTOM) ec_sia_ita.fpLz = inFire.kz_lz;
+                if (inUS.flexuralBuckling?.yBucklingLengthMode.t == ESteelBucklingLengthMode.ESBLM_GeometricLength) ec_sia_ita.fpKy = inFire.ky_ly;
+                if (inUS.flexuralBuckling?.zBucklingLengthMode.t == ESteelBucklingLengthMode.ESBLM_GeometricLength) ec_sia_ita.fpKz = inFire.kz_lz;
+                if (inUS.flexuralBuckling?.yBucklingLengthMode.t == ESteelBucklingLengthMode.SBLM_ABSOLUTELENGTH) ec_sia_ita.fpLy = inFire.ky_ly;
+                if (inUS.flexuralBuckling?.zBucklingLengthMode.t == ESteelBucklingLengthMode.SBLM_ABSOLUTELENGTH) ec_sia_ita.fpLz = inFire.kz_lz;
 
                 ec_sia_ita.fpMcr = inFire.mcr;
 
-                ec_sia_ita.fpBetaMethod = inFire.userDefinedBeta ? ESteelFireParBetaMethod.BM_USER_DEFINED : ESteelFireParBetaMethod.BM_FORMULA;
+                ec_sia_ita.fpBetaMethod = inFire.userDefinedBeta ? ESteelFireParBetaMethod.SFPBC_PRESCRIBED : ESteelFireParBetaMethod.SFPBC_ANALYZED;
                 ec_sia_ita.fpBetaMy = inFire.betaMy;
                 ec_sia_ita.fpBetaMz = inFire.betaMz;
                 ec_sia_ita.fpBetaLT = inFire.betaLT;

@@ -359,8 +359,8 @@ namespace GrassHopperToAxisVM
                 var fb = uls.flexuralBuckling;
                 // Ky and Ly are mutually exclusive: each is filled only for its length mode and
                 // otherwise set to 0.
-                ecParam.Ky = fb.yBucklingLengthMode.t == ESteelBucklingLengthMode.SBLM_YBUCKLING ? fb.yBuckling : 0;
-                ecParam.Kz = fb.zBucklingLengthMode.t == ESteelBucklingLengthMode.SBLM_YBUCKLING ? fb.zBuckling : 0;
+                ecParam.Ky = fb.yBucklingLengthMode.t == ESteelBucklingLengthMode.ESBLM_GeometricLength ? fb.yBuckling : 0;
+                ecParam.Kz = fb.zBucklingLengthMode.t == ESteelBucklingLengthMode.ESBLM_GeometricLength ? fb.zBuckling : 0;
                 ecParam.BucklingLengthModeY = fb.yBucklingLengthMode.t;
                 ecParam.BucklingLengthModeZ = fb.zBucklingLengthMode.t;
                 ecParam.Ly = fb.yBucklingLengthMode.t == ESteelBucklingLengthMode.SBLM_ABSOLUTELENGTH ? fb.yBuckling : 0;
@@ -403,8 +403,8 @@ namespace GrassHopperToAxisVM
                 {
                     // Each fire buckling value follows the mode of its own direction; ky_ly and
                     // kz_lz are read as factors or as absolute lengths depending on that mode.
-                    if (uls.flexuralBuckling.yBucklingLengthMode.t == ESteelBucklingLengthMode.SBLM_YBUCKLING) ecParam.fpKy = fs.ky_ly;
-                    if (uls.flexuralBuckling.zBucklingLengthMode.t == ESteelBucklingLengthMode.SBLM_YBUCKLING) ecParam.fpKz = fs.kz_lz;
+                    if (uls.flexuralBuckling.yBucklingLengthMode.t == ESteelBucklingLengthMode.ESBLM_GeometricLength) ecParam.fpKy = fs.ky_ly;
+                    if (uls.flexuralBuckling.zBucklingLengthMode.t == ESteelBucklingLengthMode.ESBLM_GeometricLength) ecParam.fpKz = fs.kz_lz;
                     if (uls.flexuralBuckling.yBucklingLengthMode.t == ESteelBucklingLengthMode.SBLM_ABSOLUTELENGTH) ecParam.fpLy = fs.ky_ly;
                     if (uls.flexuralBuckling.zBucklingLengthMode.t == ESteelBucklingLengthMode.SBLM_ABSOLUTELENGTH) ecParam.fpLz = fs.kz_lz;
                 }

@@ -121,9 +121,9 @@ namespace GrassHopperToAxisVM
 
 
             // dependency
-            bool yBuckLAuto = yBuckLMode.Value.t == AxisVM.ESteelBucklingLengthMode.S_BL_Auto;
+            bool yBuckLAuto = yBuckLMode.Value.t == AxisVM.ESteelBucklingLengthMode.S_BLM_Auto;
             // Auto mode lets the length be derived, so the numeric value for that axis is ignored.
-            bool zBuckLAuto = zBuckLMode.Value.t == AxisVM.ESteelBucklingLengthMode.S_BL_Auto;
+            bool zBuckLAuto = zBuckLMode.Value.t == AxisVM.ESteelBucklingLengthMode.S_BLM_Auto;
 
             // The factor or length input is marked irrelevant only in auto mode. In factor or
             // length mode it is used as typed.

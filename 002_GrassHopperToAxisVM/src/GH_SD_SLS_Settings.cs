@@ -176,9 +176,9 @@ namespace GrassHopperToAxisVM
             if (!DA.GetData(21, ref Angle)) { }
 
             // Mode flags are computed once and reused by the relevance rules below.
-            bool is_E_No = DeflMode.Value.t == ESteelSLSEMethod.SteelSLSE_No;
-            bool is_E_Both = DeflMode.Value.t == ESteelSLSEMethod.SteelSLSE_Both;
-            bool is_L_Custom = LengthMode.Value.t == ESteelSLSLMethod.SteelSLSL_Custom;
+            bool is_E_No = DeflMode.Value.t == ESteelSLSEMethod.ESteelSLSEM_Conservative;
+            bool is_E_Both = DeflMode.Value.t == ESteelSLSEMethod.S_SL_QUADRATIC_WITH_FINAL_SERVICE_SITUATION;
+            bool is_L_Custom = LengthMode.Value.t == ESteelSLSLMethod.slsLCustom;
             bool is_H_Custom = HMethod.Value.t == ESteelSLSHMethod.SteelSLSH_CustomValue;
 
             // Relevance is only marked for the user; all values are still passed to

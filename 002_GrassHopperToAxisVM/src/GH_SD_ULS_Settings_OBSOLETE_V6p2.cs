@@ -126,7 +126,7 @@ namespace GrassHopperToAxisVM
 
             // With the elastic approach the section class has no effect, so the Class input is
             // marked irrelevant rather than rejected.
-            bool isElastic = steelDesignApproach.Value.t == AxisVM.EDesignApproach.DA_Elastic;
+            bool isElastic = steelDesignApproach.Value.t == AxisVM.EDesignApproach.S_DA_Elastic;
             SetToIrrelevantIf("Class", isElastic);
 
             if(seismicCoefficient <= 0)

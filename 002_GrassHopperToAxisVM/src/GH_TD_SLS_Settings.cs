@@ -202,8 +202,8 @@ namespace GrassHopperToAxisVM
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Select an other FuncCheckMode, the 'Null' mode is invalid.");
 
             bool isDeflModeConservative = DeflMode.Value.t == AxisVM.ESteelSLSEMethod.ESteelSLSEM_Conservative;
-            bool isDeflModeCurved = DeflMode.Value.t == AxisVM.ESteelSLSEMethod.ESteelSLSEM_Curved;
-            bool isLengthModeCustom = LengthMode.Value.t == AxisVM.ESteelSLSLMethod.ESteelSLSLM_CustomLength;
+            bool isDeflModeCurved = DeflMode.Value.t == AxisVM.ESteelSLSEMethod.S_SL_QUADRATIC_WITH_FINAL_SERVICE_SITUATION;
+            bool isLengthModeCustom = LengthMode.Value.t == AxisVM.ESteelSLSLMethod.slsLCustom;
             bool isCreepModeCustom = CreepMode.Value.t == AxisVM.ETimberSLSDesignCreepMode.ETimberSLSCrM_User;
 
             // The enhanced creep method only concerns final deformations, so it is flagged when

@@ -151,9 +151,9 @@ namespace GrassHopperToAxisVM
             }
 
             //Set the relevancy
-            bool isCreepEnhanced = defMode.Value.t == AxisVM.ESteelSLSEMethod.S_SL_QUADRATIC;
+            bool isCreepEnhanced = defMode.Value.t == AxisVM.ESteelSLSEMethod.ESteelSLSEM_Conservative;
             bool isCreepSemi = defMode.Value.t == AxisVM.ESteelSLSEMethod.S_SL_QUADRATIC_WITH_FINAL_SERVICE_SITUATION;
-            bool isLengthCustom = lenMode.Value.t == AxisVM.ESteelSLSLMethod.S_LL_CUSTOM;
+            bool isLengthCustom = lenMode.Value.t == AxisVM.ESteelSLSLMethod.slsLCustom;
 
             // Greys out inputs that the current combination ignores. The names must match the
             // registered input names exactly.

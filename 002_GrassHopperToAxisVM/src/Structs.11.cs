@@ -320,7 +320,7 @@ namespace GrassHopperToAxisVM
             {
                 this.t = t;
             }
-            public static ENUM_SteelSLSLMethod Default { get; } = new ENUM_SteelSLSLMethod(ESteelSLSLMethod.ESSLM_Lamb);
+            public static ENUM_SteelSLSLMethod Default { get; } = new ENUM_SteelSLSLMethod(ESteelSLSLMethod.slsLDesignMember);
             public override bool Equals(object obj)
             {
                 if (obj == null || GetType() != obj.GetType()) return false;
