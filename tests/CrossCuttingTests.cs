@@ -62,9 +62,9 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal("S_MCR_ByUserAllow, S_MCR_User, S_MCR_AutoLS, S_MCR_UniformBM, S_MCR_Hildidch, EMCR_AutomaticOneTwoTwentyNine", Items(new GH_ENUM_SteelMcrMethod_ValueList()));
             Assert.Equal("LST_NORMAL, LST_PASTERNAK_BEAM, LST_PASTERNAK_RIB, LST_EDGE_GLOB, LST_REFERENCE", Items(new GH_ENUM_LineSupportType_ValueList()));
             Assert.Equal(new[] { "ESBLM_GeometricLength, SBLM_ABSOLUTELENGTH, S_BLM_Auto", "ESteelSLSEM_Conservative, S_SL_QUADRATIC_WITH_FINAL_SERVICE_SITUATION, ESSEM_AxisZredux",
-                "LDesignMember, LCustom, LDynamic", "ESLS_Automatic, S_LS_AutoFromDiagram", "EDA_ALLOWABLE_STRESS, S_DA_Elastic" },
+                "LDesignMember, LCustom, LDynamic", "ESLS_Automatic, S_LS_AutoFromDiagram", "EDA_ALLOWABLE_STRESS, S_DA_Elastic", "RoofFrictionEffect_Disregard, RFE_USER_DEFINED" },
                 new GH_ValueList[] { new GH_ENUM_SteelBucklingLengthMode_ValueList(), new GH_ENUM_SLSEMethod_ValueList(), new GH_ENUM_SLSLMethod_ValueList(),
-                    new GH_ENUM_SteelLateralSupports_ValueList(), new GH_ENUM_SteelDesignApproach_ValueList() }.Select(Items));
+                    new GH_ENUM_SteelLateralSupports_ValueList(), new GH_ENUM_SteelDesignApproach_ValueList(), new GH_ENUM_RoofFrictionEffect_ValueList() }.Select(Items));
             var menu = new ToolStripDropDown();
             new GH_ENUM_LineSupportType().AppendAdditionalMenuItems(menu);
             Assert.Equal(5, menu.Items.Count);

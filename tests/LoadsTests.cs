@@ -725,6 +725,8 @@ namespace GrassHopperToAxisVM.Tests
             Pick(doc, new GH_ENUM_FlatRoofEdgeType_ValueList(), sub, 3, EFlatRoofEdgeType.RES_SHARP);
             Pick(doc, new GH_ENUM_RoofInternalPressure_ValueList(), sub, 5, ERoofInternalPressure.RIP_INTERNALCOEFFICIENTS);
             WireNumber(doc, 0.2, sub, 6); WireNumber(doc, -0.3, sub, 7); WireNumber(doc, 0.2, sub, 8); WireNumber(doc, -0.3, sub, 9);
+            Pick(doc, new GH_ENUM_RoofFrictionEffect_ValueList(), sub, 11, ERoofFrictionEffect.RFE_USER_DEFINED);
+            WireNumber(doc, 0.05, sub, 12);
             sub.Set(13, false);
             var wind = doc.Add<GH_WindLoad>();
             sub.Wire(0, wind, 0);
@@ -751,7 +753,7 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Empty(sender.Out(0));
             Assert.Equal(23.6, model.WindLoad.Params_V171.v_b0);
             var held = Host.Held(model.WindLoad).Single();
-            Assert.Equal("Hall", ((RWindSubStructParams)held.Args[0]).Name);
+            Assert.Equal(("Hall", 0.05), (((RWindSubStructParams)held.Args[0]).Name, ((RWindSubStructParams)held.Args[0]).CustomFriction));
             Assert.Equal(panel.Value<Structs.AxLoadPanel>().axisid, (int[])held.Args[1]);
         }
 

@@ -376,9 +376,7 @@ namespace AxisVM
 
     public enum ELoadPanelContourType
     {
-        LDS_CONTOUR_AUTO = 0,
         LPCT_USER_INPUT_POLY_CONTOUR = 1,
-        lpcOuterEdge = 2,
     }
 
     public enum ELoadPanelEdgeType
@@ -410,9 +408,8 @@ namespace AxisVM
 
     public enum EMassControl
     {
-        MC_CONCENTRATED = 0,
+        EMassControl_Masses = 0,
         MC_FROM_LOADS = 1,
-        EMassControl_Masses = 2,
     }
 
     public enum EMassMatrixType
@@ -592,8 +589,7 @@ namespace AxisVM
     public enum ERoofFrictionEffect
     {
         RoofFrictionEffect_Disregard = 0,
-        RFE_CUSTOM = 1,
-        RFE_USER_DEFINED = 2,
+        RFE_USER_DEFINED = 1,
     }
 
     public enum ERoofInternalPressure
@@ -606,12 +602,8 @@ namespace AxisVM
 
     public enum ERoofMultiSpanDir
     {
-        rmdX = 0,
-        rmdY = 1,
-        MD_7_2_1 = 2,
-        MD_7_3_8 = 3,
-        ROOF_MULTI_SPAN_DIR_X = 4,
-        ROOF_MULTI_SPAN_DIR_Y = 5,
+        ROOF_MULTI_SPAN_DIR_X = 0,
+        ROOF_MULTI_SPAN_DIR_Y = 1,
     }
 
     public enum ERoofMultiSpanPos

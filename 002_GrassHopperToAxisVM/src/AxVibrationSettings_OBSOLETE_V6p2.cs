@@ -130,7 +130,7 @@ namespace GrassHopperToAxisVM
                 ModeShapes = modeShapes,
                 EigenValueConvergence = convCriteria.eigenvalueConvergenceValue,
                 EigenVectorConvergence = convCriteria.eigenvectorConvergenceValue,
-                MassControl = loadsToMasses ? EMassControl.MC_FROM_LOADS : EMassControl.MC_CONCENTRATED,
+                MassControl = loadsToMasses ? EMassControl.MC_FROM_LOADS : EMassControl.EMassControl_Masses,
                 ConcentratedMasses = concentratedMasses ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                 ElementMasses = elementMasses ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,
                 MassComponentX = mX ? ELongBoolean.lbTrue : ELongBoolean.lbFalse,

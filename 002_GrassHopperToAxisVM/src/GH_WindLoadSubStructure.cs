@@ -182,7 +182,7 @@ namespace GrassHopperToAxisVM
             var opening = roofInternalPressure.Value.t == AxisVM.ERoofInternalPressure.RIP_OPENING;
             // True only when the friction effect is the custom one, which is the case where
             // CustomFriction is read.
-            var down = frictionEffect.Value.t == AxisVM.ERoofFrictionEffect.RFE_CUSTOM;
+            var down = frictionEffect.Value.t == AxisVM.ERoofFrictionEffect.RFE_USER_DEFINED;
             var isNoEdge = flatRoofEdgeType.Value.t == AxisVM.EFlatRoofEdgeType.RES_NONE;
             var isSharp = flatRoofEdgeType.Value.t == AxisVM.EFlatRoofEdgeType.RES_SHARP;
 

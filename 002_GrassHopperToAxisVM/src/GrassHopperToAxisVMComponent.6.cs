@@ -1860,7 +1860,7 @@ namespace GrassHopperToAxisVM
                             {
                                 rws.TorsionalEffect = substr.torsionalEffect ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 rws.FricionEffect = substr.frictionEffect.t;
-                                if (substr.frictionEffect.t == ERoofFrictionEffect.RFE_CUSTOM) rws.CustomFriction = substr.customFriction;
+                                if (substr.frictionEffect.t == ERoofFrictionEffect.RFE_USER_DEFINED) rws.CustomFriction = substr.customFriction;
                             }
 
                             //sets is relative elevation case
@@ -1873,9 +1873,9 @@ namespace GrassHopperToAxisVM
                                 if (substr.isMultiSpan)
                                 {
                                     rws.MultiSpanPos = substr.multiSpanPos.t;
-                                    // The Y direction maps to MD_7_3_8 and every other direction
-                                    // to MD_7_2_1.
-                                    rws.MultiSpanDir = substr.xyDirection.t == EXYDirection.XY_Y ? ERoofMultiSpanDir.MD_7_3_8 : ERoofMultiSpanDir.MD_7_2_1;
+                                    // The Y direction maps to ROOF_MULTI_SPAN_DIR_X and every other direction
+                                    // to ROOF_MULTI_SPAN_DIR_Y.
+                                    rws.MultiSpanDir = substr.xyDirection.t == EXYDirection.XY_Y ? ERoofMultiSpanDir.ROOF_MULTI_SPAN_DIR_X : ERoofMultiSpanDir.ROOF_MULTI_SPAN_DIR_Y;
                                 }
                             }
 

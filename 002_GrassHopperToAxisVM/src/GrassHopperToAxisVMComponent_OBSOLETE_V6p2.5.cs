@@ -1796,7 +1796,7 @@ namespace GrassHopperToAxisVM
                                         // Friction.
                                         winpars.FricionEffect = subs.frictionEffect.t;
                                         // Custom friction is used only in custom mode.
-                                        if (subs.frictionEffect.t == ERoofFrictionEffect.RFE_CUSTOM) winpars.CustomFriction = subs.customFriction;
+                                        if (subs.frictionEffect.t == ERoofFrictionEffect.RFE_USER_DEFINED) winpars.CustomFriction = subs.customFriction;
                                     }
 
 

@@ -1619,7 +1619,7 @@ namespace GrassHopperToAxisVM
                         {
                             axsargs.TorsionalEffect = (axwsubstruct.torsionalEffect ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
                             axsargs.FricionEffect = axwsubstruct.frictionEffect.t;
-                            if (axwsubstruct.frictionEffect.t == ERoofFrictionEffect.RFE_CUSTOM)
+                            if (axwsubstruct.frictionEffect.t == ERoofFrictionEffect.RFE_USER_DEFINED)
                                 axsargs.CustomFriction = axwsubstruct.customFriction;
                         }
                         if (axwsubstruct.isRelativeElevation)
@@ -1632,7 +1632,7 @@ namespace GrassHopperToAxisVM
                             if (axwsubstruct.isMultiSpan)
                             {
                                 axsargs.MultiSpanPos = axwsubstruct.multiSpanPos.t;
-                                axsargs.MultiSpanDir = axwsubstruct.xyDirection.t == EXYDirection.XYD_X ? ERoofMultiSpanDir.rmdX : ERoofMultiSpanDir.rmdY;
+                                axsargs.MultiSpanDir = axwsubstruct.xyDirection.t == EXYDirection.XYD_X ? ERoofMultiSpanDir.ROOF_MULTI_SPAN_DIR_X : ERoofMultiSpanDir.ROOF_MULTI_SPAN_DIR_Y;
                             }
                         }
                         if (axwsubstruct.roofType.t == EWindStructureRoofType.FLAT_ROOF)

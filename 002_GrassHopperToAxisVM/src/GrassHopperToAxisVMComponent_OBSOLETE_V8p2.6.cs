@@ -1534,7 +1534,7 @@ namespace GrassHopperToAxisVM
                                             // processed.
                                             break; //no point to save edges outlines - they are not set anyway
                                         }
-                                        else if (lp.ContourType == ELoadPanelContourType.lpcOuterEdge)
+                                        else if (lp.ContourType == ELoadPanelContourType.LPCT_USER_INPUT_POLY_CONTOUR)
                                         {
                                             //SAVE AxIO outline as well.
                                             var contour = axObjectCreator.NewLines3d();
@@ -1562,7 +1562,7 @@ namespace GrassHopperToAxisVM
                                 // Panels whose contour is not an outer edge cannot return a
                                 // contour polygon. Their special edge geometry is read as line
                                 // data instead.
-                                if (lp.ContourType != ELoadPanelContourType.lpcOuterEdge)
+                                if (lp.ContourType != ELoadPanelContourType.LPCT_USER_INPUT_POLY_CONTOUR)
                                 {
                                     //SAVE PARAMETRIC edge outline as well - as there is no way to get contour polygon
                                     Array specEdgeGeom = null;
@@ -2235,7 +2235,7 @@ namespace GrassHopperToAxisVM
 
                                 tleStructParams.FricionEffect = tleStruct.frictionEffect.t;
 
-                                if (tleStruct.frictionEffect.t == ERoofFrictionEffect.RFE_CUSTOM)
+                                if (tleStruct.frictionEffect.t == ERoofFrictionEffect.RFE_USER_DEFINED)
                                     tleStructParams.CustomFriction = tleStruct.customFriction;
                             }
 
@@ -2250,8 +2250,8 @@ namespace GrassHopperToAxisVM
                                     tleStructParams.MultiSpanPos = tleStruct.multiSpanPos.t;
 
                                     // The multi-span direction is crossed over: a Y input
-                                    // direction gives rmdX and an X input direction gives rmdY.
-                                    tleStructParams.MultiSpanDir = tleStruct.xyDirection.t == EXYDirection.XY_Y ? ERoofMultiSpanDir.rmdX : ERoofMultiSpanDir.rmdY; //rmd means the edge is in X or Y..
+                                    // direction gives ROOF_MULTI_SPAN_DIR_X and an X input direction gives ROOF_MULTI_SPAN_DIR_Y.
+                                    tleStructParams.MultiSpanDir = tleStruct.xyDirection.t == EXYDirection.XY_Y ? ERoofMultiSpanDir.ROOF_MULTI_SPAN_DIR_X : ERoofMultiSpanDir.ROOF_MULTI_SPAN_DIR_Y; //rmd means the edge is in X or Y..
                                 }
                             }
 

@@ -1498,7 +1498,7 @@ namespace GrassHopperToAxisVM
                                             AddError(Converter.GetErrorEnumMember<ELoadPanelsError>(edge_par_res), "Load Panel", $"Load panel special edge settings (type: {axlp.specEdgeType.ToString()}) have been failed.");
                                             break;
                                         }
-                                        else if (axlpRef.ContourType == ELoadPanelContourType.LDS_CONTOUR_AUTO)
+                                        else if (axlpRef.ContourType == ELoadPanelContourType.LPCT_USER_INPUT_POLY_CONTOUR)
                                         {
                                             AxisVM.AxisVMLines3d lpLines3d = ((IAxisVMObjectCreator)axObjectCreator).NewLines3d();
                                             int line_via_ID_res = axlpRef.GetContourPolygon(ref lpLines3d);
@@ -1516,7 +1516,7 @@ namespace GrassHopperToAxisVM
                                     }
                                 }
 
-                                if (axlpRef.ContourType != ELoadPanelContourType.LDS_CONTOUR_AUTO)
+                                if (axlpRef.ContourType != ELoadPanelContourType.LPCT_USER_INPUT_POLY_CONTOUR)
                                 {
                                     int specEdge_res = axlpRef.GetSpecEdgeGeom(ref SpecEdgeData, ref SpecEdgeLines);
                                     if (axlp.specEdgeIDs.Count > 0 && SpecEdgeLines == null)
@@ -2173,7 +2173,7 @@ namespace GrassHopperToAxisVM
                                     windSubstPars.MultiSpanPos = WS_i.multiSpanPos.t;
 
                                     // Any direction other than X is sent as the Y span direction.
-                                    windSubstPars.MultiSpanDir = WS_i.xyDirection.t == EXYDirection.XYD_X ? ERoofMultiSpanDir.rmdX : ERoofMultiSpanDir.rmdY;
+                                    windSubstPars.MultiSpanDir = WS_i.xyDirection.t == EXYDirection.XYD_X ? ERoofMultiSpanDir.ROOF_MULTI_SPAN_DIR_X : ERoofMultiSpanDir.ROOF_MULTI_SPAN_DIR_Y;
                                 }
                             }
                             if (WS_i.roofType.t == EWindStructureRoofType.FLAT_ROOF)
