@@ -166,7 +166,6 @@ namespace AxisVM
     {
         EDA_ALLOWABLE_STRESS = 0,
         S_DA_Elastic = 1,
-        DA_Elastic = 2,
     }
 
     public enum EDistributionType
@@ -363,9 +362,7 @@ namespace AxisVM
 
     public enum ELoadPanelContourType
     {
-        LDS_CONTOUR_AUTO = 0,
         LPCT_USER_INPUT_POLY_CONTOUR = 1,
-        lpcOuterEdge = 2,
     }
 
     public enum ELoadPanelEdgeType
@@ -397,9 +394,8 @@ namespace AxisVM
 
     public enum EMassControl
     {
-        MC_CONCENTRATED = 0,
+        EMassControl_Masses = 0,
         MC_FROM_LOADS = 1,
-        EMassControl_Masses = 2,
     }
 
     public enum EMassMatrixType
@@ -579,8 +575,7 @@ namespace AxisVM
     public enum ERoofFrictionEffect
     {
         RoofFrictionEffect_Disregard = 0,
-        RFE_CUSTOM = 1,
-        RFE_USER_DEFINED = 2,
+        RFE_USER_DEFINED = 1,
     }
 
     public enum ERoofInternalPressure
@@ -593,12 +588,8 @@ namespace AxisVM
 
     public enum ERoofMultiSpanDir
     {
-        rmdX = 0,
-        rmdY = 1,
-        MD_7_2_1 = 2,
-        MD_7_3_8 = 3,
-        ROOF_MULTI_SPAN_DIR_X = 4,
-        ROOF_MULTI_SPAN_DIR_Y = 5,
+        ROOF_MULTI_SPAN_DIR_X = 0,
+        ROOF_MULTI_SPAN_DIR_Y = 1,
     }
 
     public enum ERoofMultiSpanPos
@@ -729,12 +720,8 @@ namespace AxisVM
     public enum ESteelBucklingLengthMode
     {
         ESBLM_GeometricLength = 0,
-        S_BLM_Auto = 1,
-        SB_CALCULATED = 2,
-        SB_CUSTOM = 3,
-        S_BL_Auto = 4,
-        SBLM_YBUCKLING = 5,
-        SBLM_ABSOLUTELENGTH = 6,
+        SBLM_ABSOLUTELENGTH = 1,
+        S_BLM_Auto = 2,
     }
 
     public enum ESteelCantileverFixedEnd
@@ -744,10 +731,8 @@ namespace AxisVM
 
     public enum ESteelFireParBetaMethod
     {
-        BM_FORMULA = 0,
-        BM_USER_DEFINED = 1,
-        SFPBC_ANALYZED = 2,
-        SFPBC_PRESCRIBED = 3,
+        SFPBC_ANALYZED = 0,
+        SFPBC_PRESCRIBED = 1,
     }
 
     public enum ESteelLTBucklingCurves
@@ -758,8 +743,7 @@ namespace AxisVM
     public enum ESteelLateralSupports
     {
         ESLS_Automatic = 0,
-        LS_UserDefManual = 1,
-        S_LS_AutoFromDiagram = 2,
+        S_LS_AutoFromDiagram = 1,
     }
 
     public enum ESteelLoadPosition
@@ -771,13 +755,9 @@ namespace AxisVM
 
     public enum ESteelSLSEMethod
     {
-        SteelSLSE_No = 0,
-        ESSEM_AxisZredux = 1,
-        SteelSLSE_Both = 2,
-        ESteelSLSEM_Conservative = 3,
-        ESteelSLSEM_Curved = 4,
-        S_SL_QUADRATIC = 5,
-        S_SL_QUADRATIC_WITH_FINAL_SERVICE_SITUATION = 6,
+        ESteelSLSEM_Conservative = 0,
+        S_SL_QUADRATIC_WITH_FINAL_SERVICE_SITUATION = 1,
+        ESSEM_AxisZredux = 2,
     }
 
     public enum ESteelSLSHMethod
@@ -788,13 +768,9 @@ namespace AxisVM
 
     public enum ESteelSLSLMethod
     {
-        ESSLM_Lamb = 0,
-        SteelSLSL_Custom = 1,
-        ESteelSLSLM_CustomLength = 2,
-        slsLDesignMember = 3,
-        slsLCustom = 4,
-        slsLDynamic = 5,
-        S_LL_CUSTOM = 6,
+        slsLDesignMember = 0,
+        slsLCustom = 1,
+        slsLDynamic = 2,
     }
 
     public enum ESteelSLSPreCamberCurve
@@ -806,10 +782,8 @@ namespace AxisVM
 
     public enum EStiffeners
     {
-        S_FALSE = 0,
-        S_TRUE = 1,
-        STF_NONE = 2,
-        STF_TRANSV = 3,
+        STF_NONE = 0,
+        STF_TRANSV = 1,
     }
 
     public enum EStructureMode
