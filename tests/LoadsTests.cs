@@ -137,7 +137,7 @@ namespace GrassHopperToAxisVM.Tests
         [Fact]
         public void Influence_line_on_a_beam_and_on_a_truss_whose_position_is_its_start()
         {
-            var doc = Host.NewDocument();
+            var (doc, sender) = SendTests.Sender();
             var beam = Beam(doc, new Point3d(0, 0, 0), new Point3d(6, 0, 0));
             var truss = Beam(doc, new Point3d(0, 0, 0), new Point3d(6, 0, 0), ELineType.LT_TRUSS);
             var onBeam = doc.Add<GH_IL>();
@@ -155,6 +155,19 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal((EAxis.A_X, 1.0, false, 2.5), (a.dir.t, a.value, a.byRatio, a.position));
             Assert.Same(beam.Value<Structs.AxisLine>(), a.lines);
             Assert.Equal(0.0, onTruss.Value<Structs.AxInfluenceLine>().position);
+
+            // Two influence line load cases of one name: the sender notes that only the last load stays.
+            foreach (var il in new[] { onBeam, onTruss })
+            {
+                var lc = doc.Add<GH_LC>();
+                lc.Set(0, "IL");
+                Pick(doc, new GH_ENUM_LoadCaseType_ValueList(), lc, 1, ELoadCaseType.lctInfluenceLine);
+                il.Wire(0, lc, 8);
+                lc.Wire(0, sender, 7);
+            }
+            beam.Wire(0, sender, 2); truss.Wire(0, sender, 2);
+            doc.Send(sender);
+            Assert.Contains(sender.Out(0), e => e.ToString().Contains("more than one influence line loads are given for load case IL."));
         }
 
         [Fact]
@@ -751,7 +764,8 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Empty(sender.Out(0));
             Assert.Equal(23.6, model.WindLoad.Params_V171.v_b0);
             var held = Host.Held(model.WindLoad).Single();
-            Assert.Equal("Hall", ((RWindSubStructParams)held.Args[0]).Name);
+            var sent = (RWindSubStructParams)held.Args[0];
+            Assert.Equal(("Hall", 0.2, -0.3, 0.2, -0.3), (sent.Name, sent.cpi_Xp, sent.cpi_Xm, sent.cpi_Yp, sent.cpi_Ym));
             Assert.Equal(panel.Value<Structs.AxLoadPanel>().axisid, (int[])held.Args[1]);
         }
 
