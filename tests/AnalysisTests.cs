@@ -339,6 +339,17 @@ namespace GrassHopperToAxisVM.Tests
 
             var vibrationCase = control.Values<Structs.AxResultCase>(4).Single();
             Assert.Equal(("Dead", GHAxAnalysisType.vibration, 1), (vibrationCase.loadCaseName, vibrationCase.axAnalysisSettings.Type, vibrationCase.levelShapeOrTimeCount));
+
+            // Result Display Settings show the second-order vibration case as a vibration.
+            var display = doc.Add<GH_AxResultsDisplaySettings>();
+            sender.Wire(1, display, 0);
+            control.Wire(4, display, 1);
+            doc.WireList(new GH_ENUM_View_ValueList(), display, 2);
+            doc.WireList(new GH_ENUM_Display_ValueList(), display, 3);
+            display.Set(14, true);
+            doc.Solve(() => display.Values<bool>(1).Contains(true));
+            var window = (AxisVM.Standin.StandinObject)sender.Out<AxisAppData>(1).Value.axApp.Models[1].Windows[1];
+            Assert.Contains(window.StdValues.Keys, k => k.StartsWith("#VibrationDisplayParameters_V153"));
         }
 
         [Fact]
