@@ -495,6 +495,12 @@ namespace GrassHopperToAxisVM.Tests
             oldLine.Set(0, new Line(new Point3d(0, 0, 0), new Point3d(6, 0, 0)));
             var oldPanel = doc.Add<GH_LP_OBSOLETE_V5p0>();
             oldLine.Wire(0, oldPanel, 0);
+            var oldMaterial = doc.Add<GH_mat_Text_OBSOLETE_V5p0>();
+            oldMaterial.Set(1, "C25/30");
+            var oldDomain = doc.Add<GH_AxDomain_OBSOLETE_V5p0>();
+            oldDomain.Set(0, Rectangle(6, 4)); oldDomain.Set(1, "ST_PLATE"); oldDomain.Set(2, 0.2);
+            oldMaterial.Wire(0, oldDomain, 3);
+            oldDomain.Wire(0, oldPanel, 2);
             var oldConc = doc.Add<GH_PanelConcentratedLoad_OBSOLETE_V5p0>();
             oldPanel.Wire(0, oldConc, 0);
             Pick(doc, new GH_ENUM_System_ValueList(), oldConc, 1, ESystem.S_GLOBAL);
@@ -503,6 +509,7 @@ namespace GrassHopperToAxisVM.Tests
             doc.Solve();
 
             Assert.Same(oldPanel.Value<Structs.AxLoadPanel_OBSOLETE_V5p0>(), oldConc.Value<Structs.AxPanelConncentratedLoad_OBSOLETE_V5p0>().loadpanel);
+            Assert.Same(oldDomain.Value<Structs.AxisDomain_OBSOLETE_V5p0>(), oldPanel.Value<Structs.AxLoadPanel_OBSOLETE_V5p0>().domain);
             var lp = panel.Value<Structs.AxLoadPanel>();
             var pal = area.Value<Structs.AxDomainPanelAreaLoad>();
             Assert.Same(lp, pal.loadPanel);

@@ -34,9 +34,7 @@ namespace GrassHopperToAxisVM
             pManager[0].Optional = true;
             pManager.AddParameter(new AxisMeshParameter_OBSOLETE_V5p0(), "AxMesh", "AxM", "AXISVM mesh (as edges / surfaces or domains) to create load panel on.", GH_ParamAccess.item);
             pManager[1].Optional = true;
-            // The input uses AxisDomainParameter while SolveInstance reads into
-            // AxisDomain_OBSOLETE_V5p0. Index 2 must remain the domain input.
-            pManager.AddParameter(new AxisDomainParameter(), "AxDomain", "AxD", "AXISVM Domain to create load panel on.", GH_ParamAccess.item);
+            pManager.AddParameter(new AxisDomainParameter_OBSOLETE_V5p0(), "AxDomain", "AxD", "AXISVM Domain to create load panel on.", GH_ParamAccess.item);
             pManager[2].Optional = true;
         }
 
