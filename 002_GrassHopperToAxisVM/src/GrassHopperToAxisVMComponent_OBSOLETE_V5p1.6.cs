@@ -601,33 +601,16 @@ namespace GrassHopperToAxisVM
                     domains_sent.Clear();
 
                     axModel.BeginUpdate();
-                    foreach (Structs.AxisSupports_OBSOLETE_V5p0 supportGroup in supports_sent)
-                    {
-                        foreach (Structs.AxisNodalSupport_OBSOLETE_V5p0 nodalSupport in supportGroup.nodalSupports)
-                        {
-                            foreach (int axisidToRemove in nodalSupport.axisid)
-                            {
-                                int ret = axNodalSupports.Delete(axisidToRemove);
-                            }
-
-                        }
-                        foreach (Structs.AxisLineSupport_OBSOLETE_V5p0 lineSupport in supportGroup.lineSupports)
-                        {
-                            int ret = axLineSupports.Delete(lineSupport.axisid);
-                        }
-                        foreach (Structs.AxisSurfaceSupport_OBSOLETE_V5p0 surfaceSupport in supportGroup.surfaceSupports)
-                        {
-                            foreach (int axisidToRemove in surfaceSupport.axisid_s)
-                            {
-                                int ret = axSurfaceSupports.Delete(axisidToRemove);
-                            }
-                            foreach (int axisidToRemove in surfaceSupport.axisid_d)
-                            {
-                                int ret = axDomainSupports.Delete(axisidToRemove);
-                            }
-
-                        }
-                    }
+                    // The supports of every bundle are deleted together from the highest index down, as each
+                    // deletion shifts those above it.
+                    foreach (int axisidToRemove in supports_sent.SelectMany(x => x.nodalSupports).SelectMany(x => x.axisid).OrderByDescending(x => x))
+                        axNodalSupports.Delete(axisidToRemove);
+                    foreach (int axisidToRemove in supports_sent.SelectMany(x => x.lineSupports).Select(x => x.axisid).OrderByDescending(x => x))
+                        axLineSupports.Delete(axisidToRemove);
+                    foreach (int axisidToRemove in supports_sent.SelectMany(x => x.surfaceSupports).SelectMany(x => x.axisid_s).OrderByDescending(x => x))
+                        axSurfaceSupports.Delete(axisidToRemove);
+                    foreach (int axisidToRemove in supports_sent.SelectMany(x => x.surfaceSupports).SelectMany(x => x.axisid_d).OrderByDescending(x => x))
+                        axDomainSupports.Delete(axisidToRemove);
                     supports_sent.Clear();
                     DeleteLoadsAndLoadcases(); //deletes all loadcases
                     foreach (Structs.AxLoadPanel_OBSOLETE_V5p0 loadPanel in lp_sent)

@@ -688,11 +688,12 @@ namespace GrassHopperToAxisVM
                         // switched back to Model for the next group.
                         axApp.MainFormTab = AxisVM.EMainFormTab.mftElements;
 
-                        foreach (Structs.AxisSupports sentSupport in supports_sent)
+                        // The supports of every bundle are gathered in one pass and deleted together from the
+                        // highest index down, as each deletion shifts those above it.
                         {
                             List<int> sentNSIDdelete = new List<int>();
                             List<int> sentNSIDdeleteAtNode = new List<int>();
-                            foreach (Structs.AxisNodalSupport sentNS in sentSupport.nodalSupports)
+                            foreach (Structs.AxisNodalSupport sentNS in supports_sent.SelectMany(x => x.nodalSupports))
                             {
                                 // A nodal support with any positive stiffness component is
                                 // attached to its node and not to an object. Its IDs are deleted
@@ -713,7 +714,7 @@ namespace GrassHopperToAxisVM
                                 resNSATNode = axNodesSupports.Delete(sentNSIDdeleteAtNode[i]);
 
                             List<int> sentLSIDdelete = new List<int>();
-                            foreach (Structs.AxisLineSupport sentLS in sentSupport.lineSupports)
+                            foreach (Structs.AxisLineSupport sentLS in supports_sent.SelectMany(x => x.lineSupports))
                             {
                                 sentLSIDdelete.Add(sentLS.axisid);
                             }
@@ -724,7 +725,7 @@ namespace GrassHopperToAxisVM
 
                             List<int> sentSSIDSdelete = new List<int>();
                             List<int> sentSSIDddelete = new List<int>();
-                            foreach (Structs.AxisSurfaceSupport sentSS in sentSupport.surfaceSupports)
+                            foreach (Structs.AxisSurfaceSupport sentSS in supports_sent.SelectMany(x => x.surfaceSupports))
                             {
                                 sentSSIDSdelete.AddRange(sentSS.axisid_s);
                                 sentSSIDddelete.AddRange(sentSS.axisid_d);

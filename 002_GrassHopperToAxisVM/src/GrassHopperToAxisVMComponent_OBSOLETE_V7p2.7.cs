@@ -758,11 +758,12 @@ namespace GrassHopperToAxisVM
               axModel.Refresh();
             }
 
-            foreach (Structs.AxisSupports s in supports_sent)
+            // The supports of every bundle are gathered in one pass and deleted together from the
+            // highest index down, as each deletion shifts those above it.
             {
               List<int> IDS_NodalSupports_le = new List<int>();
               List<int> IDS_NodesSupports_eq = new List<int>();
-              foreach (Structs.AxisNodalSupport s_nod in s.nodalSupports)
+              foreach (Structs.AxisNodalSupport s_nod in supports_sent.SelectMany(x => x.nodalSupports))
               {
                 // A nodal support with any positive stiffness component lives in axNodalSupports;
                 // one with all components zero or below lives in axNodesSupports, so each id is
@@ -785,7 +786,7 @@ namespace GrassHopperToAxisVM
                 int_del_NS_eq = axNodesSupports.Delete(IDS_NodesSupports_eq[i]);
 
               List<int> IDS_lineSupports = new List<int>();
-              foreach (Structs.AxisLineSupport s_line in s.lineSupports)
+              foreach (Structs.AxisLineSupport s_line in supports_sent.SelectMany(x => x.lineSupports))
               {
                 IDS_lineSupports.Add(s_line.axisid);
               }
@@ -797,7 +798,7 @@ namespace GrassHopperToAxisVM
 
               List<int> IDS_surfSupports = new List<int>();
               List<int> IDS_domSupports = new List<int>();
-              foreach (Structs.AxisSurfaceSupport s_surf in s.surfaceSupports)
+              foreach (Structs.AxisSurfaceSupport s_surf in supports_sent.SelectMany(x => x.surfaceSupports))
               {
                 IDS_surfSupports.AddRange(s_surf.axisid_s);
                 IDS_domSupports.AddRange(s_surf.axisid_d);

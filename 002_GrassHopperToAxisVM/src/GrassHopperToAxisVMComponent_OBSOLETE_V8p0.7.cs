@@ -632,11 +632,12 @@ namespace GrassHopperToAxisVM
 						}
 
 						// Release support (surface supports. path is rather convoluted) entities so that the issues with maximal counts of entities are prevented
-						foreach (Structs.AxisSupports rSupport in supports_sent)
+						// The supports of every bundle are gathered in one pass and deleted together from the
+						// highest index down, as each deletion shifts those above it.
 						{
 							List<int> resetIDs = new List<int>();
 							List<int> resetIDs2 = new List<int>();
-							foreach (Structs.AxisNodalSupport nSupport in rSupport.nodalSupports)
+							foreach (Structs.AxisNodalSupport nSupport in supports_sent.SelectMany(x => x.nodalSupports))
 							{
 								// A nodal support with any positive stiffness component goes
 								// through axNodalSupports. All other nodal supports go through
@@ -651,7 +652,7 @@ namespace GrassHopperToAxisVM
 							for (int i = resetIDs.Count - 1; i >= 0; i--) nodalResult = axNodalSupports.Delete(resetIDs[i]);
 							for (int i = resetIDs2.Count - 1; i >= 0; i--) nodesResult = axNodesSupports.Delete(resetIDs2[i]);
 							List<int> resetIDs3 = new List<int>();
-							foreach (Structs.AxisLineSupport lSupport in rSupport.lineSupports)
+							foreach (Structs.AxisLineSupport lSupport in supports_sent.SelectMany(x => x.lineSupports))
 							{
 								// Only positive line support IDs are collected. Zero and negative
 								// values are treated as not created.
@@ -663,7 +664,7 @@ namespace GrassHopperToAxisVM
 							for (int i = resetIDs3.Count - 1; i >= 0; i--) lineResult = axMembersSupports.Delete(resetIDs3[i]);
 							List<int> resetIDs4 = new List<int>();
 							List<int> resetIDs5 = new List<int>();
-							foreach (Structs.AxisSurfaceSupport sSupport in rSupport.surfaceSupports)
+							foreach (Structs.AxisSurfaceSupport sSupport in supports_sent.SelectMany(x => x.surfaceSupports))
 							{
 								resetIDs4.AddRange(sSupport.axisid_s);
 								resetIDs5.AddRange(sSupport.axisid_d);

@@ -785,10 +785,11 @@ namespace GrassHopperToAxisVM
                             axModel.Refresh();
                         }
 
-                        // Each sent support is deleted from the collection it was drawn into.
-                        foreach (Structs.AxisSupports loadsupport in supports_sent)
+                        // Each sent support is deleted from the collection it was drawn into. The supports of every
+                        // bundle are gathered in one pass and deleted together from the highest index down, as each
+                        // deletion shifts those above it.
                         {
-                            var loadnodalsupports = loadsupport.nodalSupports;
+                            var loadnodalsupports = supports_sent.SelectMany(x => x.nodalSupports);
                             var loadnodalsupports_rigid = new List<int>();
                             var loadnodalsupports_notrigid = new List<int>();
                             foreach (Structs.AxisNodalSupport loadnodalsupport in loadnodalsupports)
@@ -817,7 +818,7 @@ namespace GrassHopperToAxisVM
                                 result = axNodalSupports.Delete(loadnodalsupports_rigid[i]);
                             for (int i = loadnodalsupports_notrigid.Count - 1; i >= 0; i--)
                                 result_2 = axNodesSupports.Delete(loadnodalsupports_notrigid[i]);
-                            var loadlinesupports = loadsupport.lineSupports;
+                            var loadlinesupports = supports_sent.SelectMany(x => x.lineSupports);
                             List<int> loadlinesupports_rigid = new List<int>();
                             foreach (Structs.AxisLineSupport loadlinesupport in loadlinesupports)
                             {
@@ -831,7 +832,7 @@ namespace GrassHopperToAxisVM
                             result = 0;
                             for (int i = loadlinesupports_rigid.Count - 1; i >= 0; i--)
                                 result = axMembersSupports.Delete(loadlinesupports_rigid[i]);
-                            var loadsurfacesupports = loadsupport.surfaceSupports;
+                            var loadsurfacesupports = supports_sent.SelectMany(x => x.surfaceSupports);
                             List<int> loadsurfacesupports_surf = new List<int>();
                             List<int> loadsurfacesupports_dom = new List<int>();
                             foreach (Structs.AxisSurfaceSupport loadsurfacesupport in loadsurfacesupports)
