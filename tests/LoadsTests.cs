@@ -137,7 +137,7 @@ namespace GrassHopperToAxisVM.Tests
         [Fact]
         public void Influence_line_on_a_beam_and_on_a_truss_whose_position_is_its_start()
         {
-            var doc = Host.NewDocument();
+            var (doc, sender) = SendTests.Sender();
             var beam = Beam(doc, new Point3d(0, 0, 0), new Point3d(6, 0, 0));
             var truss = Beam(doc, new Point3d(0, 0, 0), new Point3d(6, 0, 0), ELineType.LT_TRUSS);
             var onBeam = doc.Add<GH_IL>();
@@ -155,6 +155,19 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal((EAxis.A_X, 1.0, false, 2.5), (a.dir.t, a.value, a.byRatio, a.position));
             Assert.Same(beam.Value<Structs.AxisLine>(), a.lines);
             Assert.Equal(0.0, onTruss.Value<Structs.AxInfluenceLine>().position);
+
+            // Two influence line load cases of one name: the sender notes that only the last load stays.
+            foreach (var il in new[] { onBeam, onTruss })
+            {
+                var lc = doc.Add<GH_LC>();
+                lc.Set(0, "IL");
+                Pick(doc, new GH_ENUM_LoadCaseType_ValueList(), lc, 1, ELoadCaseType.lctInfluenceLine);
+                il.Wire(0, lc, 8);
+                lc.Wire(0, sender, 7);
+            }
+            beam.Wire(0, sender, 2); truss.Wire(0, sender, 2);
+            doc.Send(sender);
+            Assert.Contains(sender.Out(0), e => e.ToString().Contains("more than one influence line loads are given for load case IL."));
         }
 
         [Fact]
@@ -482,6 +495,12 @@ namespace GrassHopperToAxisVM.Tests
             oldLine.Set(0, new Line(new Point3d(0, 0, 0), new Point3d(6, 0, 0)));
             var oldPanel = doc.Add<GH_LP_OBSOLETE_V5p0>();
             oldLine.Wire(0, oldPanel, 0);
+            var oldMaterial = doc.Add<GH_mat_Text_OBSOLETE_V5p0>();
+            oldMaterial.Set(1, "C25/30");
+            var oldDomain = doc.Add<GH_AxDomain_OBSOLETE_V5p0>();
+            oldDomain.Set(0, Rectangle(6, 4)); oldDomain.Set(1, "ST_PLATE"); oldDomain.Set(2, 0.2);
+            oldMaterial.Wire(0, oldDomain, 3);
+            oldDomain.Wire(0, oldPanel, 2);
             var oldConc = doc.Add<GH_PanelConcentratedLoad_OBSOLETE_V5p0>();
             oldPanel.Wire(0, oldConc, 0);
             Pick(doc, new GH_ENUM_System_ValueList(), oldConc, 1, ESystem.S_GLOBAL);
@@ -490,6 +509,7 @@ namespace GrassHopperToAxisVM.Tests
             doc.Solve();
 
             Assert.Same(oldPanel.Value<Structs.AxLoadPanel_OBSOLETE_V5p0>(), oldConc.Value<Structs.AxPanelConncentratedLoad_OBSOLETE_V5p0>().loadpanel);
+            Assert.Same(oldDomain.Value<Structs.AxisDomain_OBSOLETE_V5p0>(), oldPanel.Value<Structs.AxLoadPanel_OBSOLETE_V5p0>().domain);
             var lp = panel.Value<Structs.AxLoadPanel>();
             var pal = area.Value<Structs.AxDomainPanelAreaLoad>();
             Assert.Same(lp, pal.loadPanel);
@@ -753,7 +773,8 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Empty(sender.Out(0));
             Assert.Equal(23.6, model.WindLoad.Params_V171.v_b0);
             var held = Host.Held(model.WindLoad).Single();
-            Assert.Equal(("Hall", 0.05), (((RWindSubStructParams)held.Args[0]).Name, ((RWindSubStructParams)held.Args[0]).CustomFriction));
+            var sent = (RWindSubStructParams)held.Args[0];
+            Assert.Equal(("Hall", 0.05, 0.2, -0.3, 0.2, -0.3), (sent.Name, sent.CustomFriction, sent.cpi_Xp, sent.cpi_Xm, sent.cpi_Yp, sent.cpi_Ym));
             Assert.Equal(panel.Value<Structs.AxLoadPanel>().axisid, (int[])held.Args[1]);
         }
 
