@@ -141,5 +141,49 @@ namespace GrassHopperToAxisVM.Tests
             DesignTests.SolveUntilDone(doc, td, 2);
             Assert.Equal(first, Snapshot(model));
         }
+
+        /// <summary>
+        /// The V5p0 and V5p1 senders with Send only properties (V5p0 settings) delete the supports
+        /// of every bundle sent before and draw them anew, so a re-send leaves one support per node.
+        /// </summary>
+        [Fact]
+        public void Older_senders_sending_only_changes_again_leave_one_support_per_node()
+        {
+            Host.RegisterAxisVM();
+            foreach (var sender in new Grasshopper.Kernel.GH_Component[] { new GrassHopperToAxisVMComponent_OBSOLETE_V5p0(), new GrassHopperToAxisVMComponent_OBSOLETE_V5p1() })
+            {
+                var doc = Host.NewDocument();
+                var settings = doc.Add<GH_AxisSettings_OBSOLETE_V5p0>();
+                settings.Set(0, true);
+                settings.Set(3, true);
+                var stiffness = doc.Add<GH_XYZXXYYZZ>();
+                for (int i = 0; i < 6; i++) stiffness.Set(i, 1e10);
+                doc.Add(sender);
+                settings.Wire(0, sender, 0);
+                // Two bundles: one on two points, one on a point of its own.
+                foreach (var at in new[] { new[] { new Point3d(0, 0, 0), new Point3d(6, 0, 0) }, new[] { new Point3d(3, 0, 3) } })
+                {
+                    var points = doc.Add<GH_AxPoint_OBSOLETE_V5p0>();
+                    points.Set(0, at.Cast<object>().ToArray());
+                    var support = doc.Add<GH_NS_OBSOLETE_V5p0>();
+                    points.Wire(0, support, 0);
+                    stiffness.Wire(0, support, 1);
+                    var bundle = doc.Add<GH_Supports_OBSOLETE_V5p0>();
+                    support.Wire(0, bundle, 0);
+                    bundle.Wire(0, sender, 10);
+                    points.Wire(0, sender, 1);
+                }
+                var field = sender.GetType().GetField("axModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                sender.ExpireSolution(false);
+                doc.Solve(() => field.GetValue(sender) is AxisVMModel m && m.NodalSupports.Count == 3);
+                var model = (AxisVMModel)field.GetValue(sender);
+                var supports = Host.Held(model.NodalSupports);
+                int last = supports.Max(i => i.Uid);
+
+                sender.ExpireSolution(false);
+                doc.Solve(() => supports.Count(i => i.Uid > last) == 3);
+                Assert.True(supports.Count == 3 && supports.All(i => i.Uid > last), sender.Name + " holds supports " + string.Join(",", supports.Select(i => i.Uid)) + " after the re-send | errors: " + string.Join("; ", sender.Out(0)));
+            }
+        }
     }
 }

@@ -386,33 +386,17 @@ namespace GrassHopperToAxisVM
 
 
                     // In change mode, supports, loads, load groups, combinations and panels are
-                    // still deleted in full and redrawn from the inputs below. Only the geometry
-                    // is diffed.
-                    foreach (Structs.AxisSupports_OBSOLETE_V5p0 supportmember in supports_sent)
-                    {
-                        foreach (Structs.AxisNodalSupport_OBSOLETE_V5p0 nodalsupport in supportmember.nodalSupports)
-                        {
-                            foreach (int axisid in nodalsupport.axisid)
-                            {
-                                int _int = axNodalSupports.Delete(axisid);
-                            }
-                        }
-                        foreach (Structs.AxisLineSupport_OBSOLETE_V5p0 linesupport in supportmember.lineSupports)
-                        {
-                            int _int = axLineSupports.Delete(linesupport.axisid);
-                        }
-                        foreach (Structs.AxisSurfaceSupport_OBSOLETE_V5p0 surfacesupport in supportmember.surfaceSupports)
-                        {
-                            foreach (int axisid_s in surfacesupport.axisid_s)
-                            {
-                                int _int = axSurfaceSupports.Delete(axisid_s);
-                            }
-                            foreach (int axisid_d in surfacesupport.axisid_d)
-                            {
-                                int _int = axDomainSupports.Delete(axisid_d);
-                            }
-                        }
-                    }
+                    // still deleted in full and redrawn from the inputs below (supports from the
+                    // highest index down, as each deletion shifts those above it). Only the
+                    // geometry is diffed.
+                    foreach (int axisid in supports_sent.SelectMany(x => x.nodalSupports).SelectMany(x => x.axisid).OrderByDescending(x => x))
+                        axNodalSupports.Delete(axisid);
+                    foreach (int axisid in supports_sent.SelectMany(x => x.lineSupports).Select(x => x.axisid).OrderByDescending(x => x))
+                        axLineSupports.Delete(axisid);
+                    foreach (int axisid_s in supports_sent.SelectMany(x => x.surfaceSupports).SelectMany(x => x.axisid_s).OrderByDescending(x => x))
+                        axSurfaceSupports.Delete(axisid_s);
+                    foreach (int axisid_d in supports_sent.SelectMany(x => x.surfaceSupports).SelectMany(x => x.axisid_d).OrderByDescending(x => x))
+                        axDomainSupports.Delete(axisid_d);
                     // After this, supports_sent holds only what DrawSupports returns below.
                     supports_sent.Clear();
 

@@ -370,34 +370,16 @@ namespace GrassHopperToAxisVM
                     #region delete stuff
 
                     // Supports hang on nodes, lines and surfaces that may be deleted below, so
-                    // every support sent earlier is removed first and redrawn later from input 10.
-                    foreach (Structs.AxisSupports_OBSOLETE_V5p0 supportGroup in supports_sent)
-                    {
-                        foreach (Structs.AxisNodalSupport_OBSOLETE_V5p0 nodalSupport in supportGroup.nodalSupports)
-                        {
-                            foreach (int axisidToRemove in nodalSupport.axisid)
-                            {
-                                axNodalSupports.Delete(axisidToRemove);
-                            }
-
-                        }
-                        foreach (Structs.AxisLineSupport_OBSOLETE_V5p0 lineSupport in supportGroup.lineSupports)
-                        {
-                            axLineSupports.Delete(lineSupport.axisid);
-                        }
-                        foreach (Structs.AxisSurfaceSupport_OBSOLETE_V5p0 surfaceSupport in supportGroup.surfaceSupports)
-                        {
-                            foreach (int axisidToRemove in surfaceSupport.axisid_s)
-                            {
-                                axSurfaceSupports.Delete(axisidToRemove);
-                            }
-                            foreach (int axisidToRemove in surfaceSupport.axisid_d)
-                            {
-                                axDomainSupports.Delete(axisidToRemove);
-                            }
-
-                        }
-                    }
+                    // every support sent earlier is removed first and redrawn later from input 10,
+                    // from the highest index down, as each deletion shifts those above it.
+                    foreach (int axisidToRemove in supports_sent.SelectMany(x => x.nodalSupports).SelectMany(x => x.axisid).OrderByDescending(x => x))
+                        axNodalSupports.Delete(axisidToRemove);
+                    foreach (int axisidToRemove in supports_sent.SelectMany(x => x.lineSupports).Select(x => x.axisid).OrderByDescending(x => x))
+                        axLineSupports.Delete(axisidToRemove);
+                    foreach (int axisidToRemove in supports_sent.SelectMany(x => x.surfaceSupports).SelectMany(x => x.axisid_s).OrderByDescending(x => x))
+                        axSurfaceSupports.Delete(axisidToRemove);
+                    foreach (int axisidToRemove in supports_sent.SelectMany(x => x.surfaceSupports).SelectMany(x => x.axisid_d).OrderByDescending(x => x))
+                        axDomainSupports.Delete(axisidToRemove);
                     supports_sent.Clear();
                     // Load cases go first, then the load panels, load groups and combinations that
                     // were recorded as sent.
