@@ -83,7 +83,6 @@ namespace AxisVM
     {
         POLC_CO_PREDEFINED_CROSS_SECTION = 0,
         POLC_CO_PARAMETER_ANALYSIS = 1,
-        PredefinedShape = 2,
     }
 
     public enum ECrossSectionProcess

@@ -14,18 +14,14 @@ namespace AxisVM
 
     public enum EColorLegendType
     {
-        ELSmoothLegend = 0,
-        colorLegends010a = 1,
-        ELUserLegend = 2,
-        ELT_MANUAL = 3,
+        ELSmoothLegend = 1,
+        ELT_MANUAL = 2,
     }
 
     public enum ECrackWidth
     {
         Deff = 1400,
         DsurfBot = 1401,
-        cwBsx = 1402,
-        cwNone = 1403,
         geComputedProperty = 1404,
     }
 
@@ -227,12 +223,6 @@ namespace AxisVM
         SF_LOCAL_X_ROT = 703,
         SF_LOCAL_Y_ROT = 704,
         SF_LOCAL_Z_ROT = 705,
-        spfRx = 706,
-        spfRy = 707,
-        spfRz = 708,
-        spfRxx = 709,
-        spfRyy = 710,
-        spfRzz = 711,
     }
 
     public enum ESurfaceForce
@@ -278,8 +268,6 @@ namespace AxisVM
         ssBottom = 0,
         ssTop = 1,
         ssMiddle = 2,
-        sspDown = 3,
-        ssp1 = 4,
     }
 
     public enum ESurfaceSupportForce
@@ -309,39 +297,22 @@ namespace AxisVM
         xsev_V_T = 2,
         xsev_Vr_N = 3,
         xsev_Max = 4,
-        xes_gMR = 5,
-        xes_crossMR = 6,
-        xes_SR = 7,
-        xes_RSR = 8,
     }
 
     public enum EXLAMSurfaceStress
     {
-        xssStressedXxForceX = 0,
-        xssStressedYyForceY = 1,
-        xssStressedXyForceXy = 2,
-        xssMemberSxxMomentX = 3,
-        xssMemberSyyMomentY = 4,
-        xssMemberSxyMomentXy = 5,
-        xssShearSxxForceX = 6,
-        xssShearSyyForceY = 7,
-        xssShearSxyForceXy = 8,
-        xssSxzMembrane = 9,
-        xssSyzMembrane = 10,
-        xssShearSrxMembrane = 11,
-        xssShearSryMembrane = 12,
-        rxstS_XX_Plus = 13,
-        rxstS_YY_Plus = 14,
-        rxstS_XY_Plus = 15,
-        rxstS_XX_Minus = 16,
-        rxstS_YY_Minus = 17,
-        rxstS_XY_Minus = 18,
-        rxstS_XX = 19,
-        rxstS_YY = 20,
-        rxstS_XY = 21,
-        rxstS_XZ = 22,
-        rxstS_YZ = 23,
-        rxstSRX = 24,
-        rxstSRY = 25,
+        rxstS_XX_Plus = 0,
+        rxstS_YY_Plus = 1,
+        rxstS_XY_Plus = 2,
+        rxstS_XX_Minus = 3,
+        rxstS_YY_Minus = 4,
+        rxstS_XY_Minus = 5,
+        rxstS_XX = 6,
+        rxstS_YY = 7,
+        rxstS_XY = 8,
+        rxstS_XZ = 9,
+        rxstS_YZ = 10,
+        rxstSRX = 11,
+        rxstSRY = 12,
     }
 }

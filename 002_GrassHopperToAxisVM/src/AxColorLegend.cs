@@ -170,7 +170,7 @@ namespace GrassHopperToAxisVM
 
                 // The user legend type is never sent; only the other types are set through
                 // SetLegendType.
-                if (!legendType.t.Equals(AxisVM.EColorLegendType.ELUserLegend))
+                if (!legendType.t.Equals(AxisVM.EColorLegendType.ELT_MANUAL))
                 {
                     int typeSucces = isoLegend.SetLegendType(legendType.t);
                     if (typeSucces < 0) AddError(null, "Color legend", string.Format("Set color legend type to {0} has failed.", legendType));

@@ -150,12 +150,12 @@ namespace GrassHopperToAxisVM
                 AxResultLocal springForcesLocal = new AxResultLocal(this);
 
                 //fill the result list of values
-                springForcesLocal.resultValues.Add(ESpringForce.spfRx, rspForces.Rx);
-                springForcesLocal.resultValues.Add(ESpringForce.spfRy, rspForces.Ry);
-                springForcesLocal.resultValues.Add(ESpringForce.spfRz, rspForces.Rz);
-                springForcesLocal.resultValues.Add(ESpringForce.spfRxx, rspForces.Rxx);
-                springForcesLocal.resultValues.Add(ESpringForce.spfRyy, rspForces.Ryy);
-                springForcesLocal.resultValues.Add(ESpringForce.spfRzz, rspForces.Rzz);
+                springForcesLocal.resultValues.Add(ESpringForce.SF_LOCAL_X, rspForces.Rx);
+                springForcesLocal.resultValues.Add(ESpringForce.SF_LOCAL_Y, rspForces.Ry);
+                springForcesLocal.resultValues.Add(ESpringForce.SF_LOCAL_Z, rspForces.Rz);
+                springForcesLocal.resultValues.Add(ESpringForce.SF_LOCAL_X_ROT, rspForces.Rxx);
+                springForcesLocal.resultValues.Add(ESpringForce.SF_LOCAL_Y_ROT, rspForces.Ryy);
+                springForcesLocal.resultValues.Add(ESpringForce.SF_LOCAL_Z_ROT, rspForces.Rzz);
 
                 // The combination name returned by the API query is copied onto the local result
                 // so that it travels with the values.
@@ -174,7 +174,7 @@ namespace GrassHopperToAxisVM
             /// <returns>Double precission result component value for the specific spring line ID and result case.</returns>
             /// <example>
             /// <code>
-            /// double doubleVal = goo_springs.Value.GetResultComponentValue(path, ESpringForce.spfRx);
+            /// double doubleVal = goo_springs.Value.GetResultComponentValue(path, ESpringForce.SF_LOCAL_X);
             /// </code>
             /// </example>
             public override double GetResultComponentValue(GH_Path path, Enum resultComponent = null)

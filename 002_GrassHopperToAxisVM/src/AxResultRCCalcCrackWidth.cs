@@ -390,11 +390,11 @@ namespace GrassHopperToAxisVM
                 AxResultLocal axResultLocal =
                     (AxResultLocal)axResultRCCrackWidthPoint.axResultList[0];
 
-                // Deff is used when the stress position is sspDown, otherwise DsurfBot is used.
+                // Deff is used when the stress position is ssBottom, otherwise DsurfBot is used.
                 // Only the Deff string from StoreResults can be reused, so DsurfBot always
                 // triggers a fresh query.
                 ECrackWidth axDirType = (axResultLocal.surfStressPos.t ==
-                    ESurfaceStressPosition.sspDown) ? ECrackWidth.Deff : ECrackWidth.DsurfBot;
+                    ESurfaceStressPosition.ssBottom) ? ECrackWidth.Deff : ECrackWidth.DsurfBot;
 
                 switch (resultCaseType.t)
                 {

@@ -73,11 +73,11 @@ namespace GrassHopperToAxisVM
                 // combination string.
                 AxResultLocal axResultLocal = axResult.axResultList[0] as AxResultLocal;
 
-                // Only the ssp1 surface position maps to a real direction (cwBsx). Every other
-                // position gives cwNone, which forces the API query in the envelope and critical
-                // branches even if a combination is already stored.
-                ECrackWidth stressDirection = (axResultLocal.surfStressPos.t == ESurfaceStressPosition.ssp1) ?
-                    ECrackWidth.cwBsx : ECrackWidth.cwNone;
+                // Only the bottom surface position maps to Deff, the direction StoreResults read.
+                // Every other position gives DsurfBot, which forces the API query in the envelope
+                // and critical branches even if a combination is already stored.
+                ECrackWidth stressDirection = (axResultLocal.surfStressPos.t == ESurfaceStressPosition.ssBottom) ?
+                    ECrackWidth.Deff : ECrackWidth.DsurfBot;
 
                 switch (resultType.t)
                 {
@@ -93,7 +93,7 @@ namespace GrassHopperToAxisVM
 
                         // A stored combination is reused only when a direction is known. Otherwise
                         // the envelope is queried again to obtain the combination string.
-                        if (combination == null || stressDirection == ECrackWidth.cwNone)
+                        if (combination == null || stressDirection == ECrackWidth.DsurfBot)
                         {
                             // The envelope query reads its envelope from EnvelopeUID on the
                             // interface, so the UID must be set before the call.
@@ -110,7 +110,7 @@ namespace GrassHopperToAxisVM
 
                         break;
                     case EResultType.rtCritical:
-                        if (combination == null || stressDirection == ECrackWidth.cwNone)
+                        if (combination == null || stressDirection == ECrackWidth.DsurfBot)
                         {
                             // Critical combinations are selected by combination type rather than
                             // by an envelope UID, so EnvelopeUID is not set here.

@@ -97,22 +97,22 @@ namespace GrassHopperToAxisVM
                     RXLAMSurfaceStressValues r = surfPtResults[i];
                     // The field suffixes _m_T, _m_B and _n are kept exactly as in the record, and
                     // each is stored under the enum key shown on its line.
-                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.xssStressedXxForceX, r.xssvSxx_m_T);
-                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.xssStressedYyForceY, r.xssvSyy_m_T);
-                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.xssStressedXyForceXy, r.xssvSxy_m_T);
+                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.rxstS_XX_Plus, r.xssvSxx_m_T);
+                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.rxstS_YY_Plus, r.xssvSyy_m_T);
+                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.rxstS_XY_Plus, r.xssvSxy_m_T);
 
-                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.xssMemberSxxMomentX, r.xssvSxx_m_B);
-                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.xssMemberSyyMomentY, r.xssvSyy_m_B);
-                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.xssMemberSxyMomentXy, r.xssvSxy_m_B);
+                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.rxstS_XX_Minus, r.xssvSxx_m_B);
+                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.rxstS_YY_Minus, r.xssvSyy_m_B);
+                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.rxstS_XY_Minus, r.xssvSxy_m_B);
 
-                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.xssShearSxxForceX, r.xssvSxx_n);
-                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.xssShearSyyForceY, r.xssvSyy_n);
-                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.xssShearSxyForceXy, r.xssvSxy_n);
+                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.rxstS_XX, r.xssvSxx_n);
+                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.rxstS_YY, r.xssvSyy_n);
+                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.rxstS_XY, r.xssvSxy_n);
                     
-                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.xssSxzMembrane, r.xssvSxz_max);
-                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.xssSyzMembrane, r.xssvSyz_max);
-                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.xssShearSrxMembrane, r.xssvSrx_max);
-                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.xssShearSryMembrane, r.xssvSry_max);
+                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.rxstS_XZ, r.xssvSxz_max);
+                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.rxstS_YZ, r.xssvSyz_max);
+                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.rxstSRX, r.xssvSrx_max);
+                    partialResultValue.resultValues.Add(EXLAMSurfaceStress.rxstSRY, r.xssvSry_max);
 
                     axResultList.Add(partialResultValue);
                 }

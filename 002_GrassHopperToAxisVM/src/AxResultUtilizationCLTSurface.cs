@@ -37,10 +37,10 @@ namespace GrassHopperToAxisVM
                 // description.
                 this.resCompDesciptions = new Dictionary<Enum, string>
                 {
-                    {AxisVM.EXLAMSurfaceEfficiency.xes_gMR, "M-N efficiency in grain direction[-]"},
-				    {AxisVM.EXLAMSurfaceEfficiency.xes_crossMR, "M-N efficiency perpendicular to grain direction[-]"},
-				    {AxisVM.EXLAMSurfaceEfficiency.xes_SR, "Shear and torsion efficiency[-]"},
-				    {AxisVM.EXLAMSurfaceEfficiency.xes_RSR, "Rolling shear and normal force efficiency[-]"},
+                    {AxisVM.EXLAMSurfaceEfficiency.xsev_M_N_0, "M-N efficiency in grain direction[-]"},
+				    {AxisVM.EXLAMSurfaceEfficiency.xsev_M_N_90, "M-N efficiency perpendicular to grain direction[-]"},
+				    {AxisVM.EXLAMSurfaceEfficiency.xsev_V_T, "Shear and torsion efficiency[-]"},
+				    {AxisVM.EXLAMSurfaceEfficiency.xsev_Vr_N, "Rolling shear and normal force efficiency[-]"},
 				    {AxisVM.EXLAMSurfaceEfficiency.xsev_Max, "Maximum efficiency [-]"},
                 };
             }

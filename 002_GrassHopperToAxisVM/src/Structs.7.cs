@@ -533,7 +533,7 @@ namespace GrassHopperToAxisVM
             /// </summary>
             public ENUM_ColorLegendType(int t = 1) { this.t = (EColorLegendType)t; }
             public ENUM_ColorLegendType(EColorLegendType t) { this.t = t; }
-            public static ENUM_ColorLegendType Default { get; } = new ENUM_ColorLegendType(EColorLegendType.colorLegends010a);
+            public static ENUM_ColorLegendType Default { get; } = new ENUM_ColorLegendType(EColorLegendType.ELSmoothLegend);
 
             // GetHashCode
             public override int GetHashCode() { return (int)this.t; }
