@@ -52,6 +52,7 @@ namespace GrassHopperToAxisVM.Tests
         [Fact]
         public void Value_lists_and_pickers_offer_one_item_per_choice()
         {
+            Assert.Equal(new[] { "ELSmoothLegend, ELT_MANUAL", "Bottom, Top, Middle" }, new GH_ValueList[] { new GH_ENUM_ColorLegendType_ValueList(), new GH_ENUM_SurfaceStressPosition_ValueList() }.Select(l => string.Join(", ", l.ListItems.Select(i => i.Name))));
             string Items(GH_ValueList list) => string.Join(", ", list.ListItems.Select(i => i.Name));
             Assert.Equal("Undefined, LPET_FREEEDGE, LPET_PARAPET, LPET_CANOPYREF, LPET_AIRFOIL, LPET_AIRCONE", Items(new GH_ENUM_LoadPanelEdgeType_ValueList()));
             var surfaces = new GH_ENUM_SurfaceType_ValueList();

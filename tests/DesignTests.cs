@@ -170,6 +170,9 @@ namespace GrassHopperToAxisVM.Tests
             var write = doc.Add<GH_WriteValuesTo>();
             write.Set(1, false); write.Set(3, false);
             write.Wire(0, display, 9);
+            var legend = doc.Add<GH_AxSetColorLegend>();
+            legend.Set(3, 1.0, 2.0, 4.0);
+            legend.Wire(0, display, 12);
             display.Set(14, true);
 
             SolveUntilDone(doc, display, 1);
@@ -179,6 +182,9 @@ namespace GrassHopperToAxisVM.Tests
             var shown = window.StdValues.Where(kv => kv.Key.StartsWith("#StaticDisplayParameters_V181")).Select(kv => (RExtendedDisplayParameters_V181)((object[])kv.Value)[0]).ToList();
             Assert.True(shown.Count == 1, "window holds: " + string.Join(", ", window.StdValues.Keys));
             Assert.Equal(2.5, shown[0].BasicDispParams.Scale);
+            // A manual legend is set by its levels, and no legend type is sent for it.
+            var colorLegend = (AxisVM.Standin.StandinObject)((AxisVM.IAxisVMWindow)window).ColorLegend;
+            Assert.DoesNotContain(colorLegend.StdValues.Keys, k => k.Contains("LegendType"));
             Assert.Equal((ELongBoolean.lbTrue, ELongBoolean.lbFalse), (shown[0].BasicDispParams.WriteValuesTo.Nodes, shown[0].BasicDispParams.WriteValuesTo.MinMaxOnly));
             Assert.Equal("WriteValuesTo{nodes=True lines=False surfaces=True minMaxOnly=False}", Host.Fingerprint(write.Value<Structs.WriteValuesTo>()));
         }
