@@ -53,7 +53,7 @@ namespace GrassHopperToAxisVM.Tests
             domainMesh.Set(10, "mtAdaptive");
             var memberMesh = doc.Add<GH_AxisMeshMember>();
             beam.Wire(0, memberMesh, 0);
-            memberMesh.Set(1, "M_NumSegments");
+            memberMesh.Set(1, "mmtNumberOfElement");
             memberMesh.Set(2, 4.0);
             var control = doc.Add<GH_AxisMeshControl>();
             domainMesh.Wire(0, control, 0);
@@ -66,7 +66,7 @@ namespace GrassHopperToAxisVM.Tests
             var domainSettings = (AxDomainMeshSettings)domainMesh.Value<Structs.AxMeshSettings>();
             Assert.Equal((EMeshGeometryType.mgtQuad, 0.5, EMeshType.mtAdaptive), (domainSettings.meshType.t, domainSettings.elementSize, domainSettings.contourDivision.t));
             var memberSettings = (AxMemberMeshSettings)memberMesh.Value<Structs.AxMeshSettings>();
-            Assert.Equal((EMemberMeshType.M_NumSegments, 4.0), (memberSettings.meshType.t, memberSettings.meshParam));
+            Assert.Equal((EMemberMeshType.mmtNumberOfElement, 4.0), (memberSettings.meshType.t, memberSettings.meshParam));
             Assert.All(control.Values<Structs.AxMeshSettings>(), s => Assert.True(s.startMeshing));
             // The sender meshed both: each settings item found its item in the model.
             var sent = sender.Out<AxisAppData>(1).Value.meshSettings_sent;
@@ -82,7 +82,7 @@ namespace GrassHopperToAxisVM.Tests
             var beam = Beam(doc, sender);
             var memberMesh = doc.Add<GH_AxisMeshMember>();
             beam.Wire(0, memberMesh, 0);
-            memberMesh.Set(1, "M_NumSegments");
+            memberMesh.Set(1, "mmtNumberOfElement");
             memberMesh.Set(2, 4.0);
             var control = doc.Add<GH_AxisMeshControl>();
             memberMesh.Wire(0, control, 0);
@@ -363,11 +363,15 @@ namespace GrassHopperToAxisVM.Tests
             iteration.Set(1, true); iteration.Set(2, 0.002);
             var nonlinear = doc.Add<GH_AxNonlinST_Settings>();
             loadCase.Wire(0, nonlinear, 0);
-            nonlinear.Set(2, "eSCForce"); nonlinear.Set(6, 10);
+            nonlinear.Set(2, "eSCForce"); nonlinear.Set(3, 1); nonlinear.Set(6, 10);
             criteria.Wire(0, nonlinear, 8);
             nonlinear.Set(9, false);
             iteration.Wire(0, nonlinear, 10);
             nonlinear.Set(16, true);
+            var displacement = doc.Add<GH_AxNonlinST_Settings>();
+            loadCase.Wire(0, displacement, 0);
+            displacement.Set(2, "SCFixedNodeDisplacement"); displacement.Set(3, 1); displacement.Set(5, 0.01); displacement.Set(6, 10);
+            criteria.Wire(0, displacement, 8); displacement.Set(9, false); iteration.Wire(0, displacement, 10); displacement.Set(16, true);
 
             Analyse(doc, sender, vibration, nonlinear);
 
@@ -378,6 +382,10 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal((ESolutionControl.eSCForce, 10, ELongBoolean.lbTrue), (nl.SolutionControl, nl.Increments, nl.GeometricNonLinearity));
             Assert.Equal((50, ELongBoolean.lbTrue, 0.01), (nl.Iterations, nl.EnableForceConvergence, nl.ForceConvergenceValue));
             Assert.Equal((ELongBoolean.lbTrue, 0.002), (nl.DisplacemetIncConstraint, nl.DIC_Displacement));
+            // Force control tracks its node, displacement control drives its node.
+            Assert.Contains("Tracked node: 1", nonlinear.Value<AxNonlinSTSettings>().ToString());
+            Assert.DoesNotContain("Currently only force and displacement control are valid inputs for Solution Control.", displacement.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+            Assert.Contains("Control node: 1", displacement.Value<AxNonlinSTSettings>().ToString());
         }
 
         [Fact]

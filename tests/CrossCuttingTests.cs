@@ -69,6 +69,14 @@ namespace GrassHopperToAxisVM.Tests
             var menu = new ToolStripDropDown();
             new GH_ENUM_LineSupportType().AppendAdditionalMenuItems(menu);
             Assert.Equal(5, menu.Items.Count);
+            Assert.Equal(new[] { "AUTO_ECC_MID_MID, AET_Custom", "ECSP_NodesDefineAxes, ECSP_Rolled, ECSP_Welded, ECSP_ColdFormed, ROLLED_OR_COLD_FORMED",
+                "DOF_NOT_RELEVANT, DOF_PLATEXY, DOF_PLATEXZ, DOF_PLATEYZ, EDOF_ALL", "NotSubdividedOrApproximal, T_Automatic, AxisIntersectionOrApproximal, NumberOfElement, CurveResolution",
+                "ENST_General, NODALSUPPORT_BEAM_RELATIVE, NODALSUPPORT_EDGE_RELATIVE, NODALSUPPORT_SEISMIC_ISOLATOR, NODALSUPPORT_EDGE_REFERENCE, NODALSUPPORT_TRIEDER_RELATIVE",
+                "SolutionControl_Default, eSCForce, SCFixedNodeDisplacement, SCIncrementalNodeDisplacement", "ESD_Screen, ESD_GLOBAL, ESD_SEISMIC_ISOLATOR, SPRING_UX",
+                "MLXO_START_TO_END, MLXO_LINE, MEMBERLOC_EDGE1_POINT1" },
+                new GH_ValueList[] { new GH_ENUM_AutoEccentricityType_ValueList(), new GH_ENUM_CrossSectionProcess_ValueList(), new GH_ENUM_DegreeOfFreedom_ValueList(),
+                    new GH_ENUM_MemberMeshType_ValueList(), new GH_ENUM_NodalSupportType_ValueList(), new GH_ENUM_SolutionControl_ValueList(),
+                    new GH_ENUM_SpringDirection_ValueList(), new GH_ENUM_MemberLocXOrientation_ValueList() }.Select(Items));
         }
 
         [Fact]

@@ -203,6 +203,10 @@ namespace GrassHopperToAxisVM.Tests
             point.Wire(0, plain, 0);
             doc.WireList(new GH_ENUM_NodalSupportType_ValueList(), plain, 1, "ENST_General");
             plain.Set(8, 3);
+            var isolator = doc.Add<GH_NS_Extended>();
+            point.Wire(0, isolator, 0);
+            doc.WireList(new GH_ENUM_NodalSupportType_ValueList(), isolator, 1, "NODALSUPPORT_SEISMIC_ISOLATOR");
+            isolator.Set(10, 5);
             doc.Solve();
 
             var ns = support.Value<Structs.AxisNodalSupport>();
@@ -213,6 +217,8 @@ namespace GrassHopperToAxisVM.Tests
             // a reference given by its id keeps the id.
             var other = plain.Value<Structs.AxisNodalSupport>();
             Assert.Equal((Structs.AxSpringCharacteristics.Default.axisid, 3), (other.springChars.scZ.axisid, other.reference.axisid));
+            // An isolator support tells its isolator characteristic.
+            Assert.Contains("Isolator characteristic #5", isolator.Value<Structs.AxisNodalSupport>().ToString());
         }
 
         [Fact]
@@ -306,6 +312,7 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal((ELineType.LT_SPRING, ESpringDirection.ESD_GLOBAL), (s.lineType.t, s.springType.t));
             Assert.Equal(2, s.line.Count);
             Assert.Equal((2, 1), (s.springCharacteristics.scX.axisid, s.springCharacteristics.scZ.axisid));
+            Assert.Contains("Spring characteristics: ", s.ToString());
         }
 
         [Fact]

@@ -284,7 +284,7 @@ namespace GrassHopperToAxisVM.Tests
             doc.WireList(new GH_ENUM_DegreeOfFreedom_ValueList(), diaphragm, 1, "DOF_PLATEXZ");
             var wrong = doc.Add<GH_Diaphragm>();
             line.Wire(0, wrong, 0);
-            doc.WireList(new GH_ENUM_DegreeOfFreedom_ValueList(), wrong, 1, "eDegreeOfFreedom_LX");
+            doc.WireList(new GH_ENUM_DegreeOfFreedom_ValueList(), wrong, 1, "EDOF_ALL");
             doc.Solve();
 
             var d = diaphragm.Value<Structs.AxDiaphragm>();
@@ -640,9 +640,9 @@ namespace GrassHopperToAxisVM.Tests
             concrete.Wire(0, domain, 3);
             domain.Set(4, 0.05);
             domain.Set(7, 0.4); domain.Set(8, 0.2); domain.Set(9, 1.2);
-            doc.WireList(new GH_ENUM_AutoEccentricityType_ValueList(), domain, 10, "LINE");
+            doc.WireList(new GH_ENUM_AutoEccentricityType_ValueList(), domain, 10, "AET_Custom");
             domain.Set(12, 0.5); domain.Set(13, 0.25); domain.Set(14, 1.5);
-            doc.WireList(new GH_ENUM_AutoEccentricityType_ValueList(), domain, 15, "LINE");
+            doc.WireList(new GH_ENUM_AutoEccentricityType_ValueList(), domain, 15, "AET_Custom");
             domain.Set(17, true);
             var membrane = doc.Add<GH_AxDomainRibbed>();
             membrane.Set(0, new PolylineCurve(Square));

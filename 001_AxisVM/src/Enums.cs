@@ -28,8 +28,6 @@ namespace AxisVM
     {
         AUTO_ECC_MID_MID = 0,
         AET_Custom = 1,
-        LINE = 2,
-        EAutoExcentricityType_Mid = 3,
     }
 
     public enum EAxis
@@ -51,9 +49,8 @@ namespace AxisVM
     public enum ECalculationUserInteraction
     {
         CU_NO_USER_INTERACTION = 0,
-        E_CUI_NO_INTERACTION = 1,
-        CALCULATION_USER_INTERACTION_PROGBAR_SHOW = 2,
-        cuiUserInteractionWithAutoCorrectNoShow = 3,
+        CALCULATION_USER_INTERACTION_PROGBAR_SHOW = 1,
+        cuiUserInteractionWithAutoCorrectNoShow = 2,
     }
 
     public enum ECombinationType
@@ -93,7 +90,6 @@ namespace AxisVM
         ECSP_Welded = 2,
         ECSP_ColdFormed = 3,
         ROLLED_OR_COLD_FORMED = 4,
-        COLD_FORMED = 5,
     }
 
     public enum ECrossSectionShape
@@ -153,9 +149,6 @@ namespace AxisVM
     public enum EDegreeOfFreedom
     {
         DOF_NOT_RELEVANT = 0,
-        eDegreeOfFreedom_LX = 1,
-        eDegreeOfFreedom_LY = 2,
-        eDegreeOfFreedom_LZ = 4,
         DOF_PLATEXY = 8,
         DOF_PLATEXZ = 16,
         DOF_PLATEYZ = 32,
@@ -441,10 +434,7 @@ namespace AxisVM
     {
         MLXO_START_TO_END = 0,
         MLXO_LINE = 1,
-        MLXO_NODE_I = 2,
-        MEMBERLOC_EDGE1_POINT1 = 3,
-        LocXOrientationYAxis = 4,
-        emlxGlobalY = 5,
+        MEMBERLOC_EDGE1_POINT1 = 2,
     }
 
     public enum EMemberMeshType
@@ -454,7 +444,6 @@ namespace AxisVM
         mmtAxisIntersectionOrApproximal = 2,
         mmtNumberOfElement = 3,
         mmtCurveResolution = 4,
-        M_NumSegments = 5,
     }
 
     public enum EMeshGeometryType
@@ -524,7 +513,6 @@ namespace AxisVM
         NODALSUPPORT_SEISMIC_ISOLATOR = 3,
         NODALSUPPORT_EDGE_REFERENCE = 4,
         NODALSUPPORT_TRIEDER_RELATIVE = 5,
-        NST_ISOLATOR = 6,
     }
 
     public enum EPartControl
@@ -635,11 +623,9 @@ namespace AxisVM
     public enum ESolutionControl
     {
         SolutionControl_Default = 0,
-        SCAutomatic = 1,
+        eSCForce = 1,
         SCFixedNodeDisplacement = 2,
         SCIncrementalNodeDisplacement = 3,
-        eSCDisplacement = 4,
-        eSCForce = 5,
     }
 
     public enum ESpringDirection
@@ -648,8 +634,6 @@ namespace AxisVM
         ESD_GLOBAL = 1,
         ESD_SEISMIC_ISOLATOR = 2,
         SPRING_UX = 3,
-        SD_USER = 4,
-        SPRING_DIRECTION_XYZ_XXYYZZ = 5,
     }
 
     public enum ESpringParDOFType
@@ -709,7 +693,6 @@ namespace AxisVM
         eSpringISOL = 1,
         SPT_WARPING = 2,
         SPT_NONLINNODAL = 3,
-        SpringParSeismicKern = 12,
     }
 
     public enum ESteelBucklingCurves

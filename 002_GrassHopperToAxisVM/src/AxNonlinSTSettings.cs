@@ -151,7 +151,7 @@ namespace GrassHopperToAxisVM
             // set, that is, when followNode is above zero.
             switch (solutionControl.t)
             {
-                case ESolutionControl.SCAutomatic:
+                case ESolutionControl.eSCForce:
                     if (followNode > 0) sb.Append(string.Format("Tracked node: {0}, direction: {1} \n", followNode, direction));
                     break;
                 case ESolutionControl.SCFixedNodeDisplacement:

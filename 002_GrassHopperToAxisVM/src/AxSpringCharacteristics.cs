@@ -270,12 +270,12 @@ namespace GrassHopperToAxisVM
                 if (index == 0) gooList.Add(new GH_String(Value.name)); //Name
                 else if (index == 1) gooList.Add(new GH_Number(Value.wF)); //wF
             }
-            else if (parSpringType == ESpringParType.SpringParSeismicKern)
+            else if (parSpringType == ESpringParType.SPT_NONLINNODAL)
             {
             }
 
 
-            // The seismic spring type produces an empty list for every index.
+            // The nonlinear nodal spring type produces an empty list for every index.
             return gooList;
         }
     }

@@ -187,8 +187,8 @@ namespace GrassHopperToAxisVM
 
             // Mid is rejected for ribs in either direction. This runs before yRibEcc is read, so a
             // rejected type stops the solve before the remaining inputs are fetched.
-            if (xRibAutoEccType.Value.t == EAutoExcentricityType.EAutoExcentricityType_Mid ||
-                yRibAutoEccType.Value.t == EAutoExcentricityType.EAutoExcentricityType_Mid  )
+            if (xRibAutoEccType.Value.t == EAutoExcentricityType.AUTO_ECC_MID_MID ||
+                yRibAutoEccType.Value.t == EAutoExcentricityType.AUTO_ECC_MID_MID  )
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning,"Invalid Auto Eccentricity Type: Mid. Choose an other type.");
                 return;

@@ -132,7 +132,7 @@ namespace GrassHopperToAxisVM
 
                 // Any other solution control, such as pushover, gets an error message but does not
                 // set errorFlag, so processing continues.
-                bool cond_disp = SolutionControl.Value.t == AxisVM.ESolutionControl.eSCDisplacement;
+                bool cond_disp = SolutionControl.Value.t == AxisVM.ESolutionControl.SCFixedNodeDisplacement;
                 bool cond_force = SolutionControl.Value.t == AxisVM.ESolutionControl.eSCForce;
                 if (!cond_disp && !cond_force)
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Currently only force and displacement control are valid inputs for Solution Control.");

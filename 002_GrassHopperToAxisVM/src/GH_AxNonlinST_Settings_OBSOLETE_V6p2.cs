@@ -134,7 +134,7 @@ namespace GrassHopperToAxisVM
             // false. That case raises an error but does not return, and the settings object is
             // still built and output.
             bool isForceControlled = solutionControlIn.Value.t == ESolutionControl.eSCForce;
-            bool isDispControlled = solutionControlIn.Value.t == ESolutionControl.eSCDisplacement;
+            bool isDispControlled = solutionControlIn.Value.t == ESolutionControl.SCFixedNodeDisplacement;
             if (!isForceControlled && !isDispControlled) AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Currently only force and displacement control are valid inputs for Solution Control.");
 
             int followNode = 0;

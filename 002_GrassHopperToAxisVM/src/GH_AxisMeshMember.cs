@@ -98,7 +98,7 @@ namespace GrassHopperToAxisVM
 
 
             //this devil allows only integer number of segments, so check and amend if meshing by number of segments...
-            if(meshType.Value.t == EMemberMeshType.M_NumSegments)
+            if(meshType.Value.t == EMemberMeshType.mmtNumberOfElement)
             {
                 //if segment count is below two, do not create mesh
                 if(meshParam < 2)

@@ -56,12 +56,11 @@ namespace GrassHopperToAxisVM
 
             if (!DA.GetData(1, ref workPlane)) { }
 
-            // Only the LZ, LX and LY degree-of-freedom settings are accepted; they match the
-            // PlateXY, PlateXZ and PlateYZ choices in the message. Any other value gives no output
-            // at all.
-            if (workPlane.Value.t != AxisVM.EDegreeOfFreedom.eDegreeOfFreedom_LZ &&
-                workPlane.Value.t != AxisVM.EDegreeOfFreedom.eDegreeOfFreedom_LX &&
-                workPlane.Value.t != AxisVM.EDegreeOfFreedom.eDegreeOfFreedom_LY)
+            // Only the PlateXY, PlateXZ and PlateYZ degree-of-freedom settings are accepted. Any
+            // other value gives no output at all.
+            if (workPlane.Value.t != AxisVM.EDegreeOfFreedom.DOF_PLATEXY &&
+                workPlane.Value.t != AxisVM.EDegreeOfFreedom.DOF_PLATEXZ &&
+                workPlane.Value.t != AxisVM.EDegreeOfFreedom.DOF_PLATEYZ)
             { AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Invalid working plane is selected. Choose PlateXY, PlateXZ or PlateYZ.");  }
             else
             {   

@@ -461,7 +461,7 @@ namespace GrassHopperToAxisVM
                 attr.MaterialIndex = mat;
                 attr.StartCrossSectionIndex = startCrs;
                 attr.EndCrossSectionIndex = endCrs;
-                attr.LocalXOrientation = (lista_x.localXOrientation == null ? EMemberLocXOrientation.LocXOrientationYAxis : lista_x.localXOrientation.t);
+                attr.LocalXOrientation = (lista_x.localXOrientation == null ? EMemberLocXOrientation.MLXO_LINE : lista_x.localXOrientation.t);
                 SetLineReleases(lista_x, ref attr);
                 if (attr.LineType == ELineType.LT_BEAM)
                     attr.Beam7DOF = lista_x.beam7DOF ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;

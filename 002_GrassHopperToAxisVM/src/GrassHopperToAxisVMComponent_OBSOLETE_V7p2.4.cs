@@ -110,7 +110,7 @@ namespace GrassHopperToAxisVM
         attr.MaterialIndex = matko;
         attr.EndCrossSectionIndex = crsEnd;
         attr.StartCrossSectionIndex = crsStart;
-        attr.LocalXOrientation = lista_x.localXOrientation == null ? EMemberLocXOrientation.MLXO_NODE_I : lista_x.localXOrientation.t;
+        attr.LocalXOrientation = lista_x.localXOrientation == null ? EMemberLocXOrientation.MLXO_LINE : lista_x.localXOrientation.t;
         SetLineReleases(lista_x, ref attr);
         // Beam7DOF is a ELongBoolean, not a bool, so it takes TYES or TNO.
         if (attr.LineType == ELineType.LT_BEAM) attr.Beam7DOF = lista_x.beam7DOF ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;//It's a LongBool!

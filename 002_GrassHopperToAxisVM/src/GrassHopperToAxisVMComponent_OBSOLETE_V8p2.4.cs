@@ -108,7 +108,7 @@ namespace GrassHopperToAxisVM
                 attr.MaterialIndex = materialIndex;
                 attr.EndCrossSectionIndex = crsIndex_end;
                 attr.StartCrossSectionIndex = crsIndex_start;
-                attr.LocalXOrientation = lista_x.localXOrientation == null ? EMemberLocXOrientation.emlxGlobalY : lista_x.localXOrientation.t;
+                attr.LocalXOrientation = lista_x.localXOrientation == null ? EMemberLocXOrientation.MLXO_LINE : lista_x.localXOrientation.t;
                 SetLineReleases(lista_x, ref attr);
                 // The 7th (warping) DOF flag is meaningful only for beams.
                 if (attr.LineType == ELineType.LT_BEAM)  attr.Beam7DOF = lista_x.beam7DOF == true ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;

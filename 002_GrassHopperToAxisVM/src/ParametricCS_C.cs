@@ -14,8 +14,8 @@ namespace GrassHopperToAxisVM
             // Leg height e is required, and it is passed to AxisVM between b and tw.
             RegisterCSParameter(new CSParameter_e() { Description = "Leg height [m]" });
             RegisterCSParameter(new CSParameter_tw() { Description = "Wall thickness [m]" });
-            // Defaults to COLD_FORMED, which matches the fillet radius description.
-            RegisterCSParameter(new CSParameter_process() { CSProcessValue = ECrossSectionProcess.COLD_FORMED, Description = "Manufacturing process (can be cold-formed or welded)" });
+            // Defaults to cold-formed, which matches the fillet radius description.
+            RegisterCSParameter(new CSParameter_process() { CSProcessValue = ECrossSectionProcess.ECSP_ColdFormed, Description = "Manufacturing process (can be cold-formed or welded)" });
             RegisterCSParameter(new CSParameter_R() { IsOptional = true, Description = "Fillet radius [m] (for cold-formed process only)" });
         }
 

@@ -602,13 +602,13 @@ namespace GrassHopperToAxisVM
                     endEccentricityType.t == AxisVM.ELEEccType.EccentricityType_Rib)
                     sb.Append(" Rib auto ecc. type: ").Append(aeType).Append("\n");
 
-                // A LINE auto-eccentricity shows both offsets even when the end type is not USER.
-                if (aeType.t == AxisVM.EAutoExcentricityType.LINE ||
+                // A custom auto-eccentricity shows both offsets even when the end type is not USER.
+                if (aeType.t == AxisVM.EAutoExcentricityType.AET_Custom ||
                     startEccentricityType.t == AxisVM.ELEEccType.EccentricityType_CustomOffset)
                     sb.Append(" Start ecc. Y: ").Append(startEccentricity_Y).Append("\n")
                         .Append(" Start ecc. Z: ").Append(startEccentricity_Z).Append("\n");
 
-                if (aeType.t == AxisVM.EAutoExcentricityType.LINE ||
+                if (aeType.t == AxisVM.EAutoExcentricityType.AET_Custom ||
                     endEccentricityType.t == AxisVM.ELEEccType.EccentricityType_CustomOffset)
                     sb.Append(" End ecc. Y: ").Append(endEccentricity_Y).Append("\n")
                         .Append(" End ecc. Z: ").Append(endEccentricity_Z).Append("\n");

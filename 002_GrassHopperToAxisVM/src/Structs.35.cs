@@ -351,7 +351,7 @@ namespace GrassHopperToAxisVM
                 else if (lineType.t == ELineType.LT_SPRING)
                 {
                     sb.Append("Spring type: ").Append(springType).Append("\n");
-                    if (springType.t == ESpringDirection.SD_USER)
+                    if (springType.t == ESpringDirection.ESD_GLOBAL)
                         sb.Append("Spring characteristics: ").Append(springCharacteristics).Append("\n");
 
                     else if (springType.t == ESpringDirection.ESD_SEISMIC_ISOLATOR)

@@ -474,7 +474,7 @@ namespace GrassHopperToAxisVM {
                     s.Append(point.ToString());
                     // An isolator is described by its characteristic number and D2 instead of its
                     // spring characteristics.
-                    if (supportType.t == ENodalSupportType.NST_ISOLATOR) {
+                    if (supportType.t == ENodalSupportType.NODALSUPPORT_SEISMIC_ISOLATOR) {
                         s.Append($"Isolator characteristic #").Append(this.isolatorCharID).Append("\n");
                         s.Append($"IsolatorD2: ").Append(this.isolatorD2).Append("\n");
                     }

@@ -403,7 +403,7 @@ namespace GrassHopperToAxisVM
                 if (lineType.t == ELineType.LT_SPRING)
                 {
                     stringBuilder.Append("Spring type: ").Append(springType).Append("\n");
-                    if (springType.t == ESpringDirection.SPRING_DIRECTION_XYZ_XXYYZZ)
+                    if (springType.t == ESpringDirection.ESD_GLOBAL)
                     {
                         stringBuilder.Append("Spring characteristics: ").Append(springCharacteristics).Append("\n");
                     }

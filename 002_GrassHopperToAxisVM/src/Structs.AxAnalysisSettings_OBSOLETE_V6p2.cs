@@ -18,7 +18,7 @@ namespace GrassHopperToAxisVM
             protected GHAxAnalysisType _type;
             protected bool _isLinearAnalysis;
             protected AxisVM.EMainFormTab _mainFormTab;
-            protected AxisVM.ECalculationUserInteraction _userInteraction = AxisVM.ECalculationUserInteraction.E_CUI_NO_INTERACTION;
+            protected AxisVM.ECalculationUserInteraction _userInteraction = AxisVM.ECalculationUserInteraction.CU_NO_USER_INTERACTION;
             protected AxisVM.ELongBoolean _showErrors = AxisVM.ELongBoolean.lbTrue;
 
             //output
