@@ -446,12 +446,12 @@ namespace GrassHopperToAxisVM
                 sb.Append("Name: ").Append(name).Append(" \n");
                 sb.Append("Type: ").Append(springType?.ToString()).Append(" \n");
                 ESpringParType type = springType?.t ?? default;
-                if (type == ESpringParType.eSpringISOL || type == ESpringParType.eSpringISOL)
+                if (type == ESpringParType.eSpringISOL)
                 {
                     sb.Append("Isolator type: ").Append(isolatorType?.ToString()).Append(" \n");
                     sb.Append("Vertical stiffness: ").Append(verticalStiffness).Append(" \n");
                 }
-                else if (type == ESpringParType.SPT_WARPING || type == ESpringParType.SPT_WARPING)
+                else if (type == ESpringParType.SPT_WARPING)
                 {
                     sb.Append("wF: ").Append(wF).Append(" \n");
                 }
