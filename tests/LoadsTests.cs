@@ -84,11 +84,11 @@ namespace GrassHopperToAxisVM.Tests
             new PolylineCurve(new[] { new Point3d(0, 0, 0), new Point3d(x, 0, 0), new Point3d(x, y, 0), new Point3d(0, y, 0), new Point3d(0, 0, 0) });
 
         /// <summary>A 6 m x 4 m load panel in the XY plane, drawn by its contour.</summary>
-        static GH_LP Panel(GH_Document doc)
+        static GH_LP Panel(GH_Document doc, ELoadPanelEdgeType edgeType = ELoadPanelEdgeType.lpUndefined)
         {
             var panel = doc.Add<GH_LP>();
             panel.Set(3, Rectangle(6, 4));
-            Pick(doc, new GH_ENUM_LoadPanelEdgeType_ValueList(), panel, 7, ELoadPanelEdgeType.lpUndefined);
+            Pick(doc, new GH_ENUM_LoadPanelEdgeType_ValueList(), panel, 7, edgeType);
             return panel;
         }
 
@@ -748,8 +748,14 @@ namespace GrassHopperToAxisVM.Tests
             Pick(doc, new GH_ENUM_RoofFrictionEffect_ValueList(), sub, 11, ERoofFrictionEffect.RFE_USER_DEFINED);
             WireNumber(doc, 0.05, sub, 12);
             sub.Set(13, false);
+            var canopy = doc.Add<GH_WindLoadSubstructure>();
+            canopy.Set(0, "Canopy");
+            panel.Wire(0, canopy, 1);
+            Pick(doc, new GH_ENUM_WindStructureRoofType_ValueList(), canopy, 2, EWindStructureRoofType.CANOPY_MONOPITCH);
+            canopy.Set(13, false); canopy.Set(15, true);
+            Pick(doc, new GH_ENUM_XYDirection_ValueList(), canopy, 17, EXYDirection.XYD_X);
             var wind = doc.Add<GH_WindLoad>();
-            sub.Wire(0, wind, 0);
+            sub.Wire(0, wind, 0); canopy.Wire(0, wind, 0);
             wind.Set(1, 23.6); wind.Set(2, 1.0); wind.Set(3, 1.0);
             wind.Set(5, 3);
             doc.Solve();
@@ -760,7 +766,7 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Same(panel.Value<Structs.AxLoadPanel>(), ws.loadpanelList.Single());
             var wl = wind.Value<Structs.AxWindLoad>();
             Assert.Equal((23.6, 1.0, 1.0, 3, false), (wl.v_b0, wl.c_season, wl.c_o, wl.terrainCategory_plusX, wl.separateLCsForSubstructs));
-            Assert.Same(ws, wl.substructures.Single());
+            Assert.Equal(new[] { ws, canopy.Value<Structs.AxWindSubstructure>() }, wl.substructures);
 
             var lc = LoadCase(doc, "Wind");
             panel.Wire(0, lc, 17); wind.Wire(0, lc, 22);
@@ -769,13 +775,16 @@ namespace GrassHopperToAxisVM.Tests
             var model = doc.Send(sender);
 
             // The wind parameters and the substructure on its load panel are sent, and the wind cases made without an error;
-            // sent again, the substructure replaces the first one.
+            // sent again, the substructures replace the first ones. The multi-span canopy carries its direction (an X axis goes as ROOF_MULTI_SPAN_DIR_Y).
             Assert.Empty(sender.Out(0));
             Assert.Equal(23.6, model.WindLoad.Params_V171.v_b0);
-            var held = Host.Held(model.WindLoad).Single();
-            var sent = (RWindSubStructParams)held.Args[0];
+            var held = Host.Held(model.WindLoad);
+            Assert.Equal(2, held.Count);
+            var sent = (RWindSubStructParams)held[0].Args[0];
             Assert.Equal(("Hall", 0.05, 0.2, -0.3, 0.2, -0.3), (sent.Name, sent.CustomFriction, sent.cpi_Xp, sent.cpi_Xm, sent.cpi_Yp, sent.cpi_Ym));
-            Assert.Equal(panel.Value<Structs.AxLoadPanel>().axisid, (int[])held.Args[1]);
+            Assert.Equal(panel.Value<Structs.AxLoadPanel>().axisid, (int[])held[0].Args[1]);
+            var sentCanopy = (RWindSubStructParams)held[1].Args[0];
+            Assert.Equal(("Canopy", ELongBoolean.lbTrue, ERoofMultiSpanDir.ROOF_MULTI_SPAN_DIR_Y), (sentCanopy.Name, sentCanopy.IsMultiSpan, sentCanopy.MultiSpanDir));
         }
 
         [Fact]
@@ -857,7 +866,8 @@ namespace GrassHopperToAxisVM.Tests
             Pick(doc, new GH_ENUM_System_ValueList(), dcl, 2, ESystem.S_GLOBAL);
             dcl.Set(3, new Point3d(1, 1, 0));
             Xyz(doc, 0, 0, -12).Wire(0, dcl, 4);
-            var panel = Panel(doc);
+            var panel = Panel(doc, ELoadPanelEdgeType.E_LPET_CANOPYREF);
+            panel.Set(6, 2); panel.Set(8, 1.2); panel.Set(9, 15.0); panel.Set(10, 0.8);
             var corner = doc.Add<GH_AxPoint>();
             corner.Set(0, new Point3d(6, 4, 0));
             corner.Wire(0, panel, 11); plate.Wire(0, panel, 11);
@@ -895,6 +905,9 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(mesh.axisid_line, ((object[])loadsOn.StdValues["#Lines"])[0]);
             Assert.Equal(mesh.axisid_domain, ((object[])loadsOn.StdValues["#Domains"])[0]);
             Assert.Equal(ELongBoolean.lbFalse, model.LoadPanels[area.LoadPanelId].Auto);
+            // Its second edge gets the canopy edge type, with its height, angle and width.
+            var edge = (RLoadPanelEdgeParams)((object[])loadsOn.StdValues["#EdgeParameters|2"])[0];
+            Assert.Equal((ELoadPanelEdgeType.E_LPET_CANOPYREF, 1.2, 15.0, 0.8), (edge.LoadPanelEdgeType, edge.h, edge.Alpha, edge.b_1));
             // The polyline load carries the normal of the plate's domain, and its own two segments;
             // the panel's contour keeps its four sides.
             var poly = loads[2].Args.OfType<RLoadDomainPolyLine>().Single();
