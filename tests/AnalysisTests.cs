@@ -127,16 +127,20 @@ namespace GrassHopperToAxisVM.Tests
             var part = doc.Add<GH_CustomPart>();
             part.Set(0, "Supports");
             points.Wire(0, part, 1);
+            var plate = Plate(doc, sender);
+            plate.Wire(0, part, 1);
             var folder = doc.Add<GH_CustomPartFolder>();
             folder.Set(0, "Level 1");
             part.Wire(0, folder, 2);
+            // The plate is solved before the folder is wired, so that only the send below makes the folder.
+            doc.Solve(() => plate.Out(0).Count > 0);
             folder.Wire(0, sender, 18);
 
             var model = doc.Send(sender);
 
             var axPart = part.Value<Structs.AxisPart>();
             Assert.Equal("Supports", axPart.name);
-            Assert.Single(axPart.axItems);
+            Assert.Equal(2, axPart.axItems.Count);
             var axFolder = folder.Value<Structs.AxisPartFolder>();
             Assert.Equal(("Level 1", axPart), (axFolder.name, axFolder.parts.Single()));
             var root = model.CustomParts.RootFolder;
@@ -144,7 +148,10 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(("\tLevel 1", 1), (root.get_SubFolder(1).Name, root.get_SubFolder(1).PartCount));
             System.Array items = null;
             root.get_SubFolder(1).GetPart(1, ref items);
-            Assert.Equal(new[] { 1, 2 }, items.Cast<RPartItem>().Select(i => i.Id));
+            // The points go in as points, the plate as a domain.
+            var domainId = plate.Value<Structs.AxisDomain>().axisid_domain.Single();
+            Assert.Equal(new[] { (EPartItemType.epitpoint, 1), (EPartItemType.epitpoint, 2), (EPartItemType.epitdomain, domainId) },
+                items.Cast<RPartItem>().Select(i => (i.ItemType, i.Id)));
         }
 
         [Fact]
