@@ -15,9 +15,10 @@ namespace GrassHopperToAxisVM.Tests
         // ---- 6. Results: from an analysed model ----
 
         /// <summary>The sent beam with supports at its ends and a load in the load case Dead, analysed (linear static) by an Analysis Control.</summary>
-        static (GH_Document doc, GrassHopperToAxisVMComponent sender, GH_AxLine line, GH_AxFEA_Control control) AnalysedBeam()
+        static (GH_Document doc, GrassHopperToAxisVMComponent sender, GH_AxLine line, GH_AxFEA_Control control) AnalysedBeam(Action<GH_Document, GrassHopperToAxisVMComponent> more = null)
         {
             var (doc, sender, line) = SentBeam();
+            more?.Invoke(doc, sender);
             doc.Objects.OfType<GH_AxisSettings>().Single().Set(1, System.IO.Path.Combine(System.IO.Path.GetTempPath(), "design-tests-" + Guid.NewGuid().ToString("N") + ".axs"));
             var points = doc.Add<GH_AxPoint>();
             points.Set(0, new Point3d(0, 0, 0), new Point3d(6, 0, 0));
@@ -50,14 +51,14 @@ namespace GrassHopperToAxisVM.Tests
             return (doc, sender, line, control);
         }
 
-        /// <summary>Get Results on the analysed beam, asking for the displacements of all (-1) nodes; not solved yet.</summary>
-        static (GH_Document doc, GH_AxGetResults get) NodeDisplacements()
+        /// <summary>Get Results on the analysed beam (and what more adds to it), asking for the displacements (or kind) of all (-1) nodes (or items); not solved yet.</summary>
+        static (GH_Document doc, GH_AxGetResults get) NodeDisplacements(string kind = "NodeDisplacement", Action<GH_Document, GrassHopperToAxisVMComponent> more = null)
         {
-            var (doc, sender, _, control) = AnalysedBeam();
+            var (doc, sender, _, control) = AnalysedBeam(more);
             var get = doc.Add<GH_AxGetResults>();
             sender.Wire(1, get, 0);
             control.Wire(3, get, 1);
-            doc.WireList(new GH_ENUM_ResultTypeGet_ValueList(), get, 2, "NodeDisplacement");
+            doc.WireList(new GH_ENUM_ResultTypeGet_ValueList(), get, 2, kind);
             var all = doc.Add(new Grasshopper.Kernel.Special.GH_Panel());
             all.SetUserText("-1");
             get.Params.Input[3].AddSource(all);
@@ -98,6 +99,35 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(new[] { 1.0, 2.0 }, deconstruct.Values<double>(2));
             var result = get.Value<Structs.AxResultValue>(3);
             Assert.Equal(result.axResultList.Select(r => ((Structs.AxResultDisplacementNode)r).resultValues.Values.First()), deconstruct.Values<double>(3));
+        }
+
+        [Fact]
+        public void Deconstruct_results_puts_each_spring_force_under_its_own_description()
+        {
+            var (doc, get) = NodeDisplacements("SpringForce", (d, s) =>
+            {
+                var spring = d.Add<GH_Spring>();
+                spring.Set(0, new Line(new Point3d(0, 0, 0), new Point3d(0, 0, -1)));
+                d.WireList(new GH_ENUM_SpringDirection_ValueList(), spring, 1, "ESD_GLOBAL");
+                var stiffness = d.Add<GH_XYZXXYYZZ>();
+                for (int i = 0; i < 6; i++) stiffness.Set(i, 1e3);
+                stiffness.Wire(0, spring, 2);
+                spring.Wire(0, s, 2);
+            });
+            var deconstruct = doc.Add<GH_AxDeconstructResults>();
+            get.Wire(3, deconstruct, 0);
+
+            SolveUntilDone(doc, get, 1);
+
+            Assert.True(get.Out(3).Count == 1, "results: " + string.Join("; ", get.Out(0)) + string.Join("; ", get.Problems()));
+            Assert.Equal(2.0, deconstruct.Values<double>(3).Single());
+            // Each force comes out under the component whose description it carries.
+            Assert.Equal(new[] {
+                ("SF_LOCAL_X", "Spring force in local x direction [kN]"), ("SF_LOCAL_Y", "Spring force in local y direction [kN]"),
+                ("SF_LOCAL_Z", "Spring force in local z direction [kN]"), ("SF_LOCAL_X_ROT", "Spring moment about local x axis [kNm]"),
+                ("SF_LOCAL_Y_ROT", "Spring moment about local y axis [kNm]"), ("SF_LOCAL_Z_ROT", "Spring moment about local z axis [kNm]") },
+                deconstruct.Params.Output.Skip(4).Take(6).Select(o => (o.Name, o.Description)));
+            Assert.All(Enumerable.Range(4, 6), o => Assert.Equal(0.0, deconstruct.Values<double>(o).Single()));
         }
 
         [Fact]

@@ -31,6 +31,8 @@ namespace AxisVM.Standin
             return 0;
         }
 
+        public override int GetFiniteElementCount(ELineType LineType) => Enumerable.Range(1, StdItems.Count).Count(i => this[i].LineType == LineType);
+
         public override int BulkGetLineData(Array LineIds, out Array LineData)
         {
             var list = new List<RLineData>();

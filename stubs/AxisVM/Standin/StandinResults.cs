@@ -50,7 +50,7 @@ namespace AxisVM.Standin
             else if (method.Contains("LinkElement")) key = "LinkElements";
             else if (method.Contains("EdgeConnection")) key = "EdgeConnections";
             else if (method.Contains("Line") || method.Contains("Beam") || method.Contains("Rib") || method.Contains("Truss")
-                     || method.Contains("Spring") || method.Contains("Gap")) { key = "Lines"; sections = 2; }
+                     || method.Contains("Spring") || method.Contains("Gap")) { key = "Lines"; sections = method.Contains("Spring") ? 1 : 2; }
             else if (method.Contains("Surface")) key = "Surfaces";
             else if (method.Contains("Domain")) key = "Domains";
             else if (method.Contains("NodalSupport")) key = "NodalSupports";
@@ -60,6 +60,8 @@ namespace AxisVM.Standin
             {
                 StandinModel model = StdModel;
                 items = model != null && model.StdValues.TryGetValue(key, out object c) && c is StandinObject coll ? coll.StdItems.Count : 0;
+                // A spring call gives one record per spring line.
+                if (method.Contains("Spring") && model?.Lines is StandinLines lines) items = lines.GetFiniteElementCount(ELineType.LT_SPRING);
             }
             string p = param.ToLowerInvariant();
             // A GetAll call that hands back three arrays gives the section counts per item first.
