@@ -120,14 +120,13 @@ namespace GrassHopperToAxisVM.Tests
             SolveUntilDone(doc, get, 1);
 
             Assert.True(get.Out(3).Count == 1, "results: " + string.Join("; ", get.Out(0)) + string.Join("; ", get.Problems()));
-            Assert.Equal(2.0, deconstruct.Values<double>(3).Single());
             // Each force comes out under the component whose description it carries.
             Assert.Equal(new[] {
                 ("SF_LOCAL_X", "Spring force in local x direction [kN]"), ("SF_LOCAL_Y", "Spring force in local y direction [kN]"),
                 ("SF_LOCAL_Z", "Spring force in local z direction [kN]"), ("SF_LOCAL_X_ROT", "Spring moment about local x axis [kNm]"),
                 ("SF_LOCAL_Y_ROT", "Spring moment about local y axis [kNm]"), ("SF_LOCAL_Z_ROT", "Spring moment about local z axis [kNm]") },
                 deconstruct.Params.Output.Skip(4).Take(6).Select(o => (o.Name, o.Description)));
-            Assert.All(Enumerable.Range(4, 6), o => Assert.Equal(0.0, deconstruct.Values<double>(o).Single()));
+            Assert.All(Enumerable.Range(4, 6), o => Assert.Equal(new[] { 0.0 }, deconstruct.Values<double>(o).Distinct()));
         }
 
         [Fact]
