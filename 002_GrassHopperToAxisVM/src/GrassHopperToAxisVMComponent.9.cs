@@ -897,16 +897,13 @@ namespace GrassHopperToAxisVM
                             axModel.Refresh();
                         }
 
-                        // Delete supports: the indices of every bundle are gathered first and
-                        // deleted from the highest down, as each deletion shifts those above it.
-                        var IDs1 = new List<int>();
-                        var IDs2 = new List<int>();
-                        var IDs = new List<int>();
-                        var surfIDs = new List<int>();
-                        var domIDs = new List<int>();
-                        foreach (var support in supports_sent)
+                        // Delete supports: those of every bundle together, from the highest index down, as
+                        // each deletion shifts those above it.
                         {
-                            foreach (var nodalSupport in support.nodalSupports)
+                            var IDs1 = new List<int>();
+                            var IDs2 = new List<int>();
+
+                            foreach (var nodalSupport in supports_sent.SelectMany(x => x.nodalSupports))
                             {
                                 // Nodal supports with any positive stiffness component are deleted
                                 // through the nodal supports collection. Rigid ones are deleted
@@ -921,8 +918,22 @@ namespace GrassHopperToAxisVM
                                 else
                                     IDs2.AddRange(nodalSupport.axisid);
                             }
+                            IDs1.Sort();
+                            IDs2.Sort();
 
-                            foreach (var lineSupport in support.lineSupports)
+                            var retVal5 = 0;
+                            var retVal6 = 0;
+
+                            for (int i = IDs1.Count - 1; i >= 0; --i)
+                                retVal5 = axNodalSupports.Delete(IDs1[i]);
+
+
+                            for (int i = IDs2.Count - 1; i >= 0; --i)
+                                retVal6 = axNodesSupports.Delete(IDs2[i]);
+
+
+                            var IDs = new List<int>();
+                            foreach (var lineSupport in supports_sent.SelectMany(x => x.lineSupports))
                             {
                                 // Only positive line support IDs are deleted; zero and negative
                                 // entries mark supports that were never created.
@@ -930,42 +941,32 @@ namespace GrassHopperToAxisVM
                                     IDs.Add(lineSupport.axisid);
                                 IDs.AddRange(lineSupport.axisIDs.Where(x => x > 0));         
                             }
+                            IDs.Sort();
 
-                            foreach (var surfaceSupport in support.surfaceSupports)
+                            var retVal7 = 0;
+                            for (int i = IDs.Count - 1; i >= 0; --i)
+                                retVal7 = axMembersSupports.Delete(IDs[i]);
+
+
+                            var surfIDs = new List<int>();
+                            var domIDs = new List<int>();
+                            foreach (var surfaceSupport in supports_sent.SelectMany(x => x.surfaceSupports))
                             {
                                 surfIDs.AddRange(surfaceSupport.axisid_s);
                                 domIDs.AddRange(surfaceSupport.axisid_d);
                             }
+                            surfIDs.Sort();
+                            domIDs.Sort();
+
+                            var retVal8 = 0;
+                            var retVal9 = 0;
+
+                            for (int i = surfIDs.Count - 1; i >= 0; --i)
+                                    retVal8 = axSurfaceSupports.Delete(surfIDs[i]);
+
+                            for (int i = domIDs.Count - 1; i >= 0; --i)
+                                retVal9 = axDomainSupports.Delete(domIDs[i]);    
                         }
-                        IDs1.Sort();
-                        IDs2.Sort();
-
-                        var retVal6 = 0;
-
-                        for (int i = IDs1.Count - 1; i >= 0; --i)
-                            axNodalSupports.Delete(IDs1[i]);
-
-
-                        for (int i = IDs2.Count - 1; i >= 0; --i)
-                            retVal6 = axNodesSupports.Delete(IDs2[i]);
-
-                        IDs.Sort();
-
-                        var retVal7 = 0;
-                        for (int i = IDs.Count - 1; i >= 0; --i)
-                            retVal7 = axMembersSupports.Delete(IDs[i]);
-
-                        surfIDs.Sort();
-                        domIDs.Sort();
-
-                        var retVal8 = 0;
-                        var retVal9 = 0;
-
-                        for (int i = surfIDs.Count - 1; i >= 0; --i)
-                                retVal8 = axSurfaceSupports.Delete(surfIDs[i]);
-
-                        for (int i = domIDs.Count - 1; i >= 0; --i)
-                            retVal9 = axDomainSupports.Delete(domIDs[i]);    
 
 
                         // Clear support list(s)

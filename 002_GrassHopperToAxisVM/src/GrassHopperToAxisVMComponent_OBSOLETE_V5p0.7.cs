@@ -389,16 +389,8 @@ namespace GrassHopperToAxisVM
                     // still deleted in full and redrawn from the inputs below (supports from the
                     // highest index down, as each deletion shifts those above it). Only the
                     // geometry is diffed.
-                    foreach (int axisid in supports_sent.SelectMany(x => x.nodalSupports).SelectMany(x => x.axisid).OrderByDescending(x => x))
-                        axNodalSupports.Delete(axisid);
-                    foreach (int axisid in supports_sent.SelectMany(x => x.lineSupports).Select(x => x.axisid).OrderByDescending(x => x))
-                        axLineSupports.Delete(axisid);
-                    foreach (int axisid_s in supports_sent.SelectMany(x => x.surfaceSupports).SelectMany(x => x.axisid_s).OrderByDescending(x => x))
-                        axSurfaceSupports.Delete(axisid_s);
-                    foreach (int axisid_d in supports_sent.SelectMany(x => x.surfaceSupports).SelectMany(x => x.axisid_d).OrderByDescending(x => x))
-                        axDomainSupports.Delete(axisid_d);
+                    DeleteSupportsSent();
                     // After this, supports_sent holds only what DrawSupports returns below.
-                    supports_sent.Clear();
 
                     DeleteLoadsAndLoadcases();
                     foreach (Structs.AxLoadPanel_OBSOLETE_V5p0 aLoadPanel in lp_sent)
@@ -561,17 +553,7 @@ namespace GrassHopperToAxisVM
 
                     axModel.BeginUpdate();
 
-                    // The supports of every bundle are deleted together from the highest index down, as each
-                    // deletion shifts those above it.
-                    foreach (int axisid in supports_sent.SelectMany(x => x.nodalSupports).SelectMany(x => x.axisid).OrderByDescending(x => x))
-                        axNodalSupports.Delete(axisid);
-                    foreach (int axisid in supports_sent.SelectMany(x => x.lineSupports).Select(x => x.axisid).OrderByDescending(x => x))
-                        axLineSupports.Delete(axisid);
-                    foreach (int axisid_s in supports_sent.SelectMany(x => x.surfaceSupports).SelectMany(x => x.axisid_s).OrderByDescending(x => x))
-                        axSurfaceSupports.Delete(axisid_s);
-                    foreach (int axisid_d in supports_sent.SelectMany(x => x.surfaceSupports).SelectMany(x => x.axisid_d).OrderByDescending(x => x))
-                        axDomainSupports.Delete(axisid_d);
-                    supports_sent.Clear();
+                    DeleteSupportsSent();
 
                     DeleteLoadsAndLoadcases();
                     foreach (Structs.AxLoadPanel_OBSOLETE_V5p0 aLoadPanel in lp_sent)

@@ -117,6 +117,23 @@ namespace GrassHopperToAxisVM
         }
 
         /// <summary>
+        /// Deletes the supports of every bundle sent, together and from the highest index down, as
+        /// each deletion shifts those above it.
+        /// </summary>
+        private void DeleteSupportsSent()
+        {
+            foreach (int axisid in supports_sent.SelectMany(x => x.nodalSupports).SelectMany(x => x.axisid).OrderByDescending(x => x))
+                axNodalSupports.Delete(axisid);
+            foreach (int axisid in supports_sent.SelectMany(x => x.lineSupports).Select(x => x.axisid).OrderByDescending(x => x))
+                axLineSupports.Delete(axisid);
+            foreach (int axisid in supports_sent.SelectMany(x => x.surfaceSupports).SelectMany(x => x.axisid_s).OrderByDescending(x => x))
+                axSurfaceSupports.Delete(axisid);
+            foreach (int axisid in supports_sent.SelectMany(x => x.surfaceSupports).SelectMany(x => x.axisid_d).OrderByDescending(x => x))
+                axDomainSupports.Delete(axisid);
+            supports_sent.Clear();
+        }
+
+        /// <summary>
         /// Goes through the sent load cases from last to first. Every case has its loads removed,
         /// and every case except ST1 is then deleted.
         /// </summary>

@@ -372,15 +372,7 @@ namespace GrassHopperToAxisVM
                     // Supports hang on nodes, lines and surfaces that may be deleted below, so
                     // every support sent earlier is removed first and redrawn later from input 10,
                     // from the highest index down, as each deletion shifts those above it.
-                    foreach (int axisidToRemove in supports_sent.SelectMany(x => x.nodalSupports).SelectMany(x => x.axisid).OrderByDescending(x => x))
-                        axNodalSupports.Delete(axisidToRemove);
-                    foreach (int axisidToRemove in supports_sent.SelectMany(x => x.lineSupports).Select(x => x.axisid).OrderByDescending(x => x))
-                        axLineSupports.Delete(axisidToRemove);
-                    foreach (int axisidToRemove in supports_sent.SelectMany(x => x.surfaceSupports).SelectMany(x => x.axisid_s).OrderByDescending(x => x))
-                        axSurfaceSupports.Delete(axisidToRemove);
-                    foreach (int axisidToRemove in supports_sent.SelectMany(x => x.surfaceSupports).SelectMany(x => x.axisid_d).OrderByDescending(x => x))
-                        axDomainSupports.Delete(axisidToRemove);
-                    supports_sent.Clear();
+                    DeleteSupportsSent();
                     // Load cases go first, then the load panels, load groups and combinations that
                     // were recorded as sent.
                     DeleteLoadsAndLoadcases(); //deletes all loadcases
@@ -583,17 +575,7 @@ namespace GrassHopperToAxisVM
                     domains_sent.Clear();
 
                     axModel.BeginUpdate();
-                    // The supports of every bundle are deleted together from the highest index down, as each
-                    // deletion shifts those above it.
-                    foreach (int axisidToRemove in supports_sent.SelectMany(x => x.nodalSupports).SelectMany(x => x.axisid).OrderByDescending(x => x))
-                        axNodalSupports.Delete(axisidToRemove);
-                    foreach (int axisidToRemove in supports_sent.SelectMany(x => x.lineSupports).Select(x => x.axisid).OrderByDescending(x => x))
-                        axLineSupports.Delete(axisidToRemove);
-                    foreach (int axisidToRemove in supports_sent.SelectMany(x => x.surfaceSupports).SelectMany(x => x.axisid_s).OrderByDescending(x => x))
-                        axSurfaceSupports.Delete(axisidToRemove);
-                    foreach (int axisidToRemove in supports_sent.SelectMany(x => x.surfaceSupports).SelectMany(x => x.axisid_d).OrderByDescending(x => x))
-                        axDomainSupports.Delete(axisidToRemove);
-                    supports_sent.Clear();
+                    DeleteSupportsSent();
                     DeleteLoadsAndLoadcases(); //deletes all loadcases
                     foreach (Structs.AxLoadPanel_OBSOLETE_V5p0 loadPanel in lp_sent)
                     {

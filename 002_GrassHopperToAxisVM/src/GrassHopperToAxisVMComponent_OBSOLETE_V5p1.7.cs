@@ -116,6 +116,23 @@ namespace GrassHopperToAxisVM
         }
 
         /// <summary>
+        /// Deletes the supports of every bundle sent, together and from the highest index down, as
+        /// each deletion shifts those above it.
+        /// </summary>
+        void DeleteSupportsSent()
+        {
+            foreach (int axisid in supports_sent.SelectMany(x => x.nodalSupports).SelectMany(x => x.axisid).OrderByDescending(x => x))
+                axNodalSupports.Delete(axisid);
+            foreach (int axisid in supports_sent.SelectMany(x => x.lineSupports).Select(x => x.axisid).OrderByDescending(x => x))
+                axLineSupports.Delete(axisid);
+            foreach (int axisid in supports_sent.SelectMany(x => x.surfaceSupports).SelectMany(x => x.axisid_s).OrderByDescending(x => x))
+                axSurfaceSupports.Delete(axisid);
+            foreach (int axisid in supports_sent.SelectMany(x => x.surfaceSupports).SelectMany(x => x.axisid_d).OrderByDescending(x => x))
+                axDomainSupports.Delete(axisid);
+            supports_sent.Clear();
+        }
+
+        /// <summary>
         /// Walks the sent load cases from last to first. Results at or below zero count as
         /// failures.
         /// </summary>
