@@ -257,11 +257,17 @@ namespace GrassHopperToAxisVM.Tests
             var wrongTable = doc.Add<GH_sec_Text>();
             wrongTable.Set(1, "NoSuchTable");
             wrongTable.Set(2, "I 120");
-            doc.Solve(() => Errors(unknown).Concat(Errors(wrongTable)).All(e => e != "AXISVM Catalog is loading..."));
+            var shortShape = doc.Add<GH_sec_Text>();
+            shortShape.Set(0, "I"); shortShape.Set(2, "I 120");
+            var wrongShape = doc.Add<GH_sec_Text>();
+            wrongShape.Set(0, "U"); wrongShape.Set(2, "I 120");
+            doc.Solve(() => new[] { unknown, wrongTable, shortShape, wrongShape }.SelectMany(Errors).All(e => e != "AXISVM Catalog is loading..."));
 
             Assert.Empty(unknown.Out(0));
             Assert.Contains("Cross-section is not found in the catalog.", Errors(unknown));
             Assert.Contains("Table name and/or CS shape does not fit to other inputs.", Errors(wrongTable));
+            Assert.Empty(Errors(shortShape));
+            Assert.Contains("Table name and/or CS shape does not fit to other inputs.", Errors(wrongShape));
         }
 
         // ---- diaphragm, edge hinge, gap ----
@@ -329,6 +335,22 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(ELineType.LT_GAP, l.lineType.t);
             Assert.Equal(new Point3d(0, 0, 0.5), l.line.Single().PointAtEnd);
             Assert.Equal((1e8, 1.0, 0.002), (l.activeStiffness, l.inactiveStiffness, l.initialOpening));
+        }
+
+        [Fact]
+        public void Hollow_core_domain_and_gap_V5p0_put_out_their_item()
+        {
+            var doc = Host.NewDocument();
+            var domain = doc.Add<GH_AxDomainHollowCore_OBSOLETE_V5p0>();
+            domain.Set(0, new PolylineCurve(Square)); domain.Set(1, "ST_PLATE"); domain.Set(3, new Material_OBSOLETE_V5p0("ndcEuroCode", "C25/30"));
+            domain.Set(8, 0.3); domain.Set(11, 0.2); domain.Set(12, 0.15);
+            var gap = doc.Add<GH_Gap_OBSOLETE_V5p0>();
+            gap.Set(0, new Line(new Point3d(0, 0, 0), new Point3d(0, 0, 0.5)));
+            doc.Solve();
+
+            Assert.Equal((0.3, 0.2), (domain.Value<Structs.AxisDomain_OBSOLETE_V5p0>().d_DIST, domain.Value<Structs.AxisDomain_OBSOLETE_V5p0>().b_width));
+            Assert.Equal(ELineType.LT_GAP, gap.Value<Structs.AxisLine_OBSOLETE_V5p0>().lineType.t);
+            Assert.Empty(domain.Problems().Concat(gap.Problems()));
         }
 
         // ---- domains ----

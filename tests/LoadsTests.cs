@@ -226,6 +226,9 @@ namespace GrassHopperToAxisVM.Tests
             var onTruss = doc.Add<GH_TL>();
             truss.Wire(0, onTruss, 0);
             onTruss.Set(3, 10.0);
+            var withT0 = doc.Add<GH_TL>();
+            truss.Wire(0, withT0, 0);
+            withT0.Set(3, 10.0); withT0.Set(4, 25.0);
             SolveLines(doc);
 
             var tl = onBeam.Value<Structs.AxThermalLoad>();
@@ -233,6 +236,8 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Same(beam.Value<Structs.AxisLine>(), tl.line);
             Assert.Empty(onTruss.Out(0));
             Assert.Contains("T0 input is required for truss elements.", onTruss.Problems());
+            // With no direction given, local Z is taken.
+            Assert.Equal((25.0, EAxis.A_Z), (withT0.Value<Structs.AxThermalLoad>().T0, withT0.Value<Structs.AxThermalLoad>().dir.t));
 
             // Its menu's list of directions goes to the Direction input.
             onBeam.Attributes.PerformLayout();

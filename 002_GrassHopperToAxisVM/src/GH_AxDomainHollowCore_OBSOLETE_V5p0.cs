@@ -165,7 +165,7 @@ namespace GrassHopperToAxisVM
             }
 
             // A null material is passed as null rather than dereferenced.
-            Structs.AxisDomain_OBSOLETE_V5p0 axdomain = new Structs.AxisDomain_OBSOLETE_V5p0(pl, st.Value, constThick, mat == null ? null : mat.Value, constEcc, holes.ToList(), origin, dir.Value, d, ht.Value, fiDiameter, width, height, colMaterial, colContour);
+            AxisDomain_OBSOLETE_V5p0 axdomain = new AxisDomain_OBSOLETE_V5p0(pl, st.Value, constThick, mat == null ? null : mat.Value, constEcc, holes.ToList(), origin, dir.Value, d, ht.Value, fiDiameter, width, height, colMaterial, colContour);
 
             DA.SetData(0, axdomain);
         }

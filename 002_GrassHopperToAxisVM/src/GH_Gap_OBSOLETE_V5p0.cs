@@ -79,7 +79,7 @@ namespace GrassHopperToAxisVM
             DA.GetData(4, ref inactiveStiff);
             DA.GetData(5, ref initOpen);
 
-            Structs.AxisLine_OBSOLETE_V5p0 axline = new Structs.AxisLine_OBSOLETE_V5p0(l, xor.Value, gt.Value, activeStiff, inactiveStiff, initOpen);
+            AxisLine_OBSOLETE_V5p0 axline = new AxisLine_OBSOLETE_V5p0(l, xor.Value, gt.Value, activeStiff, inactiveStiff, initOpen);
 
             DA.SetData(0, axline);
         }

@@ -98,7 +98,7 @@ namespace GrassHopperToAxisVM
                 else {
                     ENUM_Axis tDir = new ENUM_Axis();
                     // With no direction given, local Z is used, which passes the Y/Z check below.
-                    if (!DA.GetData(7, ref tDir)) tDir = new ENUM_Axis(AxisVM.EAxis.A_Z);
+                    if (!DA.GetData(7, ref tDir) || Params.Input[7].SourceCount == 0) tDir = new ENUM_Axis(AxisVM.EAxis.A_Z);
                     // Only local Y or Z is accepted, so X ends the solve without output.
                     if (!(line == null) && !(tDir.Value.t == AxisVM.EAxis.A_Y || tDir.Value.t == AxisVM.EAxis.A_Z)) this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Only local Y or Z direction are valid inputs (and only for lines).");
                     else {

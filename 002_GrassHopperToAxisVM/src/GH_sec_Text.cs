@@ -111,8 +111,7 @@ namespace GrassHopperToAxisVM
                         if (!DA.GetData(0, ref shape))
                         { }
                         else
-                            if (shape.Length > 7)
-                                if (shape.Substring(shape.Length - 6, 6) == "-Shape") shapeWP = shape.Remove(shape.Length - 6, 6); else shapeWP = shape;
+                            if (shape.Length > 6 && shape.Substring(shape.Length - 6, 6) == "-Shape") shapeWP = shape.Remove(shape.Length - 6, 6); else shapeWP = shape;
                     
                         // Without a table input, the first catalog entry supplies the table.
                         if (!DA.GetData(1, ref tablePrgName))

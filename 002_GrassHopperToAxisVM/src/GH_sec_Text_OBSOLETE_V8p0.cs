@@ -110,15 +110,12 @@ namespace GrassHopperToAxisVM
                     else
                     {
                         // delete the suffix
-                        if (csShapeWithPrefix.Length > 7)
+                        if (csShapeWithPrefix.Length > 6 && csShapeWithPrefix.Substring(csShapeWithPrefix.Length - 6, 6) == "-Shape")
                         {
-                            if (csShapeWithPrefix.Substring(csShapeWithPrefix.Length - 6, 6) == "-Shape")
-                            {
-                                strippedCSType = csShapeWithPrefix.Remove(csShapeWithPrefix.Length - 6, 6);
-                            }
-                            else
-                                strippedCSType = csShapeWithPrefix;
+                            strippedCSType = csShapeWithPrefix.Remove(csShapeWithPrefix.Length - 6, 6);
                         }
+                        else
+                            strippedCSType = csShapeWithPrefix;
                     }
                     // With no table input, the first table containing the name becomes the default
                     // and is validated again by the loop.
