@@ -123,7 +123,7 @@ namespace GrassHopperToAxisVM
                 if (!DA.GetData(6, ref TBottom) && AxLine.Value.lineType.t != AxisVM.ELineType.LT_TRUSS) { AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "T_bottom input is required."); }
                 else
                 {
-                    if (!DA.GetData(7, ref direction))
+                    if (!DA.GetData(7, ref direction) || Params.Input[7].SourceCount == 0)
                     {
                         // When no direction is given, local Z is used, which also passes the Y/Z
                         // check below.
