@@ -223,6 +223,34 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
+        public void Parametric_cross_sections_sent_to_AxisVM_are_previewed_with_their_outlines()
+        {
+            var (doc, sender) = SendTests.Sender();
+            var iSection = ISection(doc, "I 300", 0.3, 0.15, 0.008, 0.012);
+            var rectangle = Placed<GH_CS_Parametric>(doc);
+            rectangle.Menu.Items.OfType<System.Windows.Forms.ToolStripMenuItem>().Single(i => i.Name == "ECSS_Rect").PerformClick();
+            rectangle.Set(0, "R 200"); rectangle.Set(1, 0.2); rectangle.Set(2, 0.4); rectangle.ExpireSolution(false);
+            foreach (var (section, y) in new[] { (iSection, 0.0), (rectangle, 3.0) })
+            {
+                var line = doc.Add<GH_AxLine>();
+                line.Set(0, new LineCurve(new Line(new Point3d(0, y, 0), new Point3d(6, y, 0))));
+                line.Set(1, new Material("Eurocode", "S 235"));
+                section.Wire(0, line, 2);
+                doc.WireList(new GH_ENUM_LineType_ValueList(), line, 3, "LT_BEAM");
+                line.Wire(0, sender, 2);
+            }
+            doc.Send(sender);
+
+            // Each clipping box is the section's b x h outline with 0.02 to spare on every side.
+            foreach (var (section, width, height) in new[] { (iSection, 0.19, 0.34), (rectangle, 0.24, 0.44) })
+            {
+                Assert.True(section.IsPreviewCapable);
+                var box = section.ClippingBox;
+                Assert.Equal((width, height), (System.Math.Round(box.Diagonal.X, 9), System.Math.Round(box.Diagonal.Y, 9)));
+            }
+        }
+
+        [Fact]
         public void Thick_polygon_cross_section_holds_its_contours_and_cannot_be_deconstructed()
         {
             var doc = Host.NewDocument();
