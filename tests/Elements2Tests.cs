@@ -352,6 +352,27 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
+        public void Spring_characteristic_and_CLT_panel_not_yet_sent_go_into_text_and_integer_inputs()
+        {
+            var doc = Host.NewDocument();
+            var isolator = doc.Add<GH_AxisIsolator>();
+            isolator.Set(0, "LRB");
+            doc.WireList(new GH_ENUM_SpringParIsolatorType_ValueList(), isolator, 1, "eSpringRUBBER");
+            isolator.Set(2, 8000.0); isolator.Set(3, 800.0); isolator.Set(4, 90.0); isolator.Set(9, 1e6);
+            var panel = doc.Add<GH_XLAMFromLayers>();
+            panel.Set(0, "My CLT");
+            panel.Set(1, 0.04, 0.02, 0.04);
+            var text = doc.Add(new Grasshopper.Kernel.Parameters.Param_String());
+            text.AddSource(isolator.Params.Output[0]); text.AddSource(panel.Params.Output[0]);
+            var id = doc.Add(new Grasshopper.Kernel.Parameters.Param_Integer());
+            id.AddSource(isolator.Params.Output[0]); id.AddSource(panel.Params.Output[0]);
+            doc.Solve();
+
+            Assert.Equal(new[] { isolator.Out(0).Single().ToString(), panel.Out(0).Single().ToString() }, text.VolatileData.AllData(true).Select(g => g.ToString()));
+            Assert.Equal(new[] { "0", "0" }, id.VolatileData.AllData(true).Select(g => g.ToString()));
+        }
+
+        [Fact]
         public void Seismic_Isolator_slider_without_friction_and_radius_gives_nothing()
         {
             var doc = Host.NewDocument();
@@ -604,6 +625,15 @@ namespace GrassHopperToAxisVM.Tests
             spring.Set(0, new Line(new Point3d(0, 0, 0), new Point3d(0, 0, -1)));
             doc.WireList(new GH_ENUM_SpringDirection_ValueList(), spring, 1, "ESD_GLOBAL");
             chars.Wire(0, spring, 2);
+            // Springs given by characteristic ids (1, 1, 2), and an isolator given by the id of LRB.
+            var byIds = doc.Add<GH_Spring>();
+            byIds.Set(0, new Line(new Point3d(0, 1, 0), new Point3d(0, 1, -1)));
+            doc.WireList(new GH_ENUM_SpringDirection_ValueList(), byIds, 1, "ESD_GLOBAL");
+            Six(doc, 1, 1, 2).Wire(0, byIds, 2);
+            var isolatorById = doc.Add<GH_Spring>();
+            isolatorById.Set(0, new Line(new Point3d(0, 2, 0), new Point3d(0, 2, -1)));
+            doc.WireList(new GH_ENUM_SpringDirection_ValueList(), isolatorById, 1, "ESD_SEISMIC_ISOLATOR");
+            isolatorById.Set(3, 2); isolatorById.Set(4, 0.2);
             var (k1, release) = ElementsTests.SemiRigid(doc);
             var releases = doc.Add<GH_AxReleases>();
             release.Wire(0, releases, 4);
@@ -612,15 +642,18 @@ namespace GrassHopperToAxisVM.Tests
             doc.Solve(() => beam.Out(0).Count > 0);
             warping.Wire(0, sender, 15); isolator.Wire(0, sender, 15); nonlinear.Wire(0, sender, 15); k1.Wire(0, sender, 15);
             reference.Wire(0, sender, 14);
-            spring.Wire(0, sender, 2); beam.Wire(0, sender, 2);
+            spring.Wire(0, sender, 2); byIds.Wire(0, sender, 2); isolatorById.Wire(0, sender, 2); beam.Wire(0, sender, 2);
 
             var model = doc.Send(sender);
 
             Assert.Equal(new[] { "Fork", "LRB", "NL", "K1" }, Host.Held(model.SpringParams).Select(i => i.Name));
             Assert.Empty(sender.Out(0));
             System.Array attrs = null;
-            model.Lines.BulkGetAttr_V161(spring.Value<Structs.AxisLine>().axisid_line.ToArray(), ref attrs);
+            model.Lines.BulkGetAttr_V161(new[] { spring, byIds, isolatorById }.Select(springLine => springLine.Value<Structs.AxisLine>().axisid_line.Single()).ToArray(), ref attrs);
             Assert.Equal(3, ((RLineAttr_V161)attrs.GetValue(0)).SpringCharacteristics.x);
+            var byId = ((RLineAttr_V161)attrs.GetValue(1)).SpringCharacteristics;
+            Assert.Equal((1, 1, 2), (byId.x, byId.y, byId.z));
+            Assert.Equal(2, ((RLineAttr_V161)attrs.GetValue(2)).SeismicIsolatorIndex);
             Assert.Equal(EReferenceType.RT_VECTOR, ((RReference)Host.Held(model.References).Single().Args[0]).ReferenceType);
             Assert.True(reference.Value<Structs.AxReference>().axisid > 0);
             var sc = warping.Value<Structs.AxSpringCharacteristics>();

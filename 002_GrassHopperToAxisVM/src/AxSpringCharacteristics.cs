@@ -144,11 +144,10 @@ namespace GrassHopperToAxisVM
                 return true;
             }
 
-            // With no value, or an id of 0 or less, the target is set to a boxed 0 whatever Q is;
-            // the cast to Q throws unless Q can hold an int.
-            if (Value == null || !(Value.axisid > 0))
+            // With no value, or an id of 0 or less, an integer target gets 0.
+            if ((Value == null || !(Value.axisid > 0)) && typeof(Q).IsAssignableFrom(typeof(GH_Integer)))
             {
-                object v01 = 0;
+                object v01 = new GH_Integer(0);
                 target = (Q)v01;
                 return true;
             }

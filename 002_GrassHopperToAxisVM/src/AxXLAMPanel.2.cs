@@ -105,10 +105,10 @@ namespace GrassHopperToAxisVM
                 target = (Q)v0;
                 return true;
             }
-            // A missing value or an id of 0 or less gives a boxed 0 for any Q.
-            if (Value == null || !(Value.axisid > 0))
+            // A missing value or an id of 0 or less gives 0 to an integer target.
+            if ((Value == null || !(Value.axisid > 0)) && typeof(Q).IsAssignableFrom(typeof(GH_Integer)))
             {
-                object v01 = 0;
+                object v01 = new GH_Integer(0);
                 target = (Q)v01;
                 return true;
             }

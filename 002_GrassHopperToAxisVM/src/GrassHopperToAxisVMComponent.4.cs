@@ -310,9 +310,8 @@ ESpringParDOFType.eSpringDOFTrans) AddError(null, "Beam End Release",
                 if (attr.SpringType == AxisVM.ESpringDirection.ESD_SEISMIC_ISOLATOR)
                 {
                     // The isolator is looked up by equality in the characteristics list held in
-                    // appData; Find returns null when there is no match, and .axisid is read from
-                    // the result directly.
-                    attr.SeismicIsolatorIndex = axSpringChars.Find(x => x.Equals(settings.isolatorChar)).axisid;
+                    // appData; one not found there (given by its id) is sent with the id it has.
+                    attr.SeismicIsolatorIndex = (axSpringChars.Find(x => x.Equals(settings.isolatorChar)) ?? settings.isolatorChar)?.axisid ?? settings.seismicIsolatorIndex;
                     attr.IsolatorD2 = settings.isolatorD2;
                 }
                 else
@@ -320,15 +319,15 @@ ESpringParDOFType.eSpringDOFTrans) AddError(null, "Beam End Release",
                     attr.SpringCharacteristics = new AxisVM.RSpringCharacteristics();
 
                     Structs.XYZXXYYZZ_SC sChars = settings.springCharacteristics;
-                    Structs.AxSpringCharacteristics axSpringChar_x = axSpringChars.Find(x => x.Equals(sChars.scX));
-                    Structs.AxSpringCharacteristics axSpringChar_y = axSpringChars.Find(x => x.Equals(sChars.scY));
-                    Structs.AxSpringCharacteristics axSpringChar_z = axSpringChars.Find(x => x.Equals(sChars.scZ));
-                    Structs.AxSpringCharacteristics axSpringChar_xx = axSpringChars.Find(x => x.Equals(sChars.scXX));
-                    Structs.AxSpringCharacteristics axSpringChar_yy = axSpringChars.Find(x => x.Equals(sChars.scYY));
-                    Structs.AxSpringCharacteristics axSpringChar_zz = axSpringChars.Find(x => x.Equals(sChars.scZZ));
+                    Structs.AxSpringCharacteristics axSpringChar_x = axSpringChars.Find(x => x.Equals(sChars.scX)) ?? sChars.scX;
+                    Structs.AxSpringCharacteristics axSpringChar_y = axSpringChars.Find(x => x.Equals(sChars.scY)) ?? sChars.scY;
+                    Structs.AxSpringCharacteristics axSpringChar_z = axSpringChars.Find(x => x.Equals(sChars.scZ)) ?? sChars.scZ;
+                    Structs.AxSpringCharacteristics axSpringChar_xx = axSpringChars.Find(x => x.Equals(sChars.scXX)) ?? sChars.scXX;
+                    Structs.AxSpringCharacteristics axSpringChar_yy = axSpringChars.Find(x => x.Equals(sChars.scYY)) ?? sChars.scYY;
+                    Structs.AxSpringCharacteristics axSpringChar_zz = axSpringChars.Find(x => x.Equals(sChars.scZZ)) ?? sChars.scZZ;
 
-                    // A characteristic that is missing from the list, or that has no id above
-                    // zero, is sent as 0, which leaves that direction without a characteristic.
+                    // A characteristic missing from the list keeps the id it is given; one with no id above
+                    // zero is sent as 0, which leaves that direction without a characteristic.
                     attr.SpringCharacteristics.x = (axSpringChar_x != null && axSpringChar_x.axisid > 0) ? axSpringChar_x.axisid : 0;
                     attr.SpringCharacteristics.y = (axSpringChar_y != null && axSpringChar_y.axisid > 0) ? axSpringChar_y.axisid : 0;
                     attr.SpringCharacteristics.z = (axSpringChar_z != null && axSpringChar_z.axisid > 0) ? axSpringChar_z.axisid : 0;
