@@ -327,23 +327,22 @@ namespace GrassHopperToAxisVM
 
             if (attr.SpringType == AxisVM.ESpringDirection.ESD_SEISMIC_ISOLATOR)
             {
-                // If no item matches, Find returns null and reading .axisid throws; the isolator
-                // characteristic must already be in the list.
-                attr.SeismicIsolatorIndex = list.Find(x => x.Equals(settings.isolatorChar)).axisid;
+                // One not found in the list (given by its id) is sent with the id it has.
+                attr.SeismicIsolatorIndex = (list.Find(x => x.Equals(settings.isolatorChar)) ?? settings.isolatorChar)?.axisid ?? settings.seismicIsolatorIndex;
                 attr.IsolatorD2 = settings.isolatorD2;
             }
             else
             {
                 attr.SpringCharacteristics = new AxisVM.RSpringCharacteristics();
                 Structs.XYZXXYYZZ_SC sChars = settings.springCharacteristics;
-                var scX = list.Find(x => x.Equals(sChars.scX));
-                var scY = list.Find(x => x.Equals(sChars.scY));
-                var scZ = list.Find(x => x.Equals(sChars.scZ));
-                var scXX = list.Find(x => x.Equals(sChars.scXX));
-                var scYY = list.Find(x => x.Equals(sChars.scYY));
-                var scZZ = list.Find(x => x.Equals(sChars.scZZ));
+                var scX = list.Find(x => x.Equals(sChars.scX)) ?? sChars.scX;
+                var scY = list.Find(x => x.Equals(sChars.scY)) ?? sChars.scY;
+                var scZ = list.Find(x => x.Equals(sChars.scZ)) ?? sChars.scZ;
+                var scXX = list.Find(x => x.Equals(sChars.scXX)) ?? sChars.scXX;
+                var scYY = list.Find(x => x.Equals(sChars.scYY)) ?? sChars.scYY;
+                var scZZ = list.Find(x => x.Equals(sChars.scZZ)) ?? sChars.scZZ;
 
-                // A characteristic that is not found, or has no valid ID, is written as 0.
+                // A characteristic not found keeps the id it is given; one with no valid ID is written as 0.
                 attr.SpringCharacteristics.x = scX != null && scX.axisid > 0 ? scX.axisid : 0;
                 attr.SpringCharacteristics.y = scY != null && scY.axisid > 0 ? scY.axisid : 0;
                 attr.SpringCharacteristics.z = scZ != null && scZ.axisid > 0 ? scZ.axisid : 0;

@@ -342,22 +342,22 @@ namespace GrassHopperToAxisVM
            
             if (attr.SpringType == ESpringDirection.ESD_SEISMIC_ISOLATOR)
             {
-                attr.SeismicIsolatorIndex = scc.Find(x => x.Equals(settings.isolatorChar)).axisid;
+                attr.SeismicIsolatorIndex = (scc.Find(x => x.Equals(settings.isolatorChar)) ?? settings.isolatorChar)?.axisid ?? settings.seismicIsolatorIndex;
                 attr.IsolatorD2 = settings.isolatorD2;
             }
             else
             {
                 attr.SpringCharacteristics = new RSpringCharacteristics();
                 Structs.XYZXXYYZZ_SC spch = settings.springCharacteristics;
-                Structs.AxSpringCharacteristics sc_X = scc.Find(x => x.Equals(spch.scX));
-                Structs.AxSpringCharacteristics sc_Y = scc.Find(x => x.Equals(spch.scY));
-                Structs.AxSpringCharacteristics sc_Z = scc.Find(x => x.Equals(spch.scZ));
-                Structs.AxSpringCharacteristics sc_XX = scc.Find(x => x.Equals(spch.scXX));
-                Structs.AxSpringCharacteristics sc_YY = scc.Find(x => x.Equals(spch.scYY));
-                Structs.AxSpringCharacteristics sc_ZZ = scc.Find(x => x.Equals(spch.scZZ));
+                Structs.AxSpringCharacteristics sc_X = scc.Find(x => x.Equals(spch.scX)) ?? spch.scX;
+                Structs.AxSpringCharacteristics sc_Y = scc.Find(x => x.Equals(spch.scY)) ?? spch.scY;
+                Structs.AxSpringCharacteristics sc_Z = scc.Find(x => x.Equals(spch.scZ)) ?? spch.scZ;
+                Structs.AxSpringCharacteristics sc_XX = scc.Find(x => x.Equals(spch.scXX)) ?? spch.scXX;
+                Structs.AxSpringCharacteristics sc_YY = scc.Find(x => x.Equals(spch.scYY)) ?? spch.scYY;
+                Structs.AxSpringCharacteristics sc_ZZ = scc.Find(x => x.Equals(spch.scZZ)) ?? spch.scZZ;
 
-                // A characteristic not found, or without a positive axisid, is written as 0 (none)
-                // for that DOF.
+                // A characteristic not found keeps the id it is given; one without a positive axisid
+                // is written as 0 (none) for that DOF.
                 attr.SpringCharacteristics.x = sc_X != null && sc_X.axisid > 0 ? sc_X.axisid : 0;
                 attr.SpringCharacteristics.y = sc_Y != null && sc_Y.axisid > 0 ? sc_Y.axisid : 0;
                 attr.SpringCharacteristics.z = sc_Z != null && sc_Z.axisid > 0 ? sc_Z.axisid : 0;
