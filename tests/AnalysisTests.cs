@@ -306,7 +306,7 @@ namespace GrassHopperToAxisVM.Tests
             FilePath(doc, control);
             control.Set(2, true);
             first.Wire(0, control, 3);
-            second.Wire(0, control, 4);
+            second?.Wire(0, control, 4);
             doc.Solve(() => control.Values<bool>(2).Contains(true), 120);
             Assert.True(control.Values<bool>(2).Contains(true), "Analysis Control not done: " + string.Join("; ", control.Problems()) + string.Join("; ", sender.Problems()));
             Assert.True(control.Out(1).Count == 0, "Analysis errors: " + string.Join("; ", control.Out(1)));
@@ -380,11 +380,19 @@ namespace GrassHopperToAxisVM.Tests
             displacement.Set(2, "SCFixedNodeDisplacement"); displacement.Set(3, 1); displacement.Set(5, 0.01); displacement.Set(6, 10);
             criteria.Wire(0, displacement, 8); displacement.Set(9, false); iteration.Wire(0, displacement, 10); displacement.Set(16, true);
 
-            Analyse(doc, sender, vibration, nonlinear);
+            var control = Analyse(doc, sender, vibration, nonlinear);
 
             var model = sender.Out<AxisAppData>(1).Value.axApp.Models[1];
             var vib = (RVibration_V162)Kept(model)["Vibration_V162"];
             Assert.Equal((6, 20, EMassControl.EMassControl_Masses), (vib.ModeShapes, vib.Iterations, vib.MassControl));
+            // Started again with another mode shape count, the vibration on the masses only is run again and puts out its result cases.
+            vibration.Set(3, 8); vibration.ExpireSolution(false);
+            control.Set(2, false); control.ExpireSolution(false);
+            doc.Solve(() => !control.Values<bool>(2).Contains(true));
+            control.Set(2, true); control.ExpireSolution(false);
+            doc.Solve(() => control.Values<bool>(2).Contains(true), 120);
+            Assert.Equal(8, ((RVibration_V162)Kept(model)["Vibration_V162"]).ModeShapes);
+            Assert.NotEmpty(control.Values<Structs.AxResultCase>(3));
             var nl = (RNonLinearAnalysis_V162)Kept(model)["NonLinearAnalysis_V162"];
             Assert.Equal((ESolutionControl.eSCForce, 10, ELongBoolean.lbTrue), (nl.SolutionControl, nl.Increments, nl.GeometricNonLinearity));
             Assert.Equal((50, ELongBoolean.lbTrue, 0.01), (nl.Iterations, nl.EnableForceConvergence, nl.ForceConvergenceValue));
@@ -408,16 +416,22 @@ namespace GrassHopperToAxisVM.Tests
             var vibrationCase = control.Values<Structs.AxResultCase>(4).Single();
             Assert.Equal(("Dead", GHAxAnalysisType.vibration, 1), (vibrationCase.loadCaseName, vibrationCase.axAnalysisSettings.Type, vibrationCase.levelShapeOrTimeCount));
 
-            // Result Display Settings show the second-order vibration case as a vibration.
-            var display = doc.Add<GH_AxResultsDisplaySettings>();
-            sender.Wire(1, display, 0);
-            control.Wire(4, display, 1);
-            doc.WireList(new GH_ENUM_View_ValueList(), display, 2);
-            doc.WireList(new GH_ENUM_Display_ValueList(), display, 3);
-            display.Set(14, true);
-            doc.Solve(() => display.Values<bool>(1).Contains(true));
+            // Result Display Settings show the second-order vibration case as a vibration, and the linear static case,
+            // internalised into its input (which holds a copy), as a static.
+            foreach (int output in new[] { 4, 3 })
+            {
+                var display = doc.Add<GH_AxResultsDisplaySettings>();
+                sender.Wire(1, display, 0);
+                if (output == 4) control.Wire(4, display, 1); else display.Set(1, control.Out(3).Single());
+                doc.WireList(new GH_ENUM_View_ValueList(), display, 2);
+                doc.WireList(new GH_ENUM_Display_ValueList(), display, 3);
+                display.Set(14, true);
+                doc.Solve(() => display.Values<bool>(1).Contains(true));
+            }
             var window = (AxisVM.Standin.StandinObject)sender.Out<AxisAppData>(1).Value.axApp.Models[1].Windows[1];
             Assert.Contains(window.StdValues.Keys, k => k.StartsWith("#VibrationDisplayParameters_V153"));
+            var statics = window.StdValues.Where(v => v.Key.StartsWith("#StaticDisplayParameters_V181")).Select(v => ((RExtendedDisplayParameters_V181)((object[])v.Value)[0]).DisplayAnalysisType);
+            Assert.Equal(EDisplayAnalysisType.datStatic, statics.Single());
         }
 
         [Fact]
@@ -452,16 +466,16 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
-        public void Seismic_Analysis_Process_joins_vibration_storeys_seismic_loads_and_linear_static_settings()
+        public void Seismic_Analysis_Process_joins_vibration_storeys_seismic_loads_and_linear_static_settings_and_runs_in_AxisVM()
         {
-            var doc = Host.NewDocument();
-            var loadCase = LoadCase(doc, "Masses");
+            var (doc, sender, loadCase) = LoadedBeam();
             var seismic = Seismic(doc, loadCase);
             var custom = doc.Add<GH_AxSeismic_Spectrum_Custom>();
             custom.Set(0, 0.0, 0.5, 2.0); custom.Set(1, 1.0, 2.5, 0.8);
             seismic.Set(4, true);
             custom.Wire(0, seismic, 5);
             var vibration = Vibration(doc, 12);
+            loadCase.Wire(0, vibration, 0); vibration.Set(4, true);   // masses from the loads of the seismic load case
             var storey = doc.Add<GH_AxSeismicStorey>();
             storey.Set(0, "Roof"); storey.Set(1, 6.0);
             var process = doc.Add<GH_AxAssySeismic>();
@@ -476,12 +490,16 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(12, assy.vibrationSettings.modeShapes);
             Assert.Equal(("Roof", 6.0), (assy.seismicStoreys.Single().name, assy.seismicStoreys.Single().z));
             var load = assy.seismicSettings.Single();
-            Assert.Equal(("EQ", "Masses", 1.5, EModalCombType.mctCQC), (load.prefix, load.loadCase.lcName, load.qd, load.modalCombType.t));
+            Assert.Equal(("EQ", "Dead", 1.5, EModalCombType.mctCQC), (load.prefix, load.loadCase.lcName, load.qd, load.modalCombType.t));
             Assert.Equal((ESubsoilClass.SSC_B, 2.5, 1.5, 1.2, 0.5), (load.horizontalSpectrum.subsoilClass.t, load.horizontalSpectrum.agr, load.horizontalSpectrum.qX, load.horizontalSpectrum.s, load.horizontalSpectrum.tC));
             Assert.True(load.enableVerticalSpectrum && load.verticalSpectrum.isVerticalSpectrum);
             Assert.Equal(new[] { 0.0, 0.5, 2.0 }, load.verticalSpectrum.pointsX);
             Assert.Equal(new[] { 1.0, 2.5, 0.8 }, load.verticalSpectrum.pointsY);
             Assert.Equal(GHAxAnalysisType.linearStatic, assy.linST_Settings.Type);
+
+            // Run by the Analysis Control, the process gives its result cases without errors.
+            var control = Analyse(doc, sender, process, null);
+            Assert.Equal(new[] { EAnalysisType.EAT_Vibration, EAnalysisType.EAT_LinearStatic }, control.Values<Structs.AxResultCase>(3).Select(rc => rc.GetAnalysisType().t).Distinct().ToArray());
         }
 
         [Fact]

@@ -14,6 +14,7 @@ namespace GrassHopperToAxisVM
         public AxLinsST_Settings() : base()
         {
             _type = GHAxAnalysisType.linearStatic;
+            _isLinearAnalysis = true;
             _mainFormTab = EMainFormTab.SA_MST_FORM_TAB;
         }
         public override Structs.AxAnalysisSettings New() => new AxLinsST_Settings();

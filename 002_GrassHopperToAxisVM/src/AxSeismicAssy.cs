@@ -73,15 +73,15 @@ namespace GrassHopperToAxisVM
             return base.GetHashCode();
         }
         /// <summary>
-        /// Without seismicLinST the type follows the vibration settings (second order means
-        /// geometrically nonlinear); with it, the linear static step is used.
+        /// Without seismicLinST the type follows the vibration settings (first- or second-order
+        /// vibration); with it, the linear static step is used.
         /// </summary>
         public override Structs.ENUM_AnalysisType GetAnalysisType(bool seismicLinST = true)
         {
             if (!seismicLinST)
             {
                 _isLinearAnalysis = !this.vibrationSettings.secondOrder;
-                return new Structs.ENUM_AnalysisType(_isLinearAnalysis ? EAnalysisType.EAT_LinearStatic : EAnalysisType.EAT_NonLinear);
+                return new Structs.ENUM_AnalysisType(_isLinearAnalysis ? EAnalysisType.EAT_Vibration : EAnalysisType.VIBRATION_2ND_ORDER);
             }
             else
             {

@@ -672,7 +672,7 @@ namespace GrassHopperToAxisVM
                     bool mSPairMissing = isSeismicAssy && currentSetting.Type == 0 && ((AxSeismicAssy)mainSetting).settingMatchAxModel.Any(x => x <= -seismicGroupCount);
                     bool sSPairMissing = isSeismicAssy && ((AxSeismicAssy)mainSetting).storeysMatchAxModel.Any(x => !x);
 
-                    if (isPreCheck && (LCs_Found.Count > 0 && LCs_Found.Any(x => !x) || mSPairMissing || sSPairMissing))
+                    if (isPreCheck && (LCs_Found.Count > 0 && LCs_Found.Any(x => !x) || newResultCases.Count == 0 || mSPairMissing || sSPairMissing))
                     {
                         foundAll = false;
                     }
