@@ -337,22 +337,7 @@ namespace GrassHopperToAxisVM.Tests
         // ---- Characteristics ----
 
         [Fact]
-        public void Seismic_Isolator_rubber_characteristics()
-        {
-            var doc = Host.NewDocument();
-            var isolator = doc.Add<GH_AxisIsolator>();
-            isolator.Set(0, "LRB");
-            doc.WireList(new GH_ENUM_SpringParIsolatorType_ValueList(), isolator, 1, "eSpringRUBBER");
-            isolator.Set(2, 8000.0); isolator.Set(3, 800.0); isolator.Set(4, 90.0); isolator.Set(9, 1e6);
-            doc.Solve();
-
-            var sc = isolator.Value<Structs.AxSpringCharacteristics>();
-            Assert.Equal(("LRB", ESpringParType.eSpringISOL, ESpringParIsolatorType.eSpringRUBBER), (sc.name, sc.springType.t, sc.isolatorType.t));
-            Assert.Equal((8000.0, 800.0, 90.0, 1e6), (sc.k1, sc.kT, sc.f1, sc.verticalStiffness));
-        }
-
-        [Fact]
-        public void Spring_characteristic_and_CLT_panel_not_yet_sent_go_into_text_and_integer_inputs()
+        public void Seismic_Isolator_rubber_characteristics_and_a_CLT_panel_not_yet_sent_go_into_text_and_integer_inputs()
         {
             var doc = Host.NewDocument();
             var isolator = doc.Add<GH_AxisIsolator>();
@@ -368,6 +353,9 @@ namespace GrassHopperToAxisVM.Tests
             id.AddSource(isolator.Params.Output[0]); id.AddSource(panel.Params.Output[0]);
             doc.Solve();
 
+            var sc = isolator.Value<Structs.AxSpringCharacteristics>();
+            Assert.Equal(("LRB", ESpringParType.eSpringISOL, ESpringParIsolatorType.eSpringRUBBER), (sc.name, sc.springType.t, sc.isolatorType.t));
+            Assert.Equal((8000.0, 800.0, 90.0, 1e6), (sc.k1, sc.kT, sc.f1, sc.verticalStiffness));
             Assert.Equal(new[] { isolator.Out(0).Single().ToString(), panel.Out(0).Single().ToString() }, text.VolatileData.AllData(true).Select(g => g.ToString()));
             Assert.Equal(new[] { "0", "0" }, id.VolatileData.AllData(true).Select(g => g.ToString()));
         }
