@@ -468,25 +468,22 @@ namespace GrassHopperToAxisVM.Tests
             var (doc, sender) = SendTests.Sender();
             var thicknesses = doc.Add<GH_XYZ>();
             thicknesses.Set(0, 0.2); thicknesses.Set(1, 0.3); thicknesses.Set(2, 0.4);
-            var oneWay = doc.Add<GH_DomainThickness>();
-            doc.WireList(new GH_ENUM_DomainVariableThicknessType_ValueList(), oneWay, 0, "DVTT_OneWay");
-            oneWay.Set(1, new Point3d(0, 0, 0));
-            oneWay.Set(2, new Point3d(4, 0, 0));
-            thicknesses.Wire(0, oneWay, 4);
+            GH_DomainThickness Thickness(string type)
+            {
+                var thickness = doc.Add<GH_DomainThickness>();
+                doc.WireList(new GH_ENUM_DomainVariableThicknessType_ValueList(), thickness, 0, type);
+                thickness.Set(1, new Point3d(0, 0, 0));
+                thickness.Set(2, new Point3d(4, 0, 0));
+                thicknesses.Wire(0, thickness, 4);
+                return thickness;
+            }
+            var oneWay = Thickness("DVTT_OneWay");
             var domain = Domain(doc);
             domain.Set(2);
             oneWay.Wire(0, domain, 2);
-            var missing = doc.Add<GH_DomainThickness>();
-            doc.WireList(new GH_ENUM_DomainVariableThicknessType_ValueList(), missing, 0, "DVTT_TwoWay");
-            missing.Set(1, new Point3d(0, 0, 0));
-            missing.Set(2, new Point3d(4, 0, 0));
-            thicknesses.Wire(0, missing, 4);
-            var twoWay = doc.Add<GH_DomainThickness>();
-            doc.WireList(new GH_ENUM_DomainVariableThicknessType_ValueList(), twoWay, 0, "DVTT_TwoWay");
-            twoWay.Set(1, new Point3d(0, 0, 0));
-            twoWay.Set(2, new Point3d(4, 0, 0));
+            var missing = Thickness("DVTT_TwoWay");
+            var twoWay = Thickness("DVTT_TwoWay");
             twoWay.Set(3, new Point3d(0, 3, 0));
-            thicknesses.Wire(0, twoWay, 4);
             var sent = Domain(doc);
             sent.Set(2);
             twoWay.Wire(0, sent, 2);
