@@ -920,5 +920,48 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(2, Host.Held(loads[2].Args[0]).Count);
             Assert.Equal(4, Host.Held(Host.Held(model.LoadPanels).Single().Args[0]).Count);
         }
+
+        [Fact]
+        public void Domain_area_and_fluid_loads_left_unwired_send_global_type_and_Z()
+        {
+            var (doc, sender) = SendTests.Sender();
+            var plate = Plate(doc);
+            var material = doc.Add<GH_mat_Text>();
+            material.Set(1, "C25/30");
+            material.Wire(0, plate, 3);
+            var fluid = doc.Add<GH_DFL>();
+            plate.Wire(0, fluid, 0);
+            fluid.Set(3, 0.0); fluid.Set(4, 3.0); fluid.Set(5, 30.0); fluid.Set(6, 0.0);
+            var linear = doc.Add<GH_DAL_Extended>();
+            plate.Wire(0, linear, 0);
+            Pick(doc, new GH_ENUM_DistributionType_ValueList(), linear, 3, EDistributionType.DY_GLOBAL);
+            Pick(doc, new GH_ENUM_LoadDistributionType_ValueList(), linear, 4, ELoadDistributionType.LDT_LINEAR);
+            linear.Set(6, new Point3d(0, 0, 0)); linear.Set(7, new Point3d(4, 0, 0)); linear.Set(8, new Point3d(0, 2, 0));
+            linear.Set(9, -1.0); linear.Set(10, -2.0); linear.Set(11, -3.0);
+            var polygon = doc.Add<GH_DAL_Extended>();
+            plate.Wire(0, polygon, 0);
+            polygon.Set(2, Rectangle(1, 1));
+            polygon.Set(11, -2.5);
+            // The V5p0 twin keeps the same fallbacks.
+            var old = doc.Add<GH_DAL_Extended_OBSOLETE_V5p0>();
+            doc.Add<GH_AxDomain_OBSOLETE_V5p0>().Wire(0, old, 1);
+            old.Set(11, -2.5);
+            var lc = LoadCase(doc, "Unwired");
+            fluid.Wire(0, lc, 15); linear.Wire(0, lc, 14); polygon.Wire(0, lc, 14);
+            plate.Wire(0, sender, 5);
+            lc.Wire(0, sender, 7);
+
+            var model = doc.Send(sender);
+
+            var loads = Host.Held(model.Loads);
+            Assert.Empty(sender.Out(0));
+            Assert.Equal(EAxis.A_Z, ((RLoadDomainFluid)loads.First(l => l.Kind == "AddDomainFluid").Args[0]).Direction);
+            var area = (RLoadDomainLinear)loads.First(l => l.Kind == "AddDomainLinear").Args[0];
+            Assert.Equal((EAxis.A_Z, ELoadDistributionType.LDT_LINEAR), (area.Component, area.LoadDistributionType));
+            var poly = loads.Single(l => l.Kind == "AddDomainPolyArea").Args.OfType<RLoadDomainPolyArea>().Single();
+            Assert.Equal(EDistributionType.DY_GLOBAL, poly.DistributionType);
+            var twin = old.Value<Structs.AxDomainPanelAreaLoad_OBSOLETE_V5p0>();
+            Assert.Equal((EDistributionType.DY_GLOBAL, EAxis.A_Z), (twin.distrType.t, twin.dir.t));
+        }
     }
 }

@@ -125,10 +125,11 @@ namespace GrassHopperToAxisVM
                 DA.AbortComponentSolution();
             }
             if (!DA.GetDataList(2, Polyline)) { }
-            // These fallbacks give global, constant and Z when an input yields no data.
-            if (!DA.GetData(3, ref Type)) { Type = new ENUM_DistributionType(EDistributionType.DY_GLOBAL); } //Default value
+            // These fallbacks give global, constant and Z when an input yields no data; global
+            // and Z also when the input is unwired.
+            if (!DA.GetData(3, ref Type) || Params.Input[3].SourceCount == 0) { Type = new ENUM_DistributionType(EDistributionType.DY_GLOBAL); } //Default value
             if (!DA.GetData(4, ref Distribution)) { Distribution = new ENUM_LoadDistributionType(ELoadDistributionType.LDT_CONSTANT); } //Default value
-            if (!DA.GetData(5, ref Direction)) { Direction = new ENUM_Axis(EAxis.A_Z); } //Default value
+            if (!DA.GetData(5, ref Direction) || Params.Input[5].SourceCount == 0) { Direction = new ENUM_Axis(EAxis.A_Z); } //Default value
             // The direction is checked whatever the distribution type. An invalid axis only warns
             // and the load is still built with it.
             if (Direction.Value.t != EAxis.A_X && Direction.Value.t != EAxis.A_Y && Direction.Value.t != EAxis.A_Z)

@@ -123,15 +123,15 @@ namespace GrassHopperToAxisVM
             else if (curve != null) { curve.TryGetPolyline(out polyline); }
 
 
-            // DistrType, LoadDistrType and Direction are marked required, so these fallbacks only
-            // matter if GetData still returns false.
-            if (!DA.GetData(3, ref distributionType))
+            // DistrType, LoadDistrType and Direction hold stored defaults, so the global and Z
+            // fallbacks are also taken when their inputs are unwired.
+            if (!DA.GetData(3, ref distributionType) || Params.Input[3].SourceCount == 0)
             { distributionType = new ENUM_DistributionType(AxisVM.EDistributionType.DY_GLOBAL); }
 
             if (!DA.GetData(4, ref loadDistrType))
             { loadDistrType = new ENUM_LoadDistributionType(AxisVM.ELoadDistributionType.LDT_CONSTANT); }
 
-            if (!DA.GetData(5, ref axis))
+            if (!DA.GetData(5, ref axis) || Params.Input[5].SourceCount == 0)
             { axis = new ENUM_Axis(AxisVM.EAxis.A_Z); }
 
             // Only an error message is raised here; the solution is not aborted, so the load is

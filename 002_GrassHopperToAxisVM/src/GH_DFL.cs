@@ -107,9 +107,9 @@ namespace GrassHopperToAxisVM
                     "Fluid load can be applied only on plates or shells.");
             }
 
-            if (!DA.GetData(2, ref direction))
+            if (!DA.GetData(2, ref direction) || Params.Input[2].SourceCount == 0)
             {
-                // A missing direction falls back to global Z.
+                // A missing or unwired direction falls back to global Z.
                 direction = new ENUM_Axis(EAxis.A_Z);
             }
 
