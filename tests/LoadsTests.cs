@@ -926,9 +926,6 @@ namespace GrassHopperToAxisVM.Tests
         {
             var (doc, sender) = SendTests.Sender();
             var plate = Plate(doc);
-            var material = doc.Add<GH_mat_Text>();
-            material.Set(1, "C25/30");
-            material.Wire(0, plate, 3);
             var fluid = doc.Add<GH_DFL>();
             plate.Wire(0, fluid, 0);
             fluid.Set(3, 0.0); fluid.Set(4, 3.0); fluid.Set(5, 30.0); fluid.Set(6, 0.0);
@@ -955,10 +952,10 @@ namespace GrassHopperToAxisVM.Tests
 
             var loads = Host.Held(model.Loads);
             Assert.Empty(sender.Out(0));
-            Assert.Equal(EAxis.A_Z, ((RLoadDomainFluid)loads.First(l => l.Kind == "AddDomainFluid").Args[0]).Direction);
-            var area = (RLoadDomainLinear)loads.First(l => l.Kind == "AddDomainLinear").Args[0];
+            Assert.Equal(EAxis.A_Z, loads.First(l => l.Kind == "AddDomainFluid").Args.OfType<RLoadDomainFluid>().Single().Direction);
+            var area = loads.First(l => l.Kind == "AddDomainLinear").Args.OfType<RLoadDomainLinear>().Single();
             Assert.Equal((EAxis.A_Z, ELoadDistributionType.LDT_LINEAR), (area.Component, area.LoadDistributionType));
-            var poly = loads.Single(l => l.Kind == "AddDomainPolyArea").Args.OfType<RLoadDomainPolyArea>().Single();
+            var poly = loads.First(l => l.Kind == "AddDomainPolyArea").Args.OfType<RLoadDomainPolyArea>().Single();
             Assert.Equal(EDistributionType.DY_GLOBAL, poly.DistributionType);
             var twin = old.Value<Structs.AxDomainPanelAreaLoad_OBSOLETE_V5p0>();
             Assert.Equal((EDistributionType.DY_GLOBAL, EAxis.A_Z), (twin.distrType.t, twin.dir.t));

@@ -120,7 +120,7 @@ namespace GrassHopperToAxisVM
         /// Deletes the supports of every bundle sent, together and from the highest index down, as
         /// each deletion shifts those above it.
         /// </summary>
-        private void DeleteSupportsSent()
+        void DeleteSupportsSent()
         {
             foreach (int axisid in supports_sent.SelectMany(x => x.nodalSupports).SelectMany(x => x.axisid).OrderByDescending(x => x))
                 axNodalSupports.Delete(axisid);
