@@ -665,7 +665,10 @@ namespace GrassHopperToAxisVM
                         }
 
                         if (img != null)
+                        {
                             GHImageCapsule.Render(graphics, img, Color.White);
+                            img.Dispose();
+                        }
                     }
                     else
                     {
