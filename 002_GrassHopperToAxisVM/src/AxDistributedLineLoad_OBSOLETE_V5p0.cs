@@ -14,11 +14,11 @@ namespace GrassHopperToAxisVM
     public class AxDistributedLineLoad_OBSOLETE_V5p0 : GH_Goo<Structs.AxDistributedLineLoad_OBSOLETE_V5p0>
     {
         /// <summary>
-        /// Copies field by field into the existing Value rather than replacing it, so the result
-        /// depends on how the struct's Value behaves when assigned member by member.
+        /// Builds a new Value carrying the source id, then copies the remaining fields member by member.
         /// </summary>
         public AxDistributedLineLoad_OBSOLETE_V5p0(AxDistributedLineLoad_OBSOLETE_V5p0 axLineSource)
         {
+            Value = new Structs.AxDistributedLineLoad_OBSOLETE_V5p0(axLineSource.Value.lines, axLineSource.Value.edges, axLineSource.Value.system, axLineSource.Value.dtype, axLineSource.Value.start, axLineSource.Value.end, axLineSource.Value.forcemoment1, axLineSource.Value.forcemoment2, axLineSource.Value.byRatio, axLineSource.Value.trapezoid, axLineSource.Value.id);
             Value.lines = axLineSource.Value.lines;
             Value.edges = axLineSource.Value.edges;
             Value.system = axLineSource.Value.system;
