@@ -93,9 +93,9 @@ namespace GrassHopperToAxisVM
         public override int GetHashCode()
         {
 
-            // The hash is the load id. It stays consistent with Equals only if equal values also
-            // have equal ids.
-            return Value.id;
+            // The hash is the value's hash, so it stays consistent with Equals, which compares
+            // values.
+            return Value.GetHashCode();
         }
 
 

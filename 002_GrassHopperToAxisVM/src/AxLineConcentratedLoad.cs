@@ -86,10 +86,16 @@ namespace GrassHopperToAxisVM
 
             public override int GetHashCode()
             {
-                // The hash uses only id, which Equals ignores, so two equal loads with different
-                // ids hash differently and hashed lookups can miss them.
-                int hash = id;
-                return hash;
+                // The hash uses only value fields that Equals also compares, so equal loads hash
+                // alike whatever their ids.
+                unchecked
+                {
+                    int hash = 17;
+                    hash = hash * 31 + (position == 0 ? 0.0 : position).GetHashCode();
+                    hash = hash * 31 + byRatio.GetHashCode();
+                    hash = hash * 31 + memberLoad.GetHashCode();
+                    return hash;
+                }
             }
 
             public override AxisLoad Clone()
