@@ -216,6 +216,15 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal("ULS", lco.nameID);
             Assert.Equal("Dead", lco.loadcases.Single().lcName);
             Assert.Equal(new[] { 1.35 }, lco.factors);
+
+            // Internalised in their parameters, the group and the combination are duplicated.
+            var groupParam = doc.Add(new AxLoadGroupParameter());
+            groupParam.SetPersistentData(group.Out(0).Single());
+            var combinationParam = doc.Add(new AxLoadCombinationParameter());
+            combinationParam.SetPersistentData(combination.Out(0).Single());
+            doc.Solve();
+            Assert.Equal("Permanent", groupParam.VolatileData.AllData(true).OfType<AxLoadGroup>().Single().Value.nameID);
+            Assert.Equal(new[] { 1.35 }, combinationParam.VolatileData.AllData(true).OfType<AxLoadCombination>().Single().Value.factors);
         }
     }
 }

@@ -16,6 +16,7 @@ namespace GrassHopperToAxisVM
     {
         public AxLoadCombination(AxLoadCombination e)
         {                         
+             Value = new Structs.AxLoadCombination(string.Empty, e.Value.lct, e.Value.factors, e.Value.loadcases, e.Value.id);
              Value.nameID = e.Value.nameID;           
              Value.lct = e.Value.lct;
              // ToList gives the duplicate its own lists, so changing factors or load cases on one
