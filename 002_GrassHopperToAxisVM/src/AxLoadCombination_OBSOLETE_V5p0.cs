@@ -13,12 +13,13 @@ namespace GrassHopperToAxisVM
     public class AxLoadCombination_OBSOLETE_V5p0 : GH_Goo<Structs.AxLoadCombination_OBSOLETE_V5p0>
     {
         /// <summary>
-        /// This writes fields straight into Value instead of assigning a new struct. The factors
+        /// This assigns a new struct to Value and then writes the source's fields into it. The factors
         /// and load-case lists are copied with ToList, so later edits to the copy's lists do not
         /// reach the source.
         /// </summary>
         public AxLoadCombination_OBSOLETE_V5p0(AxLoadCombination_OBSOLETE_V5p0 e)
         {
+            Value = new Structs.AxLoadCombination_OBSOLETE_V5p0(e.Value.nameID, e.Value.lct.Clone(), e.Value.factors.ToList(), e.Value.loadcases.ToList(), e.Value.id);
             Value.nameID = e.Value.nameID;
             Value.lct = e.Value.lct;
             Value.factors = e.Value.factors.ToList();
