@@ -14,6 +14,7 @@ namespace GrassHopperToAxisVM
     {
         public AxLoadGroup(AxLoadGroup e)
         {                         
+             Value = new Structs.AxLoadGroup(e.Value.nameID, e.Value.lgt, e.Value.simultan, e.Value.lgct, e.Value.id);
              Value.nameID = e.Value.nameID;           
              Value.lgt = e.Value.lgt;
              Value.simultan = e.Value.simultan;
