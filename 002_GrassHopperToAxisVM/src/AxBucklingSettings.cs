@@ -239,7 +239,8 @@ namespace GrassHopperToAxisVM
                 if (retb != ELongBoolean.lbTrue) AddError(null, "Save model", String.Format("Saving model before buckling analysis of load combination '{0}' has not been successful to the given path: {1}.", comb.nameID, filePath), "");
 
                 //Buckling analysis
-                ebuckling.LoadCase = comb.axisid + axLCs.Count;
+                int combIndex = axModel.LoadCombinations.get_IndexOfUID(comb.axisUID);
+                ebuckling.LoadCase = combIndex > 0 ? combIndex + axLCs.Count : combIndex;
                 if (ebuckling.LoadCase <= 0) AddError(Converter.GetErrorEnumMember<ELoadCasesError>(ebuckling.LoadCase), "Buckling Analysis", String.Format("Invalid load combination ID for buckling analysis. LC name: {0}\n", comb.nameID), "");
                 retb = axCalc.Buckling2_V162(ref ebuckling, UserInteraction, ShowErrors, ref errorList);
                 if (retb != ELongBoolean.lbTrue) AddError(null, "", String.Format("Buckling analysis has not been completed for load combination called '{0}'.\n", comb.nameID), "");

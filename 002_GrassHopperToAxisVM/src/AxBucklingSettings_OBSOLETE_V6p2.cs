@@ -124,8 +124,10 @@ namespace GrassHopperToAxisVM
                     AddError(null, "Save model", string.Format("Saving model before buckling analysis of load combination '{0}' has not been successful to the given path: {1}.", loadComb.nameID, filePath), "");
 
                 // Combinations are numbered after all load cases: with 5 load cases, combination 2
-                // is passed as 7.
-                bucklingParams.LoadCase = loadComb.axisid + axLoadCases.Count;
+                // is passed as 7. The combination's index is looked up by UID; a UID missing from
+                // the model keeps its error code.
+                int combIndex = axModel.LoadCombinations.get_IndexOfUID(loadComb.axisUID);
+                bucklingParams.LoadCase = combIndex > 0 ? combIndex + axLoadCases.Count : combIndex;
                 if (!(bucklingParams.LoadCase > 0))
                     AddError(Converter.GetErrorEnumMember<ELoadCasesError>(bucklingParams.LoadCase), "Buckling Analysis", string.Format("Invalid load combination ID for buckling analysis. LC name: {0}\n", loadComb.nameID), "");
 

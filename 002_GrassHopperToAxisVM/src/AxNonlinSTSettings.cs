@@ -470,9 +470,10 @@ namespace GrassHopperToAxisVM
                     item.nameID, filePath));
 
                 // Combination indices follow the load cases, so the combination's own index is
-                // offset by the current load case count. This uses the stored axisid, not a UID
-                // lookup as GetLCs does.
-                param.LoadCase = item.axisid + axLCs.Count;
+                // offset by the current load case count. The index is looked up by UID, as in
+                // GetLCs; a UID missing from the model keeps its error code.
+                int combIndex = axModel.LoadCombinations.get_IndexOfUID(item.axisUID);
+                param.LoadCase = combIndex > 0 ? combIndex + axLCs.Count : combIndex;
                 if(param.LoadCase <= 0)
                     AddError(Converter.GetErrorEnumMember<ELoadCasesError>(param.LoadCase), "NonlinST Analysis",
                         string.Format("Invalid load combination ID for nonlinear static analysis. LC name: {0}\n",

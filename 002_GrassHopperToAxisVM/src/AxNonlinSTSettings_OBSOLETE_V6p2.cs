@@ -182,8 +182,10 @@ namespace GrassHopperToAxisVM
                 if (!saved) AddError(null, "Save model", $"Saving model before nonlinear static analysis of load combination '{axCombi.nameID}' has not been successful to the given path: {filePath}.");
                 // Load combinations are addressed after all load cases: combination ID 3 with 10
                 // load cases gives analysis ID 13. The count is read live, so it must reflect the
-                // model at this point.
-                p.LoadCase = axCombi.axisid + lcs.Count;
+                // model at this point. The combination's index is looked up by UID; a UID missing
+                // from the model keeps its error code.
+                int combIndex = axModel.LoadCombinations.get_IndexOfUID(axCombi.axisUID);
+                p.LoadCase = combIndex > 0 ? combIndex + lcs.Count : combIndex;
                 if (p.LoadCase <= 0) AddError(Converter.GetErrorEnumMember<ELoadCasesError>(p.LoadCase), "NonlinST Analysis", $"Invalid load combination ID for nonlinear static analysis. LC name: {axCombi.nameID}\n");
                 bool success = (axCalc.NonLinearAnalysis2_V162(ref p, UserInteraction, ShowErrors, ref warnings) == ELongBoolean.lbTrue);
                 if (!success) AddError(null, "", $"Nonlinear static analysis has not been completed for load combination called: '{axCombi.nameID}'.\n");

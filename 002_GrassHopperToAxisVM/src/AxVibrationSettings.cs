@@ -475,9 +475,11 @@ namespace GrassHopperToAxisVM
                 {
                     success = axModel.SaveToFile(filePath, ELongBoolean.lbTrue);
                     if (success != ELongBoolean.lbTrue) AddError(null, "Save model", String.Format("Saving model before vibration analysis of load combination '{0}' has not been successful to the given path: {1}.", axComb.nameID, filePath), "");
-                    // Combinations are numbered after all load cases, e.g. axisid 3 with 10 load
-                    // cases gives 13.
-                    R_Vibration.LoadCase = axComb.axisid + axLCs.Count;
+                    // Combinations are numbered after all load cases, e.g. index 3 with 10 load
+                    // cases gives 13. The index is looked up by UID; a UID missing from the model
+                    // keeps its error code.
+                    int combIndex = axModel.LoadCombinations.IndexOfUID[axComb.axisUID];
+                    R_Vibration.LoadCase = combIndex > 0 ? combIndex + axLCs.Count : combIndex;
                     if (R_Vibration.LoadCase <= 0) AddError(Converter.GetErrorEnumMember<ELoadCasesError>(R_Vibration.LoadCase), "Vibration Analysis", String.Format("Invalid load combination ID for vibration analysis. LC name: {0}\n", axComb.nameID), "");
                     if (secondOrder)
                     {

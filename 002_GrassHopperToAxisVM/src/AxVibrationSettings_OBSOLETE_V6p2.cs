@@ -259,8 +259,10 @@ namespace GrassHopperToAxisVM
                         AddError(null, $"Save model", $"Saving model before vibration analysis of load combination '{loadComb.nameID}' has not been successful to the given path: {filePath}.");
 
                     // Combinations are numbered after all load cases. For example, with 5 load
-                    // cases, combination id 2 becomes index 7.
-                    vibration.LoadCase = loadComb.axisid + axLoadCases.Count;
+                    // cases, combination index 2 becomes index 7. The index is looked up by UID; a
+                    // UID missing from the model keeps its error code.
+                    int combIndex = axModel.LoadCombinations.IndexOfUID[loadComb.axisUID];
+                    vibration.LoadCase = combIndex > 0 ? combIndex + axLoadCases.Count : combIndex;
                     if (vibration.LoadCase <= 0)
                         AddError(Converter.GetErrorEnumMember<ELoadCasesError>(vibration.LoadCase), "Vibration Analysis", $"Invalid load combination ID for vibration analysis. LC name: {loadComb.nameID}\n");
 
