@@ -414,6 +414,7 @@ namespace GrassHopperToAxisVM
                     {
                         lcCount = axLCs.Count;
                         deleted++;
+                        i--;
                     }
                 }
                 if (deleted == seismicCount) break;

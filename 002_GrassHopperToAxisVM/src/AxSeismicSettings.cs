@@ -201,7 +201,7 @@ namespace GrassHopperToAxisVM
                         int success = axLoadCases.Delete_V153(j, ELongBoolean.lbTrue, ELongBoolean.lbTrue);
                         if (success < 0)
                             AddError(Converter.GetErrorEnumMember<AxisVM.ELoadCasesError>(success), "Seismic Load Cases and Load Groups", string.Format("Deletion of seismic load cases and load groups has failed. Name: {0}", axLoadCases.get_Name(j)), "");
-                        else if (success > 0) { i = axLoadCases.Count; seismicGroups++; }
+                        else if (success > 0) { i = axLoadCases.Count; seismicGroups++; j--; }
                     
                         // Stops once as many successful deletions have happened as there were
                         // seismic group IDs reported, so the remaining load cases are not scanned.
