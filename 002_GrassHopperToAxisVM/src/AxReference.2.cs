@@ -125,8 +125,8 @@ namespace GrassHopperToAxisVM
         }
         public override int GetHashCode()
         {
-            // Hash is the axis id; items equal by Value should share it.
-            return Value.axisid;
+            // Hash is the value's hash, so items equal by Value share it.
+            return Value.GetHashCode();
         }
 
         #region preview_overrides

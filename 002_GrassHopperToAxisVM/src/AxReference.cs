@@ -56,7 +56,7 @@ namespace GrassHopperToAxisVM
             // Inherited members
             public override int GetHashCode()
             {
-                return axisid;
+                unchecked { return ((P1.GetHashCode() * 397 ^ P2.GetHashCode()) * 397 ^ P3.GetHashCode()) * 397 ^ beta.GetHashCode(); }
             }
 
             public override bool Equals(Object obj)
