@@ -77,11 +77,13 @@ namespace GrassHopperToAxisVM
                         int resultBasicAll = axForces.GetAllEdgeConnectionForcesByLoadCaseId(lcOrEnvID, levelShapeOrTime, anaType, ref axArray);
                         if (resultBasicAll <= 0) AddError(Converter.GetErrorEnumMember<EForcesError>(resultBasicAll), "Edge Hinge Force",
                             $"Get all edge hinge forces by load case ID has failed.", "");
+                        if (resultBasicAll <= 0) return;
                         break;
                     case EResultType.rtLoadCombination:
                         int resultCombAll = axForces.GetAllEdgeConnectionForcesByLoadCombinationId(lcOrEnvID, levelShapeOrTime, anaType, ref axArray);
                         if (resultCombAll <= 0) AddError(Converter.GetErrorEnumMember<EForcesError>(resultCombAll), "Edge Hinge Force",
                             $"Get all edge hinge forces by load combination ID has failed.", "");
+                        if (resultCombAll <= 0) return;
                         break;
                     case EResultType.rtEnvelope:
                         // Envelope and critical queries need a force component. Without one the
@@ -96,6 +98,7 @@ namespace GrassHopperToAxisVM
                         int resultEnvAll = axForces.GetAllEnvelopeEdgeConnectionForces(axResultCase.minMaxType.t, anaType, xForceEmin, ref axArray);
                         if (resultEnvAll <= 0) AddError(Converter.GetErrorEnumMember<EForcesError>(resultEnvAll), "Edge Hinge Force",
                             $"Get all envelope edge hinge forces has failed.", "");
+                        if (resultEnvAll <= 0) return;
                         break;
                     case EResultType.rtCritical:
                         if (axResultComponent == null)
@@ -107,6 +110,7 @@ namespace GrassHopperToAxisVM
                             anaType, xForce, ref axArray);
                         if (resultCritAll <= 0) AddError(Converter.GetErrorEnumMember<EForcesError>(resultCritAll), "Edge Hinge Force",
                             $"Get all edge hinge forces for critical combination has failed.", "");
+                        if (resultCritAll <= 0) return;
                         break;
                 }
 

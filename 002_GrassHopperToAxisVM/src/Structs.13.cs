@@ -639,6 +639,7 @@ namespace GrassHopperToAxisVM
 
                             if (axResultStatusL <= 0)
                                 AddError(Converter.GetErrorEnumMember<Axis.EForcesError>(axResultStatusL), "Gap Force", "Get all gap forces by load case ID has failed.");
+                            if (axResultStatusL <= 0) return;
                             break;
 
                         case Axis.EResultType.rtLoadCombination:
@@ -650,6 +651,7 @@ namespace GrassHopperToAxisVM
 
                             if (axResultStatusC <= 0)
                                 AddError(Converter.GetErrorEnumMember<Axis.EForcesError>((int)axResultStatusC), "Gap Force", "Get all gap forces by load combination ID has failed.");
+                            if (axResultStatusC <= 0) return;
                             break;
 
                         case Axis.EResultType.rtEnvelope:
@@ -664,6 +666,7 @@ namespace GrassHopperToAxisVM
 
                             if (axResultStatusE <= 0)
                                 AddError(Converter.GetErrorEnumMember<Axis.EForcesError>((int)axResultStatusE), "Gap Force", "Get all gap envelope forces has failed.");
+                            if (axResultStatusE <= 0) return;
                             break;
 
                         case Axis.EResultType.rtCritical:
@@ -676,6 +679,7 @@ namespace GrassHopperToAxisVM
 
                             if (axResultStatusCC <= 0)
                                 AddError(Converter.GetErrorEnumMember<Axis.EForcesError>((int)axResultStatusCC), "Gap Force", "Get all gap forces for critical combination has failed.");
+                            if (axResultStatusCC <= 0) return;
                             break;
                     }
 

@@ -207,15 +207,16 @@ namespace GrassHopperToAxisVM
                             lcID, levelOrTimeStep, analysisType, ref array
                         );
                         // A result of zero or below means failure. The error is logged and
-                        // execution continues, so whatever the array holds afterwards is still
-                        // processed.
+                        // the method returns, so the unfilled array is not processed.
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<EStressesError>(error), "CLT Surface Utilization", "Get all CLT surface utilizations by load case ID has failed.");
+                        if (error <= 0) return;
                         break;
                     case EResultType.rtLoadCombination:
                         error = axStresses.GetAllXLAMSurfaceEfficienciesByLoadCombinationId(
                             lcID, levelOrTimeStep, analysisType, ref array
                         );
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<EStressesError>(error), "CLT Surface Utilization", "Get all CLT surface utilizations by load combination ID has failed.");
+                        if (error <= 0) return;
                         break;
                     case EResultType.rtEnvelope:
                         // Envelope and critical queries need a specific utilization component.
@@ -230,6 +231,7 @@ namespace GrassHopperToAxisVM
                             ref array
                         );
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<EStressesError>(error), "CLT Surface Utilization", "Get all CLT surface envelope utilizations has failed.");
+                        if (error <= 0) return;
                         break;
                     case EResultType.rtCritical:
                         if (axResultComponent == null) return;
@@ -242,6 +244,7 @@ namespace GrassHopperToAxisVM
                             ref array
                         );
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<EStressesError>(error), "CLT Surface Utilization", "Get all CLT surface utilizations for critical combination has failed.");
+                        if (error <= 0) return;
                         break;
                 }
 
@@ -427,12 +430,14 @@ namespace GrassHopperToAxisVM
                             lcID, levelOrTimeStep, analysisType, ref array, ref resCombination
                         );
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<ECrackWidthsError>(error), "Cracking (Act. Reinf.)", "Get all crack widths by load case ID has failed.");
+                        if (error <= 0) return;
                         break;
                     case EResultType.rtLoadCombination:
                         error = axCrackWidth.GetAllCrackWidthsByLoadCombinationId(
                             lcID, levelOrTimeStep, analysisType, ref array, ref resCombination
                         );
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<ECrackWidthsError>(error), "Cracking (Act. Reinf.)", "Get all crack widths by load combination ID has failed.");
+                        if (error <= 0) return;
                         break;
                     // Crack width envelope queries take no min/max type or component. The envelope
                     // is chosen by setting EnvelopeUID on the shared interface just before the
@@ -446,6 +451,7 @@ namespace GrassHopperToAxisVM
                             ref resCombination
                         );
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<ECrackWidthsError>(error), "Cracking (Act. Reinf.)", "Get all envelope crack widths has failed.");
+                        if (error <= 0) return;
                         break;
                     // Unlike shear and CLT utilization, crack width critical queries do not need a
                     // component, so there is no early return when axResultComponent is null.
@@ -458,6 +464,7 @@ namespace GrassHopperToAxisVM
                             ref resCombination
                         );
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<ECrackWidthsError>(error), "Cracking (Act. Reinf.)", "Get all crack widths for critical combination has failed.");
+                        if (error <= 0) return;
                         break;
                 }
 
@@ -640,12 +647,14 @@ namespace GrassHopperToAxisVM
                             lcID, levelOrTimeStep, analysisType, ref array, ref resCombination
                         );
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<EShearCapacitiesError>(error), "Shear Resistance", "Get all shear resistance by load case ID has failed.");
+                        if (error <= 0) return;
                         break;
                     case EResultType.rtLoadCombination:
                         error = axShCapacity.GetAllShearCapacitiesByLoadCombinationId(
                             lcID, levelOrTimeStep, analysisType, ref array, ref resCombination
                         );
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<EShearCapacitiesError>(error), "Shear Resistance", "Get all shear resistance by load combination ID has failed.");
+                        if (error <= 0) return;
                         break;
                     // The envelope is chosen through EnvelopeUID on the interface before the call.
                     // This query also needs min/max and a component, and returns without an error
@@ -662,6 +671,7 @@ namespace GrassHopperToAxisVM
                             ref resCombination
                         );
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<EShearCapacitiesError>(error), "Shear Resistance", "Get all envelope shear resistance has failed.");
+                        if (error <= 0) return;
                         break;
                     // Critical queries need min/max, the combination type and a component. Without
                     // a component the method returns silently.
@@ -677,6 +687,7 @@ namespace GrassHopperToAxisVM
                             ref resCombination
                         );
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<EShearCapacitiesError>(error), "Shear Resistance", "Get all shear resistance for critical combination has failed.");
+                        if (error <= 0) return;
                         break;
                 }
 
@@ -843,12 +854,14 @@ namespace GrassHopperToAxisVM
                             lcID, levelOrTimeStep, analysisType, ref array, ref resCombination
                         );
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<ECrackWidthsError>(error), "Cracking (Calc. Reinf.)", "Get all cracking values (for calculated reinforcement) by load case ID has failed.");
+                        if (error <= 0) return;
                         break;
                     case EResultType.rtLoadCombination:
                         error = axCrackWidth.GetAllCrackWidthsByLoadCombinationId(
                             lcID, levelOrTimeStep, analysisType, ref array, ref resCombination
                         );
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<ECrackWidthsError>(error), "Cracking (Calc. Reinf.)", "Get all cracking values (for calculated reinforcement) by load combination ID has failed.");
+                        if (error <= 0) return;
                         break;
                     // EnvelopeUID must be set on the interface before the query. No component is
                     // needed here.
@@ -861,6 +874,7 @@ namespace GrassHopperToAxisVM
                             ref resCombination
                         );
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<ECrackWidthsError>(error), "Cracking (Calc. Reinf.)", "Get all envelope cracking values (for calculated reinforcement) has failed.");
+                        if (error <= 0) return;
                         break;
                     case EResultType.rtCritical:
                         error = axCrackWidth.GetAllCriticalCrackWidths(
@@ -871,6 +885,7 @@ namespace GrassHopperToAxisVM
                             ref resCombination
                         );
                         if (error <= 0) AddError(Converter.GetErrorEnumMember<ECrackWidthsError>(error), "Cracking (Calc. Reinf.)", "Get all cracking values (for calculated reinforcement) for critical combination has failed.");
+                        if (error <= 0) return;
                         break;
                 }
 

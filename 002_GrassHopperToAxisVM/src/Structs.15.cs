@@ -131,11 +131,13 @@ namespace GrassHopperToAxisVM
                         errorCode = axCalcRf.GetAllCalculatedReinforcementsByLoadCaseId(lcOrEnvID, lvOrTh, anType, ref recordArray, ref combinationArray);
                         if (errorCode <= 0) this.AddError(Converter.GetErrorEnumMember<ECalculatedReinforcementError>(errorCode),
                             "Calculated Reinforcement", "Get all calculated reinforcements by load case ID has failed.", "");
+                        if (errorCode <= 0) return;
                         break;
                     case EResultType.rtLoadCombination:
                         errorCode = axCalcRf.GetAllCalculatedReinforcementsByLoadCombinationId(lcOrEnvID, lvOrTh, anType, ref recordArray, ref combinationArray);
                         if (errorCode <= 0) this.AddError(Converter.GetErrorEnumMember<ECalculatedReinforcementError>(errorCode),
         "Calculated Reinforcement", "Get all calculated reinforcements by load combination ID has failed.", "");
+                        if (errorCode <= 0) return;
                         break;
                     case EResultType.rtEnvelope:
                         if (this.axResultComponent == null) return;
@@ -145,6 +147,7 @@ namespace GrassHopperToAxisVM
                         errorCode = axCalcRf.GetAllEnvelopeCalculatedReinforcements(anType, ref recordArray, ref combinationArray);
                         if (errorCode <= 0) this.AddError(Converter.GetErrorEnumMember<ECalculatedReinforcementError>(errorCode),
                             "Calculated Reinforcement", "Get all envelope calculated reinforcements has failed.", "");
+                        if (errorCode <= 0) return;
                         break;
 
                     case EResultType.rtCritical:
@@ -155,6 +158,7 @@ namespace GrassHopperToAxisVM
                         errorCode = axCalcRf.GetAllCriticalCalculatedReinforcements(axResultCase.combType.t, anType, rfResCompAsx, ref recordArray, ref combinationArray);
                         if (errorCode <= 0) this.AddError(Converter.GetErrorEnumMember<ECalculatedReinforcementError>(errorCode),
                             "Calculated Reinforcement", "Get all calculated reinforcements for critical combination has failed.", "");
+                        if (errorCode <= 0) return;
                         break;
                 }
 

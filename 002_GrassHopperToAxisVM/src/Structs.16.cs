@@ -280,12 +280,13 @@ namespace GrassHopperToAxisVM
                             axForces.GetAllLinkElementForcesByLoadCaseId
                             (caseOrEnvID, shapeOrTime, axAnalysisType, ref axResults2);
                         // A return value of zero or below counts as failure and is mapped to an
-                        // EForcesError member. Processing still continues with whatever the array
-                        // holds.
+                        // EForcesError member. Processing then stops, so the pre-sized array is
+                        // not converted.
                         if (errorLoadCaseForce <= 0)
                             this.AddError(Converter.GetErrorEnumMember<EForcesError>(errorLoadCaseForce),
                                 "Link Element Force",
                                 "Get all link element forces by load case ID has failed.", "");
+                        if (errorLoadCaseForce <= 0) return;
                         break;
                     case EResultType.rtLoadCombination:
                         int errorLoadCombiForce =
@@ -295,6 +296,7 @@ namespace GrassHopperToAxisVM
                             this.AddError(Converter.GetErrorEnumMember<EForcesError>(errorLoadCombiForce),
                                 "Link Element Force",
                                 "Get all link element forces by load combination ID has failed.", "");
+                        if (errorLoadCombiForce <= 0) return;
                         break;
                     case EResultType.rtEnvelope:
                         // Envelope and critical queries need a force component. Without one the
@@ -313,6 +315,7 @@ namespace GrassHopperToAxisVM
                             this.AddError(Converter.GetErrorEnumMember<EForcesError>(errorEnvLinkForce),
                                 "Link Element Force",
                                 "Get all envelope link element forces has failed.", "");
+                        if (errorEnvLinkForce <= 0) return;
                         break;
                     // Critical results also depend on the combination type, which envelope results
                     // do not use.
@@ -328,6 +331,7 @@ namespace GrassHopperToAxisVM
                             this.AddError(Converter.GetErrorEnumMember<EForcesError>(errorCriLinkForce),
                                 "Link Element Force",
                                 "Get all link element forces for critical combination has failed.", "");
+                        if (errorCriLinkForce <= 0) return;
                         break;
                 }
                 // Covers the case where the API call replaced the array with null.
@@ -646,11 +650,12 @@ namespace GrassHopperToAxisVM
                             axForces.GetAllLinkElementForcesByLoadCaseId
                             (caseOrEnvID, shapeOrTime, axAnalysisType, ref axResults2);
                         // A return value of zero or below counts as failure and is mapped to an
-                        // EForcesError member. Processing still continues.
+                        // EForcesError member. Processing then stops.
                         if (errorLoadCaseForce <= 0)
                             this.AddError(Converter.GetErrorEnumMember<EForcesError>(errorLoadCaseForce),
                                 "Link Element Force",
                                 "Get all link element forces by load case ID has failed.", "");
+                        if (errorLoadCaseForce <= 0) return;
                         break;
                     case EResultType.rtLoadCombination:
                         int errorLoadCombiForce =
@@ -660,6 +665,7 @@ namespace GrassHopperToAxisVM
                             this.AddError(Converter.GetErrorEnumMember<EForcesError>(errorLoadCombiForce),
                                 "Link Element Force",
                                 "Get all link element forces by load combination ID has failed.", "");
+                        if (errorLoadCombiForce <= 0) return;
                         break;
                     case EResultType.rtEnvelope:
                         // Envelope and critical queries need a force component. Without one the
@@ -678,6 +684,7 @@ namespace GrassHopperToAxisVM
                             this.AddError(Converter.GetErrorEnumMember<EForcesError>(errorEnvLinkForce),
                                 "Link Element Force",
                                 "Get all envelope link element forces has failed.", "");
+                        if (errorEnvLinkForce <= 0) return;
                         break;
                     case EResultType.rtCritical:
                         if (this.axResultComponent == null) return;
@@ -691,6 +698,7 @@ namespace GrassHopperToAxisVM
                             this.AddError(Converter.GetErrorEnumMember<EForcesError>(errorCriLinkForce),
                                 "Link Element Force",
                                 "Get all link element forces for critical combination has failed.", "");
+                        if (errorCriLinkForce <= 0) return;
                         break;
                 }
                 // Covers the case where the API call replaced the array with null.
@@ -886,11 +894,12 @@ namespace GrassHopperToAxisVM
                             axForces.GetAllNodalSupportForcesByLoadCaseId
                             (caseOrEnvID, shapeOrTime, axAnalysisType, ref axResults2);
                         // A return value of zero or below counts as failure and is mapped to an
-                        // EForcesError member. Processing still continues.
+                        // EForcesError member. Processing then stops.
                         if (errorLoadCaseForce <= 0)
                             this.AddError(Converter.GetErrorEnumMember<EForcesError>(errorLoadCaseForce),
                                 "Nodal Support Force",
                                 "Get all nodal support forces by load case ID has failed.", "");
+                        if (errorLoadCaseForce <= 0) return;
                         break;
                     case EResultType.rtLoadCombination:
                         int errorLoadCombiForce =
@@ -900,6 +909,7 @@ namespace GrassHopperToAxisVM
                             this.AddError(Converter.GetErrorEnumMember<EForcesError>(errorLoadCombiForce),
                                 "Nodal Support Force",
                                 "Get all nodal support forces by load combination ID has failed.", "");
+                        if (errorLoadCombiForce <= 0) return;
                         break;
                     case EResultType.rtEnvelope:
                         // Envelope and critical queries need a force component. Without one the
@@ -918,6 +928,7 @@ namespace GrassHopperToAxisVM
                             this.AddError(Converter.GetErrorEnumMember<EForcesError>(errorEnvNSForce),
                                 "Nodal Support Force",
                                 "Get all envelope nodal support forces has failed.", "");
+                        if (errorEnvNSForce <= 0) return;
                         break;
                     case EResultType.rtCritical:
                         if (this.axResultComponent == null) return;
@@ -931,6 +942,7 @@ namespace GrassHopperToAxisVM
                             this.AddError(Converter.GetErrorEnumMember<EForcesError>(errorCriNSForce),
                                 "Nodal Support Force",
                                 "Get all nodal support forces for critical combination has failed.", "");
+                        if (errorCriNSForce <= 0) return;
                         break;
                 }
                 // Covers the case where the API call replaced the array with null. Unlike the link

@@ -46,12 +46,14 @@ namespace GrassHopperToAxisVM
                             if (resCase <= 0){
                                 this.AddError(Converter.GetErrorEnumMember<EForcesError>(resCase), "Spring Force", "Get all spring forces by load case ID has failed.", "");
                             }
+                            if (resCase <= 0) return;
                             break;
                         case EResultType.rtLoadCombination:
                             int lc = axForces.GetAllSpringForcesByLoadCombinationId(lcEnvIDNumeric, levelShapeOrTimeNumeric, analysisType, ref spArr, ref lineIDArr);
                             if (lc <= 0){
                                 this.AddError(Converter.GetErrorEnumMember<EForcesError>(lc), "Spring Force", "Get all spring forces by load combination ID has failed.", "");
                             }
+                            if (lc <= 0) return;
                             break;
                         case EResultType.rtEnvelope:
                             // Envelope and critical results need one force component. Without one,
@@ -68,6 +70,7 @@ namespace GrassHopperToAxisVM
                             if (rc <= 0){
                                 this.AddError(Converter.GetErrorEnumMember<EForcesError>(rc), "Spring Force", "Get all envelope spring forces has failed.", "");
                             }
+                            if (rc <= 0) return;
                             break;
                         case EResultType.rtCritical:
                             if (this.axResultComponent is null)
@@ -77,11 +80,12 @@ namespace GrassHopperToAxisVM
                             if(cp <= 0){
                                 this.AddError(Converter.GetErrorEnumMember<EForcesError>(cp), "Spring Force", "Get all spring forces for critical combination has failed.", "");
                             }
+                            if (cp <= 0) return;
                             break;
                     }
                     // The API may replace the array passed by reference. When it is null nothing
-                    // is stored. A failing return code is only recorded as an error, and whatever
-                    // the array then holds is still processed.
+                    // is stored. A failing return code is recorded as an error and returns above,
+                    // so the pre-sized array is not processed.
                     if(spArr is null){
                         return;
                     }
@@ -533,12 +537,14 @@ namespace GrassHopperToAxisVM
                             if (resLoadCase <= 0){
                                 this.AddError(Converter.GetErrorEnumMember<EDisplacementsError>(resLoadCase), "Nodal Displacement", "Get all nodal displacements by load case ID has failed.", "");
                             }
+                            if (resLoadCase <= 0) return;
                             break;
                         case EResultType.rtLoadCombination:
                             int resLoadComb = axDispl.GetAllNodalDisplacementsByLoadCombinationId(lcEnvIDNumeric, levelShapeOrTimeNumeric, analysisType, ELongBoolean.lbFalse, ref dslc);
                             if (resLoadComb <= 0){
                                 this.AddError(Converter.GetErrorEnumMember<EDisplacementsError>(resLoadComb), "Nodal Displacement", "Get all nodal displacements by load combination ID has failed.", "");
                             }
+                            if (resLoadComb <= 0) return;
                             break;
                         case EResultType.rtEnvelope:
                             if (this.axResultComponent is null)
@@ -549,6 +555,7 @@ namespace GrassHopperToAxisVM
                             if (resEnvCase <= 0){
                                 this.AddError(Converter.GetErrorEnumMember<EDisplacementsError>(resEnvCase), "Nodal Displacement", "Get all nodal envelope displacements has failed.", "");
                             }
+                            if (resEnvCase <= 0) return;
                             break;
                         case EResultType.rtCritical:
                             if (this.axResultComponent is null)
@@ -558,6 +565,7 @@ namespace GrassHopperToAxisVM
                             if (resCritComb <= 0){
                                 this.AddError(Converter.GetErrorEnumMember<EDisplacementsError>(resCritComb), "Nodal Displacement", "Get all nodal displacements for critical combination has failed.", "");
                             }
+                            if (resCritComb <= 0) return;
                             break;
                     }
                     if (dslc is null)

@@ -472,6 +472,7 @@ namespace GrassHopperToAxisVM
 
                         if (!(ret1 > 0)) AddError(Converter.GetErrorEnumMember<EForcesError>(ret1),
                                                     "Surface Support Force", "Get all surface support forcees by load case ID has failed.", "");
+                        if (!(ret1 > 0)) return;
 
                         break;
 
@@ -481,6 +482,7 @@ namespace GrassHopperToAxisVM
 
                         if (!(ret2 > 0)) AddError(Converter.GetErrorEnumMember<EForcesError>(ret2),
                                                     "Surface Support Force", "Get all surface support forcees by load combination ID has failed.", "");
+                        if (!(ret2 > 0)) return;
 
                         break;
 
@@ -497,6 +499,7 @@ namespace GrassHopperToAxisVM
 
                         if (!(retA > 0)) AddError(Converter.GetErrorEnumMember<EForcesError>(retA),
                                                     "Surface Support Force", "Get all surface support envelope forcees has failed.", "");
+                        if (!(retA > 0)) return;
 
                         break;
 
@@ -510,6 +513,7 @@ namespace GrassHopperToAxisVM
 
                         if (!(ret3 > 0)) AddError(Converter.GetErrorEnumMember<EForcesError>(ret3),
                                                     "Surface Support Force", "Get all surface support forcees for critical combination has failed.", "");
+                        if (!(ret3 > 0)) return;
 
                         break;
                 }
