@@ -276,9 +276,9 @@ namespace GrassHopperToAxisVM
             public override AxResultValue Clone()
             {
                 int axEnum;
-                // A null component becomes 0 in the clone, so the clone gets a component even if
-                // the source had none.
-                if (axResultComponent is null) axEnum = 0;
+                // A null component becomes -1, so the clone also has no component when the
+                // source had none.
+                if (axResultComponent is null) axEnum = -1;
                 else axEnum = (int)((ESurfaceForce)axResultComponent);
                 AxResultForceAllSurfaces newForce = CreateNewInstance(itemID, axResultCase.Clone(), axEnum) as AxResultForceAllSurfaces;
                 newForce.isExtremeValue = isExtremeValue;

@@ -239,9 +239,9 @@ namespace GrassHopperToAxisVM
             /// <returns></returns>
             public override AxResultValue Clone()
             {
-                // A null component becomes ID 0 here, so the clone carries enum member 0 rather
-                // than a null component.
-                int AxCLTSurfresultComponent = (axResultComponent == null) ? 0 : (int)((EXLAMSurfaceStress)axResultComponent);
+                // A null component becomes ID -1 here, so the clone also carries a null
+                // component.
+                int AxCLTSurfresultComponent = (axResultComponent == null) ? -1 : (int)((EXLAMSurfaceStress)axResultComponent);
                 AxResultStressAllCLTSurfaces axRes = CreateNewInstance(this.itemID, this.axResultCase.Clone(), AxCLTSurfresultComponent) as AxResultStressAllCLTSurfaces;
 
                 axRes.isExtremeValue = this.isExtremeValue;

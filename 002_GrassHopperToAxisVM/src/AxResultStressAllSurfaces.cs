@@ -220,8 +220,8 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                // A null component becomes 0, not -1, so the clone holds component 0.
-                int resCompID = this.axResultComponent == null ? 0 : (int)(ESurfaceStress)this.axResultComponent;
+                // A null component becomes -1, so the clone also holds no component.
+                int resCompID = this.axResultComponent == null ? -1 : (int)(ESurfaceStress)this.axResultComponent;
                 AxResultStressAllSurfaces clonedResult = this.CreateNewInstance(this.itemID, this.axResultCase.Clone(), resCompID) as AxResultStressAllSurfaces;
                 clonedResult.isExtremeValue = this.isExtremeValue;
                 clonedResult.axSurfaces = axSurfaces;

@@ -534,9 +534,9 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                // A missing component is passed as 0, not -1, so CreateNewInstance sets component
-                // 0 on the clone instead of null.
-                int resultComponentEnumID = (axResultComponent == null) ? 0 : (int)(Axis.EDisplacement)axResultComponent;
+                // A missing component is passed as -1, so CreateNewInstance gives the clone a null
+                // component too.
+                int resultComponentEnumID = (axResultComponent == null) ? -1 : (int)(Axis.EDisplacement)axResultComponent;
 
                 AxResultDisplacementAllMembers final = CreateNewInstance(this.itemID, this.axResultCase.Clone(), resultComponentEnumID) as AxResultDisplacementAllMembers;
                 final.isExtremeValue = this.isExtremeValue;
@@ -761,7 +761,7 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                int resultComponentEnumID = (axResultComponent == null) ? 0 : (int)(Axis.ELineForce)axResultComponent;
+                int resultComponentEnumID = (axResultComponent == null) ? -1 : (int)(Axis.ELineForce)axResultComponent;
 
                 AxResultForceAllGaps final = CreateNewInstance(this.itemID, this.axResultCase.Clone(), resultComponentEnumID) as AxResultForceAllGaps;
                 final.isExtremeValue = this.isExtremeValue;

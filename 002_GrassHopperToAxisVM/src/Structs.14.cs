@@ -99,12 +99,12 @@ namespace GrassHopperToAxisVM
             }
 
             /// <summary>
-            /// A null component is passed as 0, not -1, so the clone gets the enum member with
-            /// value 0 as its component and is not null like the source.
+            /// A null component is passed as -1, so the clone's component is null like the
+            /// source's.
             /// </summary>
             public override AxResultValue Clone()
             {
-                int resultComponentEnumID = axResultComponent == null ? 0 : Convert.ToInt32((ELineSupportForce)axResultComponent);
+                int resultComponentEnumID = axResultComponent == null ? -1 : Convert.ToInt32((ELineSupportForce)axResultComponent);
                 AxResultForceAllLineSupports clone = CreateNewInstance(itemID, axResultCase.Clone(), resultComponentEnumID) as AxResultForceAllLineSupports;
                 clone.isExtremeValue = isExtremeValue;
                 // The support collection object is shared between source and clone. The two index
@@ -327,9 +327,8 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                // As in the other aggregates, a missing component becomes enum value 0 in the
-                // clone.
-                int resultComponentEnumID = axResultComponent == null ? 0 : Convert.ToInt32((EXLAMSurfaceEfficiency)axResultComponent);
+                // A missing component is passed as -1, so the clone has no component either.
+                int resultComponentEnumID = axResultComponent == null ? -1 : Convert.ToInt32((EXLAMSurfaceEfficiency)axResultComponent);
                 AxResultUtilizationAllCLTSurfaces clone = CreateNewInstance(itemID, axResultCase.Clone(), resultComponentEnumID) as AxResultUtilizationAllCLTSurfaces;
                 clone.isExtremeValue = isExtremeValue;
                 // The model collections are shared by reference. The child results are cloned
@@ -761,8 +760,8 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                // A null component becomes enum value 0 in the clone.
-                int resultComponentEnumID = axResultComponent == null ? 0 : Convert.ToInt32((EShearCapacity)axResultComponent);
+                // A null component is passed as -1, so it stays null in the clone.
+                int resultComponentEnumID = axResultComponent == null ? -1 : Convert.ToInt32((EShearCapacity)axResultComponent);
                 AxResultRCAllShearCapacity clone = CreateNewInstance(itemID, axResultCase.Clone(), resultComponentEnumID) as AxResultRCAllShearCapacity;
                 clone.isExtremeValue = isExtremeValue;
                 clone.axSurfaces = axSurfaces;

@@ -243,9 +243,8 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                // A null component becomes 0 rather than -1, so the clone receives component 0
-                // instead of null.
-                int resultCompEnumID = (axResultComponent == null) ? 0 : (int)(EReinforcement)axResultComponent;
+                // A null component becomes -1, so the clone receives a null component too.
+                int resultCompEnumID = (axResultComponent == null) ? -1 : (int)(EReinforcement)axResultComponent;
 
                 AxResultRCAllCalcReinf clone = CreateNewInstance(this.itemID, this.axResultCase.Clone(), resultCompEnumID) as AxResultRCAllCalcReinf;
                 clone.isExtremeValue = this.isExtremeValue;
@@ -710,7 +709,7 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                int resultCompEnumID = (axResultComponent == null) ? 0 : (int)(EShearCapacity)axResultComponent;
+                int resultCompEnumID = (axResultComponent == null) ? -1 : (int)(EShearCapacity)axResultComponent;
 
                 AxResultRCShearCapacity clone = CreateNewInstance(this.itemID, this.axResultCase.Clone(), resultCompEnumID) as AxResultRCShearCapacity;
                 clone.isExtremeValue = this.isExtremeValue;

@@ -163,11 +163,10 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                // When no component is set, 0 is passed, so the clone receives the enum member
-                // whose value is 0 instead of null.
+                // When no component is set, -1 is passed, so the clone's component is null too.
                 int enumID_EdgeConnForce =
                         (axResultComponent == null)
-                        ? 0 : (int)(EEdgeConnectionForce)axResultComponent;
+                        ? -1 : (int)(EEdgeConnectionForce)axResultComponent;
                 AxResultForceAllEdgeHinges newInstance = 
                     CreateNewInstance(this.itemID, this.axResultCase.Clone(), enumID_EdgeConnForce)
                     as AxResultForceAllEdgeHinges;
@@ -539,11 +538,10 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                // When no component is set, 0 is passed, so the clone receives the enum member
-                // whose value is 0 instead of null.
+                // When no component is set, -1 is passed, so the clone's component is null too.
                 int enumID_LinkForce =
                         (axResultComponent == null)
-                        ? 0 : (int)(ELinkElementForce)axResultComponent;
+                        ? -1 : (int)(ELinkElementForce)axResultComponent;
                 AxResultForceAllLLLinkElements newInstance =
                     CreateNewInstance(this.itemID, this.axResultCase.Clone(), enumID_LinkForce)
                     as AxResultForceAllLLLinkElements;
@@ -790,11 +788,10 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                // When no component is set, 0 is passed, so the clone receives the enum member
-                // whose value is 0 instead of null.
+                // When no component is set, -1 is passed, so the clone's component is null too.
                 int enumID_LinkForce =
                         (axResultComponent == null)
-                        ? 0 : (int)(ELinkElementForce)axResultComponent;
+                        ? -1 : (int)(ELinkElementForce)axResultComponent;
                 AxResultForceAllNNLinkElements newInstance =
                     CreateNewInstance(this.itemID, this.axResultCase.Clone(), enumID_LinkForce)
                     as AxResultForceAllNNLinkElements;
@@ -1013,11 +1010,10 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                // When no component is set, 0 is passed, so the clone receives the enum member
-                // whose value is 0 instead of null.
+                // When no component is set, -1 is passed, so the clone's component is null too.
                 int enumID_NSForce =
                         (axResultComponent == null)
-                        ? 0 : (int)(ENodalSupportForce)axResultComponent;
+                        ? -1 : (int)(ENodalSupportForce)axResultComponent;
                 AxResultForceAllNodalSupports newInstance =
                     CreateNewInstance(this.itemID, this.axResultCase.Clone(), enumID_NSForce)
                     as AxResultForceAllNodalSupports;

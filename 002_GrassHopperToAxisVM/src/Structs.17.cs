@@ -444,9 +444,9 @@ namespace GrassHopperToAxisVM
                 return ghs;
             }
             public override AxResultValue Clone(){
-                // As with springs, a null component becomes 0 in the clone rather than the
-                // negative "none" marker.
-                int resComp = (this.axResultComponent is null)? 0 : (int)((ELineForce)this.axResultComponent);
+                // As with springs, a null component is passed as the negative "none" marker, so
+                // the clone has no component either.
+                int resComp = (this.axResultComponent is null)? -1 : (int)((ELineForce)this.axResultComponent);
                 AxResultForceAllLines resClone = this.CreateNewInstance(this.itemID, this.axResultCase.Clone(), resComp) as AxResultForceAllLines;
 
                 resClone.isExtremeValue = this.isExtremeValue;

@@ -377,7 +377,7 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                int axEnum = axResultComponent == null ? 0 : (int)(ELineForce)axResultComponent;
+                int axEnum = axResultComponent == null ? -1 : (int)(ELineForce)axResultComponent;
                 var ret = CreateNewInstance(itemID, axResultCase.Clone(), axEnum) as AxResultForceAllMembers;
 
                 ret.isExtremeValue = isExtremeValue;
@@ -606,7 +606,7 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                int axEnum = axResultComponent == null ? 0 : (int)(ESurfaceSupportForce)axResultComponent;
+                int axEnum = axResultComponent == null ? -1 : (int)(ESurfaceSupportForce)axResultComponent;
                 var ret = CreateNewInstance(itemID, axResultCase.Clone(), axEnum) as AxResultForceAllSurfaceSupports;
 
                 ret.isExtremeValue = isExtremeValue;

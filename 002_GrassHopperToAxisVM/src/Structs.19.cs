@@ -180,7 +180,7 @@ namespace GrassHopperToAxisVM
                 // Cloning what we can, casting needed as overridden clone functions do not return this class
                 int elementID 
                     = axResultComponent == null ? 
-                        0 : 
+                        -1 : 
                         (int)((AxisVM.ELinkElementForce)axResultComponent);
                 Structs.AxResultForceNNLinkElement cloneObj = 
                     CreateNewInstance(
@@ -909,7 +909,7 @@ namespace GrassHopperToAxisVM
                 // Cloning what we can, casting needed as overridden clone functions do not return this class
                 int elementID 
                     = axResultComponent == null ? 
-                        0 : 
+                        -1 : 
                         (int)((AxisVM.ELinkElementForce)axResultComponent);
                 // The `as` cast is needed because CreateNewInstance returns the base type. The
                 // sub-results are cloned one by one, so the copy shares no entries with the

@@ -281,8 +281,8 @@ namespace GrassHopperToAxisVM
             }
             public override AxResultValue Clone()
             {
-                // A missing component is passed on as ID 0.
-                int enumId = axResultComponent == null ? 0 : (int)(EXLAMSurfaceEfficiency)axResultComponent;
+                // A missing component is passed on as ID -1, which gives the clone none either.
+                int enumId = axResultComponent == null ? -1 : (int)(EXLAMSurfaceEfficiency)axResultComponent;
                 AxResultUtilizationCLTSurface res = CreateNewInstance(itemID, axResultCase.Clone(), enumId) as AxResultUtilizationCLTSurface;
                 res.isExtremeValue = isExtremeValue;
                 // The point records are copied element by element, and the vertex type wrappers

@@ -25,9 +25,8 @@ namespace GrassHopperToAxisVM
             /// <returns>A new instance of the IAxResultValue type</returns>
             public override AxResultValue Clone()
             {
-                // A null component maps to enum ID 0 here, not -1, so the clone gets component 0
-                // rather than staying unspecified.
-                int resultComponentEnumID = axResultComponent == null ? 0 : (int)(ESurfaceForce)axResultComponent;
+                // A null component maps to enum ID -1 here, so the clone stays unspecified too.
+                int resultComponentEnumID = axResultComponent == null ? -1 : (int)(ESurfaceForce)axResultComponent;
                 AxResultForceSurface clone = CreateNewInstance(itemID, this.axResultCase.Clone(), resultComponentEnumID) as AxResultForceSurface;
                 clone.isExtremeValue = isExtremeValue;
                 // The values are structs, so ConvertAll gives the clone its own list, and the list

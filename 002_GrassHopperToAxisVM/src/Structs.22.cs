@@ -51,7 +51,7 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                int resultComponentID = axResultComponent == null ? 0 : (int)(AxisVM.ESurfaceStress)axResultComponent;
+                int resultComponentID = axResultComponent == null ? -1 : (int)(AxisVM.ESurfaceStress)axResultComponent;
                 AxResultStressSurfPoint result = CreateNewInstance(itemID, axResultCase.Clone(), resultComponentID) as AxResultStressSurfPoint;
 
                 result.isExtremeValue = isExtremeValue;
@@ -475,9 +475,8 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                // When there is no component, 0 is passed, so the clone receives component 0
-                // instead of null.
-                int resultComponentID = axResultComponent == null ? 0 : (int)(AxisVM.ESurfaceStress)axResultComponent;
+                // When there is no component, -1 is passed, so the clone receives null too.
+                int resultComponentID = axResultComponent == null ? -1 : (int)(AxisVM.ESurfaceStress)axResultComponent;
                 AxResultStressSurface result = CreateNewInstance(itemID, axResultCase.Clone(), resultComponentID) as AxResultStressSurface;
 
                 result.isExtremeValue = isExtremeValue;

@@ -292,7 +292,7 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                int axResultComponentEnumID = (axResultComponent == null) ? 0 : (int)((ELineStress)axResultComponent);
+                int axResultComponentEnumID = (axResultComponent == null) ? -1 : (int)((ELineStress)axResultComponent);
                 AxResultStressAllLines axClone = (AxResultStressAllLines)this.CreateNewInstance(itemID, axResultCase.Clone(), axResultComponentEnumID);
                 axClone.isExtremeValue = isExtremeValue;
                 axClone.independentStressPt = independentStressPt;

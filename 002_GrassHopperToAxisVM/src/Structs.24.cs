@@ -158,7 +158,7 @@ namespace GrassHopperToAxisVM {
                 return isIndependentStressPt;
             }
             public override AxResultValue Clone() {
-                var newInstance = CreateNewInstance(itemID, axResultCase.Clone(), (axResultComponent == null) ? 0 : (int)(ELineStress)axResultComponent) as AxResultStressLine;
+                var newInstance = CreateNewInstance(itemID, axResultCase.Clone(), (axResultComponent == null) ? -1 : (int)(ELineStress)axResultComponent) as AxResultStressLine;
                 newInstance.isExtremeValue = this.isExtremeValue;
                 newInstance.independentStressPt = this.independentStressPt;
                 // axLines and axLine are assigned by reference, so the clone shares these objects
@@ -391,7 +391,7 @@ namespace GrassHopperToAxisVM {
                 return ghs;
             }
             public override AxResultValue Clone() {
-                var newInstance = CreateNewInstance(itemID, axResultCase.Clone(), (axResultComponent == null)? 0: (int)(ENodalSupportForce)axResultComponent) as AxResultForceNodalSupport;
+                var newInstance = CreateNewInstance(itemID, axResultCase.Clone(), (axResultComponent == null)? -1: (int)(ENodalSupportForce)axResultComponent) as AxResultForceNodalSupport;
                 newInstance.isExtremeValue = this.isExtremeValue;
                 // A null combination stays null, so StoreCombinationString will still query the
                 // API for the clone.

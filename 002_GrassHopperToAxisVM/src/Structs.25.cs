@@ -54,9 +54,8 @@ namespace GrassHopperToAxisVM
 
             public override Structs.AxResultValue Clone()
             {
-                // Without a component the clone gets enumerator 0 instead of -1, so it ends up
-                // with a component set.
-                int resComponentEnumID = this.axResultComponent == null ? 0 : (int)(AxisVM.ELineSupportForce)this.axResultComponent; // first enumerator
+                // Without a component the clone gets -1, so it ends up with no component set.
+                int resComponentEnumID = this.axResultComponent == null ? -1 : (int)(AxisVM.ELineSupportForce)this.axResultComponent; // no component
 
                 AxResultForceLineSupport clone = this.CreateNewInstance(this.itemID, this.axResultCase.Clone(), resComponentEnumID) as AxResultForceLineSupport;
                 clone.isExtremeValue = this.isExtremeValue;
@@ -396,9 +395,9 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                // Without a component the clone is built with enumerator 0 instead of -1, so a
-                // cloned envelope-free result gets a component where the source had none.
-                int resComponentEnumID = this.axResultComponent == null ? 0 : (int)(AxisVM.ELineForce)this.axResultComponent; // first enumerator
+                // Without a component the clone is built with -1, so a cloned envelope-free
+                // result gets no component, like the source.
+                int resComponentEnumID = this.axResultComponent == null ? -1 : (int)(AxisVM.ELineForce)this.axResultComponent; // no component
 
                 AxResultForceMember clone = this.CreateNewInstance(this.itemID, this.axResultCase.Clone(), resComponentEnumID) as AxResultForceMember;
                 clone.isExtremeValue = this.isExtremeValue;
@@ -741,7 +740,7 @@ namespace GrassHopperToAxisVM
             {
                 // The component is cast through ELineSupportForce here, while this class uses
                 // ELineForce; only the integer value goes on to CreateNewInstance.
-                int resComponentEnumID = this.axResultComponent == null ? 0 : (int)(AxisVM.ELineSupportForce)this.axResultComponent; // first enumerator
+                int resComponentEnumID = this.axResultComponent == null ? -1 : (int)(AxisVM.ELineSupportForce)this.axResultComponent; // no component
 
                 AxResultForceLine clone = this.CreateNewInstance(this.itemID, this.axResultCase.Clone(), resComponentEnumID) as AxResultForceLine;
                 clone.isExtremeValue = this.isExtremeValue;
