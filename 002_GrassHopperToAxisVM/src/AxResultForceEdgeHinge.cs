@@ -560,9 +560,9 @@ namespace GrassHopperToAxisVM
             /// <returns></returns>
             public override AxResultValue Clone()
             {
-                // A missing component is passed as 0, which CreateNewInstance turns into the first
-                // enum member rather than null, since only negatives give null.
-                int edgeForceCompInt = axResultComponent == null ? 0 : (int)(EEdgeConnectionForce)axResultComponent;
+                // A missing component is passed as -1, which CreateNewInstance turns into null,
+                // since only negatives give null.
+                int edgeForceCompInt = axResultComponent == null ? -1 : (int)(EEdgeConnectionForce)axResultComponent;
                 var resVal = CreateNewInstance(itemID, axResultCase.Clone(), edgeForceCompInt) as AxResultForceEdgeHinge;
                 resVal.isExtremeValue = isExtremeValue;
                 // The string copy gives the clone its own combination text instance.
