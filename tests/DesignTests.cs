@@ -107,7 +107,7 @@ namespace GrassHopperToAxisVM.Tests
             var (doc, get) = NodeDisplacements("SpringForce", (d, s) =>
             {
                 var spring = d.Add<GH_Spring>();
-                spring.Set(0, new Line(new Point3d(0, 0, 0), new Point3d(0, 0, -1)));
+                spring.Set(0, new Line(new Point3d(0, 0, 0), new Point3d(0, 0, -1)), new Line(new Point3d(6, 0, 0), new Point3d(6, 0, -1)));
                 d.WireList(new GH_ENUM_SpringDirection_ValueList(), spring, 1, "ESD_GLOBAL");
                 var stiffness = d.Add<GH_XYZXXYYZZ>();
                 for (int i = 0; i < 6; i++) stiffness.Set(i, 1e3);
@@ -127,6 +127,10 @@ namespace GrassHopperToAxisVM.Tests
                 ("SF_LOCAL_Y_ROT", "Spring moment about local y axis [kNm]"), ("SF_LOCAL_Z_ROT", "Spring moment about local z axis [kNm]") },
                 deconstruct.Params.Output.Skip(4).Take(6).Select(o => (o.Name, o.Description)));
             Assert.All(Enumerable.Range(4, 6), o => Assert.Equal(new[] { 0.0 }, deconstruct.Values<double>(o).Distinct()));
+            // Each spring comes out on its own branch.
+            var springIds = deconstruct.Params.Output[2].VolatileData;
+            Assert.True(springIds.DataCount >= 2, "spring IDs: " + springIds.DataCount);
+            Assert.All(springIds.Paths, p => Assert.Equal(1, springIds.get_Branch(p).Count));
         }
 
         [Fact]

@@ -286,9 +286,9 @@ namespace GrassHopperToAxisVM
                 GH_Path parentPath = path.CullElement();
                 if (!(ghs.PathExists(parentPath)) || ghs.get_Branch(parentPath).Count == 0) ghs.Append(new GH_String(axResultCase.ToString()), parentPath);
 
-                // The gap branch ignores the last element of path. Example: path {0;3} puts the
-                // case label at {0}, gapID at {0;0}, and itemID plus local values at {0;0;0}.
-                GH_Path ghLinePath = path.CullElement().AppendElement(0);
+                // The gap branch uses path itself. Example: path {0;3} puts the
+                // case label at {0}, gapID at {0;3}, and itemID plus local values at {0;3;0}.
+                GH_Path ghLinePath = new GH_Path(path);
                 ghs.Append(new GH_Number(gapID), ghLinePath);
 
                 GH_Path ghAPIIdPath = ghLinePath.AppendElement(0);
@@ -306,7 +306,7 @@ namespace GrassHopperToAxisVM
             /// <returns></returns>
             public override AxResultValue Clone()
             {
-                int AxRodresultComponent = (axResultComponent == null) ? 0 : (int)((ELineForce)axResultComponent);
+                int AxRodresultComponent = (axResultComponent == null) ? -1 : (int)((ELineForce)axResultComponent);
                 AxResultForceGap axRes = CreateNewInstance(this.itemID, this.axResultCase.Clone(), AxRodresultComponent) as AxResultForceGap;
 
                 axRes.isExtremeValue = this.isExtremeValue;

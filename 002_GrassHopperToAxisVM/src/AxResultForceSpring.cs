@@ -351,7 +351,7 @@ namespace GrassHopperToAxisVM
                     ghs.Append(new GH_String(axResultCase.ToString()), axResultCaseGhsPath);
 
                 //Adding the spring ID to this new structure. First result value is the one resulting from the parametrized constructor. 
-                GH_Path springIdPath = path.CullElement().AppendElement(0);
+                GH_Path springIdPath = new GH_Path(path);
                 // springID is the number parsed from the line name, while itemID below is the API
                 // index; both are output.
                 ghs.Append(new GH_Number(springID), springIdPath);
