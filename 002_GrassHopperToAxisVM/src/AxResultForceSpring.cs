@@ -380,10 +380,10 @@ namespace GrassHopperToAxisVM
             /// </example>
             public override AxResultValue Clone()
             {
-                // A null component is stored as enum value 0 in the clone rather than -1, so a
-                // clone of a component-less result gets a component set.
+                // A null component is passed as -1, so a clone of a component-less result also
+                // stays without a component.
                 int axEnum;
-                if (axResultComponent is null) axEnum = 0;
+                if (axResultComponent is null) axEnum = -1;
                 else axEnum = (int)((ESpringForce)axResultComponent);
                 AxResultForceSpring newForce = CreateNewInstance(itemID, axResultCase.Clone(), axEnum) as AxResultForceSpring;
                 newForce.isExtremeValue = isExtremeValue;

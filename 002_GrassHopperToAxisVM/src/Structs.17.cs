@@ -184,10 +184,9 @@ namespace GrassHopperToAxisVM
                 return ghs;
             }
             public override AxResultValue Clone(){
-                // A missing component is passed as 0 here. For the spring and line-force classes
-                // this is a valid enum value, not the "no component" marker (-1), so the clone can
-                // gain a component the source did not have.
-                int resComp = (this.axResultComponent is null)? 0 : (int)((ESpringForce)this.axResultComponent);
+                // A missing component is passed as -1, the "no component" marker, so the clone
+                // has no component when the source had none.
+                int resComp = (this.axResultComponent is null)? -1 : (int)((ESpringForce)this.axResultComponent);
                 AxResultForceAllSprings resClone = this.CreateNewInstance(this.itemID, this.axResultCase.Clone(), resComp) as AxResultForceAllSprings;
 
                 resClone.isExtremeValue = this.isExtremeValue;
