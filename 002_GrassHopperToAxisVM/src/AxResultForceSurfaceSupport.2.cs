@@ -44,9 +44,8 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                // A null component becomes 0 rather than -1, so the clone receives component 0
-                // instead of null.
-                int resCompID = this.axResultComponent == null ? 0 : (int)(ESurfaceSupportForce)this.axResultComponent;
+                // A null component becomes -1, so the clone also receives a null component.
+                int resCompID = this.axResultComponent == null ? -1 : (int)(ESurfaceSupportForce)this.axResultComponent;
                 AxResultForceSurfaceSupport clonedResult = this.CreateNewInstance(this.itemID, this.axResultCase.Clone(), resCompID) as AxResultForceSurfaceSupport;
                 clonedResult.isExtremeValue = this.isExtremeValue;
 
