@@ -468,9 +468,8 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                // A null component maps to enum ID 0 here, not -1, so the clone gets component 0
-                // rather than staying unspecified.
-                int resultComponentEnumID = axResultComponent == null ? 0 : (int)(EReinforcement)axResultComponent;
+                // A null component maps to enum ID -1 here, so the clone stays unspecified.
+                int resultComponentEnumID = axResultComponent == null ? -1 : (int)(EReinforcement)axResultComponent;
                 AxResultRCCalcReinf clone = CreateNewInstance(itemID, this.axResultCase.Clone(), resultComponentEnumID) as AxResultRCCalcReinf;
                 clone.isExtremeValue = isExtremeValue;
                 clone.surfPtReinfValues = this.surfPtReinfValues.ConvertAll((RReinforcementValues x) => x);
