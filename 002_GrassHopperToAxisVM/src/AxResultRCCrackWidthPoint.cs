@@ -208,16 +208,16 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                // The component is cast as ESurfaceStress here, but CreateNewInstance casts the
-                // integer back to GHAxCrackWidth.
-                int enumID = axResultComponent == null ? 0 : (int)(ESurfaceStress)axResultComponent;
+                // The component is cast as GHAxCrackWidth here, and CreateNewInstance casts the
+                // integer back to GHAxCrackWidth; -1 keeps a missing component null.
+                int enumID = axResultComponent == null ? -1 : (int)(GHAxCrackWidth)axResultComponent;
 
                 AxResultRCCrackWidthPoint axResultClone = CreateNewInstance(itemID, axResultCase.Clone(), enumID) as AxResultRCCrackWidthPoint;
                 axResultClone.isExtremeValue = this.isExtremeValue;
 
                 axResultClone.axSurfaces = this.axSurfaces;
-                // string.Copy throws on null, so combination must be set before Clone is called.
-                axResultClone.combination = string.Copy(combination);
+                // string.Copy throws on null, so a null combination is carried over as null.
+                axResultClone.combination = combination == null ? null : string.Copy(combination);
                 axResultClone.vertexType = (ENUM_SurfaceVertexType)vertexType?.Clone();
 
                 axResultClone.axResultList.AddRange(axResultList.ConvertAll(x => (AxResultValue)x.Clone()));
