@@ -185,14 +185,16 @@ namespace GrassHopperToAxisVM
                 // linesOfMembers gives the line count per member; positionXlines is read here as
                 // the flat list of line IDs, grouped in member order.
                 int LineOfMemberError = axMembers.BulkGetLines(memberId.ToArray(), ref linesOfMembers, ref positionXlines);
-                if (LineOfMemberError <= 0)
+                if (LineOfMemberError <= 0 || linesOfMembers == null || positionXlines == null)
+                {
                     AddError(Converter.GetErrorEnumMember<EMembersError>(LineOfMemberError),
                         "Member Stress", "Bulk get line data by members failed (to collect line IDs).");
+                    return;
+                }
 
                 //Collect the number of lines (lineSecCount) per member
                 List<int> numberOfLinePerMember = new List<int>();
-                // This throws if BulkGetLines failed and left linesOfMembers null, because the
-                // error above does not return.
+                // linesOfMembers is set here, because a failed BulkGetLines returns above.
                 foreach (var numberOfLine in linesOfMembers)
                 {
                     numberOfLinePerMember.Add((int)numberOfLine);
@@ -366,8 +368,8 @@ namespace GrassHopperToAxisVM
 
             public override List<string> GetParameterDescriptions(List<string> colHeaders)
             {
-                // Throws if no results were stored, because the first child is read without a
-                // count check.
+                // An empty list is returned if no results were stored.
+                if (this.axResultList.Count == 0) return new List<string>();
                 return this.axResultList[0].GetParameterDescriptions(colHeaders);
             }
 
