@@ -154,8 +154,9 @@ namespace GrassHopperToAxisVM
                         break;
                 }
 
-                // The API may replace the ref array with null; in that case nothing is stored.
-                if (axSFArray is null) return;
+                // The API may replace the ref array with null or leave the placeholder after a
+                // failed call; in that case nothing is stored.
+                if (axSFArray is null || axSFArray is int[]) return;
                 // storing the results in the dictionary
                 FillDictWithResults(axSFArray);
             }

@@ -129,9 +129,9 @@ namespace GrassHopperToAxisVM
                         break;
                 }
 
-                // The API may leave the array null on failure, in which case no children are
-                // built.
-                if (axArray == null) return;
+                // The API may leave the array null or the placeholder on failure, in which case
+                // no children are built.
+                if (axArray == null || axArray is int[]) return;
 
                 FillDictWithResults(axArray);
             }

@@ -148,8 +148,8 @@ namespace GrassHopperToAxisVM
                 }
 
                 // After a failed call the array may still hold the placeholder or be null; a null
-                // array skips filling.
-                if (recordArray == null) return;
+                // array or the placeholder skips filling.
+                if (recordArray == null || recordArray is int[]) return;
                 FillDictWithResults(recordArray);
             }
 
