@@ -293,9 +293,9 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                // When no component is set, 0 is used instead of -1, so the clone receives
-                // component 0 rather than null.
-                int enumID = axResultComponent == null ? 0 : (int)(EXLAMSurfaceStress)axResultComponent;
+                // When no component is set, -1 is used, so the clone receives no component
+                // either.
+                int enumID = axResultComponent == null ? -1 : (int)(EXLAMSurfaceStress)axResultComponent;
 
                 AxResultStressCLTSurface axResultClone = CreateNewInstance(itemID, axResultCase.Clone(), enumID) as AxResultStressCLTSurface;
 
