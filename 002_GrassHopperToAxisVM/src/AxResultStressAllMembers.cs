@@ -397,8 +397,8 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                // A null component becomes 0, not -1, so the clone holds component 0.
-                int resCompID = this.axResultComponent == null ? 0 : (int)(ELineStress)this.axResultComponent;
+                // A null component becomes -1, so the clone also holds no component.
+                int resCompID = this.axResultComponent == null ? -1 : (int)(ELineStress)this.axResultComponent;
                 AxResultStressAllMembers clonedResult = this.CreateNewInstance(this.itemID, this.axResultCase.Clone(), resCompID) as AxResultStressAllMembers;
                 clonedResult.isExtremeValue = this.isExtremeValue;
                 clonedResult.independentStressPt = this.independentStressPt;

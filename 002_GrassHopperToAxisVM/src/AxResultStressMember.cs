@@ -60,9 +60,9 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                // With no component set, 0 is passed. That is not negative, so the clone gets enum
-                // value 0 as its component instead of null.
-                int axResultComponentEnumID = (axResultComponent == null) ? 0 : (int)((ELineStress)axResultComponent);
+                // With no component set, -1 is passed. That is negative, so the clone gets null
+                // as its component.
+                int axResultComponentEnumID = (axResultComponent == null) ? -1 : (int)((ELineStress)axResultComponent);
                 AxResultStressMember axClone = (AxResultStressMember)this.CreateNewInstance(itemID, axResultCase.Clone(), axResultComponentEnumID);
                 axClone.isExtremeValue = isExtremeValue;
                 axClone.independentStressPt = independentStressPt;
