@@ -179,7 +179,7 @@ namespace GrassHopperToAxisVM
                     }
                 }
                 //AxSeismicSettings
-                this.seismicSettings[0].DeleteSeismicLoadCasesAndGroups(axModel);//has to be here, otherwise it crashes
+                if (this.seismicSettings.Count > 0) this.seismicSettings[0].DeleteSeismicLoadCasesAndGroups(axModel);//has to be here, otherwise it crashes
                 for (int i = 0; i < this.seismicSettings.Count; i++)
                 {
                     // Seismic loads need vibration results for the same load case or combination;
