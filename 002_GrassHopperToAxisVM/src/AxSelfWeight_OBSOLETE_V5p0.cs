@@ -9,11 +9,11 @@ namespace GrassHopperToAxisVM
     public class AxSelfWeight_OBSOLETE_V5p0 : GH_Goo<Structs.AxSelfWeight_OBSOLETE_V5p0>
     {
         /// <summary>
-        /// Copies the three geometry fields onto Value; the id keeps whatever Value holds before
-        /// these assignments.
+        /// Copies the three geometry fields onto a new Value; the id is taken from the source.
         /// </summary>
         public AxSelfWeight_OBSOLETE_V5p0(AxSelfWeight_OBSOLETE_V5p0 axLineSource)
         {
+            Value = new Structs.AxSelfWeight_OBSOLETE_V5p0(axLineSource.Value.lines, axLineSource.Value.mesh, axLineSource.Value.dom2, axLineSource.Value.id);
             Value.lines = axLineSource.Value.lines;
             Value.mesh = axLineSource.Value.mesh;
             Value.dom2 = axLineSource.Value.dom2;
