@@ -355,8 +355,12 @@ namespace GrassHopperToAxisVM
             AxisVMModel axModel = axModels[1];
             AxisVMCalculation axCalcul = axModel.Calculation;
 
-            // Without vibration-type convergence criteria nothing runs and no error is recorded.
-            if (convCriteria == null || !convCriteria.isBucklingOrVibration) return;
+            // Without vibration-type convergence criteria nothing runs and an error is recorded.
+            if (convCriteria == null || !convCriteria.isBucklingOrVibration)
+            {
+                AddError(null, "Vibration Analysis", "Convergence criteria are missing or are not of the buckling or vibration kind, therefore the vibration analysis has not been run.");
+                return;
+            }
 
             ELongBoolean success;
             AxisVM.RVibration_V162 R_Vibration = new AxisVM.RVibration_V162

@@ -119,9 +119,12 @@ namespace GrassHopperToAxisVM
             AxisVMCalculation axCalculation = axModel.Calculation;
 
             // Returns without running any analysis or saving when the criteria are missing or are
-            // not the buckling or vibration kind. The error list has already been cleared at that
-            // point, so no error is recorded.
-            if (convCriteria == null || !convCriteria.isBucklingOrVibration) return;
+            // not the buckling or vibration kind. An error is recorded in that case.
+            if (convCriteria == null || !convCriteria.isBucklingOrVibration)
+            {
+                AddError(null, "Vibration Analysis", "Convergence criteria are missing or are not of the buckling or vibration kind, therefore the vibration analysis has not been run.");
+                return;
+            }
 
             // massesTakenIntoAccount is dereferenced here without a null check, so it must be set
             // even though Clone allows it to be null.
