@@ -161,7 +161,7 @@ namespace GrassHopperToAxisVM
                     // panel with the same name.
                     isDifferent_conv = inModel_conv &&
                         (
-                            !appData.xlamPanelsInModel.Exists(x => XLAMPanelData.Equals(x, new XLAMPanelData(manufacturer, name, layerThicknesses))) ||
+                            !appData.xlamPanelsInModel.Exists(x => XLAMPanelData.Equals(x, new XLAMPanelData(manufacturer, name, layerThicknesses))) &&
                             !appData.xlamPanels_sent.Exists(y => y.Equals(this))
                     );
                 }
@@ -174,7 +174,7 @@ namespace GrassHopperToAxisVM
                     {
                         // The model is the source of truth for the layers. Both caches are filled
                         // here so later lookups for this index find it without another COM call.
-                        if ( inModel_sent )
+                        if ( !inModel_sent )
                         {
                             Array info = null;
                             model_xlam.GetLayerThicknesses(axisid, ref info);
