@@ -164,7 +164,7 @@ namespace GrassHopperToAxisVM
                             AxisSurfaceSupport assup = value is AxisSurfaceSupport ? value as AxisSurfaceSupport : (value as GH_Goo<AxisSurfaceSupport>).Value;
                             // A surface support matches only when both its domain and its mesh are
                             // geometrically equal to the sent one.
-                            ssups.AddRange(surfaceSupports_sent.FindAll(x => assup.domain.GeometryEquals(x.domain) && assup.mesh.GeometryEquals(x.mesh)));
+                            ssups.AddRange(surfaceSupports_sent.FindAll(x => (assup.domain == null ? x.domain == null : x.domain != null && assup.domain.GeometryEquals(x.domain)) && (assup.mesh == null ? x.mesh == null : x.mesh != null && assup.mesh.GeometryEquals(x.mesh))));
                         }
                         switch (itemType.t)
                         {

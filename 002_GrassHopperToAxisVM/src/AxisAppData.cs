@@ -279,7 +279,7 @@ namespace GrassHopperToAxisVM
                                         (obj as GH_Goo<AxisSurfaceSupport>).Value;
                                         // A surface support must match on both its domain and its
                                         // mesh.
-                                        axSurfaceSuppList.AddRange(surfaceSupports_sent.FindAll(x => axSurfaceSuppPoly.domain.GeometryEquals(x.domain) && axSurfaceSuppPoly.mesh.GeometryEquals(x.mesh)));
+                                        axSurfaceSuppList.AddRange(surfaceSupports_sent.FindAll(x => (axSurfaceSuppPoly.domain == null ? x.domain == null : x.domain != null && axSurfaceSuppPoly.domain.GeometryEquals(x.domain)) && (axSurfaceSuppPoly.mesh == null ? x.mesh == null : x.mesh != null && axSurfaceSuppPoly.mesh.GeometryEquals(x.mesh))));
                                     }
                                     // Domain-based IDs come first, then mesh-based IDs, for
                                     // supports whose mesh is set.
