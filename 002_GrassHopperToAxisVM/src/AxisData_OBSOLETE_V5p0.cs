@@ -17,6 +17,7 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public AxisData_OBSOLETE_V5p0(AxisData_OBSOLETE_V5p0 axisData)
         {
+            this.Value = new Structs.AxisData_OBSOLETE_V5p0(false, "", false, false, false, false, false);
             this.Value.isNew = axisData.Value.isNew;
             this.Value.filePath = axisData.Value.filePath;
             this.Value.justPoints = axisData.Value.justPoints;
