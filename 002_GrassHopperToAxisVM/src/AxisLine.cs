@@ -318,6 +318,12 @@ namespace GrassHopperToAxisVM
                                        contourcolor: contourcolor);
                             }
 
+                            if (axisLineSent == null)
+                            {
+                                index++;
+                                continue;
+                            }
+
                             // Marks this line as built from a model member, which sets it apart
                             // from the free lines read further down.
                             axisLineSent.createMember = true;
