@@ -51,8 +51,8 @@ namespace GrassHopperToAxisVM
 
             GH_LineExtended GHSObj = obj as GH_LineExtended;
             // The inserted input 7 receives no wire from the old component, so it is given the
-            // value 0 on path {0} as a default.
-            GHSObj.Params.Input[7].AddVolatileData(new GH_Path(0), 0, false);
+            // value 0 on path {0} as its persistent default.
+            ((Grasshopper.Kernel.Parameters.Param_Boolean)GHSObj.Params.Input[7]).SetPersistentData(0);
             for (int i = 0; i < inputDataMappings.Count; i++)
             {
                 // Same index shift as in MigrateSources: old input 8 goes to new input 9, and so
