@@ -18,6 +18,10 @@ namespace GrassHopperToAxisVM
             // The copy passes all 31 fields in constructor order. A field added to the struct must
             // be added here too, or Duplicate will drop it.
             Value = new Structs.AxisLine_OBSOLETE_V5p0(cop.Value.line, cop.Value.lineType, cop.Value.material, cop.Value.crs_start, cop.Value.crs_end, cop.Value.localXOrientation, cop.Value.start_release, cop.Value.end_release, cop.Value.reference, cop.Value.eccentricity, cop.Value.trussType, cop.Value.resistance, cop.Value.serviceClass, cop.Value.kdef, cop.Value.kx, cop.Value.domain1, cop.Value.domain2, cop.Value.beam7DOF, cop.Value.materialcolor, cop.Value.contourcolor, cop.Value.gapType, cop.Value.activeStiffness, cop.Value.inactiveStiffness, cop.Value.initialOpening, cop.Value.minPenetration, cop.Value.maxPenetration, cop.Value.adjusmtentRatio, cop.Value.springType, cop.Value.springCharacteristics, cop.Value.seismicIsolatorIndex, cop.Value.isolatorD2);
+            this.Value.axisid_point = cop.Value.axisid_point;
+            this.Value.axisid_line = cop.Value.axisid_line;
+            this.Value.axisid_meshSurface = cop.Value.axisid_meshSurface;
+            this.Value.axisid_domain = cop.Value.axisid_domain;
         }
 
         /// <summary>
