@@ -226,8 +226,8 @@ namespace GrassHopperToAxisVM
             /// Override Hash function
             public override int GetHashCode()
             {
-                // The hash reads reference.axisid, so a null reference throws here.
-                return this.reference.axisid;
+                // The hash truncates shear stiffness to an int, a value that Equals also compares.
+                return (int)this.shearStiffness;
             }
 
             /// Override Clone function
