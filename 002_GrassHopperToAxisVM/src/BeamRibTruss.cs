@@ -83,6 +83,10 @@ namespace GrassHopperToAxisVM
                 prev1 = false;
                 prev2 = false;
             }
+            else if ((bool)cb1.CurrentValue || (bool)cb2.CurrentValue || (bool)cb3.CurrentValue)
+            {
+                DA.SetData(0, (bool)cb1.CurrentValue ? 0 : (bool)cb2.CurrentValue ? 1 : 2);
+            }
 
 
         }

@@ -76,6 +76,10 @@ namespace GrassHopperToAxisVM
                 prev1 = false;
                 prev2 = false;
             }
+            else if ((bool)cb1.CurrentValue || (bool)cb2.CurrentValue || (bool)cb3.CurrentValue)
+            {
+                DA.SetData(0, (bool)cb1.CurrentValue ? "X" : (bool)cb2.CurrentValue ? "Y" : "Z");
+            }
         }
 
         public XorYorZ()
