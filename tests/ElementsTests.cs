@@ -209,6 +209,16 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
+        public void Composite_parametric_cross_section_takes_materials_for_its_parts()
+        {
+            var doc = Host.NewDocument();
+            var cs = Placed<GH_CS_Parametric>(doc);
+            cs.Menu.Items.OfType<System.Windows.Forms.ToolStripMenuItem>().Single(i => i.Name == nameof(ECrossSectionShapeEx.COMPOSITE_PIPE)).PerformClick();
+
+            Assert.Equal(new[] { "OuterMaterial", "FillMaterial", "CSMaterial" }, cs.Params.Input.OfType<MaterialParameter>().Select(p => p.Name));
+        }
+
+        [Fact]
         public void Deconstruct_cross_section_gives_back_the_dimensions_under_their_names()
         {
             var doc = Host.NewDocument();

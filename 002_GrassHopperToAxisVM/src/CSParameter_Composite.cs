@@ -20,7 +20,7 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public CSParameter_CompositeCSMaterial()
         {
-            _type = typeof(Material);
+            _type = typeof(Structs.Material);
             _defaultName = CSParam.InnerCSMaterial;
             Name = "CSMaterial";
             Nickname = "CSMat";
@@ -80,7 +80,7 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public CSParameter_CompositeInnerMaterial()
         {
-            _type = typeof(Material);
+            _type = typeof(Structs.Material);
             _defaultName = CSParam.InnerMaterial;
             Name = "FillMaterial";
             Nickname = "FillMat";
@@ -109,7 +109,7 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public CSParameter_CompositeOuterMaterial()
         {
-            _type = typeof(Material);
+            _type = typeof(Structs.Material);
             _defaultName = CSParam.OuterMaterial;
             Name = "OuterMaterial";
             Nickname = "OutMat";
