@@ -385,7 +385,7 @@ namespace GrassHopperToAxisVM
             var size = Marshal.SizeOf(obj);
             var theByteArray = new byte[size];
             var databuffer = Marshal.AllocHGlobal(size);
-            Marshal.StructureToPtr(obj, databuffer, true);
+            Marshal.StructureToPtr(obj, databuffer, false);
             Marshal.Copy(databuffer, theByteArray, 0, size);
             Marshal.FreeHGlobal(databuffer);
             return theByteArray;
