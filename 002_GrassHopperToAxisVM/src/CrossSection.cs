@@ -91,9 +91,9 @@ namespace GrassHopperToAxisVM
                     if (AxCatalogTools.csNameDict.ContainsKey(Value.csName))
                     {
                         List<CSTableData> data = AxCatalogTools.csNameDict[Value.csName];
-                        // Find returns null if no entry has this table file, and then reading the
-                        // name throws.
-                        longname = data.Find(x => x.tableFileName == Value.tableFileName).tablePrgName;
+                        // Find returns an empty entry (null name) if no entry has this table
+                        // file, and then the long name stays empty.
+                        longname = data.Find(x => x.tableFileName == Value.tableFileName).tablePrgName ?? "";
                     }
                     outputs.Add(new GH_String(longname));
                 }
