@@ -3,6 +3,7 @@ using Grasshopper.Kernel;
 using static GrassHopperToAxisVM.Structs;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace GrassHopperToAxisVM
 {
@@ -26,14 +27,13 @@ namespace GrassHopperToAxisVM
             List<Structs.ENUM_AnalysisType> analysisTypeList = new List<Structs.ENUM_AnalysisType>();
             foreach (int at in analysisTypeArray)
                 analysisTypeList.Add(new Structs.ENUM_AnalysisType((EAnalysisType)at));
-            // The whole list is passed as a single element of the object array, not as separate
-            // items.
-            SetPersistentData(new object[] { analysisTypeList });
+            // Each list item is passed as a separate element of the object array.
+            SetPersistentData(analysisTypeList.Cast<object>().ToArray());
         }
         public ENUM_AnalysisTypeParameter(List<Structs.ENUM_AnalysisType> analysisTypeList)
             : base("AXISVM Analysis Type", "AxAT", "AXISVM analysis type.", "AXISVM", "Params")
         {
-            SetPersistentData(new object[] { analysisTypeList });
+            SetPersistentData(analysisTypeList.Cast<object>().ToArray());
         }
 
         public override GH_Exposure Exposure => GH_Exposure.hidden;
