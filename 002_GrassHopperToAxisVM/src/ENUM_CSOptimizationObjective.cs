@@ -67,14 +67,14 @@ namespace GrassHopperToAxisVM
         {
             if (source is null) return false;
             int index;
-            if (GH_Convert.ToInt32(source, out index, GH_Conversion.Secondary))
+            if (GH_Convert.ToInt32(source, out index, GH_Conversion.Both))
             {
                 Value = new Structs.ENUM_CSOptimizationObjective(index);
                 return true;
             }
             // Names are matched in upper case, which makes them case-insensitive. An unknown name
             // returns false without changing Value.
-            if (GH_Convert.ToString(source, out string typeString, GH_Conversion.Secondary))
+            if (GH_Convert.ToString(source, out string typeString, GH_Conversion.Both))
                 if (DictionaryForCasting.ContainsKey(typeString.ToUpper()))
                 {
                     Value = new Structs.ENUM_CSOptimizationObjective((AxisVM.ECrossSectionObjectiveOfOptimization)DictionaryForCasting[typeString.ToUpper()]);
