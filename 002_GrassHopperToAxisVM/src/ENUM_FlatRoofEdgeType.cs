@@ -68,14 +68,14 @@ namespace GrassHopperToAxisVM
         {
             if (source is null) return false;
             int index;
-            if (GH_Convert.ToInt32(source, out index, GH_Conversion.Secondary))
+            if (GH_Convert.ToInt32(source, out index, GH_Conversion.Both))
             {
                 Value = new Structs.ENUM_FlatRoofEdgeType(index);
                 return true;
             }
             // Names are matched in upper case, so lookup ignores the input's case. An unknown name
             // returns false and leaves Value unchanged.
-            if (GH_Convert.ToString(source, out string typeString, GH_Conversion.Secondary))
+            if (GH_Convert.ToString(source, out string typeString, GH_Conversion.Both))
                 if (DictionaryForCasting.ContainsKey(typeString.ToUpper()))
                 {
                     Value = new Structs.ENUM_FlatRoofEdgeType((AxisVM.EFlatRoofEdgeType)DictionaryForCasting[typeString.ToUpper()]);

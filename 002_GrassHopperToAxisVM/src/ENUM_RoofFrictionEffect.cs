@@ -66,14 +66,14 @@ namespace GrassHopperToAxisVM
         {
             if (source is null) return false;
             int index;
-            if (GH_Convert.ToInt32(source, out index, GH_Conversion.Secondary))
+            if (GH_Convert.ToInt32(source, out index, GH_Conversion.Both))
             {
                 Value = new Structs.ENUM_RoofFrictionEffect(index);
                 return true;
             }
             // Names are upper-cased before lookup, so case does not matter. An unknown name
             // returns false with Value untouched.
-            if (GH_Convert.ToString(source, out string typeString, GH_Conversion.Secondary))
+            if (GH_Convert.ToString(source, out string typeString, GH_Conversion.Both))
                 if (DictionaryForCasting.ContainsKey(typeString.ToUpper()))
                 {
                     Value = new Structs.ENUM_RoofFrictionEffect((AxisVM.ERoofFrictionEffect)DictionaryForCasting[typeString.ToUpper()]);

@@ -67,14 +67,14 @@ namespace GrassHopperToAxisVM
         {
             if (source is null) return false;
             int index;
-            if (GH_Convert.ToInt32(source, out index, GH_Conversion.Secondary))
+            if (GH_Convert.ToInt32(source, out index, GH_Conversion.Both))
             {
                 Value = new Structs.ENUM_SteelLTBucklingCurves(index);
                 return true;
             }
             // Upper-cased lookup makes curve names case-insensitive. An unknown name returns false
             // with Value kept.
-            if (GH_Convert.ToString(source, out string typeString, GH_Conversion.Secondary))
+            if (GH_Convert.ToString(source, out string typeString, GH_Conversion.Both))
                 if (DictionaryForCasting.ContainsKey(typeString.ToUpper()))
                 {
                     Value = new Structs.ENUM_SteelLTBucklingCurves((AxisVM.ESteelLTBucklingCurves)DictionaryForCasting[typeString.ToUpper()]);
