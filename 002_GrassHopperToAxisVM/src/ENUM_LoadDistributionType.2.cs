@@ -73,13 +73,13 @@ namespace GrassHopperToAxisVM
         {
             if (source == null) return false;
             int i;
-            if (GH_Convert.ToInt32(source, out i, GH_Conversion.Secondary))
+            if (GH_Convert.ToInt32(source, out i, GH_Conversion.Both))
             {
                 Value = new Structs.ENUM_LoadDistributionType(i);
                 return true;
             }
             string s;
-            if (GH_Convert.ToString(source, out s, GH_Conversion.Secondary))
+            if (GH_Convert.ToString(source, out s, GH_Conversion.Both))
             {
                 // Lookup is on the upper-cased input, so names match regardless of case only if
                 // the dictionary keys are upper case.
