@@ -69,7 +69,7 @@ namespace GrassHopperToAxisVM
         {
             if (source == null) return false;
             int i;
-            if (GH_Convert.ToInt32(source, out i, GH_Conversion.Secondary))
+            if (GH_Convert.ToInt32(source, out i, GH_Conversion.Both))
             {
                 Value = new Structs.ENUM_MemberLocXOrientation(i);
                 return true;

@@ -74,7 +74,7 @@ namespace GrassHopperToAxisVM
 
             int num;
 
-            if (GH_Convert.ToInt32(source, out num, GH_Conversion.Secondary))
+            if (GH_Convert.ToInt32(source, out num, GH_Conversion.Both))
             {
                 this.Value = new Structs.ENUM_XYDirection(num);
                 return true;
