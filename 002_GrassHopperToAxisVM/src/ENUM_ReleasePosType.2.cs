@@ -70,13 +70,13 @@ namespace GrassHopperToAxisVM
         {
             if (source == null) return false;
             int i;
-            if (GH_Convert.ToInt32(source, out i, GH_Conversion.Secondary))
+            if (GH_Convert.ToInt32(source, out i, GH_Conversion.Both))
             {
                 Value = new Structs.ENUM_ReleasePosType(i);
                 return true;
             }
             string s;
-            if (GH_Convert.ToString(source, out s, GH_Conversion.Secondary))
+            if (GH_Convert.ToString(source, out s, GH_Conversion.Both))
             {
                 // Upper-cases the input before lookup, so the name case does not matter against
                 // upper-case keys.

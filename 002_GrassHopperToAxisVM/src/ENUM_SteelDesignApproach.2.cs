@@ -70,13 +70,13 @@ namespace GrassHopperToAxisVM
         {
             if (source == null) return false;
             int i;
-            if (GH_Convert.ToInt32(source, out i, GH_Conversion.Secondary))
+            if (GH_Convert.ToInt32(source, out i, GH_Conversion.Both))
             {
                 Value = new Structs.ENUM_SteelDesignApproach(i);
                 return true;
             }
             string s;
-            if (GH_Convert.ToString(source, out s, GH_Conversion.Secondary))
+            if (GH_Convert.ToString(source, out s, GH_Conversion.Both))
             {
                 // Input is upper-cased before lookup, making names case-insensitive against
                 // upper-case keys.
