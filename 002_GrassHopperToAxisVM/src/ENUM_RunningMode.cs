@@ -65,14 +65,14 @@ namespace GrassHopperToAxisVM
         {
             if (source is null) return false;
             int index;
-            if (GH_Convert.ToInt32(source, out index, GH_Conversion.Secondary))
+            if (GH_Convert.ToInt32(source, out index, GH_Conversion.Both))
             {
                 Value = new Structs.ENUM_RunningMode(index);
                 return true;
             }
             // Names are upper-cased before lookup, so case is ignored. An unknown name returns
             // false and Value stays unchanged.
-            if (GH_Convert.ToString(source, out string typeString, GH_Conversion.Secondary))
+            if (GH_Convert.ToString(source, out string typeString, GH_Conversion.Both))
                 if (DictionaryForCasting.ContainsKey(typeString.ToUpper()))
                 {
                     Value = new Structs.ENUM_RunningMode((AxisVM.ERunningMode)DictionaryForCasting[typeString.ToUpper()]);
