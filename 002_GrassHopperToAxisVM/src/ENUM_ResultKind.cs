@@ -84,12 +84,12 @@ else
 {
 int a;
 string v;
-if (GH_Convert.ToInt32(source, out a, GH_Conversion.Secondary))
+if (GH_Convert.ToInt32(source, out a, GH_Conversion.Both))
 {
 Value = new Structs.ENUM_ResultKind(a);
 return true;
 }
-else if (GH_Convert.ToString(source, out v, GH_Conversion.Secondary))
+else if (GH_Convert.ToString(source, out v, GH_Conversion.Both))
 {
 // Text is upper-cased before lookup, making names case-insensitive; unknown names fall through and
 // return false.

@@ -87,12 +87,12 @@ else
 {
 int a;
 string v;
-if (GH_Convert.ToInt32(source, out a, GH_Conversion.Secondary))
+if (GH_Convert.ToInt32(source, out a, GH_Conversion.Both))
 {
 Value = new Structs.ENUM_SurfaceVertexType(a);
 return true;
 }
-else if (GH_Convert.ToString(source, out v, GH_Conversion.Secondary))
+else if (GH_Convert.ToString(source, out v, GH_Conversion.Both))
 {
 // Text is upper-cased before lookup, so "edge" and "EDGE" resolve the same way; unknown names fall
 // through and return false.
