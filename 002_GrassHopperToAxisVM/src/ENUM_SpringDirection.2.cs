@@ -69,13 +69,13 @@ namespace GrassHopperToAxisVM
         {
             if (source == null) return false;
             int i;
-            if (GH_Convert.ToInt32(source, out i, GH_Conversion.Secondary))
+            if (GH_Convert.ToInt32(source, out i, GH_Conversion.Both))
             {
                 Value = new Structs.ENUM_SpringDirection(i);
                 return true;
             }
             string s;
-            if (GH_Convert.ToString(source, out s, GH_Conversion.Secondary))
+            if (GH_Convert.ToString(source, out s, GH_Conversion.Both))
             {
                 // Input is upper-cased before lookup, giving case-insensitive names against
                 // upper-case keys.
