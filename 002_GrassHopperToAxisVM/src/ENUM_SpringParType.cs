@@ -78,14 +78,14 @@ namespace GrassHopperToAxisVM
 
             int num;
 
-            if (GH_Convert.ToInt32(source, out num, GH_Conversion.Secondary))
+            if (GH_Convert.ToInt32(source, out num, GH_Conversion.Both))
             {
                 this.Value = new Structs.ENUM_SpringParType(num);
                 return true;
             }
 
             string text;
-            if (GH_Convert.ToString(source, out text, GH_Conversion.Secondary))
+            if (GH_Convert.ToString(source, out text, GH_Conversion.Both))
             {
                 // The key is upper-cased, so name matching ignores case.
                 if (DictionaryForCasting.ContainsKey(text.ToUpper()))
