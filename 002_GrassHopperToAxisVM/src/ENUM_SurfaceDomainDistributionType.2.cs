@@ -70,13 +70,13 @@ namespace GrassHopperToAxisVM
         {
             if (source == null) return false;
             int i;
-            if (GH_Convert.ToInt32(source, out i, GH_Conversion.Secondary))
+            if (GH_Convert.ToInt32(source, out i, GH_Conversion.Both))
             {
                 Value = new Structs.ENUM_SurfaceDomainDistributionType(i);
                 return true;
             }
             string s;
-            if (GH_Convert.ToString(source, out s, GH_Conversion.Secondary))
+            if (GH_Convert.ToString(source, out s, GH_Conversion.Both))
             {
                 // Upper-cases the input, so names match regardless of case against upper-case
                 // keys.
