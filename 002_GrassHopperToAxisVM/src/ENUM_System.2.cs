@@ -67,7 +67,7 @@ namespace GrassHopperToAxisVM
             return Value.GetHashCode();
         }
         /// <summary>
-        /// Integers are tried before names. Any value that converts to Int32 under secondary rules
+        /// Integers are tried before names. Any value that converts to Int32 under primary or secondary rules
         /// is taken as an enum number, without a range check here.
         /// </summary>
         public override bool CastFrom(object source)
@@ -77,14 +77,14 @@ namespace GrassHopperToAxisVM
 
             int num;
 
-            if (GH_Convert.ToInt32(source, out num, GH_Conversion.Secondary))
+            if (GH_Convert.ToInt32(source, out num, GH_Conversion.Both))
             {
                 this.Value = new Structs.ENUM_System(num);
                 return true;
             }
 
             string text;
-            if (GH_Convert.ToString(source, out text, GH_Conversion.Secondary))
+            if (GH_Convert.ToString(source, out text, GH_Conversion.Both))
             {
                 // Keys are matched in upper case, so "global" and "GLOBAL" both resolve.
                 if (DictionaryForCasting.ContainsKey(text.ToUpper()))
