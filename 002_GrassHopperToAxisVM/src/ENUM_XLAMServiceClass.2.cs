@@ -79,14 +79,14 @@ namespace GrassHopperToAxisVM
 
             int num;
 
-            if (GH_Convert.ToInt32(source, out num, GH_Conversion.Secondary))
+            if (GH_Convert.ToInt32(source, out num, GH_Conversion.Both))
             {
                 this.Value = new Structs.ENUM_XLAMServiceClass(num);
                 return true;
             }
 
             string text;
-            if (GH_Convert.ToString(source, out text, GH_Conversion.Secondary))
+            if (GH_Convert.ToString(source, out text, GH_Conversion.Both))
             {
                 // Names are compared in upper case, so casting is case-insensitive.
                 if (DictionaryForCasting.ContainsKey(text.ToUpper()))

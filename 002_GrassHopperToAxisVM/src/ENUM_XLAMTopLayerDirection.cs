@@ -69,7 +69,7 @@ namespace GrassHopperToAxisVM
         }
 
         /// <summary>
-        /// Integers win over names. Any input that converts to Int32 under secondary rules becomes
+        /// Integers win over names. Any input that converts to Int32 under primary or secondary rules becomes
         /// the enum number, without a range check here.
         /// </summary>
         public override bool CastFrom(object source)
@@ -78,14 +78,14 @@ namespace GrassHopperToAxisVM
 
             int num;
 
-            if (GH_Convert.ToInt32(source, out num, GH_Conversion.Secondary))
+            if (GH_Convert.ToInt32(source, out num, GH_Conversion.Both))
             {
                 this.Value = new Structs.ENUM_XLAMTopLayerDirection(num);
                 return true;
             }
 
             string text;
-            if (GH_Convert.ToString(source, out text, GH_Conversion.Secondary))
+            if (GH_Convert.ToString(source, out text, GH_Conversion.Both))
             {
                 // The upper-cased text is the lookup key, making the match case-insensitive.
                 if (DictionaryForCasting.ContainsKey(text.ToUpper()))
