@@ -54,7 +54,7 @@ namespace GrassHopperToAxisVM
                 }
             }
             AxisVMCrossSectionTable currTableTest;
-            catalog.GetTableCrossSections(allTablesTest[tableID].Id, out currTableTest);
+            catalog.GetTableCrossSections(tableID, out currTableTest);
             for (int i = 1; i <= currTableTest.Count; i++)
             {
                 listBox1.Items.Add(currTableTest.get_CrossSectionName(i));
