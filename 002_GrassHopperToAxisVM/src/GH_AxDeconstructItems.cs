@@ -55,9 +55,9 @@ namespace GrassHopperToAxisVM
             if (Params.Input[0].VolatileData == null || Params.Input[0].VolatileData.DataCount == 0) return;
             System.Collections.IList items = Params.Input[0].VolatileData.get_Branch(0);
             Grasshopper.Kernel.Types.IGH_Goo gooItem = items[0] as Grasshopper.Kernel.Types.IGH_Goo;
-            Structs.IAXISVMItem item;
+            Structs.IAXISVMItem item = null;
 
-            gooItem.CastTo<Structs.IAXISVMItem>(out item);
+            if (gooItem != null) gooItem.CastTo<Structs.IAXISVMItem>(out item);
 
             // A first item that is not an AXISVM item cannot yield a property list, so no outputs
             // are changed.
@@ -182,14 +182,15 @@ namespace GrassHopperToAxisVM
                 bool mixedCrossSection = false;
                 bool mixedMatTypes = false;
 
-                foreach (List<Grasshopper.Kernel.Types.IGH_Goo> bufferList in fullInputArray)
+                // Null items are skipped in the type checks below.
+                foreach (List<Grasshopper.Kernel.Types.IGH_Goo> bufferList in fullInputArray.Select(b => b.FindAll(x => x != null)))
                 {
                     // Items that fail the cast to an AXISVM item count as not mixed here. Only
                     // items that cast and differ from the reference type trigger the error.
                     var isStructureMixed = bufferList.Any(x =>
                     {
                         Structs.IAXISVMItem unboxedItem;
-                        if (x.CastTo<Structs.IAXISVMItem>(out unboxedItem))
+                        if (x != null && x.CastTo<Structs.IAXISVMItem>(out unboxedItem))
                             return unboxedItem.SelectItemType != referenceItem.SelectItemType;
                         else return false;
                     });
