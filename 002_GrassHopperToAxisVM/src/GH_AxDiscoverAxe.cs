@@ -660,8 +660,8 @@ namespace GrassHopperToAxisVM
             var outCount = Params.Output.Count;
             for (int i = 0; i < outCount; i++)
             {
-                // Error and Done always expire; output 2, the first result list, expires only when
-                // the Done flag asks for it.
+                // Error and Done always expire; output 2, the first result list, expires when the
+                // Done flag or its own flag asks for it, or when not loading.
                 if (i <= 1)
                 {
                     Params.Output[i].ExpireSolution(false);
@@ -669,7 +669,7 @@ namespace GrassHopperToAxisVM
                 }
                 else if (i == 2)
                 {
-                    if (toUpdateTheDoneOutput)
+                    if (toUpdateTheDoneOutput || !startLoading || toUpdateOutput[i - fixOutputCount])
                     {
                         Params.Output[i].ExpireSolution(false);
                     }
