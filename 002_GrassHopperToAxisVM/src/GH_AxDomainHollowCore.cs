@@ -25,7 +25,7 @@ namespace GrassHopperToAxisVM
 
         protected override void RegisterInputParams(GH_Component.GH_InputParamManager pManager)
         {
-            pManager.AddCurveParameter("Contour", "C", "Contour of the AXISVM Domain, must be closed, may contain arcs as well. For more domains, use Graft modifier (each domain contour must have a separate data tree branch). Vertices must be in-plane.", GH_ParamAccess.item);
+            pManager.AddCurveParameter("Contour", "C", "Contour of the AXISVM Domain, must be closed, may contain arcs as well. For more domains, use Graft modifier (each domain contour must have a separate data tree branch). Vertices must be in-plane.", GH_ParamAccess.list);
             pManager[0].Optional = false;
             pManager.AddParameter(new ENUM_SurfaceTypeParameter(), "SurfaceType", "ST", "Element type of the surface: plate or shell.", GH_ParamAccess.item);
             pManager[1].Optional = false;
@@ -104,8 +104,8 @@ namespace GrassHopperToAxisVM
             System.Drawing.Color colorOverrideMaterial = new System.Drawing.Color();
             System.Drawing.Color colorOverrideContour = new System.Drawing.Color();
 
-            // Contour is registered as item access but is read as a list. Each call therefore
-            // receives the one curve of the current branch item.
+            // Contour is registered as list access and is read as a list. Each call therefore
+            // receives all curves of the current branch.
             if (!DA.GetDataList<GH_Curve>(0, contourCurves)) { }
             if (!DA.GetData<ENUM_SurfaceType>(1, ref surfaceType)) { }
             else if (!(surfaceType.Value.t != AxisVM.ESurfaceType.ST_MembraneStrain && surfaceType.Value.t != AxisVM.ESurfaceType.ST_MembraneStress) || surfaceType.Value.t == AxisVM.ESurfaceType.ST_Unknown)
