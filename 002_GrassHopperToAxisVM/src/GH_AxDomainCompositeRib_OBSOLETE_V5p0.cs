@@ -211,10 +211,12 @@ namespace GrassHopperToAxisVM
                         return;
                     }
 
-                    // A curve that is not a polyline leaves a null entry in the list instead of
-                    // being dropped, so hole indices keep matching the input.
+                    // A curve that is not a polyline aborts the whole solve, like a null entry.
                     if (!holes[i].TryGetPolyline(out holesPolylines[i]))
-                        holesPolylines[i] = null;
+                    {
+                        AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Holes: input is not a polyline.");
+                        return;
+                    }
                 }
 
                 // This constructor overload carries the rib settings; the stiffness component uses

@@ -151,7 +151,7 @@ namespace GrassHopperToAxisVM
             uint colContour = (System.Drawing.ColorTranslator.ToWin32(contourColor) == 16777215) ? unchecked((uint)-1) : (uint)System.Drawing.ColorTranslator.ToWin32(contourColor);
 
             // The holes array keeps the input order and count; an entry that is not a polyline
-            // stays null instead of being dropped.
+            // stops the solve.
             Polyline[] holes = new Polyline[cl.Count];
             for (int id = 0; id < cl.Count; id++) {
 
@@ -161,7 +161,10 @@ namespace GrassHopperToAxisVM
                     return;
                 }
 
-                if (!cl[id].TryGetPolyline(out holes[id])) holes[id] = null;
+                if (!cl[id].TryGetPolyline(out holes[id])) {
+                    AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Holes: input is not a polyline.");
+                    return;
+                }
             }
 
             // A null material is passed as null rather than dereferenced.

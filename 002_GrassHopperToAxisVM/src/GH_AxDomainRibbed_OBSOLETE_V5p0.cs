@@ -100,8 +100,8 @@ namespace GrassHopperToAxisVM
 
         /// <summary>
         /// Optional inputs that are not connected keep the initial values declared below, mostly 0.
-        /// Only the outline, the surface type check, the Mid eccentricity check and null holes can
-        /// stop the solve.
+        /// Only the outline, the surface type check, the Mid eccentricity check and null or
+        /// non-polyline holes can stop the solve.
         /// </summary>
         protected override void SolveInstance(IGH_DataAccess DA)
         {
@@ -226,11 +226,11 @@ namespace GrassHopperToAxisVM
                     return;
                 }
 
-                // A hole that is not a polyline is kept as a null slot rather than removed, so the
-                // indices still line up with the inputs.
+                // A hole that is not a polyline aborts the whole solve, like a null entry.
                 if (!holes[i].TryGetPolyline(out holesArr[i]))
                 {
-                    holesArr[i] = null;
+                    AddRuntimeMessage(GH_RuntimeMessageLevel.Warning,"Holes: input is not a polyline.");
+                    return;
                 }
             }
 

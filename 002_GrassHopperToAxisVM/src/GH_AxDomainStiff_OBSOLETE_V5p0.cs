@@ -193,10 +193,12 @@ namespace GrassHopperToAxisVM
                         return;
                     }
 
-                    // A curve that is not a polyline leaves a null entry in the list, keeping hole
-                    // indices aligned with the input.
+                    // A curve that is not a polyline aborts the whole solve, like a null entry.
                     if (!holes[i].TryGetPolyline(out holesPolylines[i]))
-                        holesPolylines[i] = null;
+                    {
+                        AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Holes: input is not a polyline.");
+                        return;
+                    }
                 }
 
                 // Here material.Value is dereferenced without a null check, unlike in the

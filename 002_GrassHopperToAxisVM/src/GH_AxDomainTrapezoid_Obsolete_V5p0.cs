@@ -196,13 +196,15 @@ namespace GrassHopperToAxisVM
                         AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Holes input received an empty curve parameter.");
                         return;
                     }
-                    // A hole that is not a polyline is stored as null at its index, so the list
-                    // keeps one entry per input curve.
-                    if (!holes[i].TryGetPolyline(out holePolyLineList[i])) holePolyLineList[i] = null; // to prevent it from crashing it the input is empty and if the parameter input is not polyline based
+                    // A hole that is not a polyline aborts the whole solve, like a null entry.
+                    if (!holes[i].TryGetPolyline(out holePolyLineList[i]))
+                    {
+                        AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Holes: input is not a polyline.");
+                        return;
+                    }
                 }
 
-                // holePolyLineList may contain null entries for non-polyline holes; the domain
-                // receives them as they are.
+                // holePolyLineList holds one polyline per input hole, in input order.
                 AxisDomain_OBSOLETE_V5p0 dom = new AxisDomain_OBSOLETE_V5p0(pLine, surType.Value, sheetMat == null ? null : sheetMat.Value, fillMat.Value, stuffEc, holePolyLineList.ToList(), origin, dir.Value, H, h, v, d, b, w, p, eta, contourColorWin32, materialColorWin32);
                 DA.SetData(0, dom);
             }

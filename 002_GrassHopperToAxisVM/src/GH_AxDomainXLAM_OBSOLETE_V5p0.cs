@@ -154,8 +154,7 @@ namespace GrassHopperToAxisVM
             // white therefore cannot be set; it always becomes "no override".
             int ccAxColor = System.Drawing.ColorTranslator.ToWin32(cc) == 0xFFFFFF ? -1 : System.Drawing.ColorTranslator.ToWin32(cc);
 
-            // The array matches the hole list one to one, so the index of a hole is kept even when
-            // its slot ends up null.
+            // The array matches the hole list one to one, so the index of a hole is kept.
             Polyline[] gh_HolesP = new Polyline[gh_Holes.Count];
             for (int i = 0; i < gh_Holes.Count; i++)
             {
@@ -166,9 +165,12 @@ namespace GrassHopperToAxisVM
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Holes input received an empty curve parameter.");
                     return;
                 }
-                // A hole that is not a polyline is stored as null rather than rejected, so the
-                // domain receives a null entry at that position.
-                if (!gh_Holes[i].TryGetPolyline(out gh_HolesP[i])) gh_HolesP[i] = null;
+                // A hole that is not a polyline aborts the whole solve, like a null entry.
+                if (!gh_Holes[i].TryGetPolyline(out gh_HolesP[i]))
+                {
+                    AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Holes: input is not a polyline.");
+                    return;
+                }
             }
 
             // The -1 sentinel is reinterpreted as uint 0xFFFFFFFF through unchecked, and real

@@ -126,9 +126,9 @@ namespace GrassHopperToAxisVM
                     }
                     else if (!AxHoles[i].TryGetPolyline(out PolyHoles[i]))
                     {
-                        // A hole that is not a polyline stays in the list as null, so hole indices
-                        // keep their positions.
-                        PolyHoles[i] = null;
+                        // A hole that is not a polyline stops the solve too, like a null hole.
+                        AddRuntimeMessage(GH_RuntimeMessageLevel.Remark, "Holes: input is not a polyline.");
+                        return;
                     }
                 }
 
