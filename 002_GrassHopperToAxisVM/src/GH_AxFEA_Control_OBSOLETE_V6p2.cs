@@ -359,8 +359,8 @@ namespace GrassHopperToAxisVM
             if (side == GH_ParameterSide.Output)
                 return false;
 
-            // The AxApp and FilePath slots are fixed, so nothing can be inserted before them.
-            if (index == 0 || index == 1)
+            // The AxApp, FilePath and Start slots are fixed, so nothing can be inserted before them.
+            if (index == 0 || index == 1 || index == 2)
                 return false;
 
             return true;
