@@ -221,9 +221,9 @@ namespace GrassHopperToAxisVM
                     this.appData = axApp.Value;
                 }
 
-                // The check succeeds if at least one case is usable, but the lambdas below
+                // The check succeeds only if every case is usable, since the lambdas below
                 // dereference x.Value on every case.
-                if (this.axResultCasesIn.Count == 0 || this.axResultCasesIn.All(x => (x == null || x.Value == null || x.Value.axAnalysisSettings == null)))
+                if (this.axResultCasesIn.Count == 0 || this.axResultCasesIn.Any(x => (x == null || x.Value == null || x.Value.axAnalysisSettings == null)))
                 {
                     this.AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "AxResultCase input is null or empty.");
                     errorOccurs = true;
@@ -324,6 +324,7 @@ namespace GrassHopperToAxisVM
                         if (!sourceDesignation.Contains(displayResultType))
                         {
                             var vl = (s as GH_ENUM_GetResultComponentExt_ValueList);
+                            if (vl == null) continue;
                             vl.resultTypeGet = resultTypeGet;
                             vl.LoadResultCompData();
                             vl.ExpireSolution(true);
@@ -345,7 +346,7 @@ namespace GrassHopperToAxisVM
 
             // Outputs are published only on the solution triggered by RunWorkerCompleted, after
             // the worker has filled the trees.
-            if (progressToShow)
+            if (progressToShow && !bwGetResults.IsBusy)
             {
                 DA.SetDataList(0, errorList);
                 DA.SetData(1, done);

@@ -328,7 +328,7 @@ namespace GrassHopperToAxisVM
             }
             // Outputs are written only in the solve that follows completion. Other solves leave
             // the outputs empty, apart from Done.
-            if (progressToShow)
+            if (progressToShow && !bwGetResults.IsBusy)
             {
                 DA.SetDataList(0, errorList);
                 DA.SetData(1, done);
