@@ -160,8 +160,8 @@ namespace GrassHopperToAxisVM
                 }
             }
 
-            // Setting Start to false while a run is going only requests cancellation. The flag is
-            // not checked inside BW_DoWork, so the worker still runs to completion.
+            // Setting Start to false while a run is going requests cancellation; BW_DoWork checks
+            // the flag before each item and stops.
             if (bwGetResults.IsBusy && !start && !bwGetResults.CancellationPending)
             {
                 this.bwGetResults.CancelAsync();
@@ -430,6 +430,7 @@ namespace GrassHopperToAxisVM
 
                         for (int ffactor = 0; ffactor < itemIDList.Count; ffactor++)
                         {
+                            if (bwGetResults.CancellationPending) { a.Cancel = true; return; }
                             if (gotAxResult == null) break;
                             // Once the ResultComponent input has been marked irrelevant, -1 is
                             // passed even if stale component IDs are still connected.
@@ -551,6 +552,17 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public void BW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs a)
         {
+            if (a.Error != null)
+            {
+                this.AddError(null, "GetResults", a.Error.Message);
+                done = true;
+            }
+            else if (a.Cancelled)
+            {
+                this.axResultValueTree.Clear();
+                this.axResultCasesOut.Clear();
+                this.axResultExtractTree.Clear();
+            }
             this.ExpireSolution(true);
         }
         public override void AddError(Enum error, string parameter, string mainMessage, string extMessage = "")

@@ -205,7 +205,7 @@ namespace GrassHopperToAxisVM
                 {
                     appData = axisAppData.Value;
                 }
-                if (axResultCasesIn.Count == 0 || axResultCasesIn.All(x => x == null || x.Value == null || x.Value.axAnalysisSettings == null))
+                if (axResultCasesIn.Count == 0 || axResultCasesIn.Any(x => x == null || x.Value == null || x.Value.axAnalysisSettings == null))
                 {
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "AxResultCase input is null or empty.");
                     hasRuntimeMessage = true;
@@ -411,6 +411,7 @@ namespace GrassHopperToAxisVM
 
                         for (int l = 0; l < itemIDList.Count; l++)
                         {
+                            if (bwGetResults.CancellationPending) { e.Cancel = true; return; }
                             if (gotAxResult != null)
                             {
                                 // When ResultComponent was marked irrelevant during the checks, -1
@@ -452,6 +453,16 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public void BW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                AddError(null, "GetResults", e.Error.Message);
+                done = true;
+            }
+            else if (e.Cancelled)
+            {
+                axResultValueTree.Clear();
+                axResultCasesOut.Clear();
+            }
             ExpireSolution(true);
         }
 
