@@ -401,6 +401,10 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Contains("Tracked node: 1", nonlinear.Value<AxNonlinSTSettings>().ToString());
             Assert.DoesNotContain("Currently only force and displacement control are valid inputs for Solution Control.", displacement.RuntimeMessages(GH_RuntimeMessageLevel.Error));
             Assert.Contains("Control node: 1", displacement.Value<AxNonlinSTSettings>().ToString());
+            // Displacement control without a node to drive puts out no settings.
+            displacement.Set(3); displacement.ExpireSolution(false);
+            doc.Solve();
+            Assert.Empty(displacement.Out(0));
         }
 
         [Fact]

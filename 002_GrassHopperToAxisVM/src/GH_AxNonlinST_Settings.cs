@@ -141,19 +141,18 @@ namespace GrassHopperToAxisVM
                 DA.GetData<ENUM_Axis>(4, ref direction);
                 DA.GetData<double>(5, ref MaxDisplacement);
 
-                // cond is true when FollowNode is unconnected or yields no data; connecting a 0
-                // still counts as defined here.
-                bool cond = !DA.GetData(3, ref FollowNode) || base.Params.Input[3].SourceCount == 0;
+                // cond is true when FollowNode yields no data, neither wired nor set; a 0 still
+                // counts as defined here.
+                bool cond = !DA.GetData(3, ref FollowNode);
 
-                // This error does not set errorFlag, so the settings are still output with
-                // FollowNode left at 0.
+                // This error sets errorFlag below, so no settings are output without a follow node.
                 if (cond_disp && cond )
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Define a node ID to be tracked during the analysis, this is required for displacement control.");
 
                 DA.GetData<int>(6, ref Increments);
                 DA.GetData<int>(7, ref IncrFunctionID);
 
-                bool errorFlag = false;
+                bool errorFlag = cond_disp && cond;
 
 
                 // Either value is enough: 10 increments with function 0 passes, and 0 increments

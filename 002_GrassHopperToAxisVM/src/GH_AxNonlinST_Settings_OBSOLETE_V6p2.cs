@@ -145,12 +145,11 @@ namespace GrassHopperToAxisVM
             DA.GetData(5, ref maxDisplacement);
 
             // GetData is called a second time here so that its return value can be tested. The
-            // follow node counts as missing when no value could be read or when nothing is wired
-            // to input 3, even if a default value is present.
-            bool isFollowInvalid = (!DA.GetData(3, ref followNode) | Params.Input[3].SourceCount == 0);
-            // Displacement control cannot run without a tracked node. Force control accepts a
-            // missing node, and followNode then keeps its initial 0.
-            if (isDispControlled & isFollowInvalid) AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Define a node ID to be tracked during the analysis, this is required for displacement control.");
+            // follow node counts as missing when no value could be read, neither wired nor set.
+            bool isFollowInvalid = !DA.GetData(3, ref followNode);
+            // Displacement control cannot run without a tracked node, so no settings are output.
+            // Force control accepts a missing node, and followNode then keeps its initial 0.
+            if (isDispControlled & isFollowInvalid) { AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Define a node ID to be tracked during the analysis, this is required for displacement control."); return; }
 
             int increments = 0;
             DA.GetData(6, ref increments);
