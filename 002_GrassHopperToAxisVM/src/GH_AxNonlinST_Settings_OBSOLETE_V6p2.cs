@@ -85,7 +85,7 @@ namespace GrassHopperToAxisVM
             pManager[15].Optional = true;
 
             pManager.AddBooleanParameter("GeometricNonlinearity", "GeomNL", "If true, the geometric nonlinearity is considered, otherwise not.", GH_ParamAccess.item);
-            pManager[16].Optional = false;
+            pManager[16].Optional = true;
 
             pManager.AddBooleanParameter("StoreLastIncrementOnly", "LastIncr", "If true, only the result of the last increment is stored. If false, the results are stored from every increment.", GH_ParamAccess.item, false);
             pManager[17].Optional = false;
