@@ -221,6 +221,10 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(new[] { "Points", "DOF" }, deconstruct.Params.Output.Take(2).Select(o => o.Name));
             Assert.Equal(new Point3d(1, 2, 3), ((Grasshopper.Kernel.Types.GH_Point)deconstruct.Out(0).Single()).Value);
             Assert.Equal(EDegreeOfFreedom.DOF_PLATEXY, ((ENUM_DegreeOfFreedom)deconstruct.Out(1).Single()).Value.t);
+            // Solved again, the point keeps the DOF set on its input.
+            point.ExpireSolution(false);
+            doc.Solve();
+            Assert.Equal(EDegreeOfFreedom.DOF_PLATEXY, point.Value<Structs.AxisPoint>().dof.t);
 
             // A rib of the line component gives back that component's inputs; with a beam of the
             // extended line beside a truss of the line component, both give back the extended ones.

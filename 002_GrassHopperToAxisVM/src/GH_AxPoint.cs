@@ -53,15 +53,15 @@ namespace GrassHopperToAxisVM
             ENUM_DegreeOfFreedom dof = new ENUM_DegreeOfFreedom(0);
             DA.GetDataList(0, points);
 
-            // With DOF unwired, the stored value is reset once to DOF_NOT_RELEVANT and pushed into
-            // the input. On later solves it already matches, so the else branch reads that input.
-            if (Params.Input[1].SourceCount == 0 && enumMember != (int)AxisVM.EDegreeOfFreedom.DOF_NOT_RELEVANT)
+            // The DOF input is read first. If it holds no value and is unwired, the stored value is
+            // reset once to DOF_NOT_RELEVANT and pushed into the input.
+            if (DA.GetData(1, ref dof))
+            { enumMember = (int)dof.Value.t; }
+            else if (Params.Input[1].SourceCount == 0 && enumMember != (int)AxisVM.EDegreeOfFreedom.DOF_NOT_RELEVANT)
             {
                 enumMember = (int)AxisVM.EDegreeOfFreedom.DOF_NOT_RELEVANT;
                 Params.Input[1].AddVolatileData(new Grasshopper.Kernel.Data.GH_Path(0), 0, new Structs.ENUM_DegreeOfFreedom(enumMember));
             }
-            else if (DA.GetData(1, ref dof))
-            { enumMember = (int)dof.Value.t; }
 
 
             AxisPoint axpoint = new AxisPoint(points, dof.Value);
