@@ -130,6 +130,7 @@ namespace GrassHopperToAxisVM
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Define the vertical spectrum settings or disable the vertical spectrum.");
                 DA.AbortComponentSolution();
+                return;
             }
             // These only change how the inputs are shown; the values are still copied into the
             // settings below.
