@@ -150,6 +150,7 @@ namespace GrassHopperToAxisVM
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Define the vertical spectrum settings or disable the vertical spectrum.");
                 DA.AbortComponentSolution();
+                return;
             }
 
             // The eccentricity coefficient only matters when torsion is considered, and the
