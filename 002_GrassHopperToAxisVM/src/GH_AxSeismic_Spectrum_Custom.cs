@@ -55,10 +55,10 @@ namespace GrassHopperToAxisVM
             bool hasFilePath = DA.GetData(2, ref filePath);
 
             // At least one source, either points or a file, must be given.
-            if (hasFilePath == false && naturalPeriods.Count == 0 && spectralAccs.Count == 0) { AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Supply the coordinates of the spectrum or a file path to load the spectrum from."); DA.AbortComponentSolution(); }
+            if (hasFilePath == false && naturalPeriods.Count == 0 && spectralAccs.Count == 0) { AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Supply the coordinates of the spectrum or a file path to load the spectrum from."); DA.AbortComponentSolution(); return; }
             // Periods and accelerations are paired by index, so both lists must have the same
             // length; two empty lists pass this check.
-            if (naturalPeriods.Count != spectralAccs.Count) { AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "The length of the data lists does not match."); DA.AbortComponentSolution(); }
+            if (naturalPeriods.Count != spectralAccs.Count) { AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "The length of the data lists does not match."); DA.AbortComponentSolution(); return; }
 
             // All parametric fields are set to zero or Default because this spectrum is defined
             // only by points or a file.
