@@ -185,6 +185,7 @@ namespace GrassHopperToAxisVM
                 AxisAppData data_Ap = null;
                 List<object> data_Item_ID = new List<object>();
                 DA.GetData(0, ref data_Ap);
+                itemType = new ENUM_SelectItemType();
                 DA.GetData(1, ref itemType);
                 DA.GetDataList(2, data_Item_ID);
                 DA.GetData(3, ref select);
@@ -680,6 +681,8 @@ namespace GrassHopperToAxisVM
             
             // for performance reasons -- lock the generation of the item for selection /!\
             axModel.BeginUpdate();
+            try
+            {
 
             for (int i = 0; i < itemTypeList.Count; i++)
             {
@@ -1000,7 +1003,11 @@ namespace GrassHopperToAxisVM
                         #endregion default
                 }
             }
-            axModel.EndUpdate();
+            }
+            finally
+            {
+                axModel.EndUpdate();
+            }
         }
 
         public void BW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs a)
