@@ -326,8 +326,7 @@ namespace GrassHopperToAxisVM
                             var vl = (s as GH_ENUM_GetResultComponentExt_ValueList);
                             if (vl == null) continue;
                             vl.resultTypeGet = resultTypeGet;
-                            vl.LoadResultCompData();
-                            vl.ExpireSolution(true);
+                            OnPingDocument()?.ScheduleSolution(1, d => { vl.LoadResultCompData(); vl.ExpireSolution(false); });
                             errorOccurs = true;
                         }
                     }

@@ -307,8 +307,7 @@ namespace GrassHopperToAxisVM
                             GH_ENUM_GetResultComponentExt_ValueList tempValueList = par as GH_ENUM_GetResultComponentExt_ValueList;
                             if (tempValueList == null) continue;
                             tempValueList.resultTypeGet = resultTypeGet;
-                            tempValueList.LoadResultCompData();
-                            tempValueList.ExpireSolution(true);
+                            OnPingDocument()?.ScheduleSolution(1, d => { tempValueList.LoadResultCompData(); tempValueList.ExpireSolution(false); });
                             hasRuntimeMessage = true;
                         }
                     }

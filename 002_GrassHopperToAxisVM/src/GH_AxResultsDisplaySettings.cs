@@ -220,8 +220,7 @@ namespace GrassHopperToAxisVM
                         if (valueList != null)
                         {
                             valueList.resultTypeDisplay = enumResultTypeDisplay;
-                            valueList.LoadResultCompData();
-                            valueList.ExpireSolution(true);
+                            OnPingDocument()?.ScheduleSolution(1, d => { valueList.LoadResultCompData(); valueList.ExpireSolution(false); });
                             interrupt = true;
                         }
                     }

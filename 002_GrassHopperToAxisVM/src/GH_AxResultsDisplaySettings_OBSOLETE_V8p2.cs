@@ -242,8 +242,7 @@ namespace GrassHopperToAxisVM
                         if (p != null)
                         {
                             p.resultTypeDisplay = _axResultType;
-                            p.LoadResultCompData();
-                            p.ExpireSolution(true);
+                            OnPingDocument()?.ScheduleSolution(1, d => { p.LoadResultCompData(); p.ExpireSolution(false); });
 
                             abortRun = true;
                         }

@@ -157,11 +157,13 @@ namespace GrassHopperToAxisVM
 
                     nextItem.resultLocation = resLoc;
                     nextItem.resultKind = resKind;
-                    nextItem.LoadResultCompData();
-
                     // Reloading and expiring the value list makes this component solve again with
                     // the updated value.
-                    nextItem.ExpireSolution(true);
+                    OnPingDocument()?.ScheduleSolution(1, d =>
+                    {
+                        nextItem.LoadResultCompData();
+                        nextItem.ExpireSolution(false);
+                    });
 
                     shouldSetData = true;
                 }
