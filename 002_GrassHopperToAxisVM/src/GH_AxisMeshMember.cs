@@ -112,9 +112,10 @@ namespace GrassHopperToAxisVM
                 //if there is a decimal to the number of segments, round it off with a warning
                 else if (meshParam % 1 != 0)
                 {
-                    // The value is kept unrounded here. The message only informs the user; for
-                    // example 3.4 is passed on as 3.4.
+                    // The value is rounded here and the message informs the user; for
+                    // example 3.4 is passed on as 3.
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Blank, $"User-defined number of segments is not an integer. The value is going to be rounded.");
+                    meshParam = Math.Round(meshParam);
                 }
             }
             
