@@ -91,8 +91,8 @@ namespace GrassHopperToAxisVM
             InitialFillNecessityList();
 
 
-            // An unconnected Kvib copies K, but a wired Kvib of 0 stays 0.
-            if (Params.Input[3].SourceCount == 0) vibrStiff = initStiff;
+            // An unset Kvib copies K, but a set Kvib of 0 stays 0.
+            if (Params.Input[3].VolatileDataCount == 0) vibrStiff = initStiff;
 
             bool stop = false;
             // Rejected only when all three are zero; e.g. K=0, Kvib=0, C=5 passes.
