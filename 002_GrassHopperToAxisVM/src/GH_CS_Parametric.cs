@@ -260,18 +260,19 @@ namespace GrassHopperToAxisVM
                 {
                     var csProcessDefaultValue = _parametricCS.CSParameterList[i - 1].CSProcessValue;
                     var processEnumValue = new ENUM_CrossSectionProcess(csProcessDefaultValue);
-                    // With no source connected and a process that differs from the shape default,
-                    // the default is written into the input as volatile data, and the parameter
-                    // keeps its default for this solve.
-                    if (Params.Input[i].SourceCount == 0 && !(csProcessEnumValue == ((int)csProcessDefaultValue)))
-                    {
-                        csProcessEnumValue = (int)csProcessDefaultValue;
-                        Params.Input[i].AddVolatileData(new GH_Path(0), 0, new Structs.ENUM_CrossSectionProcess(csProcessEnumValue));
-                    } else
+                    // The input is read first. With no value, no source connected and a process that
+                    // differs from the shape default, the stored process is written into the input
+                    // as volatile data and applied to the parameter for this solve.
                     if (DA.GetData(i, ref processEnumValue))
                     {
                         _parametricCS.CSParameterList[i - 1].CSProcessValue = processEnumValue.Value.t;
                         csProcessEnumValue = (int)processEnumValue.Value.t;
+                    } else
+                    if (Params.Input[i].SourceCount == 0 && !(csProcessEnumValue == ((int)csProcessDefaultValue)))
+                    {
+                        var storedProcess = new Structs.ENUM_CrossSectionProcess(csProcessEnumValue);
+                        _parametricCS.CSParameterList[i - 1].CSProcessValue = storedProcess.t;
+                        Params.Input[i].AddVolatileData(new GH_Path(0), 0, storedProcess);
                     }
                 } else
                 if (Params.Input[i].TypeName == "AxMaterial")
@@ -301,6 +302,7 @@ namespace GrassHopperToAxisVM
             csShape = currentAttributes.ButtonText;
             serialize = false;
             crs = new CrossSection(name, _parametricCS);
+            crs.Value.PolygonsGotFromDatabase += PolygonsGotFromDatabaseEventHandler;
             crsList.Add(crs);
             DA.SetData(0, crs);
 
