@@ -123,6 +123,7 @@ namespace GrassHopperToAxisVM
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "AxMesh, AxDomain or Polyline requires an input.");
                 DA.AbortComponentSolution();
+                return;
             }
             if (!DA.GetDataList(2, Polyline)) { }
             // These fallbacks give global, constant and Z when an input yields no data; global
@@ -154,6 +155,7 @@ namespace GrassHopperToAxisVM
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Load intensity need to be defined.");
                 DA.AbortComponentSolution();
+                return;
             }
             if (!DA.GetData(12, ref WindowLoad)) { WindowLoad = false; }
 

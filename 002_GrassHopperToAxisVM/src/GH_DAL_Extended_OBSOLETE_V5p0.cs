@@ -117,6 +117,7 @@ namespace GrassHopperToAxisVM
                 // Aborting stops the solution, so the load below is not built when both geometry
                 // inputs are unconnected.
                 DA.AbortComponentSolution();
+                return;
             }
 
             if (!DA.GetData(2, ref curve)) { }
@@ -159,6 +160,7 @@ namespace GrassHopperToAxisVM
             if (intensity1 == 0 && intensity2 == 0 && intensity3 == 0)
             { AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Load intensity need to be defined.");
               DA.AbortComponentSolution();
+              return;
             }
 
             if (!DA.GetData(12, ref windowLoad)) { windowLoad = false; }
