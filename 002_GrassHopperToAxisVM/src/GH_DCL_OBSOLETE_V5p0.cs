@@ -83,6 +83,7 @@ namespace GrassHopperToAxisVM
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "AxMesh or AxDomain requires an input.");
                 DA.AbortComponentSolution();
+                return;
             }
 
             // A failed read leaves cSys as its default-constructed value, and the load is built

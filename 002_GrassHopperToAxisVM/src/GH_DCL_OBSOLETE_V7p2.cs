@@ -75,9 +75,9 @@ namespace GrassHopperToAxisVM
             if (Params.Input[0].SourceCount == 0 && Params.Input[1].SourceCount == 0)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "AxMesh or AxDomain requires an input.");
-                // The abort does not return, so the load is still built and output after this
-                // error.
+                // The solution is aborted and no load is built after this error.
                 DA.AbortComponentSolution();
+                return;
             }
 
             if (!DA.GetData(2, ref cSys)) { /*It's okay to not define a CSys */ }

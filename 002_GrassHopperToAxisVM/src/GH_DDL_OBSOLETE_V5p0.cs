@@ -81,6 +81,7 @@ namespace GrassHopperToAxisVM
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "AxMesh or AxDomain requires an input.");
                 DA.AbortComponentSolution();
+                return;
             }
 
             
