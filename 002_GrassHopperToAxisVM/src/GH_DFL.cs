@@ -94,6 +94,7 @@ namespace GrassHopperToAxisVM
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error,
                     "AxMesh or AxDomain requires an input.");
                 DA.AbortComponentSolution();
+                return;
             }
 
             // Only warns, so a load on a non-plate, non-shell element is still produced; either
@@ -116,8 +117,11 @@ namespace GrassHopperToAxisVM
             // The axis enum may carry rotational or local axes as well; only the three global
             // translations describe a fluid gradient.
             if (direction.Value.t != EAxis.A_X && direction.Value.t != EAxis.A_Y && direction.Value.t != EAxis.A_Z)
+            {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error,
                     "Invalid direction. Choose from amongst: X, Y and Z.");
+                return;
+            }
 
             if (!DA.GetData(3, ref c1))
             {
@@ -130,8 +134,11 @@ namespace GrassHopperToAxisVM
             // The two coordinates define the gradient, so equal values would give zero run; for
             // example C1 = 0 and C2 = 5 with P1 = 0 and P2 = 50 gives 10 kN/m^2 per metre.
             if (c1 == c2)
+            {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error,
                     "Coord1 and Coord2 input can not be equal.");
+                return;
+            }
 
             if (!DA.GetData(5, ref intensity1))
             {
@@ -149,10 +156,11 @@ namespace GrassHopperToAxisVM
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error,
                     "Load intensity need to be defined.");
                 DA.AbortComponentSolution();
+                return;
             }
 
 
-            // Reached even after the error and abort above, so the load is still built; an
+            // Not reached after the target, direction, coordinate or intensity errors above; an
             // unconnected mesh or domain input leaves its default object here.
             AxDomainPanelFluidLoad axdfl =
                 new AxDomainPanelFluidLoad(mesh.Value, domain.Value, direction.Value, c1, c2, intensity1, intensity2);
