@@ -97,8 +97,10 @@ namespace GrassHopperToAxisVM
             bool notRelevant = Params.Input[0].SourceCount > 0 || Params.Input[1].SourceCount > 0;
             SetToIrrelevantIf("NormalVector", notRelevant);
 
-            DA.GetDataList(3, sPolyline);
-            DA.GetDataList(4, sAxLine);
+            Rhino.Geometry.Curve sCurve = null;
+            if (DA.GetData(3, ref sCurve) && sCurve != null) sPolyline.Add(sCurve);
+            AxisLine sLine = null;
+            if (DA.GetData(4, ref sLine) && sLine != null) sAxLine.Add(sLine);
             if (sPolyline.Count == 0 && sAxLine.Count == 0)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Either the Polyline or the AxLines input must be filled to define the load path.");
