@@ -112,9 +112,10 @@ namespace GrassHopperToAxisVM
                 double dLineLength = axLine.Value.line[0].GetLength();
                 if (!bPosRatio && (dPosition < 0 || dPosition > dLineLength))
                 {
-                    // This message is added at Error level, but fatalError is not set here, so the
-                    // load is still built with the out-of-range position.
+                    // This message is added at Error level and is fatal, so no load is built with
+                    // the out-of-range position.
                     this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, $"Position must be positive and less than the length of the line ({dLineLength} m) if ByRatio is False.");
+                    fatalError = true;
                 }
             }
 
