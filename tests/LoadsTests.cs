@@ -675,6 +675,20 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
+        public void Moving_load_path_within_the_tolerance_of_the_panel_plane_gets_its_normals()
+        {
+            var doc = Host.NewDocument();
+            var panel = Panel(doc);
+            var path = doc.Add<GH_ML_Dom_PathDef>();
+            panel.Wire(0, path, 2);
+            path.Set(3, new PolylineCurve(new[] { new Point3d(1, 2, 0.0005), new Point3d(3, 2, 0.0005), new Point3d(5, 3, 0.0005) }));
+            doc.Solve();
+
+            Assert.True(path.Problems().Count == 0, Problems(path));
+            Assert.All(path.Values<Vector3d>(1), n => Assert.Equal(1.0, Math.Abs(n.Z), 6));
+        }
+
+        [Fact]
         public void Moving_load_on_domains_refuses_mismatched_normals_local_non_Z_and_unsorted_positions()
         {
             var doc = Host.NewDocument();

@@ -448,9 +448,9 @@ namespace GrassHopperToAxisVM
                 }
             }
 
-            // The distance must be exactly zero, so a point slightly off the plane fails whatever
-            // the Tolerance is. Tolerance only applies to the in-plane test below.
-            if (plane.DistanceTo(pointToTest) != 0) return Vector3d.Zero;
+            // A point farther from the plane than the Tolerance fails. Tolerance also applies to
+            // the in-plane test below.
+            if (Math.Abs(plane.DistanceTo(pointToTest)) > currentTolerance) return Vector3d.Zero;
 
             contains = curve.ToNurbsCurve().Contains(pointToTest, plane, currentTolerance);
 
