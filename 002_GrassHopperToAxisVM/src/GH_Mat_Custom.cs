@@ -108,7 +108,7 @@ namespace GrassHopperToAxisVM
             // Add National Design Code ValueList as additional menu item
             Converter.AddItem(1, new GH_ENUM_NationalDesignCode_ValueList(), menu, "National design codes", "national design codes.");
             // Get position of material type input
-            AxMatParameter tempMatParam = CustomMat.MatParameterList.Find(x => x.DefaultName == MatParam.timberType);
+            AxMatParameter tempMatParam = CustomMat?.MatParameterList.Find(x => x.DefaultName == MatParam.timberType);
             string nicknameTimberParam = tempMatParam?.Nickname;
             string nameTimberParam = tempMatParam?.Name;
             int timberTypeParameterIndex = 0;
