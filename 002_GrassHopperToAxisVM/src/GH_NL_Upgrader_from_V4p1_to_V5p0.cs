@@ -41,6 +41,8 @@ namespace GrassHopperToAxisVM
         {
             var source = target as IGH_Component;
             var newGH_NL_OBSOLETE_V5P0 = new GH_NL_OBSOLETE_V5p0();
+            newXYZComponentForce = new GH_XYZ();
+            newXYZComponentMoment = new GH_XYZ();
 
 
 

@@ -29,7 +29,7 @@ namespace GrassHopperToAxisVM
 
 
     /// <summary>
-    /// An instance field, so each upgrader instance adds and positions only one panel.
+    /// An instance field, created anew for each upgraded component.
     /// </summary>
     public GH_Panel newPanel = new GH_Panel();
 
@@ -64,6 +64,7 @@ namespace GrassHopperToAxisVM
       currentDocument = activeCanvas.Document;
 
       // Add a panel in order to add informative remarks after the update
+      newPanel = new GH_Panel();
       currentDocument.AddObject(newPanel, false);
       // The panel text is only guidance for the user and does not change any wiring.
       var stringToFollow = new StringBuilder();
