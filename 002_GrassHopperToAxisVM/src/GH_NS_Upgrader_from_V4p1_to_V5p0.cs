@@ -59,9 +59,10 @@ namespace GrassHopperToAxisVM
       var newGHComponent = newComponent as GH_Component;
 
       // Add new components to canvas (horizontal component positions will be set after solution expires)
+      newNodeSupportComponent = new GH_NS();
+      newSupportsComponent = new GH_Supports();
       currentDocument.AddObject(newNodeSupportComponent, false);
-      // Both support components are instance fields, so one upgrader instance can add each only
-      // once to a document.
+      // Both support components are instance fields, created anew for each upgraded component.
       currentDocument.AddObject(newSupportsComponent, false);
 
       // Find AXISVM Sender component
