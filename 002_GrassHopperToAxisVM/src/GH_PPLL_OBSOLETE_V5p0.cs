@@ -75,7 +75,7 @@ namespace GrassHopperToAxisVM
             if (!DA.GetData(0, ref Vector)) { };
             // TryGetPolyline fills RhinoPolyline only when the curve is a polyline. If it is not,
             // or no curve is supplied, the empty polyline created above is passed on.
-            if (DA.GetData(1, ref Polyline_Curve)) Polyline_Curve.TryGetPolyline(out RhinoPolyline); //convert polylinecurve to rhino.polyline because rhino.curve gives 2 points
+            if (DA.GetData(1, ref Polyline_Curve) && !Polyline_Curve.TryGetPolyline(out RhinoPolyline)) RhinoPolyline = new Polyline(); //convert polylinecurve to rhino.polyline because rhino.curve gives 2 points
             if (!DA.GetData(2, ref ENUM_CoordSystem)) { };
             if (!DA.GetData(3, ref Intensities1)) { };
             if (!DA.GetData(4, ref Intensities2)) { };
