@@ -213,7 +213,8 @@ namespace GrassHopperToAxisVM
                 // this component.
                 axModel.BeginUpdate();
                 // clear of all the design steel member prior to creating a new.
-                axSDMembers.Clear();
+                if (createSDM)
+                    axSDMembers.Clear();
                 axModel.EndUpdate();
 
                 sdMembers.Clear();
