@@ -91,8 +91,8 @@ namespace GrassHopperToAxisVM
 
             // Trigger CanvasFullNames
             activeCanvas = Instances.ActiveCanvas;
-            // Uses the active canvas; with none open this throws.
-            currentDocument = activeCanvas.Document;
+            // Names are converted in the document being upgraded.
+            currentDocument = document;
 
             // The document is renamed so the swapped parameters follow the canvas name setting.
             if (CentralSettings.CanvasFullNames)

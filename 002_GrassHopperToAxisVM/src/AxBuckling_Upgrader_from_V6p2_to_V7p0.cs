@@ -67,8 +67,8 @@ namespace GrassHopperToAxisVM
 
             // update nicknames
             activeCanvas = Instances.ActiveCanvas;
-            // Relies on an active canvas being open while the file loads.
-            currentDocument = activeCanvas.Document;
+            // Names are converted in the document being upgraded.
+            currentDocument = document;
             if (Grasshopper.CentralSettings.CanvasFullNames)
                 currentDocument.ConvertNickNamesToFullNames();
             else

@@ -64,7 +64,7 @@ namespace GrassHopperToAxisVM
 
             //Refresh GH document
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             // Re-applying the naming mode keeps the new component's labels consistent with the
             // rest of the canvas.
             if (CentralSettings.CanvasFullNames == true)

@@ -62,9 +62,8 @@ namespace GrassHopperToAxisVM
 
             // update nicknames
             activeCanvas = Instances.ActiveCanvas;
-            // Uses the active canvas rather than the passed document, so an upgrade with no open
-            // canvas would fail here.
-            currentDocument = activeCanvas.Document;
+            // Names are converted in the document being upgraded.
+            currentDocument = document;
             // Renaming runs over the whole document so the new parameters match the user's
             // full-name or nickname display setting.
             if (Grasshopper.CentralSettings.CanvasFullNames)

@@ -63,7 +63,7 @@ namespace GrassHopperToAxisVM
 
             //Refresh GH document
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             // Reapplies the user's naming mode so the new component's labels match the other
             // objects on the canvas.
             if (CentralSettings.CanvasFullNames == true)

@@ -62,7 +62,7 @@ namespace GrassHopperToAxisVM
 
             //Refresh GH document
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             if (CentralSettings.CanvasFullNames == true)
                 currentDocument.ConvertNickNamesToFullNames();
             else

@@ -61,8 +61,8 @@ namespace GrassHopperToAxisVM
 
             // update nicknames
             activeCanvas = Instances.ActiveCanvas;
-            // Needs an active canvas during the upgrade.
-            currentDocument = activeCanvas.Document;
+            // Names are converted in the document being upgraded.
+            currentDocument = document;
             if (Grasshopper.CentralSettings.CanvasFullNames)
                 currentDocument.ConvertNickNamesToFullNames();
             else

@@ -57,7 +57,7 @@ namespace GrassHopperToAxisVM
             }
 
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             if (CentralSettings.CanvasFullNames) currentDocument.ConvertNickNamesToFullNames();
             else currentDocument.ConvertFullNamesToNickNames();
 

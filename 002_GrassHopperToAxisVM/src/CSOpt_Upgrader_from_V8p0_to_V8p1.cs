@@ -61,7 +61,7 @@ namespace GrassHopperToAxisVM
             for (var i = 0; i < oldOutputDataMappings.Count; i++) newInstalledComponent.Params.Output[i].DataMapping = oldOutputDataMappings[i];
 
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             // Re-applies the user's full-name or nickname display setting, since the new
             // parameters arrive with their default labels.
             if (CentralSettings.CanvasFullNames) currentDocument.ConvertNickNamesToFullNames();

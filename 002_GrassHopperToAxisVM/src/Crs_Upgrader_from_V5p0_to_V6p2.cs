@@ -73,7 +73,7 @@ namespace GrassHopperToAxisVM
             //------------------------------
             // get canvas
             activeCanvas = Grasshopper.Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
 
             // refresh canvas:
             if (Grasshopper.CentralSettings.CanvasFullNames)

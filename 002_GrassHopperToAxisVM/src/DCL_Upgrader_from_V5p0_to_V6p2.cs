@@ -60,7 +60,7 @@ namespace GrassHopperToAxisVM
             //reset display name
             // get canvas
             activeCanvas = Grasshopper.Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
 
             // refresh canvas:
             if (Grasshopper.CentralSettings.CanvasFullNames)

@@ -68,7 +68,7 @@ converterComponent.Params.Output[0].DataMapping = outputMapping;
 // Reapplies the user's current name display to the whole document, since swapped parameters come
 // with their own naming.
 activeCanvas = Grasshopper.Instances.ActiveCanvas;
-currentDocument = activeCanvas.Document;
+currentDocument = document;
 if (Grasshopper.CentralSettings.CanvasFullNames)
     currentDocument.ConvertNickNamesToFullNames();
 else

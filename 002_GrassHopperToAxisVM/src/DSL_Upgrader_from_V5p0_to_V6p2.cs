@@ -57,7 +57,7 @@ converterComponent.Params.Output[0].DataMapping = outputMapping;
 
 // Brings every name in the document into line with the canvas full-name setting.
 activeCanvas = Grasshopper.Instances.ActiveCanvas;
-currentDocument = activeCanvas.Document;
+currentDocument = document;
 if (Grasshopper.CentralSettings.CanvasFullNames)        
     currentDocument.ConvertNickNamesToFullNames();
 else

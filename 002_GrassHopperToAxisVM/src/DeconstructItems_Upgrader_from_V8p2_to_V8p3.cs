@@ -98,7 +98,7 @@ namespace GrassHopperToAxisVM
 
 			// Handle nicknames if required
 			activeCanvas = Instances.ActiveCanvas;
-			currentDocument = activeCanvas.Document;
+			currentDocument = document;
 			if (CentralSettings.CanvasFullNames) currentDocument.ConvertNickNamesToFullNames();
 			else currentDocument.ConvertFullNamesToNickNames();
 

@@ -58,7 +58,7 @@ converterComponent.Params.Output[0].DataMapping = outputMapping;
 
 // Applies the current full-name or nickname display to the whole document after the swap.
 activeCanvas = Grasshopper.Instances.ActiveCanvas;
-currentDocument = activeCanvas.Document;
+currentDocument = document;
 if (Grasshopper.CentralSettings.CanvasFullNames)
     currentDocument.ConvertNickNamesToFullNames();
 else

@@ -57,7 +57,7 @@ converterComponent.Params.Output[0].DataMapping = outputMapping;
 
 // Makes all names in the document follow the canvas full-name setting.
 activeCanvas = Grasshopper.Instances.ActiveCanvas;
-currentDocument = activeCanvas.Document;
+currentDocument = document;
 if (Grasshopper.CentralSettings.CanvasFullNames)        
     currentDocument.ConvertNickNamesToFullNames();
 else

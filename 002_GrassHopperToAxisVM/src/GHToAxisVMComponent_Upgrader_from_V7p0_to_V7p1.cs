@@ -67,9 +67,8 @@ namespace GrassHopperToAxisVM
 
             // update nicknames
             activeCanvas = Instances.ActiveCanvas;
-            // Both the panel and the renaming use the active canvas document, not the document
-            // passed in.
-            currentDocument = activeCanvas.Document;
+            // Both the panel and the renaming use the document being upgraded.
+            currentDocument = document;
 
             // add notification panel
             newPanel = new GH_Panel();

@@ -67,7 +67,7 @@ namespace GrassHopperToAxisVM
 			var installedComponent = SwapComponent(oldInstalledComponent);
 
 			activeCanvas = Instances.ActiveCanvas;
-			currentDocument = activeCanvas.Document;
+			currentDocument = document;
 			// Add GH_Panel
 			newPanel = new GH_Panel();
 			// The panel goes in with an undo-free add and the highest index, so it is drawn above

@@ -103,9 +103,8 @@ namespace GrassHopperToAxisVM
 
             //Place panel with upgrade information above the new component 
             activeCanvas = Instances.ActiveCanvas;
-            // Uses the active canvas rather than the document argument, so the panel lands in
-            // whatever document is currently shown.
-            currentDocument = activeCanvas.Document;
+            // The panel goes into the document being upgraded.
+            currentDocument = document;
 
             newPanel = new GH_Panel();    // New panel to be placed above the new 'actions' component
             // The panel is added before its text and position are set; int.MaxValue puts it at the

@@ -52,7 +52,7 @@ namespace GrassHopperToAxisVM
 
             var newObj = SwapComponent(source);
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             // The swap can leave parameter labels in the other naming mode, so the document is
             // brought back to the canvas setting.
             if (CentralSettings.CanvasFullNames)

@@ -45,7 +45,7 @@ namespace GrassHopperToAxisVM
 
             var newObj = SwapComponent(source);
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             if (CentralSettings.CanvasFullNames)
                 currentDocument.ConvertNickNamesToFullNames();
             else

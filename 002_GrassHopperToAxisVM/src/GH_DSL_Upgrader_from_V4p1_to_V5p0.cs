@@ -53,7 +53,7 @@ namespace GrassHopperToAxisVM
             //Put newly created component with same position that old one
             var newObj = SwapComponent(source);
             activeCanvas=Instances.ActiveCanvas;
-            currentDocument=activeCanvas.Document;
+            currentDocument=document;
             if (CentralSettings.CanvasFullNames)
                 currentDocument.ConvertNickNamesToFullNames();
             else

@@ -46,10 +46,9 @@ namespace GrassHopperToAxisVM
 
 
 
-            // The document is taken from the active canvas, not the document parameter, so the
-            // helpers are added there.
+            // The helpers are added to the document being upgraded.
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
 
 
             //Add XYZ Components
@@ -92,7 +91,7 @@ namespace GrassHopperToAxisVM
             SetComponentPosition(Component, newXYZComponentForce, newXYZComponentMoment);
 
             activeCanvas =Instances.ActiveCanvas;
-            currentDocument=activeCanvas.Document;
+            currentDocument=document;
             if (CentralSettings.CanvasFullNames)
                 currentDocument.ConvertNickNamesToFullNames();
             else

@@ -51,9 +51,8 @@ namespace GrassHopperToAxisVM
 
       // Get the current canvas and instantiate the current document
       activeCanvas = Instances.ActiveCanvas;
-      // Documents are read from the active canvas, not the document argument, so this throws if no
-      // canvas is open.
-      currentDocument = activeCanvas.Document;
+      // The document being upgraded, which need not be the one shown on the canvas.
+      currentDocument = document;
 
       // Cast the new component to GH_Component in order to use the Grasshopper native methods
       var newGHComponent = newComponent as GH_Component;
@@ -87,7 +86,7 @@ namespace GrassHopperToAxisVM
       // Try to get the current canvas again -> potentially updated from AddObject commands
       // before the new components were being placed at the correct aligned coordinates
       activeCanvas = Instances.ActiveCanvas;
-      currentDocument = activeCanvas.Document;
+      currentDocument = document;
 
       // Adjust the canvas (component) templates according to the value of the CanvasFullNames
       if (CentralSettings.CanvasFullNames)

@@ -60,7 +60,7 @@ namespace GrassHopperToAxisVM
 
       // Get the current canvas and instantiate the current document
       activeCanvas = Instances.ActiveCanvas;
-      currentDocument = activeCanvas.Document;
+      currentDocument = document;
 
       // Adjust the canvas (component) templates according to the value of the CanvasFullNames
       if (CentralSettings.CanvasFullNames)

@@ -377,10 +377,9 @@ namespace GrassHopperToAxisVM
             IGH_DocumentObject myComponent = this.SwapComponent(oldComponent);
 
 
-            // Needs an open canvas; Instances.ActiveCanvas is null when no canvas is shown, for
-            // example in headless runs.
+            // Names are converted in the document being upgraded.
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             // The whole document is converted so the new parameter labels follow the user's
             // full-name or nickname display setting.
             if (CentralSettings.CanvasFullNames)
@@ -443,7 +442,7 @@ namespace GrassHopperToAxisVM
                 ((GH_ActiveObject)myComponent).AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "LineType need to be set after upgrade.");
 
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             if (CentralSettings.CanvasFullNames)
                 currentDocument.ConvertNickNamesToFullNames();
             else

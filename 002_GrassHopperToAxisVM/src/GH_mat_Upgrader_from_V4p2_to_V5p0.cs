@@ -50,9 +50,8 @@ namespace GrassHopperToAxisVM
 
       // Get the current canvas and instantiate the current document
       activeCanvas = Instances.ActiveCanvas;
-      // Read from the active canvas, not the document argument, so this throws if no canvas is
-      // open.
-      currentDocument = activeCanvas.Document;
+      // Names are converted in the document being upgraded.
+      currentDocument = document;
 
       // Adjust the canvas (component) templates according to the value of the CanvasFullNames
       if (CentralSettings.CanvasFullNames)

@@ -61,9 +61,8 @@ namespace GrassHopperToAxisVM
 
       // Get the current canvas and instantiate the current document
       activeCanvas = Instances.ActiveCanvas;
-      // Read from the active canvas, not the document argument, so this throws if no canvas is
-      // open.
-      currentDocument = activeCanvas.Document;
+      // The panel and the names go into the document being upgraded.
+      currentDocument = document;
 
       // Add a panel in order to add informative remarks after the update
       newPanel = new GH_Panel();

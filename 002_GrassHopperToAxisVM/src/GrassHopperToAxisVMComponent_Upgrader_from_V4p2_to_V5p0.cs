@@ -59,9 +59,8 @@ namespace GrassHopperToAxisVM
 
       // Get the current canvas and instantiate the current document
       activeCanvas = Instances.ActiveCanvas;
-      // Read from the active canvas, not the document argument, so this throws if no canvas is
-      // open.
-      currentDocument = activeCanvas.Document;
+      // The panel goes into the document being upgraded.
+      currentDocument = document;
 
       // Add a panel in order to add informative remarks after the update
       newPanel = new GH_Panel();
@@ -91,8 +90,8 @@ namespace GrassHopperToAxisVM
       // Try to get the current canvas again -> potentially updated from AddObject commands
       // before the new components were being placed at the correct aligned coordinates
       activeCanvas = Instances.ActiveCanvas;
-      // Re-read after placing the panel; the name conversion below applies to this document.
-      currentDocument = activeCanvas.Document;
+      // Names are converted in the document being upgraded.
+      currentDocument = document;
 
       // Adjust the canvas (component) templates according to the value of the CanvasFullNames
       if (CentralSettings.CanvasFullNames)

@@ -90,9 +90,8 @@ namespace GrassHopperToAxisVM
             // Add a GH_Panel on top of the new component
 
             activeCanvas = Instances.ActiveCanvas;
-            // Throws if no canvas is active; the panel goes into this document, not the one passed
-            // in.
-            currentDocument = activeCanvas.Document;
+            // The panel goes into the document being upgraded.
+            currentDocument = document;
             
             // newPanel has to be defined as member of this class. Otherwise newPanel gets collected by the garbage collector
             // in the middle of a grasshopper session which causes the plugin to break. The purpose of the panel is to

@@ -72,7 +72,7 @@ converterComponent.Params.Output[0].DataMapping = outputMapping;
 
 // Applies the canvas naming setting to the whole document.
 activeCanvas = Grasshopper.Instances.ActiveCanvas;
-currentDocument = activeCanvas.Document;
+currentDocument = document;
 if (Grasshopper.CentralSettings.CanvasFullNames)        
     currentDocument.ConvertNickNamesToFullNames();
 else

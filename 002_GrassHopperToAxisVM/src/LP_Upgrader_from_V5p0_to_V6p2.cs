@@ -58,7 +58,7 @@ converterComponent.Params.Output[0].DataMapping = outputMapping;
 
 // Brings all names in the document into line with the canvas full-name setting.
 activeCanvas = Grasshopper.Instances.ActiveCanvas;
-currentDocument = activeCanvas.Document;
+currentDocument = document;
 if (Grasshopper.CentralSettings.CanvasFullNames)
     currentDocument.ConvertNickNamesToFullNames();
 else

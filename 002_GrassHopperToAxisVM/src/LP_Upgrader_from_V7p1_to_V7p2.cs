@@ -97,8 +97,8 @@ namespace GrassHopperToAxisVM
 
             // Get the active canvas and store it in the static field
             activeCanvas = Instances.ActiveCanvas;
-            // Get the current document from the active canvas
-            currentDocument = activeCanvas.Document;
+            // Get the document being upgraded
+            currentDocument = document;
 
             // Restore the canvas full names setting
             if (CentralSettings.CanvasFullNames)

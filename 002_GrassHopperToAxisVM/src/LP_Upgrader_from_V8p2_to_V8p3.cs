@@ -82,7 +82,7 @@ namespace GrassHopperToAxisVM
 
             //Prepare missing informations
             activeCanvas = Instances.ActiveCanvas;                  //Current canvas
-            currentDocument = activeCanvas.Document;                //Current model
+            currentDocument = document;                             //Current model
             // Swapping can reset the name display, so the whole document is brought back to the
             // user's full-name or nickname setting.
             if (Grasshopper.CentralSettings.CanvasFullNames)

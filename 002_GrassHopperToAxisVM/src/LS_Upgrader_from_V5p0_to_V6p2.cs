@@ -59,9 +59,9 @@ namespace GrassHopperToAxisVM
 
 
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
 
-            // Renaming applies to the whole active document, not just the upgraded component.
+            // Renaming applies to the whole document, not just the upgraded component.
             if (CentralSettings.CanvasFullNames)
                 currentDocument.ConvertNickNamesToFullNames();
             else

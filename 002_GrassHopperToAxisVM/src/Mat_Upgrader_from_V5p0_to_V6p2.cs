@@ -52,9 +52,9 @@ namespace GrassHopperToAxisVM
             }
 
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
 
-            // Renames across the whole active document to follow the canvas naming preference.
+            // Renames across the whole document to follow the canvas naming preference.
             if (CentralSettings.CanvasFullNames)
                 currentDocument.ConvertNickNamesToFullNames();
             else

@@ -112,8 +112,8 @@ namespace GrassHopperToAxisVM
 
             // Name and Nick Name are updated -->  It depends on the Central Setting of Full Names in Canvas
             activeCanvas = (Grasshopper.GUI.Canvas.GH_Canvas)Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
-            // The conversion runs over the whole active document, not just the upgraded component,
+            currentDocument = document;
+            // The conversion runs over the whole document, not just the upgraded component,
             // so every object's labels follow the canvas full-name setting.
             if (Grasshopper.CentralSettings.CanvasFullNames) currentDocument.ConvertNickNamesToFullNames();
             else currentDocument.ConvertFullNamesToNickNames();
@@ -194,7 +194,7 @@ namespace GrassHopperToAxisVM
 
             // Name and Nick Name are updated -->  It depends on the Central Setting of Full Names in Canvas
             activeCanvas = (Grasshopper.GUI.Canvas.GH_Canvas)Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             if (Grasshopper.CentralSettings.CanvasFullNames) currentDocument.ConvertNickNamesToFullNames();
             else currentDocument.ConvertFullNamesToNickNames();
 
@@ -260,7 +260,7 @@ namespace GrassHopperToAxisVM
 
             // Name and Nick Name are updated -->  It depends on the Central Setting of Full Names in Canvas
             activeCanvas = (Grasshopper.GUI.Canvas.GH_Canvas)Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             if (Grasshopper.CentralSettings.CanvasFullNames) currentDocument.ConvertNickNamesToFullNames();
             else currentDocument.ConvertFullNamesToNickNames();
 
@@ -327,7 +327,7 @@ namespace GrassHopperToAxisVM
 
             // Name and Nick Name are updated -->  It depends on the Central Setting of Full Names in Canvas
             activeCanvas = (Grasshopper.GUI.Canvas.GH_Canvas)Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             if (Grasshopper.CentralSettings.CanvasFullNames) currentDocument.ConvertNickNamesToFullNames();
             else currentDocument.ConvertFullNamesToNickNames();
 
@@ -397,7 +397,7 @@ namespace GrassHopperToAxisVM
 
             // Name and Nick Name are updated -->  It depends on the Central Setting of Full Names in Canvas
             activeCanvas = (Grasshopper.GUI.Canvas.GH_Canvas)Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             if (Grasshopper.CentralSettings.CanvasFullNames) currentDocument.ConvertNickNamesToFullNames();
             else currentDocument.ConvertFullNamesToNickNames();
 
@@ -463,7 +463,7 @@ namespace GrassHopperToAxisVM
 
             // Name and Nick Name are updated -->  It depends on the Central Setting of Full Names in Canvas
             activeCanvas = (Grasshopper.GUI.Canvas.GH_Canvas)Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             if (Grasshopper.CentralSettings.CanvasFullNames) currentDocument.ConvertNickNamesToFullNames();
             else currentDocument.ConvertFullNamesToNickNames();
 
@@ -525,7 +525,7 @@ namespace GrassHopperToAxisVM
 
             // Name and Nick Name are updated -->  It depends on the Central Setting of Full Names in Canvas
             activeCanvas = (Grasshopper.GUI.Canvas.GH_Canvas)Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             if (Grasshopper.CentralSettings.CanvasFullNames) currentDocument.ConvertNickNamesToFullNames();
             else currentDocument.ConvertFullNamesToNickNames();
 
@@ -587,7 +587,7 @@ namespace GrassHopperToAxisVM
 
             // Name and Nick Name are updated -->  It depends on the Central Setting of Full Names in Canvas
             activeCanvas = (Grasshopper.GUI.Canvas.GH_Canvas)Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             if (Grasshopper.CentralSettings.CanvasFullNames) currentDocument.ConvertNickNamesToFullNames();
             else currentDocument.ConvertFullNamesToNickNames();
 

@@ -57,9 +57,9 @@ namespace GrassHopperToAxisVM
 
 
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
 
-            // Affects the names of every object in the active document.
+            // Affects the names of every object in the document.
             if (CentralSettings.CanvasFullNames)
                 currentDocument.ConvertNickNamesToFullNames();
             else

@@ -56,7 +56,7 @@ namespace GrassHopperToAxisVM
 
 
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
 
             // Converts names document-wide, following the canvas naming preference.
             if (CentralSettings.CanvasFullNames)

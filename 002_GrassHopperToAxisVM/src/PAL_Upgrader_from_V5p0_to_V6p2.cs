@@ -56,9 +56,9 @@ namespace GrassHopperToAxisVM
 
 
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
 
-            // The rename applies to all objects in the active document, not only this one.
+            // The rename applies to all objects in the document, not only this one.
             if (CentralSettings.CanvasFullNames)
                 currentDocument.ConvertNickNamesToFullNames();
             else

@@ -58,9 +58,9 @@ namespace GrassHopperToAxisVM
 
 
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
 
-            // Renames every object in the active document, following the canvas naming preference.
+            // Renames every object in the document, following the canvas naming preference.
             if (CentralSettings.CanvasFullNames)
                 currentDocument.ConvertNickNamesToFullNames();
             else

@@ -58,7 +58,7 @@ namespace GrassHopperToAxisVM
 			var installedComponent = SwapComponent(oldInstalledComponent);
 
 			activeCanvas = Instances.ActiveCanvas;
-			currentDocument = activeCanvas.Document;
+			currentDocument = document;
 
 			if (CentralSettings.CanvasFullNames) currentDocument.ConvertNickNamesToFullNames();
 			else currentDocument.ConvertFullNamesToNickNames();

@@ -52,8 +52,8 @@ namespace GrassHopperToAxisVM
             }
             newComp.Params.Output[0].DataMapping = outputDataMapping;
             activeCanvas = Grasshopper.Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document; 
-            // The swap brings in default names, so the whole active document is switched to match
+            currentDocument = document; 
+            // The swap brings in default names, so the whole document is switched to match
             // the user's full-name or nickname setting.
             if (Grasshopper.CentralSettings.CanvasFullNames)
                 currentDocument.ConvertNickNamesToFullNames();

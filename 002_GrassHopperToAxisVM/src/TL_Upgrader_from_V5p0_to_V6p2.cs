@@ -99,9 +99,8 @@ namespace GrassHopperToAxisVM
 
             // Trigger CanvasFullNames
             activeCanvas = Instances.ActiveCanvas;
-            // The document of the active canvas is used, not the document argument; with no open
-            // canvas this throws.
-            currentDocument = activeCanvas.Document;
+            // Names are converted in the document being upgraded.
+            currentDocument = document;
 
             // Newly swapped parameters come with default names, so the whole document is renamed
             // to match the user's canvas naming setting.

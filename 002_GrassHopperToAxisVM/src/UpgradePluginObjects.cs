@@ -97,10 +97,9 @@ namespace GrassHopperToAxisVM
             swappedComponent_GH_LC.Params.Input[5].DataMapping = dataMapping[20];
             swappedComponent_GH_LC.Params.Output[0].DataMapping = dataMappingOutput;
 
-            // This needs an active canvas. Instances.ActiveCanvas is dereferenced without a check,
-            // so an upgrade run with no canvas open throws here.
+            // Names are converted in the document being upgraded.
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             // The whole document is converted, not just the swapped component, so every object's
             // displayed names follow the current canvas setting.
             if (CentralSettings.CanvasFullNames)
@@ -231,7 +230,7 @@ namespace GrassHopperToAxisVM
 
 
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             if (CentralSettings.CanvasFullNames)
                 currentDocument.ConvertNickNamesToFullNames();
             else
@@ -324,7 +323,7 @@ namespace GrassHopperToAxisVM
             swappedComponent_GH_Spring.Params.Output[0].DataMapping = dataMappingOutput;
 
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             if (CentralSettings.CanvasFullNames)
                 currentDocument.ConvertNickNamesToFullNames();
             else
@@ -405,7 +404,7 @@ namespace GrassHopperToAxisVM
             swappedComponent_GH_Spring.Params.Output[0].DataMapping = dataMappingOutput;
 
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             if (CentralSettings.CanvasFullNames)
                 currentDocument.ConvertNickNamesToFullNames();
             else
@@ -498,7 +497,7 @@ namespace GrassHopperToAxisVM
             }
 
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             if (CentralSettings.CanvasFullNames)
                 currentDocument.ConvertNickNamesToFullNames();
             else
@@ -571,7 +570,7 @@ namespace GrassHopperToAxisVM
             swappedComponent_GH_Spring.Params.Output[0].DataMapping = dataMappingOutput;
 
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             if (CentralSettings.CanvasFullNames)
                 currentDocument.ConvertNickNamesToFullNames();
             else
@@ -669,7 +668,7 @@ namespace GrassHopperToAxisVM
                 swappedComponent_GH_Spring.Params.Output[i].DataMapping = dataMappingOutput[i];
 
             activeCanvas = Instances.ActiveCanvas;
-            currentDocument = activeCanvas.Document;
+            currentDocument = document;
             if (CentralSettings.CanvasFullNames)
                 currentDocument.ConvertNickNamesToFullNames();
             else
