@@ -50,9 +50,8 @@ namespace GrassHopperToAxisVM
 
       // Get the current canvas and instantiate the current document
       activeCanvas = Instances.ActiveCanvas;
-      // Read from the active canvas, not the document argument, so no open canvas means a null
-      // reference here.
-      currentDocument = activeCanvas.Document;
+      // Use the document passed to the upgrade, which need not be the one shown on the canvas.
+      currentDocument = document;
 
       // Adjust the canvas (component) templates according to the value of the CanvasFullNames
       if (CentralSettings.CanvasFullNames)
