@@ -172,9 +172,11 @@ namespace GrassHopperToAxisVM
             }
 
             //AXSURFACE
-            if (!DA.GetDataList(1, axSurface))
+            AxLoadPanel axPanel = null;
+            if (!DA.GetData(1, ref axPanel))
             {
             }
+            axSurface.Add(axPanel);
 
             //ENUM_ROOF
             if (!DA.GetData(2, ref roof))
