@@ -249,8 +249,9 @@ namespace GrassHopperToAxisVM.Tests
             stiffness.Wire(0, support, 2);
             doc.Solve();
 
-            // The abort does not return: the item is still built, with the error on the component.
+            // The abort returns: no support is built, and the error is on the component.
             Assert.Contains("AxMesh or AxDomain requires an input.", support.RuntimeMessages(GH_RuntimeMessageLevel.Error));
+            Assert.Empty(support.Out(0));
         }
 
         // ---- Links, rigid elements, springs ----

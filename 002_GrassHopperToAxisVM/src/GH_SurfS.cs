@@ -54,6 +54,7 @@ namespace GrassHopperToAxisVM
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "AxMesh or AxDomain requires an input.");
                 DA.AbortComponentSolution();
+                return;
             }
             // Stiffness is marked required, but a failed read is not reported here and the default
             // XYZ is used.
@@ -65,7 +66,7 @@ namespace GrassHopperToAxisVM
             DA.GetData(5, ref nonlintype);
             DA.GetData(6, ref resistances);
 
-            // Construction always happens, including after an abort request, with defaults for any
+            // Construction happens with defaults for any
             // missing input.
             AxisSurfaceSupport surfacesupport  = new AxisSurfaceSupport(axm.Value, axd.Value, stiffnesses.Value, nonlinearity, nonlintype.Value, resistances.Value , shearStiffness);
             DA.SetData(0, surfacesupport);
