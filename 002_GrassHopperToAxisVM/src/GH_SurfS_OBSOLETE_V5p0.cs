@@ -68,6 +68,7 @@ namespace GrassHopperToAxisVM
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Remark, "AxMesh or AxDomain requires an input.");
                 DA.AbortComponentSolution();
+                return;
             }
 
             if (!DA.GetData(2, ref KStiff))
