@@ -145,9 +145,9 @@ namespace GrassHopperToAxisVM
                     return;
                 }
 
-                // All existing timber design members in the model are deleted on every fresh input
-                // pass, not just the ones made by this component.
-                axModel.BeginUpdate(); axTDMembers.Clear(); axModel.EndUpdate();
+                // All existing timber design members in the model are deleted on a fresh input
+                // pass when Create is true, not just the ones made by this component.
+                if (createTDM) { axModel.BeginUpdate(); axTDMembers.Clear(); axModel.EndUpdate(); }
                 tdMembers.Clear();
 
                 //INPUTS
