@@ -110,7 +110,7 @@ namespace GrassHopperToAxisVM
             bool AssyMembers = false;
 
             // This message is added on every solve, before any input is read.
-            this.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Layer thickness and grain direction are relevant only for some specific timber design members.");
+            this.AddRuntimeMessage(GH_RuntimeMessageLevel.Remark, "Layer thickness and grain direction are relevant only for some specific timber design members.");
 
             // Inputs are read by name, so these strings must match the names registered in
             // RegisterInputParams exactly.
