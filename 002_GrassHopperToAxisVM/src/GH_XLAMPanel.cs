@@ -170,8 +170,11 @@ namespace GrassHopperToAxisVM
                             nodeInd = treeView1.Nodes.IndexOfKey(manufacturer.Replace(" ", "|"));
                     }
                     // Preselects the stored panel so the dialog opens on it.
-                    int tableInd = treeView1.Nodes[nodeInd].Nodes.IndexOfKey(name);
-                    initiateForm.SetSelectedNode(nodeInd, tableInd);
+                    if (nodeInd >= 0)
+                    {
+                        int tableInd = treeView1.Nodes[nodeInd].Nodes.IndexOfKey(name);
+                        initiateForm.SetSelectedNode(nodeInd, tableInd);
+                    }
                 }
 
                 dr = initiateForm.ShowDialog();
