@@ -103,14 +103,17 @@ namespace GrassHopperToAxisVM
                 if (name != "")
                 {
                     // Manufacturer keys may hold "|" in the catalog while saved names carry
-                    // spaces, so the lookup tries the raw key first and then the space form.
+                    // spaces, so the lookup tries the raw key first and then the "|" form.
                     int sourceNodeIndex = treeView1.Nodes.IndexOfKey(manufacturer);
                     if (sourceNodeIndex < 0)
-                        sourceNodeIndex = treeView1.Nodes.IndexOfKey(manufacturer.Replace("|", " "));
+                        sourceNodeIndex = treeView1.Nodes.IndexOfKey(manufacturer.Replace(" ", "|"));
 
-                    int sourceNodeNameIndex = treeView1.Nodes[sourceNodeIndex].Nodes.IndexOfKey(name);
-                    
-                    form.SetSelectedNode(sourceNodeIndex, sourceNodeNameIndex);
+                    if (sourceNodeIndex >= 0)
+                    {
+                        int sourceNodeNameIndex = treeView1.Nodes[sourceNodeIndex].Nodes.IndexOfKey(name);
+
+                        form.SetSelectedNode(sourceNodeIndex, sourceNodeNameIndex);
+                    }
                 }
                     result = form.ShowDialog();
 
