@@ -21,6 +21,8 @@ namespace GrassHopperToAxisVM
 
         private string matName = null;
 
+        private string loadError = null;
+
         public System.ComponentModel.BackgroundWorker bw1 = new System.ComponentModel.BackgroundWorker();
 
         public GH_mat_Text_OBSOLETE_V5p0() : base("AXISVM Material From Text_V5p0", "AxMat_FT",
@@ -75,12 +77,13 @@ namespace GrassHopperToAxisVM
 
                     cc += 1;
                 }
-                // If the catalog throws, this line is skipped and the flag stays unset, so the
-                // next solve starts the worker again.
+                // If the catalog throws, this line is skipped and the flag stays unset, so a
+                // later solve starts the worker again.
                 AxCatalogTools_OBSOLETE_V5p0.MaterialDictionaryFilled = true;
             }
-            catch(Exception)
+            catch(Exception ex)
             {
+                loadError = ex.Message;
             }
         }
         private void Bw1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
@@ -94,6 +97,11 @@ namespace GrassHopperToAxisVM
             if (bw1.IsBusy)
             {
 
+            }
+            else if (loadError != null)
+            {
+                AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Catalog could not be loaded: " + loadError);
+                loadError = null;
             }
             else if (!AxCatalogTools_OBSOLETE_V5p0.MaterialDictionaryFilled)
                 bw1.RunWorkerAsync();
