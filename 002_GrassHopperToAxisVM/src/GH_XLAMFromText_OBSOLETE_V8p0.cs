@@ -33,6 +33,7 @@ namespace GrassHopperToAxisVM
 
 
         public BackgroundWorker bw1 = new BackgroundWorker();
+        private bool loadFailed = false;
 
 
         public GH_XLAMFromText_OBSOLETE_V8p0()
@@ -61,6 +62,7 @@ namespace GrassHopperToAxisVM
 
         private void Bw1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            loadFailed = !AxCatalogTools.XLAMTreeViewAndDictFilled;
             ExpireSolution(true);
         }
 
@@ -84,6 +86,11 @@ namespace GrassHopperToAxisVM
             if (bw1.IsBusy)
             {
 
+            }
+            else if (loadFailed && !AxCatalogTools.XLAMTreeViewAndDictFilled)
+            {
+                AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "AXISVM Catalog could not be loaded.");
+                loadFailed = false;
             }
             else if (!AxCatalogTools.XLAMTreeViewAndDictFilled)
             {

@@ -13,6 +13,7 @@ namespace GrassHopperToAxisVM
         string matName = null;
 
         public BackgroundWorker bw1 = new BackgroundWorker();
+        private bool loadFailed = false;
 
         public GH_mat_Text_OBSOLETE_V8p0() : base("AXISVM Material From Text-V8p0", "AxMat_FT", "Component for selecting material by text", "AXISVM", "1. Elements")
         {
@@ -47,6 +48,7 @@ namespace GrassHopperToAxisVM
 
         private void Bw1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            loadFailed = !AxCatalogTools.MaterialTreeViewAndDictFilled;
             ExpireSolution(true);
         }
 
@@ -55,6 +57,12 @@ namespace GrassHopperToAxisVM
 
             if (bw1.IsBusy)
             {
+                return;
+            }
+            else if (loadFailed && !AxCatalogTools.MaterialTreeViewAndDictFilled)
+            {
+                AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "AXISVM Catalog could not be loaded.");
+                loadFailed = false;
                 return;
             }
             else if (!AxCatalogTools.MaterialTreeViewAndDictFilled)

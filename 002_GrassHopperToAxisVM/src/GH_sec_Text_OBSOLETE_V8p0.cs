@@ -23,6 +23,7 @@ namespace GrassHopperToAxisVM
     public class GH_sec_Text_OBSOLETE_V8p0 : GH_Component
     {
         public BackgroundWorker bw1 = new BackgroundWorker();
+        private bool loadFailed = false;
 
         public GH_sec_Text_OBSOLETE_V8p0()
             : base("AXISVM Cross-Section From Text-V8p0", "AxCS_FT", "Component for selecting cross-section by text", "AXISVM", "1. Elements")
@@ -59,6 +60,7 @@ namespace GrassHopperToAxisVM
 
         private void Bw1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            loadFailed = !AxCatalogTools.CSTreeViewAndDictFilled;
             ExpireSolution(true);
         }
 
@@ -79,6 +81,11 @@ namespace GrassHopperToAxisVM
             if (bw1.IsBusy)
             {
 
+            }
+            else if (loadFailed && !AxCatalogTools.CSTreeViewAndDictFilled)
+            {
+                AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "AXISVM Catalog could not be loaded.");
+                loadFailed = false;
             }
             else if (!AxCatalogTools.CSTreeViewAndDictFilled)
             {
