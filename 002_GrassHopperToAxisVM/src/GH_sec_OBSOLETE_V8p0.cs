@@ -214,7 +214,7 @@ namespace GrassHopperToAxisVM
                     AxisVM.AxisVMCrossSectionTable csTable;
 
                     // get the cross-section names of the current table
-                    catalog.GetTableCrossSections(tables[tableID].Id, out csTable);
+                    catalog.GetTableCrossSections(tableID, out csTable);
 
                     // check serialization failure
                     if (csTable == null || csTable.Count == 0)
@@ -301,8 +301,7 @@ namespace GrassHopperToAxisVM
 
                     // get the cross-section names of the current table
                     AxisVM.AxisVMCrossSectionTable csTable;
-                    // Unlike the first-pass branch, tableID is passed directly here instead of
-                    // tables[tableID].Id.
+                    // As in the first-pass branch, tableID is already the catalog table Id.
                     catalog.GetTableCrossSections(tableID, out csTable);
 
                     List<int> csIndicesInTable = new List<int>();
