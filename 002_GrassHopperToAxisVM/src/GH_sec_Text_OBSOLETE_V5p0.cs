@@ -53,8 +53,8 @@ namespace GrassHopperToAxisVM
         }
 
         /// <summary>
-        /// Runs off the UI thread. Any exception is swallowed, so a failed catalog read leaves
-        /// CSDictionaryFilled false and the next solve starts the worker again.
+        /// Runs off the UI thread. A failed catalog read empties csNameDict, leaves
+        /// CSDictionaryFilled false and passes the exception on to Bw1_RunWorkerCompleted.
         /// </summary>
         private void Bw1_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -101,16 +101,23 @@ namespace GrassHopperToAxisVM
             }
             catch (Exception)
             {
-
+                AxCatalogTools_OBSOLETE_V5p0.csNameDict.Clear();
+                throw;
             }
         }
 
         /// <summary>
         /// Expiring the solution triggers a fresh SolveInstance, which now finds the dictionary
-        /// filled.
+        /// filled. After a failed read the error is shown and loading starts again on the next solve.
         /// </summary>
         private void Bw1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "AXISVM Catalog could not be loaded: " + e.Error.Message);
+                OnDisplayExpired(true);
+                return;
+            }
             ExpireSolution(true);
         }
 
