@@ -179,8 +179,8 @@ namespace GrassHopperToAxisVM
                             axCatalog.GetAllTables(out axCsTschs);
 
                             AxisVMCrossSectionTable axCsTbl;
-                            // tableID doubles as the index into the collection of all tables.
-                            axCatalog.GetTableCrossSections(axCsTschs[tableID].Id, out axCsTbl);
+                            // tableID is already the catalog table Id.
+                            axCatalog.GetTableCrossSections(tableID, out axCsTbl);
 
                             int crossSectionID = 0;
                             // Catalog cross-section indices run from 1 to Count, so 0 here means

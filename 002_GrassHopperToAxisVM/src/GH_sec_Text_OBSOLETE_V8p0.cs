@@ -188,9 +188,9 @@ namespace GrassHopperToAxisVM
 
                         // get the cross-section names of the current table
                         AxisVM.AxisVMCrossSectionTable csTable;
-                        // The catalog table is indexed by tableID to get its Id; the matching
+                        // tableID is already the catalog table Id; the matching
                         // cross-section ID below is 1-based.
-                        catalog.GetTableCrossSections(tables[tableID].Id, out csTable);
+                        catalog.GetTableCrossSections(tableID, out csTable);
 
                         // get the index of the selected cross-section (i.e. csName) in the table
                         int csIndexInTable = 0;
