@@ -358,7 +358,7 @@ namespace GrassHopperToAxisVM
                 return;
             }
             bool deleted = false;
-            for (int i = 1; i <= count; i++)
+            for (int i = count; i >= 1; i--)
             {
                 // delete all loadcases called ST1
                 if (this.axLoadcases.get_Name(i) == "ST1" && this.axLoadcases.get_LoadCount(i) == 0 && this.axLoadcases.get_GroupID(i) == 0)
@@ -372,12 +372,11 @@ namespace GrassHopperToAxisVM
                         AddError(Converter.GetErrorEnumMember<ELoadCasesError>(error), "Loadcase", string.Format("Deletion of the empty ST1 loadcase failed."), "");
                     }
                 }
-                // After a deletion, a sent case recorded at index i gets its index looked up again
-                // from its UID.
+                // After a deletion, sent cases recorded above index i get their index looked up
+                // again from their UID.
                 if (deleted)
                 {
-                    var lc = lc_sent.Find(x => x.axisid == i);
-                    if (lc != null)
+                    foreach (var lc in lc_sent.FindAll(x => x.axisid > i))
                     {
                         lc.axisid = axLoadcases.get_IndexOfUID(lc.axisUID);
                     }
