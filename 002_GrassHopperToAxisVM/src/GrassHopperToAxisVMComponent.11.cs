@@ -353,6 +353,8 @@ namespace GrassHopperToAxisVM
                     {
                         AddError(Converter.GetErrorEnumMember<EMembersSupportsError>(err), "Support", "Line Support(s) have not been sent. (Pasternak)", "");
                     }
+                    else
+                    {
 
                     //FILL LINE SUPPORT VALUES 
                     List<int> idlist = new List<int>();
@@ -377,6 +379,7 @@ namespace GrassHopperToAxisVM
                         }
 
                         lineSupports.Add(ls.Clone());
+                    }
                     }
                 }
 
