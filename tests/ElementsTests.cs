@@ -718,6 +718,13 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Contains("Surface element type is invalid for this domain type.", membrane.Problems());
             Assert.DoesNotContain("Surface element type is invalid for this domain type.", plate.Problems());
 
+            // A plain domain goes first, so the ribbed domain is not the model's first domain.
+            var first = doc.Add<GH_AxDomain>();
+            first.Set(0, new PolylineCurve(Square));
+            doc.WireList(new GH_ENUM_SurfaceType_ValueList(), first, 1, "ST_SHELL");
+            first.Set(2, 0.2);
+            concrete.Wire(0, first, 3);
+            first.Wire(0, sender, 6);
             domain.Wire(0, sender, 6);
             var model = doc.Send(sender);
 

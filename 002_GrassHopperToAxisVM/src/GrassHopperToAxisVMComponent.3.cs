@@ -321,9 +321,9 @@ namespace GrassHopperToAxisVM
                             AddError(Converter.GetErrorEnumMember<EDomainsError>(di), "Domain", "Ribbed Domain parameters have not been set.");
                         else
                         {
-                            // The actual-ribs flag is sent with di, the value
-                            // SetRibbedDomainParameters returned, rather than with e_domain.
-                            e_actual = axDomains.SetRibbedDomainActual(di, axdom.Value.isActual ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
+                            // The actual-ribs flag is sent with e_domain, the index of the
+                            // domain itself.
+                            e_actual = axDomains.SetRibbedDomainActual(e_domain, axdom.Value.isActual ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
                             if (e_actual <= 0)
                                 AddError(Converter.GetErrorEnumMember<EDomainsError>(e_actual), "Domain", "Ribbed Domain actual ribs have not been set.");
                         }

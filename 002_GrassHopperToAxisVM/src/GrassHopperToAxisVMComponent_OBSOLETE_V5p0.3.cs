@@ -288,12 +288,12 @@ namespace GrassHopperToAxisVM
 
                     int actualValid = -1;
 
-                    // The return value of SetRibbedDomainParameters is passed on as the index for
-                    // SetRibbedDomainActual. The actual-rib flag is set only when that value is
-                    // positive and the domain reports being ribbed.
+                    // The actual-rib flag is set on the domain itself, and only when the return
+                    // value of SetRibbedDomainParameters is positive and the domain reports being
+                    // ribbed.
                     if (valid > 0 && axDomains.get_IsRibbed(domain) != ELongBoolean.lbFalse)
                     {
-                        actualValid = axDomains.SetRibbedDomainActual(valid, struc.Value.isActual ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
+                        actualValid = axDomains.SetRibbedDomainActual(domain, struc.Value.isActual ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
 
                         if (actualValid <= 0) AddError(Converter.GetErrorEnumMember<AxisVM.EDomainsError>(valid), "Domain", "Ribbed Domain actual ribs have not been set.");
                     }

@@ -300,7 +300,7 @@ namespace GrassHopperToAxisVM
                         AddError(Converter.GetErrorEnumMember<EDomainsError>(result), "Domain",
                             "Ribbed Domain parameters have not been set.", "");
                     } else {
-                        rr = axDomains.SetRibbedDomainActual(result, _lista.Value.isActual ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
+                        rr = axDomains.SetRibbedDomainActual(num__, _lista.Value.isActual ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
                         if (rr <= 0)
                             AddError(Converter.GetErrorEnumMember<EDomainsError>(result), "Domain",
                                 "Ribbed Domain actual ribs have not been set.", "");
