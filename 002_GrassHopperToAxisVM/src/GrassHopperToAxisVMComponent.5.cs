@@ -163,25 +163,30 @@ namespace GrassHopperToAxisVM
                     continue;
 
                 List<int> lcaseIDS = new List<int>();
+                List<int> keptFactorIdx = new List<int>();
+                int lcIdx = -1;
                 foreach (var lc in lcos[i].Value.loadcases)
                 {
+                    lcIdx++;
                     if (lc == null)
                         continue;
 
                     int lc_id = axLoadcases.get_IndexOfUID(lc.axisUID);
                     // An index of zero or below means the UID is not in the model; that case is
-                    // reported and left out, so the case list passed on can be shorter than the
-                    // list of factors.
+                    // reported and left out, and its factor is left out with it.
                     if (lc_id <= 0)
                         AddError(Converter.GetErrorEnumMember<ELoadCasesError>(lc_id), "Load Combination",
                             "Load case called '" + lc.lcName + " has not been found in the model.'", "");
                     else
+                    {
                         lcaseIDS.Add(lc_id);
+                        keptFactorIdx.Add(lcIdx);
+                    }
                 }
                 var lCombo_id = axLoadCombinations.Add(
                     lcos[i].Value.nameID,
                     (ECombinationType)Enum.Parse(typeof(ECombinationType), lcos[i].Value.lct.t.ToString()),
-                    lcos[i].Value.factors.ToArray(),
+                    lcos[i].Value.factors.Where((f, k) => keptFactorIdx.Contains(k)).ToArray(),
                     lcaseIDS.ToArray()
                     );
 
