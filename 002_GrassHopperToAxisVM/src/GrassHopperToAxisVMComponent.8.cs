@@ -96,6 +96,8 @@ namespace GrassHopperToAxisVM
                 {
                     // Each of the four lines must already hold at least one ID, because only index
                     // 0 is read.
+                    if (link.Value.slaveLine.axisid_line.Count == 0 || link.Value.masterStartLink.axisid_line.Count == 0 || link.Value.masterEndLink.axisid_line.Count == 0) continue;
+
                     RLLLinkElementRec llling = new RLLLinkElementRec()
                     {
                         MasterLine = link.Value.line.axisid_line[0],
