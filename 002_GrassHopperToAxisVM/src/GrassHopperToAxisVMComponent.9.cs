@@ -91,6 +91,8 @@ namespace GrassHopperToAxisVM
                 }
 
                 // Check if a new AxisVM session / opening of new model in existiong session should be forced
+                if (data.Value == null)
+                    return;
                 var isNew = data.Value.isNew;
                 var removeAllNodes = data.Value.removeAllNodes;
                 // When isNew is false, the flag is raised and the method returns at the else-if
@@ -485,31 +487,16 @@ namespace GrassHopperToAxisVM
                         axModel.BeginUpdate();
                         //------------------------------ Supports - delete the changed or unchanged, so everything could be updated in tne future ----------------------
 
-                        foreach (var support in supports_sent)
-                        {
-                            foreach (var nodalSupport in support.nodalSupports)         //loop all nodal support combinations 
-                            {
-                                foreach (var index in nodalSupport.axisid)              //loop all nodal support ID-s
-                                {
-                                    axNodalSupports.Delete(index);
-                                }
-                            }
-                            foreach (var lineSupport in support.lineSupports)
-                            {
-                                axLineSupports.Delete(lineSupport.axisid);             
-                            }
-                            foreach (var surfaceSupport in support.surfaceSupports)
-                            {
-                                foreach (var index in surfaceSupport.axisid_s)
-                                {
-                                    axSurfaceSupports.Delete(index);
-                                }
-                                foreach (var index in surfaceSupport.axisid_d)
-                                {
-                                    axDomainSupports.Delete(index);
-                                }  
-                            }
-                        }
+                        // Support indices are deleted from the highest down, so the ones still to
+                        // be deleted stay valid.
+                        foreach (var index in supports_sent.SelectMany(s => s.nodalSupports).SelectMany(n => n.axisid).OrderByDescending(x => x))
+                            axNodalSupports.Delete(index);
+                        foreach (var index in supports_sent.SelectMany(s => s.lineSupports).Select(l => l.axisid).OrderByDescending(x => x))
+                            axLineSupports.Delete(index);
+                        foreach (var index in supports_sent.SelectMany(s => s.surfaceSupports).SelectMany(ss => ss.axisid_s).OrderByDescending(x => x))
+                            axSurfaceSupports.Delete(index);
+                        foreach (var index in supports_sent.SelectMany(s => s.surfaceSupports).SelectMany(ss => ss.axisid_d).OrderByDescending(x => x))
+                            axDomainSupports.Delete(index);
                         supports_sent.Clear();
 
                         // Loads and load cases go first, then load panels, groups and
@@ -738,7 +725,7 @@ namespace GrassHopperToAxisVM
                         }
 
                         var retVal1 = 0;
-                        for (int i = axWindLoad.Count - 1; i >= 0; --i)
+                        for (int i = (axWindLoad?.Count ?? 0) - 1; i >= 0; --i)
                             retVal1 = axWindLoad.Delete(i);
 
                         var retVal2 = axLoads.DeleteSnowLoadFromAllLoadPanels();
