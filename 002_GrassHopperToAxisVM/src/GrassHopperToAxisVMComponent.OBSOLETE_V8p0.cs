@@ -331,9 +331,9 @@ namespace GrassHopperToAxisVM
 
             foreach (var edge in edgeconnections)
             {
-                // The first edge without an AxisVM line ends the whole loop, so edges after it are
-                // not sent or returned.
-                if (edge.Value.line.axisid_line.Count == 0) return edgeReturn;
+                // An edge without an AxisVM line is skipped; edges after it are still sent and
+                // returned.
+                if (edge.Value.line.axisid_line.Count == 0) continue;
                 edgeRec.LineId = edge.Value.line.axisid_line[0];
                 // Only the first line id and the first domain id of each edge connection are used.
                 edgeRec.DomainId = edge.Value.domain.axisid_domain[0];

@@ -320,9 +320,8 @@ namespace GrassHopperToAxisVM
 
             foreach (AxEdgeConnection ec in edgeconnections)
             {
-                // A connection with no line ends the whole loop, so later connections are not sent
-                // at all.
-                if (ec.Value.line.axisid_line.Count == 0) return geo;
+                // A connection with no line is skipped; later connections are still sent.
+                if (ec.Value.line.axisid_line.Count == 0) continue;
 
                 EdgeConnection.LineId = ec.Value.line.axisid_line[0];
 
