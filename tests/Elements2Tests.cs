@@ -581,6 +581,10 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(4, model.Nodes.Count);
             var surface = (RSurface)Host.Held(model.Surfaces).Single().Args[0];
             Assert.Equal((ESurfaceType.ST_PLATE, 0.25, 4), (surface.Attr.SurfaceType, surface.Attr.Thickness, surface.N));
+            // The quad's lines run around its boundary: each shares a node with the next.
+            var lines = Host.Held(model.Lines).Select(l => (RLineData)l.Args[0]).ToList();
+            var quad = new[] { surface.LineIndex1, surface.LineIndex2, surface.LineIndex3, surface.LineIndex4 }.Select(id => lines[id - 1]).ToList();
+            Assert.All(Enumerable.Range(0, 4), k => Assert.NotEmpty(new[] { quad[k].NodeId1, quad[k].NodeId2 }.Intersect(new[] { quad[(k + 1) % 4].NodeId1, quad[(k + 1) % 4].NodeId2 })));
             Assert.Equal("S 235", Host.Held(model.Materials)[surface.Attr.MaterialId - 1].Name);
             var support = Host.Held(model.SurfaceSupports).Single();
             Assert.Equal(1, support.Args[0]);

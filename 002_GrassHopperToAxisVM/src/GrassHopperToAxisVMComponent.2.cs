@@ -198,13 +198,13 @@ namespace GrassHopperToAxisVM
 
                         if (face.IsQuad)
                         {
-                            // The quad's edges are added as collected edges 0, 1, 3, 2, not in
-                            // collected order. The domain expects its boundary lines in a
-                            // different sequence from the one the edge loop produces.
+                            // The quad's edges are added in the order they run around the face
+                            // boundary, so the domain's lines follow one another.
+                            eds = edges.GetEdgesForFace(i).ToList();
                             line_SPECs.Add(lids[eds.ElementAt(0)]);
                             line_SPECs.Add(lids[eds.ElementAt(1)]);
-                            line_SPECs.Add(lids[eds.ElementAt(3)]);
                             line_SPECs.Add(lids[eds.ElementAt(2)]);
+                            line_SPECs.Add(lids[eds.ElementAt(3)]);
                             ls_count.Add(4);
                             rs.Add(r);
                         }

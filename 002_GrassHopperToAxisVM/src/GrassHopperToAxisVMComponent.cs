@@ -611,8 +611,8 @@ namespace GrassHopperToAxisVM
                         foreach (var face in connectedFaces)
                         {
                             // Each face collects the indices of its edges in ascending edge order,
-                            // because edges are visited from 0 upward; the quad and triangle
-                            // branches below rely on this list having 4 or 3 entries.
+                            // because edges are visited from 0 upward; the triangle branch below
+                            // relies on this list having 3 entries.
                             edgeListInFaceList[face].Add(i);
                         }
 
@@ -669,14 +669,13 @@ namespace GrassHopperToAxisVM
 
                         if (face.IsQuad)
                         {
-                            newSurface.LineIndex1 = idsForSurfaces[edgesConnectedToFaces.ElementAt(0)];
-                            newSurface.LineIndex2 = idsForSurfaces[edgesConnectedToFaces.ElementAt(1)];
-                            // The third and fourth collected edges go to slots 4 and 3, so the
-                            // four lines run in the order this list pairs with AxisVM's quad
-                            // layout; edge order comes from TopologyEdges index order, not from
-                            // walking the face boundary.
-                            newSurface.LineIndex3 = idsForSurfaces[edgesConnectedToFaces.ElementAt(3)];
-                            newSurface.LineIndex4 = idsForSurfaces[edgesConnectedToFaces.ElementAt(2)];
+                            int[] quadEdges = meshEdges.GetEdgesForFace(i);
+                            newSurface.LineIndex1 = idsForSurfaces[quadEdges[0]];
+                            newSurface.LineIndex2 = idsForSurfaces[quadEdges[1]];
+                            // The four edges are taken in the order they run around the face
+                            // boundary, so the lines follow one another in AxisVM's quad layout.
+                            newSurface.LineIndex3 = idsForSurfaces[quadEdges[2]];
+                            newSurface.LineIndex4 = idsForSurfaces[quadEdges[3]];
                             newSurface.N = 4;
                             newSurface.DomainIndex = 0;
 

@@ -569,15 +569,13 @@ namespace GrassHopperToAxisVM
                         };
                         if (meshFace.IsQuad)
                         {
+                            // Quad faces take their edges in the order they run around the face
+                            // boundary, so the four lines form a closed loop.
+                            faceVertices = lineCollection.GetEdgesForFace(i).ToList();
                             rSurface.LineIndex1 = lineIDsIntArray[faceVertices.ElementAt(0)];
                             rSurface.LineIndex2 = lineIDsIntArray[faceVertices.ElementAt(1)];
-                            // Quad faces take their edges in the order 0, 1, 3, 2 rather than 0,
-                            // 1, 2, 3. The edges were collected in ascending topology-edge index,
-                            // not in order around the face, so this swap assumes the third and
-                            // fourth collected edges are the ones that need reversing to form a
-                            // closed loop.
-                            rSurface.LineIndex3 = lineIDsIntArray[faceVertices.ElementAt(3)];
-                            rSurface.LineIndex4 = lineIDsIntArray[faceVertices.ElementAt(2)];
+                            rSurface.LineIndex3 = lineIDsIntArray[faceVertices.ElementAt(2)];
+                            rSurface.LineIndex4 = lineIDsIntArray[faceVertices.ElementAt(3)];
                             rSurface.N = 4;
                             // Every surface uses domain index 0, so these surfaces are not
                             // attached to a domain.
@@ -842,13 +840,14 @@ namespace GrassHopperToAxisVM
                         var faceVertices = faceNumbersOfVertices[i];
                         if (meshFace.IsQuad)
                         {
-                            lineIndexAscending.Add(lineIDsIntArray[faceVertices.ElementAt(0)]);
-                            lineIndexAscending.Add(lineIDsIntArray[faceVertices.ElementAt(1)]);
-                            // Same 0, 1, 3, 2 edge order as the surface path. This makes
+                            // Same boundary edge order as the surface path. This makes
                             // lineIndexAscending list each quad's edges in the order the domain is
                             // built from, and lineCount1 gives how many entries each face uses.
-                            lineIndexAscending.Add(lineIDsIntArray[faceVertices.ElementAt(3)]);
+                            faceVertices = lineCollection.GetEdgesForFace(i).ToList();
+                            lineIndexAscending.Add(lineIDsIntArray[faceVertices.ElementAt(0)]);
+                            lineIndexAscending.Add(lineIDsIntArray[faceVertices.ElementAt(1)]);
                             lineIndexAscending.Add(lineIDsIntArray[faceVertices.ElementAt(2)]);
+                            lineIndexAscending.Add(lineIDsIntArray[faceVertices.ElementAt(3)]);
                             lineCountList.Add(4);
                             attributeList.Add(rSurfAttr);
                         }

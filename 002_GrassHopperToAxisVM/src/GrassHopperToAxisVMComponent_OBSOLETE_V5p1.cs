@@ -587,15 +587,15 @@ namespace GrassHopperToAxisVM
                         F = mfl.GetFace(i);
                         connectedLines = faceIDToLines[i];
 
-                        // For a quad, entries 0, 1, 3, 2 are used. The edges are listed by edge
-                        // index, not in order around the face, and this swap is meant to give a
-                        // closed loop. It relies on how the mesh numbers its edges.
+                        // For a quad, the edges are taken in the order they run around the face,
+                        // so they give a closed loop.
                         if (F.IsQuad == true)
                         {
+                            connectedLines = mtel.GetEdgesForFace(i).ToList();
                             RSA.LineIndex1 = lineNumbers[connectedLines.ElementAt(0)];
                             RSA.LineIndex2 = lineNumbers[connectedLines.ElementAt(1)];
-                            RSA.LineIndex3 = lineNumbers[connectedLines.ElementAt(3)];
-                            RSA.LineIndex4 = lineNumbers[connectedLines.ElementAt(2)];
+                            RSA.LineIndex3 = lineNumbers[connectedLines.ElementAt(2)];
+                            RSA.LineIndex4 = lineNumbers[connectedLines.ElementAt(3)];
                             RSA.N = 4;
                             // DomainIndex 0 means the surface is not assigned to any domain.
                             RSA.DomainIndex = 0;
@@ -882,10 +882,11 @@ namespace GrassHopperToAxisVM
 
                         if (F.IsQuad == true)
                         {
+                            connectedLines = mtel.GetEdgesForFace(i).ToList();
                             lineIdx.Add(lineNumbers[connectedLines.ElementAt(0)]);
                             lineIdx.Add(lineNumbers[connectedLines.ElementAt(1)]);
-                            lineIdx.Add(lineNumbers[connectedLines.ElementAt(3)]);
                             lineIdx.Add(lineNumbers[connectedLines.ElementAt(2)]);
+                            lineIdx.Add(lineNumbers[connectedLines.ElementAt(3)]);
                             N.Add(4);
                             lsad.Add(DomAttr);
                         }

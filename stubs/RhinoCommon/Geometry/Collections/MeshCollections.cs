@@ -81,6 +81,7 @@ namespace Rhino.Geometry.Collections
         private readonly MeshTopologyVertexList m_vertices;
         private readonly List<IndexPair> m_edges = new List<IndexPair>();
         private readonly List<List<int>> m_faces = new List<List<int>>();
+        private readonly List<List<int>> m_faceEdges = new List<List<int>>();
 
         internal MeshTopologyEdgeList(Mesh mesh, MeshTopologyVertexList vertices)
         {
@@ -89,6 +90,7 @@ namespace Rhino.Geometry.Collections
             for (int fi = 0; fi < mesh.m_faces.Count; fi++)
             {
                 var c = mesh.m_faces[fi].Corners;
+                m_faceEdges.Add(new List<int>());
                 for (int k = 0; k < c.Length; k++)
                 {
                     int a = m_vertices.TopologyVertexIndex(c[k]), b = m_vertices.TopologyVertexIndex(c[(k + 1) % c.Length]);
@@ -101,6 +103,7 @@ namespace Rhino.Geometry.Collections
                         m_edges.Add(new IndexPair(lo, hi)); m_faces.Add(new List<int>());
                     }
                     if (!m_faces[e].Contains(fi)) m_faces[e].Add(fi);
+                    m_faceEdges[fi].Add(e);
                 }
             }
         }
@@ -108,6 +111,8 @@ namespace Rhino.Geometry.Collections
         public int Count => m_edges.Count;
         public IndexPair GetTopologyVertices(int topologyEdgeIndex) => m_edges[topologyEdgeIndex];
         public int[] GetConnectedFaces(int topologyEdgeIndex) => m_faces[topologyEdgeIndex].ToArray();
+        // The face's edges in the order they run around its boundary.
+        public int[] GetEdgesForFace(int topologyFaceIndex) => m_faceEdges[topologyFaceIndex].ToArray();
         public Line EdgeLine(int topologyEdgeIndex)
         {
             var e = m_edges[topologyEdgeIndex];
