@@ -336,7 +336,7 @@ namespace GrassHopperToAxisVM
                     int selCross = -1;
                     #region get selected cross and materials
                     if (lista.Count >= 1)
-                        if (lista_c.Value.material != null)
+                        if (lista_c.Value.material != null && lista_c.Value.crosssection != null)
                         {
                             selMater = genMat((ENationalDesignCode)Enum.Parse(typeof(ENationalDesignCode), lista_c.Value.material.designCode), lista_c.Value.material.name);
                             selCross = genCrs((ECrossSectionShape)Enum.Parse(typeof(ECrossSectionShape), lista_c.Value.crosssection.shape), lista_c.Value.crosssection.name);
@@ -344,7 +344,8 @@ namespace GrassHopperToAxisVM
                         }
                     #endregion
 
-                    // Without a material, lines are created but no attributes are set on them.
+                    // Without a material or cross-section, lines are created but no attributes are
+                    // set on them.
                     if (crmatselected)
                     {
                         for (int i = 0; i < lista.Count(); i++)
@@ -570,20 +571,19 @@ namespace GrassHopperToAxisVM
                     {
                         MeshFace currFace = meshFaces.GetFace(faceStep);
 
-                        List<int> currTopolgyLines = faceTopologyList[faceStep];
+                        List<int> currTopolgyLines = meshEdges.GetEdgesForFace(faceStep).ToList();
 
                         RSurface temporarySurface = new RSurface();
                         temporarySurface.Attr = newMeshAttr;
 
                         if (currFace.IsQuad)
                         {
-                            // The list holds edges in ascending edge index, not around the face;
-                            // swapping the 3rd and 4th entries assumes that order gives a closed
-                            // loop, e.g. edges 0,1,3,2.
+                            // The list holds the face's edges in order around the face, so they
+                            // form a closed loop.
                             temporarySurface.LineIndex1 = axisVMLineIndexArray[currTopolgyLines.ElementAt(0)];
                             temporarySurface.LineIndex2 = axisVMLineIndexArray[currTopolgyLines.ElementAt(1)];
-                            temporarySurface.LineIndex3 = axisVMLineIndexArray[currTopolgyLines.ElementAt(3)];
-                            temporarySurface.LineIndex4 = axisVMLineIndexArray[currTopolgyLines.ElementAt(2)];
+                            temporarySurface.LineIndex3 = axisVMLineIndexArray[currTopolgyLines.ElementAt(2)];
+                            temporarySurface.LineIndex4 = axisVMLineIndexArray[currTopolgyLines.ElementAt(3)];
                             temporarySurface.N = 4;
 
                             // Every surface is created with domain index 0.
@@ -799,14 +799,14 @@ namespace GrassHopperToAxisVM
                     {
                         MeshFace currFace = meshFaces.GetFace(i);
 
-                        List<int> currTopolgyLines = faceTopologyList[i];
+                        List<int> currTopolgyLines = meshEdges.GetEdgesForFace(i).ToList();
 
                         if (currFace.IsQuad)
                         {
                             domainLineIndexList.Add(axisVMLineIndexArray[currTopolgyLines.ElementAt(0)]);
                             domainLineIndexList.Add(axisVMLineIndexArray[currTopolgyLines.ElementAt(1)]);
-                            domainLineIndexList.Add(axisVMLineIndexArray[currTopolgyLines.ElementAt(3)]);
                             domainLineIndexList.Add(axisVMLineIndexArray[currTopolgyLines.ElementAt(2)]);
+                            domainLineIndexList.Add(axisVMLineIndexArray[currTopolgyLines.ElementAt(3)]);
                             domainLineCountList.Add(4);
                             domainsAttrList.Add(newMeshAttr);
                         }
@@ -1220,6 +1220,7 @@ namespace GrassHopperToAxisVM
                 }
                 List<Rhino.Geometry.Point3d> points = new List<Rhino.Geometry.Point3d>();
                 x.Value.mesh.ForEach(yup => points.Add(yup));
+                points.RemoveAt(points.Count - 1);
                 // Hole points follow the outline points, matching the order drawDomains appends
                 // hole nodes to axisid_point.
                 foreach (var xH in x.Value.holes)
@@ -1283,9 +1284,10 @@ namespace GrassHopperToAxisVM
                     continue;
                 }
                 List<Rhino.Geometry.Point3d> points = new List<Rhino.Geometry.Point3d>();
-                // If the closed polyline repeats its start point at the end, that point gets its
-                // own node and the duplicate is left for the node check.
+                // A closed polyline repeats its start point at the end; that repeated point is
+                // dropped, as the ring is closed back to the first node below.
                 x.Value.mesh.ForEach(yup => points.Add(yup));
+                points.RemoveAt(points.Count - 1);
 
                 RPoint3d[] tempnpoint = new RPoint3d[points.Count];
                 int i1 = 0;
@@ -1922,6 +1924,8 @@ namespace GrassHopperToAxisVM
                                 }
 
                                 int cec = axloads.AddDomainPolyArea(line3d, ref polyArea);
+                                // One polygon load covers the domains beneath it, so it is added once.
+                                break;
                             }
                         }
 
@@ -2513,6 +2517,15 @@ namespace GrassHopperToAxisVM
 
         private void Bw1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                if (AxModel != null)
+                {
+                    AxModel.EndUpdate();
+                }
+                AddRuntimeMessage(GH_RuntimeMessageLevel.Error, e.Error.Message);
+                OnDisplayExpired(true);
+            }
             // If another arguments are saved in the arg variable
             //  then start a new solution
             if (arg != null)
