@@ -194,10 +194,13 @@ namespace GrassHopperToAxisVM
 
                 // A drawn section with the same name replaces the earlier one: the old entry is
                 // deleted before the outline is rebuilt, so repeated solves do not pile up copies.
-                // The catalogue entry is not removed, so the list can hold several records with
-                // that name.
+                // Its catalogue records are removed with it, so the list holds one record per
+                // name.
                 if (crsInModel.Exists(x => CrossSectionData.Equals(x, new CrossSectionData(0, "", drawn_CS.name, -500, true))))
+                {
                     axCrossSections.Delete(crsInModel.Find(x => CrossSectionData.Equals(x, new CrossSectionData(0, "", drawn_CS.name, -500, true))).index);
+                    crsInModel.RemoveAll(x => CrossSectionData.Equals(x, new CrossSectionData(0, "", drawn_CS.name, -500, true)));
+                }
 
                 AxisVMPolygon2dList drawn_polys = new AxisVMPolygon2dListClass();
 
@@ -380,8 +383,8 @@ namespace GrassHopperToAxisVM
 
                 //Work to de done on the Load Cases First!
                 List<int> temp_LoadCasesIDs = new List<int>();
-                // Null load cases are skipped, so the ID array can end up shorter than the factors
-                // array and the pairing between them shifts.
+                // Null load cases are skipped together with their factors, so IDs and factors stay
+                // paired.
                 foreach (var item in lcos[i].Value.loadcases)
                 {
                     if (item == null) continue;
@@ -389,7 +392,7 @@ namespace GrassHopperToAxisVM
                 }
                 // Load cases must already carry their AxisVM IDs from being filled earlier,
                 // because the combination only references them by axisid.
-                lcos[i].Value.axisid = axLoadCombinations.Add(lcos[i].Value.nameID, (ECombinationType)Enum.Parse(typeof(ECombinationType), lcos[i].Value.lct.t.ToString()), lcos[i].Value.factors.ToArray(), temp_LoadCasesIDs.ToArray());
+                lcos[i].Value.axisid = axLoadCombinations.Add(lcos[i].Value.nameID, (ECombinationType)Enum.Parse(typeof(ECombinationType), lcos[i].Value.lct.t.ToString()), lcos[i].Value.factors.Where((f, k) => lcos[i].Value.loadcases.ElementAtOrDefault(k) != null).ToArray(), temp_LoadCasesIDs.ToArray());
                 // If the add fails, the combination with the same name is reused; if no name
                 // matches, axisid stays negative.
                 if (lcos[i].Value.axisid < 0)
