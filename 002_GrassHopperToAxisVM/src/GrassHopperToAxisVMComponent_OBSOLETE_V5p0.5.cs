@@ -1039,11 +1039,10 @@ namespace GrassHopperToAxisVM
                             }
 
                             // From Surfaces
-                            if (axSurfaces.Count > 0)
+                            if (axlp.mesh.axisid_meshSurface.Count > 0)
                             {
-                                // This branch checks the surface count of the whole model, not the
-                                // surfaces of the mesh. It uses the same exactly-once filter as
-                                // the edge case above.
+                                // This branch checks the surface count of the mesh. It uses the
+                                // same exactly-once filter as the edge case above.
                                 List<int> lineids = new List<int>();
 
                                 //create new line number list that contains only surface lines
