@@ -116,9 +116,10 @@ namespace GrassHopperToAxisVM
                     if (bb <= 0)
                     {
 
-                        // A failed node add is only reported and processing goes on. node_ids may
-                        // then be unusable for the line creation below.
+                        // A failed node add is reported and this mesh is skipped, since node_ids
+                        // would be unusable for the line creation below.
                         AddError((EGeneralError)bb, "Mesh/Edge", "Points of Mesh Edge(s) have not been sent.", "");
+                        continue;
 
 
                     }
@@ -192,6 +193,7 @@ namespace GrassHopperToAxisVM
                     {
 
                         AddError(Converter.GetErrorEnumMember<ELineError>(ax_line_id), "Mesh/Edge", "Line(s) as Mesh Edge(s) have not been sent.", "");
+                        continue;
 
 
                     }
