@@ -537,20 +537,24 @@ namespace GrassHopperToAxisVM
                 else
                 {
                     List<int> axisLoadCaseIDs = new List<int>();
-                    // Null load cases are skipped, so the IDs can end up fewer than the factors
-                    // and the two arrays no longer pair up by position.
+                    List<int> skippedPositions = new List<int>();
+                    int position = 0;
+                    // Null load cases are skipped together with their factors, so the two arrays
+                    // still pair up by position.
                     foreach (Structs.AxLoadCase_OBSOLETE_V5p0 loadCase in lcos[i].Value.loadcases)
                     {
                         if (loadCase is null)
                         {
+                            skippedPositions.Add(position++);
                             continue;
                         }
                         else
                         {
                             axisLoadCaseIDs.Add(loadCase.axisid);
+                            position++;
                         }
                     }
-                    lcos[i].Value.axisid = axLoadCombinations.Add(lcos[i].Value.nameID, (ECombinationType)Enum.Parse(typeof(ECombinationType), lcos[i].Value.lct.t.ToString()), lcos[i].Value.factors.ToArray(), axisLoadCaseIDs.ToArray());
+                    lcos[i].Value.axisid = axLoadCombinations.Add(lcos[i].Value.nameID, (ECombinationType)Enum.Parse(typeof(ECombinationType), lcos[i].Value.lct.t.ToString()), lcos[i].Value.factors.Where((f, idx) => !skippedPositions.Contains(idx)).ToArray(), axisLoadCaseIDs.ToArray());
                     // As with load groups, a failed add falls back to finding an existing
                     // combination of the same name.
                     if (lcos[i].Value.axisid < 0)
