@@ -546,12 +546,12 @@ namespace GrassHopperToAxisVM
             RResistances resistances = new RResistances();
             foreach (AxEdgeConnection edge in edgeconnections)
             {
-                // The first edge with no lines stops the whole loop, so edges after it are not
+                // An edge with no lines or no domain ids is skipped; edges after it are still
                 // sent.
-                if (edge.Value.line.axisid_line.Count == 0) return returnable;
+                if (edge.Value.line.axisid_line.Count == 0 || edge.Value.domain.axisid_domain.Count == 0) continue;
                 gem_edgeconnection.LineId = edge.Value.line.axisid_line[0];
-                // Only the first line id and the first domain id are used; domain must have at
-                // least one id.
+                // Only the first line id and the first domain id are used; both lists are checked
+                // above.
                 gem_edgeconnection.DomainId = edge.Value.domain.axisid_domain[0];
                 stiffnesses.x = edge.Value.stiffnesses.x;
                 stiffnesses.y = edge.Value.stiffnesses.y;

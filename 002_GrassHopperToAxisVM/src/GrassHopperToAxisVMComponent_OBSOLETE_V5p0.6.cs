@@ -100,8 +100,9 @@ namespace GrassHopperToAxisVM
             AxisVM.RResistances resistances = new AxisVM.RResistances();
             foreach (AxEdgeConnection_OBSOLETE_V5p0 ec in edgeconnections)
             {
-                // Only the first line id and the first domain id are used, so an empty list here
-                // throws.
+                // Only the first line id and the first domain id are used; a connection with an
+                // empty list is skipped.
+                if (ec.Value.line.axisid_line.Count == 0 || ec.Value.domain.axisid_domain.Count == 0) continue;
                 edge.LineId = ec.Value.line.axisid_line[0];
                 edge.DomainId = ec.Value.domain.axisid_domain[0];
                 stiffnesses.x = ec.Value.stiffnesses.x;

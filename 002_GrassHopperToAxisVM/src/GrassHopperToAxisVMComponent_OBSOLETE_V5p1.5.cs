@@ -136,13 +136,13 @@ namespace GrassHopperToAxisVM
             // for every edge connection
             foreach (AxEdgeConnection_OBSOLETE_V5p0 edgeConnection in edgeconnections)
             {
-                // stop if the line ID list is empty
-                if ((edgeConnection.Value.line.axisid_line.Count == 0)) return axedgeconnnection;
+                // skip if the line ID list or the domain ID list is empty
+                if ((edgeConnection.Value.line.axisid_line.Count == 0) || (edgeConnection.Value.domain.axisid_domain.Count == 0)) continue;
 
                 // add edge connection values
                 edgeConnectionRec.LineId = edgeConnection.Value.line.axisid_line[0];
-                // Only the first line id and the first domain id are sent; a domain with no ids
-                // throws here, since only the line list is checked.
+                // Only the first line id and the first domain id are sent; both lists are checked
+                // above.
                 edgeConnectionRec.DomainId = edgeConnection.Value.domain.axisid_domain[0];
 
                 // stiffnesses & resistances
