@@ -467,10 +467,10 @@ namespace GrassHopperToAxisVM
                         edgeconnections_sent.AddRange(DrawEdgeConnections(newEdgeConnections));
                     }
 
-                    // The loop starts at 1 and stops below Count, so it never reaches the last
-                    // cross-section. Deleting at i shifts the later entries down, so the one that
-                    // moves into slot i is not checked in this pass.
-                    for (int i = 1; i < axCrossSections.Count; i++)
+                    // The loop runs from 1 to Count inclusive, so the last cross-section is
+                    // checked too. Deleting at i shifts the later entries down, so i is stepped
+                    // back and the one that moves into slot i is checked next.
+                    for (int i = 1; i <= axCrossSections.Count; i++)
                     {
                         AxisVMCrossSection axCrs = axCrossSections[i];
 
@@ -479,6 +479,7 @@ namespace GrassHopperToAxisVM
                         if (axCrs.Name.Length>10 && axCrs.Name.Substring(axCrs.Name.Length - 10, 10) == "_TO_DELETE")
                         {
                             axCrossSections.Delete(i);
+                            i--;
                             // The local record is found by name. The index passed in is looked up
                             // after the delete, so it reflects the model after removal.
                             crsInModel.Remove(crsInModel.Find(x => CrossSectionData.Equals(x, new CrossSectionData(
@@ -694,13 +695,14 @@ namespace GrassHopperToAxisVM
                         edgeconnections_sent.AddRange(DrawEdgeConnections(newEdgeConnections));
                     }
 
-                    for (int i = 1; i < axCrossSections.Count; i++)
+                    for (int i = 1; i <= axCrossSections.Count; i++)
                     {
                         AxisVMCrossSection axCrs = axCrossSections[i];
 
                         if (axCrs.Name.Length > 10 && axCrs.Name.Substring(axCrs.Name.Length - 10, 10) == "_TO_DELETE")
                         {
                             axCrossSections.Delete(i);
+                            i--;
                             crsInModel.Remove(crsInModel.Find(x => CrossSectionData.Equals(x, new CrossSectionData(
                                                     default(ECrossSectionShapeEx), "", axCrs.Name, axCrossSections.IndexOf(axCrs.Name), true))));
                         }
