@@ -285,6 +285,8 @@ namespace GrassHopperToAxisVM
                 List<Structs.AxisLineSupport_OBSOLETE_V5p0> lSup = new List<Structs.AxisLineSupport_OBSOLETE_V5p0>();
                 List<RBulkLineSupport> bulkSupports = new List<RBulkLineSupport>();
                 List<RBulkWSLineSupport> bulkWSSupports = new List<RBulkWSLineSupport>();
+                List<int> bulkIdx = new List<int>();
+                List<int> bulkWSIdx = new List<int>();
                 for (int j = 0; j < sup[i].Value.lineSupports.Count; j++) // for each support
                 {
                     Structs.AxisLineSupport_OBSOLETE_V5p0 axLnSup = sup[i].Value.lineSupports[j];
@@ -338,6 +340,7 @@ namespace GrassHopperToAxisVM
                         createdSupport.ReferenceId = axLnSup.referenceId;
                         createdSupport.SupportType = axLnSup.type.t;
                         bulkSupports.Add(createdSupport);
+                        bulkIdx.Add(j);
                     }
                     else // pasternak foundations
                     {
@@ -383,6 +386,7 @@ namespace GrassHopperToAxisVM
                         createdSupport.ReferenceId = axLnSup.referenceId;
                         createdSupport.SupportType = axLnSup.type.t;
                         bulkWSSupports.Add(createdSupport);
+                        bulkWSIdx.Add(j);
                     }
                 }
 
@@ -395,24 +399,25 @@ namespace GrassHopperToAxisVM
                 if (err_d2 < 0) AddError(Converter.GetErrorEnumMember<ELineSupportsError>(err_d2), "Support", "Line Support(s) have not been sent. (Pasternak)", "");
 
                 
-                // Returned ids are written back by position. Plain-support ids fill lineSupports
-                // from index 0, and Pasternak ids continue after them.
+                // Returned ids are written back by position within each batch, to the line
+                // supports that were added to that batch.
                 int count = 0;
                 if (id != null)
                 {
                     foreach (int id_value in id)
                     {
-                        sup[i].Value.lineSupports[count].axisid = id_value;
-                        lSup.Add(sup[i].Value.lineSupports[count]);
+                        sup[i].Value.lineSupports[bulkIdx[count]].axisid = id_value;
+                        lSup.Add(sup[i].Value.lineSupports[bulkIdx[count]]);
                         count++;
                     }
                 }
+                count = 0;
                 if (id_ws != null)
                 {
                     foreach (int id_value in id_ws)
                     {
-                        sup[i].Value.lineSupports[count].axisid = id_value;
-                        lSup.Add(sup[i].Value.lineSupports[count]);
+                        sup[i].Value.lineSupports[bulkWSIdx[count]].axisid = id_value;
+                        lSup.Add(sup[i].Value.lineSupports[bulkWSIdx[count]]);
                         count++;
                     }
                 }
