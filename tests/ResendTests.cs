@@ -142,6 +142,27 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(first, Snapshot(model));
         }
 
+        /// <summary>Just point coordinates moves the ends of a sent beam, also when a curve beside it (a line joined to an arc) is not sent.</summary>
+        [Fact]
+        public void Sending_just_point_coordinates_again_moves_the_beam_past_a_curve_that_is_not_sent()
+        {
+            var (doc, sender, line) = DesignTests.SentBeam();
+            var joined = new PolyCurve();
+            joined.Append(new Line(new Point3d(0, 0, 3), new Point3d(2, 0, 3)));
+            joined.Append(new Arc(new Point3d(2, 0, 3), new Point3d(3, 0, 4), new Point3d(4, 0, 3)));
+            line.Set(0, new LineCurve(new Line(new Point3d(0, 0, 0), new Point3d(6, 0, 0))), joined);
+            var model = doc.Send(sender);
+            // Just point coordinates (JPC) on, and the beam made 8 m long.
+            line.Set(0, new LineCurve(new Line(new Point3d(0, 0, 0), new Point3d(8, 0, 0))), joined);
+            line.ExpireSolution(false);
+            var settings = doc.Objects.OfType<GH_AxisSettings>().Single();
+            settings.Set(4, true);
+            settings.ExpireSolution(false);
+            Assert.Same(model, doc.Send(sender));
+            string after = Snapshot(model);
+            Assert.True(after.Contains("| nodes: (0,0,0),(8,0,0) | lines: (0,0,0)-(8,0,0) |"), after + string.Join("; ", sender.Out(0)));
+        }
+
         /// <summary>
         /// The V5p0 and V5p1 senders with Send only properties (V5p0 settings) delete the supports
         /// of every bundle sent before and draw them anew, so a re-send leaves one support per node.

@@ -466,8 +466,8 @@ namespace GrassHopperToAxisVM
             {
                 List<Rhino.Geometry.Curve> c = ln.Value.line;
 
-                // Sized by curve count. Curves that are skipped leave their slots at default
-                // values at the end of the array, and those slots are still sent.
+                // Sized by curve count. Only the first j slots, filled by the curves that are
+                // not skipped, are sent.
                 RPoint3d[] startNodes = new RPoint3d[c.Count];
                 RPoint3d[] endNodes = new RPoint3d[c.Count];
 
@@ -488,8 +488,8 @@ namespace GrassHopperToAxisVM
 
                     j++;
                 }
-                nodes_2.AddRange(startNodes);
-                nodes_2.AddRange(endNodes);
+                nodes_2.AddRange(startNodes.Take(j));
+                nodes_2.AddRange(endNodes.Take(j));
             }
             axNodes.BulkSetNodeCoord(ids, nodes_2.ToArray());
         }

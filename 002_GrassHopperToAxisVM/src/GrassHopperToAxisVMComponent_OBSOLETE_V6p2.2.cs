@@ -543,8 +543,8 @@ namespace GrassHopperToAxisVM
                     rp3d1[i] = r1;
                     i++;
                 }
-                listPoints.AddRange(rp3d);
-                listPoints.AddRange(rp3d1);
+                listPoints.AddRange(rp3d.Take(i));
+                listPoints.AddRange(rp3d1.Take(i));
             }
             axNodes.BulkSetNodeCoord(ids, listPoints.ToArray());
         }

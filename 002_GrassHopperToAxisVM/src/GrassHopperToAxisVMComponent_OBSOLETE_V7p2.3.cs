@@ -623,8 +623,8 @@ namespace GrassHopperToAxisVM
                     end[j] = p2;
                     j++;
                 }
-                nd.AddRange(start);
-                nd.AddRange(end);
+                nd.AddRange(start.Take(j));
+                nd.AddRange(end.Take(j));
             }
             axNodes.BulkSetNodeCoord(ids, nd.ToArray());
         }

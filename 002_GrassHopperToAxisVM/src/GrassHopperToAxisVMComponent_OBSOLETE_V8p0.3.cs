@@ -574,8 +574,8 @@ namespace GrassHopperToAxisVM
             foreach (AxisLine ax in lista123)
             {
                 List<Curve> crvs = ax.Value.line;
-                // The arrays are sized to all curves. Entries left by skipped curves keep the
-                // default value, which is the origin.
+                // The arrays are sized to all curves; only the first ind entries, filled by the
+                // curves that are not skipped, are used.
                 RPoint3d[] startC = new RPoint3d[crvs.Count];
                 RPoint3d[] endC = new RPoint3d[crvs.Count];
                 List<RLineData> rDatal = new List<RLineData>();
@@ -592,8 +592,8 @@ namespace GrassHopperToAxisVM
                     ind++;
                 }
 
-                points.AddRange(startC);
-                points.AddRange(endC);
+                points.AddRange(startC.Take(ind));
+                points.AddRange(endC.Take(ind));
             }
             axNodes.BulkSetNodeCoord(ids, points.ToArray());
         }

@@ -505,8 +505,8 @@ namespace GrassHopperToAxisVM
             {
                 List<Rhino.Geometry.Curve> line = lin.Value.line; // Get the polyline of the AxisVM line
 
-                // Both arrays are sized to the full segment count. Skipped segments leave entries
-                // at their default values, at the end of each array.
+                // Both arrays are sized to the full segment count; only the first i entries, filled
+                // by the segments that are not skipped, are used.
                 RPoint3d[] startRPoint3d = new RPoint3d[line.Count]; // Array to store start points of modified lines
                 RPoint3d[] endRPoint3d = new RPoint3d[line.Count]; // Array to store end points of modified lines
 
@@ -525,8 +525,8 @@ namespace GrassHopperToAxisVM
                 }
                 // All start points of a line are added first, then all end points. For two
                 // segments the order is S0, S1, E0, E1, and the ids must follow that layout.
-                ptt.AddRange(startRPoint3d); // Add start points to the list
-                ptt.AddRange(endRPoint3d); // Add end points to the list
+                ptt.AddRange(startRPoint3d.Take(i)); // Add start points to the list
+                ptt.AddRange(endRPoint3d.Take(i)); // Add end points to the list
             }
 
             axNodes.BulkSetNodeCoord(ids, ptt.ToArray()); // Set new coordinates for nodes
