@@ -5,6 +5,7 @@ using static GrassHopperToAxisVM.Structs;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 
 namespace GrassHopperToAxisVM
@@ -461,7 +462,11 @@ namespace GrassHopperToAxisVM
             {
                 // Links without a resolved line id are skipped entirely, because both link kinds
                 // index axisid_line[0] and would throw on an empty list.
-                if (l.Value.line.axisid_line.Count == 0)
+                if (l.Value.line.axisid_line.Count == 0 ||
+                    (l.Value.linkType.t == ELineType.LT_LL_LINK &&
+                     (l.Value.slaveLine.axisid_line.Count == 0 ||
+                      l.Value.masterStartLink.axisid_line.Count == 0 ||
+                      l.Value.masterEndLink.axisid_line.Count == 0)))
                 {
                     continue;
                 }
@@ -603,8 +608,11 @@ namespace GrassHopperToAxisVM
                 }
 
                 List<int> ids = new List<int>();
+                List<int> kept = new List<int>();
+                int k = -1;
                 foreach (Structs.AxLoadCase lc in lcos[j].Value.loadcases)
                 {
+                    k++;
                     if (lc == null)
                     {
                         continue;
@@ -612,16 +620,19 @@ namespace GrassHopperToAxisVM
 
                     // Load cases are matched by UID rather than index, because indices shift when
                     // items are deleted or renumbered while UIDs stay fixed. Cases that are not
-                    // found are left out of the id array and reported, so the factor array may end
-                    // up longer than the case array.
+                    // found are left out of the id array and reported, and their factors are left
+                    // out with them.
                     int i = axLoadcases.get_IndexOfUID(lc.axisUID);
                     if (i <= 0)
                         AddError(Converter.GetErrorEnumMember<ELoadCasesError>(i), "Load Combination", "Load case called '" + lc.lcName + " has not been found in the model.'");
                     else
+                    {
                         ids.Add(i);
+                        kept.Add(k);
+                    }
                 }
 
-                var check = axLoadCombinations.Add(lcos[j].Value.nameID, (ECombinationType)Enum.Parse(typeof(ECombinationType), lcos[j].Value.lct.t.ToString()), lcos[j].Value.factors.ToArray(), ids.ToArray());
+                var check = axLoadCombinations.Add(lcos[j].Value.nameID, (ECombinationType)Enum.Parse(typeof(ECombinationType), lcos[j].Value.lct.t.ToString()), lcos[j].Value.factors.Where((f, n) => kept.Contains(n)).ToArray(), ids.ToArray());
                 // Any result of zero or below is treated as failure. The combination is then
                 // looked up by name, so a combination that already exists under that name is
                 // reused and no error is reported; only when no name matches is an error added.

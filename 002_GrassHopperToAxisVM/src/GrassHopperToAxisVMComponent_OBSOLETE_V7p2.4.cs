@@ -619,7 +619,7 @@ namespace GrassHopperToAxisVM
         #region Type checking
         // A link with no line index sent to the model is skipped entirely and left out of the
         // returned list.
-        if (l.Value.line.axisid_line.Count == 0)
+        if (l.Value.line.axisid_line.Count == 0 || (l.Value.linkType.t == ELineType.LT_LL_LINK && (l.Value.slaveLine.axisid_line.Count == 0 || l.Value.masterStartLink.axisid_line.Count == 0 || l.Value.masterEndLink.axisid_line.Count == 0)))
         {
           continue;
         }
@@ -747,17 +747,20 @@ namespace GrassHopperToAxisVM
         if (lcos[i] == null) continue;
         // These hold model indices looked up from UIDs, not the UIDs themselves.
         List<int> uids = new List<int>();
+        List<int> kept = new List<int>();
+        int k = -1;
         foreach (Structs.AxLoadCase lc in lcos[i].Value.loadcases)
         {
+          k++;
           if (lc == null) continue;
           int luid = axLoadcases.get_IndexOfUID(lc.axisUID);
           if (!(luid > 0)) AddError(Converter.GetErrorEnumMember<ELoadCasesError>(luid), "Load Combination", "Load case called '" + lc.lcName + " has not been found in the model.'", "");
-          else uids.Add(luid);
+          else { uids.Add(luid); kept.Add(k); }
         }
 
-        // The factors and the load-case indices go in together; when some load cases were skipped
-        // above, the factors no longer pair up with the same load cases.
-        int lco_index = axLoadCombinations.Add(lcos[i].Value.nameID, (ECombinationType)Enum.Parse(typeof(ECombinationType), lcos[i].Value.lct.t.ToString()), lcos[i].Value.factors.ToArray(), uids.ToArray());
+        // The factors and the load-case indices go in together; the factors of load cases skipped
+        // above are left out with them.
+        int lco_index = axLoadCombinations.Add(lcos[i].Value.nameID, (ECombinationType)Enum.Parse(typeof(ECombinationType), lcos[i].Value.lct.t.ToString()), lcos[i].Value.factors.Where((f, n) => kept.Contains(n)).ToArray(), uids.ToArray());
         // A failed add leaves the combination looked up by name; when several share the name, the
         // one with the highest index wins, and the error is only raised when none is found.
         if (!(lco_index > 0))

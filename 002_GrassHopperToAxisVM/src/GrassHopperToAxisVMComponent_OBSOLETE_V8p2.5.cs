@@ -112,6 +112,7 @@ namespace GrassHopperToAxisVM
                 // Links whose line has no model ID are skipped silently and do not appear in the
                 // output.
                 if (l.Value.line.axisid_line.Count == 0) continue;
+                if (l.Value.linkType.t == ELineType.LT_LL_LINK && (l.Value.slaveLine.axisid_line.Count == 0 || l.Value.masterStartLink.axisid_line.Count == 0 || l.Value.masterEndLink.axisid_line.Count == 0)) continue;
                 RStiffnesses stiffnesses = new RStiffnesses()
                 {
                     x = l.Value.stiffnesses.x,
@@ -544,11 +545,14 @@ namespace GrassHopperToAxisVM
             {
                 if ((object)lcos[i] == null) continue;
                 List<int> lcoLCIDs = new List<int>();
+                List<int> keptFactors = new List<int>();
+                int position = -1;
                 foreach (Structs.AxLoadCase lc in lcos[i].Value.loadcases)
                 {
+                    position++;
                     if (lc == null) continue;
-                    // Load cases are resolved by UID; missing ones are reported and left out, so
-                    // the load case list can become shorter than the factor list passed below.
+                    // Load cases are resolved by UID; missing ones are reported and left out, and
+                    // their factors are left out of the factor list passed below with them.
                     int indexOf = axLoadcases.get_IndexOfUID(lc.axisUID);
                     if (indexOf <= 0)
                     {
@@ -556,9 +560,10 @@ namespace GrassHopperToAxisVM
                         continue;
                     }
                     lcoLCIDs.Add(indexOf);
+                    keptFactors.Add(position);
                 }
                 int lcoID = axLoadCombinations.Add(lcos[i].Value.nameID, (ECombinationType)Enum.Parse(typeof(ECombinationType), lcos[i].Value.lct.t.ToString()),
-                    lcos[i].Value.factors.ToArray(), lcoLCIDs.ToArray());
+                    lcos[i].Value.factors.Where((f, n) => keptFactors.Contains(n)).ToArray(), lcoLCIDs.ToArray());
                 
                 // On failure an existing combination with the same name is adopted; only when none
                 // exists is the error reported, yet the item is still added to the output.
