@@ -1177,9 +1177,8 @@ namespace GrassHopperToAxisVM
                                 }
                             }
 
-                            // This test looks at the model's total surface count, not at this
-                            // mesh's surfaces.
-                            if (axSurfaces.Count > 0)
+                            // This test looks at this mesh's own surfaces.
+                            if (axlp.mesh.axisid_meshSurface.Count > 0)
                             {
                                 // Same exactly-once filtering as above.
                                 List<int> lineIDs = new List<int>();
