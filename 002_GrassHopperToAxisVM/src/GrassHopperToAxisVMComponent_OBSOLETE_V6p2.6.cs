@@ -270,7 +270,7 @@ namespace GrassHopperToAxisVM
                 RStiffnesses _stiffnesses = new RStiffnesses();
                 RResistances _resistances = new RResistances();
 
-                if(edgeconnection.Value.line.axisid_line.Count == 0) return new_edge_connection_list;
+                if(edgeconnection.Value.line.axisid_line.Count == 0) continue;
 
                 _edgeconnection.LineId = edgeconnection.Value.line.axisid_line[0];
                 _edgeconnection.DomainId = edgeconnection.Value.domain.axisid_domain[0];
