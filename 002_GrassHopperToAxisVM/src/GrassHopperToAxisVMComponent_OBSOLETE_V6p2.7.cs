@@ -763,8 +763,9 @@ namespace GrassHopperToAxisVM
                             resWindCaseDelete = axWindLoad.DeleteWindCases();
                         // delete windloads
                         int resWindDelete = 0;
-                        for (int i = axWindLoad.Count - 1; i >= 0; i--)
-                            resWindDelete = axWindLoad.Delete(i);
+                        if (axWindLoad != null)
+                            for (int i = axWindLoad.Count - 1; i >= 0; i--)
+                                resWindDelete = axWindLoad.Delete(i);
 
                         //delete snowLoads
                         int resSnowDelete = axLoads.DeleteSnowLoadFromAllLoadPanels();

@@ -608,13 +608,14 @@ namespace GrassHopperToAxisVM
 
 
             int int_WindCases = 0;
-            // Wind cases are deleted only when wind load entries exist; the loop below
-            // dereferences axWindLoad without its own null check.
+            // Wind cases are deleted only when wind load entries exist; the loop below has the
+            // same null check.
             if (axWindLoad != null && axWindLoad.Count > 0)
               int_WindCases = axWindLoad.DeleteWindCases();
             int int_WindLoad = 0;
-            for (int i = axWindLoad.Count - 1; i >= 0; i--)
-              int_WindLoad = axWindLoad.Delete(i);
+            if (axWindLoad != null)
+              for (int i = axWindLoad.Count - 1; i >= 0; i--)
+                int_WindLoad = axWindLoad.Delete(i);
 
             // Snow load is removed from every load panel, not only the panels this component
             // created.

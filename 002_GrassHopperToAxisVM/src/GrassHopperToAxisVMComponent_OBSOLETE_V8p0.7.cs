@@ -504,9 +504,8 @@ namespace GrassHopperToAxisVM
 						int r2 = 0;
 						if (axWindLoad != null && axWindLoad.Count > 0) r2 = axWindLoad.DeleteWindCases();
 						int r3 = 0;
-						// This loop reads axWindLoad.Count without the null check used one line
-						// above.
-						for (int i = axWindLoad.Count - 1; i >= 0; i--) r3 = axWindLoad.Delete(i);
+						// This loop has the same null check as the line above.
+						if (axWindLoad != null) for (int i = axWindLoad.Count - 1; i >= 0; i--) r3 = axWindLoad.Delete(i);
 						// Release snow load entities so that the maximal number of snow load  entities that counted per release cycle can not be exceeded
 						int r4 = axLoads.DeleteSnowLoadFromAllLoadPanels();
 						// Remove the other load case entities that are sent to AxisVM. Load group entitiy should be removed first because it applies the volume factors to the load panel.

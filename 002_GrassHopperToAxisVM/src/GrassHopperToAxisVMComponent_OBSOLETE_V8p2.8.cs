@@ -620,8 +620,9 @@ namespace GrassHopperToAxisVM
                             result = axWindLoad.DeleteWindCases();
                         result = 0;
 
-                        for (int i = axWindLoad.Count - 1; i >= 0; i--)
-                            result = axWindLoad.Delete(i); // double delete certain items in the list, but still returns error code, so using for loop
+                        if (axWindLoad != null)
+                            for (int i = axWindLoad.Count - 1; i >= 0; i--)
+                                result = axWindLoad.Delete(i); // double delete certain items in the list, but still returns error code, so using for loop
                         // Snow load is removed from all load panels in one call, before the panels
                         // themselves are deleted.
                         result = axLoads.DeleteSnowLoadFromAllLoadPanels();
