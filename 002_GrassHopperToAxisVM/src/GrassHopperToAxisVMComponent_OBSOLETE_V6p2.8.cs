@@ -263,7 +263,7 @@ namespace GrassHopperToAxisVM
             for (int i = 1; i <= lcCount; i++)
             {
                 //Find and delete ST1 loadcase (if it is not contained by lc_sent)
-                if (axLoadcases.Name[i] == "ST1" && axLoadcases.LoadCount[i] == 0 && axLoadcases.GroupID[i] == 0)
+                if (!ST1_found && axLoadcases.Name[i] == "ST1" && axLoadcases.LoadCount[i] == 0 && axLoadcases.GroupID[i] == 0)
                 {
                     // Deleting this loadcase shifts the indices after it, so from here on lc_sent
                     // entries whose axisid equals the current i are re-read through their UID.

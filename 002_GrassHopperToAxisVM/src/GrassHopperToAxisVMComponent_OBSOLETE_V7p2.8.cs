@@ -297,7 +297,7 @@ namespace GrassHopperToAxisVM
                 bool changedSomething = false;
                 for (int run = 1; run <= n; run++)
                 {
-                    if (axLoadcases.get_Name(run) == "ST1" && axLoadcases.get_LoadCount(run) == 0 && axLoadcases.get_GroupID(run) == 0)
+                    if (!changedSomething && axLoadcases.get_Name(run) == "ST1" && axLoadcases.get_LoadCount(run) == 0 && axLoadcases.get_GroupID(run) == 0)
                     {
                         var err = axLoadcases.Delete_V153(run, ELongBoolean.lbFalse, ELongBoolean.lbFalse);
                         if (err <= 0) AddError(Converter.GetErrorEnumMember<ELoadCasesError>(err), "Loadcase", "Deletion of the empty ST1 loadcase failed.", "");

@@ -335,7 +335,7 @@ namespace GrassHopperToAxisVM
             bool isST1Deleted = false;
             for (int i = 1; i <= count; i++)
             {
-                if (axLoadcases.get_Name(i) == "ST1" && axLoadcases.get_LoadCount(i) == 0 && axLoadcases.get_GroupID(i) == 0)
+                if (!isST1Deleted && axLoadcases.get_Name(i) == "ST1" && axLoadcases.get_LoadCount(i) == 0 && axLoadcases.get_GroupID(i) == 0)
                 {
                     int result = axLoadcases.Delete_V153(i, ELongBoolean.lbFalse, ELongBoolean.lbFalse);
                     if (result <= 0)
