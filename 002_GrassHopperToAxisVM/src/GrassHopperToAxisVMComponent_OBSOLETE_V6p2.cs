@@ -247,8 +247,7 @@ namespace GrassHopperToAxisVM
                     foreach (var item in linesList)
                     {
                         // Curves that are not lines, arcs or circles, and invalid curves, are
-                        // skipped. The point arrays still have linesList.Count slots, so the
-                        // unused slots at the end stay default.
+                        // skipped. The point arrays are trimmed to the kept curves afterwards.
                         if (!(item.IsLinear() || item.IsArc() || item.IsCircle()) || !item.IsValid)
                         {
                             continue;
@@ -269,9 +268,11 @@ namespace GrassHopperToAxisVM
                         p2List[x] = p2;
                         x++;
                     }
+                    Array.Resize(ref p1List, x);
+                    Array.Resize(ref p2List, x);
                     Array getDataArray1 = null;
                     // Start points and end points are added in two separate bulk calls. Index i of
-                    // each result belongs to curve i.
+                    // each result belongs to the i-th kept curve.
                     int temp = this.axNodes.BulkAdd(p1List, ref getDataArray1);
                     if (temp <= 0)
                     {
@@ -295,17 +296,22 @@ namespace GrassHopperToAxisVM
                     var lineData1Array = Converter.ToArray(getDataArray1);
                     var lineData2Array = Converter.ToArray(getDataArray2);
 
-                    // This loop goes over every curve by its original index, while the node arrays
-                    // are packed. A skipped curve earlier in the list would shift the later
-                    // indexes.
+                    // This loop goes over every curve, skipping the same curves as above, and
+                    // reads the packed node arrays with a separate counter.
+                    var n = 0;
                     for (int i = 0; i < linesList.Count; i++)
                     {
                         Rhino.Geometry.Curve item = linesList[i];
+                        if (!(item.IsLinear() || item.IsArc() || item.IsCircle()) || !item.IsValid)
+                        {
+                            continue;
+                        }
                         var line = new AxisVM.RLineData()
                         {
-                            NodeId1 = lineData1Array[i],
-                            NodeId2 = lineData2Array[i]
+                            NodeId1 = lineData1Array[n],
+                            NodeId2 = lineData2Array[n]
                         };
+                        n++;
                         if (item.IsLinear() == true)
                         {
                             line.GeomType = AxisVM.ELineGeomType.lgtStraightLine;
