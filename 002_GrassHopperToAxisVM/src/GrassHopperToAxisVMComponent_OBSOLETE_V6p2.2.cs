@@ -207,12 +207,12 @@ namespace GrassHopperToAxisVM
                         {
                             // Each face's edge list holds topology edge indices in ascending
                             // order, because edges are visited in index order, not in the face's
-                            // boundary order. For quads the third and fourth collected edges are
-                            // sent swapped, so the sequence is 0, 1, 3, 2.
-                            axisid_SPECline.Add(edgeids[ints.ElementAt(0)]);
-                            axisid_SPECline.Add(edgeids[ints.ElementAt(1)]);
-                            axisid_SPECline.Add(edgeids[ints.ElementAt(3)]);
-                            axisid_SPECline.Add(edgeids[ints.ElementAt(2)]);
+                            // boundary order. For quads the edges are therefore taken from the
+                            // topology in boundary order.
+                            axisid_SPECline.Add(edgeids[mtel.GetEdgesForFace(i)[0]]);
+                            axisid_SPECline.Add(edgeids[mtel.GetEdgesForFace(i)[1]]);
+                            axisid_SPECline.Add(edgeids[mtel.GetEdgesForFace(i)[2]]);
+                            axisid_SPECline.Add(edgeids[mtel.GetEdgesForFace(i)[3]]);
                             lineCount1.Add(4);
                             surfaceAttrs.Add(surfaceAttr);
                         }
@@ -453,10 +453,10 @@ namespace GrassHopperToAxisVM
                         List<int> ints = facesConnectedEdges[i];
                         if (mf.IsQuad)
                         {
-                            axisid_SPECline.Add(edgeids[ints.ElementAt(0)]);
-                            axisid_SPECline.Add(edgeids[ints.ElementAt(1)]);
-                            axisid_SPECline.Add(edgeids[ints.ElementAt(3)]);
-                            axisid_SPECline.Add(edgeids[ints.ElementAt(2)]);
+                            axisid_SPECline.Add(edgeids[mtel.GetEdgesForFace(i)[0]]);
+                            axisid_SPECline.Add(edgeids[mtel.GetEdgesForFace(i)[1]]);
+                            axisid_SPECline.Add(edgeids[mtel.GetEdgesForFace(i)[2]]);
+                            axisid_SPECline.Add(edgeids[mtel.GetEdgesForFace(i)[3]]);
                             lineCount1.Add(4);
                         }
                         else

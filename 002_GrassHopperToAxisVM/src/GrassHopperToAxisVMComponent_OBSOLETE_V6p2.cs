@@ -659,14 +659,14 @@ namespace GrassHopperToAxisVM
                         var getFacesLineIndexes = lineIndexesToNodeFaces[i];
                         surface = new AxisVM.RSurface();
                         surface.Attr = surfaceAttributes;
-                        // Quads list their lines as 0, 1, 3, 2 from the edge list, sorted by edge
-                        // index. Triangles use 0, 1, 2.
+                        // Quads list their lines in boundary order from the topology. Triangles use
+                        // 0, 1, 2 from the edge list, sorted by edge index.
                         if (face.IsQuad)
                         {
-                            surface.LineIndex1 = lineDataArray[getFacesLineIndexes.ElementAt(0)];
-                            surface.LineIndex2 = lineDataArray[getFacesLineIndexes.ElementAt(1)];
-                            surface.LineIndex3 = lineDataArray[getFacesLineIndexes.ElementAt(3)];
-                            surface.LineIndex4 = lineDataArray[getFacesLineIndexes.ElementAt(2)];
+                            surface.LineIndex1 = lineDataArray[edgesOfMesh.GetEdgesForFace(i)[0]];
+                            surface.LineIndex2 = lineDataArray[edgesOfMesh.GetEdgesForFace(i)[1]];
+                            surface.LineIndex3 = lineDataArray[edgesOfMesh.GetEdgesForFace(i)[2]];
+                            surface.LineIndex4 = lineDataArray[edgesOfMesh.GetEdgesForFace(i)[3]];
                             surface.N = 4;
                             // All faces use domain index 0, so the surfaces are not tied to a
                             // domain.

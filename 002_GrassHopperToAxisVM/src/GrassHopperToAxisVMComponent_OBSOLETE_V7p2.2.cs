@@ -176,15 +176,15 @@ namespace GrassHopperToAxisVM
                         List<int> edge = faceitems[i4];
                         if (face.IsQuad)
                         {
-                            // Quad face edges are taken as 0, 1, 3, 2 rather than in list order,
-                            // because faceitems lists a face's edges by topology edge index and
-                            // not in boundary order; the swap is meant to turn that into a closed
-                            // loop of four lines. Edge 2 could still be the last side, so check
-                            // the ordering before changing it.
-                            spec.Add(ids2_int[edge.ElementAt(0)]);
-                            spec.Add(ids2_int[edge.ElementAt(1)]);
-                            spec.Add(ids2_int[edge.ElementAt(3)]);
-                            spec.Add(ids2_int[edge.ElementAt(2)]);
+                            // Quad face edges are taken from the topology in boundary order rather
+                            // than in list order, because faceitems lists a face's edges by
+                            // topology edge index and not in boundary order; this gives a closed
+                            // loop of four lines.
+                            int[] quadEdges = edges.GetEdgesForFace(i4);
+                            spec.Add(ids2_int[quadEdges[0]]);
+                            spec.Add(ids2_int[quadEdges[1]]);
+                            spec.Add(ids2_int[quadEdges[2]]);
+                            spec.Add(ids2_int[quadEdges[3]]);
                             domain.Add(4);
                             attrs.Add(attr);
                         }
@@ -397,10 +397,11 @@ namespace GrassHopperToAxisVM
                         {
                             // The quad edge order here is the same as in DrawMeshDomains, so that
                             // stored SPEC line ids have the same layout for both send modes.
-                            spec.Add(ids2_int[edge.ElementAt(0)]);
-                            spec.Add(ids2_int[edge.ElementAt(1)]);
-                            spec.Add(ids2_int[edge.ElementAt(3)]);
-                            spec.Add(ids2_int[edge.ElementAt(2)]);
+                            int[] quadEdges = edges.GetEdgesForFace(i4);
+                            spec.Add(ids2_int[quadEdges[0]]);
+                            spec.Add(ids2_int[quadEdges[1]]);
+                            spec.Add(ids2_int[quadEdges[2]]);
+                            spec.Add(ids2_int[quadEdges[3]]);
                             domain.Add(4);
                         }
                         else

@@ -631,13 +631,12 @@ namespace GrassHopperToAxisVM
                         rSurfaceData.Attr = rSurfaceAttr;
                         if (face.IsQuad)
                         {
-                            // For quads the collected edges are taken in the order 0, 1, 3, 2. The
-                            // third and fourth collected edge indices are swapped when they are
-                            // given to the surface.
-                            rSurfaceData.LineIndex1 = _bulk[getEdgesById.ElementAt(0)];
-                            rSurfaceData.LineIndex2 = _bulk[getEdgesById.ElementAt(1)];
-                            rSurfaceData.LineIndex3 = _bulk[getEdgesById.ElementAt(3)];
-                            rSurfaceData.LineIndex4 = _bulk[getEdgesById.ElementAt(2)];
+                            // For quads the edges are taken from the topology in boundary order,
+                            // not from the collected edge indices.
+                            rSurfaceData.LineIndex1 = _bulk[edges.GetEdgesForFace(i)[0]];
+                            rSurfaceData.LineIndex2 = _bulk[edges.GetEdgesForFace(i)[1]];
+                            rSurfaceData.LineIndex3 = _bulk[edges.GetEdgesForFace(i)[2]];
+                            rSurfaceData.LineIndex4 = _bulk[edges.GetEdgesForFace(i)[3]];
                             rSurfaceData.N = 4;
                             rSurfaceData.DomainIndex = 0;
                             // splines holds line IDs face by face, and desired holds each face's

@@ -190,13 +190,13 @@ namespace GrassHopperToAxisVM
 
                         if (face.IsQuad)
                         {
-                            // Quad lines are taken in order 0,1,3,2, not in gathering order: an
-                            // edge's place in its face's list follows the edge index, so this
-                            // reorders them into a closed loop for the domain.
-                            onrodIDsByDoms.Add(indeces[faceLines.ElementAt(0)]);
-                            onrodIDsByDoms.Add(indeces[faceLines.ElementAt(1)]);
-                            onrodIDsByDoms.Add(indeces[faceLines.ElementAt(3)]);
-                            onrodIDsByDoms.Add(indeces[faceLines.ElementAt(2)]);
+                            // Quad lines are taken from the topology in boundary order, not in
+                            // gathering order: an edge's place in its face's list follows the edge
+                            // index, so this gives a closed loop for the domain.
+                            onrodIDsByDoms.Add(indeces[edges.GetEdgesForFace(i)[0]]);
+                            onrodIDsByDoms.Add(indeces[edges.GetEdgesForFace(i)[1]]);
+                            onrodIDsByDoms.Add(indeces[edges.GetEdgesForFace(i)[2]]);
+                            onrodIDsByDoms.Add(indeces[edges.GetEdgesForFace(i)[3]]);
                             // This line count and the ids just added go side by side: here four
                             // ids, for a triangle three.
                             linesbyDoms.Add(4);
@@ -417,10 +417,10 @@ namespace GrassHopperToAxisVM
 
                         if (face.IsQuad)
                         {
-                            onrodIDsByEds.Add(indeces[faceLines.ElementAt(0)]);
-                            onrodIDsByEds.Add(indeces[faceLines.ElementAt(1)]);
-                            onrodIDsByEds.Add(indeces[faceLines.ElementAt(3)]);
-                            onrodIDsByEds.Add(indeces[faceLines.ElementAt(2)]);
+                            onrodIDsByEds.Add(indeces[edges.GetEdgesForFace(i)[0]]);
+                            onrodIDsByEds.Add(indeces[edges.GetEdgesForFace(i)[1]]);
+                            onrodIDsByEds.Add(indeces[edges.GetEdgesForFace(i)[2]]);
+                            onrodIDsByEds.Add(indeces[edges.GetEdgesForFace(i)[3]]);
                             linesbyEds.Add(4);
                         }
                         else

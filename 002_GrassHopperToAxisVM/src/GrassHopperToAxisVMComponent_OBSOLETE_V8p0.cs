@@ -690,13 +690,13 @@ namespace GrassHopperToAxisVM
                     surface1.Attr = formulaAttr;
 
                     // facelinesid lists the edges of a face in topology-edge order, not in order
-                    // around the face. The order 0, 1, 3, 2 is what this code sends for a quad.
+                    // around the face, so a quad takes its edges from the topology in boundary order.
                     if (face.IsQuad)
                     {
-                        surface1.LineIndex1 = lintIDarr[faceLines.ElementAt(0)];
-                        surface1.LineIndex2 = lintIDarr[faceLines.ElementAt(1)];
-                        surface1.LineIndex3 = lintIDarr[faceLines.ElementAt(3)];
-                        surface1.LineIndex4 = lintIDarr[faceLines.ElementAt(2)];
+                        surface1.LineIndex1 = lintIDarr[meshEdges.GetEdgesForFace(i)[0]];
+                        surface1.LineIndex2 = lintIDarr[meshEdges.GetEdgesForFace(i)[1]];
+                        surface1.LineIndex3 = lintIDarr[meshEdges.GetEdgesForFace(i)[2]];
+                        surface1.LineIndex4 = lintIDarr[meshEdges.GetEdgesForFace(i)[3]];
                         surface1.N = 4;
                         surface1.DomainIndex = 0;
 

@@ -194,11 +194,11 @@ namespace GrassHopperToAxisVM
                         if (act_mesh_face.IsQuad)
                         {
                             //quad esetén első sarok komponensek
-                            spec_lines.Add(lines_ids[connected_edges.ElementAt(0)]);
-                            spec_lines.Add(lines_ids[connected_edges.ElementAt(1)]);
+                            spec_lines.Add(lines_ids[mesh_topology_edges.GetEdgesForFace(i)[0]]);
+                            spec_lines.Add(lines_ids[mesh_topology_edges.GetEdgesForFace(i)[1]]);
                             //második sarok komponensek
-                            spec_lines.Add(lines_ids[connected_edges.ElementAt(3)]);
-                            spec_lines.Add(lines_ids[connected_edges.ElementAt(2)]);
+                            spec_lines.Add(lines_ids[mesh_topology_edges.GetEdgesForFace(i)[2]]);
+                            spec_lines.Add(lines_ids[mesh_topology_edges.GetEdgesForFace(i)[3]]);
                             // The count must match the number of IDs just added, or later domains
                             // would read the wrong lines.
                             line_counts.Add(4);
@@ -403,11 +403,11 @@ namespace GrassHopperToAxisVM
                         if (act_mesh_face.IsQuad)
                         {
                             //quad esetén első sarok komponensek
-                            spec_lines.Add(lines_ids[connected_edges.ElementAt(0)]);
-                            spec_lines.Add(lines_ids[connected_edges.ElementAt(1)]);
+                            spec_lines.Add(lines_ids[mesh_topology_edges.GetEdgesForFace(i)[0]]);
+                            spec_lines.Add(lines_ids[mesh_topology_edges.GetEdgesForFace(i)[1]]);
                             //második sarok komponensek
-                            spec_lines.Add(lines_ids[connected_edges.ElementAt(3)]);
-                            spec_lines.Add(lines_ids[connected_edges.ElementAt(2)]);
+                            spec_lines.Add(lines_ids[mesh_topology_edges.GetEdgesForFace(i)[2]]);
+                            spec_lines.Add(lines_ids[mesh_topology_edges.GetEdgesForFace(i)[3]]);
                             line_counts.Add(4);
                         }
                         else

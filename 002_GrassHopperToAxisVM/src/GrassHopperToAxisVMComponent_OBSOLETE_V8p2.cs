@@ -665,13 +665,12 @@ namespace GrassHopperToAxisVM
                         if (meshFace.IsQuad)
                         {
                             // The edge list of a face is filled in ascending topology edge index,
-                            // not in order around the face. The quad takes its stored edges in the
-                            // order 0, 1, 3, 2, so the third and fourth entries are swapped before
-                            // they go to the surface.
-                            surface.LineIndex1 = lineIdArray[connectingLines.ElementAt(0)];
-                            surface.LineIndex2 = lineIdArray[connectingLines.ElementAt(1)];
-                            surface.LineIndex3 = lineIdArray[connectingLines.ElementAt(3)];
-                            surface.LineIndex4 = lineIdArray[connectingLines.ElementAt(2)];
+                            // not in order around the face. The quad therefore takes its edges from
+                            // the topology in boundary order.
+                            surface.LineIndex1 = lineIdArray[edgeList.GetEdgesForFace(i)[0]];
+                            surface.LineIndex2 = lineIdArray[edgeList.GetEdgesForFace(i)[1]];
+                            surface.LineIndex3 = lineIdArray[edgeList.GetEdgesForFace(i)[2]];
+                            surface.LineIndex4 = lineIdArray[edgeList.GetEdgesForFace(i)[3]];
                             surface.N = 4;
                             surface.DomainIndex = 0;
 
