@@ -425,7 +425,7 @@ namespace GrassHopperToAxisVM
                 // Returned ids are paired with the stored indexes by position. Any ids beyond the
                 // number of sent records are ignored. A record that gets no id keeps -100 and is
                 // left out of sent_line.
-                if (axids != null)
+                if (axid_53 >= 0 && axids != null)
                 {
                     int z = 0;
                     foreach (int axid in axids)
@@ -443,7 +443,7 @@ namespace GrassHopperToAxisVM
                         z += 1;
                     }
                 }
-                if (axids_2 != null)
+                if (axid_61 >= 0 && axids_2 != null)
                 {
                     int z = 0;
                     foreach (int axid in axids_2)

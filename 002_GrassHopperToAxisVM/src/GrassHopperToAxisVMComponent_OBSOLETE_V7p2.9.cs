@@ -321,7 +321,7 @@ namespace GrassHopperToAxisVM
                     // IDs are matched to queued supports by position: the first returned ID goes
                     // to index_1[0], and so on. Surplus IDs are ignored because of the break. If
                     // fewer IDs come back, the remaining supports keep -100.
-                    if (axLineIDs != null)
+                    if (add >= 0 && axLineIDs != null)
                         foreach (int id in axLineIDs)
                         {
                             if (axIndex >= index_1.Count)
@@ -340,7 +340,7 @@ namespace GrassHopperToAxisVM
                     // The same positional mapping as above, using index_2 into the same
                     // lineSupports list; returned clones are appended after the non-Pasternak
                     // ones, so the output order differs from the input order.
-                    if (axPasternakIDs != null)
+                    if (add2 >= 0 && axPasternakIDs != null)
                         foreach (int id in axPasternakIDs)
                         {
                             if (axIndex >= index_2.Count)
