@@ -254,6 +254,8 @@ namespace GrassHopperToAxisVM
                         j++;
                     }
 
+                    Array.Resize(ref startPoints, j);
+                    Array.Resize(ref endPoints, j);
                     Array idsStart = null, idsEnd = null;
                     int errStart = axNodes.BulkAdd(startPoints, ref idsStart);
                     if (errStart <= 0)
@@ -269,17 +271,23 @@ namespace GrassHopperToAxisVM
                     lineToSend.Value.AddPointUIDs(GetPointUIDs(idsStart));
                     lineToSend.Value.AddPointUIDs(GetPointUIDs(idsEnd));
                     // The node ID arrays are converted to plain int arrays indexed from 0, so that
-                    // index i lines up with curve i when the start and end nodes are paired below.
+                    // index k lines up with the k-th sent curve when the start and end nodes are paired below.
                     int[] nodeIds1 = Converter.ToArray(idsStart), nodeIds2 = Converter.ToArray(idsEnd);
+                    int k = 0;
                     for (int i = 0; i < lines.Count; i++)
                     {
                         Rhino.Geometry.Curve line = lines[i];
+                        if (!((line.IsLinear() || line.IsArc() || line.IsCircle()) && line.IsValid))
+                        {
+                            continue;
+                        }
                         RLineData data = new RLineData();
                         // Start and end nodes are paired only by position. The start node array
                         // and the end node array must have been filled in the same order for a
                         // line to join the right two nodes.
-                        data.NodeId1 = nodeIds1[i];
-                        data.NodeId2 = nodeIds2[i];
+                        data.NodeId1 = nodeIds1[k];
+                        data.NodeId2 = nodeIds2[k];
+                        k++;
                         if (line.IsLinear())
                             data.GeomType = ELineGeomType.lgtStraightLine;
                         else if (line.IsArc() || line.IsCircle())
