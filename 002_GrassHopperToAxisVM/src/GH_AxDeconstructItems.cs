@@ -245,8 +245,7 @@ namespace GrassHopperToAxisVM
                         // parametric sections.
                         bool refCSIsCustom = refCS.crs_draw != null && !refCS.crs_draw.name.Equals("Default");
                         List<Structs.CrossSection> currentValueList = bufferList.ConvertAll(x => (x as CrossSection).Value);
-                        mixedCrossSection = currentValueList.Any(x => (x.crs_draw == null && refCSIsCustom) || (x.crs_draw != null &&
-                                !x.crs_draw.name.Equals("Default") && !refCSIsCustom));
+                        mixedCrossSection = currentValueList.Any(x => (x.crs_draw != null && !x.crs_draw.name.Equals("Default")) != refCSIsCustom);
                     }
 
                     // THIS CODE PART IS MATERIAL SPECIFIC

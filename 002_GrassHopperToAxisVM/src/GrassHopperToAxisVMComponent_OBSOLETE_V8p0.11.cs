@@ -68,7 +68,8 @@ namespace GrassHopperToAxisVM
             // The reference is the first item of the first branch only; unlike SolveInstance, no
             // null item is skipped here.
             var b = Params.Input[0].VolatileData.get_Branch(0) as List<IGH_Goo>;
-            b[0].CastTo(out Structs.IAXISVMItem referenceItem);
+            Structs.IAXISVMItem referenceItem = null;
+            if (b != null && b.Count > 0 && b[0] != null) b[0].CastTo(out referenceItem);
 
             if (referenceItem == null)
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Match outputs failed - input type could not be identified.");
@@ -197,7 +198,7 @@ namespace GrassHopperToAxisVM
             {
                 // A branch fails when any item casts to an AXISVM item whose select type differs
                 // from the reference; items that do not cast are not counted as a mismatch here.
-                var bheterogeneousType = branch.Any(x => x.CastTo(out Structs.IAXISVMItem item) && item.SelectItemType != referenceItem.SelectItemType);
+                var bheterogeneousType = branch.Any(x => x != null && x.CastTo(out Structs.IAXISVMItem item) && item.SelectItemType != referenceItem.SelectItemType);
                 if (bheterogeneousType)
                 {
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "All items must have the same type.");
@@ -248,7 +249,7 @@ namespace GrassHopperToAxisVM
                     var csList = branch.ConvertAll<Structs.CrossSection>(x => (x as CrossSection).Value);
                     // Flags a custom item against a non-custom reference or the reverse, so only
                     // all-custom or all-non-custom sets pass.
-                    warpSectionTypeAlreadyExists = csList.Any(x => ((x.crs_draw == null && refCSIsCustom) || (x.crs_draw != null && !x.crs_draw.name.Equals("Default")) && !refCSIsCustom));
+                    warpSectionTypeAlreadyExists = csList.Any(x => (x.crs_draw != null && !x.crs_draw.name.Equals("Default")) != refCSIsCustom);
                 }
             }
 
