@@ -120,6 +120,10 @@ namespace GrassHopperToAxisVM
                 {
                     continue;
                 }
+                if (link.Value.linkType.t == ELineType.LT_LL_LINK && (link.Value.slaveLine.axisid_line.Count == 0 || link.Value.masterStartLink.axisid_line.Count == 0 || link.Value.masterEndLink.axisid_line.Count == 0))
+                {
+                    continue;
+                }
                  
                 var axisVert = default(RStiffnesses);
                 axisVert.x = link.Value.stiffnesses.x;
@@ -517,8 +521,11 @@ namespace GrassHopperToAxisVM
                     continue;
 
                 List<int> indicesofLoadCases = new List<int>();
+                List<int> keptPositions = new List<int>();
+                int position = -1;
                 foreach (var lci in lcos[i].Value.loadcases)
                 {
+                    position++;
                     if (lci == null)
                         continue;
 
@@ -528,12 +535,15 @@ namespace GrassHopperToAxisVM
                     if (index <= 0)
                         AddError(Converter.GetErrorEnumMember<ELoadCasesError>(index), "Load Combination", "Load case called '" + lci.lcName + " has not been found in the model.'", "");
                     else
+                    {
                         indicesofLoadCases.Add(index);
+                        keptPositions.Add(position);
+                    }
                 }
 
                 // The combination type is converted by member name, so it must match an
                 // ECombinationType member.
-                int res = axLoadCombinations.Add(lcos[i].Value.nameID, (ECombinationType)Enum.Parse(typeof(ECombinationType), lcos[i].Value.lct.t.ToString()), lcos[i].Value.factors.ToArray(), indicesofLoadCases.ToArray());
+                int res = axLoadCombinations.Add(lcos[i].Value.nameID, (ECombinationType)Enum.Parse(typeof(ECombinationType), lcos[i].Value.lct.t.ToString()), lcos[i].Value.factors.Where((f, k) => keptPositions.Contains(k)).ToArray(), indicesofLoadCases.ToArray());
                 // When Add fails, an existing combination with the same name is reused, and the
                 // last match wins. The error is reported only when no name matches. In both
                 // outcomes the combination is still added to the result.
