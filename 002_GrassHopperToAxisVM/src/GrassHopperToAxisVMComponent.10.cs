@@ -208,6 +208,8 @@ namespace GrassHopperToAxisVM
                         memberInModel.axisUID_line.Clear();
                         memberInModel.axisid_line.Clear();
                         memberInModel.axisid_point.Clear();
+                        memberInModel.axisid_meshSurface.Clear();
+                        memberInModel.axisUID_meshSurface.Clear();
                         // Node indexes are looked up again from the stored UIDs, because deletions
                         // can shift indexes. Lookups that fail are removed afterwards, once the
                         // contour and hole lines have been added.

@@ -201,6 +201,8 @@ namespace GrassHopperToAxisVM
                         axDomain.axisUID_line.Clear();
                         axDomain.axisid_line.Clear();
                         axDomain.axisid_point.Clear();
+                        axDomain.axisid_meshSurface.Clear();
+                        axDomain.axisUID_meshSurface.Clear();
                         // Point IDs are rebuilt from the kept point UIDs, while the line lists are
                         // emptied.
                         axDomain.axisid_point.AddRange(axDomain.axisUID_point.ConvertAll(aci));

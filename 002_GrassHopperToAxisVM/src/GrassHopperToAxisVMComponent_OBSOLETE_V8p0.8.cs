@@ -201,6 +201,8 @@ namespace GrassHopperToAxisVM
                         domain0.axisUID_line.Clear();
                         domain0.axisid_line.Clear();
                         domain0.axisid_point.Clear();
+                        domain0.axisid_meshSurface.Clear();
+                        domain0.axisUID_meshSurface.Clear();
                         // Node IDs come back from the kept UIDs through IndexOfUID. The negative IDs it
                         // returns for missing nodes are removed at the end of this block.
                         domain0.axisid_point.AddRange(domain0.axisUID_point.ConvertAll(IndexOfUID));
@@ -210,8 +212,8 @@ namespace GrassHopperToAxisVM
                         {
                             IAxisVMDomain axisDomain = axDomains.get_Item(domainId);
                             Array meshSurfaceIDs = axisDomain.MeshSurfaceIds;
-                            // Only the IDs are added. domain0's mesh surface lists are not cleared
-                            // before this, so a repeated call adds the same entries again.
+                            // Only the IDs are added. domain0's mesh surface lists are cleared
+                            // above, so a repeated call starts from empty lists.
                             if (meshSurfaceIDs != null && meshSurfaceIDs.Length != 0)
                             {
                                 int surfaceCount = meshSurfaceIDs.Length;
