@@ -191,7 +191,7 @@ namespace GrassHopperToAxisVM
             
             // Items whose value equals one already read from the model count as sent, so they are
             // neither deleted nor added again but still get their index resolved below.
-            List<AxSpringCharacteristics> c2 = springChars.Where(x => scsInTheModel.Any(y => y.Equals(x.Value))).ToList(); //already sent
+            List<AxSpringCharacteristics> c2 = springChars.Where(x => x != null && scsInTheModel.Any(y => y.Equals(x.Value))).ToList(); //already sent
             
             List<AxSpringCharacteristics> c1 = springChars.Except(c2).ToList();
             
@@ -498,11 +498,11 @@ namespace GrassHopperToAxisVM
                     System.Array outArr = null;
                     int okLine = axMembersSupports.BulkAddPasternak(rbs2.ToArray(), ref outArr);
                     // Only a negative result is treated as a failure here, while the nodal path
-                    // also rejects zero. The id mapping below still reads outArr after an error.
+                    // also rejects zero. After an error no ids are read from outArr.
                     if (okLine < 0) AddError(Converter.GetErrorEnumMember<EMembersSupportsError>(okLine), "Support", "Line Support(s) have not been sent. (Pasternak)");
                     
                     List<int> foutarr = new List<int>();
-                    foreach (int element in outArr) { foutarr.Add(element); }
+                    if (okLine >= 0) foreach (int element in outArr) { foutarr.Add(element); }
                     
                     int cnt = sup[i].Value.lineSupports.Count;
                     int whichAx = 0;
@@ -514,7 +514,7 @@ namespace GrassHopperToAxisVM
                         // mirrors the order used to build rbs2. Changing either loop alone would
                         // give ids to the wrong support.
                         int boh = axl.axisid_member.Count;
-                        for (int j = 0; j < boh; j++)
+                        for (int j = 0; j < boh && okLine >= 0; j++)
                         {
                             ls.axisIDs.Add(foutarr[whichAx]);
                             whichAx++;
