@@ -203,6 +203,7 @@ namespace GrassHopperToAxisVM
 
                         if (changingPropWorked <= 0) AddError(Converter.GetErrorEnumMember<AxisVM.ELineError>(changingPropWorked), "Line", "Line attributes have not been set.");
                     }
+                    this.lines_sent[index] = lineToSend.Value.Clone();
                 }
                 else
                 {

@@ -234,6 +234,7 @@ namespace GrassHopperToAxisVM
                             AddError(Converter.GetErrorEnumMember<AxisVM.ELineError>(setAttr), "Line", "Line attributes have not been set.");
                         }
                     }
+                    this.lines_sent[i] = lineToSend.Value.Clone();
                 }
                 else
                 {

@@ -216,13 +216,13 @@ namespace GrassHopperToAxisVM
                         {
                             lineAttrs.Add(lineAttr);
                         }
-                        // The log entry is replaced only in this branch (spring, gap or
-                        // tension-only). For other types the stored copy keeps its earlier member
-                        // IDs.
+                        // The log entry is replaced here before the attributes are set, and below
+                        // for every type, so the stored copy keeps the new type and member IDs.
                         lines_sent[pos] = lineToSend.Value.Clone();
                         int err = axLines.BulkSetAttr_V161(foundLine.axisid_line.ToArray(), lineAttrs.ToArray());
                         if (err <= 0) AddError(Converter.GetErrorEnumMember<ELineError>(err), "Line", "Line attributes have not been set.", "");
                     }
+                    lines_sent[pos] = lineToSend.Value.Clone();
                 }
                 else
                 {

@@ -224,11 +224,12 @@ namespace GrassHopperToAxisVM
                         if (!(iLineAttrCount > 0)) AddError(Converter.GetErrorEnumMember<ELineError>(iLineAttrCount), "Line", "Line attributes have not been set.", "");
                     }
 
+                    lines_sent[prevIndexLine] = lineToSend.Value.Clone();
                     continue;
 
                 }
 
-                List<Curve> points = lineToSend.Value.line;
+                List<Curve> points = lineToSend.Value.line.FindAll(c => (c.IsLinear() || c.IsArc() || c.IsCircle()) && c.IsValid);
 
                 AxisVM.RPoint3d[] axPointArray1 = new AxisVM.RPoint3d[points.Count];
                 AxisVM.RPoint3d[] axPointArray2 = new AxisVM.RPoint3d[points.Count];
@@ -239,9 +240,8 @@ namespace GrassHopperToAxisVM
 
                 foreach (var point in points)
                 {
-                    // Only linear, arc or circle curves that are valid are sent. Skipped curves
-                    // leave default entries at the end of both point arrays, which are still
-                    // passed to BulkAdd.
+                    // Only linear, arc or circle curves that are valid are sent. Other curves are
+                    // already left out of points, so both point arrays hold only sent curves.
                     if (!(point.IsLinear() || point.IsArc() || point.IsCircle()) || !point.IsValid) continue;
 
                     AxisVM.RPoint3d axStart = new AxisVM.RPoint3d();
@@ -283,8 +283,8 @@ namespace GrassHopperToAxisVM
                 int[] intArr1 = Converter.ToArray(axisIDPointArray1);
                 int[] intArr2 = Converter.ToArray(axisIDPointArray2);
 
-                // This loop runs over all curves, not over count. Index i into the node ID arrays
-                // therefore matches the curve only while no curve was skipped above.
+                // points holds only the sent curves, so index i into the node ID arrays matches
+                // curve i.
                 for (int i = 0; i < points.Count; i++)
                 {
                     Curve pCurve = points[i];

@@ -235,6 +235,7 @@ namespace GrassHopperToAxisVM
                         if ((b1 = axLines.BulkSetAttr_V161(line_sent.axisid_line.ToArray(), attrs.ToArray())) <= 0) AddError(Converter.GetErrorEnumMember<ELineError>(b1), "Line", "Line attributes have not been set.", ""); // b1 == -6 Line id not found
 
                     }
+                    lines_sent[idx] = lineToSend.Value.Clone();
 
                 }
 
