@@ -378,10 +378,11 @@ namespace GrassHopperToAxisVM
 					if (ret1 < 0)
 						AddError(Converter.GetErrorEnumMember<EMembersSupportsError>(ret1), "Support", "Line Support(s) have not been sent. (Pasternak)");
 					List<int> ids = new List<int>();
-					foreach (int id in returnValue)
-					{
-						ids.Add(id);
-					}
+					if (ret1 >= 0)
+						foreach (int id in returnValue)
+						{
+							ids.Add(id);
+						}
 					int supportsCount = sup[caseCount].Value.lineSupports.Count();
 					int count2 = 0;
 					// Identifiers are handed out in the same order the elements were collected:
@@ -393,7 +394,8 @@ namespace GrassHopperToAxisVM
 						Structs.AxisLine ln = lineSupCasePart.line;
 						for (int countMem = ln.axisid_member.Count(), nm=0; nm < countMem; nm++)
 						{
-							lineSupCasePart.axisIDs.Add(ids[count2]);
+							if (ret1 >= 0)
+								lineSupCasePart.axisIDs.Add(ids[count2]);
 							count2++;
 						}
 						// Line supports are added to the output only when at least one element was
