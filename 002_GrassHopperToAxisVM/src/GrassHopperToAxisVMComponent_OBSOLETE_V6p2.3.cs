@@ -266,7 +266,7 @@ namespace GrassHopperToAxisVM
                         else {
                             // The actual-ribs flag is applied only after the rib parameters have
                             // been accepted.
-                            int actualrv = axDomains.SetRibbedDomainActual(domain_setrv, x.Value.isActual ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
+                            int actualrv = axDomains.SetRibbedDomainActual(domAdd, x.Value.isActual ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
                             if (actualrv <= 0)
                                 AddError(Converter.GetErrorEnumMember<AxisVM.EDomainsError>(actualrv), "Domain", "Ribbed Domain actual ribs have not been set.");
                         }

@@ -333,7 +333,7 @@ namespace GrassHopperToAxisVM
                         {
                             // The actual-ribs flag is set only after the ribbed parameters have
                             // been accepted.
-                            res13_ = axDomains.SetRibbedDomainActual(res13, domain.Value.isActual ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
+                            res13_ = axDomains.SetRibbedDomainActual(res2, domain.Value.isActual ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
                             if (res13_ <= 0)
                                 AddError(Converter.GetErrorEnumMember<EDomainsError>(res13_),
                                     "Domain", "Ribbed Domain actual ribs have not been set.");

@@ -337,7 +337,7 @@ namespace GrassHopperToAxisVM
                         if (successX <= 0 || axDomains.get_IsRibbed(domId) == ELongBoolean.lbFalse) AddError(Converter.GetErrorEnumMember<EDomainsError>(successX), "Domain", "Ribbed Domain parameters have not been set.", "");
                         else
                         {
-                            successA = axDomains.SetRibbedDomainActual(successX, ax.Value.isActual ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
+                            successA = axDomains.SetRibbedDomainActual(domId, ax.Value.isActual ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
                             if (successA <= 0) AddError(Converter.GetErrorEnumMember<EDomainsError>(successA), "Domain", "Ribbed Domain actual ribs have not been set.", "");
                         }
                     }

@@ -338,7 +338,7 @@ namespace GrassHopperToAxisVM
                             AddError(Converter.GetErrorEnumMember<EDomainsError>(ecode), "Domain", "Ribbed Domain parameters have not been set.");
                         else
                         {
-                            returnActualRibsCode = axDomains.SetRibbedDomainActual(ecode, d.Value.isActual ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
+                            returnActualRibsCode = axDomains.SetRibbedDomainActual(returnCode, d.Value.isActual ? ELongBoolean.lbTrue : ELongBoolean.lbFalse);
                             if (returnActualRibsCode <= 0)
                                 AddError(Converter.GetErrorEnumMember<EDomainsError>(returnActualRibsCode), "Domain", "Ribbed Domain actual ribs have not been set.");
                         }
