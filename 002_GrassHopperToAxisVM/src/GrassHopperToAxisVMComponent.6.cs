@@ -81,7 +81,7 @@ namespace GrassHopperToAxisVM
                     // Counts entries with this name whose type is influence line. With two or more
                     // such entries the note is raised once and never again for this call. The
                     // check only runs for reused cases, not for newly created ones.
-                    if (!influence_exists && loadlist.Count(x => x.Value.lcName == item.Value.lcName && x.Value.lcType.t == ELoadCaseType.lctInfluenceLine && item.Value.lcType.t == ELoadCaseType.lctInfluenceLine) > 1)
+                    if (!influence_exists && loadlist.Count(x => x != null && x.Value.lcName == item.Value.lcName && x.Value.lcType.t == ELoadCaseType.lctInfluenceLine && item.Value.lcType.t == ELoadCaseType.lctInfluenceLine) > 1)
                     {
                         AddError(null, "", "Note: it seems that more than one influence line loads are given for load case " + item.Value.lcName + ". " +
                             "AXISVM model is going to contain only the last influence line load. Others are automatically deleted.");

@@ -64,7 +64,7 @@ namespace GrassHopperToAxisVM
                     if (data.Value.axLG != null && axLoadcases.GroupID[j] != data.Value.axLG.axisid) axLoadcases.GroupID[j] = data.Value.axLG.axisid;
                     // Counts inputs with this name that are influence-line cases. The note is
                     // printed at most once per call, even if several names are affected.
-                    if (!infline_msg_printed && loadlist.Count(x => x.Value.lcName == data.Value.lcName && x.Value.lcType.t == ELoadCaseType.lctInfluenceLine && data.Value.lcType.t == ELoadCaseType.lctInfluenceLine) > 1)
+                    if (!infline_msg_printed && loadlist.Count(x => x != null && x.Value.lcName == data.Value.lcName && x.Value.lcType.t == ELoadCaseType.lctInfluenceLine && data.Value.lcType.t == ELoadCaseType.lctInfluenceLine) > 1)
                     {
                         AddError(null, "", $@"Note: it seems that more than one influence line loads are given for load case {data.Value.lcName}. AXISVM model is going to contain only the last influence line load. Others are automatically deleted.");
                         infline_msg_printed = true;

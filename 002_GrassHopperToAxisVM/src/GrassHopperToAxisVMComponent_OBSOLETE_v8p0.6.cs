@@ -72,7 +72,7 @@ namespace GrassHopperToAxisVM
                     // however many names repeat. Because this check sits in the reuse branch, the
                     // first entry with a given name creates the case, and a later entry with the
                     // same name gets here.
-                    if (!firstInfLineWarningGiven && loadlist.Count(x => x.Value.lcName == loadCase.Value.lcName && x.Value.lcType.t == ELoadCaseType.lctInfluenceLine && loadCase.Value.lcType.t == ELoadCaseType.lctInfluenceLine) > 1)
+                    if (!firstInfLineWarningGiven && loadlist.Count(x => x != null && x.Value.lcName == loadCase.Value.lcName && x.Value.lcType.t == ELoadCaseType.lctInfluenceLine && loadCase.Value.lcType.t == ELoadCaseType.lctInfluenceLine) > 1)
                     {
                         AddError(null, "", $"Note: it seems that more than one influence line loads are given for load case {loadCase.Value.lcName}. AXISVM model is going to contain only the last influence line load. Others are automatically deleted.");
                         firstInfLineWarningGiven = true;
