@@ -398,13 +398,13 @@ namespace GrassHopperToAxisVM
 
             foreach (AxEdgeConnection Con in edgeconnections)
             {
-                // A connection without a line or a domain id ends the whole loop. Later
-                // connections are not sent, and only those already handled are returned.
-                if (Con.Value.line.axisid_line.Count == 0) return drawedCons;
+                // A connection without a line or a domain id is skipped. Later
+                // connections are still sent.
+                if (Con.Value.line.axisid_line.Count == 0) continue;
                 // Only the first line id and the first domain id are used.
                 RConnection.LineId = Con.Value.line.axisid_line[0];
 
-                if (Con.Value.domain.axisid_domain.Count == 0) return drawedCons;
+                if (Con.Value.domain.axisid_domain.Count == 0) continue;
                 RConnection.DomainId = Con.Value.domain.axisid_domain[0];
 
                 // RStiffnesses struct
