@@ -206,5 +206,45 @@ namespace GrassHopperToAxisVM.Tests
                 Assert.True(supports.Count == 3 && supports.All(i => i.Uid > last), sender.Name + " holds supports " + string.Join(",", supports.Select(i => i.Uid)) + " after the re-send | errors: " + string.Join("; ", sender.Out(0)));
             }
         }
+
+        /// <summary>
+        /// The V8p0 and V8p2 senders sending only changes delete the supports of every bundle sent
+        /// before, from the highest index down, and draw them anew, so a re-send leaves one support
+        /// per node. GH_AxisSettings never sets Send only changes, so the settings are given as a value.
+        /// </summary>
+        [Fact]
+        public void V8p0_and_V8p2_senders_sending_only_changes_again_leave_one_support_per_node()
+        {
+            Host.RegisterAxisVM();
+            foreach (var sender in new Grasshopper.Kernel.GH_Component[] { new GrassHopperToAxisVMComponent_OBSOLETE_V8p0(), new GrassHopperToAxisVMComponent_OBSOLETE_V8p2() })
+            {
+                var doc = Host.NewDocument();
+                doc.Add(sender);
+                sender.Set(0, new AxisData(true, null, null, false, true, false, false, null, false));
+                var stiffness = doc.Add<GH_XYZXXYYZZ>();
+                for (int i = 0; i < 6; i++) stiffness.Set(i, 1e10);
+                // Two bundles: one on two points, one on a point of its own.
+                foreach (var at in new[] { new[] { new Point3d(0, 0, 0), new Point3d(6, 0, 0) }, new[] { new Point3d(3, 0, 3) } })
+                {
+                    var points = doc.Add<GH_AxPoint>();
+                    points.Set(0, at.Cast<object>().ToArray());
+                    var support = doc.Add<GH_NS>();
+                    points.Wire(0, support, 0);
+                    stiffness.Wire(0, support, 1);
+                    var bundle = doc.Add<GH_Supports>();
+                    support.Wire(0, bundle, 0);
+                    bundle.Wire(0, sender, 10);
+                    points.Wire(0, sender, 1);
+                }
+                sender.ExpireSolution(false);
+                doc.Solve(() => sender.Out(1).Count > 0);
+                var supports = Host.Held(sender.Out<AxisAppData>(1).Value.axApp.Models[1].NodalSupports);
+                int last = supports.Max(i => i.Uid);
+
+                sender.ExpireSolution(false);
+                doc.Solve(() => supports.Count(i => i.Uid > last) == 3);
+                Assert.True(supports.Count == 3 && supports.All(i => i.Uid > last), sender.Name + " holds supports " + string.Join(",", supports.Select(i => i.Uid)) + " after the re-send | errors: " + string.Join("; ", sender.Out(0)));
+            }
+        }
     }
 }

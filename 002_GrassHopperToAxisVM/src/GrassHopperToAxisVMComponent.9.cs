@@ -508,14 +508,14 @@ namespace GrassHopperToAxisVM
                             foreach (var loadPanelUID in lp.axisUID)
                                 axLoadPanels.Delete(axLoadPanels.get_IndexOfUID(loadPanelUID));
 
-                        foreach (var lg in lg_sent)
+                        foreach (var lg in lg_sent.OrderByDescending(x => x.axisid).ToList())
                         {
                             axLoadGroups.Delete(lg.axisid);
                             // The stored index is set to a negative marker, so the record no
                             // longer refers to a model object.
                             lg.axisid = -111;
                         }
-                        foreach (var lco in lco_sent)
+                        foreach (var lco in lco_sent.OrderByDescending(x => x.axisid).ToList())
                         {
                             axLoadCombinations.Delete(lco.axisid);
                             lco.axisid = -111;

@@ -398,11 +398,11 @@ namespace GrassHopperToAxisVM
                         foreach (int ID in aLoadPanel.axisid)
                             axLoadPanels.Delete(ID);
                     }
-                    foreach (Structs.AxLoadGroup aLoadGroup in lg_sent)
+                    foreach (Structs.AxLoadGroup aLoadGroup in lg_sent.OrderByDescending(x => x.axisid).ToList())
                     {
                         int _int = axLoadGroups.Delete(aLoadGroup.axisid);
                     }
-                    foreach (Structs.AxLoadCombination_OBSOLETE_V5p0 aLoadCombination in lco_sent)
+                    foreach (Structs.AxLoadCombination_OBSOLETE_V5p0 aLoadCombination in lco_sent.OrderByDescending(x => x.axisid).ToList())
                     {
                         int _int = axLoadCombinations.Delete(aLoadCombination.axisid);
                     }
@@ -561,11 +561,11 @@ namespace GrassHopperToAxisVM
                         foreach (int ID in aLoadPanel.axisid)
                             axLoadPanels.Delete(ID);
                     }
-                    foreach (Structs.AxLoadGroup aLoadGroup in lg_sent)
+                    foreach (Structs.AxLoadGroup aLoadGroup in lg_sent.OrderByDescending(x => x.axisid).ToList())
                     {
                         int _int = axLoadGroups.Delete(aLoadGroup.axisid);
                     }
-                    foreach (Structs.AxLoadCombination_OBSOLETE_V5p0 aLoadCombination in lco_sent)
+                    foreach (Structs.AxLoadCombination_OBSOLETE_V5p0 aLoadCombination in lco_sent.OrderByDescending(x => x.axisid).ToList())
                     {
                         int _int = axLoadCombinations.Delete(aLoadCombination.axisid);
                     }

@@ -381,11 +381,11 @@ namespace GrassHopperToAxisVM
                         foreach (int loadPanelToRemove in loadPanel.axisid)
                             axLoadPanels.Delete(loadPanelToRemove);
                     }
-                    foreach (Structs.AxLoadGroup loadGroup in lg_sent)
+                    foreach (Structs.AxLoadGroup loadGroup in lg_sent.OrderByDescending(x => x.axisid).ToList())
                     {
                         axLoadGroups.Delete(loadGroup.axisid);
                     }
-                    foreach (Structs.AxLoadCombination_OBSOLETE_V5p0 loadCombination in lco_sent)
+                    foreach (Structs.AxLoadCombination_OBSOLETE_V5p0 loadCombination in lco_sent.OrderByDescending(x => x.axisid).ToList())
                     {
                         axLoadCombinations.Delete(loadCombination.axisid);
                     }
@@ -583,11 +583,11 @@ namespace GrassHopperToAxisVM
                         foreach (int loadPanelToRemove in loadPanel.axisid)
                             axLoadPanels.Delete(loadPanelToRemove);
                     }
-                    foreach (Structs.AxLoadGroup loadGroup in lg_sent)
+                    foreach (Structs.AxLoadGroup loadGroup in lg_sent.OrderByDescending(x => x.axisid).ToList())
                     {
                         axLoadGroups.Delete(loadGroup.axisid);
                     }
-                    foreach (Structs.AxLoadCombination_OBSOLETE_V5p0 loadCombination in lco_sent)
+                    foreach (Structs.AxLoadCombination_OBSOLETE_V5p0 loadCombination in lco_sent.OrderByDescending(x => x.axisid).ToList())
                     {
                         axLoadCombinations.Delete(loadCombination.axisid);
                     }

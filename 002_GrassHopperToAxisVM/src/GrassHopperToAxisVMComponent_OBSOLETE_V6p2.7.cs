@@ -402,26 +402,16 @@ namespace GrassHopperToAxisVM
                         axModel.BeginUpdate();
                         // Every support kept from the last send is removed by its stored IDs.
                         // Nodal IDs, line IDs, surface IDs and domain-support IDs are each held in
-                        // their own lists.
-                        foreach (var sentSupport in supports_sent)
-                        {
-                            foreach (var sentNodalSupport in sentSupport.nodalSupports)
-                            {
-                                foreach (var item in sentNodalSupport.axisid)
-                                    axNodalSupports.Delete(item);
-                            }
-                            foreach (var sentLineSupport in sentSupport.lineSupports)
-                            {
-                                axLineSupports.Delete(sentLineSupport.axisid);
-                            }
-                            foreach (var sentSurfaceSupport in sentSupport.surfaceSupports)
-                            {
-                                foreach (var item in sentSurfaceSupport.axisid_s)
-                                    axSurfaceSupports.Delete(item);
-                                foreach (var item in sentSurfaceSupport.axisid_d)
-                                    axDomainSupports.Delete(item);
-                            }
-                        }
+                        // their own lists, and each kind is deleted from the highest ID down, so
+                        // the IDs still to be deleted stay valid.
+                        foreach (var item in supports_sent.SelectMany(s => s.nodalSupports).SelectMany(n => n.axisid).OrderByDescending(x => x))
+                            axNodalSupports.Delete(item);
+                        foreach (var item in supports_sent.SelectMany(s => s.lineSupports).Select(l => l.axisid).OrderByDescending(x => x))
+                            axLineSupports.Delete(item);
+                        foreach (var item in supports_sent.SelectMany(s => s.surfaceSupports).SelectMany(ss => ss.axisid_s).OrderByDescending(x => x))
+                            axSurfaceSupports.Delete(item);
+                        foreach (var item in supports_sent.SelectMany(s => s.surfaceSupports).SelectMany(ss => ss.axisid_d).OrderByDescending(x => x))
+                            axDomainSupports.Delete(item);
                         supports_sent.Clear();
 
                         //DELETE LOADS AND LOADCASES
@@ -435,7 +425,7 @@ namespace GrassHopperToAxisVM
 
 
                         //Delete LoadGroups
-                        foreach (var sentLoadGroup in lg_sent)
+                        foreach (var sentLoadGroup in lg_sent.OrderByDescending(x => x.axisid).ToList())
                         {
                             axLoadGroups.Delete(sentLoadGroup.axisid);
                             // After its group is deleted, the stored index is overwritten with
@@ -445,7 +435,7 @@ namespace GrassHopperToAxisVM
                         }
 
                         //Delete LoadCombinations
-                        foreach (var sentLoadComb in lco_sent)
+                        foreach (var sentLoadComb in lco_sent.OrderByDescending(x => x.axisid).ToList())
                         {
                             axLoadCombinations.Delete(sentLoadComb.axisid);
                             sentLoadComb.axisid = -111;

@@ -360,30 +360,23 @@ namespace GrassHopperToAxisVM
 
             // Supports, loads, references, springs, links and storeys are not diffed; they are all
             // removed here and rebuilt from the inputs further down, even in incremental mode.
-            foreach (Structs.AxisSupports s in supports_sent)
+            // Supports, load groups and combinations are deleted from the highest ID down, so the
+            // IDs still to be deleted stay valid.
+            foreach (int ax_id in supports_sent.SelectMany(s => s.nodalSupports).SelectMany(s_nod => s_nod.axisid).OrderByDescending(x => x))
             {
-              foreach (Structs.AxisNodalSupport s_nod in s.nodalSupports)
-              {
-                foreach (int ax_id in s_nod.axisid)
-                {
-                  axNodalSupports.Delete(ax_id);
-                }
-              }
-              foreach (Structs.AxisLineSupport s_line in s.lineSupports)
-              {
-                axLineSupports.Delete(s_line.axisid);
-              }
-              foreach (Structs.AxisSurfaceSupport s_surf in s.surfaceSupports)
-              {
-                foreach (int ax_s_id in s_surf.axisid_s)
-                {
-                  axSurfaceSupports.Delete(ax_s_id);
-                }
-                foreach (int ax_d_id in s_surf.axisid_d)
-                {
-                  axDomainSupports.Delete(ax_d_id);
-                }
-              }
+              axNodalSupports.Delete(ax_id);
+            }
+            foreach (int ax_id in supports_sent.SelectMany(s => s.lineSupports).Select(s_line => s_line.axisid).OrderByDescending(x => x))
+            {
+              axLineSupports.Delete(ax_id);
+            }
+            foreach (int ax_s_id in supports_sent.SelectMany(s => s.surfaceSupports).SelectMany(s_surf => s_surf.axisid_s).OrderByDescending(x => x))
+            {
+              axSurfaceSupports.Delete(ax_s_id);
+            }
+            foreach (int ax_d_id in supports_sent.SelectMany(s => s.surfaceSupports).SelectMany(s_surf => s_surf.axisid_d).OrderByDescending(x => x))
+            {
+              axDomainSupports.Delete(ax_d_id);
             }
             supports_sent.Clear();
 
@@ -395,7 +388,7 @@ namespace GrassHopperToAxisVM
                 axLoadPanels.Delete(axLoadPanels.get_IndexOfUID(id));
             }
 
-            foreach (Structs.AxLoadGroup lg in lg_sent)
+            foreach (Structs.AxLoadGroup lg in lg_sent.OrderByDescending(x => x.axisid).ToList())
             {
               axLoadGroups.Delete(lg.axisid);
               // -111 and -100 are placeholder ids written back onto the kept records after their
@@ -403,7 +396,7 @@ namespace GrassHopperToAxisVM
               lg.axisid = -111;
             }
 
-            foreach (Structs.AxLoadCombination lco in lco_sent)
+            foreach (Structs.AxLoadCombination lco in lco_sent.OrderByDescending(x => x.axisid).ToList())
             {
               axLoadCombinations.Delete(lco.axisid);
               lco.axisid = -111;

@@ -359,23 +359,12 @@ namespace GrassHopperToAxisVM
 						// Everything in the send modelparts is forwared towards process
 
 						axModel.BeginUpdate(); // To prevent irrelevant dialog boxes
-						// Release old entities so that the issues with maximal counts of entities are prevented
-						foreach (Structs.AxisSupports rSupport in supports_sent)
-						{
-							foreach (Structs.AxisNodalSupport nSupport in rSupport.nodalSupports)
-							{
-								foreach (int id in nSupport.axisid) { axNodalSupports.Delete(id); }
-							}
-							foreach (Structs.AxisLineSupport lSupport in rSupport.lineSupports)
-							{
-								axLineSupports.Delete(lSupport.axisid);
-							}
-							foreach (Structs.AxisSurfaceSupport sSupport in rSupport.surfaceSupports)
-							{
-								foreach (int id in sSupport.axisid_s) { axSurfaceSupports.Delete(id); }
-								foreach (int id in sSupport.axisid_d) { axDomainSupports.Delete(id); }
-							}
-						}
+						// Release old entities so that the issues with maximal counts of entities are prevented.
+						// Supports, load groups and combinations go from the highest ID down, so the IDs still to be deleted stay valid.
+						foreach (int id in supports_sent.SelectMany(r => r.nodalSupports).SelectMany(n => n.axisid).OrderByDescending(x => x)) { axNodalSupports.Delete(id); }
+						foreach (int id in supports_sent.SelectMany(r => r.lineSupports).Select(l => l.axisid).OrderByDescending(x => x)) { axLineSupports.Delete(id); }
+						foreach (int id in supports_sent.SelectMany(r => r.surfaceSupports).SelectMany(s => s.axisid_s).OrderByDescending(x => x)) { axSurfaceSupports.Delete(id); }
+						foreach (int id in supports_sent.SelectMany(r => r.surfaceSupports).SelectMany(s => s.axisid_d).OrderByDescending(x => x)) { axDomainSupports.Delete(id); }
 						supports_sent.Clear();
 
 						DeleteLoadsAndLoadcases();
@@ -384,9 +373,9 @@ namespace GrassHopperToAxisVM
 						// combinations and cases that no longer exist in AxisVM.
 						foreach (Structs.AxLoadPanel lp in lp_sent)
 							foreach (int uid in lp.axisUID) axLoadPanels.Delete(axLoadPanels.get_IndexOfUID(uid));
-						foreach (Structs.AxLoadGroup lg in lg_sent)
+						foreach (Structs.AxLoadGroup lg in lg_sent.OrderByDescending(x => x.axisid).ToList())
 						{ ((IAxisVMLoadGroups)axLoadGroups).Delete(lg.axisid); lg.axisid = -111; }
-						foreach (Structs.AxLoadCombination lco in lco_sent)
+						foreach (Structs.AxLoadCombination lco in lco_sent.OrderByDescending(x => x.axisid).ToList())
 						{ ((IAxisVMLoadCombinations)axLoadCombinations).Delete(lco.axisid); lco.axisid = -111; }
 						foreach (Structs.AxLoadCase lc in lc_sent) lc.axisid = -100;
 						foreach (Structs.AxLoadPanel lp in lp_sent) lp.axisid.Clear();

@@ -67,8 +67,8 @@ namespace GrassHopperToAxisVM
                     // against an object the settings component may change later.
                     axisDataRef = axisData?.Value?.Clone();
                 }
-                bool ax35 = axisData.Value.isNew;
-                bool ax037 = axisData.Value.removeAllNodes;
+                bool ax35 = axisData?.Value?.isNew ?? false;
+                bool ax037 = axisData?.Value?.removeAllNodes ?? false;
                 // Any run with isNew false arms initializeOnRequest. Because of this, the next
                 // time isNew turns true, Initialize runs exactly once. Re-solves that keep isNew
                 // true then skip it because the flag is reset below.
@@ -385,31 +385,48 @@ namespace GrassHopperToAxisVM
                         axModel.BeginUpdate();
                         // Every previously sent support is deleted, whether or not its geometry
                         // changed. All supports are redrawn from input 10 further down.
+                        List<int> nodalSupportIDs = new List<int>();
+                        List<int> lineSupportIDs = new List<int>();
+                        List<int> surfaceSupportIDs = new List<int>();
+                        List<int> domainSupportIDs = new List<int>();
                         foreach (Structs.AxisSupports loadsupport in supports_sent)
                         {
                             foreach (Structs.AxisNodalSupport loadnodalsupport in loadsupport.nodalSupports)
                             {
                                 foreach (int id in loadnodalsupport.axisid)
                                 {
-                                    this.axNodalSupports.Delete(id);
+                                    nodalSupportIDs.Add(id);
                                 }
                             }
                             foreach (Structs.AxisLineSupport loadlinesupport in loadsupport.lineSupports)
                             {
-                                this.axLineSupports.Delete(loadlinesupport.axisid);
+                                lineSupportIDs.Add(loadlinesupport.axisid);
                             }
                             foreach (Structs.AxisSurfaceSupport loadsurfacesupport in loadsupport.surfaceSupports)
                             {
                                 foreach (int id in loadsurfacesupport.axisid_s)
                                 {
-                                    this.axSurfaceSupports.Delete(id);
+                                    surfaceSupportIDs.Add(id);
                                 }
                                 foreach (int id in loadsurfacesupport.axisid_d)
                                 {
-                                    this.axDomainSupports.Delete(id);
+                                    domainSupportIDs.Add(id);
                                 }
                             }
                         }
+                        // Deleting from the highest ID down keeps the lower IDs valid.
+                        nodalSupportIDs.Sort();
+                        lineSupportIDs.Sort();
+                        surfaceSupportIDs.Sort();
+                        domainSupportIDs.Sort();
+                        for (int i = nodalSupportIDs.Count - 1; i >= 0; i--)
+                            this.axNodalSupports.Delete(nodalSupportIDs[i]);
+                        for (int i = lineSupportIDs.Count - 1; i >= 0; i--)
+                            this.axLineSupports.Delete(lineSupportIDs[i]);
+                        for (int i = surfaceSupportIDs.Count - 1; i >= 0; i--)
+                            this.axSurfaceSupports.Delete(surfaceSupportIDs[i]);
+                        for (int i = domainSupportIDs.Count - 1; i >= 0; i--)
+                            this.axDomainSupports.Delete(domainSupportIDs[i]);
                         // Cleared so that supports_sent afterwards lists only the supports drawn
                         // in this run.
                         supports_sent.Clear();
@@ -424,7 +441,7 @@ namespace GrassHopperToAxisVM
                             foreach (int id in loadpanel.axisUID) this.axLoadPanels.Delete(axLoadPanels.get_IndexOfUID(id));
                         }
 
-                        foreach (Structs.AxLoadGroup loadgroup in lg_sent)
+                        foreach (Structs.AxLoadGroup loadgroup in lg_sent.OrderByDescending(x => x.axisid).ToList())
                         {
                             this.axLoadGroups.Delete(loadgroup.axisid);
                             // After deletion the group's axisid is set to a marker value. The
@@ -432,7 +449,7 @@ namespace GrassHopperToAxisVM
                             // cleared.
                             loadgroup.axisid = -111;
                         }
-                        foreach (Structs.AxLoadCombination loadcomb in lco_sent)
+                        foreach (Structs.AxLoadCombination loadcomb in lco_sent.OrderByDescending(x => x.axisid).ToList())
                         {
                             this.axLoadCombinations.Delete(loadcomb.axisid);
                             loadcomb.axisid = -111;
