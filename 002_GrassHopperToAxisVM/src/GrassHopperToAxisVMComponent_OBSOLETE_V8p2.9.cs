@@ -233,6 +233,8 @@ namespace GrassHopperToAxisVM
                         domain_sent.axisUID_line.Clear();
                         domain_sent.axisid_line.Clear();
                         domain_sent.axisid_point.Clear();
+                        domain_sent.axisid_meshSurface.Clear();
+                        domain_sent.axisUID_meshSurface.Clear();
                         // A UID not found in the model maps to -1, which is removed at the end of
                         // this domain's update.
                         domain_sent.axisid_point.AddRange(domain_sent.axisUID_point.ConvertAll(x => NodeIndexOfUID(x)));
@@ -379,7 +381,7 @@ namespace GrassHopperToAxisVM
             for (int i = 1; i <= lcCount; i++)
             {
                 // ST1 is deleted only when it has no loads and no group.
-                if (axLoadcases.Name[i] == "ST1" && axLoadcases.LoadCount[i] == 0 && axLoadcases.GroupID[i] == 0)
+                if (!lc1ToDelete && axLoadcases.Name[i] == "ST1" && axLoadcases.LoadCount[i] == 0 && axLoadcases.GroupID[i] == 0)
                 {
                     int error = axLoadcases.Delete_V153(i, ELongBoolean.lbFalse, ELongBoolean.lbFalse);
 
