@@ -264,6 +264,8 @@ namespace GrassHopperToAxisVM
                         startIDArray[i] = st; endIDArray[i] = end;
                         ++i;
                     }
+                    Array.Resize(ref startIDArray, i);
+                    Array.Resize(ref endIDArray, i);
 
                     int j;
                     // Start nodes and end nodes are sent as two separate batches. For n lines the
@@ -285,15 +287,18 @@ namespace GrassHopperToAxisVM
 
                     //// ATTRIBUTES ////
                     i = 0;
+                    int nodeIndex = 0;
                     while (i < fromGHlinesToSend.Count) // by calling add after count, the exception is thrown --> always add lineData before add the LineID
                     {
                         Curve currentCurve = fromGHlinesToSend[i];
+                        if (!(currentCurve.IsLinear() || currentCurve.IsArc() || currentCurve.IsCircle()) || !currentCurve.IsValid) { ++i; continue; }
 
                         RLineData lineData = new RLineData();
-                        // The index i follows the curve order, as the node arrays do, so curve i
-                        // uses start node i and end node i.
-                        lineData.NodeId1 = nodeId1array[i];
-                        lineData.NodeId2 = nodeId2array[i];
+                        // The node arrays hold only the curves that got nodes, so nodeIndex counts
+                        // those curves in order.
+                        lineData.NodeId1 = nodeId1array[nodeIndex];
+                        lineData.NodeId2 = nodeId2array[nodeIndex];
+                        ++nodeIndex;
 
                         // determine geometry type
                         if (currentCurve.IsLinear())
