@@ -50,9 +50,9 @@ var converterComponent = swappedComponent as GH_AxDomainHollowCore;
 
 for (var i = 0; i < sourceMappings.Count; i++)
 {
-        // Old mappings from index 10 onward are written two slots later, e.g. old 10 goes to 12
+        // Old mappings from index 13 onward are written two slots later, e.g. old 13 goes to 15
         // and old 14 to 16.
-        if (i > 9)
+        if (i > 12)
         {
             converterComponent.Params.Input[i+2].DataMapping = sourceMappings[i];
         }
@@ -68,7 +68,7 @@ converterComponent.Params.Input[5].DataMapping = GH_DataMapping.Graft;
 converterComponent.Params.Output[0].DataMapping = outputMapping;
 
 activeCanvas = Grasshopper.Instances.ActiveCanvas;
-currentDocument = activeCanvas.Document;
+currentDocument = document;
 // Reapplies the canvas naming setting to the whole document.
 if (Grasshopper.CentralSettings.CanvasFullNames)       
     currentDocument.ConvertNickNamesToFullNames();

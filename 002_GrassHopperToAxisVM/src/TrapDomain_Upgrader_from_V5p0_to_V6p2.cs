@@ -81,9 +81,9 @@ namespace GrassHopperToAxisVM
             // Restore old component settings
             for (int i = 0; i < oldMappings.Count; i++)
             {
-                // This cutoff does not match the wiring shift, which starts at old input 16. Old
-                // input 6 maps to new input 8, and old input 17 maps to new input 19.
-                if (i <= 5)
+                // The cutoff matches the wiring shift, which starts at old input 16: old input 16
+                // maps to new input 18, and old input 17 maps to new input 19.
+                if (i <= 15)
                     upgradedComponent.Params.Input[i].DataMapping = oldMappings[i];
                 else // new component contains 2 additional inputs
                     upgradedComponent.Params.Input[i+2].DataMapping = oldMappings[i];
@@ -97,8 +97,8 @@ namespace GrassHopperToAxisVM
 
             // Trigger CanvasFullNames
             activeCanvas = Instances.ActiveCanvas;
-            // Throws when no canvas is active; the document argument is not used.
-            currentDocument = activeCanvas.Document;
+            // Names are converted in the document being upgraded.
+            currentDocument = document;
 
             // The document is renamed to match the canvas full-name setting, so new parameters
             // show the same kind of name as the rest.

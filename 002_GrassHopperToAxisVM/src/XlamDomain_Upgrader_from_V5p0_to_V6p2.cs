@@ -80,9 +80,9 @@ namespace GrassHopperToAxisVM
             // Restore old component settings
             for (int i = 0; i < oldMappings.Count; i++)
             {
-                // This cutoff differs from the wiring shift, which starts at old input 11. For
-                // example, old mapping 6 lands on new input 8, and old 12 lands on new 14.
-                if (i <= 5)
+                // The cutoff matches the wiring shift, which starts at old input 11: old mapping
+                // 11 lands on new input 13, and old 12 lands on new 14.
+                if (i <= 10)
                     upgradedComponent.Params.Input[i].DataMapping = oldMappings[i];
                 else // new component contains 2 additional inputs
                     upgradedComponent.Params.Input[i + 2].DataMapping = oldMappings[i];
@@ -96,9 +96,8 @@ namespace GrassHopperToAxisVM
 
             // Trigger CanvasFullNames
             activeCanvas = Instances.ActiveCanvas;
-            // Comes from the active canvas, not from the document parameter; this fails when there
-            // is no canvas.
-            currentDocument = activeCanvas.Document;
+            // Names are converted in the document being upgraded.
+            currentDocument = document;
 
             // New parameters are brought in line with the user's full-name or nickname display.
             if (CentralSettings.CanvasFullNames)
