@@ -254,7 +254,7 @@ namespace GrassHopperToAxisVM
             GH_TD_SLS_Settings target_c_GH = target_c as GH_TD_SLS_Settings;
 
             for (int i = 0; i < sourceMappings.Count; i++)
-                target_c_GH.Params.Input[i].DataMapping = sourceMappings[i];
+                if (i != 19) target_c_GH.Params.Input[i == 20 ? 22 : i].DataMapping = sourceMappings[i];
 
             target_c_GH.Params.Output[0].DataMapping = outputMappings;
 
@@ -321,7 +321,7 @@ namespace GrassHopperToAxisVM
             GH_TD_ULS_Settings target_c_GH = target_c as GH_TD_ULS_Settings;
 
             for (int i = 0; i < sourceMappings.Count; i++)
-                target_c_GH.Params.Input[i].DataMapping = sourceMappings[i];
+                target_c_GH.Params.Input[i < 2 ? i : (i < 4 ? i + 1 : i + 2)].DataMapping = sourceMappings[i];
 
             target_c_GH.Params.Output[0].DataMapping = outputMappings;
 
