@@ -19,11 +19,12 @@ namespace GrassHopperToAxisVM
 			Value = new Structs.AxisMesh_OBSOLETE_V5p0(mesh, thickness, material, crs, num, -1);
 		}
 		/// <summary>
-		/// Copies field by field into the existing Value instead of building a new struct. Mesh,
+		/// Builds a fresh Value with the source's id and copies the source field by field into it. Mesh,
 		/// material and cross-section are assigned as they are, not cloned.
 		/// </summary>
 		public AxisMesh_OBSOLETE_V5p0(AxisMesh_OBSOLETE_V5p0 axShellSource)
 		{ 
+			Value = new Structs.AxisMesh_OBSOLETE_V5p0(null, 0, null, null, null, axShellSource.Value.id);
 			Value.mesh = axShellSource.Value.mesh;
 			Value.thickness = axShellSource.Value.thickness;
 			Value.material = axShellSource.Value.material;
