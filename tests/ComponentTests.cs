@@ -119,6 +119,20 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
+        public void Old_nodal_load_kept_in_its_parameter_comes_out_with_its_forces()
+        {
+            var doc = Host.NewDocument();
+            var loads = doc.Add(new AxNodalLoadParameter_OBSOLETE_V5p0());
+            var point = new Structs.AxisPoint_OBSOLETE_V5p0(new List<Point3d> { new Point3d(1, 0, 0) });
+            loads.SetPersistentData(new AxNodalLoad_OBSOLETE_V5p0(point, new Structs.XYZ(0, 0, -5), new Structs.XYZ(), 0));
+            doc.Solve();
+            var load = ((AxNodalLoad_OBSOLETE_V5p0)loads.VolatileData.AllData(true).Single()).Value;
+            Assert.Equal(-5, load.forces.z);
+            Assert.Same(point, load.points);
+            Assert.Equal(0, new AxNodalLoad_OBSOLETE_V5p0().Value.forces.z);
+        }
+
+        [Fact]
         public void Nodal_support_holds_its_point_and_stiffness_and_Supports_collects_it()
         {
             var doc = Host.NewDocument();

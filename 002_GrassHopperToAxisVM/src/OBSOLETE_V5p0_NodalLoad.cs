@@ -11,11 +11,12 @@ namespace GrassHopperToAxisVM
 	public class AxNodalLoad_OBSOLETE_V5p0 : GH_Goo<Structs.AxNodalLoad_OBSOLETE_V5p0> //This class holds the Struct, and give it Grasshopper properties
 	{
 		/// <summary>
-		/// Assigns into the existing Value and does not build a new struct. Points, forces and
+		/// Builds a new Value with the source's id and assigns the source's fields into it. Points, forces and
 		/// moments are shared with the source, not cloned.
 		/// </summary>
 		public AxNodalLoad_OBSOLETE_V5p0(AxNodalLoad_OBSOLETE_V5p0 axLineSource)
 		{
+			Value = new Structs.AxNodalLoad_OBSOLETE_V5p0(null, null, null, 0, axLineSource.Value.id);
 			Value.points = axLineSource.Value.points;
 			Value.forces = axLineSource.Value.forces;
 			Value.moments = axLineSource.Value.moments;
