@@ -11,10 +11,11 @@ namespace GrassHopperToAxisVM
 	public class AxisNodalSupport_OBSOLETE_V5p0 : GH_Goo<Structs.AxisNodalSupport_OBSOLETE_V5p0>
 	{
 		/// <summary>
-		/// Copies point, stiffness and axisid into the existing Value. No new struct is created.
+		/// Copies point, stiffness and axisid into a new Value.
 		/// </summary>
 		public AxisNodalSupport_OBSOLETE_V5p0(AxisNodalSupport_OBSOLETE_V5p0 source)
 		{
+			Value = new Structs.AxisNodalSupport_OBSOLETE_V5p0(source.Value.point, source.Value.stiffness);
 			Value.point = source.Value.point;
 			Value.stiffness = source.Value.stiffness;
 			Value.axisid = source.Value.axisid;
