@@ -18,12 +18,12 @@ namespace GrassHopperToAxisVM
 		}
 
 		/// <summary>
-		/// Only the point list is copied, and it is assigned into the existing Value. The list
+		/// Value refers to the source's instance, so the id and every field carry over. The list
 		/// reference is shared with the source, so changing one changes both.
 		/// </summary>
 		public AxisPoint_OBSOLETE_V5p0(AxisPoint_OBSOLETE_V5p0 axMemberSource)
 		{
-			Value.point = axMemberSource.Value.point;
+			Value = axMemberSource.Value;
 		}
 
 		public AxisPoint_OBSOLETE_V5p0(System.Collections.Generic.List<Point3d> p)
