@@ -33,11 +33,12 @@ namespace GrassHopperToAxisVM
                 var minBBox = new List<Point3d>();
                 var maxBBox = new List<Point3d>();
                 // Empty default bounding boxes are dropped so unset sections do not pull the
-                // clipping box toward the origin. If every box is empty, the Max and Min calls
-                // below throw on the empty sequence.
+                // clipping box toward the origin. If every box is empty, an empty box is
+                // returned.
                 var boundingBoxList = crsList.ConvertAll(x => x.Value.boundingBox);
                 boundingBoxList.RemoveAll(x => x.Min == new BoundingBox().Min &&
                                                x.Max == new BoundingBox().Max);
+                if (boundingBoxList.Count == 0) { return new BoundingBox(); }
 
                 foreach (var item in boundingBoxList)
                 {
@@ -112,9 +113,8 @@ namespace GrassHopperToAxisVM
                 {
                     if (!bboxDict.ContainsKey(csName)) bboxDict.Add(csName, bbox); else bboxDict[csName] = bbox;
 
-                    // newView is dereferenced here with no null check, although the redraw below
-                    // does check for null.
-                    newView.ActiveViewport.ZoomBoundingBox(CommonBBox);
+                    // newView is null until the preview view has been created or assigned.
+                    if (newView != null) newView.ActiveViewport.ZoomBoundingBox(CommonBBox);
                     _previousBB = _commonBox;
                 }
 
