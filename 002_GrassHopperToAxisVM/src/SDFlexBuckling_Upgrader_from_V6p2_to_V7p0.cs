@@ -53,14 +53,15 @@ namespace GrassHopperToAxisVM
             GH_SD_FlexuralBuckling UpdatedComponent = new_component as GH_SD_FlexuralBuckling;
 
             // restore saved data mappings
+            int[] newIndex = { 0, 1, 4, 5, 8 };
             for (int i = 0; i < inputMapping.Count; i++)
-                UpdatedComponent.Params.Input[i].DataMapping = inputMapping[i];
+                UpdatedComponent.Params.Input[newIndex[i]].DataMapping = inputMapping[i];
             UpdatedComponent.Params.Output[0].DataMapping = outputMapping;
 
             // update nicknames
             activeCanvas = Instances.ActiveCanvas;
-            // Needs an active canvas during the upgrade.
-            currentDocument = activeCanvas.Document;
+            // Names are converted in the document being upgraded.
+            currentDocument = document;
             if (Grasshopper.CentralSettings.CanvasFullNames)
                 currentDocument.ConvertNickNamesToFullNames();
             else
