@@ -54,14 +54,14 @@ namespace GrassHopperToAxisVM
 
             // restore saved data mappings
             for (int i = 0; i < inputMapping.Count; i++)
-                UpdatedComponent.Params.Input[i].DataMapping = inputMapping[i];
+                UpdatedComponent.Params.Input[i == 0 ? 1 : i + 2].DataMapping = inputMapping[i];
             // Only the single output 0 is carried over.
             UpdatedComponent.Params.Output[0].DataMapping = outputMapping;
 
             // update nicknames
             activeCanvas = Instances.ActiveCanvas;
-            // Relies on an active canvas being open while the file loads.
-            currentDocument = activeCanvas.Document;
+            // Names are converted in the document being upgraded.
+            currentDocument = document;
             if (Grasshopper.CentralSettings.CanvasFullNames)
                 currentDocument.ConvertNickNamesToFullNames();
             else
