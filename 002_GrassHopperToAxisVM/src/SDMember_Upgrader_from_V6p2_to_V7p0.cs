@@ -69,8 +69,8 @@ namespace GrassHopperToAxisVM
 
             // update nicknames
             activeCanvas = Instances.ActiveCanvas;
-            // Relies on an active canvas being open while the file loads.
-            currentDocument = activeCanvas.Document;
+            // Uses the document being upgraded rather than the canvas document.
+            currentDocument = document;
             if (Grasshopper.CentralSettings.CanvasFullNames)
                 currentDocument.ConvertNickNamesToFullNames();
             else
