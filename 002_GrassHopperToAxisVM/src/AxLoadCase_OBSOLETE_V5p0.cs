@@ -18,22 +18,22 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public AxLoadCase_OBSOLETE_V5p0(AxLoadCase_OBSOLETE_V5p0 e)
         {
-            m_value = Structs.AxLoadCase_OBSOLETE_V5p0.Default.Clone();
-            m_value.lcName = e.Value.lcName;
-            m_value.NL = e.Value.NL;
-            m_value.DLL = e.Value.DLL;
-            m_value.SW = e.Value.SW;
-            m_value.DSL = e.Value.DSL;
-            m_value.DDL = e.Value.DDL;
-            m_value.DAL = e.Value.DAL;
-            m_value.DCL = e.Value.DCL;
-            m_value.axLG = e.Value.axLG;
-            m_value.TL = e.Value.TL;
-            m_value.LP = e.Value.LP;
-            m_value.PCL = e.Value.PCL;
-            m_value.PAL = e.Value.PAL;
-            m_value.PPLL = e.Value.PPLL;
-            m_value.DPLL = e.Value.DPLL;
+            Value = Structs.AxLoadCase_OBSOLETE_V5p0.Default.Clone();
+            Value.lcName = e.Value.lcName;
+            Value.NL = e.Value.NL;
+            Value.DLL = e.Value.DLL;
+            Value.SW = e.Value.SW;
+            Value.DSL = e.Value.DSL;
+            Value.DDL = e.Value.DDL;
+            Value.DAL = e.Value.DAL;
+            Value.DCL = e.Value.DCL;
+            Value.axLG = e.Value.axLG;
+            Value.TL = e.Value.TL;
+            Value.LP = e.Value.LP;
+            Value.PCL = e.Value.PCL;
+            Value.PAL = e.Value.PAL;
+            Value.PPLL = e.Value.PPLL;
+            Value.DPLL = e.Value.DPLL;
         }
 
         /// <summary>

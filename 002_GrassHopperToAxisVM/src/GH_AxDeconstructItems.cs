@@ -190,7 +190,7 @@ namespace GrassHopperToAxisVM
                     var isStructureMixed = bufferList.Any(x =>
                     {
                         Structs.IAXISVMItem unboxedItem;
-                        if (x != null && x.CastTo<Structs.IAXISVMItem>(out unboxedItem))
+                        if (x.CastTo<Structs.IAXISVMItem>(out unboxedItem))
                             return unboxedItem.SelectItemType != referenceItem.SelectItemType;
                         else return false;
                     });

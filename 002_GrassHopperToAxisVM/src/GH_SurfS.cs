@@ -66,8 +66,7 @@ namespace GrassHopperToAxisVM
             DA.GetData(5, ref nonlintype);
             DA.GetData(6, ref resistances);
 
-            // Construction happens with defaults for any
-            // missing input.
+            // Construction happens with defaults for any missing input.
             AxisSurfaceSupport surfacesupport  = new AxisSurfaceSupport(axm.Value, axd.Value, stiffnesses.Value, nonlinearity, nonlintype.Value, resistances.Value , shearStiffness);
             DA.SetData(0, surfacesupport);
         }

@@ -384,49 +384,16 @@ namespace GrassHopperToAxisVM
                         //// Delete attributes first. There's no Sets concept in deletion. All elements in a set are deleted individually
                         axModel.BeginUpdate();
                         // Every previously sent support is deleted, whether or not its geometry
-                        // changed. All supports are redrawn from input 10 further down.
-                        List<int> nodalSupportIDs = new List<int>();
-                        List<int> lineSupportIDs = new List<int>();
-                        List<int> surfaceSupportIDs = new List<int>();
-                        List<int> domainSupportIDs = new List<int>();
-                        foreach (Structs.AxisSupports loadsupport in supports_sent)
-                        {
-                            foreach (Structs.AxisNodalSupport loadnodalsupport in loadsupport.nodalSupports)
-                            {
-                                foreach (int id in loadnodalsupport.axisid)
-                                {
-                                    nodalSupportIDs.Add(id);
-                                }
-                            }
-                            foreach (Structs.AxisLineSupport loadlinesupport in loadsupport.lineSupports)
-                            {
-                                lineSupportIDs.Add(loadlinesupport.axisid);
-                            }
-                            foreach (Structs.AxisSurfaceSupport loadsurfacesupport in loadsupport.surfaceSupports)
-                            {
-                                foreach (int id in loadsurfacesupport.axisid_s)
-                                {
-                                    surfaceSupportIDs.Add(id);
-                                }
-                                foreach (int id in loadsurfacesupport.axisid_d)
-                                {
-                                    domainSupportIDs.Add(id);
-                                }
-                            }
-                        }
-                        // Deleting from the highest ID down keeps the lower IDs valid.
-                        nodalSupportIDs.Sort();
-                        lineSupportIDs.Sort();
-                        surfaceSupportIDs.Sort();
-                        domainSupportIDs.Sort();
-                        for (int i = nodalSupportIDs.Count - 1; i >= 0; i--)
-                            this.axNodalSupports.Delete(nodalSupportIDs[i]);
-                        for (int i = lineSupportIDs.Count - 1; i >= 0; i--)
-                            this.axLineSupports.Delete(lineSupportIDs[i]);
-                        for (int i = surfaceSupportIDs.Count - 1; i >= 0; i--)
-                            this.axSurfaceSupports.Delete(surfaceSupportIDs[i]);
-                        for (int i = domainSupportIDs.Count - 1; i >= 0; i--)
-                            this.axDomainSupports.Delete(domainSupportIDs[i]);
+                        // changed, from the highest ID down so the IDs still to be deleted stay
+                        // valid. All supports are redrawn from input 10 further down.
+                        foreach (int id in supports_sent.SelectMany(s => s.nodalSupports).SelectMany(n => n.axisid).OrderByDescending(x => x))
+                            this.axNodalSupports.Delete(id);
+                        foreach (int id in supports_sent.SelectMany(s => s.lineSupports).Select(l => l.axisid).OrderByDescending(x => x))
+                            this.axLineSupports.Delete(id);
+                        foreach (int id in supports_sent.SelectMany(s => s.surfaceSupports).SelectMany(ss => ss.axisid_s).OrderByDescending(x => x))
+                            this.axSurfaceSupports.Delete(id);
+                        foreach (int id in supports_sent.SelectMany(s => s.surfaceSupports).SelectMany(ss => ss.axisid_d).OrderByDescending(x => x))
+                            this.axDomainSupports.Delete(id);
                         // Cleared so that supports_sent afterwards lists only the supports drawn
                         // in this run.
                         supports_sent.Clear();
