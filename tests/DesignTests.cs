@@ -627,6 +627,8 @@ namespace GrassHopperToAxisVM.Tests
             var values = ((Structs.AxResultLocal)result.axResultList.Single()).resultValues;
             Assert.Equal((0.85, 0.9, 0.8, 21.5, 100.0), ((double)values[GHAxCSOptResults.opt_OptUtilization], (double)values[GHAxCSOptResults.opt_AllUtilization], (double)values[GHAxCSOptResults.opt_Utilization], (double)values[GHAxCSOptResults.opt_Mass], Convert.ToDouble(values[GHAxCSOptResults.opt_DeltaM])));
             Assert.Equal((0.2, 0.1, 0.006, 0.009), ((double)values[GHAxCSOptResults.opt_h], (double)values[GHAxCSOptResults.opt_b], (double)values[GHAxCSOptResults.opt_tw], (double)values[GHAxCSOptResults.opt_tf]));
+            // A copy, as Grasshopper makes of data it keeps, holds the same group, case and values.
+            Assert.Equal(branch[0].ToString(), ((AxResultValue)branch[0]).Duplicate().ToString());
         }
 
         [Fact]

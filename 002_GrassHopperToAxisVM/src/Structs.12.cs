@@ -533,9 +533,10 @@ namespace GrassHopperToAxisVM
 
             public override AxResultValue Clone()
             {
-                // The clone is a fresh instance and keeps none of the source's results, settings
-                // or IDs.
-                AxResultCSOpt_Par res = new AxResultCSOpt_Par();
+                // The clone is a fresh instance that carries the source's settings, result case,
+                // item ID and results.
+                AxResultCSOpt_Par res = new AxResultCSOpt_Par() { itemID = itemID, axResultCase = axResultCase?.Clone(), axResultComponent = axResultComponent, optTypeSpecSettings = optTypeSpecSettings };
+                res.axResultList.AddRange(axResultList.ConvertAll(x => x.Clone()));
                 
                 return res;
             }

@@ -110,8 +110,10 @@ namespace GrassHopperToAxisVM
             {
                 AxResultCSOpt_PS final = new AxResultCSOpt_PS
                 {
-
+                    itemID = itemID, axResultCase = axResultCase?.Clone(), axResultComponent = axResultComponent, optTypeSpecSettings = optTypeSpecSettings,
+                    bestPSResult = bestPSResult, bestCrossSection = bestCrossSection?.Clone()
                 };
+                final.axResultList.AddRange(axResultList.ConvertAll(x => x.Clone()));
 
                 return final;
 
