@@ -972,6 +972,8 @@ namespace GrassHopperToAxisVM
                     // counter is incremented before this test and starts at -1, so it equals the
                     // zero-based stream index used when skipIndeces was built.
                     if (skipIndeces.Contains(counter)) continue;
+                    // Records beyond those the counts cover are ignored.
+                    if (listNumber >= validSupportSectionCountList.Count) break;
 
                     if (counter2 < validSupportSectionCountList[listNumber])
                     {

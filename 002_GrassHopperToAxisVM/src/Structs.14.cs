@@ -43,8 +43,8 @@ namespace GrassHopperToAxisVM
                     // The skip check comes before the count check, so a skipped entry never uses
                     // up a slot of the current support.
                     if (skipIndeces.Contains(i)) continue;
-                    // If more positions arrive than the counts cover, k runs past the end of
-                    // validSupportSectionCountList and this lookup throws.
+                    // Positions beyond those the counts cover are ignored.
+                    if (k >= validSupportSectionCountList.Count) break;
                     if (countPointsInSup < validSupportSectionCountList[k])
                     {
                         sectionPosXList.Add(x);
