@@ -91,6 +91,7 @@ namespace GrassHopperToAxisVM
                     }
                     //Stores the force results of spring objects in the axResultList
                     SpringIDLineIDConversion();
+                    this.axResultList.Clear();
                     this.FillDictWithResults(spArr);
                 }
                 catch(Exception exc){
@@ -105,6 +106,7 @@ namespace GrassHopperToAxisVM
             /// spring records.
             /// </summary>
             private void SpringIDLineIDConversion(){
+                this.springIDToLineIDDict.Clear();
                 int nLineCount = this.axLines.Count;
                 int iSpringID = 1;
                 for(int nLineID = 1; nLineID <= nLineCount; ++nLineID){
@@ -330,6 +332,10 @@ namespace GrassHopperToAxisVM
                     // The API returns a section count for every line, including zeros. Only lines
                     // with at least one section get a result object. Their 1-based line ID is i+1,
                     // so the position in the array is taken as line ID minus one.
+                    this.lineSectionCountList.Clear();
+                    this.validLineIDs.Clear();
+                    this.nonNullSectionCounts.Clear();
+                    this.axResultList.Clear();
                     foreach(int section in sectionCound)
                         this.lineSectionCountList.Add(section);
                     for(int i = 0; i < this.lineSectionCountList.Count; ++i){
@@ -570,6 +576,7 @@ namespace GrassHopperToAxisVM
                     if (dslc is null)
                         return;
                     //Stores the displacement results of node objects in the axResultList
+                    this.axResultList.Clear();
                     FillDictWithResults(dslc);
                 }
                 catch(Exception exc){
@@ -746,6 +753,10 @@ namespace GrassHopperToAxisVM
                     }
                     if (sectionCound is null || displacementArr1Dim is null || posXArr1Dim is null)
                         return;
+                    this.lineSectionCountList.Clear();
+                    this.validLineIDs.Clear();
+                    this.nonNullSectionCounts.Clear();
+                    this.axResultList.Clear();
                     foreach(int section in sectionCound)
                         this.lineSectionCountList.Add(section);
                     for(int i = 0; i < this.lineSectionCountList.Count; ++i){
