@@ -29,7 +29,7 @@ namespace GrassHopperToAxisVM
         {
             // The factor and load case lists are copied, so later edits to the caller's lists do
             // not reach this combination.
-            Value = new Structs.AxLoadCombination(name, lct.Clone(), factors.ToList(), loadcases.ToList(), -1);
+            Value = new Structs.AxLoadCombination(name, lct.Clone(), factors.ToList(), loadcases.ToList(), id);
         }
 
         public AxLoadCombination() => Value = Structs.AxLoadCombination.Default;
@@ -52,9 +52,8 @@ namespace GrassHopperToAxisVM
 
         public override int GetHashCode()
         {
-            // The hash uses only the id, so combinations that compare equal must share an id to
-            // work in sets and dictionaries.
-            return Value.id; 
+            // The hash is the value's hash, so combinations that compare equal share it.
+            return Value.GetHashCode();
         }
     }
 }

@@ -28,9 +28,8 @@ namespace GrassHopperToAxisVM
 
         public AxLoadCombination_OBSOLETE_V5p0(string name, Structs.ENUM_CombinationType lct, List<double> factors, List<Structs.AxLoadCase_OBSOLETE_V5p0> loadcases, int id = -1)
         {
-            // The id argument is ignored; the struct always gets -1. The lists are copied, so the
-            // caller can reuse its own lists afterwards.
-            Value = new Structs.AxLoadCombination_OBSOLETE_V5p0(name, lct.Clone(), factors.ToList(), loadcases.ToList(), -1);
+            // The lists are copied, so the caller can reuse its own lists afterwards.
+            Value = new Structs.AxLoadCombination_OBSOLETE_V5p0(name, lct.Clone(), factors.ToList(), loadcases.ToList(), id);
         }
 
 
@@ -59,12 +58,11 @@ namespace GrassHopperToAxisVM
         }
 
         /// <summary>
-        /// The hash is the struct's id. Items built with the constructor above all share -1 and
-        /// therefore collide.
+        /// The hash is the struct's hash, so combinations that compare equal share it.
         /// </summary>
         public override int GetHashCode()
         {
-            return Value.id;
+            return Value.GetHashCode();
         }
 
 

@@ -24,6 +24,7 @@ namespace GrassHopperToAxisVM
             public AxLoadCombination(string name, ENUM_CombinationType lct, List<double> factors, List<AxLoadCase> loadcases, int id = -1)
             //=======================================================================================
             {
+                this.id = id;
                 this.nameID = name;
                 this.lct = lct;
                 // ToList copies the lists, so later changes to the caller's lists do not reach
@@ -71,11 +72,11 @@ namespace GrassHopperToAxisVM
             }
 
             /// <summary>
-            /// The hash rests on id alone.
+            /// The hash rests on nameID alone.
             /// </summary>
             public override int GetHashCode()
             {
-                return id;
+                return nameID?.GetHashCode() ?? 0;
             }
 
 

@@ -536,6 +536,7 @@ namespace GrassHopperToAxisVM
             /// </summary>
             public AxLoadCombination_OBSOLETE_V5p0(string name, ENUM_CombinationType lct, List<double> factors, List<AxLoadCase_OBSOLETE_V5p0> loadcases, int id = -1)
             {
+                this.id = id;
                 this.nameID = name;
                 this.lct = lct;
                 this.factors = factors.ToList();
@@ -567,7 +568,7 @@ namespace GrassHopperToAxisVM
 
             public override int GetHashCode()
             {
-                return id;
+                return nameID?.GetHashCode() ?? 0;
             }
 
             public AxLoadCombination_OBSOLETE_V5p0 Clone()
