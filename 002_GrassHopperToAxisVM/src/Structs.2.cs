@@ -485,10 +485,9 @@ namespace GrassHopperToAxisVM
                     bool check = true;
 
                     check = check && ((polyline != null && other.polyline != null && Converter.PolyLineEquals(polyline, other.polyline)) || (polyline == null && other.polyline == null));
-                    // SequenceEqual compares the Polyline objects with their default equality, and
-                    // the loop below then compares each pair again with Converter.PolyLineEquals;
-                    // both checks must pass.
-                    check = check && ((holes != null && other.holes != null && holes.SequenceEqual(other.holes)) || (holes == null && other.holes == null));
+                    // The hole counts must match here, and the loop below then compares each pair
+                    // with Converter.PolyLineEquals; both checks must pass.
+                    check = check && ((holes != null && other.holes != null && holes.Count == other.holes.Count) || (holes == null && other.holes == null));
 
                     // This runs after the null-tolerant check above but still reads Count, so a
                     // null holes list on either side throws here.
