@@ -134,6 +134,23 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
+        public void Get_results_reads_the_forces_of_a_truss_member_whose_name_is_not_a_number()
+        {
+            var (doc, get) = NodeDisplacements("MemberForce");
+            doc.Objects.OfType<Grasshopper.Kernel.Special.GH_Panel>().Single(p => p.UserText == "-1").SetUserText("1");
+            var model = doc.Objects.OfType<GrassHopperToAxisVMComponent>().Single().Out<AxisAppData>(1).Value.axApp.Models[1];
+            var member = (AxisVM.Standin.StandinObject)model.Members[1];
+            member.StdValues["MemberType"] = ELineType.LT_TRUSS;
+            member.StdValues["Name"] = "T1";
+            ((AxisVM.Standin.StandinObject)model.Lines[1]).StdValues[AxisVM.Standin.StandinObject.StdKey("SectionCount", new object[] { EAnalysisType.EAT_LinearStatic })] = 2;
+
+            SolveUntilDone(doc, get, 1);
+
+            Assert.True(get.Out(3).Count == 1, "results: " + string.Join("; ", get.Out(0)) + string.Join("; ", get.Problems()));
+            Assert.Contains("#1 (API: #1)", get.Value<Structs.AxResultValue>(3).ToString());
+        }
+
+        [Fact]
         public void Get_results_asks_for_an_application_a_result_case_and_items()
         {
             var doc = Host.NewDocument();

@@ -194,8 +194,8 @@ namespace GrassHopperToAxisVM
                         {
                             string trussIDString = axLine == null ? axLines[itemID].Name : axLine.Name;
                             // The truss number is the line's name parsed as an integer. A
-                            // non-numeric name throws FormatException.
-                            trussID = Convert.ToInt32(trussIDString); // truss name in Trusses window.
+                            // non-numeric name falls back to the API ID.
+                            trussID = int.TryParse(trussIDString, out int parsedTrussID) ? parsedTrussID : itemID; // truss name in Trusses window.
                         }
                         firstOne = true;
                     }

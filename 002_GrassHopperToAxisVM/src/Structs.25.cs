@@ -214,8 +214,8 @@ namespace GrassHopperToAxisVM
                     {
                         if (this.lineType == null) this.lineType = new ENUM_LineType(resVal.lfvLineType);
                         // For a truss the member name is read as an integer and kept as the
-                        // displayed ID; a name that is not an integer makes Convert.ToInt32 throw.
-                        if (this.axMember != null && resVal.lfvLineType == AxisVM.ELineType.LT_TRUSS) this.trussID = System.Convert.ToInt32(this.axMember.Name);
+                        // displayed ID; a name that is not an integer falls back to the API ID.
+                        if (this.axMember != null && resVal.lfvLineType == AxisVM.ELineType.LT_TRUSS) this.trussID = int.TryParse(this.axMember.Name, out int parsedTrussID) ? parsedTrussID : this.itemID;
                         firstSection = true;
                     }
 
@@ -549,7 +549,7 @@ namespace GrassHopperToAxisVM
                             // Uses the cached line when StoreResults set it; otherwise the line is
                             // looked up by this.itemID.
                             string name = this.axLine == null ? this.axLines[this.itemID].Name : this.axLine.Name;
-                            this.trussID = System.Convert.ToInt32(name);
+                            this.trussID = int.TryParse(name, out int parsedTrussID) ? parsedTrussID : this.itemID;
                         }
 
                         firstSection = true;

@@ -184,10 +184,10 @@ namespace GrassHopperToAxisVM
                 if (record is null)
                     return false;
 
-                // Truss members carry their user-facing number in Name; Convert.ToInt32 throws if
-                // Name is not numeric.
+                // Truss members carry their user-facing number in Name; a Name that is not numeric
+                // falls back to the API ID.
                 if ((!(axMember is null)) && lineType.t == ELineType.LT_TRUSS)
-                    trussID = Convert.ToInt32(axMember.Name);
+                    trussID = int.TryParse(axMember.Name, out int parsedTrussID) ? parsedTrussID : itemID;
 
                 foreach (RDisplacementValues rec in record)
                 {
@@ -611,7 +611,7 @@ namespace GrassHopperToAxisVM
                         if (lineType.t == ELineType.LT_TRUSS)
                         {
                             String _name = ((axLine is null) ? axLines[itemID].Name : axLine.Name);
-                            trussID = Convert.ToInt32(_name);
+                            trussID = int.TryParse(_name, out int parsedTrussID) ? parsedTrussID : itemID;
                         }
 
                         lineTypeAllocated = true;
