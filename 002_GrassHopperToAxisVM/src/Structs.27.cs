@@ -210,55 +210,55 @@ namespace GrassHopperToAxisVM
         }
         else if (axAPIResultEnumType == typeof(ENodalSupportForce))
         {
-          intComponentID = axResultCase == null ? 0 : (int)(ENodalSupportForce)axResultComponent;
+          intComponentID = axResultComponent == null ? 0 : (int)(ENodalSupportForce)axResultComponent;
         }
         else if (axAPIResultEnumType == typeof(ELineSupportForce))
         {
-          intComponentID = axResultCase == null ? 0 : (int)(ELineSupportForce)axResultComponent;
+          intComponentID = axResultComponent == null ? 0 : (int)(ELineSupportForce)axResultComponent;
         }
         else if (axAPIResultEnumType == typeof(GHAxCSOptResults))
         {
-          intComponentID = axResultCase == null ? (int)GHAxCSOptResults.opt_OptUtilization : (int)(GHAxCSOptResults)axResultComponent;
+          intComponentID = axResultComponent == null ? (int)GHAxCSOptResults.opt_OptUtilization : (int)(GHAxCSOptResults)axResultComponent;
         }
         else if (axAPIResultEnumType == typeof(ESurfaceStress))
         {
-          intComponentID = axResultCase == null ? 0 : (int)(ESurfaceStress)axResultComponent;
+          intComponentID = axResultComponent == null ? 0 : (int)(ESurfaceStress)axResultComponent;
         }
         else if (axAPIResultEnumType == typeof(EXLAMSurfaceStress))
         {
-          intComponentID = axResultCase == null ? 0 : (int)(EXLAMSurfaceStress)axResultComponent;
+          intComponentID = axResultComponent == null ? 0 : (int)(EXLAMSurfaceStress)axResultComponent;
         }
         else if (axAPIResultEnumType == typeof(EXLAMSurfaceEfficiency))
         {
-          intComponentID = axResultCase == null ? 0 : (int)(EXLAMSurfaceEfficiency)axResultComponent;
+          intComponentID = axResultComponent == null ? 0 : (int)(EXLAMSurfaceEfficiency)axResultComponent;
         }
         else if (axAPIResultEnumType == typeof(ELinkElementForce))
         {
-          intComponentID = axResultCase == null ? 0 : (int)(ELinkElementForce)axResultComponent;
+          intComponentID = axResultComponent == null ? 0 : (int)(ELinkElementForce)axResultComponent;
         }
         else if (axAPIResultEnumType == typeof(EEdgeConnectionForce))
         {
-          intComponentID = axResultCase == null ? 0 : (int)(EEdgeConnectionForce)axResultComponent;
+          intComponentID = axResultComponent == null ? 0 : (int)(EEdgeConnectionForce)axResultComponent;
         }
         else if (axAPIResultEnumType == typeof(ESurfaceForce))
         {
-          intComponentID = axResultCase == null ? 0 : (int)(ESurfaceForce)axResultComponent;
+          intComponentID = axResultComponent == null ? 0 : (int)(ESurfaceForce)axResultComponent;
         }
         else if (axAPIResultEnumType == typeof(ESurfaceSupportForce))
         {
-          intComponentID = axResultCase == null ? 0 : (int)(ESurfaceSupportForce)axResultComponent;
+          intComponentID = axResultComponent == null ? 0 : (int)(ESurfaceSupportForce)axResultComponent;
         }
         else if (axAPIResultEnumType == typeof(GHAxCrackWidth))
         {
-          intComponentID = axResultCase == null ? (int)GHAxCrackWidth.cwAsx : (int)(GHAxCrackWidth)axResultComponent;
+          intComponentID = axResultComponent == null ? (int)GHAxCrackWidth.cwAsx : (int)(GHAxCrackWidth)axResultComponent;
         }
         else if (axAPIResultEnumType == typeof(GHAxReinforcementValues))
         {
-          intComponentID = axResultCase == null ? (int)GHAxReinforcementValues.rvAsbx : (int)(GHAxReinforcementValues)axResultComponent;
+          intComponentID = axResultComponent == null ? (int)GHAxReinforcementValues.rvAsbx : (int)(GHAxReinforcementValues)axResultComponent;
         }
         else if (axAPIResultEnumType == typeof(EShearCapacity))
         {
-          intComponentID = axResultCase == null ? 0 : (int)(EShearCapacity)axResultComponent;
+          intComponentID = axResultComponent == null ? 0 : (int)(EShearCapacity)axResultComponent;
         }
 
         // Reference-type members are cloned or copied, so the clone does not share state with the
@@ -266,6 +266,8 @@ namespace GrassHopperToAxisVM
         var clone = new AxResultLocal(resultInterface, axAPIResultEnumType, itemID)
         {
           isExtremeValue = isExtremeValue,
+          axResultCase = axResultCase?.Clone(),
+          axResultComponent = axResultComponent,
           sectionPosX = sectionPosX,
           lineType = lineType?.Clone(),
           surfStressPos = surfStressPos?.Clone(),
