@@ -149,10 +149,10 @@ namespace GrassHopperToAxisVM
 						xs = xs && XLAMPanelData.Equals(xlamPanelsInModel[i], o.xlamPanelsInModel[i]);
 				}
 				// Two null lists compare equal, and a null list never equals a non-null one. When
-				// both are non-null, the result comes from the per-element flag set above.
-				ok = ok && (!(crsInModel != null || o.crsInModel != null) || (crsInModel != null && o.crsInModel != null) && cs);
-				ok = ok && (!(matlsInModel != null || o.matlsInModel != null) || (matlsInModel != null && o.matlsInModel != null) && ms);
-				ok = ok && (!(xlamPanelsInModel != null || o.xlamPanelsInModel != null) || (xlamPanelsInModel != null && o.xlamPanelsInModel != null) && xs);
+				// both are non-null, the counts must match and the per-element flag set above must hold.
+				ok = ok && (!(crsInModel != null || o.crsInModel != null) || (crsInModel != null && o.crsInModel != null && crsInModel.Count == o.crsInModel.Count) && cs);
+				ok = ok && (!(matlsInModel != null || o.matlsInModel != null) || (matlsInModel != null && o.matlsInModel != null && matlsInModel.Count == o.matlsInModel.Count) && ms);
+				ok = ok && (!(xlamPanelsInModel != null || o.xlamPanelsInModel != null) || (xlamPanelsInModel != null && o.xlamPanelsInModel != null && xlamPanelsInModel.Count == o.xlamPanelsInModel.Count) && xs);
 
 				return ok;
 			}
@@ -160,7 +160,8 @@ namespace GrassHopperToAxisVM
 			/// <summary>
 			/// Compares the same things as Equals except the sent lists. Two connections to the
 			/// same model with the same model data match here even if they have sent different
-			/// things.
+			/// things. Unlike Equals, model data lists of different lengths match too: the sender
+			/// compares its model data, which grows as it sends, with a copy taken before.
 			/// </summary>
 			public bool ShallowEquals(object obj)
 			{
