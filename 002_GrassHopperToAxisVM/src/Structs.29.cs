@@ -126,10 +126,13 @@ namespace GrassHopperToAxisVM
              */
             public AxDiaphragm Clone()
             {
-                return new AxDiaphragm(
+                AxDiaphragm dia = new AxDiaphragm(
                     this.degreeOfFreedom?.Clone(),
                     (AxisLine)this.lines?.Clone()
                     );
+                dia.isRigidBody = this.isRigidBody;
+                dia.axis_id = this.axis_id;
+                return dia;
             }
 
             public override string ToString()
