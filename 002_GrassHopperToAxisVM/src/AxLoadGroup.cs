@@ -48,9 +48,8 @@ namespace GrassHopperToAxisVM
 
         public override int GetHashCode()
         {
-            // The hash uses only the id, so groups that compare equal must share an id to work in
-            // sets and dictionaries.
-            return Value.id;
+            // The hash is the value's hash, so groups that compare equal share it.
+            return Value.GetHashCode();
         }
     }
 }

@@ -27,6 +27,7 @@ namespace GrassHopperToAxisVM
                 this.lgt = lgt;
                 this.simultan = simultan;
                 this.lgct = lgct;
+                this.id = id;
             }
 
             /// <summary>
@@ -69,7 +70,7 @@ namespace GrassHopperToAxisVM
 
             public override int GetHashCode()
             {
-                return id;
+                return unchecked((nameID?.GetHashCode() ?? 0) * 31 + simultan.GetHashCode());
             }
 
 
