@@ -42,8 +42,8 @@ namespace GrassHopperToAxisVM
             }
         }
         /// <summary>
-        /// The hash is the id, so loads still carrying -1 share a bucket.
+        /// The hash is the wrapped load's hash, so equal loads share it.
         /// </summary>
-        public override int GetHashCode() => Value.id;
+        public override int GetHashCode() => Value.GetHashCode();
     }
 }

@@ -35,8 +35,7 @@ namespace GrassHopperToAxisVM
                                List<Curve> polygon,
                                bool windowLoad)
         {
-            // The trailing -1 is passed as the id of a freshly built load; the hash code is read
-            // from that id.
+            // The trailing -1 is passed as the id of a freshly built load.
             Value = new Structs.AxDomainPanelAreaLoad(mesh, doma, loadPanel, p1, p2, p3, int1, int2, int3, typ, ltyp, dir, polygon, windowLoad, -1);
         }
         //! Default constructor
@@ -68,10 +67,9 @@ namespace GrassHopperToAxisVM
             }
         }
         /// <summary>
-        /// The hash comes from the wrapped load's id, so loads built here with -1 share one bucket;
-        /// it throws if Value is null.
+        /// The hash is the wrapped load's hash, so equal loads share it; it throws if Value is null.
         /// </summary>
-        public override int GetHashCode() { return Value.id; }
+        public override int GetHashCode() { return Value.GetHashCode(); }
 
         public BoundingBox ClippingBox
         {

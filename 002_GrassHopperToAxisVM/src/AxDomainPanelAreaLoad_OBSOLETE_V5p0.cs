@@ -19,7 +19,7 @@ namespace GrassHopperToAxisVM
         }
         public AxDomainPanelAreaLoad_OBSOLETE_V5p0(Structs.AxisMesh_OBSOLETE_V5p0 mesh, Structs.AxisDomain_OBSOLETE_V5p0 doma, Structs.AxLoadPanel_OBSOLETE_V5p0 loadPanel, Point3d p1, Point3d p2, Point3d p3, double int1, double int2, double int3, Structs.ENUM_DistributionType typ, Structs.ENUM_LoadDistributionType ltyp, Structs.ENUM_Axis dir, Polyline polygon, bool windowLoad)
         {
-            // The -1 passed last is the id argument; GetHashCode uses that id.
+            // The -1 passed last is the id argument.
             Value = new Structs.AxDomainPanelAreaLoad_OBSOLETE_V5p0(mesh, doma, loadPanel, p1, p2, p3, int1, int2, int3, typ, ltyp, dir, polygon, windowLoad, -1);
         }
 
@@ -43,8 +43,8 @@ namespace GrassHopperToAxisVM
             }
         }
         /// <summary>
-        /// The hash is the id, so unsaved loads that all carry -1 collide with each other.
+        /// The hash is the wrapped load's hash, so equal loads share it.
         /// </summary>
-        public override int GetHashCode() => Value.id;
+        public override int GetHashCode() => Value.GetHashCode();
     }
 }

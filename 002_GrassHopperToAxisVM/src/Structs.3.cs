@@ -236,8 +236,9 @@ namespace GrassHopperToAxisVM
             }
             public override int GetHashCode()
             {
-                // The hash is the id, which Equals does not compare.
-                return id;
+                // The hash is taken from int1, which Equals also compares, so equal loads hash
+                // alike.
+                return int1.GetHashCode();
             }
 
             public override AxisLoad Clone()
@@ -410,8 +411,9 @@ namespace GrassHopperToAxisVM
             }
             public override int GetHashCode()
             {
-                // Uses id as the hash, while Equals compares only mesh, typ, dir and intensity.
-                return id;
+                // The hash is taken from intensity, which Equals also compares, so equal loads hash
+                // alike.
+                return intensity.GetHashCode();
             }
 
             public override AxisLoad Clone()

@@ -86,9 +86,9 @@ namespace GrassHopperToAxisVM
 
             public override int GetHashCode()
             {
-                // Hash is the id alone; loads built with the default id -1 all land in the same
-                // bucket.
-                return this.id;
+                // The hash is taken from int1, which Equals also compares, so equal loads hash
+                // alike.
+                return this.int1.GetHashCode();
             }
 
 

@@ -267,7 +267,7 @@ namespace GrassHopperToAxisVM
             }
             public override int GetHashCode()
             {
-                return id;
+                return intensity.GetHashCode();
             }
             public override AxisLoad_OBSOLETE_V4p1 Clone()
             {
@@ -399,7 +399,7 @@ namespace GrassHopperToAxisVM
             }
             public override int GetHashCode()
             {
-                return id;
+                return intensity.GetHashCode();
             }
             public override AxisLoad_OBSOLETE_V4p1 Clone()
             {
