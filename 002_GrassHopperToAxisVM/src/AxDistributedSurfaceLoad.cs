@@ -45,9 +45,8 @@ namespace GrassHopperToAxisVM
 
         public override int GetHashCode()
         {
-            // The hash uses only the id, so surface loads that compare equal must share an id to
-            // work in sets and dictionaries.
-            return Value.id;
+            // The hash is the wrapped load's hash, so surface loads that compare equal share it.
+            return Value.GetHashCode();
         }
 
         #region " ICOPE "

@@ -45,7 +45,7 @@ namespace GrassHopperToAxisVM
 
                     // The normal-vector arrows are added to the box, so the preview is not clipped
                     // at their tips when they stick out of the loaded geometry.
-                    if (normalVector != Vector3d.Unset || normalVector != Vector3d.Zero) 
+                    if (normalVector != Vector3d.Unset && normalVector != Vector3d.Zero) 
                     { 
                         //Add vectors for surface
                         foreach(Curve c in polyline)
@@ -90,7 +90,7 @@ namespace GrassHopperToAxisVM
                 // Arrows go at the start of every curve, plus one at the chain's end below, so
                 // each vertex of a polyline built from consecutive segments gets exactly one
                 // arrow.
-                if (normalVector != Vector3d.Unset || normalVector != Vector3d.Zero)
+                if (normalVector != Vector3d.Unset && normalVector != Vector3d.Zero)
                 {
                     //Add vectors for surface
                     foreach (Curve c in polyline)
@@ -118,13 +118,14 @@ namespace GrassHopperToAxisVM
                     foreach (AxisLine cu in axLines) 
                     {
                         //Add at START
+                        if (cu == null) continue;
                         foreach (Curve cu2 in cu.line)
                         {
                             Line l = new Line(cu2.PointAtStart, normalVector + cu2.PointAtStart);
                             args.Pipeline.DrawLineArrow(l, args.Color, 2, 0.3);
                         }
                     }//At END
-                    if (axLines.Count > 0)
+                    if (axLines.Count > 0 && axLines[0] != null && axLines[0].line.Count > 0 && axLines[axLines.Count - 1] != null && axLines[axLines.Count - 1].line.Count > 0)
                     {
                         // The chain of axis lines is treated as one run, from the first curve of
                         // the first line to the last curve of the last line.
@@ -195,12 +196,12 @@ namespace GrassHopperToAxisVM
             }
 
             /// <summary>
-            /// The hash uses only id, so two loads that are equal by content but carry different
-            /// ids get different hashes. Hash-based collections may then treat them as distinct.
+            /// The hash uses only intensity, which Equals also compares, so loads that are equal
+            /// by content get equal hashes.
             /// </summary>
             public override int GetHashCode()
             {
-                return id;
+                return intensity.GetHashCode();
             }
 
             public override AxisLoad Clone()
@@ -384,9 +385,8 @@ namespace GrassHopperToAxisVM
 
                 AxLoadCase other = (AxLoadCase)obj;
                 var isSame = true;
-                // lcName is dereferenced directly here, so a case whose name is null cannot be the
-                // receiver of Equals.
-                isSame = isSame && lcName.Equals(other.lcName);
+                // lcName is compared with string.Equals, so a null name on either side is allowed.
+                isSame = isSame && string.Equals(lcName, other.lcName);
                 isSame = isSame && ((DAL != null && other.DAL != null && DAL.SequenceEqual(other.DAL)) || (DAL == null && other.DAL == null));
                 isSame = isSame && ((CLL != null && other.CLL != null && CLL.SequenceEqual(other.CLL)) || (CLL == null && other.CLL == null));
                 isSame = isSame && ((DLL != null && other.DLL != null && DLL.SequenceEqual(other.DLL)) || (DLL == null && other.DLL == null));
@@ -419,12 +419,12 @@ namespace GrassHopperToAxisVM
             }
 
             /// <summary>
-            /// The hash is the id alone, which Equals ignores, so load cases that are equal by
-            /// content can still hash differently.
+            /// The hash is taken from lcName alone, which Equals also compares, so load cases that
+            /// are equal by content hash the same.
             /// </summary>
             public override int GetHashCode()
             {
-                return id;
+                return lcName?.GetHashCode() ?? 0;
             }
         }
     }
