@@ -285,6 +285,35 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
+        public void Thick_polygon_cross_section_sent_again_with_a_hole_added_or_taken_away_keeps_its_contours_in_AxisVM()
+        {
+            // Beside a catalog section (the beam of SentBeam), as a user sends both.
+            var (doc, sender, _) = DesignTests.SentBeam();
+            var outer = new PolylineCurve(new[] { new Point3d(0, 0, 0), new Point3d(0.2, 0, 0), new Point3d(0.2, 0.1, 0), new Point3d(0, 0.1, 0), new Point3d(0, 0, 0) });
+            var hole = new PolylineCurve(new[] { new Point3d(0.05, 0.03, 0), new Point3d(0.05, 0.07, 0), new Point3d(0.15, 0.07, 0), new Point3d(0.15, 0.03, 0), new Point3d(0.05, 0.03, 0) });
+            var polygon = doc.Add<GH_CRS_D>();
+            polygon.Set(0, "Plate");
+            polygon.Set(1, outer);
+            var line = doc.Add<GH_AxLine>();
+            line.Set(0, new LineCurve(new Line(new Point3d(0, 3, 0), new Point3d(6, 3, 0))));
+            doc.Objects.OfType<GH_mat_Text>().Single().Wire(0, line, 1);
+            polygon.Wire(0, line, 2);
+            doc.WireList(new GH_ENUM_LineType_ValueList(), line, 3, "LT_BEAM");
+            doc.Solve(() => line.Out(0).Count > 0);
+            line.Wire(0, sender, 2);
+            var model = doc.Send(sender);
+
+            foreach (var contours in new[] { new[] { outer, hole }, new[] { outer } })
+            {
+                polygon.Set(1, contours);
+                polygon.ExpireSolution(false);
+                doc.Send(sender);
+                var plate = model.CrossSections[model.CrossSections.IndexOf("Plate")];
+                Assert.True(plate.ShapePolygonList.Count == contours.Length, Host.Describe(model) + " | errors: " + string.Join("; ", sender.Out(0)));
+            }
+        }
+
+        [Fact]
         public void Cross_section_from_text_refuses_a_name_not_in_the_catalog_and_a_table_that_does_not_fit()
         {
             // Its found section is tested in ComponentTests; here the lookups that fail.

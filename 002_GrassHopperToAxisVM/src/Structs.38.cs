@@ -338,11 +338,11 @@ namespace GrassHopperToAxisVM
                     {
                         var comparedCS = axCrsList[index];
                         var cmpPolygons = comparedCS.ShapePolygonList;
-                        bool equal = true;
+                        bool equal = cmpPolygons.Count == lines.Count;
                         double eps = 0.0001;
                         // The stored polygons are compared with the drawn ones pair by pair, by
                         // their matching 1-based position.
-                        for (int i = 1; i <= cmpPolygons.Count; i++)
+                        for (int i = 1; equal && i <= cmpPolygons.Count; i++)
                         {
                             //return false if not equal
                             //if the points of two consequtive polygon are the same, the cs is the same
@@ -570,9 +570,8 @@ namespace GrassHopperToAxisVM
             }
             public Material Clone()
             {
-                // string.Copy throws on null, so this only works when designCode and name are both
-                // set.
-                return (new Material(string.Copy(designCode), string.Copy(name), matProps?.Clone())
+                // A null designCode or name is kept as null in the copy.
+                return (new Material(designCode == null ? null : string.Copy(designCode), name == null ? null : string.Copy(name), matProps?.Clone())
                 {
                     isCustom = this.isCustom,
                     axisID = this.axisID,
@@ -591,8 +590,13 @@ namespace GrassHopperToAxisVM
             {
                 StringBuilder sb = new StringBuilder();
                 // Only the first separated part of designCode is shown, with its prefix removed.
-                CamelCaseStringTools.Word = designCode.ToString();
-                sb.Append(CamelCaseStringTools.GetWordWithoutPrefix(CamelCaseStringTools.GetAllSeparatorsToList()[0]) + " / " + this.name);
+                string codeText = "";
+                if (designCode != null)
+                {
+                    CamelCaseStringTools.Word = designCode.ToString();
+                    codeText = CamelCaseStringTools.GetWordWithoutPrefix(CamelCaseStringTools.GetAllSeparatorsToList()[0]);
+                }
+                sb.Append(codeText + " / " + this.name);
                 if (this.isCustom && this.matProps != null)
                 {
                     // This throws unless designCode parses as an ENationalDesignCode name.

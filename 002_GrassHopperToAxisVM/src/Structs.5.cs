@@ -586,8 +586,8 @@ namespace GrassHopperToAxisVM
 
                 Material_OBSOLETE_V5p0 axisMaterial = (Material_OBSOLETE_V5p0)obj;
                 // Unlike the member classes, this compares name and designCode directly, so a
-                // material whose name or designCode is null throws here. Default and Clone never
-                // produce null fields, but the parameterless constructor does.
+                // material whose name or designCode is null throws here. Default never produces
+                // null fields, but the parameterless constructor does, and Clone keeps them.
                 return name.Equals(axisMaterial.name) && designCode.Equals(axisMaterial.designCode);
             }
             //
@@ -595,9 +595,8 @@ namespace GrassHopperToAxisVM
             //     Overridden AxisMember class duplication method for AxisMaterial class.
             public Material_OBSOLETE_V5p0 Clone()
             {
-                // string.Copy throws on null, so a material built with the parameterless
-                // constructor cannot be cloned.
-                return new Material_OBSOLETE_V5p0(string.Copy(designCode), string.Copy(name));
+                // The constructor copies the strings and keeps a null designCode or name as null.
+                return new Material_OBSOLETE_V5p0(designCode, name);
             }
 
             //
@@ -618,6 +617,7 @@ namespace GrassHopperToAxisVM
                 // The design code goes through the shared static CamelCaseStringTools.Word, so
                 // ToString relies on that global state and is not reentrant. Only the first
                 // separator-delimited part of the code is shown, followed by the name.
+                if (designCode == null) return string.Format(" / {0}", name);
                 CamelCaseStringTools.Word = designCode.ToString();
                 return string.Format("{0} / {1}", CamelCaseStringTools.GetWordWithoutPrefix(CamelCaseStringTools.GetAllSeparatorsToList()[0]), name);
             }
