@@ -24,11 +24,11 @@ namespace GrassHopperToAxisVM
                     sb.Append($"Kx: {stiffness.x}\nKy: {stiffness.y}\nKz: {stiffness.z}\nShearStiffness: {shearStiffness}\n");
 
                 // The mesh block is only printed when mesh geometry has been set.
-                if(mesh.mesh != null)
+                if(mesh is not null && mesh.mesh != null)
                     sb.Append("Mesh:\n Material: ").Append(mesh.material).Append(", Thickness: ").Append(mesh.thickness).Append(" m\n");
 
                 // The domain block is only printed when the outline has at least one point.
-                if(domain.polyline.Count>0)
+                if(domain is not null && domain.polyline.Count>0)
                     sb.Append("Domain:\n Material: ").Append(domain.material).Append(", ").Append(domain.thickness).Append("\n");
 
                 return sb.ToString();

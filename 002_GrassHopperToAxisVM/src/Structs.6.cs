@@ -657,11 +657,11 @@ namespace GrassHopperToAxisVM
                             this.stiffness.z, this.shearStiffness));
                 }
 
-                // Requires mesh and domain to be non-null. The mesh section is printed only when
+                // A null mesh or domain is skipped. The mesh section is printed only when
                 // geometry is attached, and the domain section only when the domain has polylines.
-                if (this.mesh.mesh != null) sb.Append("Mesh:\n Material: ").Append(this.mesh.material).Append(", Thickness: ").Append(this.mesh.thickness).Append(" m\n");
+                if (this.mesh != null && this.mesh.mesh != null) sb.Append("Mesh:\n Material: ").Append(this.mesh.material).Append(", Thickness: ").Append(this.mesh.thickness).Append(" m\n");
 
-                if (this.domain.polyline.Count > 0) sb.Append("Domain:\n Material: ").Append(this.domain.material).Append(", ").Append(this.domain.thickness).Append("\n");
+                if (this.domain != null && this.domain.polyline.Count > 0) sb.Append("Domain:\n Material: ").Append(this.domain.material).Append(", ").Append(this.domain.thickness).Append("\n");
 
                 return sb.ToString();
             }
