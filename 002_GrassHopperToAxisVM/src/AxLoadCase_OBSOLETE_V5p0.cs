@@ -79,11 +79,11 @@ namespace GrassHopperToAxisVM
         }
 
         /// <summary>
-        /// The hash is the struct's id; cases created here all start with -1.
+        /// The hash is the struct's hash, so cases that compare equal share it.
         /// </summary>
         public override int GetHashCode()
         {
-            return Value.id;
+            return Value.GetHashCode();
         }
 
 

@@ -302,6 +302,7 @@ namespace GrassHopperToAxisVM
             /// </summary>
             public AxLoadCase(List<AxNodalLoad> NL, List<AxLineConcentratedLoad> CLL, List<AxDistributedLineLoad> DLL, List<AxSelfWeight> SW, List<AxDistributedSurfaceLoad> DSL, List<AxDistributedDomainLoad> DDL, List<AxDomainPanelAreaLoad> DAL, List<AxDomainPanelFluidLoad> DFL, List<AxDomainConcentratedLoad> DCL, List<AxThermalLoad> TL, List<AxLoadPanel> LP, List<AxPanelConncentratedLoad> PCL, List<AxDomainPanelAreaLoad> PAL, List<AxDomainPanelPolyLineLoad> PPLL, List<AxDomainPanelPolyLineLoad> DPLL, List<AxSnowLoad> SL, List<AxWindLoad> WL, List<AxSupportDisplacement> SD, List<AxNodalMass> NM, List<AxLineFaultOrTC> LFTC, List<AxInfluenceLine> IL, List<AxMovingLoad> ML, List<AxSurfaceEdgeLoad> SEL, string name, ENUM_LoadCaseType lcType, int id = -1)
             {
+                this.id = id;
                 this.lcName = name;
                 this.lcType = lcType;
                 this.NL = NL;
@@ -334,6 +335,7 @@ namespace GrassHopperToAxisVM
             /// </summary>
             public AxLoadCase(List<AxNodalLoad> NL, List<AxLineConcentratedLoad> CLL, List<AxDistributedLineLoad> DLL, List<AxSelfWeight> SW, List<AxDistributedSurfaceLoad> DSL, List<AxDistributedDomainLoad> DDL, List<AxDomainPanelAreaLoad> DAL, List<AxDomainPanelFluidLoad> DFL, List<AxDomainConcentratedLoad> DCL, List<AxThermalLoad> TL, List<AxLoadPanel> LP, List<AxPanelConncentratedLoad> PCL, List<AxDomainPanelAreaLoad> PAL, List<AxDomainPanelPolyLineLoad> PPLL, List<AxDomainPanelPolyLineLoad> DPLL, List<AxSnowLoad> SL, List<AxWindLoad> WL, List<AxSupportDisplacement> SD, List<AxNodalMass> NM, List<AxLineFaultOrTC> LFTC, List<AxInfluenceLine> IL, List<AxMovingLoad> ML, List<AxSurfaceEdgeLoad> SEL, string name, ENUM_LoadCaseType lcType, AxLoadGroup axLG, int id = -1)
             {
+                this.id = id;
                 this.lcName = name;
                 this.lcType = lcType;
                 this.NL = NL;

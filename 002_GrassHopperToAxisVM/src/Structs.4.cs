@@ -34,14 +34,14 @@ namespace GrassHopperToAxisVM
 
             /// <summary>
             /// The lists are stored by reference, not copied, so a caller that later changes a list
-            /// also changes this case. The id parameter is accepted but never assigned, so id stays
-            /// -100.
+            /// also changes this case. The id parameter is stored in id.
             /// </summary>
             public AxLoadCase_OBSOLETE_V5p0(List<AxNodalLoad_OBSOLETE_V5p0> NL, List<AxDistributedLineLoad_OBSOLETE_V5p0> DLL, List<AxSelfWeight_OBSOLETE_V5p0> SW,
                 List<AxDistributedSurfaceLoad_OBSOLETE_V5p0> DSL, List<AxDistributedDomainLoad_OBSOLETE_V5p0> DDL, List<AxDomainPanelAreaLoad_OBSOLETE_V5p0> DAL, List<AxDomainConcentratedLoad_OBSOLETE_V5p0> DCL,
                 List<AxThermalLoad_OBSOLETE_V5p0> TL, List<AxLoadPanel_OBSOLETE_V5p0> LP, List<AxPanelConncentratedLoad_OBSOLETE_V5p0> PCL, List<AxDomainPanelAreaLoad_OBSOLETE_V5p0> PAL,
                 List<AxDomainPanelPolyLineLoad_OBSOLETE_V5p0> PPLL, List<AxDomainPanelPolyLineLoad_OBSOLETE_V5p0> DPLL, string name, int id = -1)
             {
+                this.id = id;
                 this.lcName = name;
                 this.NL = NL;
                 this.DLL = DLL;
@@ -58,8 +58,8 @@ namespace GrassHopperToAxisVM
                 this.DPLL = DPLL;
             }
             /// <summary>
-            /// This is the same as the overload above but also stores the load group. id is not
-            /// assigned here either.
+            /// This is the same as the overload above but also stores the load group. id is
+            /// assigned here too.
             /// </summary>
             public AxLoadCase_OBSOLETE_V5p0(List<AxNodalLoad_OBSOLETE_V5p0> NL, List<AxDistributedLineLoad_OBSOLETE_V5p0> DLL, List<AxSelfWeight_OBSOLETE_V5p0> SW,
                 List<AxDistributedSurfaceLoad_OBSOLETE_V5p0> DSL, List<AxDistributedDomainLoad_OBSOLETE_V5p0> DDL, List<AxDomainPanelAreaLoad_OBSOLETE_V5p0> DAL, List<AxDomainConcentratedLoad_OBSOLETE_V5p0> DCL,
@@ -67,6 +67,7 @@ namespace GrassHopperToAxisVM
                 List<AxDomainPanelPolyLineLoad_OBSOLETE_V5p0> PPLL, List<AxDomainPanelPolyLineLoad_OBSOLETE_V5p0> DPLL, string name, AxLoadGroup axLG, int id = -1 )
             {
 
+                this.id = id;
                 this.lcName = name;
                 this.NL = NL;
                 this.DLL = DLL;
@@ -88,9 +89,8 @@ namespace GrassHopperToAxisVM
 
             /// <summary>
             /// This is one shared instance with empty lists and no group. Its name is null, so
-            /// Equals, which dereferences lcName, throws on it, and ToString writes an empty first
-            /// line. Callers that add to its lists change it for every later user, so Clone it
-            /// before editing.
+            /// ToString writes an empty first line. Callers that add to its lists change it for
+            /// every later user, so Clone it before editing.
             /// </summary>
             public static AxLoadCase_OBSOLETE_V5p0 Default { get; } =
                     new AxLoadCase_OBSOLETE_V5p0(
@@ -122,9 +122,9 @@ namespace GrassHopperToAxisVM
 
                 bool eq = true;
 
-                // lcName is dereferenced without a check, so a null name on this side throws. id
+                // lcName is compared with string.Equals, so null names are handled. id
                 // and axisid take no part in equality.
-                eq = eq && this.lcName.Equals(temp.lcName);
+                eq = eq && string.Equals(this.lcName, temp.lcName);
 
                 // Each list matches only when both sides are null or both sequences are equal in
                 // order. A null list against an empty list counts as unequal. SequenceEqual uses
@@ -153,10 +153,9 @@ namespace GrassHopperToAxisVM
 
             public override int GetHashCode()
             {
-                // Only id feeds the hash, and Equals ignores it. Loads that compare equal hash
-                // alike only when their ids match, so dictionary or set lookups can miss equal
-                // entries.
-                return this.id;
+                // Only lcName feeds the hash, and Equals compares it, so loads that compare
+                // equal always hash alike.
+                return this.lcName == null ? 0 : this.lcName.GetHashCode();
             }
 
             /// <summary>
@@ -245,8 +244,7 @@ namespace GrassHopperToAxisVM
                     newDPLL.Add(dpll.Clone());
                 }
 
-                // id goes to the constructor, but the constructor never stores it. The copy's id
-                // keeps the field default of -100.
+                // id goes to the constructor, which stores it, so the copy keeps this case's id.
                 AxLoadCase_OBSOLETE_V5p0 retAxLC = new AxLoadCase_OBSOLETE_V5p0(newNL, newDLL, newSW, newDSL, newDDL, newDAL, newDCL, newTL,
                     newLP, newPCL, newPAL, newPPLL, newDPLL, lcName, axLG, id);
 

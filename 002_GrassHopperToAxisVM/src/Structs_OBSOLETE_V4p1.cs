@@ -412,10 +412,6 @@ namespace GrassHopperToAxisVM
 
         public class AxLoadCase_OBSOLETE_V4p1
         {
-            /// <summary>
-            /// The constructor never assigns id, so every load case keeps -100, including clones,
-            /// even though Clone passes id.
-            /// </summary>
             public int id = -100;
             public string nameID = "st1";
             public List<AxNodalLoad_OBSOLETE_V4p1> NL = new List<AxNodalLoad_OBSOLETE_V4p1>();
@@ -426,6 +422,7 @@ namespace GrassHopperToAxisVM
             public List<AxDomainAreaLoad_OBSOLETE_V4p1> DAL = new List<AxDomainAreaLoad_OBSOLETE_V4p1>();
             public AxLoadCase_OBSOLETE_V4p1(List<AxNodalLoad_OBSOLETE_V4p1> NL, List<AxDistributedLineLoad_OBSOLETE_V4p1> DLL, List<AxSelfWei_OBSOLETE_V4p1ght> SW, List<AxDistributedSurfaceLoad_OBSOLETE_V4p1> DSL, List<AxDistributedDomainLoad_OBSOLETE_V4p1> DDL, List<AxDomainAreaLoad_OBSOLETE_V4p1> DAL, string name, int id = -1)
             {
+                this.id = id;
 
                 // Replaces the "st1" initializer. Default passes null, so Default.nameID is null.
                 nameID = name;
@@ -480,7 +477,7 @@ namespace GrassHopperToAxisVM
 
             public override int GetHashCode()
             {
-                return id;
+                return nameID?.GetHashCode() ?? 0;
             }
 
             /// <summary>
