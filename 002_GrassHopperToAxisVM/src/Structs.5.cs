@@ -772,16 +772,16 @@ namespace GrassHopperToAxisVM
             {
                 AxisMesh_OBSOLETE_V5p0 axisMesh = null;
                 // The four branches differ only in whether material and crs are cloned or passed
-                // as null. mesh and lineType are always dereferenced, so a mesh with a null Mesh,
-                // such as Default, throws when cloned.
+                // as null. A null Mesh, such as in Default, stays null in the copy; lineType is
+                // always dereferenced.
                 if (material != null && crs != null)
-                    axisMesh = new AxisMesh_OBSOLETE_V5p0(mesh.DuplicateMesh(), thickness, material.Clone(), crs.Clone(), lineType.Clone(), id);
+                    axisMesh = new AxisMesh_OBSOLETE_V5p0(mesh?.DuplicateMesh(), thickness, material.Clone(), crs.Clone(), lineType.Clone(), id);
                 else if (material != null)
-                    axisMesh = new AxisMesh_OBSOLETE_V5p0(mesh.DuplicateMesh(), thickness, material.Clone(), null, lineType.Clone(), id);
+                    axisMesh = new AxisMesh_OBSOLETE_V5p0(mesh?.DuplicateMesh(), thickness, material.Clone(), null, lineType.Clone(), id);
                 else if (crs != null)
-                    axisMesh = new AxisMesh_OBSOLETE_V5p0(mesh.DuplicateMesh(), thickness, null, crs.Clone(), lineType.Clone(), id);
+                    axisMesh = new AxisMesh_OBSOLETE_V5p0(mesh?.DuplicateMesh(), thickness, null, crs.Clone(), lineType.Clone(), id);
                 else
-                    axisMesh = new AxisMesh_OBSOLETE_V5p0(mesh.DuplicateMesh(), thickness, null, null, lineType.Clone(), id);
+                    axisMesh = new AxisMesh_OBSOLETE_V5p0(mesh?.DuplicateMesh(), thickness, null, null, lineType.Clone(), id);
 
                 axisMesh.axisid_point = axisid_point;
                 axisMesh.axisid_line = axisid_line;

@@ -1113,7 +1113,7 @@ namespace GrassHopperToAxisVM
                 return id;
             }
             /// <summary>
-            /// DuplicateMesh gives the clone its own mesh, so mesh must be non-null.
+            /// DuplicateMesh gives the clone its own mesh; a null mesh (as in Default) stays null.
             /// rSurfaceDataList, lineCount1 and axisid_SPECline are shared with the original, not
             /// copied.
             /// </summary>
@@ -1122,13 +1122,13 @@ namespace GrassHopperToAxisVM
                 AxisMesh_OBSOLETE_V4p1 a = null;
 
                 if (material != null && crs != null)
-                    a = new AxisMesh_OBSOLETE_V4p1(mesh.DuplicateMesh(), thickness, material.Clone(), crs.Clone(), num, id);
+                    a = new AxisMesh_OBSOLETE_V4p1(mesh?.DuplicateMesh(), thickness, material.Clone(), crs.Clone(), num, id);
                 else if (material != null)
-                    a = new AxisMesh_OBSOLETE_V4p1(mesh.DuplicateMesh(), thickness, material.Clone(), null, num, id);
+                    a = new AxisMesh_OBSOLETE_V4p1(mesh?.DuplicateMesh(), thickness, material.Clone(), null, num, id);
                 else if (crs != null)
-                    a = new AxisMesh_OBSOLETE_V4p1(mesh.DuplicateMesh(), thickness, null, crs.Clone(), num, id);
+                    a = new AxisMesh_OBSOLETE_V4p1(mesh?.DuplicateMesh(), thickness, null, crs.Clone(), num, id);
                 else
-                    a = new AxisMesh_OBSOLETE_V4p1(mesh.DuplicateMesh(), thickness, null, null, num, id);
+                    a = new AxisMesh_OBSOLETE_V4p1(mesh?.DuplicateMesh(), thickness, null, null, num, id);
 
                 a.axisid_point = axisid_point;
                 a.axisid_line = axisid_line;
