@@ -600,13 +600,13 @@ namespace GrassHopperToAxisVM
                     AxisSurfaceSupport_OBSOLETE_V5p0 that = (AxisSurfaceSupport_OBSOLETE_V5p0)obj;
 
                     bool equals = true;
-                    // Each of these null checks covers only the case where both sides are null. If
-                    // only this side is null, the dereference throws NullReferenceException.
-                    equals = equals && ((this.mesh == null && that.mesh == null) || this.mesh.Equals(that.mesh));
-                    equals = equals && ((this.domain == null && that.domain == null) || this.domain.Equals(that.domain));
-                    equals = equals && ((this.stiffness == null && that.stiffness == null) || this.stiffness.Equals(that.stiffness));
-                    equals = equals && ((this.nonlinearity == null && that.nonlinearity == null) || this.nonlinearity.Equals(that.nonlinearity));
-                    equals = equals && ((this.resistance == null && that.resistance == null) || this.resistance.Equals(that.resistance));
+                    // Each of these checks treats null on both sides as equal. A null on only one
+                    // side gives false.
+                    equals = equals && ((this.mesh == null && that.mesh == null) || (this.mesh != null && this.mesh.Equals(that.mesh)));
+                    equals = equals && ((this.domain == null && that.domain == null) || (this.domain != null && this.domain.Equals(that.domain)));
+                    equals = equals && ((this.stiffness == null && that.stiffness == null) || (this.stiffness != null && this.stiffness.Equals(that.stiffness)));
+                    equals = equals && ((this.nonlinearity == null && that.nonlinearity == null) || (this.nonlinearity != null && this.nonlinearity.Equals(that.nonlinearity)));
+                    equals = equals && ((this.resistance == null && that.resistance == null) || (this.resistance != null && this.resistance.Equals(that.resistance)));
                     // The doubles are compared exactly, so values that differ only by rounding
                     // compare unequal.
                     equals = equals && this.shearStiffness == that.shearStiffness;
@@ -626,8 +626,8 @@ namespace GrassHopperToAxisVM
             public AxisSurfaceSupport_OBSOLETE_V5p0 Clone() 
             { 
                 AxisSurfaceSupport_OBSOLETE_V5p0 clone = new AxisSurfaceSupport_OBSOLETE_V5p0( 
-                    (AxisMesh_OBSOLETE_V5p0)this.mesh.Clone(), (AxisDomain_OBSOLETE_V5p0)this.domain.Clone(), this.stiffness.Clone(), this.isNonlinear, 
-                    this.nonlinearity.Clone(), this.resistance.Clone(), this.shearStiffness); 
+                    (AxisMesh_OBSOLETE_V5p0)this.mesh?.Clone(), (AxisDomain_OBSOLETE_V5p0)this.domain?.Clone(), this.stiffness?.Clone(), this.isNonlinear, 
+                    this.nonlinearity?.Clone(), this.resistance?.Clone(), this.shearStiffness); 
                 // The ID lists are shared by reference, not copied. Adding to clone.axisid_s also
                 // changes the original's list.
                 clone.axisid_s = this.axisid_s;
