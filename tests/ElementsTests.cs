@@ -368,6 +368,25 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
+        public void Rigid_element_diaphragm_cloned_stays_a_rigid_element_with_its_AxisVM_id()
+        {
+            var doc = Host.NewDocument();
+            var line = Edge(doc);
+            var oldLine = doc.Add<GH_AxLine_OBSOLETE_V5p0>();
+            oldLine.Set(0, new Line(new Point3d(0, 0, 0), new Point3d(4, 0, 0)));
+            doc.Solve();
+
+            var rigid = new Structs.AxDiaphragm(line.Value<Structs.AxisLine>()) { axis_id = 3 };
+            var copy = rigid.Clone();
+            Assert.Equal((GHAxSelectItemType.sitRigidBody, 3), (copy.SelectItemType, copy.axis_id));
+            Assert.Equal(rigid, copy);
+            var old = new Structs.AxDiaphragm_OBSOLETE_V5p0(oldLine.Value<Structs.AxisLine_OBSOLETE_V5p0>()) { axis_id = 3 };
+            var oldCopy = old.Clone();
+            Assert.Equal((true, 3), (oldCopy.isRigidBody, oldCopy.axis_id));
+            Assert.Equal(old, oldCopy);
+        }
+
+        [Fact]
         public void Edge_hinge_joins_a_line_and_a_domain_with_its_stiffnesses()
         {
             var doc = Host.NewDocument();

@@ -116,6 +116,28 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         [Fact]
+        public void V5p0_distributed_line_loads_on_a_line_alone_can_be_cloned()
+        {
+            var doc = Host.NewDocument();
+            var line = doc.Add<GH_AxLine_OBSOLETE_V5p0>();
+            line.Set(0, new Line(new Point3d(0, 0, 0), new Point3d(5, 0, 0)));
+            // Without an edge input both keep the default mesh, whose Mesh is null; the
+            // force-moment form leaves its direction null.
+            var simple = doc.Add<GH_DLL_OBSOLETE_V5p0>();
+            var extended = doc.Add<GH_DLL_Extended_OBSOLETE_V5p0>();
+            line.Wire(0, simple, 0); line.Wire(0, extended, 0);
+            var force = doc.Add<GH_XYZXXYYZZ>(); force.Set(2, -3.0);
+            force.Wire(0, extended, 6); force.Wire(0, extended, 7);
+            doc.Solve();
+
+            foreach (var load in new IGH_Component[] { simple, extended })
+            {
+                var dll = load.Value<Structs.AxDistributedLineLoad_OBSOLETE_V5p0>();
+                Assert.Equal(dll, dll.Clone());
+            }
+        }
+
+        [Fact]
         public void Distributed_line_load_refuses_a_reversed_segment_and_a_reference_system()
         {
             var doc = Host.NewDocument();

@@ -766,10 +766,12 @@ namespace GrassHopperToAxisVM
 
             public AxDiaphragm_OBSOLETE_V5p0 Clone()
             {
-                // The clone always goes through the degrees-of-freedom constructor, so isRigidBody
-                // becomes false and axis_id goes back to 0. degreeOfFreedom.Clone needs a non-null
-                // value, which rigid-body diaphragms do not have.
-                return new AxDiaphragm_OBSOLETE_V5p0(degreeOfFreedom.Clone(), lines == null ? null : (AxisLine_OBSOLETE_V5p0)lines.Clone());
+                // The clone goes through the degrees-of-freedom constructor, then takes over
+                // isRigidBody and axis_id. A null degreeOfFreedom stays null in the copy.
+                AxDiaphragm_OBSOLETE_V5p0 clone = new AxDiaphragm_OBSOLETE_V5p0(degreeOfFreedom?.Clone(), lines == null ? null : (AxisLine_OBSOLETE_V5p0)lines.Clone());
+                clone.isRigidBody = isRigidBody;
+                clone.axis_id = axis_id;
+                return clone;
             }
 
             public override string ToString()
@@ -951,10 +953,10 @@ namespace GrassHopperToAxisVM
             public override AxisLoad Clone()
             {
                 // The clone uses the full constructor so every field carries over, including id.
-                // lines, edges, system, dtype, dir and both force-moment vectors must be non-null
-                // here, so a load from the constructor that leaves dir null cannot be cloned.
+                // lines, edges, system, dtype and both force-moment vectors must be non-null
+                // here; a null dir stays null in the copy.
                 return new AxDistributedLineLoad_OBSOLETE_V5p0((AxisLine_OBSOLETE_V5p0)lines.Clone(), (AxisMesh_OBSOLETE_V5p0)edges.Clone(), system.Clone(), dtype.Clone(), start, end,
-                    forcemoment1.Clone(), forcemoment2.Clone(), byRatio, trapezoid, dir.Clone(), int1, int2, id);
+                    forcemoment1.Clone(), forcemoment2.Clone(), byRatio, trapezoid, dir?.Clone(), int1, int2, id);
             }
         }
     }
