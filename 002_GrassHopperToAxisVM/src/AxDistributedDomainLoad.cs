@@ -29,8 +29,7 @@ namespace GrassHopperToAxisVM
                                 double intensity,
                                 bool windowLoad)
         {
-            // The trailing -1 is passed as the id of a freshly built load; the hash code is read
-            // from that id.
+            // The trailing -1 is passed as the id of a freshly built load.
             Value = new Structs.AxDistributedDomainLoad(mesh, doma, sys, distrType, direction, intensity, windowLoad, -1);
         }
 
@@ -68,10 +67,9 @@ namespace GrassHopperToAxisVM
             }
         }
         /// <summary>
-        /// The hash comes from the wrapped id, so new loads built with -1 share one bucket; it
-        /// throws if Value is null.
+        /// The hash is the wrapped load's hash, so equal loads share it; it throws if Value is null.
         /// </summary>
-        public override int GetHashCode() { return Value.id; }
+        public override int GetHashCode() { return Value.GetHashCode(); }
 
         public BoundingBox ClippingBox
         {

@@ -680,7 +680,7 @@ namespace GrassHopperToAxisVM
 
             public override int GetHashCode()
             {
-                return id;
+                return unchecked(intensity.GetHashCode() * 31 + windowLoad.GetHashCode());
             }
 
             public override AxisLoad Clone()

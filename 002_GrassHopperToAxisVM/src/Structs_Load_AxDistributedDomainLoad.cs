@@ -66,9 +66,9 @@ namespace GrassHopperToAxisVM
 
             public override int GetHashCode()
             {
-                // Hash is the id alone, so equal loads share a hash only when their ids also
-                // match.
-                return this.id;
+                // Hash uses only intensity and windowLoad, so loads that are equal share a hash
+                // whatever their ids.
+                return unchecked(this.intensity.GetHashCode() * 31 + this.windowLoad.GetHashCode());
             }
 
 

@@ -329,7 +329,7 @@ namespace GrassHopperToAxisVM
             }
             public override int GetHashCode()
             {
-                return id;
+                return intensity.GetHashCode();
             }
             public override AxisLoad_OBSOLETE_V4p1 Clone()
             {

@@ -628,11 +628,11 @@ namespace GrassHopperToAxisVM
         }
 
         /// <summary>
-        /// The hash is the load id. Items still at id -1 collide with each other.
+        /// The hash is the load's hash, so equal loads share it.
         /// </summary>
         public override int GetHashCode()
         {
-            return Value.id;
+            return Value.GetHashCode();
         }
     }
 
