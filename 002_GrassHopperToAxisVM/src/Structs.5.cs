@@ -585,10 +585,9 @@ namespace GrassHopperToAxisVM
                 }
 
                 Material_OBSOLETE_V5p0 axisMaterial = (Material_OBSOLETE_V5p0)obj;
-                // Unlike the member classes, this compares name and designCode directly, so a
-                // material whose name or designCode is null throws here. Default never produces
-                // null fields, but the parameterless constructor does, and Clone keeps them.
-                return name.Equals(axisMaterial.name) && designCode.Equals(axisMaterial.designCode);
+                // name and designCode may be null, as from the parameterless constructor; both
+                // null counts as equal.
+                return string.Equals(name, axisMaterial.name) && string.Equals(designCode, axisMaterial.designCode);
             }
             //
             // Summary:

@@ -450,21 +450,21 @@ namespace GrassHopperToAxisVM
                     AxLoadCase_OBSOLETE_V4p1 p = (AxLoadCase_OBSOLETE_V4p1)obj;
                     
                     bool a = true;
-                    // nameID of this instance must be non-null, since Equals is called on it.
-                    a = a && nameID.Equals(p.nameID);
-                    a=a && ((DAL != null && p.DAL != null) && DAL.Equals(p.DAL)
+                    // nameID may be null on either side; both null counts as equal.
+                    a = a && string.Equals(nameID, p.nameID);
+                    a=a && ((DAL != null && p.DAL != null) && System.Linq.Enumerable.SequenceEqual(DAL, p.DAL)
                     || (DAL == null && p.DAL == null)) &&
-                    ((DLL != null && p.DLL != null) && DLL.Equals(p.DLL)
+                    ((DLL != null && p.DLL != null) && System.Linq.Enumerable.SequenceEqual(DLL, p.DLL)
                     || (DLL == null && p.DLL == null)) &&
-                    ((DSL != null && p.DSL != null) && DSL.Equals(p.DSL)
+                    ((DSL != null && p.DSL != null) && System.Linq.Enumerable.SequenceEqual(DSL, p.DSL)
                     || (DSL == null && p.DSL == null)) &&
-                    ((DAL != null && p.DAL != null) && DAL.Equals(p.DAL)
+                    ((DAL != null && p.DAL != null) && System.Linq.Enumerable.SequenceEqual(DAL, p.DAL)
                     || (DAL == null && p.DAL == null)) &&
-                    ((DDL != null && p.DDL != null) && DDL.Equals(p.DDL)
+                    ((DDL != null && p.DDL != null) && System.Linq.Enumerable.SequenceEqual(DDL, p.DDL)
                     || (DDL == null && p.DDL == null)) &&
-                    ((NL != null && p.NL != null) && NL.Equals(p.NL)
+                    ((NL != null && p.NL != null) && System.Linq.Enumerable.SequenceEqual(NL, p.NL)
                     || (NL == null && p.NL == null)) &&
-                    ((SW != null && p.SW != null) && SW.Equals(p.SW)
+                    ((SW != null && p.SW != null) && System.Linq.Enumerable.SequenceEqual(SW, p.SW)
                     || (SW == null && p.SW == null));
 
                     return
@@ -673,9 +673,9 @@ namespace GrassHopperToAxisVM
                 else
                 {
                     var p = obj as CrossSection_OBSOLETE_V4p1;
-                    // name and shape of this instance must be non-null, since Equals is called on
-                    // them. Default and the parameterless constructor set both to null.
-                    return name.Equals(p.name) && shape.Equals(p.shape);
+                    // name and shape may be null; both null counts as equal. Default and the
+                    // parameterless constructor set both to null.
+                    return string.Equals(name, p.name) && string.Equals(shape, p.shape);
 
                 }
 
@@ -712,8 +712,7 @@ namespace GrassHopperToAxisVM
             public List<int> axisid_SPECline = new List<int>();
 
             /// <summary>
-            /// holes may be null here, but Clone iterates it, so a domain meant to be cloned needs
-            /// a non-null list, possibly empty.
+            /// holes may be null here; Clone then gives the copy null holes as well.
             /// </summary>
             public AxisDomain_OBSOLETE_V4p1(Polyline mesh, double thickness, Material_OBSOLETE_V4p1 material, CrossSection_OBSOLETE_V4p1 crs, int num, List<Polyline> holes, int id = -1) : base(id)
             {
@@ -760,16 +759,15 @@ namespace GrassHopperToAxisVM
                     a = a && ((material != null && p.material != null) && material.Equals(p.material)
                              || (material == null && p.material == null));
 
-                    // When both hole lists are null this gives true, but the Count check below
-                    // then dereferences them. So in practice both domains need non-null holes
-                    // lists for this comparison to run.
-                    a = a && ((holes != null && p.holes != null) ? System.Linq.Enumerable.SequenceEqual(holes, p.holes) : (holes == null && p.holes == null));
+                    // When both hole lists are null this gives true, and the Count check below
+                    // is skipped for them.
+                    a = a && ((holes != null && p.holes != null) ? holes.Count == p.holes.Count : (holes == null && p.holes == null));
                     
 
                     // A different number of holes returns false at once, before base.Equals, num
                     // and thickness are looked at.
-                    if (!(p.holes.Count == holes.Count)) return false;
-                    for (int i = 0; i < holes.Count; i++)
+                    if (holes != null && p.holes != null && !(p.holes.Count == holes.Count)) return false;
+                    for (int i = 0; holes != null && p.holes != null && i < holes.Count; i++)
                     {
 
                         // Holes are compared pairwise in order. The same hole loops listed in a
@@ -802,11 +800,11 @@ namespace GrassHopperToAxisVM
                     a = a && ((mesh != null && p.mesh != null) && convert_OBSOLETE_v4p1.PolyLineEquals(mesh, p.mesh)
                                || (mesh == null && p.mesh == null));
 
-                    a = a && ((holes != null && p.holes != null) ? System.Linq.Enumerable.SequenceEqual(holes, p.holes) : (holes == null && p.holes == null));
+                    a = a && ((holes != null && p.holes != null) ? holes.Count == p.holes.Count : (holes == null && p.holes == null));
                     
 
-                    if (!(p.holes.Count == holes.Count)) return false;
-                    for (int i = 0; i < holes.Count; i++)
+                    if (holes != null && p.holes != null && !(p.holes.Count == holes.Count)) return false;
+                    for (int i = 0; holes != null && p.holes != null && i < holes.Count; i++)
                     {
 
                         a = a && convert_OBSOLETE_v4p1.PolyLineEquals(holes[i], p.holes[i]);
@@ -829,14 +827,15 @@ namespace GrassHopperToAxisVM
             {
                 AxisDomain_OBSOLETE_V4p1 a = null;
 
-                List<Polyline> holes_ = new List<Polyline>();
+                List<Polyline> holes_ = holes == null ? null : new List<Polyline>();
+                if (holes != null)
                 foreach (Polyline item in holes)
                 {
                     holes_.Add(item.Duplicate());
                 }
                 // Material and cross-section are cloned only when present, because Clone is called
-                // on them. The mesh and the holes list must be non-null, since Duplicate and
-                // foreach are used on them unconditionally.
+                // on them. The mesh must be non-null, since Duplicate is used on it
+                // unconditionally.
                 if (crs != null && material != null)
                     a = new AxisDomain_OBSOLETE_V4p1(mesh.Duplicate(), thickness, material.Clone(), crs.Clone(), num, holes_, id);
                 else if (crs != null)
@@ -998,9 +997,9 @@ namespace GrassHopperToAxisVM
                 else
                 {
                     var p = obj as Material_OBSOLETE_V4p1;
-                    // name and designCode of this instance must be non-null, since Equals is
-                    // called on them. Default and the parameterless constructor set both to null.
-                    return name.Equals(p.name) && designCode.Equals(p.designCode);
+                    // name and designCode may be null; both null counts as equal. Default and the
+                    // parameterless constructor set both to null.
+                    return string.Equals(name, p.name) && string.Equals(designCode, p.designCode);
 
                 }
 
