@@ -704,7 +704,7 @@ namespace GrassHopperToAxisVM
                             lineType = new ENUM_LineType(axRecord.lsvLineType);
 
                         if(axMembers != null && axRecord.lsvLineType == AxisVM.ELineType.LT_TRUSS)
-                            trussID = Convert.ToInt32(axMembers[itemID].Name);
+                            trussID = int.TryParse(axMembers[itemID].Name, out int parsedTrussID) ? parsedTrussID : itemID;
 
                         was1stRecordHandled = true;
                     }
