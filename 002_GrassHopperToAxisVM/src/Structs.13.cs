@@ -298,6 +298,8 @@ namespace GrassHopperToAxisVM
                             if (this.axResultComponent == null) return;
                             Axis.EDisplacement enumOut = (Axis.EDisplacement)this.axResultComponent;
 
+                            axDisplacements.EnvelopeUID = axResultCase.lcOrEnvUID;
+
                             int axResultStatusE = axDisplacements.GetAllEnvelopeMemberDisplacements(
                             axResultCase.minMaxType.t,
                             resAnType,

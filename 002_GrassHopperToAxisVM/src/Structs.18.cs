@@ -124,6 +124,8 @@ namespace GrassHopperToAxisVM
 
                         ELineForce component1 = (ELineForce)axResultComponent;                           //cast
 
+                        axForces.EnvelopeUID = axResultCase.lcOrEnvUID;
+
                         int ret3 = axForces.GetAllEnvelopeMemberForces(axResultCase.minMaxType.t, LinTypeOrModType, component1, ref rMemberForces, ref rPositions, ref rForces);
 
                         if (!(ret3 > 0)) AddError(Converter.GetErrorEnumMember<EForcesError>(ret3),
