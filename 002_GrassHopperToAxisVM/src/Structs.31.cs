@@ -125,7 +125,7 @@ namespace GrassHopperToAxisVM
                             args.Pipeline.DrawLineArrow(l, args.Color, 2, 0.3);
                         }
                     }//At END
-                    if (axLines.Count > 0 && axLines[0] != null && axLines[0].line.Count > 0 && axLines[axLines.Count - 1] != null && axLines[axLines.Count - 1].line.Count > 0)
+                    if (axLines.FirstOrDefault()?.line.Count > 0 && axLines.LastOrDefault()?.line.Count > 0)
                     {
                         // The chain of axis lines is treated as one run, from the first curve of
                         // the first line to the last curve of the last line.

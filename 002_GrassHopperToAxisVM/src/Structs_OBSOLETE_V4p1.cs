@@ -759,15 +759,15 @@ namespace GrassHopperToAxisVM
                     a = a && ((material != null && p.material != null) && material.Equals(p.material)
                              || (material == null && p.material == null));
 
-                    // When both hole lists are null this gives true, and the Count check below
-                    // is skipped for them.
+                    // Both hole lists null counts as equal; otherwise both must hold the same
+                    // number of holes, which the loop below then compares pair by pair.
                     a = a && ((holes != null && p.holes != null) ? holes.Count == p.holes.Count : (holes == null && p.holes == null));
                     
 
-                    // A different number of holes returns false at once, before base.Equals, num
-                    // and thickness are looked at.
-                    if (holes != null && p.holes != null && !(p.holes.Count == holes.Count)) return false;
-                    for (int i = 0; holes != null && p.holes != null && i < holes.Count; i++)
+                    // A difference found so far, such as another number of holes, returns false
+                    // at once, before base.Equals, num and thickness are looked at.
+                    if (!a) return false;
+                    for (int i = 0; holes != null && i < holes.Count; i++)
                     {
 
                         // Holes are compared pairwise in order. The same hole loops listed in a
@@ -803,8 +803,8 @@ namespace GrassHopperToAxisVM
                     a = a && ((holes != null && p.holes != null) ? holes.Count == p.holes.Count : (holes == null && p.holes == null));
                     
 
-                    if (holes != null && p.holes != null && !(p.holes.Count == holes.Count)) return false;
-                    for (int i = 0; holes != null && p.holes != null && i < holes.Count; i++)
+                    if (!a) return false;
+                    for (int i = 0; holes != null && i < holes.Count; i++)
                     {
 
                         a = a && convert_OBSOLETE_v4p1.PolyLineEquals(holes[i], p.holes[i]);
