@@ -1,13 +1,13 @@
 #!/bin/sh
 # Stand-in for the AxisVM application (a COM server that cannot run here): regenerates Standin/Standin.Generated.cs.
-# Builds Interop.AxisVM (001_AxisVM), builds StandinGenerator.cs as a small program in a temporary folder, runs it
-# under mono on the built Interop.AxisVM.dll. Run it after the interfaces in 001_AxisVM change, then build stubs/AxisVM.
+# Builds Interop.AxisVM, builds StandinGenerator.cs as a small program in a temporary folder, runs it
+# under mono on the built Interop.AxisVM.dll. Run it after the interfaces in Interop.AxisVM change, then build stubs/AxisVM.
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
 repo=$(cd "$here/../../.." && pwd)
 work=${TMPDIR:-/tmp}/axisvm-standin-generator
 mkdir -p "$work/interop"
-dotnet build "$repo/001_AxisVM/Interop.AxisVM.csproj" -nologo -v:q -clp:ErrorsOnly "-p:DefaultItemExcludes=**/obj/**" -o "$work/interop"
+dotnet build "$repo/Interop.AxisVM/Interop.AxisVM.csproj" -nologo -v:q -clp:ErrorsOnly "-p:DefaultItemExcludes=**/obj/**" -o "$work/interop"
 cat > "$work/gen.csproj" <<PROJ
 <Project Sdk="Microsoft.NET.Sdk">
   <PropertyGroup>
