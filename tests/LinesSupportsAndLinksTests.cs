@@ -8,7 +8,7 @@ using Xunit;
 
 namespace GrassHopperToAxisVM.Tests
 {
-    public class Elements2Tests
+    public class LinesSupportsAndLinksTests
     {
         /// <summary>An AXISVM Line of type simple line.</summary>
         static GH_AxLine Line(GH_Document doc, Point3d a, Point3d b)
