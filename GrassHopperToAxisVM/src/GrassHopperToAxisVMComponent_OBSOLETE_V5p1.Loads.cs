@@ -1,5 +1,5 @@
 // LoadFill of the V5p1 component: V5p1 calls it but holds none. Its twin V5p0 holds one for the
-// same load case types (GrassHopperToAxisVMComponent_OBSOLETE_V5p0.5.cs), so V5p1 hands it its model.
+// same load case types (GrassHopperToAxisVMComponent_OBSOLETE_V5p0.Loads.cs), so V5p1 hands it its model.
 using System.Collections.Generic;
 using Grasshopper.Kernel;
 using AxisVM;
