@@ -1,5 +1,5 @@
 // Written from its callers: the viewport preview of a part (Structs.AxisPart), which AxisPart.cs and
-// AxisPartFolder (Structs.36.cs) call; a part draws the items it groups, as those items draw
+// AxisPartFolder (Structs.LinksAndParts.cs) call; a part draws the items it groups, as those items draw
 // themselves.
 using Grasshopper.Kernel;
 using Rhino.Geometry;

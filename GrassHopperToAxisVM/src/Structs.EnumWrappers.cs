@@ -301,7 +301,7 @@ namespace GrassHopperToAxisVM
 
         /// <summary>
         /// Wraps which masses the vibration analysis takes into account (the label is in
-        /// Structs.11.cs); the default takes all masses into account.
+        /// Structs.EnumWrappers.SteelSpringsAndDomains.cs); the default takes all masses into account.
         /// </summary>
         public partial class ENUM_MassesTakenIntoAccount
         {
