@@ -114,7 +114,7 @@ namespace GrassHopperToAxisVM
                 {
                     try
                     {
-                        tempValue = (ENUM_ResultTypeGet)(object)item;
+                        tempValue = (ENUM_ResultTypeGet)item;
                     }
                     catch (Exception)
                     {

@@ -100,7 +100,7 @@ namespace GrassHopperToAxisVM
                 // up separately so that entry can be replaced after the update.
                 if (sendOnlyChanges && lines_sent.FindAll(x => x.GeometryEquals(lineToSend.Value)).Count > 0)
                 {
-                    Structs.AxisLine prevLine = (Structs.AxisLine)(object)lines_sent.Find(x => x.GeometryEquals(lineToSend.Value));
+                    Structs.AxisLine prevLine = (Structs.AxisLine)lines_sent.Find(x => x.GeometryEquals(lineToSend.Value));
                     int prevIndexLine = lines_sent.FindIndex(x => x.GeometryEquals(lineToSend.Value));
 
                     // Reused IDs come from the earlier send, so no new nodes or lines are created
@@ -492,7 +492,7 @@ namespace GrassHopperToAxisVM
                 if (sendOnlyChanges && meshSurfaces_sent.FindAll(x => x.GeometryEquals(m.Value)).Count > 0)
                 {
 
-                    Structs.AxisMesh prevMesh = (Structs.AxisMesh)(object)meshSurfaces_sent.Find(x => x.GeometryEquals(m.Value));
+                    Structs.AxisMesh prevMesh = (Structs.AxisMesh)meshSurfaces_sent.Find(x => x.GeometryEquals(m.Value));
 
                     AxisVM.RSurfaceAttr currformulaAttr = new AxisVM.RSurfaceAttr();
 
