@@ -60,16 +60,16 @@ namespace GrassHopperToAxisVM
             var newComponent = new GH_DCL();
 
             // Migrate the parameter sources from the old component to the new one
-            MigrateSources(sourceObj, (IGH_Component)newComponent);
+            MigrateSources(sourceObj, newComponent);
 
             // Migrate the recipients from the old component's output parameters to the new one's
             GH_UpgradeUtil.MigrateRecipients(sourceObj.Params.Output[0], newComponent.Params.Output[0]);
 
             // Replace the input and output parameters of the old component with the new one
-            GH_UpgradeUtil.ReplaceInputParameters((IGH_Component)newComponent, sourceObj);
+            GH_UpgradeUtil.ReplaceInputParameters(newComponent, sourceObj);
             // The prototype's parameters are replaced before the swap, so its parameter counts
             // must match the old component's.
-            GH_UpgradeUtil.ReplaceOutputParameters((IGH_Component)newComponent, sourceObj);
+            GH_UpgradeUtil.ReplaceOutputParameters(newComponent, sourceObj);
 
             // Swap the old component with the new one
             IGH_DocumentObject new_source = SwapComponent(sourceObj);
@@ -138,7 +138,7 @@ namespace GrassHopperToAxisVM
             if (newComponent == null)
                 return null;
 
-            return newComponent as IGH_DocumentObject;
+            return newComponent;
         }
     }
 }

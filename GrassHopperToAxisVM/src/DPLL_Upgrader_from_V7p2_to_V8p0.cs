@@ -61,16 +61,16 @@ namespace GrassHopperToAxisVM
             var newComponent = new GH_DPLL();
 
             // Migrate the parameter sources from the old component to the new one
-            MigrateSources(source, (IGH_Component)newComponent);
+            MigrateSources(source, newComponent);
 
             // Migrate the recipients from the old component's output parameters to the new one's
             GH_UpgradeUtil.MigrateRecipients(source.Params.Output[0], newComponent.Params.Output[0]);
 
             // Replace the input and output parameters of the old component with the new one
-            GH_UpgradeUtil.ReplaceInputParameters((IGH_Component)newComponent, source);
+            GH_UpgradeUtil.ReplaceInputParameters(newComponent, source);
             // The prototype's parameters are replaced before the swap, so the shifted layout has
             // to be rebuilt from the new type by SwapComponents.
-            GH_UpgradeUtil.ReplaceOutputParameters((IGH_Component)newComponent, source);
+            GH_UpgradeUtil.ReplaceOutputParameters(newComponent, source);
 
             // Swap the old component with the new one
             IGH_DocumentObject new_source = SwapComponent(source);
@@ -158,7 +158,7 @@ namespace GrassHopperToAxisVM
             if (newComponent == null)
                 return null;
 
-            return newComponent as IGH_DocumentObject;
+            return newComponent;
         }
     }
 }

@@ -67,7 +67,7 @@ namespace GrassHopperToAxisVM
             GrassHopperToAxisVMComponent_OBSOLETE_V8p0 newSenderComponent = new GrassHopperToAxisVMComponent_OBSOLETE_V8p0();
 
             // Migrate the parameter sources from the old component to the new one
-            MigrateSources(sourceObj, (IGH_Component)newSenderComponent);
+            MigrateSources(sourceObj, newSenderComponent);
 
             // Migrate the recipients from the old component's output parameters to the new one's
             GH_UpgradeUtil.MigrateRecipients(sourceObj.Params.Output[0], newSenderComponent.Params.Output[0]);
@@ -76,10 +76,10 @@ namespace GrassHopperToAxisVM
 
 
             // Replace the input and output parameters of the old component with the new one
-            GH_UpgradeUtil.ReplaceInputParameters((IGH_Component)newSenderComponent, sourceObj);
+            GH_UpgradeUtil.ReplaceInputParameters(newSenderComponent, sourceObj);
             // The prototype's parameters are replaced before the swap, so its parameter counts
             // must match the old component's.
-            GH_UpgradeUtil.ReplaceOutputParameters((IGH_Component)newSenderComponent, sourceObj);
+            GH_UpgradeUtil.ReplaceOutputParameters(newSenderComponent, sourceObj);
 
             // Swap the old component with the new one
             IGH_DocumentObject target_newSenderComponent = SwapComponent(sourceObj);
@@ -170,7 +170,7 @@ namespace GrassHopperToAxisVM
             if (newComponent == null)
                 return null;
 
-            return newComponent as IGH_DocumentObject;
+            return newComponent;
         }
 
         // Declare a new panel
