@@ -206,8 +206,8 @@ namespace GrassHopperToAxisVM
                                 RLoadDomainConstant_V154 str4 = new RLoadDomainConstant_V154();
                                 str4.DomainId = c;
                                 str4.LoadCaseId = identifier;
-                                str4.DistributionType = (ESurfaceDomainDistributionType)DDL.distrType.t;
-                                str4.SystemGLR = (ESystem)DDL.sys.t;
+                                str4.DistributionType = DDL.distrType.t;
+                                str4.SystemGLR = DDL.sys.t;
                                 str4.WindowLoad = DDL.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
 
                                 // Only the component matching the direction gets the intensity;
@@ -509,7 +509,7 @@ namespace GrassHopperToAxisVM
                                 RLoadMemberDistributed str6 = new RLoadMemberDistributed();
                                 // Unlike the simple form, this one passes the user's distribution
                                 // type and trapezoid flag through unchanged.
-                                str6.DistributionType = (EBeamRibDistributionType)DLL.dtype.t;
+                                str6.DistributionType = DLL.dtype.t;
                                 str6.Position1 = DLL.byRatio ? -1 * DLL.start : DLL.start;
                                 str6.Position2 = DLL.byRatio ? -1 * DLL.end : DLL.end;
                                 str6.MemberID = member;
@@ -538,7 +538,7 @@ namespace GrassHopperToAxisVM
                                 if (DLL.edges.lineType.t == ELineType.LT_BEAM)
                                 {
                                     RLoadBeamDistributed str6 = new RLoadBeamDistributed();
-                                    str6.DistributionType = (EBeamRibDistributionType)DLL.dtype.t;
+                                    str6.DistributionType = DLL.dtype.t;
                                     str6.Position1 = DLL.byRatio ? -1 * DLL.start : DLL.start;
                                     str6.Position2 = DLL.byRatio ? -1 * DLL.end : DLL.end;
                                     str6.LineId = line;
@@ -564,7 +564,7 @@ namespace GrassHopperToAxisVM
                                 else if (DLL.edges.lineType.t == ELineType.LT_RIB)
                                 {
                                     RLoadRibDistributed str6 = new RLoadRibDistributed();
-                                    str6.DistributionType = (EBeamRibDistributionType)DLL.dtype.t;
+                                    str6.DistributionType = DLL.dtype.t;
                                     str6.Position1 = DLL.byRatio ? -1 * DLL.start : DLL.start;
                                     str6.Position2 = DLL.byRatio ? -1 * DLL.end : DLL.end;
                                     str6.LineId = line;
@@ -697,9 +697,9 @@ namespace GrassHopperToAxisVM
 
                             RLoadDomainPolyArea x = new RLoadDomainPolyArea();
                             x.LoadCaseId = identifier;
-                            x.DistributionType = (EDistributionType)DAL.distrType.t;
+                            x.DistributionType = DAL.distrType.t;
                             x.WindowLoad = DAL.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
-                            x.LoadDistributionType = (ELoadDistributionType)DAL.loadDistrType.t;
+                            x.LoadDistributionType = DAL.loadDistrType.t;
 
                             // A uniform poly-area load is created in two steps. First it is added
                             // with a placeholder intensity of 1 in X. Then the full structure,
@@ -753,9 +753,9 @@ namespace GrassHopperToAxisVM
                             {
                                 RLoadDomainLinear LDomain = new RLoadDomainLinear();
                                 LDomain.LoadCaseId = identifier;
-                                LDomain.DistributionType = (EDistributionType)DAL.distrType.t;
+                                LDomain.DistributionType = DAL.distrType.t;
                                 LDomain.WindowLoad = DAL.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
-                                LDomain.LoadDistributionType = (ELoadDistributionType)DAL.loadDistrType.t;
+                                LDomain.LoadDistributionType = DAL.loadDistrType.t;
                                 LDomain.Component = DAL.dir.t;
                                 LDomain.P1 = DAL.int1;
                                 LDomain.P2 = DAL.int2;
@@ -789,7 +789,7 @@ namespace GrassHopperToAxisVM
                             {
                                 RLoadDomainFluid fluidV = new RLoadDomainFluid();
                                 fluidV.LoadCaseId = identifier;
-                                fluidV.Direction = (EAxis)DFL.dir.t;
+                                fluidV.Direction = DFL.dir.t;
                                 fluidV.P1 = DFL.int1;
                                 fluidV.P2 = DFL.int2;
                                 fluidV.Coord1 = DFL.coord1;
@@ -807,7 +807,7 @@ namespace GrassHopperToAxisVM
                             {
                                 RLoadSurfaceFluid fluidV = new RLoadSurfaceFluid();
                                 fluidV.LoadCaseId = identifier;
-                                fluidV.Direction = (EAxis)DFL.dir.t;
+                                fluidV.Direction = DFL.dir.t;
                                 fluidV.P1 = DFL.int1;
                                 fluidV.P2 = DFL.int2;
                                 fluidV.Coord1 = DFL.coord1;
@@ -1450,7 +1450,7 @@ namespace GrassHopperToAxisVM
                             addme.DistributionType = PAL.distrType.t;
                             addme.LoadCaseId = identifier;
                             addme.WindowLoad = PAL.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
-                            addme.LoadDistributionType = (ELoadDistributionType)PAL.loadDistrType.t;
+                            addme.LoadDistributionType = PAL.loadDistrType.t;
 
                             // This uses the same two-step uniform scheme as the domain poly-area:
                             // a placeholder of 1 in X, then SetLoad with the real values.
@@ -1499,7 +1499,7 @@ namespace GrassHopperToAxisVM
                                 konte.LoadCaseId = identifier;
                                 konte.WindowLoad = PAL.windowLoad ? ELongBoolean.lbTrue : ELongBoolean.lbFalse;
                                 konte.LoadPanelId = PAL.loadPanel.axisid[sh];
-                                konte.LoadDistributionType = (ELoadDistributionType)PAL.loadDistrType.t;
+                                konte.LoadDistributionType = PAL.loadDistrType.t;
 
                                 if (konte.LoadDistributionType == ELoadDistributionType.LDT_CONSTANT)
                                 {
@@ -1969,7 +1969,7 @@ namespace GrassHopperToAxisVM
                                 RDistributedMovingLoadOnBeam_V181 conc = new RDistributedMovingLoadOnBeam_V181
                                 {
                                     SystemGL = dmlli.system.t,
-                                    DistributionType = (EBeamRibDistributionType)dmlli.distrType.t,
+                                    DistributionType = dmlli.distrType.t,
                                     UserEccY = dmlli.eccY,
                                     UserEccZ = dmlli.eccZ,
                                     Position1 = dmlli.position1,
@@ -2152,8 +2152,8 @@ namespace GrassHopperToAxisVM
                                 RLoadSurfaceEdge x = new RLoadSurfaceEdge();
                                 x.SurfaceId = er;
                                 x.LoadCaseId = identifier;
-                                x.DistributionType1 = (ESurfaceDomainDistributionType)sloas.distrType.t;
-                                x.System1 = (ESystem)sloas.sys.t;
+                                x.DistributionType1 = sloas.distrType.t;
+                                x.System1 = sloas.sys.t;
                                 // Only the first edge slot is filled and marked as loaded.
                                 x.EdgeLoaded1 = ELongBoolean.lbTrue;
                                 x.qx1 = sloas.intensities.x;
