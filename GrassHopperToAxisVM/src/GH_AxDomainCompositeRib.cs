@@ -141,9 +141,8 @@ namespace GrassHopperToAxisVM
             Color _contourColor = new Color();
 
             DA.GetDataList(0, gh_contour);
-            // Shell types are not found in AxisVM typelibrary, explict number is used
             if (DA.GetData(1, ref surfaceType)
-                && (surfaceType.Value.t == (AxisVM.ESurfaceType)2 || surfaceType.Value.t == (AxisVM.ESurfaceType)1 || surfaceType.Value.t == (AxisVM.ESurfaceType)0))
+                && (surfaceType.Value.t == AxisVM.ESurfaceType.ST_MembraneStrain || surfaceType.Value.t == AxisVM.ESurfaceType.ST_MembraneStress || surfaceType.Value.t == AxisVM.ESurfaceType.ST_Unknown))
             {
                 // Surface type values 0, 1 and 2 are rejected, so only the remaining types reach
                 // the composite rib domain.

@@ -93,7 +93,7 @@ namespace GrassHopperToAxisVM
             List<GH_Curve> gh_contour = new List<GH_Curve>();
             List<GH_Curve> gh_holes = new List<GH_Curve>();
             // Default surface type is 4, the value that requires all four matrices below.
-            ENUM_SurfaceType surfaceType = new ENUM_SurfaceType((AxisVM.ESurfaceType)4);
+            ENUM_SurfaceType surfaceType = new ENUM_SurfaceType(AxisVM.ESurfaceType.ST_SHELL);
             double thickConst = 0;
             double eccConst = 0;
             Material material = new Material();
@@ -113,7 +113,7 @@ namespace GrassHopperToAxisVM
             DA.GetDataList(0, gh_contour);
             // Only surface type 0 is rejected here, unlike the composite rib component, which also
             // rejects 1 and 2.
-            if (DA.GetData(1, ref surfaceType) && surfaceType.Value.t == (AxisVM.ESurfaceType)0)
+            if (DA.GetData(1, ref surfaceType) && surfaceType.Value.t == AxisVM.ESurfaceType.ST_Unknown)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Surface element type is invalid for this domain type.");
                 return;
@@ -125,9 +125,9 @@ namespace GrassHopperToAxisVM
             // Required matrices per surface type: A for 1, 2 and 4; B only for 4; D and S for 3
             // and 4. A matrix not required keeps its zero-filled default size.
             if (!DA.GetData(6, ref A) 
-                && (surfaceType.Value.t == (AxisVM.ESurfaceType)2 
-                || surfaceType.Value.t == (AxisVM.ESurfaceType)1 
-                || surfaceType.Value.t == (AxisVM.ESurfaceType)4)
+                && (surfaceType.Value.t == AxisVM.ESurfaceType.ST_MembraneStrain 
+                || surfaceType.Value.t == AxisVM.ESurfaceType.ST_MembraneStress 
+                || surfaceType.Value.t == AxisVM.ESurfaceType.ST_SHELL)
                 )
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Matrix A input is required for this surface element type.");
@@ -136,23 +136,23 @@ namespace GrassHopperToAxisVM
                 matrixMissing = true;
             }
             if (!DA.GetData(7, ref B)
-                && surfaceType.Value.t == (AxisVM.ESurfaceType)4
+                && surfaceType.Value.t == AxisVM.ESurfaceType.ST_SHELL
                 )
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Matrix B input is required for this surface element type.");
                 matrixMissing = true;
             }
             if (!DA.GetData(8, ref D)
-                && (surfaceType.Value.t == (AxisVM.ESurfaceType)3 
-                || surfaceType.Value.t == (AxisVM.ESurfaceType)4)
+                && (surfaceType.Value.t == AxisVM.ESurfaceType.ST_PLATE 
+                || surfaceType.Value.t == AxisVM.ESurfaceType.ST_SHELL)
                 )
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Matrix D input is required for this surface element type.");
                 matrixMissing = true;
             }
             if (!DA.GetData(9, ref S) 
-                && (surfaceType.Value.t == (AxisVM.ESurfaceType)3 
-                || surfaceType.Value.t == (AxisVM.ESurfaceType)4)
+                && (surfaceType.Value.t == AxisVM.ESurfaceType.ST_PLATE 
+                || surfaceType.Value.t == AxisVM.ESurfaceType.ST_SHELL)
                 )
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Matrix S input is required for this surface element type.");

@@ -246,14 +246,14 @@ ESpringParDOFType.eSpringDOFTrans) AddError(null, "Beam End Release",
                 // Eccentricity type 4 takes its position from a reference line. The reference line
                 // only has an id once it has been sent, so a referring line that comes before its
                 // reference line in the input list ends up here with StartRefLine below 1.
-                if (attr.StartEccentricityType == (ELEEccType)4 && attr.StartRefLine < 1)
+                if (attr.StartEccentricityType == ELEEccType.EccentricityType_Ref && attr.StartRefLine < 1)
                 {
                     AddError(null, "Line Eccentricity"
                                 , "Start ecc. type is Ref, but the given StartRefLine is not found in the model. Cross-check the order of AxLines in the input list. " +
                 "The referred lines/members must be sent before those refer to it."
                                 , "");
                 }
-                if (attr.EndEccentricityType == (ELEEccType)4 && attr.EndRefLine < 1)
+                if (attr.EndEccentricityType == ELEEccType.EccentricityType_Ref && attr.EndRefLine < 1)
                 {
                     AddError(null, "Line Eccentricity"
                                 , "End ecc. type is Ref, but the given EndRefLine is not found in the model. Cross-check the order of AxLines in the input list. " +

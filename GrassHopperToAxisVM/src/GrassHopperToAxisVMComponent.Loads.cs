@@ -360,7 +360,7 @@ namespace GrassHopperToAxisVM
                                 RLoadMemberDistributed str6 = new RLoadMemberDistributed();
                                 // In the simple form the distribution type is always 0 and the
                                 // load is never trapezoidal.
-                                str6.DistributionType = (EBeamRibDistributionType)0;
+                                str6.DistributionType = EBeamRibDistributionType.LENGTH;
                                 // The same ratio sign rule applies to both ends. For example,
                                 // start 0.2 and end 0.8 by ratio go out as -0.2 and -0.8.
                                 str6.Position1 = DLL.byRatio ? -1 * DLL.start : DLL.start;
@@ -410,7 +410,7 @@ namespace GrassHopperToAxisVM
                                 if (DLL.edges.lineType.t == ELineType.LT_BEAM)
                                 {
                                     RLoadBeamDistributed str6 = new RLoadBeamDistributed();
-                                    str6.DistributionType = (EBeamRibDistributionType)0;
+                                    str6.DistributionType = EBeamRibDistributionType.LENGTH;
                                     str6.Position1 = DLL.byRatio ? -1 * DLL.start : DLL.start;
                                     str6.Position2 = DLL.byRatio ? -1 * DLL.end : DLL.end;
                                     str6.LineId = line;
@@ -456,7 +456,7 @@ namespace GrassHopperToAxisVM
                                 else if (DLL.edges.lineType.t == ELineType.LT_RIB)
                                 {
                                     RLoadRibDistributed str6 = new RLoadRibDistributed();
-                                    str6.DistributionType = (EBeamRibDistributionType)0;
+                                    str6.DistributionType = EBeamRibDistributionType.LENGTH;
                                     str6.Position1 = DLL.byRatio ? -1 * DLL.start : DLL.start;
                                     str6.Position2 = DLL.byRatio ? -1 * DLL.end : DLL.end;
                                     str6.LineId = line;
@@ -660,7 +660,7 @@ namespace GrassHopperToAxisVM
                                 var str = new RLoadSurfaceDistributed();
                                 // Always the distribution type 0. Any direction other than X or Y
                                 // is sent as qz.
-                                str.DistributionType = (ESurfaceDomainDistributionType)0;
+                                str.DistributionType = ESurfaceDomainDistributionType.SDDT_UNIFORM;
                                 str.SurfaceId = id;
                                 str.LoadCaseId = identifier;
                                 str.SystemGLR = DSL.typ.t;
