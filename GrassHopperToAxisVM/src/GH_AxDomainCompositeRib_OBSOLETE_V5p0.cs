@@ -187,13 +187,13 @@ namespace GrassHopperToAxisVM
 
                 // ToWin32 packs the colour as 0x00BBGGRR. White is 0x00FFFFFF = 16777215, so a
                 // user-supplied white is treated as no override as well.
-                int MaterialColorU = (int)System.Drawing.ColorTranslator.ToWin32(MaterialColor);
+                int MaterialColorU = System.Drawing.ColorTranslator.ToWin32(MaterialColor);
 
                 // -1 cast to uint becomes 0xFFFFFFFF, the value passed on for no override.
                 if (MaterialColorU == 16777215)
                     MaterialColorU = -1;
 
-                int ContourColorU = (int)System.Drawing.ColorTranslator.ToWin32(ContourColor);
+                int ContourColorU = System.Drawing.ColorTranslator.ToWin32(ContourColor);
 
                 if (ContourColorU == 16777215)
                     ContourColorU = -1;

@@ -172,12 +172,12 @@ namespace GrassHopperToAxisVM
 
                 // ToWin32 yields 0x00BBGGRR. White gives 16777215, which maps to -1, and -1
                 // becomes 0xFFFFFFFF when cast to uint.
-                int MaterialColorU = (int)System.Drawing.ColorTranslator.ToWin32(MaterialColor);
+                int MaterialColorU = System.Drawing.ColorTranslator.ToWin32(MaterialColor);
 
                 if (MaterialColorU == 16777215)
                     MaterialColorU = -1;
 
-                int ContourColorU = (int)System.Drawing.ColorTranslator.ToWin32(ContourColor);
+                int ContourColorU = System.Drawing.ColorTranslator.ToWin32(ContourColor);
 
                 if (ContourColorU == 16777215)
                     ContourColorU = -1;

@@ -317,20 +317,20 @@ namespace GrassHopperToAxisVM
 
                                 // Resistances is written without first being created here, so this
                                 // relies on RBulkMemberSupport providing it already.
-                                sup_current.Resistances.x =(double) clone.resistances.x;
-                                sup_current.Resistances.y =(double) clone.resistances.y;
-                                sup_current.Resistances.z =(double) clone.resistances.z;
-                                sup_current.Resistances.xx =(double) clone.resistances.xx;
-                                sup_current.Resistances.yy =(double) clone.resistances.yy;
-                                sup_current.Resistances.zz = (double)clone.resistances.zz;
+                                sup_current.Resistances.x = clone.resistances.x;
+                                sup_current.Resistances.y = clone.resistances.y;
+                                sup_current.Resistances.z = clone.resistances.z;
+                                sup_current.Resistances.xx = clone.resistances.xx;
+                                sup_current.Resistances.yy = clone.resistances.yy;
+                                sup_current.Resistances.zz = clone.resistances.zz;
                             }
 
-                            sup_current.Stiffnesses.x = (double)clone.stiffness.x;
-                            sup_current.Stiffnesses.y = (double)clone.stiffness.y;
-                            sup_current.Stiffnesses.z = (double)clone.stiffness.z;
-                            sup_current.Stiffnesses.xx = (double)clone.stiffness.xx;
-                            sup_current.Stiffnesses.yy = (double)clone.stiffness.yy;
-                            sup_current.Stiffnesses.zz = (double)clone.stiffness.zz;
+                            sup_current.Stiffnesses.x = clone.stiffness.x;
+                            sup_current.Stiffnesses.y = clone.stiffness.y;
+                            sup_current.Stiffnesses.z = clone.stiffness.z;
+                            sup_current.Stiffnesses.xx = clone.stiffness.xx;
+                            sup_current.Stiffnesses.yy = clone.stiffness.yy;
+                            sup_current.Stiffnesses.zz = clone.stiffness.zz;
 
                             if (clone.reference != null && clone.reference.axisid > 0) 
                                 sup_current.ReferenceId = clone.reference.axisid;
@@ -384,20 +384,20 @@ namespace GrassHopperToAxisVM
                                 sup_current.NonLinearity.zz = (ELineNonLinearity)(int)clone.nonlinearity.zz;
 
 
-                                sup_current.Resistances.x = (double)clone.resistances.x;
-                                sup_current.Resistances.y = (double)clone.resistances.y;
-                                sup_current.Resistances.z = (double)clone.resistances.z;
-                                sup_current.Resistances.xx = (double)clone.resistances.xx;
-                                sup_current.Resistances.yy = (double)clone.resistances.yy;
-                                sup_current.Resistances.zz = (double)clone.resistances.zz;
+                                sup_current.Resistances.x = clone.resistances.x;
+                                sup_current.Resistances.y = clone.resistances.y;
+                                sup_current.Resistances.z = clone.resistances.z;
+                                sup_current.Resistances.xx = clone.resistances.xx;
+                                sup_current.Resistances.yy = clone.resistances.yy;
+                                sup_current.Resistances.zz = clone.resistances.zz;
                             }
 
-                            sup_current.Stiffnesses.x = (double)clone.stiffness.x;
-                            sup_current.Stiffnesses.y = (double)clone.stiffness.y;
-                            sup_current.Stiffnesses.z = (double)clone.stiffness.z;
-                            sup_current.Stiffnesses.xx = (double)clone.stiffness.xx;
-                            sup_current.Stiffnesses.yy = (double)clone.stiffness.yy;
-                            sup_current.Stiffnesses.zz = (double)clone.stiffness.zz;
+                            sup_current.Stiffnesses.x = clone.stiffness.x;
+                            sup_current.Stiffnesses.y = clone.stiffness.y;
+                            sup_current.Stiffnesses.z = clone.stiffness.z;
+                            sup_current.Stiffnesses.xx = clone.stiffness.xx;
+                            sup_current.Stiffnesses.yy = clone.stiffness.yy;
+                            sup_current.Stiffnesses.zz = clone.stiffness.zz;
 
                             if (clone.reference != null && clone.reference.axisid > 0)
                                 sup_current.ReferenceId = clone.reference.axisid;
@@ -482,9 +482,9 @@ namespace GrassHopperToAxisVM
                         nonlin.x = (ELineNonLinearity)(int)clone.nonlinearity.x;
                         nonlin.y = (ELineNonLinearity)(int)clone.nonlinearity.y;
                         nonlin.z = (ELineNonLinearity)(int)clone.nonlinearity.z;
-                        res.x = (double)clone.resistance.x;
-                        res.y = (double)clone.resistance.y;
-                        res.z = (double)clone.resistance.z;
+                        res.x = clone.resistance.x;
+                        res.y = clone.resistance.y;
+                        res.z = clone.resistance.z;
                     }
 
                     if (clone.shearStiffness == 0)

@@ -393,7 +393,7 @@ namespace GrassHopperToAxisVM
 
                         foreach (int id in supp.mesh.axisid_meshSurface)
                         {
-                            int add = axSurfaceSupports.AddSurfaceElasticFoundation((int)id, st, nl, r);
+                            int add = axSurfaceSupports.AddSurfaceElasticFoundation(id, st, nl, r);
                             if (add < 0)
                                 AddError((EGeneralError)add, "Support", "Surface Support(s) have not been set on mesh surfaces. (Non-pasternak)", "");
                             else
@@ -402,7 +402,7 @@ namespace GrassHopperToAxisVM
 
                         foreach (int id in supp.mesh.axisid_domain)
                         {
-                            int add = axDomainSupports.AddDomainElasticFoundation((int)id, st, nl, r);
+                            int add = axDomainSupports.AddDomainElasticFoundation(id, st, nl, r);
                             if (add < 0)
                                 AddError((EGeneralError)add, "Support", "Surface Support(s) have not been set on mesh domains. (Non-pasternak)", "");
                             else
@@ -410,7 +410,7 @@ namespace GrassHopperToAxisVM
                         }
                         foreach (int id in supp.domain.axisid_domain)
                         {
-                            int add = axDomainSupports.AddDomainElasticFoundation((int)id, st, nl, r);
+                            int add = axDomainSupports.AddDomainElasticFoundation(id, st, nl, r);
                             if (add < 0)
                                 AddError((EGeneralError)add, "Support", "Surface Support(s) have not been set on domains. (Non-pasternak)", "");
                             else
@@ -429,7 +429,7 @@ namespace GrassHopperToAxisVM
 
                         foreach (int id in supp.mesh.axisid_meshSurface)
                         {
-                            int add = axSurfaceSupports.AddSurfacePasternakFoundation((int)id, st, shearStiff, nl, r);
+                            int add = axSurfaceSupports.AddSurfacePasternakFoundation(id, st, shearStiff, nl, r);
                             if (add < 0)
                                 AddError((EGeneralError)add, "Support", "Surface Support(s) have not been set on mesh surfaces. (Pasternak)", "");
                             else
@@ -438,7 +438,7 @@ namespace GrassHopperToAxisVM
 
                         foreach (int id in supp.mesh.axisid_domain)
                         {
-                            int add = axDomainSupports.AddDomainPasternakSupport((int)id, st, shearStiff, nl, r);
+                            int add = axDomainSupports.AddDomainPasternakSupport(id, st, shearStiff, nl, r);
                             if (add < 0)
                                 AddError((EGeneralError)add, "Support", "Surface Support(s) have not been set on mesh domains. (Pasternak)", "");
                             else
@@ -446,7 +446,7 @@ namespace GrassHopperToAxisVM
                         }
                         foreach (int id in supp.domain.axisid_domain)
                         {
-                            int add = axDomainSupports.AddDomainPasternakSupport((int)id, st, shearStiff, nl, r);
+                            int add = axDomainSupports.AddDomainPasternakSupport(id, st, shearStiff, nl, r);
                             if (add < 0)
                                 AddError((EGeneralError)add, "Support", "Surface Support(s) have not been set on domains. (Pasternak)", "");
                             else

@@ -502,9 +502,9 @@ namespace GrassHopperToAxisVM
                     Structs.AxisMesh axismesh_prev = (Structs.AxisMesh)(meshSurfaces_sent.Find(x => x.GeometryEquals(axismesh.Value)));
                     RSurfaceAttr surfAttr = new RSurfaceAttr();
                     if (axismesh.Value.material != null)
-                        surfAttr.MaterialId = (int)axismesh.Value.material.GenMat(this);
+                        surfAttr.MaterialId = axismesh.Value.material.GenMat(this);
                     else
-                        surfAttr.MaterialId = (int)Structs.Material.Default.GenMat(this);
+                        surfAttr.MaterialId = Structs.Material.Default.GenMat(this);
                     // A thickness of 0 counts as unset and falls back to the default thickness.
                     if (axismesh.Value.thickness != 0)
                         surfAttr.Thickness = axismesh.Value.thickness;
@@ -541,9 +541,9 @@ namespace GrassHopperToAxisVM
                     // set only new properties
                     RSurfaceAttr surfAttr = new RSurfaceAttr();
                     if (axismesh.Value.material != null)
-                        surfAttr.MaterialId = (int)axismesh.Value.material.GenMat(this);
+                        surfAttr.MaterialId = axismesh.Value.material.GenMat(this);
                     else
-                        surfAttr.MaterialId = (int)Structs.Material.Default.GenMat(this);
+                        surfAttr.MaterialId = Structs.Material.Default.GenMat(this);
                     if (axismesh.Value.thickness != 0)
                         surfAttr.Thickness = axismesh.Value.thickness;
                     else
