@@ -427,7 +427,7 @@ namespace GrassHopperToAxisVM
                     // The nodes of every changed member of every kind are removed in one bulk
                     // call. This happens only after supports, loads, load panels, rigid bodies,
                     // edge connections and diaphragms have been deleted by their own ids.
-                    int _int1 = axNodes.BulkDelete((Array)pointIDsToDelete.ToArray());
+                    int _int1 = axNodes.BulkDelete(pointIDsToDelete.ToArray());
 
                     // UpdateIDs runs on the kept sent members only after the bulk node delete, so
                     // whatever it records reflects the model with the changed nodes already gone.
@@ -600,7 +600,7 @@ namespace GrassHopperToAxisVM
 
                     // Nodes are bulk-deleted after all dependent supports, loads and connections
                     // have been removed by their own ids.
-                    int _int1 = axNodes.BulkDelete((Array)node_del_ids.ToArray());
+                    int _int1 = axNodes.BulkDelete(node_del_ids.ToArray());
 
 
 
@@ -687,7 +687,7 @@ namespace GrassHopperToAxisVM
                         // CrossLines works on every line id in the model, not just the lines sent
                         // in this run. A negative return is recorded through AddError, and the run
                         // continues.
-                        int _int = this.axLines.CrossLines((Array)this.lineIDsAll.ToArray());
+                        int _int = this.axLines.CrossLines(this.lineIDsAll.ToArray());
                         if (_int < 0)
                             this.AddError(Converter.GetErrorEnumMember<ELineError>(_int), "Cross lines", "Intersect Lines command failed.", "");
                     }
