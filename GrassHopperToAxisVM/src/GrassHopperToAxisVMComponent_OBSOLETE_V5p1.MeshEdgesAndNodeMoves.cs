@@ -294,7 +294,7 @@ namespace GrassHopperToAxisVM
 
                     // A clone is returned, so the caller's list doesn't share the member object
                     // that was just stored.
-                    memberList.Add((AxisMember)item.Value.Clone());
+                    memberList.Add(item.Value.Clone());
 
 
 
