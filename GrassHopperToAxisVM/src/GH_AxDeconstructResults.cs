@@ -317,7 +317,7 @@ namespace GrassHopperToAxisVM
                     {
                         nextBranch.Clear();
                         GH_Path resultPath = nextPath.CullElement().CullElement();
-                        var sourceBranch = axResTree.get_Branch(resultPath) as List<AxResultValue>;
+                        var sourceBranch = axResTree.get_Branch(resultPath);
                         List<Structs.CrossSection> crossSections = sourceBranch
                             .SelectMany(x => x.Value.axResultList.Select(y => ((Structs.AxResultLocal)y).crossSection).ToList())
                             .ToList();

@@ -232,7 +232,7 @@ namespace GrassHopperToAxisVM
             // re-expired, and this run aborts so the next solve receives the refreshed value.
             if (Params.Input[5].SourceCount > 0)
             {
-                var src = Params.Input[5].Sources as IList<IGH_Param>;
+                var src = Params.Input[5].Sources;
                 foreach (var param in src)
                 {
                     string name = param.Name.Replace(" ", "");

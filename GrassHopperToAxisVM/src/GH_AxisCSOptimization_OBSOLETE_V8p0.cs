@@ -261,7 +261,7 @@ namespace GrassHopperToAxisVM
                             // of group 0 gives path {1;0}; a missing branch yields a null section
                             // at that path.
                             GH_Path path = new GH_Path(j, i);
-                            List<AxResultValue> tempList = axResultValueTree.get_Branch(path) as List<AxResultValue>;
+                            List<AxResultValue> tempList = axResultValueTree.get_Branch(path);
                             Structs.CrossSection tempSection  = tempList == null ? null : ((Structs.AxResultCSOpt_PS)tempList[0].Value).bestCrossSection;
                             tempAxCrossSectionTree.Append(new CrossSection() { Value = tempSection }, path);
                         }
