@@ -419,9 +419,7 @@ namespace GrassHopperToAxisVM
 
         public IGH_Param CreateParameter(GH_ParameterSide side, int index)
         {
-            Param_GenericObject param = new Param_GenericObject();
-
-            return param;
+            return new Param_GenericObject();
         }
 
         public bool DestroyParameter(GH_ParameterSide side, int index)

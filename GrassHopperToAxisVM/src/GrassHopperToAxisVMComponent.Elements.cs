@@ -724,14 +724,12 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public RPoint3d Point3dToRPoint3d(Point3d point)
         {
-            RPoint3d returnable = new RPoint3d { x = point.X, y = point.Y, z = point.Z };
-            return returnable;
+            return new RPoint3d { x = point.X, y = point.Y, z = point.Z };
         }
 
         public Point3d RPoint3dToPoint3d(RPoint3d point)
         {
-            Point3d returnable = new Point3d { X = point.x, Y = point.y, Z = point.z };
-            return returnable;
+            return new Point3d { X = point.x, Y = point.y, Z = point.z };
         }
     }
 }

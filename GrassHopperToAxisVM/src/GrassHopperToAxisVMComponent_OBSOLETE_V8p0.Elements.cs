@@ -517,14 +517,12 @@ namespace GrassHopperToAxisVM
 
         public RPoint3d Point3dToRPoint3d(Point3d point)
         {
-            RPoint3d rpoint = new RPoint3d { x = point.X, y = point.Y, z = point.Z };
-            return rpoint;
+            return new RPoint3d { x = point.X, y = point.Y, z = point.Z };
         }
 
         public Point3d RPoint3dToPoint3d(RPoint3d point)
         {
-            Point3d p = new Point3d { X = point.x, Y = point.y, Z = point.z };
-            return p;
+            return new Point3d { X = point.x, Y = point.y, Z = point.z };
         }
     }
 }

@@ -230,8 +230,7 @@ namespace GrassHopperToAxisVM
             // Null wrappers are dropped. The clones are taken after the recursive pass, so ids
             // assigned during creation are included.
             partFoldersVal = partFolders.Where(y => y != null).ToList().ConvertAll(x => x.Value.Clone());
-            List<Structs.AxisPartFolder> partFolderDrawn = partFoldersVal;
-            return partFolderDrawn;
+            return partFoldersVal;
         }
 
 
