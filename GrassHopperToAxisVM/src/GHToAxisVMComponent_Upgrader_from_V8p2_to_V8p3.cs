@@ -98,7 +98,7 @@ namespace GrassHopperToAxisVM
             GH_UpgradeUtil.ReplaceOutputParameters(newComponent, oldComponent);
 
             //swap the new component with the old component
-            IGH_DocumentObject genericWrapDescription_New = SwapComponent(oldComponent);
+            IGH_DocumentObject swappedComponent = SwapComponent(oldComponent);
 
 
             //Place panel with upgrade information above the new component 
@@ -127,8 +127,8 @@ namespace GrassHopperToAxisVM
             newPanel.SetUserText(sb.ToString());
             #endregion
             // If the swap returned null, this cast is null as well and positioning fails.
-            GrassHopperToAxisVMComponent genericWrapingDescriptioncomp = genericWrapDescription_New as GrassHopperToAxisVMComponent;
-            SetComponentPosition(genericWrapingDescriptioncomp, newPanel);
+            GrassHopperToAxisVMComponent swappedSender = swappedComponent as GrassHopperToAxisVMComponent;
+            SetComponentPosition(swappedSender, newPanel);
 
             // Swapping can reset the name display, so the whole document is brought back to the
             // user's full-name or nickname setting.
@@ -138,10 +138,10 @@ namespace GrassHopperToAxisVM
                 currentDocument.ConvertFullNamesToNickNames();
 
             // Expiring without recomputing marks the new component for the next solution.
-            genericWrapDescription_New.ExpireSolution(false);
+            swappedComponent.ExpireSolution(false);
 
             //return the new component
-            return genericWrapDescription_New;
+            return swappedComponent;
         }
 
         /// <summary>

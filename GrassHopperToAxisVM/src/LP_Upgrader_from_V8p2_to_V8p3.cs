@@ -62,23 +62,23 @@ namespace GrassHopperToAxisVM
             GH_UpgradeUtil.ReplaceOutputParameters(newComponent, oldComponent);
 
             //swap the new component with the old component
-            IGH_DocumentObject genericWrapDescription_New = SwapComponent(oldComponent);
+            IGH_DocumentObject swappedComponent = SwapComponent(oldComponent);
 
-            GH_LP genericWrapingDescriptioncomp = genericWrapDescription_New as GH_LP;
+            GH_LP swappedLP = swappedComponent as GH_LP;
             // Old inputs 0 to 3 keep their positions.
             for (int i = 0; i <= 3; i++)
             {
-                genericWrapingDescriptioncomp.Params.Input[i].DataMapping = dataMappings[i];
+                swappedLP.Params.Input[i].DataMapping = dataMappings[i];
             }
             // Old inputs 4 to 9 move up by two, to 6 to 11; new inputs 4 and 5 keep their default
             // mapping.
-            genericWrapingDescriptioncomp.Params.Input[6].DataMapping = dataMappings[4];
-            genericWrapingDescriptioncomp.Params.Input[7].DataMapping = dataMappings[5];
-            genericWrapingDescriptioncomp.Params.Input[8].DataMapping = dataMappings[6];
-            genericWrapingDescriptioncomp.Params.Input[9].DataMapping = dataMappings[7];
-            genericWrapingDescriptioncomp.Params.Input[10].DataMapping = dataMappings[8];
-            genericWrapingDescriptioncomp.Params.Input[11].DataMapping = dataMappings[9];
-            genericWrapingDescriptioncomp.Params.Output[0].DataMapping = dataMappingOut;
+            swappedLP.Params.Input[6].DataMapping = dataMappings[4];
+            swappedLP.Params.Input[7].DataMapping = dataMappings[5];
+            swappedLP.Params.Input[8].DataMapping = dataMappings[6];
+            swappedLP.Params.Input[9].DataMapping = dataMappings[7];
+            swappedLP.Params.Input[10].DataMapping = dataMappings[8];
+            swappedLP.Params.Input[11].DataMapping = dataMappings[9];
+            swappedLP.Params.Output[0].DataMapping = dataMappingOut;
 
             //Prepare missing informations
             activeCanvas = Instances.ActiveCanvas;                  //Current canvas
@@ -91,10 +91,10 @@ namespace GrassHopperToAxisVM
                 currentDocument.ConvertFullNamesToNickNames();
 
 
-            genericWrapDescription_New.ExpireSolution(false);
+            swappedComponent.ExpireSolution(false);
 
             //return the new component
-            return genericWrapDescription_New;
+            return swappedComponent;
         }
 
         /// <summary>
