@@ -128,10 +128,10 @@ namespace GrassHopperToAxisVM
             newPanel.SetUserText(sb.ToString());
 
             // Set the panel's position relative to the new component
-            var oldSenderComponent = (GrassHopperToAxisVMComponent_OBSOLETE_V7p2)target_newSenderComponent;
+            var swappedSender = (GrassHopperToAxisVMComponent_OBSOLETE_V7p2)target_newSenderComponent;
             // A failed swap gives null here, and SetComponentPosition then throws on the
             // component's attributes.
-            SetComponentPosition(oldSenderComponent, newPanel);
+            SetComponentPosition(swappedSender, newPanel);
             #endregion
 
             #region DISPLAY FULL/NICK NAMES

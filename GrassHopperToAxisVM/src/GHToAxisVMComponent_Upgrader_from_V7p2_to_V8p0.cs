@@ -122,10 +122,10 @@ namespace GrassHopperToAxisVM
             newPanel.SetUserText(sb.ToString());
 
             // Set the panel's position relative to the new component
-            var oldSenderComponent = (GrassHopperToAxisVMComponent_OBSOLETE_V8p0)target_newSenderComponent;
+            var swappedSender = (GrassHopperToAxisVMComponent_OBSOLETE_V8p0)target_newSenderComponent;
             // A failed swap gives null here, and the cast passes it on, so SetComponentPosition
             // then throws.
-            SetComponentPosition(oldSenderComponent, newPanel);
+            SetComponentPosition(swappedSender, newPanel);
             #endregion
 
             #region DISPLAY FULL/NICK NAMES
