@@ -1,4 +1,4 @@
-// Enums of the AxisVM type library (Interop.AxisVM) that 001's coclasses and the plug-in name.
+// Enums of the AxisVM type library (Interop.AxisVM) that its coclasses and the plug-in name.
 // Members are the names that callers use, one name for each value.
 namespace AxisVM
 {

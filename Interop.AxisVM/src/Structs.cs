@@ -1,4 +1,4 @@
-// Records (structs) of the AxisVM type library (Interop.AxisVM) that 001's coclasses and the plug-in use: geometry, elements, supports, settings.
+// Records (structs) of the AxisVM type library (Interop.AxisVM) that its coclasses and the plug-in use: geometry, elements, supports, settings.
 using System;
 
 namespace AxisVM

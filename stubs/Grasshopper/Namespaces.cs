@@ -1,4 +1,4 @@
-// Stand-in for Grasshopper: namespaces that 002 opens with a using directive and takes no type from.
+// Stand-in for Grasshopper: namespaces that the plug-in opens with a using directive and takes no type from.
 namespace Grasshopper.Documentation { internal class __P {} }
 namespace Grasshopper.Compatibility { internal class __P {} }
 namespace Grasshopper.GUI.Gradient { internal class __P {} }
