@@ -1,4 +1,4 @@
-// The jobs of the mesh settings, the import/send helpers (custom parts,
+// The mesh settings, the import/send helpers (custom parts,
 // storeys, selecting and deconstructing items) and the FEA settings with the Analysis Control.
 using System.Linq;
 using AxisVM;

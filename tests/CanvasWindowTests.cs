@@ -1,4 +1,4 @@
-// The canvas job's cross-section list window (FormCSList), opened as the host opens it: a
+// The cross-section list window (FormCSList) on the canvas, opened as the host opens it: a
 // double-click on the old cross-section component shows it as a modal dialog that the test answers.
 using System;
 using System.Diagnostics;

@@ -1,4 +1,4 @@
-// One short test per component job: inputs set or wired as a user would, the output read.
+// One short test per component: inputs set or wired as a user would, the output read.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// The jobs that cut across the components: the start, saving (GH_IO), value lists, upgrades, the
+// What cuts across the components: the start, saving (GH_IO), value lists, upgrades, the
 // type library check, the canvas and the preview.
 using System;
 using System.Collections.Generic;

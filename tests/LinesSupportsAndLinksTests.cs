@@ -1,4 +1,4 @@
-// Lines, supports and links: one short test per component job, inputs set or wired as a user would,
+// Lines, supports and links: one short test per component, inputs set or wired as a user would,
 // the output read; then the checks these components make on empty or wrong inputs.
 using System.Linq;
 using AxisVM;

@@ -1,4 +1,4 @@
-// The jobs of "2. Loads": each load component wired as a user would, the load item it puts out
+// The "2. Loads" components: each load component wired as a user would, the load item it puts out
 // checked, and a load case of them sent through GrasshopperToAXISVM.
 using System;
 using System.Linq;
