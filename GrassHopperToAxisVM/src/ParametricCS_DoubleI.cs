@@ -28,7 +28,7 @@ namespace GrassHopperToAxisVM
 
         public override ParametricCS CreateNewInstance()
         {
-            return new ParametricCS_DoubleI() as ParametricCS;
+            return new ParametricCS_DoubleI();
         }
 
         public List<CSParameter> CSParameterList

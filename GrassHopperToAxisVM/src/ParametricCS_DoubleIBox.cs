@@ -24,7 +24,7 @@ namespace GrassHopperToAxisVM
 
         public override ParametricCS CreateNewInstance()
         {
-            return new ParametricCS_DoubleIBox() as ParametricCS;
+            return new ParametricCS_DoubleIBox();
         }
 
         public List<CSParameter> CSParameterList

@@ -27,7 +27,7 @@ namespace GrassHopperToAxisVM
 
         public override ParametricCS CreateNewInstance()
         {
-            return new ParametricCS_DoubleL() as ParametricCS;
+            return new ParametricCS_DoubleL();
         }
 
         public List<CSParameter> CSParameterList

@@ -26,7 +26,7 @@ namespace GrassHopperToAxisVM
 
         public override ParametricCS CreateNewInstance()
         {
-            return new ParametricCS_DoubleLClosed() as ParametricCS;
+            return new ParametricCS_DoubleLClosed();
         }
 
         public List<CSParameter> CSParameterList

@@ -27,7 +27,7 @@ namespace GrassHopperToAxisVM
 
         public override ParametricCS CreateNewInstance()
         {
-            return new ParametricCS_DoubleLFlange() as ParametricCS;
+            return new ParametricCS_DoubleLFlange();
         }
 
         public List<CSParameter> CSParameterList

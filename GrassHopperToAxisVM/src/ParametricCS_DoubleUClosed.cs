@@ -31,7 +31,7 @@ namespace GrassHopperToAxisVM
 
         public override ParametricCS CreateNewInstance()
         {
-            return new ParametricCS_DoubleUClosed() as ParametricCS;
+            return new ParametricCS_DoubleUClosed();
         }
 
         public List<CSParameter> CSParameterList

@@ -31,7 +31,7 @@ namespace GrassHopperToAxisVM
 
         public override ParametricCS CreateNewInstance()
         {
-            return new ParametricCS_DoubleUOpened() as ParametricCS;
+            return new ParametricCS_DoubleUOpened();
         }
 
         public List<CSParameter> CSParameterList

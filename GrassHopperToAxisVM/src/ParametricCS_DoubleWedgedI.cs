@@ -33,7 +33,7 @@ namespace GrassHopperToAxisVM
 
         public override ParametricCS CreateNewInstance()
         {
-            return new ParametricCS_DoubleWedgedI() as ParametricCS;
+            return new ParametricCS_DoubleWedgedI();
         }
 
         public List<CSParameter> CSParameterList

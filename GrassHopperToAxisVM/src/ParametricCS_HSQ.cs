@@ -23,7 +23,7 @@ namespace GrassHopperToAxisVM
 
         public override ParametricCS CreateNewInstance()
         {
-            return new ParametricCS_HSQ() as ParametricCS;
+            return new ParametricCS_HSQ();
         }
 
         public List<CSParameter> CSParameterList

@@ -24,7 +24,7 @@ namespace GrassHopperToAxisVM
 
         public override ParametricCS CreateNewInstance()
         {
-            return new ParametricCS_HSQA() as ParametricCS;
+            return new ParametricCS_HSQA();
         }
 
         public List<CSParameter> CSParameterList

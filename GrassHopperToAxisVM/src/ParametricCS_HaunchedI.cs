@@ -22,7 +22,7 @@ namespace GrassHopperToAxisVM
 
         public override ParametricCS CreateNewInstance()
         {
-            return new ParametricCS_HaunchedI() as ParametricCS;
+            return new ParametricCS_HaunchedI();
         }
 
         public List<CSParameter> CSParameterList

@@ -23,7 +23,7 @@ namespace GrassHopperToAxisVM
 
         public override ParametricCS CreateNewInstance()
         {
-            return new ParametricCS_I() as ParametricCS;
+            return new ParametricCS_I();
         }
 
         public List<CSParameter> CSParameterList
