@@ -136,7 +136,7 @@ namespace GrassHopperToAxisVM
             }
 
             // BUILD OBJECTS FOR OUTPUT
-            var load = new AxDomainPanelPolyLineLoad(sAxMesh.Value, sAxDomain.Value, (Structs.AxLoadPanel)null, sIntensities1.Value, sIntensities2.Value, DistrMoment1, DistrMoment2, sDistrType.Value, sNormalVector, iPolyline, sAxStructL);
+            var load = new AxDomainPanelPolyLineLoad(sAxMesh.Value, sAxDomain.Value, null, sIntensities1.Value, sIntensities2.Value, DistrMoment1, DistrMoment2, sDistrType.Value, sNormalVector, iPolyline, sAxStructL);
             DA.SetData(0, load);
         }
         

@@ -115,7 +115,7 @@ namespace GrassHopperToAxisVM
             List<Structs.AxisLine> lineVector = new List<Structs.AxisLine>();
             // No load panel is used for a domain load, so null is passed; the explicit cast
             // selects the constructor overload. lineVector is passed as an empty list.
-            AxDomainPanelPolyLineLoad axDomPaPolyLineLoadOut = new AxDomainPanelPolyLineLoad(axMesh.Value, axDomain.Value, (Structs.AxLoadPanel)null, intensities1.Value, intensities2.Value, distrMoment1, distrMoment2, distributionType.Value, normalVector, polyLinesFinal, lineVector);
+            AxDomainPanelPolyLineLoad axDomPaPolyLineLoadOut = new AxDomainPanelPolyLineLoad(axMesh.Value, axDomain.Value, null, intensities1.Value, intensities2.Value, distrMoment1, distrMoment2, distributionType.Value, normalVector, polyLinesFinal, lineVector);
 
             DA.SetData(0, axDomPaPolyLineLoadOut);
         }

@@ -132,7 +132,7 @@ namespace GrassHopperToAxisVM
 
             // Mesh and domain are passed as null, so this load is tied only to the load panel and
             // the polylines.
-            AxDomainPanelAreaLoad loadObject = new AxDomainPanelAreaLoad((Structs.AxisMesh)null, (Structs.AxisDomain)null, loadPanel.Value, p1, p2, p3, intens1, intens2, intens3, distrType.Value, loadDistrType.Value, direction.Value, polyline_, windowLoad);
+            AxDomainPanelAreaLoad loadObject = new AxDomainPanelAreaLoad(null, null, loadPanel.Value, p1, p2, p3, intens1, intens2, intens3, distrType.Value, loadDistrType.Value, direction.Value, polyline_, windowLoad);
 
             DA.SetData(0, loadObject);
         }

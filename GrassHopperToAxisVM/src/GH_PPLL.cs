@@ -121,7 +121,7 @@ namespace GrassHopperToAxisVM
 
             // Mesh, domain and load panel are all null. The load is placed only by the normal
             // vector and the curves or lines.
-            loadObject = new AxDomainPanelPolyLineLoad((Structs.AxisMesh)null, (Structs.AxisDomain)null, (Structs.AxLoadPanel)null, fx1.Value, fx2.Value, momx1, momx2, distrType.Value, normalVector, polyLine_, axLines);
+            loadObject = new AxDomainPanelPolyLineLoad(null, null, null, fx1.Value, fx2.Value, momx1, momx2, distrType.Value, normalVector, polyLine_, axLines);
 
             DA.SetData(0, loadObject);
         }

@@ -93,7 +93,7 @@ namespace GrassHopperToAxisVM
             // normVect. intersect1 and intersect2 carry the start and end intensities despite
             // their names. The trailing empty line list means no line geometry is supplied
             // directly.
-            AxDomainPanelPolyLineLoad pl = new AxDomainPanelPolyLineLoad((Structs.AxisMesh)null, (Structs.AxisDomain)null, (Structs.AxLoadPanel)null, intersect1.Value, intersect2.Value, moment1, moment2, distrType.Value, normVect, divCurves, new List<Structs.AxisLine> { });
+            AxDomainPanelPolyLineLoad pl = new AxDomainPanelPolyLineLoad(null, null, null, intersect1.Value, intersect2.Value, moment1, moment2, distrType.Value, normVect, divCurves, new List<Structs.AxisLine> { });
             DA.SetData(0, pl);
         }
 
