@@ -235,7 +235,7 @@ namespace GrassHopperToAxisVM
             var n = 0;
             foreach (var value in input)
             {
-                output[n++] = (int) value;
+                output[n++] = value;
             }
 
             return output;
@@ -490,7 +490,7 @@ namespace GrassHopperToAxisVM
             var contourCurveAll = new PolyCurve();
             foreach (var c in curveList)
                 contourCurveAll.Append(c);
-            var IsClosed = ((Curve) contourCurveAll).IsClosed; //Yields a true/false response to whether the curve is closed
+            var IsClosed = contourCurveAll.IsClosed; //Yields a true/false response to whether the curve is closed
             return IsClosed;
         }
 

@@ -194,7 +194,7 @@ namespace GrassHopperToAxisVM
                                             separateLCs
                                             );
 
-            DA.SetData(0, (AxWindLoad)axWindLoadValue);
+            DA.SetData(0, axWindLoadValue);
         }
         protected override Bitmap Icon { get { return Resource1.ic_AxLoadWind; } }
         public override Guid ComponentGuid { get { return new Guid("1ba751ba-0a27-44b2-aedf-a966655368a1"); } }

@@ -279,7 +279,7 @@ namespace GrassHopperToAxisVM
                                                                                              multispanDir.Value,
                                                                                              solidity);
 
-            DA.SetData(0, (AxWindLoadSubstructure)axWindLoadSubstructureValue);
+            DA.SetData(0, axWindLoadSubstructureValue);
         }
         protected override Bitmap Icon { get { return Resource1.ic_AxLoadWindSub; } }
         public override Guid ComponentGuid { get { return new Guid("d07ef250-ebc8-44f9-94a2-4dc692d7d523"); } }

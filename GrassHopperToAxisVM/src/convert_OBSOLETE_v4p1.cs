@@ -21,7 +21,7 @@ namespace GrassHopperToAxisVM
             {
                 // The foreach unboxes each element as int, so an element of another type throws an
                 // InvalidCastException instead of being converted.
-                inputArray[i++] = ((int)value);
+                inputArray[i++] = value;
             }
             return inputArray;
         }
