@@ -12,18 +12,18 @@ namespace GrassHopperToAxisVM
         // desired order of item types on GUI
         private static readonly List<IAXISVMItem> _modelItemList = new List<IAXISVMItem>()
             {
-                (IAXISVMItem)Structs.CrossSection.Default.Clone(),
-                (IAXISVMItem)Structs.Material.Default.Clone(),
-                (IAXISVMItem)Structs.AxXLAMPanel.Default.Clone(),
-                (IAXISVMItem)Structs.AxSpringCharacteristics.Default.Clone(),
-                (IAXISVMItem)Structs.AxReference.Default.Clone(),
-                (IAXISVMItem)(Structs.AxisPoint.Default.Clone() as Structs.AxisPoint),
-                (IAXISVMItem)(Structs.AxisLine.Default.Clone() as Structs.AxisLine),
-                (IAXISVMItem)(Structs.AxisDomain.Default.Clone() as Structs.AxisDomain),
-                (IAXISVMItem)Structs.AxDiaphragm.Default.Clone(),
-                (IAXISVMItem)Structs.AxEdgeConnection.Default.Clone(),
-                (IAXISVMItem)Structs.AxLink.Default.Clone(),
-                (IAXISVMItem)Structs.AxRigidBody.Default.Clone(),
+                Structs.CrossSection.Default.Clone(),
+                Structs.Material.Default.Clone(),
+                Structs.AxXLAMPanel.Default.Clone(),
+                Structs.AxSpringCharacteristics.Default.Clone(),
+                Structs.AxReference.Default.Clone(),
+                Structs.AxisPoint.Default.Clone() as Structs.AxisPoint,
+                Structs.AxisLine.Default.Clone() as Structs.AxisLine,
+                Structs.AxisDomain.Default.Clone() as Structs.AxisDomain,
+                Structs.AxDiaphragm.Default.Clone(),
+                Structs.AxEdgeConnection.Default.Clone(),
+                Structs.AxLink.Default.Clone(),
+                Structs.AxRigidBody.Default.Clone(),
             };
 
         public static List<IAXISVMItem> ModelItemList
