@@ -111,7 +111,7 @@ namespace GrassHopperToAxisVM
             target_c_GH.Params.Output[1].DataMapping = outputMappings[1];
 
             // Name and Nick Name are updated -->  It depends on the Central Setting of Full Names in Canvas
-            activeCanvas = (Grasshopper.GUI.Canvas.GH_Canvas)Instances.ActiveCanvas;
+            activeCanvas = Instances.ActiveCanvas;
             currentDocument = document;
             // The conversion runs over the whole document, not just the upgraded component,
             // so every object's labels follow the canvas full-name setting.
@@ -193,7 +193,7 @@ namespace GrassHopperToAxisVM
             target_c_GH.Params.Output[3].DataMapping = outputMappings[1];
 
             // Name and Nick Name are updated -->  It depends on the Central Setting of Full Names in Canvas
-            activeCanvas = (Grasshopper.GUI.Canvas.GH_Canvas)Instances.ActiveCanvas;
+            activeCanvas = Instances.ActiveCanvas;
             currentDocument = document;
             if (Grasshopper.CentralSettings.CanvasFullNames) currentDocument.ConvertNickNamesToFullNames();
             else currentDocument.ConvertFullNamesToNickNames();
@@ -259,7 +259,7 @@ namespace GrassHopperToAxisVM
             target_c_GH.Params.Output[0].DataMapping = outputMappings;
 
             // Name and Nick Name are updated -->  It depends on the Central Setting of Full Names in Canvas
-            activeCanvas = (Grasshopper.GUI.Canvas.GH_Canvas)Instances.ActiveCanvas;
+            activeCanvas = Instances.ActiveCanvas;
             currentDocument = document;
             if (Grasshopper.CentralSettings.CanvasFullNames) currentDocument.ConvertNickNamesToFullNames();
             else currentDocument.ConvertFullNamesToNickNames();
@@ -326,7 +326,7 @@ namespace GrassHopperToAxisVM
             target_c_GH.Params.Output[0].DataMapping = outputMappings;
 
             // Name and Nick Name are updated -->  It depends on the Central Setting of Full Names in Canvas
-            activeCanvas = (Grasshopper.GUI.Canvas.GH_Canvas)Instances.ActiveCanvas;
+            activeCanvas = Instances.ActiveCanvas;
             currentDocument = document;
             if (Grasshopper.CentralSettings.CanvasFullNames) currentDocument.ConvertNickNamesToFullNames();
             else currentDocument.ConvertFullNamesToNickNames();
@@ -396,7 +396,7 @@ namespace GrassHopperToAxisVM
             target_c_GH.Params.Output[0].DataMapping = outputMappings;
 
             // Name and Nick Name are updated -->  It depends on the Central Setting of Full Names in Canvas
-            activeCanvas = (Grasshopper.GUI.Canvas.GH_Canvas)Instances.ActiveCanvas;
+            activeCanvas = Instances.ActiveCanvas;
             currentDocument = document;
             if (Grasshopper.CentralSettings.CanvasFullNames) currentDocument.ConvertNickNamesToFullNames();
             else currentDocument.ConvertFullNamesToNickNames();
@@ -462,7 +462,7 @@ namespace GrassHopperToAxisVM
             target_c_GH.Params.Output[0].DataMapping = outputMappings;
 
             // Name and Nick Name are updated -->  It depends on the Central Setting of Full Names in Canvas
-            activeCanvas = (Grasshopper.GUI.Canvas.GH_Canvas)Instances.ActiveCanvas;
+            activeCanvas = Instances.ActiveCanvas;
             currentDocument = document;
             if (Grasshopper.CentralSettings.CanvasFullNames) currentDocument.ConvertNickNamesToFullNames();
             else currentDocument.ConvertFullNamesToNickNames();
@@ -524,7 +524,7 @@ namespace GrassHopperToAxisVM
             target_c_GH.Params.Output[0].DataMapping = outputMappings;
 
             // Name and Nick Name are updated -->  It depends on the Central Setting of Full Names in Canvas
-            activeCanvas = (Grasshopper.GUI.Canvas.GH_Canvas)Instances.ActiveCanvas;
+            activeCanvas = Instances.ActiveCanvas;
             currentDocument = document;
             if (Grasshopper.CentralSettings.CanvasFullNames) currentDocument.ConvertNickNamesToFullNames();
             else currentDocument.ConvertFullNamesToNickNames();
@@ -586,7 +586,7 @@ namespace GrassHopperToAxisVM
             target_c_GH.Params.Output[0].DataMapping = outputMappings;
 
             // Name and Nick Name are updated -->  It depends on the Central Setting of Full Names in Canvas
-            activeCanvas = (Grasshopper.GUI.Canvas.GH_Canvas)Instances.ActiveCanvas;
+            activeCanvas = Instances.ActiveCanvas;
             currentDocument = document;
             if (Grasshopper.CentralSettings.CanvasFullNames) currentDocument.ConvertNickNamesToFullNames();
             else currentDocument.ConvertFullNamesToNickNames();
