@@ -23,7 +23,7 @@ namespace AxisVM
                 if (b.ToString().IndexOf("yes", StringComparison.OrdinalIgnoreCase) >= 0 && (Buttons & Convert.ToUInt32(b)) != 0) return b;
             foreach (EMessageDialogButton b in Enum.GetValues(typeof(EMessageDialogButton)))
                 if ((Buttons & Convert.ToUInt32(b)) != 0) return b;
-            return (EMessageDialogButton)1;
+            return EMessageDialogButton.mdlButtonYes;
         }
 
         public override int COMAxisVMStartFromGrasshopper(int Code) => 1;

@@ -29,8 +29,8 @@ namespace AxisVM.Standin
     /// </summary>
     public partial class StandinObject
     {
-        /// <summary>The AxisVM true and false (ELongBoolean 1 and 0).</summary>
-        public const ELongBoolean StdTrue = (ELongBoolean)1, StdFalse = (ELongBoolean)0;
+        /// <summary>The AxisVM true and false.</summary>
+        public const ELongBoolean StdTrue = ELongBoolean.lbTrue, StdFalse = ELongBoolean.lbFalse;
 
         public StandinObject StdOwner;
         public Dictionary<string, object> StdValues = new Dictionary<string, object>();
