@@ -8,10 +8,10 @@ namespace GrassHopperToAxisVM
     public class ParametricCS_2IX : ParametricCS
     {
         /// <summary>
-        /// The shape is given as the raw value 40 rather than a named member; the base constructor
-        /// marks it as composite only if 40 equals one of the composite members.
+        /// ICST_2I is none of the composite members, so the base constructor does not mark the
+        /// section as composite.
         /// </summary>
-        public ParametricCS_2IX() : base((ECrossSectionShapeEx)40)
+        public ParametricCS_2IX() : base(ECrossSectionShapeEx.ICST_2I)
         {
             RegisterCSParameter(new CSParameter_h() { Description = "Total height [m]" });
             RegisterCSParameter(new CSParameter_b() { Description = "Flange width [m]" });
