@@ -177,8 +177,7 @@ namespace GrassHopperToAxisVM
             // the normal palette, the same rule that RenderAxisComponentCapsule applies.
             if (palette == GH_Palette.Hidden)
             {
-                bool isPreviewCapable = base.Owner.IsPreviewCapable;
-                if (isPreviewCapable)
+                if (base.Owner.IsPreviewCapable)
                 {
                     palette = GH_Palette.Hidden;
                 }
@@ -372,11 +371,9 @@ namespace GrassHopperToAxisVM
             this.RenderComponentCapsule(canvas, graphics, drawComponentBaseBox, drawComponentNameBox, drawJaggedEdges, drawParameterGrips, drawParameterNames, drawZuiElements);
 
             GH_Palette palette = GH_CapsuleRenderEngine.GetImpliedPalette(base.Owner);
-            bool flag = palette == GH_Palette.Hidden;
-            if (flag)
+            if (palette == GH_Palette.Hidden)
             {
-                bool isPreviewCapable = base.Owner.IsPreviewCapable;
-                if (isPreviewCapable)
+                if (base.Owner.IsPreviewCapable)
                 {
                     palette = GH_Palette.Hidden;
                 }
