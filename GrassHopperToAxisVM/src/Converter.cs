@@ -490,8 +490,7 @@ namespace GrassHopperToAxisVM
             var contourCurveAll = new PolyCurve();
             foreach (var c in curveList)
                 contourCurveAll.Append(c);
-            var IsClosed = contourCurveAll.IsClosed; //Yields a true/false response to whether the curve is closed
-            return IsClosed;
+            return contourCurveAll.IsClosed; //Yields a true/false response to whether the curve is closed
         }
 
         public static GHAxItemType ConvertToGHAxItemType(GHAxSelectItemType selectItemType)
