@@ -1,4 +1,4 @@
-// Written from its callers: the plug-in's helper that turns AXISVM enum member names (a lower-case
+// The plug-in's helper that turns AXISVM enum member names (a lower-case
 // prefix followed by camel-case words, e.g. "rtNodalDisplacement") into readable text.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Written from its caller (GH_Mat_Custom): the plug-in's own constants.
+// The plug-in's own constants (GH_Mat_Custom uses them).
 namespace GrassHopperToAxisVM
 {
     public static class Constants

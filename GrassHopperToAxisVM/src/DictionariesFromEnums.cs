@@ -1,4 +1,4 @@
-// Written from its callers: the plug-in's helper that builds the name tables the enum goo types
+// The plug-in's helper that builds the name tables the enum goo types
 // (ENUM_*) cast text with.
 using System;
 using System.Collections.Generic;

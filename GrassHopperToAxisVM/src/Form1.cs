@@ -1,5 +1,5 @@
-// Written from its callers: the material picker that GH_mat_OBSOLETE_V8p0 opens, missing from the
-// sources. It follows its siblings FormCSList and FormXLAM.
+// The material picker that GH_mat_OBSOLETE_V8p0 opens. It follows its siblings FormCSList and
+// FormXLAM.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

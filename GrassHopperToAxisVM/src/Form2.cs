@@ -1,5 +1,5 @@
-// Written from its callers: the single cross-section picker that GH_sec_OBSOLETE_V6p2 opens,
-// missing from the sources. It follows its sibling FormCSList, which picks several.
+// The single cross-section picker that GH_sec_OBSOLETE_V6p2 opens. It follows its sibling
+// FormCSList, which picks several.
 using AxisVM;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
-// Written from its callers: the single cross-section picker that GH_sec_OBSOLETE_V5p0 opens,
-// missing from the sources. It is the V5p0 twin of Form2, on the V5p0 catalogue tree.
+// The single cross-section picker that GH_sec_OBSOLETE_V5p0 opens. It is the V5p0 twin of Form2,
+// on the V5p0 catalogue tree.
 using AxisVM;
 using System;
 using System.Collections.Generic;

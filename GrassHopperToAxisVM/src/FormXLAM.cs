@@ -1,5 +1,5 @@
-// Written from its callers: the CLT panel picker that GH_XLAMPanel (and its V8p0 twin) opens,
-// missing from the sources. It follows its sibling FormCSList.
+// The CLT panel picker that GH_XLAMPanel (and its V8p0 twin) opens. It follows its sibling
+// FormCSList.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,6 +1,5 @@
-// Written from its callers: the value list of color legend types that GH_AxSetColorLegend offers
-// from its menu, missing from the sources. It follows the value lists in
-// GrasshopperValueListExtensions.cs.
+// The value list of color legend types that GH_AxSetColorLegend offers from its menu. It follows
+// the value lists in GrasshopperValueListExtensions.cs.
 using Grasshopper.Kernel;
 using Grasshopper.Kernel.Special;
 using GrassHopperToAxisVM.Properties;

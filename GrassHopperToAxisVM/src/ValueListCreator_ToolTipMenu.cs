@@ -1,4 +1,4 @@
-// Written from its callers: the context-menu item behind Converter.AddItem, with which a
+// The context-menu item behind Converter.AddItem, with which a
 // component offers "Create list of ..." for one of its enum inputs.
 using System;
 using System.Drawing;

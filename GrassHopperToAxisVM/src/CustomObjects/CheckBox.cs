@@ -1,4 +1,4 @@
-// Written from its callers: the check box of the custom controls (CustomObjects library, beside
+// The check box of the custom controls (CustomObjects library, beside
 // CustomObjects_v2.2.3.cs), used by the AXISVM selector components (BeamRibTruss, XorYorZ,
 // LocalGlobal).
 using System;

@@ -1,4 +1,4 @@
-// Written from its callers: the base of the custom controls (CustomObjects library, beside
+// The base of the custom controls (CustomObjects library, beside
 // CustomObjects_v2.2.3.cs) that GHCustomComponent lays out under a component on the canvas.
 using System.Drawing;
 

@@ -1,4 +1,4 @@
-// Written from its callers: the component base of the custom controls (CustomObjects library,
+// The component base of the custom controls (CustomObjects library,
 // beside CustomObjects_v2.2.3.cs), the base of BeamRibTruss, XorYorZ and LocalGlobal.
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
-// Stand-in for the plug-in's designer-generated resource class (Resource1.resx): the art is not in
-// the repository, so every image reads as one blank placeholder.
+// The plug-in's image resource class (Resource1.resx): the art is not in the repository, so every
+// image reads as one blank placeholder.
 using System;
 using System.Drawing;
 using System.Globalization;

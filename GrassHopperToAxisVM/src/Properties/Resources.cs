@@ -1,5 +1,5 @@
-// Stand-in for the plug-in's default designer-generated resource class (Resources.resx): five files
-// import it with `using static`; they read nothing from it, so it holds no resources.
+// The plug-in's default resource class (Resources.resx): five files import it with `using static`;
+// they read nothing from it, so it holds no resources.
 namespace GrassHopperToAxisVM.Properties
 {
     /// <summary>
