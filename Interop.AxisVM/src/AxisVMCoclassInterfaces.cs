@@ -1,4 +1,4 @@
-// Interop.AxisVM: coclass and event-side interfaces of the result and wind-load coclasses whose default interfaces Interop.AxisVM.2.cs already declares.
+// Interop.AxisVM: coclass and event-side interfaces of the result and wind-load coclasses whose default interfaces IAxisVMVelocityToWindSubStructure.cs already declares.
 using System;
 using System.Runtime.InteropServices;
 
@@ -55,7 +55,7 @@ namespace AxisVM
     public interface AxisVMWindLoad : IAxisVMWindLoad, IAxisVMWindLoad_Event
     {
         /// <summary>
-        /// IAxisVMWindLoad is declared in Interop.AxisVM.2.cs with the members of its type library; the members
+        /// IAxisVMWindLoad is declared in IAxisVMVelocityToWindSubStructure.cs with the members of its type library; the members
         /// below are the ones GrassHopperToAxisVM calls beyond them, and AxisVMWindLoadClass gets
         /// them in its partial part.
         /// </summary>
@@ -73,7 +73,7 @@ namespace AxisVM
 
     /// <summary>
     /// Event side of AxisVMWindLoadClass. That coclass names IAxisVMWindLoad itself as its event
-    /// source, and Interop.AxisVM.2.cs declares IAxisVMWindLoad_...EventHandler delegates for its methods; events
+    /// source, and IAxisVMVelocityToWindSubStructure.cs declares IAxisVMWindLoad_...EventHandler delegates for its methods; events
     /// of those names would clash with the coclass's methods of the same names, and the coclass
     /// declares no events, so none are declared here.
     /// </summary>
