@@ -124,7 +124,7 @@ namespace GrassHopperToAxisVM
             }
 
             if (typeof(Q) == typeof(Structs.IAXISVMItem)) {
-                object ptr = (object)Value;
+                object ptr = Value;
                 target = (Q)ptr;
                 return true;
             }

@@ -172,7 +172,7 @@ namespace GrassHopperToAxisVM
 
             AxSpringCharacteristics axSpringCharacteristics = (AxSpringCharacteristics)obj;
             // Calls Equals on the other instance's value, so a null Value there throws.
-            return axSpringCharacteristics.Value.Equals((object)Value);
+            return axSpringCharacteristics.Value.Equals(Value);
         }
 
         public override int GetHashCode()

@@ -131,7 +131,7 @@ namespace GrassHopperToAxisVM
             }
 
             AxXLAMPanel axXLAMPanel = (AxXLAMPanel)obj;
-            return axXLAMPanel.Value.Equals((object)Value);
+            return axXLAMPanel.Value.Equals(Value);
         }
 
         public override int GetHashCode()

@@ -883,7 +883,7 @@ namespace GrassHopperToAxisVM
             }
             else if (typeof(T) == typeof(Structs.IAXISVMItem))
             {
-                object o = (object)Value;
+                object o = Value;
                 target = (T)o;
                 return true;
             }

@@ -275,7 +275,7 @@ namespace GrassHopperToAxisVM
         /// </summary>
         public override bool CastTo<Q>(ref Q target) {
             if (typeof(Q) == typeof(Structs.IAXISVMItem)) {
-                object ptr = (object)Value;
+                object ptr = Value;
                 target = (Q)ptr;
                 return (true);
             }

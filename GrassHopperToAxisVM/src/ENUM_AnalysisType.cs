@@ -56,7 +56,7 @@ namespace GrassHopperToAxisVM
             else
             {
                 var y = (ENUM_AnalysisType)obj;
-                return Value.Equals((object)y.Value);
+                return Value.Equals(y.Value);
             }
         }
 

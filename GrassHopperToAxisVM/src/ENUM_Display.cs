@@ -52,7 +52,7 @@ namespace GrassHopperToAxisVM
             else
             {
                 var y = (ENUM_Display)obj;
-                return Value.Equals((object)y.Value);
+                return Value.Equals(y.Value);
             }
         }
 

@@ -51,7 +51,7 @@ namespace GrassHopperToAxisVM
             else
             {
                 var y = (ENUM_DisplayMode)obj;
-                return Value.Equals((object)y.Value);
+                return Value.Equals(y.Value);
             }
         }
 

@@ -55,7 +55,7 @@ namespace GrassHopperToAxisVM
             else
             {
                 var y = (ENUM_DisplayedEnvelopes)obj;
-                return Value.Equals((object)y.Value);
+                return Value.Equals(y.Value);
             }
         }
 

@@ -54,7 +54,7 @@ namespace GrassHopperToAxisVM
             else
             {
                 var y = (ENUM_LinkForcePosition)obj;
-                return Value.Equals((object)y.Value);
+                return Value.Equals(y.Value);
             }
         }
 
