@@ -25,7 +25,7 @@ namespace GrassHopperToAxisVM
         {
             _type = GHAxAnalysisType.buckling;
             // The enum is cast from a number here, so the tab depends on the AxisVM enum layout.
-            _mainFormTab = (EMainFormTab)7;
+            _mainFormTab = EMainFormTab.EMFTBUKLING;
         }
 
         public override Structs.AxAnalysisSettings_OBSOLETE_V6p2 New()
@@ -53,7 +53,7 @@ namespace GrassHopperToAxisVM
         {
             // Result cases are counted for the analysis type cast from 4; the linear static
             // settings use 0.
-            return GetResultCaseCount(axModel, (EAnalysisType)4);
+            return GetResultCaseCount(axModel, EAnalysisType.EAT_BUCKLING_ANALYSIS);
         }
 
         public override void SetUpLoads(IAxisVMModel axModel)

@@ -12,7 +12,7 @@ namespace GrassHopperToAxisVM
         {
             _type = GHAxAnalysisType.linearStatic;
             // The enum is cast from a number here, so the tab depends on the AxisVM enum layout.
-            _mainFormTab = (EMainFormTab)4;
+            _mainFormTab = EMainFormTab.SA_MST_FORM_TAB;
         }
 
         public override Structs.AxAnalysisSettings_OBSOLETE_V6p2 New()
@@ -27,7 +27,7 @@ namespace GrassHopperToAxisVM
 
         public override int GetResultCaseCount(IAxisVMModel axModel)
         {
-            return GetResultCaseCount(axModel, (EAnalysisType)0);
+            return GetResultCaseCount(axModel, EAnalysisType.EAT_LinearStatic);
         }
 
         public override void SetUpLoads(IAxisVMModel axModel)

@@ -294,7 +294,7 @@ namespace GrassHopperToAxisVM
                     }
 
                     //Construct new Axis Line
-                    var rectLine = new AxisLine(curves, null, null, new ENUM_LineType((ELineType)7), -1);
+                    var rectLine = new AxisLine(curves, null, null, new ENUM_LineType(ELineType.LT_SIMPLELINE), -1);
                     rectLine.axisid_point.AddRange(axisLinesQuan);
                     rectLine.axisUID_point.AddRange(uidPointst);
 
