@@ -39,8 +39,8 @@ namespace GrassHopperToAxisVM
         /// <summary>
         /// Basic bar constructor; the trailing -1 is passed through to the struct unchanged.
         /// </summary>
-        public AxisLine(List<Curve> line, Structs.Material material, Structs.CrossSection crosssection, Structs.ENUM_LineType num) {
-            Value = new Structs.AxisLine(line, material, crosssection, num, -1);
+        public AxisLine(List<Curve> line, Structs.Material material, Structs.CrossSection crosssection, Structs.ENUM_LineType lineType) {
+            Value = new Structs.AxisLine(line, material, crosssection, lineType, -1);
         }
 
         public AxisLine(List<Curve> line, Structs.ENUM_LineType lineType, Structs.Material material, Structs.CrossSection crs_start, Structs.CrossSection crs_end, Structs.ENUM_MemberLocXOrientation localXOrientation, Structs.AxReleases start_release, Structs.AxReleases end_release, Structs.AxReference reference, Structs.AxLineEccentricity excentricity, Structs.ENUM_LineNonLinearity trussType, double resistance, Int32 serviceClass, double kdef, double kx, Structs.AxisDomain domain1, Structs.AxisDomain domain2, Boolean beam7DOF, int materialcolor, int contourcolor) {

@@ -37,9 +37,9 @@ namespace GrassHopperToAxisVM
         /// Short form: only geometry, material, one cross-section and type, with the reference set
         /// to -1.
         /// </summary>
-        public AxisLine_OBSOLETE_V5p0(List<Line> line, Structs.Material_OBSOLETE_V5p0 material, Structs.CrossSection_OBSOLETE_V5p0 crosssection, Structs.ENUM_LineType num)
+        public AxisLine_OBSOLETE_V5p0(List<Line> line, Structs.Material_OBSOLETE_V5p0 material, Structs.CrossSection_OBSOLETE_V5p0 crosssection, Structs.ENUM_LineType lineType)
         {
-            Value = new Structs.AxisLine_OBSOLETE_V5p0(line, material, crosssection, num, -1);
+            Value = new Structs.AxisLine_OBSOLETE_V5p0(line, material, crosssection, lineType, -1);
         }
 
         /// <summary>

@@ -26,8 +26,8 @@ namespace GrassHopperToAxisVM
     /// </summary>
     public class AxisMesh : GH_Goo<Structs.AxisMesh>, IGH_PreviewData
     {
-        public AxisMesh(Rhino.Geometry.Mesh mesh, Structs.ENUM_SurfaceType surfaceType, double thickness, Structs.Material material, Structs.CrossSection crs, Structs.ENUM_LineType num, Structs.AxReference refX, Structs.AxReference refZ) : base() {
-            Value = new Structs.AxisMesh(mesh, surfaceType, thickness, material, crs, num, refX, refZ);
+        public AxisMesh(Rhino.Geometry.Mesh mesh, Structs.ENUM_SurfaceType surfaceType, double thickness, Structs.Material material, Structs.CrossSection crs, Structs.ENUM_LineType lineType, Structs.AxReference refX, Structs.AxReference refZ) : base() {
+            Value = new Structs.AxisMesh(mesh, surfaceType, thickness, material, crs, lineType, refX, refZ);
         }
         public AxisMesh(AxisMesh axShellSource) : base() {
             // Deep clone so edits to the duplicate cannot change the source item.

@@ -53,7 +53,7 @@ namespace GrassHopperToAxisVM
             {
             }
 
-            public AxisMesh(Mesh mesh, CrossSection crossSection, Material material, ENUM_LineType num) : this(mesh, ENUM_SurfaceType.Default, 0, material, crossSection, num, AxReference.Default, AxReference.Default, -1)
+            public AxisMesh(Mesh mesh, CrossSection crossSection, Material material, ENUM_LineType lineType) : this(mesh, ENUM_SurfaceType.Default, 0, material, crossSection, lineType, AxReference.Default, AxReference.Default, -1)
             {
             }
 

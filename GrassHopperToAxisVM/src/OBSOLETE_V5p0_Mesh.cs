@@ -13,10 +13,10 @@ namespace GrassHopperToAxisVM
 	public class AxisMesh_OBSOLETE_V5p0 : GH_Goo<Structs.AxisMesh_OBSOLETE_V5p0> //This class holds the Struct, and give it Grasshopper properties
 	{
 		public AxisMesh_OBSOLETE_V5p0(Mesh mesh, double thickness = 0, Structs.Material_OBSOLETE_V5p0 material = null,
-			Structs.CrossSection_OBSOLETE_V5p0 crs = null, Structs.ENUM_LineType num = null)
+			Structs.CrossSection_OBSOLETE_V5p0 crs = null, Structs.ENUM_LineType lineType = null)
 		{
 			// Passes -1 as the last struct argument for every mesh built from raw inputs.
-			Value = new Structs.AxisMesh_OBSOLETE_V5p0(mesh, thickness, material, crs, num, -1);
+			Value = new Structs.AxisMesh_OBSOLETE_V5p0(mesh, thickness, material, crs, lineType, -1);
 		}
 		/// <summary>
 		/// Builds a fresh Value with the source's id and copies the source field by field into it. Mesh,

@@ -714,7 +714,7 @@ namespace GrassHopperToAxisVM
             //
             //   material:
             //     The material.
-            public AxisMesh_OBSOLETE_V5p0(Mesh mesh, CrossSection_OBSOLETE_V5p0 crossSection, Material_OBSOLETE_V5p0 material, ENUM_LineType num) : this(mesh, 0.0, material, crossSection, num, id: -1)
+            public AxisMesh_OBSOLETE_V5p0(Mesh mesh, CrossSection_OBSOLETE_V5p0 crossSection, Material_OBSOLETE_V5p0 material, ENUM_LineType lineType) : this(mesh, 0.0, material, crossSection, lineType, id: -1)
             {
             }
 
