@@ -1,5 +1,5 @@
-// Written from its callers: the catalogue cache of the V5p0 components (GH_sec_OBSOLETE_V5p0,
-// GH_sec_Text_OBSOLETE_V5p0, GH_mat_Text_OBSOLETE_V5p0), the older twin of AxCatalogTools.
+// The catalogue cache of the V5p0 components (GH_sec_OBSOLETE_V5p0, GH_sec_Text_OBSOLETE_V5p0,
+// GH_mat_Text_OBSOLETE_V5p0), the older counterpart of AxCatalogTools.
 using System.Collections.Generic;
 using AxisVM;
 

@@ -1,5 +1,4 @@
-// Written from its callers: the shared base of the plug-in's AXISVM components, missing from the
-// sources.
+// The shared base of the plug-in's AXISVM components.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

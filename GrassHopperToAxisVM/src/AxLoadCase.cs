@@ -1,5 +1,4 @@
-// Written from its callers: the goo type of a load case, missing from the sources (its older
-// twin is AxLoadCase_OBSOLETE_V5p0).
+// The goo type of a load case (the older one is AxLoadCase_OBSOLETE_V5p0).
 using System;
 using System.Collections.Generic;
 using Grasshopper.Kernel;

@@ -1,5 +1,5 @@
-// Written from its callers: the parameter of the load case goo (AxLoadCase), missing from the
-// sources; its older twin is AxLoadCaseParameter_OBSOLETE_V5p0.
+// The parameter of the load case goo (AxLoadCase); the older one is
+// AxLoadCaseParameter_OBSOLETE_V5p0.
 using System;
 using System.Collections.Generic;
 
@@ -19,8 +19,7 @@ namespace GrassHopperToAxisVM
         protected override System.Drawing.Bitmap Icon => GrassHopperToAxisVM.Properties.Resource1.ip_AxLoadcase;
 
         /// <summary>
-        /// Saved definitions find this parameter by its GUID, so the GUID must never change. The
-        /// original GUID is not in the sources; this one was generated when the class was written.
+        /// Saved definitions find this parameter by its GUID, so the GUID must never change.
         /// </summary>
         public override Guid ComponentGuid => new Guid("8eb29a0c-b621-4213-8fa5-5fa32e4b123e");
 

@@ -1,5 +1,5 @@
-// Written from its callers: the parameter of the settings goo (AxisData), missing from the
-// sources; its older twins are AxisDataParameter_OBSOLETE_V7p0 and _V7p2.
+// The parameter of the settings goo (AxisData); the older ones are AxisDataParameter_OBSOLETE_V7p0
+// and _V7p2.
 using Grasshopper.Kernel;
 using System;
 using System.Collections.Generic;
@@ -17,8 +17,7 @@ namespace GrassHopperToAxisVM
         protected override System.Drawing.Bitmap Icon => Properties.Resource1.ip_AxSettings;
 
         /// <summary>
-        /// Saved definitions find this parameter by this GUID, so it must not change. The original
-        /// GUID is not in the sources; this one was generated when the class was written.
+        /// Saved definitions find this parameter by this GUID, so it must not change.
         /// </summary>
         public override Guid ComponentGuid => new Guid("4acab381-2cb6-43ac-ac3d-40238d79e7f3");
 

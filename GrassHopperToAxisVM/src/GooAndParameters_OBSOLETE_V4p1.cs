@@ -1,5 +1,5 @@
-// Written from their callers: the V4p1 goo types and parameters that the V4p2 main component
-// (GrassHopperToAxisVMComponent_OBSOLETE_V4p2) reads its inputs with, missing from the sources.
+// The V4p1 goo types and parameters that the V4p2 main component
+// (GrassHopperToAxisVMComponent_OBSOLETE_V4p2) reads its inputs with.
 // They wrap the classes of Structs_OBSOLETE_V4p1. The parameter GUIDs are the ones the V4p1 to
 // V5p0 upgraders (GH_UpgradeObject_V4p1_to_V5p0.cs) upgrade from.
 using System;

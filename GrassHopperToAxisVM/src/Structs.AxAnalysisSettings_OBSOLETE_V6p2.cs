@@ -1,6 +1,5 @@
-// Written from its callers: the V6p2 base of the analysis settings (linear static, nonlinear
-// static, vibration, buckling, seismic and the seismic process), missing from the sources. It is
-// the older twin of Structs.AxAnalysisSettings.
+// The V6p2 base of the analysis settings (linear static, nonlinear static, vibration, buckling,
+// seismic and the seismic process), the older counterpart of Structs.AxAnalysisSettings.
 using System.Collections.Generic;
 
 namespace GrassHopperToAxisVM

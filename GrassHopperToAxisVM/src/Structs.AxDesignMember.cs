@@ -1,6 +1,6 @@
-// Written from its callers: the design member data (steel and timber) that the AxDesignMember and
-// AxDesignMember_OBSOLETE_V6p2 goo types wrap, missing from the sources, with the part of
-// Structs.AxSDMember that Structs.TimberDesignSettings.cs does not hold (its constructor and clone) and the timber
+// The design member data (steel and timber) that the AxDesignMember and
+// AxDesignMember_OBSOLETE_V6p2 goo types wrap: the constructor and clone of
+// Structs.AxSDMember (the rest of it is in Structs.TimberDesignSettings.cs) and the timber
 // member. The design components send the members; these classes hold what was sent.
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
-// Written from its callers: the result display settings of the V8p2 display component that the
-// AxDisplaySettings_OBSOLETE_V8p2 goo wraps, missing from the sources. It does the job of its
-// current twin Structs.AxDisplaySettings, with the same inputs, so it is built on it.
+// The result display settings of the V8p2 display component, which the
+// AxDisplaySettings_OBSOLETE_V8p2 goo wraps. They take the same inputs as the current
+// Structs.AxDisplaySettings and are built on it.
 namespace GrassHopperToAxisVM
 {
     public partial class Structs

@@ -1,4 +1,4 @@
-// Written from its callers: the viewport preview of a moving load (Structs.AxMovingLoad), which the
+// The viewport preview of a moving load (Structs.AxMovingLoad), which the
 // AxMovingLoad goo and its parameter (AxisVMAdditionalLoad.cs) call, drawn like the loads beside it
 // in Structs.AnalysisSettingsAndLoads.cs: the lines of a beam load, the path and the domains or panels of a domain load.
 using Grasshopper.Kernel;

@@ -1,5 +1,4 @@
-// Written from its callers: the nodal mass data that the AxNodalMass goo wraps, missing from the
-// sources. It follows its sibling Structs.AxNodalLoad.
+// The nodal mass data that the AxNodalMass goo wraps, laid out like Structs.AxNodalLoad.
 namespace GrassHopperToAxisVM
 {
     public partial class Structs

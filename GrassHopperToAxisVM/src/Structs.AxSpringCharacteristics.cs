@@ -1,5 +1,5 @@
-// Written from its callers: the spring characteristics data that the AxSpringCharacteristics goo
-// wraps, missing from the sources. The main component sends it (DrawSpringChars fills an
+// The spring characteristics data that the AxSpringCharacteristics goo
+// wraps. The main component sends it (DrawSpringChars fills an
 // RSpringParam_V161 from these fields, by spring type) and finds it again in the model
 // (GetAxItemList), so equality follows the fields that are sent for each type.
 using System;

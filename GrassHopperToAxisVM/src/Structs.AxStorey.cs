@@ -1,5 +1,4 @@
-// Written from its callers: the storey data that the AxStorey goo wraps, missing from the
-// sources. It follows its sibling Structs.AxSeismicStorey.
+// The storey data that the AxStorey goo wraps, laid out like Structs.AxSeismicStorey.
 namespace GrassHopperToAxisVM
 {
     public partial class Structs

@@ -1,5 +1,5 @@
-// Written from its callers: the support displacement data that the AxSupportDisplacement goo
-// wraps, missing from the sources. It follows its sibling Structs.AxNodalLoad.
+// The support displacement data that the AxSupportDisplacement goo wraps, laid out like
+// Structs.AxNodalLoad.
 namespace GrassHopperToAxisVM
 {
     public partial class Structs

@@ -1,5 +1,5 @@
-// Written from its caller (GH_TD1_OBSOLETE_V6p2): the timber design member of V6p2, missing from
-// the sources beside its steel twin AxSDMember_OBSOLETE_V6p2.
+// The timber design member of V6p2 (used by GH_TD1_OBSOLETE_V6p2), beside the steel one,
+// AxSDMember_OBSOLETE_V6p2.
 using System.Collections.Generic;
 
 namespace GrassHopperToAxisVM

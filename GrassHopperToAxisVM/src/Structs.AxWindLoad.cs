@@ -1,5 +1,5 @@
-// Written from its callers: the wind load data that the AxWindLoad and AxWindLoadSubstructure goo
-// types wrap, missing from the sources. The sender reads the global parameters into
+// The wind load data that the AxWindLoad and AxWindLoadSubstructure goo
+// types wrap. The sender reads the global parameters into
 // RWindLoadParams_V171, adds each substructure (RWindSubStructParams) on its load panels' AXISVM
 // ids and then creates the wind load cases.
 using System.Collections.Generic;

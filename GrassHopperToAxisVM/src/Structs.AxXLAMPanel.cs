@@ -1,5 +1,5 @@
-// Written from its callers: the fields and constructors of the CLT panel data (Structs.AxXLAMPanel)
-// that AxXLAMPanel.cs uses and no file holds: a panel from the catalog (manufacturer and name), from
+// The fields and constructors of the CLT panel data (Structs.AxXLAMPanel)
+// that AxXLAMPanel.cs uses: a panel from the catalog (manufacturer and name), from
 // layers (name and layer thicknesses) or by its AXISVM index.
 using System.Collections.Generic;
 

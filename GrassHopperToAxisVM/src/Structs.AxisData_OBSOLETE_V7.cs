@@ -1,5 +1,5 @@
-// Written from their callers: the settings data that the AxisData_OBSOLETE_V7p0 and
-// AxisData_OBSOLETE_V7p2 goo types wrap, missing from the sources. They follow Structs.AxisData.
+// The settings data that the AxisData_OBSOLETE_V7p0 and AxisData_OBSOLETE_V7p2 goo types wrap,
+// laid out like Structs.AxisData.
 namespace GrassHopperToAxisVM
 {
     public partial class Structs

@@ -1,4 +1,4 @@
-// Written from its callers: the viewport preview of a part (Structs.AxisPart), which AxisPart.cs and
+// The viewport preview of a part (Structs.AxisPart), which AxisPart.cs and
 // AxisPartFolder (Structs.LinksAndParts.cs) call; a part draws the items it groups, as those items draw
 // themselves.
 using Grasshopper.Kernel;

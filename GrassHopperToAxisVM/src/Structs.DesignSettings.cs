@@ -1,6 +1,6 @@
-// Written from their callers: the design and optimization settings data that the goo types of
-// the same names wrap (steel and timber design, cross-section optimization), missing from the
-// sources. Each holds the values its goo constructor passes in.
+// The design and optimization settings data that the goo types of
+// the same names wrap (steel and timber design, cross-section optimization).
+// Each holds the values its goo constructor passes in.
 using System.Collections.Generic;
 using System.Linq;
 

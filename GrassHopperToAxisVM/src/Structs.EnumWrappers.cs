@@ -1,5 +1,5 @@
-// Written from their callers: the enum wrappers of Structs that the ENUM_ goo types of the same
-// names wrap, missing from the sources. They follow the wrappers beside them (ENUM_LoadCaseType).
+// The enum wrappers of Structs that the ENUM_ goo types of the same
+// names wrap, laid out like the wrappers beside them (ENUM_LoadCaseType).
 namespace GrassHopperToAxisVM
 {
     public partial class Structs

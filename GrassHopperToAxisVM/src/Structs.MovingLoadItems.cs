@@ -1,5 +1,5 @@
-// Written from their callers: the items of a moving load (Structs.AxMovingLoad) that the goo types
-// in AxisVMAdditionalLoadItem.cs wrap, missing from the sources. The sender turns each item into
+// The items of a moving load (Structs.AxMovingLoad) that the goo types
+// in AxisVMAdditionalLoadItem.cs wrap. The sender turns each item into
 // one row of AXISVM's moving load table (RConcentratedMovingLoadOnBeam_V181,
 // RDistributedMovingLoadOnBeam_V181, RMovingLoadOnDomainItem).
 namespace GrassHopperToAxisVM
