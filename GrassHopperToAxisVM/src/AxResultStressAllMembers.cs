@@ -90,12 +90,12 @@ namespace GrassHopperToAxisVM
 
                 int resultError = 0;
 
-                switch ((EResultType)axResultType.t)
+                switch (axResultType.t)
                 {
                     case EResultType.rtLoadCase:
 
                         resultError = axStresses.GetAllMemberStressesByLoadCaseId(
-                            lcOrEnvID, LevelShapeOrTime, (EAnalysisType)analysisType, 
+                            lcOrEnvID, LevelShapeOrTime, analysisType, 
                             ref recordArray, ref recLinestressArray, ref posXArray);
 
                         if (resultError <= 0)
@@ -106,7 +106,7 @@ namespace GrassHopperToAxisVM
                     case EResultType.rtLoadCombination:
 
                         resultError = axStresses.GetAllMemberStressesByLoadCombinationId(
-                            lcOrEnvID, LevelShapeOrTime, (EAnalysisType)analysisType, 
+                            lcOrEnvID, LevelShapeOrTime, analysisType, 
                             ref recordArray, ref recLinestressArray, ref posXArray);
 
                         if (resultError <= 0)
@@ -123,8 +123,8 @@ namespace GrassHopperToAxisVM
                         axStresses.EnvelopeUID = this.axResultCase.lcOrEnvUID;
 
                         resultError = axStresses.GetAllEnvelopeMemberStresses(
-                            (EMinMaxType)axResultCase.minMaxType.t,
-                            (EAnalysisType)analysisType,
+                            axResultCase.minMaxType.t,
+                            analysisType,
                             lineStressComp, ref recordArray, ref recLinestressArray, ref posXArray);
 
 
@@ -140,9 +140,9 @@ namespace GrassHopperToAxisVM
                         lineStressComp = (ELineStress)axResultComponent;
 
                         resultError = axStresses.GetAllCriticalMemberStresses(
-                            (EMinMaxType)axResultCase.minMaxType.t,
+                            axResultCase.minMaxType.t,
                             (EVariabilityType)axResultCase.combType.t, 
-                            (EAnalysisType)analysisType,
+                            analysisType,
                             lineStressComp, ref recordArray, ref recLinestressArray, ref posXArray);
 
 

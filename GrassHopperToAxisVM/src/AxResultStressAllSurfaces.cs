@@ -81,12 +81,12 @@ namespace GrassHopperToAxisVM
 
                 int resultError = 0;
 
-                switch ((EResultType)axResultType.t)
+                switch (axResultType.t)
                 {
                     case EResultType.rtLoadCase:
 
                         resultError = axStresses.GetAllSurfaceStressesByLoadCaseId(
-                            lcOrEnvID, LevelShapeOrTime, (EAnalysisType)analysisType, ref recordArray);
+                            lcOrEnvID, LevelShapeOrTime, analysisType, ref recordArray);
 
                         // The API returns a positive value on success; zero or a negative value is
                         // mapped to an EStressesError member for the message.
@@ -98,7 +98,7 @@ namespace GrassHopperToAxisVM
                     case EResultType.rtLoadCombination:
 
                         resultError = axStresses.GetAllSurfaceStressesByLoadCombinationId(
-                            lcOrEnvID, LevelShapeOrTime, (EAnalysisType)analysisType, ref recordArray);
+                            lcOrEnvID, LevelShapeOrTime, analysisType, ref recordArray);
 
                         if (resultError <= 0)
                             AddError(Converter.GetErrorEnumMember<EStressesError>(resultError),
@@ -118,8 +118,8 @@ namespace GrassHopperToAxisVM
                         axStresses.EnvelopeUID = this.axResultCase.lcOrEnvUID;
 
                         resultError = axStresses.GetAllEnvelopeSurfaceStresses(
-                            (EMinMaxType)axResultCase.minMaxType.t,
-                            (EAnalysisType)analysisType,
+                            axResultCase.minMaxType.t,
+                            analysisType,
                             surfaceStressComp, ref recordArray);
 
 
@@ -135,9 +135,9 @@ namespace GrassHopperToAxisVM
                         surfaceStressComp = (ESurfaceStress)axResultComponent;
 
                         resultError = axStresses.GetAllCriticalSurfaceStresses(
-                            (EMinMaxType)axResultCase.minMaxType.t,
+                            axResultCase.minMaxType.t,
                             (EVariabilityType)axResultCase.combType.t,
-                            (EAnalysisType)analysisType,
+                            analysisType,
                             surfaceStressComp, ref recordArray);
 
 

@@ -92,13 +92,13 @@ namespace GrassHopperToAxisVM
 
                 int resultError = 0;
 
-                switch ((EResultType)axResultType.t)
+                switch (axResultType.t)
                 {
                     case EResultType.rtLoadCase:
 
                         resultError = axStresses.GetXLAMSurfaceEfficienciesByLoadCaseId(
                             this.itemID, lcOrEnvID, LevelShapeOrTime, 
-                            (EAnalysisType)analysisType, ref cltUtilization);
+                            analysisType, ref cltUtilization);
 
                         if (resultError <= 0)
                             AddError(Converter.GetErrorEnumMember<EStressesError>(resultError),
@@ -110,7 +110,7 @@ namespace GrassHopperToAxisVM
 
                         resultError = axStresses.GetXLAMSurfaceEfficienciesByLoadCombinationId(
                             this.itemID, lcOrEnvID, LevelShapeOrTime, 
-                            (EAnalysisType)analysisType, ref cltUtilization);
+                            analysisType, ref cltUtilization);
 
                         if (resultError <= 0)
                             AddError(Converter.GetErrorEnumMember<EStressesError>(resultError),
@@ -130,8 +130,8 @@ namespace GrassHopperToAxisVM
                         // not through EnvelopeUID.
                         resultError = axStresses.GetEnvelopeXLAMSurfaceEfficiencies(
                             this.itemID, lcOrEnvID,
-                            (EMinMaxType)axResultCase.minMaxType.t,
-                            (EAnalysisType)analysisType,
+                            axResultCase.minMaxType.t,
+                            analysisType,
                             xlamSurfEfficiencyComp, ref cltUtilization);
 
                         if (resultError <= 0)
@@ -149,9 +149,9 @@ namespace GrassHopperToAxisVM
 
                         resultError = axStresses.GetCriticalXLAMSurfaceEfficiencies(
                             this.itemID,
-                            (EMinMaxType)axResultCase.minMaxType.t,
+                            axResultCase.minMaxType.t,
                             (EVariabilityType)axResultCase.combType.t,
-                            (EAnalysisType)analysisType,
+                            analysisType,
                             xlamSurfEfficiencyComp, ref cltUtilization);
 
                         if (resultError <= 0)

@@ -69,7 +69,7 @@ namespace GrassHopperToAxisVM
             }
             public override int GetHashCode() => (int)t;
             public ENUM_SeismicCombType Clone() => new ENUM_SeismicCombType(t);
-            public override string ToString() => CamelCaseStringTools.GetWordWithoutPrefix((ESeismicCombType)t);
+            public override string ToString() => CamelCaseStringTools.GetWordWithoutPrefix(t);
         }
 
         public class ENUM_ModalCombType
@@ -101,7 +101,7 @@ namespace GrassHopperToAxisVM
             }
             public override int GetHashCode() => (int)t;
             public ENUM_ModalCombType Clone() => new ENUM_ModalCombType(t);
-            public override string ToString() => CamelCaseStringTools.GetWordWithoutPrefix((EModalCombType)t);
+            public override string ToString() => CamelCaseStringTools.GetWordWithoutPrefix(t);
         }
 
         public class ENUM_TopographicCategory
@@ -133,7 +133,7 @@ namespace GrassHopperToAxisVM
             }
             public override int GetHashCode() => (int)t;
             public ENUM_TopographicCategory Clone() => new ENUM_TopographicCategory(t);
-            public override string ToString() => CamelCaseStringTools.GetWordWithoutPrefix((ETopographicCategory)t);
+            public override string ToString() => CamelCaseStringTools.GetWordWithoutPrefix(t);
         }
 
         public class ENUM_SubsoilClass
@@ -165,7 +165,7 @@ namespace GrassHopperToAxisVM
             }
             public override int GetHashCode() => (int)t;
             public ENUM_SubsoilClass Clone() => new ENUM_SubsoilClass(t);
-            public override string ToString() => CamelCaseStringTools.GetWordWithoutPrefix((ESubsoilClass)t);
+            public override string ToString() => CamelCaseStringTools.GetWordWithoutPrefix(t);
         }
 
 
