@@ -218,9 +218,9 @@ namespace GrassHopperToAxisVM
                 axResultClone.axSurfaces = this.axSurfaces;
                 // string.Copy throws on null, so a null combination is carried over as null.
                 axResultClone.combination = combination == null ? null : string.Copy(combination);
-                axResultClone.vertexType = (ENUM_SurfaceVertexType)vertexType?.Clone();
+                axResultClone.vertexType = vertexType?.Clone();
 
-                axResultClone.axResultList.AddRange(axResultList.ConvertAll(x => (AxResultValue)x.Clone()));
+                axResultClone.axResultList.AddRange(axResultList.ConvertAll(x => x.Clone()));
 
                 return axResultClone;
             }

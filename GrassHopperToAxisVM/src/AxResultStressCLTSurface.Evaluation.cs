@@ -303,13 +303,13 @@ namespace GrassHopperToAxisVM
 
                 // Because RXLAMSurfaceStressValues is a struct, the identity cast already copies
                 // each value.
-                axResultClone.surfPtResults = surfPtResults.ConvertAll(x => (RXLAMSurfaceStressValues)x);
-                axResultClone.vertexTypeList = vertexTypeList.ConvertAll(x => (ENUM_SurfaceVertexType)x?.Clone());
-                axResultClone.idList = idList.ConvertAll(x => (int)x);
+                axResultClone.surfPtResults = surfPtResults.ConvertAll(x => x);
+                axResultClone.vertexTypeList = vertexTypeList.ConvertAll(x => x?.Clone());
+                axResultClone.idList = idList.ConvertAll(x => x);
                 axResultClone.axLines = axLines;
                 axResultClone.axSurfaces = axSurfaces;
                 axResultClone.axSurface = axSurface;
-                axResultClone.axResultList.AddRange(axResultList.ConvertAll(x => (AxResultValue)x.Clone()));
+                axResultClone.axResultList.AddRange(axResultList.ConvertAll(x => x.Clone()));
 
                 return axResultClone;
             }

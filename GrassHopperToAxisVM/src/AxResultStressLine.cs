@@ -417,7 +417,7 @@ namespace GrassHopperToAxisVM
             {
                 // The clone keeps the line's metadata, but only the one chosen section remains in
                 // it.
-                AxResultValue extreme = (AxResultValue)Clone();
+                AxResultValue extreme = Clone();
                 extreme.isExtremeValue = true;
                 extreme.axResultList.Clear();
                 int[] pathParamValues = path.Indices;

@@ -115,11 +115,11 @@ namespace GrassHopperToAxisVM
             {
                 // Point3d is a struct, so converting the list gives an independent copy of the
                 // coordinates.
-                List<Point3d> temppoint = point.ConvertAll(x => (Point3d)x);
+                List<Point3d> temppoint = point.ConvertAll(x => x);
 
                 // The clone gets id -1 but keeps every analysis-side index and UID list by
                 // reference. Those lists are shared with the original, not copied.
-                AxisMember axismember = new AxisPoint(point: temppoint, dof: (ENUM_DegreeOfFreedom)dof.Clone(), id: -1);
+                AxisMember axismember = new AxisPoint(point: temppoint, dof: dof.Clone(), id: -1);
                 axismember.axisid_point = this.axisid_point;
                 axismember.axisid_line = this.axisid_line;
                 axismember.axisid_meshSurface = this.axisid_meshSurface;

@@ -236,7 +236,7 @@ namespace GrassHopperToAxisVM
                 // The clone assumes line, type, domain1, domain2 and reference are all non-null,
                 // because each Clone call dereferences them.
                 var lineSupport = new AxisLineSupport(line: (AxisLine)line.Clone(),
-                                            type: (ENUM_LineSupportType)type.Clone(),
+                                            type: type.Clone(),
                                             stiffness: stiffness.Clone(),
                                             isNonlinear: isNonlinear,
                                             nonlinearity: nonlinearity.Clone(),
@@ -246,7 +246,7 @@ namespace GrassHopperToAxisVM
                                             reference: reference.Clone(),
                                             shearStiffness: shearStiffness);
                 lineSupport.axisid = axisid;
-                lineSupport.axisIDs = axisIDs.ConvertAll(x => (int)x);
+                lineSupport.axisIDs = axisIDs.ConvertAll(x => x);
 
                 return lineSupport;
             }
@@ -417,9 +417,9 @@ namespace GrassHopperToAxisVM
 
                 // The index lists are copied, so changing the clone's lists leaves the original
                 // unchanged.
-                surfaceSupport.axisid_s = axisid_s.ConvertAll(x => (int)x);
+                surfaceSupport.axisid_s = axisid_s.ConvertAll(x => x);
 
-                surfaceSupport.axisid_d = axisid_d.ConvertAll(x => (int)x);
+                surfaceSupport.axisid_d = axisid_d.ConvertAll(x => x);
 
                 return surfaceSupport;
             }

@@ -144,7 +144,7 @@ namespace GrassHopperToAxisVM
                         this.axisUID = axMaterials[result].UID;
                         // The cache stores a clone, so later edits to this instance do not change
                         // the cached entry.
-                        appData.mat_sent.Add(this.Clone() as Material);
+                        appData.mat_sent.Add(this.Clone());
                         return result;
                     }
                 }
@@ -178,7 +178,7 @@ namespace GrassHopperToAxisVM
                             appData.matlsInModel.Add(new MaterialData(eNationalDesignCode, name, resultCode));
                             this.axisID = resultCode;
                             this.axisUID = axMaterials[resultCode].UID;
-                            appData.mat_sent.Add(this.Clone() as Material);
+                            appData.mat_sent.Add(this.Clone());
 
                             return resultCode;
                         }

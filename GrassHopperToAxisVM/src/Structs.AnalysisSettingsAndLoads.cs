@@ -306,7 +306,7 @@ namespace GrassHopperToAxisVM
             {
                 // Each null member stays null in the clone. The id is copied, so the clone refers
                 // to the same model load.
-                var aux = new AxSurfaceEdgeLoad((AxisMesh)(mesh?.Clone()), (ENUM_System)(sys?.Clone()), (ENUM_SurfaceDomainDistributionType)distrType?.Clone(), (XYZ)(intensities?.Clone()), id);
+                var aux = new AxSurfaceEdgeLoad((AxisMesh)(mesh?.Clone()), sys?.Clone(), distrType?.Clone(), intensities?.Clone(), id);
                 return aux;
             }
 
@@ -387,7 +387,7 @@ namespace GrassHopperToAxisVM
             {
                 // The numeric fields are value types and are copied directly. Reference members
                 // are cloned only when they are not null.
-                var aux = new AxDomainPanelFluidLoad((AxisMesh)(mesh?.Clone()), (AxisDomain)(doma?.Clone()), (ENUM_Axis)(dir?.Clone()), coord1, coord2, int1, int2, id);
+                var aux = new AxDomainPanelFluidLoad((AxisMesh)(mesh?.Clone()), (AxisDomain)(doma?.Clone()), dir?.Clone(), coord1, coord2, int1, int2, id);
                 return aux;
             }
 
@@ -464,7 +464,7 @@ namespace GrassHopperToAxisVM
 
             public override AxisLoad Clone()
             {
-                var aux = new AxInfluenceLine((AxisLine)(lines?.Clone()), (AxisMesh)(edges?.Clone()), (ENUM_Axis)(dir?.Clone()), value, byRatio, position, id);
+                var aux = new AxInfluenceLine((AxisLine)(lines?.Clone()), (AxisMesh)(edges?.Clone()), dir?.Clone(), value, byRatio, position, id);
                 return aux;
             }
             public override string ToString()
@@ -751,7 +751,7 @@ namespace GrassHopperToAxisVM
 
             public override AxisLoad Clone()
             {
-                var aux = new AxMovingLoad(isBeamLoad, axLines?.ConvertAll(x => (AxisLine)x?.Clone()), startPoint, endPoint, axDomainsOrPanels?.ToList(), path?.ToList(), customPositions, stepsOneWay, runningMode?.Clone(), structureMode?.Clone(), offset, positions?.ToList(), systemD?.Clone(), (ENUM_Axis)direction?.Clone(), concLoadsOnBeams?.ToList(), distrLoadsOnBeams?.ToList(), areDomainLoadsConcentrated, loadsOnDomains?.ToList(), id);
+                var aux = new AxMovingLoad(isBeamLoad, axLines?.ConvertAll(x => (AxisLine)x?.Clone()), startPoint, endPoint, axDomainsOrPanels?.ToList(), path?.ToList(), customPositions, stepsOneWay, runningMode?.Clone(), structureMode?.Clone(), offset, positions?.ToList(), systemD?.Clone(), direction?.Clone(), concLoadsOnBeams?.ToList(), distrLoadsOnBeams?.ToList(), areDomainLoadsConcentrated, loadsOnDomains?.ToList(), id);
                 return aux;
             }
         }

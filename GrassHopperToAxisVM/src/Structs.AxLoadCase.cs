@@ -56,7 +56,7 @@ namespace GrassHopperToAxisVM
                 foreach (AxDomainPanelFluidLoad tmp in DFL) copyDFL.Add((AxDomainPanelFluidLoad)tmp.Clone());
                 foreach (AxDomainConcentratedLoad tmp in DCL) copyDCL.Add((AxDomainConcentratedLoad)tmp.Clone());
                 foreach (var tmp in TL) copyTL.Add((AxThermalLoad)tmp.Clone());
-                foreach (var tmp in LP) copyLP.Add((AxLoadPanel)tmp.Clone());
+                foreach (var tmp in LP) copyLP.Add(tmp.Clone());
                 foreach (AxSnowLoad tmp in this.SL) copySL.Add((AxSnowLoad)tmp.Clone());
                 foreach (AxWindLoad tmp in WL) copyWL.Add((AxWindLoad)tmp.Clone());
                 foreach (AxSupportDisplacement tmp in SD) copySD.Add((AxSupportDisplacement)tmp.Clone());

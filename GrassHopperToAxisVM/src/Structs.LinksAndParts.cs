@@ -737,8 +737,8 @@ namespace GrassHopperToAxisVM
             /// </summary>
             public AxisPartFolder Clone()
             {
-                var cloneSubFolders = subFolders.ConvertAll(x => (AxisPartFolder?)x?.Clone());
-                var cloneParts = parts.ConvertAll(x => (AxisPart?)x?.Clone());
+                var cloneSubFolders = subFolders.ConvertAll(x => x?.Clone());
+                var cloneParts = parts.ConvertAll(x => x?.Clone());
 
                 AxisPartFolder clone = new AxisPartFolder(name == null ? null : string.Copy(name), path == null ? null : string.Copy(path), cloneSubFolders, cloneParts);
 

@@ -157,7 +157,7 @@ namespace GrassHopperToAxisVM
             { 
                 // Requires loadpanel, forces, moments and system to be non-null, because each one
                 // is dereferenced for Clone. positions is a struct, so assigning it copies it.
-                return new AxPanelConncentratedLoad_OBSOLETE_V5p0( (AxLoadPanel_OBSOLETE_V5p0) this.loadpanel.Clone(), this.forces.Clone(), this.moments.Clone(), this.positions, this.system.Clone(), this.refID);
+                return new AxPanelConncentratedLoad_OBSOLETE_V5p0( this.loadpanel.Clone(), this.forces.Clone(), this.moments.Clone(), this.positions, this.system.Clone(), this.refID);
             }
 
             public override string ToString()
