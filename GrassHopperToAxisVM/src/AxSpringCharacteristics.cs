@@ -38,7 +38,7 @@ namespace GrassHopperToAxisVM
             else
             {
                 // A null source leaves Value null; every later access has to allow for this.
-                this.Value = (Structs.AxSpringCharacteristics)null;
+                this.Value = null;
             }
         }
 

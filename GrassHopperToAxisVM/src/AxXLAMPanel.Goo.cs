@@ -26,7 +26,7 @@ namespace GrassHopperToAxisVM
             }
             else
             {
-                this.Value = (Structs.AxXLAMPanel)null;
+                this.Value = null;
             }
         }
 

@@ -175,7 +175,7 @@ namespace GrassHopperToAxisVM
                 // instead of being approximated.
                 if (!crv.Value.TryGetPolyline(out Polyline polyline)) return false;
                 // The null is cast to pick the polyline-plus-material constructor overload.
-                Value = new Structs.AxisDomain_OBSOLETE_V5p0(polyline, (Structs.Material_OBSOLETE_V5p0)null);
+                Value = new Structs.AxisDomain_OBSOLETE_V5p0(polyline, null);
                 return true;
             }
             else
@@ -184,13 +184,13 @@ namespace GrassHopperToAxisVM
                 if (GH_Convert.ToGHRectangle(source, GH_Conversion.Both, ref rec))
                 {
 
-                    Value = new Structs.AxisDomain_OBSOLETE_V5p0(rec.Value.ToPolyline(), (Structs.Material_OBSOLETE_V5p0)null);
+                    Value = new Structs.AxisDomain_OBSOLETE_V5p0(rec.Value.ToPolyline(), null);
                     return true;
                 }
                 else if (source is Polyline) //look for polyline
                 {
                     var poly = source as Polyline;
-                    Value = new Structs.AxisDomain_OBSOLETE_V5p0(poly, (Structs.Material_OBSOLETE_V5p0)null);
+                    Value = new Structs.AxisDomain_OBSOLETE_V5p0(poly, null);
                     return true;
                 }
             }

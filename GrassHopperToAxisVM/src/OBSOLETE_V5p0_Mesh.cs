@@ -67,7 +67,7 @@ namespace GrassHopperToAxisVM
 			{
 				// A plain mesh comes in with zero thickness and no material. Those are left to be
 				// filled in later.
-				Value = new Structs.AxisMesh_OBSOLETE_V5p0(cs.Value, 0, (Structs.Material_OBSOLETE_V5p0)null);
+				Value = new Structs.AxisMesh_OBSOLETE_V5p0(cs.Value, 0, null);
 				return true;
 			}
 			else if (GH_Convert.ToGHCurve(source, GH_Conversion.Both, ref c))

@@ -721,7 +721,7 @@ namespace GrassHopperToAxisVM
             //
             // Summary:
             //     Gets the default AxisMesh.
-            public static AxisMesh_OBSOLETE_V5p0 Default { get; } = new AxisMesh_OBSOLETE_V5p0(null, AxDomainThickness.Default.thicknesses.x, null, (CrossSection_OBSOLETE_V5p0)null, ENUM_LineType.Default, id: -1);
+            public static AxisMesh_OBSOLETE_V5p0 Default { get; } = new AxisMesh_OBSOLETE_V5p0(null, AxDomainThickness.Default.thicknesses.x, null, null, ENUM_LineType.Default, id: -1);
 
             //
             // Summary:

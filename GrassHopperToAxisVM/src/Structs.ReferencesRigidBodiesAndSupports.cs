@@ -395,7 +395,7 @@ namespace GrassHopperToAxisVM {
             /// <summary>
             /// Gets the default value of the AxisNodalSupport parameter.
             /// </summary>
-            public static AxisNodalSupport Default { get; } = new AxisNodalSupport(AxisPoint.Default, (AxisLine)null, (AxisMesh)null, (AxisMesh)null, (AxisDomain)null, (AxisDomain)null, ENUM_NodalSupportType.Default, XYZXXYYZZ_SC.Default, (AxReference)null, (AxReference)null, 0, 0, new XYZXXYYZZ(-1, -1, -1, -1, -1, -1));
+            public static AxisNodalSupport Default { get; } = new AxisNodalSupport(AxisPoint.Default, null, null, null, null, null, ENUM_NodalSupportType.Default, XYZXXYYZZ_SC.Default, null, null, 0, 0, new XYZXXYYZZ(-1, -1, -1, -1, -1, -1));
             #endregion
 
             #region boolean methods
