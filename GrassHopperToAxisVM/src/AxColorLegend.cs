@@ -161,7 +161,7 @@ namespace GrassHopperToAxisVM
                     }
                     else if (levelCount > 0)
                     {
-                        int levSucces = isoLegend.SetLevels((int)levelCount);
+                        int levSucces = isoLegend.SetLevels(levelCount);
                         if (levSucces < 0) AddError(null, "Color legend", string.Format("Set level count of the color legend to {0} has failed.", levelCount));
                     }
 

@@ -132,7 +132,7 @@ namespace GrassHopperToAxisVM
             /// The int cast on id does nothing; base receives the optional id, -1 when it is not
             /// given.
             /// </summary>
-            public AxisDomain_OBSOLETE_V5p0(Polyline mesh, ENUM_SurfaceType surfaceType, Material_OBSOLETE_V5p0 material, AxDomainThickness varThickness, AxDomainEccentricity varEccentricity, List<Polyline> holes, uint materialColor, uint contourColor, int id = -1) : base((int)id)
+            public AxisDomain_OBSOLETE_V5p0(Polyline mesh, ENUM_SurfaceType surfaceType, Material_OBSOLETE_V5p0 material, AxDomainThickness varThickness, AxDomainEccentricity varEccentricity, List<Polyline> holes, uint materialColor, uint contourColor, int id = -1) : base(id)
             {
                 TYPE = DomainType.SIMPLE;
                 this.polyline = mesh;
@@ -511,8 +511,7 @@ namespace GrassHopperToAxisVM
             /// </summary>
             public override int GetHashCode()
             {
-                // The cast is a plain int conversion; no wider hashing is done.
-                return (int)id;
+                return id;
             }
 
             public override AxisMember Clone()
@@ -526,10 +525,10 @@ namespace GrassHopperToAxisVM
                 // goes in the constEccentricity slot, which that constructor stores back into
                 // ribConstEcc, so the domain-level constant eccentricity is carried only through
                 // the eccentricity object.
-                AxisDomain_OBSOLETE_V5p0 ret = new AxisDomain_OBSOLETE_V5p0(polyline.Duplicate(), surfaceType == null ? null : surfaceType.Clone(), material == null ? null : material.Clone(), thickness == null ? null : thickness.Clone(), h, (double)ribConstEcc,
-                    eccentricity == null ? null : eccentricity.Clone(), p1_origin_ref, dvttype == null ? null : dvttype.Clone(), aetypeX == null ? null : aetypeX.Clone(), aetypeY == null ? null : aetypeY.Clone(), (double)xh, (double)xw, (double)xd, (double)xConstEcc, (double)yh, (double)yw, (double)yd, (double)yConstEcc, isActual,
-                    dir == null ? null : dir.Clone(), (double)d_DIST, holeType == null ? null : holeType.Clone(), (double)Fi_diameter, (double)b_width, (double)h_height, index_xlam, topLayDir == null ? null : topLayDir.Clone(), serviceClass == null ? null : serviceClass.Clone(), (double)k_def, k_sys, k_fin, ribMaterial == null ? null : ribMaterial.Clone(), ribCRS == null ? null : ribCRS.Clone(), ribEccType == null ? null : ribEccType.Clone(), hasCustomShear, (double)customShear, actualRibs,
-                    A?.Duplicate(), B?.Duplicate(), D?.Duplicate(), S?.Duplicate(), plateMaterial == null ? null : plateMaterial.Clone(), infillMaterial == null ? null : infillMaterial.Clone(), (double)trap_h, (double)trap_t, (double)trap_v, (double)trap_d, (double)trap_b, (double)trap_w, (double)trap_p, (double)trap_eta, materialColor, contourColor);
+                AxisDomain_OBSOLETE_V5p0 ret = new AxisDomain_OBSOLETE_V5p0(polyline.Duplicate(), surfaceType == null ? null : surfaceType.Clone(), material == null ? null : material.Clone(), thickness == null ? null : thickness.Clone(), h, ribConstEcc,
+                    eccentricity == null ? null : eccentricity.Clone(), p1_origin_ref, dvttype == null ? null : dvttype.Clone(), aetypeX == null ? null : aetypeX.Clone(), aetypeY == null ? null : aetypeY.Clone(), xh, xw, xd, xConstEcc, yh, yw, yd, yConstEcc, isActual,
+                    dir == null ? null : dir.Clone(), d_DIST, holeType == null ? null : holeType.Clone(), Fi_diameter, b_width, h_height, index_xlam, topLayDir == null ? null : topLayDir.Clone(), serviceClass == null ? null : serviceClass.Clone(), k_def, k_sys, k_fin, ribMaterial == null ? null : ribMaterial.Clone(), ribCRS == null ? null : ribCRS.Clone(), ribEccType == null ? null : ribEccType.Clone(), hasCustomShear, customShear, actualRibs,
+                    A?.Duplicate(), B?.Duplicate(), D?.Duplicate(), S?.Duplicate(), plateMaterial == null ? null : plateMaterial.Clone(), infillMaterial == null ? null : infillMaterial.Clone(), trap_h, trap_t, trap_v, trap_d, trap_b, trap_w, trap_p, trap_eta, materialColor, contourColor);
 
                 // Clone copies the AxisVM id and UID bookkeeping by hand because the all-fields
                 // constructor calls base(-1), so the copy would otherwise lose the link to objects

@@ -288,7 +288,7 @@ namespace GrassHopperToAxisVM
                             ref recordCount, ref results, ref posX);
 
                             if (axResultStatusC <= 0)
-                                AddError(Converter.GetErrorEnumMember<Axis.EDisplacementsError>((int)axResultStatusC), "Member Displacement", "Get all member displacements by load combination ID has failed.");
+                                AddError(Converter.GetErrorEnumMember<Axis.EDisplacementsError>(axResultStatusC), "Member Displacement", "Get all member displacements by load combination ID has failed.");
                             break;
 
                         case Axis.EResultType.rtEnvelope:
@@ -308,7 +308,7 @@ namespace GrassHopperToAxisVM
                             ref recordCount, ref results, ref posX);
 
                             if (axResultStatusE <= 0)
-                                AddError(Converter.GetErrorEnumMember<Axis.EDisplacementsError>((int)axResultStatusE), "Member Displacement", "Get all member envelope displacements has failed.");
+                                AddError(Converter.GetErrorEnumMember<Axis.EDisplacementsError>(axResultStatusE), "Member Displacement", "Get all member envelope displacements has failed.");
                             break;
 
                         case Axis.EResultType.rtCritical:
@@ -324,7 +324,7 @@ namespace GrassHopperToAxisVM
                             ref recordCount, ref results, ref posX);
 
                             if (axResultStatusCC <= 0)
-                                AddError(Converter.GetErrorEnumMember<Axis.EDisplacementsError>((int)axResultStatusCC), "Member Displacement", "Get all member displacements for critical combination has failed.");
+                                AddError(Converter.GetErrorEnumMember<Axis.EDisplacementsError>(axResultStatusCC), "Member Displacement", "Get all member displacements for critical combination has failed.");
                             break;
                     }
 
@@ -654,7 +654,7 @@ namespace GrassHopperToAxisVM
                             ref results, ref gapIDsInResult);
 
                             if (axResultStatusC <= 0)
-                                AddError(Converter.GetErrorEnumMember<Axis.EForcesError>((int)axResultStatusC), "Gap Force", "Get all gap forces by load combination ID has failed.");
+                                AddError(Converter.GetErrorEnumMember<Axis.EForcesError>(axResultStatusC), "Gap Force", "Get all gap forces by load combination ID has failed.");
                             if (axResultStatusC <= 0) return;
                             break;
 
@@ -669,7 +669,7 @@ namespace GrassHopperToAxisVM
                             ref results, ref gapIDsInResult);
 
                             if (axResultStatusE <= 0)
-                                AddError(Converter.GetErrorEnumMember<Axis.EForcesError>((int)axResultStatusE), "Gap Force", "Get all gap envelope forces has failed.");
+                                AddError(Converter.GetErrorEnumMember<Axis.EForcesError>(axResultStatusE), "Gap Force", "Get all gap envelope forces has failed.");
                             if (axResultStatusE <= 0) return;
                             break;
 
@@ -682,7 +682,7 @@ namespace GrassHopperToAxisVM
                             ref results, ref gapIDsInResult);
 
                             if (axResultStatusCC <= 0)
-                                AddError(Converter.GetErrorEnumMember<Axis.EForcesError>((int)axResultStatusCC), "Gap Force", "Get all gap forces for critical combination has failed.");
+                                AddError(Converter.GetErrorEnumMember<Axis.EForcesError>(axResultStatusCC), "Gap Force", "Get all gap forces for critical combination has failed.");
                             if (axResultStatusCC <= 0) return;
                             break;
                     }
@@ -880,7 +880,7 @@ namespace GrassHopperToAxisVM
                             ref recordCount, ref results, ref posX);
 
                             if (axResultStatusC <= 0)
-                                AddError(Converter.GetErrorEnumMember<Axis.EForcesError>((int)axResultStatusC), "Line Support Force", "Get all line support forces by load combination ID has failed.");
+                                AddError(Converter.GetErrorEnumMember<Axis.EForcesError>(axResultStatusC), "Line Support Force", "Get all line support forces by load combination ID has failed.");
                             break;
 
                         case Axis.EResultType.rtEnvelope:
@@ -898,7 +898,7 @@ namespace GrassHopperToAxisVM
                             ref recordCount, ref results, ref posX);
 
                             if (axResultStatusE <= 0)
-                                AddError(Converter.GetErrorEnumMember<Axis.EForcesError>((int)axResultStatusE), "Line Support Force", "Get all line support envelope forces has failed.");
+                                AddError(Converter.GetErrorEnumMember<Axis.EForcesError>(axResultStatusE), "Line Support Force", "Get all line support envelope forces has failed.");
                             break;
 
                         case Axis.EResultType.rtCritical:
@@ -913,7 +913,7 @@ namespace GrassHopperToAxisVM
                             ref recordCount, ref results, ref posX);
 
                             if (axResultStatusCC <= 0)
-                                AddError(Converter.GetErrorEnumMember<Axis.EForcesError>((int)axResultStatusCC), "Line Support Force", "Get all line support forces for critical combination has failed.");
+                                AddError(Converter.GetErrorEnumMember<Axis.EForcesError>(axResultStatusCC), "Line Support Force", "Get all line support forces for critical combination has failed.");
                             break;
                     }
 

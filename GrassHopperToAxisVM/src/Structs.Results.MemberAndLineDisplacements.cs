@@ -100,7 +100,7 @@ namespace GrassHopperToAxisVM
 
                 foreach (int id in lineIDs)
                 {
-                    lineIDList.Add((int)id);
+                    lineIDList.Add(id);
                     lineSectionCountList.Add(axLines[id].get_SectionCount(axAnalysisType));
                 }
 
@@ -231,7 +231,7 @@ namespace GrassHopperToAxisVM
 
                 for (int i = 0; i < lineIDList.Count; i++)
                 {
-                    AxResultDisplacementLine res = ((AxResultDisplacementLine)ResultHandler.GetByKey("LineDisplacement").CreateNewInstance((int)lineIDList[i], axResultCase, dispComponent));
+                    AxResultDisplacementLine res = ((AxResultDisplacementLine)ResultHandler.GetByKey("LineDisplacement").CreateNewInstance(lineIDList[i], axResultCase, dispComponent));
                     // Each line is told the member's coordinate system, which also builds its
                     // component descriptions.
                     res.SetDisplSystem(displSystem == EDisplacementSystem.DS_LOCAL);
