@@ -104,7 +104,7 @@ namespace GrassHopperToAxisVM
 
         protected override Bitmap Icon
         {
-            get { return (Bitmap)GrassHopperToAxisVM.Properties.Resource1.ip_AxBeamEcc; }
+            get { return GrassHopperToAxisVM.Properties.Resource1.ip_AxBeamEcc; }
         }
 
         public override Guid ComponentGuid
@@ -271,7 +271,7 @@ namespace GrassHopperToAxisVM
 
         protected override Bitmap Icon
         {
-            get { return (Bitmap)GrassHopperToAxisVM.Properties.Resource1.ip_AxCrossSection; }
+            get { return GrassHopperToAxisVM.Properties.Resource1.ip_AxCrossSection; }
         }
 
         public override Guid ComponentGuid
@@ -392,7 +392,7 @@ namespace GrassHopperToAxisVM
 
         protected override Bitmap Icon
         {
-            get { return (Bitmap)GrassHopperToAxisVM.Properties.Resource1.ip_AxCustomXSThick; }
+            get { return GrassHopperToAxisVM.Properties.Resource1.ip_AxCustomXSThick; }
         }
 
         public override Guid ComponentGuid
@@ -526,7 +526,7 @@ namespace GrassHopperToAxisVM
 
         protected override Bitmap Icon
         {
-            get { return (Bitmap)GrassHopperToAxisVM.Properties.Resource1.ip_AxDomainConcLoad; }
+            get { return GrassHopperToAxisVM.Properties.Resource1.ip_AxDomainConcLoad; }
         }
 
         public override Guid ComponentGuid
@@ -653,7 +653,7 @@ namespace GrassHopperToAxisVM
 
         protected override Bitmap Icon
         {
-            get { return (Bitmap)GrassHopperToAxisVM.Properties.Resource1.ip_AxLoadDistDomain; }
+            get { return GrassHopperToAxisVM.Properties.Resource1.ip_AxLoadDistDomain; }
         }
 
         public override Guid ComponentGuid
@@ -797,7 +797,7 @@ namespace GrassHopperToAxisVM
 
         protected override Bitmap Icon
         {
-            get { return (Bitmap)GrassHopperToAxisVM.Properties.Resource1.ip_AxDiaphragm; }
+            get { return GrassHopperToAxisVM.Properties.Resource1.ip_AxDiaphragm; }
         }
 
         public override Guid ComponentGuid
