@@ -324,7 +324,7 @@ namespace GrassHopperToAxisVM
                     GH_Path preparedPath = new GH_Path(surfacePathList[j]).PrependElement(j);
 
                     double val = GetResultComponentValue(preparedPath,
-                        (Enum)GHAxCrackWidth.cwwk);
+                        GHAxCrackWidth.cwwk);
 
                     valuesFromSurfacePathList.Add(val);
                 }
@@ -347,7 +347,7 @@ namespace GrassHopperToAxisVM
                 if (resultComponent == null)
                 {
                     result = axResultList[pathIndices[0]].GetResultComponentValue(
-                         path.CullFirstElement(), (Enum)GHAxCrackWidth.cwwk);
+                         path.CullFirstElement(), GHAxCrackWidth.cwwk);
                 }
                 else
                 {
