@@ -22,8 +22,7 @@ namespace GrassHopperToAxisVM
         }
 
         /// <summary>
-        /// Saved definitions find this list by its GUID, so it must not change. The original GUID
-        /// is not in the sources; this one was generated when the class was written.
+        /// Saved definitions find this list by its GUID, so it must not change.
         /// </summary>
         public override Guid ComponentGuid
         {
