@@ -653,8 +653,8 @@ namespace GrassHopperToAxisVM
 
         public override double GetValueFromDatabase(AxisVMMaterial axMat)
         {
-            // This reads the fvky field from the database.
-            DoubleValue = (axMat.MaterialType == EMaterialType.mtTimber) ? axMat.fvky : 0.0;
+            // This reads the fvkz field, where f_vk is kept; fvky is set only for buildup timber.
+            DoubleValue = (axMat.MaterialType == EMaterialType.mtTimber) ? axMat.fvkz : 0.0;
             return this.DoubleValue;
         }
 
