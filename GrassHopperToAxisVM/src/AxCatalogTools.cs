@@ -17,8 +17,8 @@ namespace GrassHopperToAxisVM
         public static object SyncRoot = new object();
         public static AxisVMApplication axApp = null;
         /// <summary>
-        /// Counts calls so that only the first call creates the COM instance. Later calls wait for
-        /// that instance to load.
+        /// Counts calls so that only the first call creates the COM instance (or the first after a
+        /// failed creation). Later calls wait for that instance to load.
         /// </summary>
         private static int counter = 0;
 
@@ -47,7 +47,10 @@ namespace GrassHopperToAxisVM
             counter++;
             if (counter == 1)
             {
-                AxisVMApplicationClass object1 = new AxisVMApplicationClass();
+                AxisVMApplicationClass object1;
+                // A failed creation resets the count, so the next call creates the instance.
+                try { object1 = new AxisVMApplicationClass(); }
+                catch (Exception) { counter = 0; throw; }
                 // AxisVM is kept running and hidden when the last COM reference is released, and
                 // the user is asked before it closes.
                 object1.CloseOnLastReleased = ELongBoolean.lbFalse;
