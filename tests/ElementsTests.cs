@@ -232,6 +232,32 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal("I-Shape", parts.Message);
         }
 
+        /// <summary>The section input with a null item beside a section, as a list with a gap gives it.</summary>
+        static GH_AxDeconstructCS DeconstructWithAGap(GH_Document doc)
+        {
+            var cs = ISection(doc, "I 300", 0.3, 0.15, 0.008, 0.012);
+            doc.Solve();
+            var sections = new Grasshopper.Kernel.Data.GH_Structure<CrossSection>();
+            sections.Append(null, new Grasshopper.Kernel.Data.GH_Path(0));
+            sections.Append(cs.Out<CrossSection>(0), new Grasshopper.Kernel.Data.GH_Path(0));
+            var parts = doc.Add<GH_AxDeconstructCS>();
+            ((CrossSectionParameter)parts.Params.Input[0]).SetPersistentData(sections);
+            return parts;
+        }
+
+        /// <summary>A null item beside a section is passed over by the shape check and stays a null in each output.</summary>
+        [Fact]
+        public void Deconstruct_cross_section_keeps_a_null_item_as_a_gap_in_its_outputs()
+        {
+            var doc = Host.NewDocument();
+            var parts = DeconstructWithAGap(doc);
+            doc.Solve();
+
+            Assert.Empty(Errors(parts));
+            Assert.Equal(2, parts.Params.Output[0].VolatileDataCount);
+            Assert.Equal(new[] { 0.3 }, parts.Values<double>(0));
+        }
+
         [Fact]
         public void Parametric_cross_sections_sent_to_AxisVM_are_previewed_with_their_outlines()
         {

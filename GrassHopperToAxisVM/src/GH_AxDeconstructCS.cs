@@ -235,8 +235,9 @@ namespace GrassHopperToAxisVM
 
             foreach (var branch in branches)
             {
-                // all items are expected to have the same shape as the reference item
-                if (branch.Any(x => x.Value.csShape != referenceCS.csShape))
+                // all items are expected to have the same shape as the reference item; null items
+                // are skipped, as in the reference search
+                if (branch.Any(x => x != null && x.Value.csShape != referenceCS.csShape))
                 {
                     AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "All cross-sections must have the same shape.");
                     return;
@@ -285,8 +286,8 @@ namespace GrassHopperToAxisVM
                     {
                         // Output i holds dimension i of every input section, so each section's
                         // parameter list must have at least i+1 entries; the single-shape check
-                        // above is what keeps the lists aligned by index.
-                        var values = cs_tree.Branches[j].ConvertAll(x => x.Value.crs_param.CSParameterList[i].SetupIGHGoo());
+                        // above is what keeps the lists aligned by index. A null item stays a null.
+                        var values = cs_tree.Branches[j].ConvertAll(x => x == null ? null : x.Value.crs_param.CSParameterList[i].SetupIGHGoo());
                         // Each output keeps the input's branch paths and item order, so value k on
                         // a given path belongs to section k on that same path.
                         bt.AppendRange(values, cs_tree.get_Path(j));
