@@ -258,6 +258,21 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(new[] { 0.3 }, parts.Values<double>(0));
         }
 
+        /// <summary>Match outputs takes the first section that is not null, as the solution does.</summary>
+        [Fact]
+        public void Deconstruct_cross_section_matches_its_outputs_to_the_section_after_a_null_item()
+        {
+            var doc = Host.NewDocument();
+            var parts = DeconstructWithAGap(doc);
+            doc.Solve();
+            var menu = new System.Windows.Forms.ToolStripDropDownMenu();
+            parts.AppendAdditionalMenuItems(menu);
+            menu.Items.OfType<System.Windows.Forms.ToolStripMenuItem>().Single(i => i.Text == "Match outputs").PerformClick();
+
+            Assert.Equal(new[] { "h", "b", "tw", "tf", "Process", "R" }, parts.Params.Output.Select(p => p.Name));
+            Assert.Empty(parts.Problems());
+        }
+
         [Fact]
         public void Parametric_cross_sections_sent_to_AxisVM_are_previewed_with_their_outlines()
         {

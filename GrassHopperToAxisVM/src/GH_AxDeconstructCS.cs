@@ -85,11 +85,11 @@ namespace GrassHopperToAxisVM
                 || (Params.Input[0].VolatileData.DataCount == 0))
                 return;
 
-            // The first item of the first branch is taken as the reference section. It is cast
-            // with "as" and used without a null check, so an empty or null first item is not
-            // handled here, unlike in SolveInstance.
-            var cs_branch1 = Params.Input[0].VolatileData.get_Branch(0);
-            var CS = cs_branch1[0] as CrossSection;
+            // The first item that is not null is taken as the reference section, as in
+            // SolveInstance. With none, nothing changes.
+            var CS = Params.Input[0].VolatileData.AllData(true).FirstOrDefault() as CrossSection;
+            if (CS == null)
+                return;
 
             var crs_params = CS.Value.crs_param.CSParameterList;
 
