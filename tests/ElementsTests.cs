@@ -323,6 +323,11 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Contains("Polyline must be closed.", open.RuntimeMessages(GH_RuntimeMessageLevel.Warning));
             Assert.Contains("This component does not work for cross-sections created with the 'AXISVM Cross-Section - Thick Polygon' component.", parts.RuntimeMessages(GH_RuntimeMessageLevel.Warning));
             Assert.Empty(parts.Out(0));
+            // Nor can its outputs be matched to it: the menu item leaves them as they are.
+            var menu = new System.Windows.Forms.ToolStripDropDownMenu();
+            parts.AppendAdditionalMenuItems(menu);
+            menu.Items.OfType<System.Windows.Forms.ToolStripMenuItem>().Single(i => i.Text == "Match outputs").PerformClick();
+            Assert.Equal(4, parts.Params.Output.Count);
         }
 
         [Fact]

@@ -86,9 +86,10 @@ namespace GrassHopperToAxisVM
                 return;
 
             // The first item that is not null is taken as the reference section, as in
-            // SolveInstance. With none, nothing changes.
+            // SolveInstance. With none, or with one that has no cross-section parameters (a thick
+            // polygon), nothing changes.
             var CS = Params.Input[0].VolatileData.AllData(true).FirstOrDefault() as CrossSection;
-            if (CS == null)
+            if (CS == null || CS.Value.crs_param == null)
                 return;
 
             var crs_params = CS.Value.crs_param.CSParameterList;
