@@ -99,6 +99,28 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Contains("User-defined number of segments is less than two. Mesh cannot be created.", memberMesh.RuntimeMessages(GH_RuntimeMessageLevel.Warning));
         }
 
+        /// <summary>Two Mesh Controls on the same mesh settings each put out their own start flag and leave the settings as they came.</summary>
+        [Fact]
+        public void Two_Mesh_Controls_on_the_same_mesh_settings_each_keep_their_own_start_flag()
+        {
+            var doc = Host.NewDocument();
+            var line = doc.Add<GH_AxLine>();
+            line.Set(0, new LineCurve(new Line(new Point3d(0, 0, 0), new Point3d(6, 0, 0))));
+            doc.WireList(new GH_ENUM_LineType_ValueList(), line, 3, "LT_SIMPLELINE");
+            var memberMesh = doc.Add<GH_AxisMeshMember>();
+            line.Wire(0, memberMesh, 0);
+            memberMesh.Set(1, "mmtNumberOfElement");
+            memberMesh.Set(2, 4.0);
+            var on = doc.Add<GH_AxisMeshControl>();
+            var off = doc.Add<GH_AxisMeshControl>();
+            memberMesh.Wire(0, on, 0);
+            memberMesh.Wire(0, off, 0);
+            on.Set(1, true);
+            doc.Solve();
+
+            Assert.Equal((true, true, false), (memberMesh.Value<Structs.AxMeshSettings>().startMeshing, on.Value<Structs.AxMeshSettings>().startMeshing, off.Value<Structs.AxMeshSettings>().startMeshing));
+        }
+
         [Fact]
         public void Storey_is_created_in_AxisVM_at_its_height()
         {

@@ -39,8 +39,8 @@ namespace GrassHopperToAxisVM
 
         #region solve instance
         /// <summary>
-        /// The wrappers in the input list are modified in place before being output again. Any
-        /// upstream references to the same AxMeshSettings objects will therefore see the changed
+        /// The wrappers in the input list are copied before the flag is set on them, so the
+        /// upstream AxMeshSettings objects, and any other component reading them, keep their own
         /// flag.
         /// </summary>
         protected override void SolveInstance(IGH_DataAccess DA)
@@ -70,6 +70,7 @@ namespace GrassHopperToAxisVM
             }
 
             //if there is input, then modify every element for startMeshing
+            myAxMeshSettingsInput = myAxMeshSettingsInput.ConvertAll(item => item == null ? null : (AxMeshSettings)item.Duplicate());
             foreach (AxMeshSettings item in myAxMeshSettingsInput)
             {
                 // Null entries are left untouched but stay in the list, which keeps the output
