@@ -405,6 +405,23 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(new[] { -5.0, 0.0, 5.0 }, f.funcF);
         }
 
+        /// <summary>A plastic model set on the unwired Model input stays the model when the component solves again.</summary>
+        [Fact]
+        public void Nonlinear_Spring_Characteristics_keep_the_plastic_model_set_on_the_Model_input()
+        {
+            var doc = Host.NewDocument();
+            var spring = doc.Add<GH_AxisSpringCharacteristics_NONLIN>();
+            spring.Set(0, "P");
+            doc.WireList(new GH_ENUM_SpringParDOFType_ValueList(), spring, 1, "SpringDOFTrans");
+            doc.WireList(new GH_ENUM_SpringParDampingType_ValueList(), spring, 3);
+            spring.Set(4, "eSpringNLP");
+            doc.Solve();
+            spring.ExpireSolution(false);
+            doc.Solve();
+
+            Assert.Equal(ESpringParNNType.eSpringNLP, spring.Value<Structs.AxSpringCharacteristics>().nnType.t);
+        }
+
         [Fact]
         public void Nonlinear_Spring_Characteristics_refuse_a_linear_model_and_the_warping_DOF()
         {

@@ -174,20 +174,20 @@ namespace GrassHopperToAxisVM
             if (!DA.GetData(2, ref vibrStiffness)) { }
             if (!DA.GetData(3, ref eSpringParDampingType)) { }
 
-            // The model input is unwired but the stored member differs from the default. Reset the
-            // member and inject the default as volatile data so the component is not left holding
-            // a stale value.
-            if ((Params.Input[4].SourceCount == 0) && (springParNNTypeEnumMember != (int)defaultModel))
+            // The model input is read first. If it holds no value and is unwired while the stored
+            // member differs from the default, the member is reset and the default is injected as
+            // volatile data so the component is not left holding a stale value.
+            if (DA.GetData(4, ref eSpringParNNType))
+            {
+                springParNNTypeEnumMember = (int)eSpringParNNType.Value.t;
+            }
+            else if ((Params.Input[4].SourceCount == 0) && (springParNNTypeEnumMember != (int)defaultModel))
             {
                 // default Model eSpringNL can't be a defualt value for Input[4] because it can't be deserialized automatically using Write - Read
                 springParNNTypeEnumMember = (int)defaultModel;
                 // This injects into the input's volatile data only, so eSpringParNNType keeps its
                 // default for this solution.
                 Params.Input[4].AddVolatileData(new Grasshopper.Kernel.Data.GH_Path(0), 0, new Structs.ENUM_SpringParNNType(springParNNTypeEnumMember));
-            }
-            else if (DA.GetData(4, ref eSpringParNNType))
-            {
-                springParNNTypeEnumMember = (int)eSpringParNNType.Value.t;
             }
 
             if (!DA.GetData(5, ref defByFunction)) { }
