@@ -246,5 +246,40 @@ namespace GrassHopperToAxisVM.Tests
                 Assert.True(supports.Count == 3 && supports.All(i => i.Uid > last), sender.Name + " holds supports " + string.Join(",", supports.Select(i => i.Uid)) + " after the re-send | errors: " + string.Join("; ", sender.Out(0)));
             }
         }
+
+        /// <summary>
+        /// The senders sending only changes with Check double rebuild the stored node ids after the merge
+        /// renumbers the nodes, so a point moved in the next send deletes its own old node, not another point's.
+        /// </summary>
+        [Fact]
+        public void Senders_sending_only_changes_with_check_double_delete_the_old_node_of_a_moved_point_only()
+        {
+            Host.RegisterAxisVM();
+            var data = new AxisData(true, null, null, false, true, true, false, null, false);
+            var v5 = new AxisData_OBSOLETE_V5p0(true, null, false, true, true, false, false);
+            foreach (var (sender, settings) in new (Grasshopper.Kernel.GH_Component, object)[] { (new GrassHopperToAxisVMComponent(), data),
+                (new GrassHopperToAxisVMComponent_OBSOLETE_V8p2(), data), (new GrassHopperToAxisVMComponent_OBSOLETE_V8p0(), data),
+                (new GrassHopperToAxisVMComponent_OBSOLETE_V7p2(), new AxisData_OBSOLETE_V7p2(true, null, false, true, true, false, null, false)),
+                (new GrassHopperToAxisVMComponent_OBSOLETE_V6p2(), new AxisData_OBSOLETE_V7p0(true, null, false, true, true, false, null)),
+                (new GrassHopperToAxisVMComponent_OBSOLETE_V5p1(), v5), (new GrassHopperToAxisVMComponent_OBSOLETE_V5p0(), v5) })
+            {
+                var doc = Host.NewDocument();
+                doc.Add(sender);
+                sender.Set(0, settings);
+                // Two points 0.5 mm apart, which Check double merges, then two points of their own.
+                var points = new[] { new object[] { new Point3d(0, 0, 0), new Point3d(0.0005, 0, 0) }, new object[] { new Point3d(5, 0, 0) }, new object[] { new Point3d(7, 0, 0) } }
+                    .Select(at => { var p = doc.Add(settings == v5 ? new GH_AxPoint_OBSOLETE_V5p0() : (Grasshopper.Kernel.GH_Component)new GH_AxPoint()); p.Set(0, at); p.Wire(0, sender, 1); return p; }).ToList();
+                var field = sender.GetType().GetField("axModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                sender.ExpireSolution(false);
+                doc.Solve(() => field.GetValue(sender) is AxisVMModel m && m.Nodes.Count == 3);
+                var model = (AxisVMModel)field.GetValue(sender);
+                string Nodes() => string.Join(",", Enumerable.Range(1, model.Nodes.Count).Select(i => { var p = new RPoint3d(); model.Nodes.GetNodeCoord(i, ref p); return $"({p.x},{p.y},{p.z})"; }));
+
+                points[1].Set(0, new Point3d(6, 0, 0));
+                points[1].ExpireSolution(false);
+                doc.Solve(() => Nodes().Contains("(6,0,0)"));
+                Assert.True(Nodes() == "(0,0,0),(7,0,0),(6,0,0)", sender.Name + " holds nodes " + Nodes() + " | errors: " + string.Join("; ", sender.Out(0)));
+            }
+        }
     }
 }

@@ -687,8 +687,10 @@ namespace GrassHopperToAxisVM
                         // Check double nodes if needed
                         if (data.Value.checkDouble)
                         {
-                            // Coincident nodes within 0.001 model units are merged.
+                            // Coincident nodes within 0.001 model units are merged. The merge
+                            // renumbers nodes, so the stored node IDs are rebuilt right after.
                             axNodes.Check(0.001, AxisVM.ELongBoolean.lbTrue, AxisVM.ELongBoolean.lbTrue);
+                            UpdateAllNodeIDs();
                         }
 
                         axModel.EndUpdate();

@@ -492,10 +492,17 @@ namespace GrassHopperToAxisVM
                         edgeconnections_sent.AddRange(DrawEdgeConnections(ax_edgeconnections));
                     }
                     // The duplicate-node check uses a tolerance of 0.001 in change mode and
-                    // 0.000001 in the full resend.
+                    // 0.000001 in the full resend. The merge renumbers nodes, so the kept sent
+                    // members get their ids anew from their UIDs.
                     if (axisdata.Value.checkDouble)
                     {
                         axNodes.Check(0.001, ELongBoolean.lbTrue, ELongBoolean.lbTrue);
+                        UpdateIDs(points_sent);
+                        UpdateIDs(lines_sent);
+                        UpdateIDs(meshSurfaces_sent);
+                        UpdateIDs(meshDomains_sent);
+                        UpdateIDs(meshEdges_sent);
+                        UpdateIDs(domains_sent);
                     }
 
 

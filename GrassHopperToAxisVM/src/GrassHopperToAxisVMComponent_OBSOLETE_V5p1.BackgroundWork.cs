@@ -495,8 +495,15 @@ namespace GrassHopperToAxisVM
                     if (axisData.Value.checkDouble)
                     {
                         // The duplicate-node check runs here with a tolerance of 1e-3, while the
-                        // full resend below uses 1e-6.
+                        // full resend below uses 1e-6. The merge renumbers nodes, so the kept
+                        // sent members get their ids anew.
                         axNodes.Check(1e-3, ELongBoolean.lbTrue, ELongBoolean.lbTrue);
+                        UpdateIDs(points_sent);
+                        UpdateIDs(lines_sent);
+                        UpdateIDs(meshSurfaces_sent);
+                        UpdateIDs(meshDomains_sent);
+                        UpdateIDs(meshEdges_sent);
+                        UpdateIDs(domains_sent);
                     }
                     axModel.EndUpdate();
 

@@ -620,9 +620,13 @@ namespace GrassHopperToAxisVM
                             meshSettings_sent.AddRange(DrawMeshOnMembersDomains(meshSettings2));
                         }
 
-                        // Merges coincident nodes within a tolerance of 0.001 in model units.
+                        // Merges coincident nodes within a tolerance of 0.001 in model units. The
+                        // merge renumbers nodes, so the stored node IDs are rebuilt right after.
                         if (data.Value.checkDouble)
+                        {
                             axNodes.Check(0.001, AxisVM.ELongBoolean.lbTrue, AxisVM.ELongBoolean.lbTrue);
+                            UpdateAllNodeIDs();
+                        }
 
 
                         axModel.EndUpdate();

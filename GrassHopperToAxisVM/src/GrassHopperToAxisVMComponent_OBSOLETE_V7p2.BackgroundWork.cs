@@ -566,10 +566,13 @@ namespace GrassHopperToAxisVM
               meshSettings_sent.AddRange(DrawMeshOnMembersDomains(meshSettings));
             }
 
-            // Merges nodes closer than 0.001 model units; in incremental mode the stored ids are
-            // not refreshed afterwards.
+            // Merges nodes closer than 0.001 model units; the merge renumbers nodes, so the stored
+            // node ids are rebuilt right after.
             if (axData.Value.checkDouble)
+            {
               axNodes.Check(0.001, ELongBoolean.lbTrue, ELongBoolean.lbTrue);
+              UpdateAllNodeIDs();
+            }
 
             axModel.EndUpdate();
           }

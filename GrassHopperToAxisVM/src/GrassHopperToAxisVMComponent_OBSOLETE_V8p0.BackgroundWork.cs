@@ -460,9 +460,9 @@ namespace GrassHopperToAxisVM
 
 						ReviewLoadCaseList(); ReviewMaterialLists(); ReviewCSLists(); ReviewXLAMLists();
 						if (DA.GetDataList(16, newMeshSettings)) { meshSettings_sent.AddRange(DrawMeshOnMembersDomains(newMeshSettings)); }
-						// Nodes closer together than 0.001 are merged. This changes node IDs, and
-						// in this branch no UpdateAllNodeIDs call follows.
-						if (newAxisDataWrapper.Value.checkDouble) { axNodes.Check(0.001, ELongBoolean.lbTrue, ELongBoolean.lbTrue); }
+						// Nodes closer together than 0.001 are merged. This changes node IDs, so
+						// UpdateAllNodeIDs follows, as in the full resend.
+						if (newAxisDataWrapper.Value.checkDouble) { axNodes.Check(0.001, ELongBoolean.lbTrue, ELongBoolean.lbTrue); UpdateAllNodeIDs(); }
 						axModel.EndUpdate(); // To prevent irrelevant dialog boxes
 						#endregion
 					}

@@ -563,8 +563,10 @@ namespace GrassHopperToAxisVM
                         }
                         if (axisData.Value.checkDouble)
                         {
-                            // Merges coincident nodes within a tolerance of 0.001 model units.
+                            // Merges coincident nodes within a tolerance of 0.001 model units. The
+                            // merge renumbers nodes, so the stored node IDs are rebuilt right after.
                             this.axNodes.Check(0.001, ELongBoolean.lbTrue, ELongBoolean.lbTrue);
+                            UpdateAllNodeIDs();
                         }
                         axModel.EndUpdate();
                     }

@@ -146,6 +146,31 @@ namespace AxisVM.Standin
             return Math.Max(gone.Count, 1);
         }
 
+        /// <summary>
+        /// With Delete, merges each node into the first node within Eps of it: its lines move onto
+        /// that node, then it goes as DeleteSelected takes it, and the nodes after it are numbered anew.
+        /// </summary>
+        public override int Check(double Eps, ELongBoolean Delete, ELongBoolean Repaint)
+        {
+            if (Delete == StdFalse) return 1;
+            SelectAll(StdFalse);
+            var lines = StdModel?.Lines as StandinLines;
+            for (int i = 1; i <= StdItems.Count; i++)
+            {
+                int kept = Find(CoordOf(i), Math.Max(Eps, Tolerance), 1);
+                if (kept == i) continue;
+                set_Selected(i, StdTrue);
+                foreach (StandinItem line in lines?.StdItems ?? new List<StandinItem>())
+                    if (line.Args?[0] is RLineData d)
+                    {
+                        if (d.NodeId1 == i) d.NodeId1 = kept;
+                        if (d.NodeId2 == i) d.NodeId2 = kept;
+                        line.Args[0] = d;
+                    }
+            }
+            return DeleteSelected();
+        }
+
         public override int GetConnectedLines(int Index, ref Array LineIdxList)
         {
             var lines = StdModel?.Lines as StandinLines;
