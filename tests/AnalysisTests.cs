@@ -27,7 +27,7 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         /// <summary>A 4 x 3 m plate domain of C25/30, sent by the sender of <paramref name="doc"/>.</summary>
-        static GH_AxDomain Plate(GH_Document doc, GrassHopperToAxisVMComponent sender)
+        static GH_AxDomain Plate(GH_Document doc, IGH_Component sender)
         {
             var material = doc.Add<GH_mat_Text>();
             material.Set(1, "C25/30");
@@ -73,6 +73,38 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal("member,domain", string.Join(",", sent.Select(s => s.Type)));
             Assert.All(sent, s => Assert.Single(s.IdList));
             Assert.Equal(ELongBoolean.lbTrue, model.Domains.get_Selected(sent.Single(s => s.Type.ToString() == "domain").IdList.Single()));
+        }
+
+        /// <summary>
+        /// After the sender meshes a domain, the domain's node lists hold the ends of its contour lines,
+        /// ids and UIDs alike, and not its nodes from before once more.
+        /// </summary>
+        [Fact]
+        public void Domain_Mesh_leaves_the_meshed_domain_the_nodes_of_its_contour_lines_and_no_more()
+        {
+            Host.RegisterAxisVM();
+            foreach (var sender in new GH_Component[] { new GrassHopperToAxisVMComponent(), new GrassHopperToAxisVMComponent_OBSOLETE_V8p2(), new GrassHopperToAxisVMComponent_OBSOLETE_V8p0() })
+            {
+                var doc = Host.NewDocument();
+                doc.Add(sender);
+                sender.Set(0, new AxisData(true, null, null, false, false, false, false, null, false));
+                var domainMesh = doc.Add<GH_AxisMeshDomain>();
+                Plate(doc, sender).Wire(0, domainMesh, 0);
+                domainMesh.Set(1, "mgtQuad");
+                domainMesh.Set(2, 0.5);
+                var control = doc.Add<GH_AxisMeshControl>();
+                domainMesh.Wire(0, control, 0);
+                control.Set(1, true);
+                control.Wire(0, sender, 16);
+                sender.ExpireSolution(false);
+                doc.Solve(() => sender.Out(1).Count > 0);
+
+                var model = sender.Out<AxisAppData>(1).Value.axApp.Models[1];
+                var domain = sender.Out<AxisAppData>(1).Value.domains_sent.Single();
+                var ends = ((System.Array)model.Domains[1].ContourLines).Cast<int>().SelectMany(l => new[] { model.Lines[l].StartNode, model.Lines[l].EndNode }).ToList();
+                Assert.True(ends.SequenceEqual(domain.axisid_point) && ends.Select(n => model.Nodes.get_UID(n)).SequenceEqual(domain.axisUID_point),
+                    sender.Name + " holds nodes " + string.Join(",", domain.axisid_point) + " with UIDs " + string.Join(",", domain.axisUID_point));
+            }
         }
 
         [Fact]

@@ -207,12 +207,13 @@ namespace GrassHopperToAxisVM
                         }
                         memberInModel.axisUID_line.Clear();
                         memberInModel.axisid_line.Clear();
+                        memberInModel.axisUID_point.Clear();
                         memberInModel.axisid_point.Clear();
                         memberInModel.axisid_meshSurface.Clear();
                         memberInModel.axisUID_meshSurface.Clear();
-                        // Node indexes are looked up again from the stored UIDs, because deletions
-                        // can shift indexes. Lookups that fail are removed afterwards, once the
-                        // contour and hole lines have been added.
+                        // The stored UIDs are cleared above, so no index is looked up from them
+                        // here. Node indexes and UIDs are both rebuilt from the contour and hole
+                        // lines below.
                         memberInModel.axisid_point.AddRange(memberInModel.axisUID_point.ConvertAll(nodeUID => axNodes.get_IndexOfUID(nodeUID)));
                         foreach (int domainID in member.axisid_domain)
                         {

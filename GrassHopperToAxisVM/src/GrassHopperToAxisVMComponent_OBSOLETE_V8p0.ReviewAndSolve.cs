@@ -200,11 +200,12 @@ namespace GrassHopperToAxisVM
                         if (domain0 == null) continue;
                         domain0.axisUID_line.Clear();
                         domain0.axisid_line.Clear();
+                        domain0.axisUID_point.Clear();
                         domain0.axisid_point.Clear();
                         domain0.axisid_meshSurface.Clear();
                         domain0.axisUID_meshSurface.Clear();
-                        // Node IDs come back from the kept UIDs through IndexOfUID. The negative IDs it
-                        // returns for missing nodes are removed at the end of this block.
+                        // The UIDs are cleared above, so no node ID comes back from them here. Node
+                        // IDs and UIDs are both rebuilt from the contour and hole lines below.
                         domain0.axisid_point.AddRange(domain0.axisUID_point.ConvertAll(IndexOfUID));
 
 

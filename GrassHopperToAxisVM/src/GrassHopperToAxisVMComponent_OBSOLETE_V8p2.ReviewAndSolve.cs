@@ -232,6 +232,7 @@ namespace GrassHopperToAxisVM
 
                         domain_sent.axisUID_line.Clear();
                         domain_sent.axisid_line.Clear();
+                        domain_sent.axisUID_point.Clear();
                         domain_sent.axisid_point.Clear();
                         domain_sent.axisid_meshSurface.Clear();
                         domain_sent.axisUID_meshSurface.Clear();
