@@ -150,6 +150,51 @@ namespace GrassHopperToAxisVM.Tests
             }
         }
 
+        /// <summary>
+        /// The V5p0 sender sending again a beam of a thick polygon section, which it puts in anew,
+        /// and a beam of a catalog section gives the second beam its catalog section still.
+        /// </summary>
+        [Fact]
+        public void V5p0_sender_sending_a_thick_polygon_section_again_keeps_the_catalog_section_of_another_beam()
+        {
+            Host.RegisterAxisVM();
+            var doc = Host.NewDocument();
+            var settings = doc.Add<GH_AxisSettings_OBSOLETE_V5p0>();
+            settings.Set(0, true);
+            var material = doc.Add<GH_mat_Text_OBSOLETE_V5p0>();
+            material.Set(1, "S 235");
+            var catalog = doc.Add<GH_sec_Text_OBSOLETE_V5p0>();
+            catalog.Set(2, "I 120");
+            var polygon = doc.Add<GH_CRS_D_OBSOLETE_V5p0>();
+            polygon.Set(0, "Plate");
+            polygon.Set(1, new PolylineCurve(new[] { new Point3d(0, 0, 0), new Point3d(0.2, 0, 0), new Point3d(0.2, 0.1, 0), new Point3d(0, 0.1, 0), new Point3d(0, 0, 0) }));
+            var lines = new Grasshopper.Kernel.GH_Component[] { polygon, catalog }.Select((section, i) =>
+            {
+                var line = doc.Add<GH_AxLine_OBSOLETE_V5p0>();
+                line.Set(0, new Line(new Point3d(0, 3 * i, 0), new Point3d(6, 3 * i, 0)));
+                material.Wire(0, line, 1);
+                section.Wire(0, line, 2);
+                doc.WireList(new GH_ENUM_LineType_ValueList(), line, 3, "LT_BEAM");
+                return line;
+            }).ToList();
+            doc.Solve(() => lines.All(l => l.Out(0).Count > 0));
+            var sender = doc.Add<GrassHopperToAxisVMComponent_OBSOLETE_V5p0>();
+            settings.Wire(0, sender, 0);
+            foreach (var line in lines) line.Wire(0, sender, 2);
+            var field = sender.GetType().GetField("axModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            sender.ExpireSolution(false);
+            doc.Solve(() => field.GetValue(sender) is AxisVMModel m && m.Lines.Count == 2);
+            var model = (AxisVMModel)field.GetValue(sender);
+            int last = Host.Held(model.Lines).Max(i => i.Uid);
+
+            sender.ExpireSolution(false);
+            doc.Solve(() => Host.Held(model.Lines).Count(i => i.Uid > last) == 2);
+            System.Array attrs = null;
+            model.Members.BulkGetMembers_V161(new[] { model.Members.IndexOf(new[] { lines[1].Value<Structs.AxisMember>().axisid_line.Single() }) }, ref attrs);
+            var section = model.CrossSections[((RLineAttr_V161)attrs.GetValue(0)).StartCrossSectionIndex];
+            Assert.True(section?.Name == "I 120", "the catalog beam has section " + section?.Name + " | errors: " + string.Join("; ", sender.Out(0)));
+        }
+
         [Fact]
         public void Settings_complete_a_path_without_extension_and_refuse_a_file_that_is_not_axs()
         {

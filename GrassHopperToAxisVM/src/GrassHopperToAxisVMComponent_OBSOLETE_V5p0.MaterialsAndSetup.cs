@@ -195,11 +195,13 @@ namespace GrassHopperToAxisVM
                 // A drawn section with the same name replaces the earlier one: the old entry is
                 // deleted before the outline is rebuilt, so repeated solves do not pile up copies.
                 // Its catalogue records are removed with it, so the list holds one record per
-                // name.
+                // name. The deletion shifts the sections after it, so the other records look up
+                // their index again by name.
                 if (crsInModel.Exists(x => CrossSectionData.Equals(x, new CrossSectionData(0, "", drawn_CS.name, -500, true))))
                 {
                     axCrossSections.Delete(crsInModel.Find(x => CrossSectionData.Equals(x, new CrossSectionData(0, "", drawn_CS.name, -500, true))).index);
                     crsInModel.RemoveAll(x => CrossSectionData.Equals(x, new CrossSectionData(0, "", drawn_CS.name, -500, true)));
+                    crsInModel.ForEach(x => x.index = axCrossSections.IndexOf(x.name));
                 }
 
                 AxisVMPolygon2dList drawn_polys = new AxisVMPolygon2dListClass();
