@@ -77,9 +77,9 @@ namespace GrassHopperToAxisVM.Tests
         }
 
         /// <summary>
-        /// The older senders of V5p0, V6p2, V7p2, V8p0 and V8p2, each with its own settings and
-        /// (V5p0) its own line, mesh, material and section components, send a beam, a rib, a truss
-        /// and (but V5p0) a cable from the line components as lines of those types, the truss's
+        /// The older senders of V5p0, V5p1, V6p2, V7p2, V8p0 and V8p2, each with its own settings and
+        /// (V5p0, V5p1) the V5p0 line, mesh, material and section components, send a beam, a rib, a
+        /// truss and a cable from the line components as lines of those types, the truss's
         /// lines as one member each, and truss mesh edges as trusses, as the current sender does.
         /// </summary>
         [Fact]
@@ -89,23 +89,22 @@ namespace GrassHopperToAxisVM.Tests
             var types = new[] { ELineType.LT_BEAM, ELineType.LT_RIB, ELineType.LT_TRUSS, ELineType.LT_CABLE };
             foreach (var (settings, sender) in new (Grasshopper.Kernel.GH_Component, Grasshopper.Kernel.GH_Component)[] {
                 (new GH_AxisSettings_OBSOLETE_V5p0(), new GrassHopperToAxisVMComponent_OBSOLETE_V5p0()),
+                (new GH_AxisSettings_OBSOLETE_V5p0(), new GrassHopperToAxisVMComponent_OBSOLETE_V5p1()),
                 (new GH_AxisSettings_OBSOLETE_V7p0(), new GrassHopperToAxisVMComponent_OBSOLETE_V6p2()),
                 (new GH_AxisSettings_OBSOLETE_V7p2(), new GrassHopperToAxisVMComponent_OBSOLETE_V7p2()),
                 (new GH_AxisSettings(), new GrassHopperToAxisVMComponent_OBSOLETE_V8p0()),
                 (new GH_AxisSettings(), new GrassHopperToAxisVMComponent_OBSOLETE_V8p2()) })
             {
-                bool v5 = sender is GrassHopperToAxisVMComponent_OBSOLETE_V5p0;
-                // The V5p0 line components refuse a cable, and that sender sends one without its type.
-                var kinds = v5 ? types.Take(3).ToArray() : types;
+                bool v5 = sender is GrassHopperToAxisVMComponent_OBSOLETE_V5p0 || sender is GrassHopperToAxisVMComponent_OBSOLETE_V5p1;
                 var doc = Host.NewDocument();
                 doc.Add(settings).Set(0, true);
                 var material = doc.Add(v5 ? (Grasshopper.Kernel.GH_Component)new GH_mat_Text_OBSOLETE_V5p0() : new GH_mat_Text());
                 material.Set(1, "S 235");
                 var section = doc.Add(v5 ? (Grasshopper.Kernel.GH_Component)new GH_sec_Text_OBSOLETE_V5p0() : new GH_sec_Text());
                 section.Set(2, "I 120");
-                var lines = kinds.Select((type, i) =>
+                var lines = types.Select((type, i) =>
                 {
-                    // The line component refuses a cable; the extended line only warns and passes it on.
+                    // The line component refuses a cable; the extended line passes it on with a message.
                     bool extended = type == ELineType.LT_CABLE;
                     var line = doc.Add(extended ? (v5 ? new GH_LineExtended_OBSOLETE_V5p0() : (Grasshopper.Kernel.GH_Component)new GH_LineExtended())
                         : v5 ? new GH_AxLine_OBSOLETE_V5p0() : (Grasshopper.Kernel.GH_Component)new GH_AxLine());
@@ -140,7 +139,7 @@ namespace GrassHopperToAxisVM.Tests
                     : sender.Out<AxisAppData>(1).Value.axApp.Models[1];
 
                 var sent = lines.Select(l => model.Lines[l.Value<Structs.AxisMember>().axisid_line.First()].LineType);
-                Assert.True(kinds.SequenceEqual(sent), sender.Name + " sent " + string.Join(", ", sent) + " | errors: " + string.Join("; ", sender.Out(0)));
+                Assert.True(types.SequenceEqual(sent), sender.Name + " sent " + string.Join(", ", sent) + " | errors: " + string.Join("; ", sender.Out(0)));
                 var trussLines = lines[2].Value<Structs.AxisMember>().axisid_line;
                 model.Lines.BulkGetMemberIds(trussLines.ToArray(), out System.Array members);
                 var trussMembers = members.Cast<int>().ToList();

@@ -323,7 +323,7 @@ namespace GrassHopperToAxisVM
                     }
                     else if (lineToSend.Value.lineType.t == ELineType.LT_CABLE)
                     {
-                        //do nothing
+                        geoAttr.LineType = ELineType.LT_CABLE;
                     }
                     else
                     {
@@ -331,10 +331,11 @@ namespace GrassHopperToAxisVM
                     }
 
                     // Truss, beam and rib types get their attributes through members above.
-                    // Only spring and gap types have their attributes written to the lines
+                    // Only spring, gap and cable types have their attributes written to the lines
                     // directly.
                     if (lineToSend.Value.lineType.t == ELineType.LT_SPRING ||
-                        lineToSend.Value.lineType.t == ELineType.LT_GAP)
+                        lineToSend.Value.lineType.t == ELineType.LT_GAP ||
+                        lineToSend.Value.lineType.t == ELineType.LT_CABLE)
                     {
                         var lineAttrList = new List<RLineAttr_V161>();
                         for (int lineLenght = 0; lineLenght < lineToSend.Value.axisid_line.Count(); lineLenght++)

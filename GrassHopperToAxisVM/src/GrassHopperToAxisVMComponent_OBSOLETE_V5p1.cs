@@ -332,6 +332,7 @@ namespace GrassHopperToAxisVM
                     }
                     else if (lineToSend.Value.lineType.t == ELineType.LT_CABLE)
                     {
+                        LineAttr.LineType = ELineType.LT_CABLE;
                     }
                     else
                     {
@@ -339,9 +340,10 @@ namespace GrassHopperToAxisVM
                             "The selected Line Type is invalid for this operation.");
                     }
 
-                    // spring, gap
+                    // spring, gap, cable
                     if (lineToSend.Value.lineType.t == AxisVM.ELineType.LT_SPRING
-                    || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_GAP)
+                    || lineToSend.Value.lineType.t == AxisVM.ELineType.LT_GAP
+                    || lineToSend.Value.lineType.t == ELineType.LT_CABLE)
                     {
                         // SetAttr
                         List<AxisVM.RLineAttr_V161> lla1_2 = new List<AxisVM.RLineAttr_V161>();
