@@ -1332,7 +1332,7 @@ namespace GrassHopperToAxisVM
                         if(axppll.mesh != null)
                             if (axppll.mesh.axisid_meshSurface.Count > 0)
                             {
-                                axDomains[axppll.mesh.axisid_meshSurface[0]].GetNormalVector(ref normalvert);
+                                axSurfaces[axppll.mesh.axisid_meshSurface[0]].GetNormalVector(ref normalvert);
                                 data.Nx = normalvert.x;
                                 data.Ny = normalvert.y;
                                 data.Nz = normalvert.z;
