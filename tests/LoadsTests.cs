@@ -957,6 +957,43 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(4, Host.Held(Host.Held(model.LoadPanels).Single().Args[0]).Count);
         }
 
+        /// <summary>
+        /// The V5p0 sender sends a V5p0 domain polyline load given by its normal alone, beside a
+        /// domain of the model, with that normal.
+        /// </summary>
+        [Fact]
+        public void V5p0_domain_polyline_load_by_its_normal_is_sent_beside_a_domain()
+        {
+            Host.RegisterAxisVM();
+            var doc = Host.NewDocument();
+            var settings = doc.Add<GH_AxisSettings_OBSOLETE_V5p0>();
+            settings.Set(0, true);
+            var material = doc.Add<GH_mat_Text_OBSOLETE_V5p0>();
+            material.Set(1, "C25/30");
+            var domain = doc.Add<GH_AxDomain_OBSOLETE_V5p0>();
+            domain.Set(0, Rectangle(6, 4)); domain.Set(1, "ST_PLATE"); domain.Set(2, 0.2);
+            material.Wire(0, domain, 3);
+            var dpll = doc.Add<GH_DPLL_OBSOLETE_V5p0>();
+            dpll.Set(2, new Vector3d(0, 0, 1));
+            dpll.Set(3, new PolylineCurve(new[] { new Point3d(1, 1, 0), new Point3d(5, 1, 0) }));
+            Pick(doc, new GH_ENUM_DistributionType_ValueList(), dpll, 4, EDistributionType.DY_GLOBAL);
+            Xyz(doc, 0, 0, -4).Wire(0, dpll, 5);
+            var lc = doc.Add<GH_LC_OBSOLETE_V5p0>();
+            dpll.Wire(0, lc, lc.Params.IndexOfInputParam("AxDomainPolyLineLoads"));
+            doc.Solve(() => domain.Out(0).Count > 0 && lc.Out(0).Count > 0);
+            var sender = doc.Add<GrassHopperToAxisVMComponent_OBSOLETE_V5p0>();
+            settings.Wire(0, sender, 0);
+            domain.Wire(0, sender, 6);
+            lc.Wire(0, sender, 7);
+            var field = sender.GetType().GetField("axModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            sender.ExpireSolution(false);
+            doc.Solve(() => field.GetValue(sender) is AxisVMModel m && m.Domains.Count == 1);
+
+            var model = (AxisVMModel)field.GetValue(sender);
+            var poly = Host.Held(model.Loads).SelectMany(l => l.Args.OfType<RLoadDomainPolyLine>()).ToList();
+            Assert.True(poly.Count == 1 && poly[0].Nz == 1, "loads: " + string.Join(", ", Host.Held(model.Loads).Select(l => l.Kind)) + " | errors: " + string.Join("; ", sender.Out(0)));
+        }
+
         [Fact]
         public void Domain_area_and_fluid_loads_left_unwired_send_global_type_and_Z()
         {

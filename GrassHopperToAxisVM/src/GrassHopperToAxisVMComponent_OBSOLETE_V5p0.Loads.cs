@@ -1308,7 +1308,7 @@ namespace GrassHopperToAxisVM
                         bool found = false;
                         //First check if it has a polyline
                         if(axppll.domain.polyline != null)
-                            if (axDomains.Count > 0)
+                            if (axppll.domain.axisid_domain.Count > 0)
                             {
                                 // The first domain id is used as the index into axDomains to read
                                 // its normal.
