@@ -575,6 +575,32 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(arm.Value<Structs.AxisLine>().axisid_line, body.Cast<int>());
         }
 
+        /// <summary>Two node-to-node links sent give each link's id once, in their order.</summary>
+        [Fact]
+        public void Ids_of_two_sent_node_to_node_links_come_once_each()
+        {
+            var (doc, sender) = SendTests.Sender();
+            var links = new[] { 0, 3 }.Select(x =>
+            {
+                var column = Line(doc, new Point3d(x, 0, 0), new Point3d(x, 0, 1));
+                var nn = doc.Add<GH_NNLink>();
+                column.Wire(0, nn, 0);
+                nn.Set(1, 2);
+                doc.WireList(new GH_ENUM_System_ValueList(), nn, 2, "S_GLOBAL");
+                doc.WireList(new GH_ENUM_BeamRibDistrType_ValueList(), nn, 4);
+                Six(doc, 1e6).Wire(0, nn, 6);
+                column.Wire(0, sender, 2);
+                nn.Wire(0, sender, 13);
+                return nn;
+            }).ToList();
+
+            doc.Send(sender);
+            var sent = links.Select(l => l.Value<Structs.AxLink>()).ToList();
+            var ids = sender.Out<AxisAppData>(1).Value.GetAxItemIDs(new Structs.ENUM_ItemType(GHAxItemType.itNNLink), sent);
+
+            Assert.Equal(sent.Select(l => l.axisid), ids);
+        }
+
         [Fact]
         public void Sends_a_mesh_as_surface_with_its_elastic_foundation()
         {

@@ -268,11 +268,9 @@ namespace GrassHopperToAxisVM
                             // Links of any other type are skipped and add nothing.
                             if (link.linkType.t == ELineType.LT_NN_LINK)
                             {
-                                // clinks builds up across all inputs while results are added for
-                                // every input. With two node-to-node links A then B, the output
-                                // holds A's identifiers, then A's and B's, so earlier matches
-                                // repeat once for each later node-to-node link.
-                                clinks.AddRange(links_sent.FindAll(x => link.line.GeometryEquals(x.line)));
+                                // Results are added for every input, so clinks holds this
+                                // input's matches only.
+                                clinks = links_sent.FindAll(x => link.line.GeometryEquals(x.line));
                                 switch (itemType.t)
                                 {
                                     // Node, line and member requests read the link's line rather
@@ -286,9 +284,8 @@ namespace GrassHopperToAxisVM
                             else if (link.linkType.t == ELineType.LT_LL_LINK)
                             {
                                 // A flexible link must match both the line and the slave line.
-                                // glinks also builds up across inputs, so earlier matches are
-                                // repeated in the same way.
-                                glinks.AddRange(links_sent.FindAll(x => link.line.GeometryEquals(x.line) && link.slaveLine.GeometryEquals(x.slaveLine)));
+                                // glinks likewise holds this input's matches only.
+                                glinks = links_sent.FindAll(x => link.line.GeometryEquals(x.line) && link.slaveLine.GeometryEquals(x.slaveLine));
                                 switch(itemType.t)
                                 {
                                     case GHAxItemType.itNode: 
