@@ -422,6 +422,26 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(2, dpll.polyline.Count);   // exploded into its segments
         }
 
+        /// <summary>The V5p0 domain polyline load wired to a mesh alone holds that mesh.</summary>
+        [Fact]
+        public void V5p0_domain_polyline_load_holds_its_mesh()
+        {
+            var doc = Host.NewDocument();
+            var mesh = doc.Add<GH_AxMesh_OBSOLETE_V5p0>();
+            var plate = new Mesh();
+            plate.Vertices.Add(0.0, 0.0, 0.0); plate.Vertices.Add(4.0, 0.0, 0.0); plate.Vertices.Add(4.0, 2.0, 0.0); plate.Vertices.Add(0.0, 2.0, 0.0);
+            plate.Faces.AddFace(0, 1, 2, 3);
+            mesh.Set(0, plate);
+            var load = doc.Add<GH_DPLL_OBSOLETE_V5p0>();
+            mesh.Wire(0, load, 0);
+            load.Set(3, new PolylineCurve(new[] { new Point3d(0.5, 1, 0), new Point3d(3.5, 1, 0) }));
+            Pick(doc, new GH_ENUM_DistributionType_ValueList(), load, 4, EDistributionType.DY_GLOBAL);
+            Xyz(doc, 0, 0, -4).Wire(0, load, 5);
+            doc.Solve();
+
+            Assert.Same(mesh.Value<Structs.AxisMesh_OBSOLETE_V5p0>(), load.Value<Structs.AxDomainPanelPolyLineLoad_OBSOLETE_V5p0>().mesh);
+        }
+
         [Fact]
         public void Domain_polyline_load_needs_a_plane_a_path_and_a_load()
         {

@@ -110,9 +110,8 @@ namespace GrassHopperToAxisVM
             // any single non-zero value is enough.
             if (fInt1.Value.x == 0 && fInt1.Value.y == 0 && fInt1.Value.z == 0 && fInt2.Value.x == 0 && fInt2.Value.y == 0 && fInt2.Value.z == 0 && d1 == 0 && d2 == 0) AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Forces and/or moments need to be defined.");
 
-            // Only the domain, normal vector and polyline are passed; the mesh is read but a null
-            // is passed in its place.
-            var pll = new AxDomainPanelPolyLineLoad_OBSOLETE_V5p0(null, intDomain.Value, null, fInt1.Value, fInt2.Value, d1, d2, DT.Value, normVect, poly);
+            // The mesh, domain, normal vector and polyline are passed; no load panel is given.
+            var pll = new AxDomainPanelPolyLineLoad_OBSOLETE_V5p0(mesh.Value, intDomain.Value, null, fInt1.Value, fInt2.Value, d1, d2, DT.Value, normVect, poly);
 
             DA.SetData(0, pll);
 
