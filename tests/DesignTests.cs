@@ -454,6 +454,28 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(new[] { "1", "2" }, sd.Values<Structs.AxSDMember>(3).Select(m => string.Join(",", m.axisIDList)));
         }
 
+        /// <summary>Create set to false while a steel design member run works leaves the members already in the model.</summary>
+        [Fact]
+        public void Steel_design_member_run_cancelled_keeps_the_members_made_before()
+        {
+            var (doc, sender, line) = SentBeam();
+            SteelMember(doc, sender, line);
+            var sd = doc.Add<GH_SD1>();
+            sender.Wire(1, sd, 0);
+            line.Wire(0, sd, 1);
+            doc.Objects.OfType<GH_SD_ULS_Settings>().Single().Wire(0, sd, 3);
+            doc.Objects.OfType<GH_SD_SLS_Settings>().Single().Wire(0, sd, 5);
+            sd.Set(6, true);
+            // The user turns Create off once the run has started, before it adds anything.
+            GH_Document.SolutionEndEventHandler off = null;
+            off = (o, e) => { doc.SolutionEnd -= off; sd.Set(6, false); sd.ExpireSolution(true); };
+            doc.SolutionEnd += off;
+            doc.Solve(() => sd.Values<string>(0).Any(p => p.Contains("cancelled")));
+
+            var model = sender.Out<AxisAppData>(1).Value.axApp.Models[1];
+            Assert.Single(Host.Held(model.SteelDesignMembers));
+        }
+
         // ---- 8. Timber Design: the settings ----
 
         [Fact]

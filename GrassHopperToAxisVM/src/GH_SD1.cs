@@ -743,10 +743,9 @@ namespace GrassHopperToAxisVM
                 currentProgressSB.Clear();
                 currentProgressSB.Append(creationCancelled);
 
-                // On cancel, every SD member in the model is cleared, not just the ones added now.
+                // On cancel this run has added no SD member, so those in the model are kept.
                 // EndUpdate must still be called here because this path returns before the common
                 // EndUpdate below.
-                axSDMembers.Clear();
                 axModel.EndUpdate();
 
                 sdMembers.Clear();
