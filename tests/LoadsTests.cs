@@ -1005,11 +1005,10 @@ namespace GrassHopperToAxisVM.Tests
             settings.Wire(0, sender, 0);
             domain.Wire(0, sender, 6);
             lc.Wire(0, sender, 7);
-            var field = sender.GetType().GetField("axModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             sender.ExpireSolution(false);
-            doc.Solve(() => field.GetValue(sender) is AxisVMModel m && m.Domains.Count == 1);
+            doc.Solve(() => sender.KeptModel() is AxisVMModel m && m.Domains.Count == 1);
 
-            var model = (AxisVMModel)field.GetValue(sender);
+            var model = sender.KeptModel();
             var poly = Host.Held(model.Loads).SelectMany(l => l.Args.OfType<RLoadDomainPolyLine>()).ToList();
             Assert.True(poly.Count == 1 && poly[0].Nz == 1, "loads: " + string.Join(", ", Host.Held(model.Loads).Select(l => l.Kind)) + " | errors: " + string.Join("; ", sender.Out(0)));
         }

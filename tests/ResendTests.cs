@@ -194,10 +194,9 @@ namespace GrassHopperToAxisVM.Tests
                     bundle.Wire(0, sender, 10);
                     points.Wire(0, sender, 1);
                 }
-                var field = sender.GetType().GetField("axModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                 sender.ExpireSolution(false);
-                doc.Solve(() => field.GetValue(sender) is AxisVMModel m && m.NodalSupports.Count == 3);
-                var model = (AxisVMModel)field.GetValue(sender);
+                doc.Solve(() => sender.KeptModel() is AxisVMModel m && m.NodalSupports.Count == 3);
+                var model = sender.KeptModel();
                 var supports = Host.Held(model.NodalSupports);
                 int last = supports.Max(i => i.Uid);
 
@@ -269,10 +268,9 @@ namespace GrassHopperToAxisVM.Tests
                 // Two points 0.5 mm apart, which Check double merges, then two points of their own.
                 var points = new[] { new object[] { new Point3d(0, 0, 0), new Point3d(0.0005, 0, 0) }, new object[] { new Point3d(5, 0, 0) }, new object[] { new Point3d(7, 0, 0) } }
                     .Select(at => { var p = doc.Add(settings == v5 ? new GH_AxPoint_OBSOLETE_V5p0() : (Grasshopper.Kernel.GH_Component)new GH_AxPoint()); p.Set(0, at); p.Wire(0, sender, 1); return p; }).ToList();
-                var field = sender.GetType().GetField("axModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                 sender.ExpireSolution(false);
-                doc.Solve(() => field.GetValue(sender) is AxisVMModel m && m.Nodes.Count == 3);
-                var model = (AxisVMModel)field.GetValue(sender);
+                doc.Solve(() => sender.KeptModel() is AxisVMModel m && m.Nodes.Count == 3);
+                var model = sender.KeptModel();
                 string Nodes() => string.Join(",", Enumerable.Range(1, model.Nodes.Count).Select(i => { var p = new RPoint3d(); model.Nodes.GetNodeCoord(i, ref p); return $"({p.x},{p.y},{p.z})"; }));
 
                 points[1].Set(0, new Point3d(6, 0, 0));

@@ -135,7 +135,7 @@ namespace GrassHopperToAxisVM.Tests
                 sender.ExpireSolution(false);
                 // The V5p0 sender has no application output; it keeps the model it sent to.
                 doc.Solve(() => v5 ? lines.All(l => l.Value<Structs.AxisMember>().axisid_line.Count > 0) : sender.Out(1).Count > 0);
-                var model = v5 ? (AxisVMModel)sender.GetType().GetField("axModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(sender)
+                var model = v5 ? sender.KeptModel()
                     : sender.Out<AxisAppData>(1).Value.axApp.Models[1];
 
                 var sent = lines.Select(l => model.Lines[l.Value<Structs.AxisMember>().axisid_line.First()].LineType);
@@ -180,10 +180,9 @@ namespace GrassHopperToAxisVM.Tests
             var sender = doc.Add<GrassHopperToAxisVMComponent_OBSOLETE_V5p0>();
             settings.Wire(0, sender, 0);
             foreach (var line in lines) line.Wire(0, sender, 2);
-            var field = sender.GetType().GetField("axModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
             sender.ExpireSolution(false);
-            doc.Solve(() => field.GetValue(sender) is AxisVMModel m && m.Lines.Count == 2);
-            var model = (AxisVMModel)field.GetValue(sender);
+            doc.Solve(() => sender.KeptModel() is AxisVMModel m && m.Lines.Count == 2);
+            var model = sender.KeptModel();
             int last = Host.Held(model.Lines).Max(i => i.Uid);
 
             sender.ExpireSolution(false);

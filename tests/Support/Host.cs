@@ -133,6 +133,10 @@ namespace GrassHopperToAxisVM.Tests
             }
         }
 
+        /// <summary>The AxisVM model a sender keeps in its axModel field (null before it sends); the older senders have no application output.</summary>
+        public static AxisVMModel KeptModel(this IGH_Component sender)
+            => (AxisVMModel)sender.GetType().GetField("axModel", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(sender);
+
         /// <summary>Solves a document whose last step is the sender, and gives back the AxisVM model it filled (null if none).</summary>
         public static AxisVMModel Send(this GH_Document doc, GrassHopperToAxisVMComponent sender)
         {
