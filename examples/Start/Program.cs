@@ -1,6 +1,6 @@
-// The start: does the host's part and no more. It loads the plug-in as Grasshopper does (its
-// GH_AssemblyPriority, then every object of the assembly), prints the AXISVM tab, registers the
-// AxisVM stand-in as an install does, wires a small model into GrasshopperToAXISVM, solves it and
+// The start: does the host's part and no more. It registers the AxisVM stand-in as an install does,
+// before the host runs; loads the plug-in as Grasshopper does (its GH_AssemblyPriority, then every
+// object of the assembly), prints the AXISVM tab, wires a small model into GrasshopperToAXISVM, solves it and
 // prints what the components put out and what the AxisVM stand-in holds.
 // Run after the build: MONO_IOMAP=all xvfb-run -a mono examples/Start/bin/Release/net48/Start.exe
 using System;
@@ -24,9 +24,9 @@ static class Program
 {
     static int Main()
     {
+        Console.WriteLine("AxisVM stand-in registered, type library version " + AxisVMApplicationClass.Register());
         var plugin = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GrassHopperToAxisVM.dll"));
         PrintTab(plugin);
-        Console.WriteLine("AxisVM stand-in registered, type library version " + AxisVMApplicationClass.Register());
         return SendModel() ? 0 : 1;
     }
 
