@@ -485,6 +485,27 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Empty(domain.Problems().Concat(gap.Problems()));
         }
 
+        /// <summary>A V5p0 hollow-core domain that holds model ids, internalised in its parameter, keeps its kind and its ids.</summary>
+        [Fact]
+        public void Internalised_V5p0_domain_keeps_its_kind_and_model_ids()
+        {
+            var doc = Host.NewDocument();
+            var domain = doc.Add<GH_AxDomainHollowCore_OBSOLETE_V5p0>();
+            domain.Set(0, new PolylineCurve(Square)); domain.Set(1, "ST_PLATE"); domain.Set(3, new Material_OBSOLETE_V5p0("ndcEuroCode", "C25/30"));
+            domain.Set(8, 0.3); domain.Set(11, 0.2); domain.Set(12, 0.15);
+            doc.Solve();
+            var sent = domain.Out<AxisDomain_OBSOLETE_V5p0>(0);
+            sent.Value.axisid_point.AddRange(new[] { 1, 2, 3, 4 }); sent.Value.axisid_line.AddRange(new[] { 5, 6, 7, 8 });
+            sent.Value.axisid_meshSurface.Add(9); sent.Value.axisid_domain.Add(10);
+            var kept = doc.Add<AxisDomainParameter_OBSOLETE_V5p0>();
+            kept.SetPersistentData(sent);   // Internalise data
+            doc.Solve();
+
+            var d = kept.VolatileData.AllData(true).OfType<AxisDomain_OBSOLETE_V5p0>().Single().Value;
+            Assert.Equal(Structs.DomainType.HOLLOW, d.TYPE);
+            Assert.Equal(new[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 }, d.axisid_point.Concat(d.axisid_line).Concat(d.axisid_meshSurface).Concat(d.axisid_domain));
+        }
+
         // ---- domains ----
 
         static GH_AxDomain Domain(GH_Document doc)

@@ -70,14 +70,12 @@ namespace GrassHopperToAxisVM
         }
 
         /// <summary>
-        /// Copy constructor that passes every struct field back into the full struct constructor; a
-        /// field added to the struct must also be added here or copies will drop it.
+        /// Copy constructor: the copied goo gets a Clone of the source's Value, which keeps the
+        /// domain kind and the model ids, so a duplicate stays linked to the items already sent.
         /// </summary>
         public AxisDomain_OBSOLETE_V5p0(AxisDomain_OBSOLETE_V5p0 cop)
         {
-            // The argument order must match the struct constructor exactly, since many
-            // neighbouring parameters share the type double and a swap would still compile.
-            Value = new Structs.AxisDomain_OBSOLETE_V5p0(cop.Value.polyline, cop.Value.surfaceType, cop.Value.material, cop.Value.thickness, cop.Value.holes, cop.Value.ribConstEcc, cop.Value.eccentricity, cop.Value.p1_origin_ref, cop.Value.dvttype, cop.Value.aetypeX, cop.Value.aetypeY, cop.Value.xh, cop.Value.xw, cop.Value.xd, cop.Value.xConstEcc, cop.Value.yh, cop.Value.yw, cop.Value.yd, cop.Value.yConstEcc, cop.Value.isActual, cop.Value.dir, cop.Value.d_DIST, cop.Value.holeType, cop.Value.Fi_diameter, cop.Value.b_width, cop.Value.h_height, cop.Value.index_xlam, cop.Value.topLayDir, cop.Value.serviceClass, cop.Value.k_def, cop.Value.k_sys, cop.Value.k_fin, cop.Value.ribMaterial, cop.Value.ribCRS, cop.Value.ribEccType, cop.Value.hasCustomShear, cop.Value.customShear, cop.Value.actualRibs, cop.Value.A, cop.Value.B, cop.Value.D, cop.Value.S, cop.Value.plateMaterial, cop.Value.infillMaterial, cop.Value.trap_h, cop.Value.trap_t, cop.Value.trap_v, cop.Value.trap_d, cop.Value.trap_b, cop.Value.trap_w, cop.Value.trap_p, cop.Value.trap_eta, cop.Value.materialColor, cop.Value.contourColor);
+            Value = (Structs.AxisDomain_OBSOLETE_V5p0)cop.Value.Clone();
         }
 
         /// <summary>
