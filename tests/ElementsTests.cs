@@ -764,6 +764,30 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(new[] { "Matrix B input is required for this surface element type." }, Errors(shell));
         }
 
+        /// <summary>A rectangular hole with its height but no width gives no hollow-core domain, on the current component and on the V5p0 one.</summary>
+        [Fact]
+        public void Hollow_core_domain_with_rectangular_holes_needs_their_width()
+        {
+            var doc = Host.NewDocument();
+            var domain = doc.Add<GH_AxDomainHollowCore>();
+            domain.Set(0, new PolylineCurve(Square));
+            doc.WireList(new GH_ENUM_SurfaceType_ValueList(), domain, 1, "ST_PLATE");
+            domain.Set(3, Concrete);
+            domain.Set(8, 0.3);
+            doc.WireList(new GH_ENUM_HollowHoleType_ValueList(), domain, 9, "EHHTRectangle");
+            domain.Set(12, 0.15);
+            var old = doc.Add<GH_AxDomainHollowCore_OBSOLETE_V5p0>();
+            old.Set(0, new PolylineCurve(Square)); old.Set(1, "ST_PLATE"); old.Set(3, new Material_OBSOLETE_V5p0("ndcEuroCode", "C25/30"));
+            old.Set(8, 0.3);
+            doc.WireList(new GH_ENUM_HollowHoleType_ValueList(), old, 9, "EHHTRectangle");
+            old.Set(12, 0.15);
+            doc.Solve();
+
+            Assert.Empty(domain.Out(0));
+            Assert.Empty(old.Out(0));
+            Assert.All(new[] { domain, (IGH_Component)old }, c => Assert.Contains("b_width input is required for rectangular hole type.", Errors(c)));
+        }
+
         [Fact]
         public void Hollow_core_domain_holds_its_holes_needs_the_diameter_of_circular_ones_and_refuses_a_membrane()
         {

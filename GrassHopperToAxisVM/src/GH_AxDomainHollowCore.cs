@@ -133,9 +133,9 @@ namespace GrassHopperToAxisVM
                 else
                 {
                     if (!DA.GetData<double>(11, ref b) && holeType.Value.t == AxisVM.EHollowHoleType.EHHTRectangle) { AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "b_width input is required for rectangular hole type."); }
-                    // Only the height check has the else branch, so a missing width for a
-                    // rectangular hole is reported but the domain is still built with b = 0.
-                    if (!DA.GetData<double>(12, ref h) && holeType.Value.t == AxisVM.EHollowHoleType.EHHTRectangle) { AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "h_height input is required for rectangular hole type."); }
+                    // A missing width for a rectangular hole also ends the solve, before the
+                    // height is read, so no domain is built with b = 0.
+                    else if (!DA.GetData<double>(12, ref h) && holeType.Value.t == AxisVM.EHollowHoleType.EHHTRectangle) { AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "h_height input is required for rectangular hole type."); }
                     else
                     {
                         if (!DA.GetData<AxReference>(13, ref refX))

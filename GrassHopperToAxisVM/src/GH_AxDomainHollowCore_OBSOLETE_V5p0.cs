@@ -133,10 +133,11 @@ namespace GrassHopperToAxisVM
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Fi_diameter input is required for circular hole type.");
                 return;
             }
-            // This branch only adds an error and does not return, so the height check that follows
-            // still runs.
-            if (!DA.GetData(11, ref width) && ht.Value.t == AxisVM.EHollowHoleType.EHHTRectangle)
+            if (!DA.GetData(11, ref width) && ht.Value.t == AxisVM.EHollowHoleType.EHHTRectangle) {
+
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "b_width input is required for rectangular hole type.");
+                return;
+            }
             if (!DA.GetData(12, ref height) && ht.Value.t == AxisVM.EHollowHoleType.EHHTRectangle) {
                 
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "h_height input is required for rectangular hole type.");
