@@ -527,6 +527,34 @@ namespace GrassHopperToAxisVM.Tests
             return seismic;
         }
 
+        /// <summary>One spectrum wired into the horizontal and the vertical input: only the vertical spectrum of the settings is flagged, and the spectrum itself is left as it came (current and V6p2 Seismic Load Settings).</summary>
+        [Fact]
+        public void Seismic_Settings_flag_only_their_own_copy_of_a_spectrum_wired_in_as_horizontal_and_vertical()
+        {
+            var doc = Host.NewDocument();
+            var loadCase = LoadCase(doc, "Dead");
+            var spectrum = doc.Add<GH_AxSeismic_Spectrum_Parametric>();
+            spectrum.Set(1, "SSC_B"); spectrum.Set(2, 2.5); spectrum.Set(4, 1.5); spectrum.Set(6, 1.2); spectrum.Set(8, 0.5);
+            var seismic = doc.Add<GH_AxSeismic_Settings>();
+            var old = doc.Add<GH_AxSeismic_Settings_OBSOLETE_V6p2>();
+            foreach (var c in new IGH_Component[] { seismic, old })
+            {
+                c.Set(0, "EQ");
+                loadCase.Wire(0, c, 1);
+                spectrum.Wire(0, c, 3);
+                c.Set(4, true);
+                spectrum.Wire(0, c, 5);
+                c.Set(6, 1.5); c.Set(10, "mctCQC"); c.Set(12, "sctQuadratic");
+            }
+            doc.Solve();
+
+            var now = (AxSeismicSettings)seismic.Value<Structs.AxAnalysisSettings>();
+            var then = (AxSeismicSettings_OBSOLETE_V6p2)old.Value<Structs.AxAnalysisSettings_OBSOLETE_V6p2>();
+            Assert.Equal((false, true), (now.horizontalSpectrum.isVerticalSpectrum, now.verticalSpectrum.isVerticalSpectrum));
+            Assert.Equal((false, true), (then.horizontalSpectrum.isVerticalSpectrum, then.verticalSpectrum.isVerticalSpectrum));
+            Assert.False(spectrum.Value<Structs.AxSeismicSpectrum>().isVerticalSpectrum);
+        }
+
         [Fact]
         public void Seismic_Analysis_Process_joins_vibration_storeys_seismic_loads_and_linear_static_settings_and_runs_in_AxisVM()
         {

@@ -114,9 +114,9 @@ namespace GrassHopperToAxisVM
             }
             DA.GetData(3, ref horizSpectrum);
             DA.GetData(4, ref enableVertSpectrum);
-            // A spectrum wired into the vertical input is marked as vertical here, whatever flag
-            // it carried before.
-            if (DA.GetData(5, ref vertSpectrum)) vertSpectrum.Value.isVerticalSpectrum = true;
+            // A spectrum wired into the vertical input is marked as vertical here, on a copy, so
+            // the upstream spectrum, which other inputs may share, keeps its flag.
+            if (DA.GetData(5, ref vertSpectrum)) { vertSpectrum = (AxSeismicSpectrum)vertSpectrum.Duplicate(); vertSpectrum.Value.isVerticalSpectrum = true; }
             DA.GetData(6, ref qd);
             DA.GetData(7, ref qdy);
             DA.GetData(8, ref considerTorsion);
@@ -126,7 +126,7 @@ namespace GrassHopperToAxisVM
             DA.GetData(12, ref seismicCombType);
             DA.GetData(13, ref seismicLimitState);
             // Enabling the vertical spectrum needs a spectrum on input 5.
-            if(enableVertSpectrum && (!DA.GetData(5, ref vertSpectrum)))
+            if(enableVertSpectrum && vertSpectrum == null)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Define the vertical spectrum settings or disable the vertical spectrum.");
                 DA.AbortComponentSolution();

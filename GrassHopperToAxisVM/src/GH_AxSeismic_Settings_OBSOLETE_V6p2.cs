@@ -124,9 +124,10 @@ namespace GrassHopperToAxisVM
             bool enableVerticalSpectrum = false;
             DA.GetData(4, ref enableVerticalSpectrum);
             AxSeismicSpectrum verticalSpectrumIn = null;
-            // A vertical spectrum is flagged on its own value as soon as it is read, so that it
-            // can be told apart from the horizontal spectrum, which uses the same parameter type.
-            if (DA.GetData(5, ref verticalSpectrumIn)) verticalSpectrumIn.Value.isVerticalSpectrum = true;
+            // A vertical spectrum is flagged on its own copy as soon as it is read, so that it
+            // can be told apart from the horizontal spectrum, which uses the same parameter type,
+            // while the upstream spectrum, which other inputs may share, keeps its flag.
+            if (DA.GetData(5, ref verticalSpectrumIn)) { verticalSpectrumIn = (AxSeismicSpectrum)verticalSpectrumIn.Duplicate(); verticalSpectrumIn.Value.isVerticalSpectrum = true; }
 
             double displFactorQd = 0.0;  // q-x
             DA.GetData(6, ref displFactorQd);
@@ -146,7 +147,7 @@ namespace GrassHopperToAxisVM
             DA.GetData(13, ref seismicLimitState);
 
             // Vertical spectrum enabled but not defined
-            if (enableVerticalSpectrum && !DA.GetData(5, ref verticalSpectrumIn))
+            if (enableVerticalSpectrum && verticalSpectrumIn == null)
             {
                 AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Define the vertical spectrum settings or disable the vertical spectrum.");
                 DA.AbortComponentSolution();
