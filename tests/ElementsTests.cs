@@ -383,6 +383,30 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Contains("Table name and/or CS shape does not fit to other inputs.", Errors(wrongShape));
         }
 
+        /// <summary>Material Custom, timber: the type set on the unwired Type input stays in the material when the component solves again, here after a new name.</summary>
+        [Fact]
+        public void Material_Custom_keeps_the_timber_type_set_on_its_input_when_it_solves_again()
+        {
+            var doc = Host.NewDocument();
+            var mat = doc.Add<GH_Mat_Custom>();
+            mat.Attributes.PerformLayout();
+            mat.Menu.Items.OfType<System.Windows.Forms.ToolStripItem>().Single(i => i.Text == "Timber").PerformClick();
+            mat.Set(0, "GL 24h custom");
+            doc.WireList(new GH_ENUM_NationalDesignCode_ValueList(), mat, 1, "ndcEuroCode");
+            for (int i = mat.fixInputCount; i < mat.Params.Input.Count; i++)
+                if (mat.Params.Input[i].TypeName == "Number") mat.Set(i, 1.0);
+                else mat.Set(i, new ENUM_TimberType(ETimberType.ttTimberLong));
+            mat.ExpireSolution(false);
+            doc.Solve();
+            mat.Set(0, "GL 24h");
+            mat.ExpireSolution(false);
+            doc.Solve();
+
+            var m = mat.Value<Structs.Material>();
+            Assert.Equal(("GL 24h", EMaterialType.mtTimber), (m.name, m.matProps.MatType));
+            Assert.Equal(ETimberType.ttTimberLong, m.matProps.MatParameterList.Single(p => p.Type == typeof(ETimberType)).TimberType);
+        }
+
         // ---- diaphragm, edge hinge, gap ----
 
         static GH_AxLine Edge(GH_Document doc)

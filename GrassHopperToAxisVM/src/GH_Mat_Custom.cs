@@ -303,17 +303,19 @@ namespace GrassHopperToAxisVM
                             var timberTypeFromApp = _customMat.MatParameterList[counter - fixInputCount].TimberType;
                             ENUM_TimberType tempEnumHolder = new ENUM_TimberType(timberTypeFromApp);
                             // Set Timber Type // 
-                            // Direct connected Timber Types have priority to the menu item selection
-                            if (Params.Input[counter].SourceCount == 0 && !(timberTypeEnumValue == (int)timberTypeFromApp))
-                            {
-                                timberTypeEnumValue = (int)timberTypeFromApp;
-                                Params.Input[counter].AddVolatileData(new Grasshopper.Kernel.Data.GH_Path(0), 0, new Structs.ENUM_TimberType(timberTypeEnumValue));
-                            }
-                            // Keep the setting from the app, if the parameter gets connected
-                            else if (DA.GetData(counter, ref tempEnumHolder))
+                            // The input is read first: a connected Timber Type or the input's own value. With no
+                            // value, no source connected and a stored type that differs from the fresh material's
+                            // default, the stored type is written into the input and applied to the material.
+                            if (DA.GetData(counter, ref tempEnumHolder))
                             {
                                 _customMat.MatParameterList[counter - fixInputCount].TimberType = tempEnumHolder.Value.t;
                                 timberTypeEnumValue = (int)tempEnumHolder.Value.t;
+                            }
+                            else if (Params.Input[counter].SourceCount == 0 && !(timberTypeEnumValue == (int)timberTypeFromApp))
+                            {
+                                var storedTimberType = new Structs.ENUM_TimberType(timberTypeEnumValue);
+                                _customMat.MatParameterList[counter - fixInputCount].TimberType = storedTimberType.t;
+                                Params.Input[counter].AddVolatileData(new Grasshopper.Kernel.Data.GH_Path(0), 0, storedTimberType);
                             }
                             // Special Case - Nonlinear Material *** Change if more nonlinear input param are added
                             bool toSetToIrrelevant = !(timberTypeEnumValue == (int)AxisVM.ETimberType.ttTimberLong);
