@@ -305,7 +305,7 @@ namespace GrassHopperToAxisVM
 
 
             // if component is running, refresh when bw confirmed RunWorkerCompleted
-            if (progressToShow)
+            if (progressToShow && !bwFEAControl.IsBusy)
             {
                 DA.SetDataList(0, errorList);
 
