@@ -476,6 +476,27 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Single(Host.Held(model.SteelDesignMembers));
         }
 
+        /// <summary>A steel design member run on a line that holds a design member already gives out, and on its next run replaces, only the member it made.</summary>
+        [Fact]
+        public void Steel_design_member_run_keeps_to_its_own_member_on_a_line_that_holds_one_already()
+        {
+            var (doc, sender, line) = SentBeam();
+            SteelMember(doc, sender, line);
+            var sd = doc.Add<GH_SD1>();
+            sender.Wire(1, sd, 0);
+            line.Wire(0, sd, 1);
+            doc.Objects.OfType<GH_SD_ULS_Settings>().Single().Wire(0, sd, 3);
+            doc.Objects.OfType<GH_SD_SLS_Settings>().Single().Wire(0, sd, 5);
+            sd.Set(6, true);
+            SolveUntilDone(doc, sd, 2);
+            Assert.Equal(new[] { "2" }, sd.Values<Structs.AxSDMember>(3).Select(m => string.Join(",", m.axisIDList)));
+
+            sd.ExpireSolution(false);
+            SolveUntilDone(doc, sd, 2);
+            var model = sender.Out<AxisAppData>(1).Value.axApp.Models[1];
+            Assert.Equal(2, Host.Held(model.SteelDesignMembers).Count);
+        }
+
         // ---- 8. Timber Design: the settings ----
 
         [Fact]

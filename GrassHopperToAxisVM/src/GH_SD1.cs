@@ -582,6 +582,7 @@ namespace GrassHopperToAxisVM
             {
                 Array ps = pList.ToArray();
                 Array ar = aList.ToArray();
+                int sdMemberCountBefore = axSDMembers.Count;
                 int genResult = axSDMembers.BulkAdd_V172(ref ps, ref ar);
 
                 if (genResult <= 0)
@@ -596,11 +597,11 @@ namespace GrassHopperToAxisVM
                     List<List<int>> sdLineIDListList = new List<List<int>>();
                     List<int> sdMemberIDs = new List<int>();
 
-                    // This local shadows the field memberCount, so the loop walks every SD member
-                    // in the model, not just the ones added now. Pre-existing members whose lines
-                    // fall inside an input line are picked up by the matching below as well.
+                    // This local shadows the field memberCount. The loop walks only the SD members
+                    // added now, which follow those the model held before the bulk add, so members
+                    // already in the model are not picked up by the matching below.
                     int memberCount = axSDMembers.Count;
-                    for (int mC = 1; mC <= memberCount; mC++)
+                    for (int mC = sdMemberCountBefore + 1; mC <= memberCount; mC++)
                     {
                         Array memberIDs = null;
                         int result = axSDMembers.GetLineIds(mC, ref memberIDs);
