@@ -559,6 +559,26 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal((0.8, 1.0, 0.6), (f.ky, f.kz, f.klt));
         }
 
+        /// <summary>A timber design member run on a line that holds a design member already gives out only the member it made.</summary>
+        [Fact]
+        public void Timber_design_member_run_keeps_to_its_own_member_on_a_line_that_holds_one_already()
+        {
+            var (doc, sender, line) = SentBeam();
+            GH_TD1 TimberMember()
+            {
+                var td = doc.Add<GH_TD1>();
+                sender.Wire(1, td, 0);
+                line.Wire(0, td, 1);
+                doc.Add<GH_TD_ULS_Settings>().Wire(0, td, 3);
+                doc.Add<GH_TD_SLS_Settings>().Wire(0, td, 5);
+                td.Set(6, true);
+                SolveUntilDone(doc, td, 2);
+                return td;
+            }
+            TimberMember();
+            Assert.Equal(new[] { "2" }, TimberMember().Values<Structs.AxTDMember>(3).Select(m => string.Join(",", m.axisIDList)));
+        }
+
         // ---- 9. Optimization: the settings ----
 
         /// <summary>A steel design member on the beam of the document, made in AxisVM.</summary>

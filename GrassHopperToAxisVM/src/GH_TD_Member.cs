@@ -290,8 +290,8 @@ namespace GrassHopperToAxisVM
 
         /// <summary>
         /// Creates one timber design member on the lines of each structural member of the input
-        /// lines, then gives each input line the timber design members that lie wholly on its
-        /// lines, as the steel design member component does.
+        /// lines, then gives each input line the timber design members made now that lie wholly on
+        /// its lines, as the steel design member component does.
         /// </summary>
         public void BW_DoWork(object sender, System.ComponentModel.DoWorkEventArgs a)
         {
@@ -332,9 +332,9 @@ namespace GrassHopperToAxisVM
             }
             else
             {
-                // Ids of the model's timber design members with their lines.
+                // Ids of the timber design members made now with their lines.
                 Dictionary<int, List<int>> tdLineIDs = new Dictionary<int, List<int>>();
-                for (int mC = 1; mC <= axTDMembers.Count; mC++)
+                foreach (int mC in tdMemberIDs)
                 {
                     Array lineIDs = null;
                     if (axTDMembers.GetLineIds(mC, ref lineIDs) <= 0 || lineIDs == null)
