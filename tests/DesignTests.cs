@@ -497,6 +497,32 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(2, Host.Held(model.SteelDesignMembers).Count);
         }
 
+        /// <summary>The V6p2 steel design member component gives the cross-section to each design member that its run makes.</summary>
+        [Fact]
+        public void Steel_design_member_V6p2_sets_the_cross_section_of_every_member_it_makes()
+        {
+            var (doc, sender, line) = SentBeam();
+            var sd = doc.Add<GH_SD1_OBSOLETE_V6p2>();
+            sender.Wire(1, sd, 0);
+            line.Wire(0, sd, 1);
+            SecondBeam(doc, sender).Wire(0, sd, 1);
+            doc.Objects.OfType<GH_sec_Text>().Single().Wire(0, sd, 2);
+            doc.Add<GH_SD_ULS_Settings_OBSOLETE_V6p2>().Wire(0, sd, 3);
+            var sls = doc.Add<GH_SD_SLS_Settings>();
+            sls.Set(0, false); sls.Set(2, false); sls.Set(14, false); sls.Set(16, false);
+            doc.WireList(new GH_ENUM_SLSEMethod_ValueList(), sls, 4, "S_SL_QUADRATIC_WITH_FINAL_SERVICE_SITUATION");
+            doc.WireList(new GH_ENUM_SLSLMethod_ValueList(), sls, 11, "LCustom");
+            sls.Wire(0, sd, 5);
+            sd.Set(6, true);
+            doc.Solve(() => sd.Out(1).Count > 0);
+
+            var model = sender.Out<AxisAppData>(1).Value.axApp.Models[1];
+            var kept = ((AxisVM.Standin.StandinObject)model.SteelDesignMembers).StdValues;
+            int section = model.CrossSections.IndexOf("I 120");
+            Assert.Equal(2, Host.Held(model.SteelDesignMembers).Count);
+            Assert.Equal(new object[] { section, section }, new[] { 1, 2 }.Select(i => kept.TryGetValue("CrossSetionID|" + i, out object v) ? v : null));
+        }
+
         // ---- 8. Timber Design: the settings ----
 
         [Fact]

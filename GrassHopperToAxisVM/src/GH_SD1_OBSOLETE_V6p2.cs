@@ -472,8 +472,8 @@ namespace GrassHopperToAxisVM
                 Array sdpParams = sdpParamArray.ToArray();
                 Array axLinesArr = axLinesArray.ToArray();
                 // A single bulk call creates all members; a non-positive response is an error
-                // code, and a positive one is used as the member ID for the cross-section
-                // assignment.
+                // code, and a positive one is the number of members created, the last ones in the
+                // model, each of which gets the cross-section.
                 int response = axSDMembers.BulkAdd(ref sdpParams, ref axLinesArr);
 
                 if (response <= 0)
@@ -491,12 +491,12 @@ namespace GrassHopperToAxisVM
                         // first; an ID of 0 in the else branch keeps the section used in the
                         // analysis.
                         if (index > 0)
-                            axSDMembers.set_CrossSetionID(response, index);
+                            for (int id = axSDMembers.Count - response + 1; id <= axSDMembers.Count; id++) axSDMembers.set_CrossSetionID(id, index);
                         else
                         {
                             int resp = sdMember.crs.GenCrs(this);
                             if (resp > 0)
-                                axSDMembers.set_CrossSetionID(response, resp);
+                                for (int id = axSDMembers.Count - response + 1; id <= axSDMembers.Count; id++) axSDMembers.set_CrossSetionID(id, resp);
                             else
                                 AddError(Converter.GetErrorEnumMember<ECrossSectionError>(resp), "Steel cross-section", $"Cross-section called {sdMember.crs.csName} could not be set.", "");
                         }
