@@ -768,6 +768,15 @@ namespace GrassHopperToAxisVM
             //prepare the collection of results after the process is completed
             harvestResults = true;
 
+            // A failure in the worker is shown on the Error output, and the model update it began
+            // is ended.
+            if (a.Error != null)
+            {
+                AddError(null, "Steel Design Member", a.Error.Message);
+                axModel.EndUpdate();
+                done = true;
+            }
+
             //when background worker completed its job then we need to force Grasshopper to recompute
             //request solution is NOT thread safe, thus in a background worker
             GH_Document doc = OnPingDocument();
