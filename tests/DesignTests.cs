@@ -632,6 +632,29 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(new[] { "2" }, TimberMember().Values<Structs.AxTDMember>(3).Select(m => string.Join(",", m.axisIDList)));
         }
 
+        /// <summary>Timber design members whose bulk add fails, as a call into AxisVM can.</summary>
+        class FailingTimberDesignMembers : AxisVM.Standin.StandinTimberDesignMembers
+        {
+            public override int BulkAdd(ref Array LineIds, ref Array DesignMemberIds) => throw new InvalidOperationException("The model refused the call.");
+        }
+
+        /// <summary>A model call that fails in the timber design member run is shown on the Error output, and the run reports done.</summary>
+        [Fact]
+        public void Timber_design_member_run_shows_a_failing_model_call_as_an_error()
+        {
+            var (doc, sender, line) = SentBeam();
+            var model = doc.Send(sender);
+            ((AxisVM.Standin.StandinObject)model).StdValues["TimberDesignMembers"] = new FailingTimberDesignMembers();
+            var td = doc.Add<GH_TD1>();
+            sender.Wire(1, td, 0);
+            line.Wire(0, td, 1);
+            doc.Add<GH_TD_ULS_Settings>().Wire(0, td, 3);
+            doc.Add<GH_TD_SLS_Settings>().Wire(0, td, 5);
+            td.Set(6, true);
+            SolveUntilDone(doc, td, 2, 10);
+            Assert.Contains("The model refused the call.", string.Join("; ", td.Out(1)));
+        }
+
         // ---- 9. Optimization: the settings ----
 
         /// <summary>A steel design member on the beam of the document, made in AxisVM.</summary>

@@ -365,6 +365,15 @@ namespace GrassHopperToAxisVM
             // then writes the final progress, the Done value and the members.
             harvestResults = true;
 
+            // A failure in the worker is shown on the Error output, and the model update it began
+            // is ended.
+            if (e.Error != null)
+            {
+                AddError(null, "Timber Design Member", e.Error.Message);
+                axModel.EndUpdate();
+                done = true;
+            }
+
             GH_Document GrasshopperDocument = OnPingDocument();
             // The worker has no direct access to the solution, so a new solution is scheduled on
             // the document; ExpireSolution inside the callback triggers the solve that collects
