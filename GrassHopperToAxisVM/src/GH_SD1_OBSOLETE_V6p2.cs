@@ -606,6 +606,13 @@ namespace GrassHopperToAxisVM
             // The next solution pass, triggered by the expiry, outputs the members and ends the
             // run in AfterSolveInstance.
             harvestResults = true;
+            // A failure in the worker is shown on the Error output, and the model update it began
+            // is ended.
+            if (a.Error != null)
+            {
+                AddError(null, "Steel Design Member", a.Error.Message);
+                axModel.EndUpdate();
+            }
             ExpireSolution(true);
         }
 

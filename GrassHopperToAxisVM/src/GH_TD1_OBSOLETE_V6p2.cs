@@ -250,6 +250,13 @@ namespace GrassHopperToAxisVM
             // Raised on the worker's completion thread. Expiring the solution makes SolveInstance
             // output tdMembers.
             harvestResults = true;
+            // A failure in the worker is shown on the Error output, and the model update it began
+            // is ended.
+            if (e.Error != null)
+            {
+                AddError(null, "Timber Design Member", e.Error.Message);
+                axModel.EndUpdate();
+            }
             ExpireSolution(true);
         }
 
