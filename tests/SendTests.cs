@@ -193,6 +193,49 @@ namespace GrassHopperToAxisVM.Tests
             Assert.True(section?.Name == "I 120", "the catalog beam has section " + section?.Name + " | errors: " + string.Join("; ", sender.Out(0)));
         }
 
+        /// <summary>Solves the sender once and gives back what its background worker threw, or null.</summary>
+        internal static System.Exception WorkerError(Grasshopper.Kernel.GH_Document doc, Grasshopper.Kernel.GH_Component sender)
+        {
+            var worker = (System.ComponentModel.BackgroundWorker)sender.GetType().GetField("bw1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(sender);
+            System.Exception error = null;
+            bool done = false;
+            worker.RunWorkerCompleted += (o, e) => { error = error ?? e.Error; done = true; };
+            sender.ExpireSolution(false);
+            doc.Solve(() => done);
+            Assert.True(done, sender.Name + " never finished its work");
+            return error;
+        }
+
+        /// <summary>
+        /// The senders of V8p0, V8p2 and now, finding no registered AxisVM type library, report it
+        /// and end their work without an exception.
+        /// </summary>
+        [Fact]
+        public void Senders_finding_no_AxisVM_type_library_report_it_and_end_their_work_without_an_exception()
+        {
+            // The host is set up first, so the check that follows reports to the sender and opens no message box.
+            Host.RegisterAxisVM();
+            try
+            {
+                foreach (var sender in new Grasshopper.Kernel.GH_Component[] { new GrassHopperToAxisVMComponent(),
+                    new GrassHopperToAxisVMComponent_OBSOLETE_V8p2(), new GrassHopperToAxisVMComponent_OBSOLETE_V8p0() })
+                {
+                    AxisVMApplicationClass.Unregister();
+                    Host.ResetTypeLibraryCheck();
+                    var doc = Host.NewDocument();
+                    doc.Add(sender);
+                    sender.Set(0, new AxisData(true, null, null, false, false, false, false, null, false));
+                    var error = WorkerError(doc, sender);
+                    Assert.True(error == null, sender.Name + " threw " + error);
+                    Assert.Contains(sender.Out(0), e => e.ToString().Contains("Registered type library is incompatible"));
+                }
+            }
+            finally
+            {
+                Host.RegisterAxisVM();
+            }
+        }
+
         [Fact]
         public void Settings_complete_a_path_without_extension_and_refuse_a_file_that_is_not_axs()
         {

@@ -141,7 +141,7 @@ namespace GrassHopperToAxisVM
                     // checks above raise the flag again.
                     initializeOnRequest = false;
 
-                    axApp.Visible = AxisVM.ELongBoolean.lbTrue; //if it is true the axisvm will be visible when running gh component 
+                    if (axApp != null) axApp.Visible = AxisVM.ELongBoolean.lbTrue; //if it is true the axisvm will be visible when running gh component 
                 }
                 else if (!isNew)
                 {

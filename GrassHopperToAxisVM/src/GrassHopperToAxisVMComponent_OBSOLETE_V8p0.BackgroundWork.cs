@@ -106,7 +106,7 @@ namespace GrassHopperToAxisVM
 					// Resetting the flag stops every later solve from starting yet another AxisVM
 					// instance.
 					initializeOnRequest = false; // After setup, sets the flag to false to prevent continuous/repeated creation of new instances
-					axApp.Visible = ELongBoolean.lbTrue; // After initialize, AxisVM is visible
+					if (axApp != null) axApp.Visible = ELongBoolean.lbTrue; // After initialize, AxisVM is visible
 				}
 				else if (!isNew) return; // If none of the above is true, no action needed 
 				// A failed Initialize, or a quit instance, leaves axApp null, and nothing can be

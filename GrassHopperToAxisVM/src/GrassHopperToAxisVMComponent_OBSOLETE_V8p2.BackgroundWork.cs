@@ -118,7 +118,7 @@ namespace GrassHopperToAxisVM
                     // do not start AxisVM again.
                     initializeOnRequest = false;
                     // Forces the window visible even if the user had hidden it.
-                    axApp.Visible = ELongBoolean.lbTrue; // bring it to front it it was closed (False)
+                    if (axApp != null) axApp.Visible = ELongBoolean.lbTrue; // bring it to front it it was closed (False)
                             
                 }
                 else if(!ax35)
