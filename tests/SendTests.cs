@@ -206,6 +206,20 @@ namespace GrassHopperToAxisVM.Tests
             return error;
         }
 
+        /// <summary>The V5p0 sender given a settings input that holds no settings (a text) ends its work without an exception.</summary>
+        [Fact]
+        public void V5p0_sender_given_no_settings_ends_its_work_without_an_exception()
+        {
+            Host.RegisterAxisVM();
+            var doc = Host.NewDocument();
+            var sender = doc.Add<GrassHopperToAxisVMComponent_OBSOLETE_V5p0>();
+            var text = doc.Add(new Grasshopper.Kernel.Special.GH_Panel());
+            text.SetUserText("start");
+            sender.Params.Input[0].AddSource(text);
+            var error = WorkerError(doc, sender);
+            Assert.True(error == null, sender.Name + " threw " + error);
+        }
+
         /// <summary>
         /// The senders of V8p0, V8p2 and now, finding no registered AxisVM type library, report it
         /// and end their work without an exception.

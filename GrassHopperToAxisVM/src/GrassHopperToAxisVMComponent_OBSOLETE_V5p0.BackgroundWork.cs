@@ -29,6 +29,7 @@ namespace GrassHopperToAxisVM
             AxisData_OBSOLETE_V5p0 axisdata = null;
             if (!(DA.GetData<AxisData_OBSOLETE_V5p0>(0, ref axisdata)))
             {
+                return;
             }
 
             // modellSet stays true after the first run, so the file is opened or the model created
