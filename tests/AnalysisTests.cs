@@ -208,6 +208,33 @@ namespace GrassHopperToAxisVM.Tests
                 items.Cast<RPartItem>().Select(i => (i.ItemType, i.Id)));
         }
 
+        /// <summary>
+        /// The senders of now, V8p2 and V8p0 make the custom part folders given beside an item that
+        /// is no folder (a text, which comes in as null).
+        /// </summary>
+        [Fact]
+        public void Senders_make_the_custom_part_folders_given_beside_an_item_that_is_no_folder()
+        {
+            Host.RegisterAxisVM();
+            foreach (var sender in new GH_Component[] { new GrassHopperToAxisVMComponent(), new GrassHopperToAxisVMComponent_OBSOLETE_V8p2(), new GrassHopperToAxisVMComponent_OBSOLETE_V8p0() })
+            {
+                var doc = Host.NewDocument();
+                doc.Add(sender);
+                sender.Set(0, new AxisData(true, null, null, false, false, false, false, null, false));
+                var folder = doc.Add<GH_CustomPartFolder>();
+                folder.Set(0, "Level 1");
+                folder.Wire(0, sender, 18);
+                var text = doc.Add(new Grasshopper.Kernel.Special.GH_Panel());
+                text.SetUserText("Level 2");
+                sender.Params.Input[18].AddSource(text);
+                sender.ExpireSolution(false);
+                doc.Solve(() => sender.Out(1).Count > 0);
+
+                var root = sender.KeptModel().CustomParts.RootFolder;
+                Assert.True(root.SubFolderCount == 1 && root.get_SubFolder(1).Name == "\tLevel 1", sender.Name + " made " + root.SubFolderCount + " folders | errors: " + string.Join("; ", sender.Out(0)));
+            }
+        }
+
         [Fact]
         public void Custom_Part_refuses_an_empty_name_and_items_of_other_types()
         {

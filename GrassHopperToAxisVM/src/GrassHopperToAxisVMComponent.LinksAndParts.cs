@@ -134,7 +134,7 @@ namespace GrassHopperToAxisVM
             // Every folder whose name occurs more than once is kept, all copies included. For
             // names A, B, A both A entries are collected. The nested search is quadratic in the
             // folder count.
-            List<AxisPartFolder> duplicateFolders = partFolders.FindAll(x => partFolders.FindAll(y => y.Value.name == x.Value.name).Count > 1);
+            List<AxisPartFolder> duplicateFolders = partFolders.FindAll(x => x != null && partFolders.FindAll(y => y != null && y.Value.name == x.Value.name).Count > 1);
             if (duplicateFolders.Count > 0)
             {
                 // Groups the duplicates by name so each repeated name is listed once; A, B, A, B,

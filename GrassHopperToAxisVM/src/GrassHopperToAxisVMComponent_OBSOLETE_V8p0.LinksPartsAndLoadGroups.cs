@@ -207,7 +207,7 @@ namespace GrassHopperToAxisVM
             // A name counts as repeated when it occurs more than once in this top-level list.
             // Folders nested deeper are not checked here. The duplicates are only reported, and
             // creation still goes ahead.
-            List<AxisPartFolder> repeatedFolders = partFolders.FindAll(x => partFolders.FindAll(y => y.Value.name == x.Value.name).Count > 1);
+            List<AxisPartFolder> repeatedFolders = partFolders.FindAll(x => x != null && partFolders.FindAll(y => y != null && y.Value.name == x.Value.name).Count > 1);
             if (repeatedFolders.Count > 0)
             {
                 // Keeps one entry per repeated name, so each name is listed once in the message.

@@ -140,7 +140,8 @@ namespace Grasshopper.Kernel
             foreach (var entry in branch)
             {
                 var item = entry as IGH_Goo;
-                if (item == null) continue;
+                // A null item stays in the list as null, as Grasshopper gives it.
+                if (item == null) { list.Add(default(T)); continue; }
                 if (GH_DataCaster.TryCast(item, out T value)) list.Add(value);
                 else m_component.AddRuntimeMessage(GH_RuntimeMessageLevel.Error, $"Invalid cast: {item.TypeName} » {typeof(T).Name}");
             }
