@@ -729,5 +729,38 @@ namespace GrassHopperToAxisVM.Tests
             var bed = (RBulkMemberWSSupport)Host.Held(model.MembersSupports).Single().Args[0];
             Assert.Equal((member, ELineSupportType.LST_PASTERNAK_BEAM, 2000.0, 150.0), (bed.MemberID, bed.SupportType, bed.Stiffnesses.z, bed.ShearStiffness));
         }
+
+        /// <summary>
+        /// Every sender sends a gap line given with no local x orientation along its line, as a beam
+        /// without one is sent, instead of failing on the missing orientation.
+        /// </summary>
+        [Fact]
+        public void Senders_send_a_gap_without_a_local_x_orientation_along_its_line()
+        {
+            Host.RegisterAxisVM();
+            var at = new Line(new Point3d(0, 0, 0), new Point3d(0, 0, -1));
+            var gap = new AxisLine(new System.Collections.Generic.List<Curve> { new LineCurve(at) }, null, new Structs.ENUM_GapType(EGapType.EGT_GapOnly), 1e6, 0, 0);
+            var oldGap = new AxisLine_OBSOLETE_V5p0(new System.Collections.Generic.List<Line> { at }, null, new Structs.ENUM_GapType(EGapType.EGT_GapOnly), 1e6, 0, 0);
+            var data = new AxisData(true, null, null, false, false, false, false, null, false);
+            var v5 = new AxisData_OBSOLETE_V5p0(true, null, false, false, false, false, false);
+            foreach (var (sender, settings, line) in new (GH_Component, object, object)[] { (new GrassHopperToAxisVMComponent(), data, gap),
+                (new GrassHopperToAxisVMComponent_OBSOLETE_V8p2(), data, gap), (new GrassHopperToAxisVMComponent_OBSOLETE_V8p0(), data, gap),
+                (new GrassHopperToAxisVMComponent_OBSOLETE_V7p2(), new AxisData_OBSOLETE_V7p2(true, null, false, false, false, false, null, false), gap),
+                (new GrassHopperToAxisVMComponent_OBSOLETE_V6p2(), new AxisData_OBSOLETE_V7p0(true, null, false, false, false, false, null), gap),
+                (new GrassHopperToAxisVMComponent_OBSOLETE_V5p1(), v5, oldGap), (new GrassHopperToAxisVMComponent_OBSOLETE_V5p0(), v5, oldGap) })
+            {
+                var doc = Host.NewDocument();
+                doc.Add(sender);
+                sender.Set(0, settings);
+                sender.Set(2, line);
+                sender.ExpireSolution(false);
+                doc.Solve(() => sender.KeptModel() is AxisVMModel m && m.Lines.Count == 1);
+                System.Array attrs = null;
+                sender.KeptModel()?.Lines.BulkGetAttr_V161(new[] { 1 }, ref attrs);
+                var attr = (RLineAttr_V161?)attrs?.GetValue(0);
+                Assert.True(attr?.LineType == ELineType.LT_GAP && attr?.LocalXOrientation == (sender is GrassHopperToAxisVMComponent_OBSOLETE_V5p0 ? default(EMemberLocXOrientation) : EMemberLocXOrientation.MLXO_LINE),
+                    sender.Name + " sent " + attr?.LineType + " " + attr?.LocalXOrientation + " | errors: " + string.Join("; ", sender.Out(0)) + string.Join("; ", sender.Problems()));
+            }
+        }
     }
 }

@@ -286,8 +286,8 @@ ESpringParDOFType.eSpringDOFTrans) AddError(null, "Beam End Release",
             private void SetLineGap(Structs.AxisLine settings, ref AxisVM.RLineAttr_V161 attr)
             {
                 attr.LineType = settings.lineType.t;
-                // Unlike SetLineExtended, this reads localXOrientation without a null check.
-                attr.LocalXOrientation = settings.localXOrientation.t;
+                // As in SetLineExtended, a gap without a local x orientation is oriented along its line.
+                attr.LocalXOrientation = settings.localXOrientation == null ? EMemberLocXOrientation.MLXO_LINE : settings.localXOrientation.t;
                 attr.GapType = settings.gapType.t;
                 attr.ActiveStiffness = settings.activeStiffness;
                 attr.InactiveStiffness = settings.inactiveStiffness;

@@ -644,14 +644,14 @@ namespace GrassHopperToAxisVM
         }
 
         /// <summary>
-        /// Fills the line type and gap settings. localXOrientation must not be null here, unlike in
+        /// Fills the line type and gap settings. A null localXOrientation gets the same default as in
         /// SetLineExtended.
         /// </summary>
         private void SetLineGap(Structs.AxisLine_OBSOLETE_V5p0 settings, ref RLineAttr_V161 attr)
         {
             attr.LineType = settings.lineType.t;
 
-            attr.LocalXOrientation = settings.localXOrientation.t;
+            attr.LocalXOrientation = settings.localXOrientation == null ? default(EMemberLocXOrientation) : settings.localXOrientation.t;
 
             attr.GapType = settings.gapType.t;
             attr.ActiveStiffness = settings.activeStiffness;

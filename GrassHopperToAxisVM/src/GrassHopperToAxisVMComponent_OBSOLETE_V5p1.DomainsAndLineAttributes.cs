@@ -671,7 +671,7 @@ namespace GrassHopperToAxisVM
         private void SetLineGap(Structs.AxisLine_OBSOLETE_V5p0 settings, ref RLineAttr_V161 attr)
         {
             attr.LineType = settings.lineType.t;
-            attr.LocalXOrientation = settings.localXOrientation.t;
+            attr.LocalXOrientation = settings.localXOrientation == null ? EMemberLocXOrientation.MLXO_LINE : settings.localXOrientation.t;
             attr.GapType = settings.gapType.t;
             attr.ActiveStiffness = settings.activeStiffness;
             attr.InactiveStiffness = settings.inactiveStiffness;

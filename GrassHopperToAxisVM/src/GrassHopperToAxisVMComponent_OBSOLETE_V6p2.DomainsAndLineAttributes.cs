@@ -594,7 +594,7 @@ namespace GrassHopperToAxisVM
         {
             attr.LineType = settings.lineType.t;
 
-            attr.LocalXOrientation = settings.localXOrientation.t;
+            attr.LocalXOrientation = (settings.localXOrientation == null ? EMemberLocXOrientation.MLXO_LINE : settings.localXOrientation.t);
 
             attr.GapType = settings.gapType.t;
             attr.ActiveStiffness = settings.activeStiffness;

@@ -225,7 +225,7 @@ namespace GrassHopperToAxisVM
     private void SetLineGap(Structs.AxisLine settings, ref RLineAttr_V161 attr)
     {
       attr.LineType = settings.lineType.t;
-      attr.LocalXOrientation = settings.localXOrientation.t;
+      attr.LocalXOrientation = settings.localXOrientation == null ? EMemberLocXOrientation.MLXO_LINE : settings.localXOrientation.t;
       attr.GapType = settings.gapType.t;
       attr.ActiveStiffness = settings.activeStiffness;
       attr.InactiveStiffness = settings.inactiveStiffness;

@@ -306,9 +306,8 @@ namespace GrassHopperToAxisVM
         private void SetLineGap(Structs.AxisLine settings, ref AxisVM.RLineAttr_V161 attr)
         {
             attr.LineType = settings.lineType.t;
-            // Unlike the beam path, there is no null fallback here, so localXOrientation must be
-            // set for gap lines.
-            attr.LocalXOrientation = settings.localXOrientation.t;
+            // As in the beam path, a gap line without a local x orientation is oriented along its line.
+            attr.LocalXOrientation = settings.localXOrientation == null ? AxisVM.EMemberLocXOrientation.MLXO_LINE : settings.localXOrientation.t;
             attr.GapType = settings.gapType.t;
             attr.ActiveStiffness = settings.activeStiffness;
             attr.InactiveStiffness = settings.inactiveStiffness;
