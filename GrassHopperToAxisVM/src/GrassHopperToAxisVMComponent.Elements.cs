@@ -688,9 +688,8 @@ namespace GrassHopperToAxisVM
         public List<Structs.AxStorey> DrawStoreys(List<AxStorey> storeys)
         {
             List<Structs.AxStorey> returnable = new List<Structs.AxStorey>();
-            // This reads the first element, so an empty list throws. The value z is not used
-            // afterwards.
-            double z = storeys[0].Value.z;
+            // The value z is not used afterwards; an empty list leaves it 0.
+            double z = storeys.Count > 0 ? storeys[0].Value.z : 0;
             foreach (AxStorey st in storeys)
             {
                 int err = st.Value.Create(axStoreys);

@@ -433,7 +433,7 @@ namespace GrassHopperToAxisVM
         {
             List<Structs.AxStorey> new_storey_list = new List<Structs.AxStorey>();
 
-            double originalbase = storeys[0].Value.z;
+            double originalbase = storeys.Count > 0 ? storeys[0].Value.z : 0;
 
             foreach(AxStorey storey in storeys)
             {

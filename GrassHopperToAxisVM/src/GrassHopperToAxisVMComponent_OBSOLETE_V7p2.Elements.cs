@@ -506,8 +506,8 @@ namespace GrassHopperToAxisVM
         {
             List<Structs.AxStorey> geo = new List<Structs.AxStorey>();
 
-            // Empty input throws here, since the first storey is read before the loop.
-            var prevHeight = storeys[0].Value.z;
+            // The first storey is read before the loop; empty input leaves the height 0.
+            var prevHeight = storeys.Count > 0 ? storeys[0].Value.z : 0;
 
             foreach (AxStorey s in storeys)
             {
