@@ -279,5 +279,36 @@ namespace GrassHopperToAxisVM.Tests
                 Assert.True(Nodes() == "(0,0,0),(7,0,0),(6,0,0)", sender.Name + " holds nodes " + Nodes() + " | errors: " + string.Join("; ", sender.Out(0)));
             }
         }
+
+        /// <summary>A V7p2 sender sending only changes, with a point wired to it, solved until its application data comes back.</summary>
+        static (Grasshopper.Kernel.GH_Document doc, GrassHopperToAxisVMComponent_OBSOLETE_V7p2 sender, GH_AxPoint point) V7p2SendingOnlyChanges()
+        {
+            Host.RegisterAxisVM();
+            var doc = Host.NewDocument();
+            var sender = doc.Add(new GrassHopperToAxisVMComponent_OBSOLETE_V7p2());
+            sender.Set(0, new AxisData_OBSOLETE_V7p2(true, null, false, true, false, false, null, false));
+            var point = doc.Add<GH_AxPoint>();
+            point.Set(0, new Point3d(5, 0, 0));
+            point.Set(1, "DOF_PLATEXY");
+            point.Wire(0, sender, 1);
+            sender.ExpireSolution(false);
+            doc.Solve(() => sender.Out<AxisAppData>(1) != null);
+            return (doc, sender, point);
+        }
+
+        static string Sent(GrassHopperToAxisVMComponent_OBSOLETE_V7p2 sender)
+            => string.Join(",", sender.Out<AxisAppData>(1).Value.points_sent.Select(p => string.Join(" ", p.point) + " " + p.dof.t));
+
+        /// <summary>The V7p2 sender sending only changes gives the points it holds in the model to the components that read its application data.</summary>
+        [Fact]
+        public void V7p2_sender_sending_only_changes_shares_the_moved_point()
+        {
+            var (doc, sender, point) = V7p2SendingOnlyChanges();
+            point.Set(0, new Point3d(6, 0, 0));
+            point.ExpireSolution(false);
+            var at = new RPoint3d();
+            doc.Solve(() => sender.KeptModel() is AxisVMModel m && m.Nodes.Count == 1 && m.Nodes.GetNodeCoord(1, ref at) == 1 && at.x == 6);
+            Assert.Equal("6,0,0 DOF_PLATEXY", Sent(sender));
+        }
     }
 }

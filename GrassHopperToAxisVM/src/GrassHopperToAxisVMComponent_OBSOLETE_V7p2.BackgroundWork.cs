@@ -575,6 +575,21 @@ namespace GrassHopperToAxisVM
             }
 
             axModel.EndUpdate();
+
+            // As after a full rebuild, the shared app data gets the sent state of this run.
+            appData.points_sent = points_sent.ConvertAll(x => (Structs.AxisPoint)x);
+            appData.lines_sent = lines_sent.ConvertAll(x => (Structs.AxisLine)x);
+            appData.domains_sent = domains_sent.ConvertAll(x => (Structs.AxisDomain)x);
+
+            appData.supports_sent = supports_sent.ConvertAll(x => x);
+
+            appData.nodalSupports_sent = supports_sent.SelectMany(x => x.nodalSupports).ToList();
+            appData.lineSupports_sent = supports_sent.SelectMany(x => x.lineSupports).ToList();
+            appData.surfaceSupports_sent = supports_sent.SelectMany(x => x.surfaceSupports).ToList();
+
+            appData.lc_sent = lc_sent;
+            appData.lg_sent = lg_sent;
+            appData.lco_sent = lco_sent;
           }
           else
           {
