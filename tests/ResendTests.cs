@@ -310,5 +310,16 @@ namespace GrassHopperToAxisVM.Tests
             doc.Solve(() => sender.KeptModel() is AxisVMModel m && m.Nodes.Count == 1 && m.Nodes.GetNodeCoord(1, ref at) == 1 && at.x == 6);
             Assert.Equal("6,0,0 DOF_PLATEXY", Sent(sender));
         }
+
+        /// <summary>The V7p2 sender sending only changes holds a point whose degree of freedom changed once, not again beside the old one.</summary>
+        [Fact]
+        public void V7p2_sender_sending_only_changes_holds_a_point_with_a_new_dof_once()
+        {
+            var (doc, sender, point) = V7p2SendingOnlyChanges();
+            point.Set(1, "DOF_PLATEXZ");
+            point.ExpireSolution(false);
+            doc.Solve(() => Sent(sender).Contains("DOF_PLATEXZ"));
+            Assert.Equal("5,0,0 DOF_PLATEXZ", Sent(sender));
+        }
     }
 }

@@ -336,10 +336,10 @@ namespace GrassHopperToAxisVM
                             }
                         }
 
-                        // Check if the geometries changed in the Grasshopper objects
+                        // Check if the points changed in the Grasshopper objects
                         foreach (Structs.AxisPoint sentPoint in points_sent)
                         {
-                            if (pointsSend.FindAll(x => x.Value.GeometryEquals(sentPoint)).Count == 0)
+                            if (pointsSend.FindAll(x => x.Value.Equals(sentPoint)).Count == 0)
                             {
                                 pointsChanged.Add(sentPoint);
                                 pt_indexes_to_update.AddRange(sentPoint.axisid_point);

@@ -229,8 +229,8 @@ namespace GrassHopperToAxisVM
                         }
                         foreach (Structs.AxisPoint sentPoint in points_sent)
                         {
-                            //results: list of points that geometrically compare with current sentPoint
-                            List<AxisPoint> results = points.FindAll(x => x.Value.GeometryEquals(sentPoint));
+                            //results: list of points equal to current sentPoint
+                            List<AxisPoint> results = points.FindAll(x => x.Value.Equals(sentPoint));
                             //if no matching points then the sent points was changed
                             if (results.Count == 0)
                             {

@@ -231,8 +231,8 @@ namespace GrassHopperToAxisVM
             #region elements
 
             // Pass one marks an incoming point unchanged when an equal value was already sent;
-            // pass two marks a sent point changed when no incoming point has the same geometry.
-            // The same two pass pattern repeats for lines, meshes and domains.
+            // pass two marks a sent point changed when no incoming point equals it. The same two
+            // pass pattern repeats for lines, meshes and domains.
             foreach (AxisPoint point in points)
             {
               if (points_sent.FindAll(x => x.Equals(point.Value)).Count == 0)
@@ -242,9 +242,9 @@ namespace GrassHopperToAxisVM
             }
             foreach (Structs.AxisPoint sentPoint in points_sent)
             {
-              // Matching is by GeometryEquals, not full Equals, so a point whose other data
-              // changed but geometry did not is not counted here as changed.
-              if (points.FindAll(x => x.Value.GeometryEquals(sentPoint)).Count == 0)
+              // Matching is by full Equals, as for domains, so a point whose other data changed
+              // but geometry did not is counted here as changed and is not drawn twice.
+              if (points.FindAll(x => x.Value.Equals(sentPoint)).Count == 0)
               {
                 pointsChanged.Add(sentPoint);
                 affectedMeshedMembersIDs.AddRange(sentPoint.axisid_point);

@@ -258,10 +258,10 @@ namespace GrassHopperToAxisVM
 						foreach (Structs.AxisPoint sentPoint in points_sent)
 
 						{ // If incoming unchanged point is not find in the old collection, it must be changed, remove from old collection. 
-							// The reverse pass uses GeometryEquals. A sent point with no geometric
-							// match among the incoming points is stale: its nodes are queued for
+							// The reverse pass uses Equals, as for domains. A sent point with no equal
+							// among the incoming points is stale: its nodes are queued for
 							// deletion and it is dropped from points_sent.
-							if (newPoints.FindAll(x => x.Value.GeometryEquals(sentPoint)).Count == 0)
+							if (newPoints.FindAll(x => x.Value.Equals(sentPoint)).Count == 0)
 							{
 								pointsChanged.Add(sentPoint);
 								pointIDsToClear.AddRange(sentPoint.axisid_point);

@@ -279,7 +279,7 @@ namespace GrassHopperToAxisVM
                         }
                         foreach (Structs.AxisPoint sentPoint in points_sent)
                         {
-                            if (points.FindAll(x => x.Value.GeometryEquals(sentPoint)).Count == 0)
+                            if (points.FindAll(x => x.Value.Equals(sentPoint)).Count == 0)
                             {
                                 pointsChanged.Add(sentPoint);
                                 just_points.AddRange(sentPoint.axisid_point);
