@@ -321,5 +321,29 @@ namespace GrassHopperToAxisVM.Tests
             doc.Solve(() => Sent(sender).Contains("DOF_PLATEXZ"));
             Assert.Equal("5,0,0 DOF_PLATEXZ", Sent(sender));
         }
+
+        /// <summary>The current, V8p2 and V8p0 senders sending only changes give the points they hold in the model to the components that read their application data.</summary>
+        [Fact]
+        public void Senders_sending_only_changes_share_the_moved_point()
+        {
+            Host.RegisterAxisVM();
+            foreach (var sender in new Grasshopper.Kernel.GH_Component[] { new GrassHopperToAxisVMComponent(), new GrassHopperToAxisVMComponent_OBSOLETE_V8p2(), new GrassHopperToAxisVMComponent_OBSOLETE_V8p0() })
+            {
+                var doc = Host.NewDocument();
+                doc.Add(sender);
+                sender.Set(0, new AxisData(true, null, null, false, true, false, false, null, false));
+                var point = doc.Add<GH_AxPoint>();
+                point.Set(0, new Point3d(5, 0, 0));
+                point.Wire(0, sender, 1);
+                sender.ExpireSolution(false);
+                doc.Solve(() => sender.Out<AxisAppData>(1) != null);
+                point.Set(0, new Point3d(6, 0, 0));
+                point.ExpireSolution(false);
+                var at = new RPoint3d();
+                doc.Solve(() => sender.KeptModel() is AxisVMModel m && m.Nodes.Count == 1 && m.Nodes.GetNodeCoord(1, ref at) == 1 && at.x == 6);
+                Assert.True(string.Join(",", sender.Out<AxisAppData>(1).Value.points_sent.Select(p => string.Join(" ", p.point))) == "6,0,0",
+                    sender.Name + " shares points " + string.Join(",", sender.Out<AxisAppData>(1).Value.points_sent.Select(p => string.Join(" ", p.point))));
+            }
+        }
     }
 }

@@ -245,6 +245,14 @@ namespace GrassHopperToAxisVM
                     if (data.Value.sendOnlyChanges)
                     {
                         sendOnlyChanges = true;                  
+                        // The shared app data drops what this sender held; the sent state of this run goes back in at the end.
+                        points_sent.ForEach(x => appData.points_sent.Remove(x as Structs.AxisPoint));
+                        lines_sent.ForEach(x => appData.lines_sent.Remove(x as Structs.AxisLine));
+                        domains_sent.ForEach(x => appData.domains_sent.Remove(x as Structs.AxisDomain));
+                        supports_sent.ForEach(x => appData.supports_sent.Remove(x));
+                        supports_sent.SelectMany(x => x.nodalSupports).ToList().ForEach(x => appData.nodalSupports_sent.Remove(x));
+                        supports_sent.SelectMany(x => x.lineSupports).ToList().ForEach(x => appData.lineSupports_sent.Remove(x));
+                        supports_sent.SelectMany(x => x.surfaceSupports).ToList().ForEach(x => appData.surfaceSupports_sent.Remove(x));
                         var pt_indexes_to_update = new List<int>();
                         var pointsChanged = new List<AxisMember>();
                         var lineGeomChanged = new List<AxisMember>();
@@ -694,6 +702,15 @@ namespace GrassHopperToAxisVM
                         }
 
                         axModel.EndUpdate();
+
+                        // Update appData, as after a full send
+                        appData.points_sent.AddRange(points_sent.ConvertAll(x => (Structs.AxisPoint)x));
+                        appData.lines_sent.AddRange(lines_sent.ConvertAll(x => (Structs.AxisLine)x));
+                        appData.domains_sent.AddRange(domains_sent.ConvertAll(x => (Structs.AxisDomain)x));
+                        appData.supports_sent.AddRange(supports_sent);
+                        appData.nodalSupports_sent.AddRange(supports_sent.SelectMany(x => x.nodalSupports).ToList());
+                        appData.lineSupports_sent.AddRange(supports_sent.SelectMany(x => x.lineSupports).ToList());
+                        appData.surfaceSupports_sent.AddRange(supports_sent.SelectMany(x => x.surfaceSupports).ToList());
                     }
 
                     // Everything is new in the model
