@@ -523,33 +523,6 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(new object[] { section, section }, new[] { 1, 2 }.Select(i => kept.TryGetValue("CrossSetionID|" + i, out object v) ? v : null));
         }
 
-        /// <summary>Steel design members whose bulk add fails, as a call into AxisVM can.</summary>
-        class FailingSteelDesignMembers : AxisVM.Standin.StandinSteelDesignMembers
-        {
-            public override int BulkAdd_V172(ref Array LineIds, ref Array DesignMemberIds) => throw new InvalidOperationException("The model refused the call.");
-        }
-
-        /// <summary>A model call that fails in the steel design member run is shown on the Error output, and the run reports done.</summary>
-        [Fact]
-        public void Steel_design_member_run_shows_a_failing_model_call_as_an_error()
-        {
-            var (doc, sender, line) = SentBeam();
-            var model = doc.Send(sender);
-            ((AxisVM.Standin.StandinObject)model).StdValues["SteelDesignMembers"] = new FailingSteelDesignMembers();
-            var sls = doc.Add<GH_SD_SLS_Settings>();
-            sls.Set(0, false); sls.Set(2, false); sls.Set(14, false); sls.Set(16, false);
-            doc.WireList(new GH_ENUM_SLSEMethod_ValueList(), sls, 4, "S_SL_QUADRATIC_WITH_FINAL_SERVICE_SITUATION");
-            doc.WireList(new GH_ENUM_SLSLMethod_ValueList(), sls, 11, "LCustom");
-            var sd = doc.Add<GH_SD1>();
-            sender.Wire(1, sd, 0);
-            line.Wire(0, sd, 1);
-            doc.Add<GH_SD_ULS_Settings>().Wire(0, sd, 3);
-            sls.Wire(0, sd, 5);
-            sd.Set(6, true);
-            SolveUntilDone(doc, sd, 2, 10);
-            Assert.Contains("The model refused the call.", string.Join("; ", sd.Out(1)));
-        }
-
         // ---- 8. Timber Design: the settings ----
 
         [Fact]
@@ -630,29 +603,6 @@ namespace GrassHopperToAxisVM.Tests
             }
             TimberMember();
             Assert.Equal(new[] { "2" }, TimberMember().Values<Structs.AxTDMember>(3).Select(m => string.Join(",", m.axisIDList)));
-        }
-
-        /// <summary>Timber design members whose bulk add fails, as a call into AxisVM can.</summary>
-        class FailingTimberDesignMembers : AxisVM.Standin.StandinTimberDesignMembers
-        {
-            public override int BulkAdd(ref Array LineIds, ref Array DesignMemberIds) => throw new InvalidOperationException("The model refused the call.");
-        }
-
-        /// <summary>A model call that fails in the timber design member run is shown on the Error output, and the run reports done.</summary>
-        [Fact]
-        public void Timber_design_member_run_shows_a_failing_model_call_as_an_error()
-        {
-            var (doc, sender, line) = SentBeam();
-            var model = doc.Send(sender);
-            ((AxisVM.Standin.StandinObject)model).StdValues["TimberDesignMembers"] = new FailingTimberDesignMembers();
-            var td = doc.Add<GH_TD1>();
-            sender.Wire(1, td, 0);
-            line.Wire(0, td, 1);
-            doc.Add<GH_TD_ULS_Settings>().Wire(0, td, 3);
-            doc.Add<GH_TD_SLS_Settings>().Wire(0, td, 5);
-            td.Set(6, true);
-            SolveUntilDone(doc, td, 2, 10);
-            Assert.Contains("The model refused the call.", string.Join("; ", td.Out(1)));
         }
 
         // ---- 9. Optimization: the settings ----

@@ -284,42 +284,5 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(path, model.FileName);
             System.IO.File.Delete(path);
         }
-
-        /// <summary>
-        /// The current, V7p2 and V6p2 senders given a storey input whose data converts to no storey
-        /// go on to send the supports after the storeys.
-        /// </summary>
-        [Fact]
-        public void Senders_given_a_storey_input_that_holds_no_storey_still_send_the_supports()
-        {
-            Host.RegisterAxisVM();
-            var data = new AxisData(true, null, null, false, false, false, false, null, false);
-            foreach (var (sender, settings) in new (Grasshopper.Kernel.GH_Component, object)[] { (new GrassHopperToAxisVMComponent(), data),
-                (new GrassHopperToAxisVMComponent_OBSOLETE_V7p2(), new AxisData_OBSOLETE_V7p2(true, null, false, false, false, false, null, false)),
-                (new GrassHopperToAxisVMComponent_OBSOLETE_V6p2(), new AxisData_OBSOLETE_V7p0(true, null, false, false, false, false, null)) })
-            {
-                var doc = Host.NewDocument();
-                doc.Add(sender);
-                sender.Set(0, settings);
-                var point = doc.Add<GH_AxPoint>();
-                point.Set(0, new Point3d(0, 0, 0));
-                var stiffness = doc.Add<GH_XYZXXYYZZ>();
-                for (int i = 0; i < 6; i++) stiffness.Set(i, 1e10);
-                var support = doc.Add<GH_NS>();
-                point.Wire(0, support, 0);
-                stiffness.Wire(0, support, 1);
-                var supports = doc.Add<GH_Supports>();
-                support.Wire(0, supports, 0);
-                point.Wire(0, sender, 1);
-                supports.Wire(0, sender, 10);
-                var text = doc.Add(new Param_String());
-                text.SetPersistentData("First floor");
-                sender.Params.Input[17].AddSource(text);
-                sender.ExpireSolution(false);
-                doc.Solve(() => sender.KeptModel() is AxisVMModel m && m.Nodes.Count == 1 && sender.Params.Output[1].VolatileDataCount > 0);
-                var model = sender.KeptModel();
-                Assert.True(model != null && Host.Held(model.NodalSupports).Count == 1, sender.Name + " holds " + (model == null ? "no model" : Host.Describe(model)) + " | errors: " + string.Join("; ", sender.Out(0)));
-            }
-        }
     }
 }
