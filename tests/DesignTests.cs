@@ -454,11 +454,9 @@ namespace GrassHopperToAxisVM.Tests
             Assert.Equal(new[] { "1", "2" }, sd.Values<Structs.AxSDMember>(3).Select(m => string.Join(",", m.axisIDList)));
         }
 
-        /// <summary>Create set to false while a steel design member run works leaves the members already in the model.</summary>
-        [Fact]
-        public void Steel_design_member_run_cancelled_keeps_the_members_made_before()
+        /// <summary>A second steel design member component set to create on the beam, beside the one that made its member.</summary>
+        static GH_SD1 SecondSteelMemberRun(GH_Document doc, GrassHopperToAxisVMComponent sender, GH_AxLine line)
         {
-            var (doc, sender, line) = SentBeam();
             SteelMember(doc, sender, line);
             var sd = doc.Add<GH_SD1>();
             sender.Wire(1, sd, 0);
@@ -466,6 +464,15 @@ namespace GrassHopperToAxisVM.Tests
             doc.Objects.OfType<GH_SD_ULS_Settings>().Single().Wire(0, sd, 3);
             doc.Objects.OfType<GH_SD_SLS_Settings>().Single().Wire(0, sd, 5);
             sd.Set(6, true);
+            return sd;
+        }
+
+        /// <summary>Create set to false while a steel design member run works leaves the members already in the model.</summary>
+        [Fact]
+        public void Steel_design_member_run_cancelled_keeps_the_members_made_before()
+        {
+            var (doc, sender, line) = SentBeam();
+            var sd = SecondSteelMemberRun(doc, sender, line);
             // The user turns Create off once the run has started, before it adds anything.
             GH_Document.SolutionEndEventHandler off = null;
             off = (o, e) => { doc.SolutionEnd -= off; sd.Set(6, false); sd.ExpireSolution(true); };
@@ -481,13 +488,7 @@ namespace GrassHopperToAxisVM.Tests
         public void Steel_design_member_run_keeps_to_its_own_member_on_a_line_that_holds_one_already()
         {
             var (doc, sender, line) = SentBeam();
-            SteelMember(doc, sender, line);
-            var sd = doc.Add<GH_SD1>();
-            sender.Wire(1, sd, 0);
-            line.Wire(0, sd, 1);
-            doc.Objects.OfType<GH_SD_ULS_Settings>().Single().Wire(0, sd, 3);
-            doc.Objects.OfType<GH_SD_SLS_Settings>().Single().Wire(0, sd, 5);
-            sd.Set(6, true);
+            var sd = SecondSteelMemberRun(doc, sender, line);
             SolveUntilDone(doc, sd, 2);
             Assert.Equal(new[] { "2" }, sd.Values<Structs.AxSDMember>(3).Select(m => string.Join(",", m.axisIDList)));
 
