@@ -280,8 +280,9 @@ namespace GrassHopperToAxisVM.Tests
             }
         }
 
-        /// <summary>A V7p2 sender sending only changes, with a point wired to it, solved until its application data comes back.</summary>
-        static (Grasshopper.Kernel.GH_Document doc, GrassHopperToAxisVMComponent_OBSOLETE_V7p2 sender, GH_AxPoint point) V7p2SendingOnlyChanges()
+        /// <summary>The V7p2 sender sending only changes holds a point whose degree of freedom changed once, not again beside the old one.</summary>
+        [Fact]
+        public void V7p2_sender_sending_only_changes_holds_a_point_with_a_new_dof_once()
         {
             Host.RegisterAxisVM();
             var doc = Host.NewDocument();
@@ -293,45 +294,26 @@ namespace GrassHopperToAxisVM.Tests
             point.Wire(0, sender, 1);
             sender.ExpireSolution(false);
             doc.Solve(() => sender.Out<AxisAppData>(1) != null);
-            return (doc, sender, point);
-        }
-
-        static string Sent(GrassHopperToAxisVMComponent_OBSOLETE_V7p2 sender)
-            => string.Join(",", sender.Out<AxisAppData>(1).Value.points_sent.Select(p => string.Join(" ", p.point) + " " + p.dof.t));
-
-        /// <summary>The V7p2 sender sending only changes gives the points it holds in the model to the components that read its application data.</summary>
-        [Fact]
-        public void V7p2_sender_sending_only_changes_shares_the_moved_point()
-        {
-            var (doc, sender, point) = V7p2SendingOnlyChanges();
-            point.Set(0, new Point3d(6, 0, 0));
-            point.ExpireSolution(false);
-            var at = new RPoint3d();
-            doc.Solve(() => sender.KeptModel() is AxisVMModel m && m.Nodes.Count == 1 && m.Nodes.GetNodeCoord(1, ref at) == 1 && at.x == 6);
-            Assert.Equal("6,0,0 DOF_PLATEXY", Sent(sender));
-        }
-
-        /// <summary>The V7p2 sender sending only changes holds a point whose degree of freedom changed once, not again beside the old one.</summary>
-        [Fact]
-        public void V7p2_sender_sending_only_changes_holds_a_point_with_a_new_dof_once()
-        {
-            var (doc, sender, point) = V7p2SendingOnlyChanges();
+            string Sent() => string.Join(",", sender.Out<AxisAppData>(1).Value.points_sent.Select(p => string.Join(" ", p.point) + " " + p.dof.t));
             point.Set(1, "DOF_PLATEXZ");
             point.ExpireSolution(false);
-            doc.Solve(() => Sent(sender).Contains("DOF_PLATEXZ"));
-            Assert.Equal("5,0,0 DOF_PLATEXZ", Sent(sender));
+            doc.Solve(() => Sent().Contains("DOF_PLATEXZ"));
+            Assert.Equal("5,0,0 DOF_PLATEXZ", Sent());
         }
 
-        /// <summary>The current, V8p2 and V8p0 senders sending only changes give the points they hold in the model to the components that read their application data.</summary>
+        /// <summary>The current, V8p2, V8p0 and V7p2 senders sending only changes give the points they hold in the model to the components that read their application data.</summary>
         [Fact]
         public void Senders_sending_only_changes_share_the_moved_point()
         {
             Host.RegisterAxisVM();
-            foreach (var sender in new Grasshopper.Kernel.GH_Component[] { new GrassHopperToAxisVMComponent(), new GrassHopperToAxisVMComponent_OBSOLETE_V8p2(), new GrassHopperToAxisVMComponent_OBSOLETE_V8p0() })
+            var data = new AxisData(true, null, null, false, true, false, false, null, false);
+            foreach (var (sender, settings) in new (Grasshopper.Kernel.GH_Component, object)[] { (new GrassHopperToAxisVMComponent(), data),
+                (new GrassHopperToAxisVMComponent_OBSOLETE_V8p2(), data), (new GrassHopperToAxisVMComponent_OBSOLETE_V8p0(), data),
+                (new GrassHopperToAxisVMComponent_OBSOLETE_V7p2(), new AxisData_OBSOLETE_V7p2(true, null, false, true, false, false, null, false)) })
             {
                 var doc = Host.NewDocument();
                 doc.Add(sender);
-                sender.Set(0, new AxisData(true, null, null, false, true, false, false, null, false));
+                sender.Set(0, settings);
                 var point = doc.Add<GH_AxPoint>();
                 point.Set(0, new Point3d(5, 0, 0));
                 point.Wire(0, sender, 1);
