@@ -197,7 +197,7 @@ namespace GrassHopperToAxisVM
             // A folder is a duplicate when another folder in the same list has the same name; this
             // is quadratic in the list size. Null entries are passed over, as the recursive step
             // skips them.
-            var duplicates = partFolders.FindAll(x => (object)x != null && partFolders.FindAll(y => (object)y != null && y.Value.name == x.Value.name).Count > 1);
+            var duplicates = partFolders.FindAll(x => x != null && partFolders.FindAll(y => y != null && y.Value.name == x.Value.name).Count > 1);
             if (duplicates.Count > 0)
             {
                 List<string> duplicatesFoldersToWrite = duplicates.GroupBy(x => x.Value.name).Select(group => group.First()).ToList().ConvertAll(item => item.Value.name);
